@@ -517,7 +517,7 @@ namespace AudioDjStudioApi
             if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string formattedTime = new string(szBuffer);
+                string formattedTime = BufferToString(szBuffer);
                 return formattedTime.Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
@@ -530,7 +530,7 @@ namespace AudioDjStudioApi
             if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string formattedTime = new string(szBuffer);
+                string formattedTime = BufferToString(szBuffer);
                 return formattedTime.Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
@@ -552,7 +552,7 @@ namespace AudioDjStudioApi
             if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string formattedTime = new string(szBuffer);
+                string formattedTime = BufferToString(szBuffer);
                 return formattedTime.Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
@@ -606,7 +606,7 @@ namespace AudioDjStudioApi
             if (clResult == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strCurrPosition = new string(szBuffer);
+                string strCurrPosition = BufferToString(szBuffer);
                 return strCurrPosition.Trim();
 
             }
@@ -766,7 +766,7 @@ namespace AudioDjStudioApi
             if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string value = new string(szBuffer);
+                string value = BufferToString(szBuffer);
                 return (value.Trim());
             }
             m_errorLast = (enumErrorCodes)nError;
@@ -779,7 +779,7 @@ namespace AudioDjStudioApi
             if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string value = new string(szBuffer);
+                string value = BufferToString(szBuffer);
                 return (value.Trim());
             }
             m_errorLast = (enumErrorCodes)nError;

@@ -30,7 +30,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = new string(szBuffer);
+                string strRet = BufferToString(szBuffer);
                 // The string is built from the entire shared buffer, not just the part the engine
                 // wrote, and then white space is trimmed from both ends. Every string getter in
                 // this class works this way, so callers receive text with no surrounding spaces.
@@ -161,7 +161,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = new string(szBuffer);
+                string strRet = BufferToString(szBuffer);
                 return strRet.Trim();
             }
             else
@@ -419,7 +419,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = new string(szBuffer);
+                string strRet = BufferToString(szBuffer);
                 return strRet.Trim();
             }
             else
@@ -552,52 +552,52 @@ namespace AudioDjStudioApi
                                                 (int)enumGetStringCommand.STRING_TWOCC, szBuffer, 2048 * 10);
             // Every string query below overwrites the same shared szBuffer, so each result has to
             // be copied into its own field before the next query runs.
-            info.strWAVTagString = new string(szBuffer);
+            info.strWAVTagString = BufferToString(szBuffer);
             info.strWAVTagString = info.strWAVTagString.Trim();
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex), 
                                                 (int)enumGetStringCommand.STRING_MP3_TAG1_ALBUM, szBuffer, 2048 * 10);
-            info.strMP3Tag1Album = new string(szBuffer);
+            info.strMP3Tag1Album = BufferToString(szBuffer);
             info.strMP3Tag1Album = info.strMP3Tag1Album.Trim();
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex), 
                                                 (int)enumGetStringCommand.STRING_MP3_TAG1_ARTIST, szBuffer, 2048 * 10);
-            info.strMP3Tag1Artist = new string(szBuffer);
+            info.strMP3Tag1Artist = BufferToString(szBuffer);
             info.strMP3Tag1Artist = info.strMP3Tag1Artist.Trim();
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex), 
                                                 (int)enumGetStringCommand.STRING_MP3_TAG1_COMMENT, szBuffer, 2048 * 10);
-            info.strMP3Tag1Comment = new string(szBuffer);
+            info.strMP3Tag1Comment = BufferToString(szBuffer);
             info.strMP3Tag1Comment = info.strMP3Tag1Comment.Trim();
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex), 
                                                 (int)enumGetStringCommand.STRING_MP3_TAG1_GENRE_CODE, szBuffer, 2048 * 10);
-            info.strMP3Tag1GenreCode = new string(szBuffer);
+            info.strMP3Tag1GenreCode = BufferToString(szBuffer);
             info.strMP3Tag1GenreCode = info.strMP3Tag1GenreCode.Trim();
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex), 
                                                 (int)enumGetStringCommand.STRING_MP3_TAG1_GENRE_STRING, szBuffer, 2048 * 10);
-            info.strMP3Tag1GenreString = new string(szBuffer);
+            info.strMP3Tag1GenreString = BufferToString(szBuffer);
             info.strMP3Tag1GenreString = info.strMP3Tag1GenreString.Trim();
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex), 
                                                 (int)enumGetStringCommand.STRING_MP3_TAG1_TITLE, szBuffer, 2048 * 10);
-            info.strMP3Tag1Title = new string(szBuffer);
+            info.strMP3Tag1Title = BufferToString(szBuffer);
             info.strMP3Tag1Title = info.strMP3Tag1Title.Trim();
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex), 
                                                 (int)enumGetStringCommand.STRING_MP3_TAG1_TRACK, szBuffer, 2048 * 10);
-            info.strMP3Tag1Track = new string(szBuffer);
+            info.strMP3Tag1Track = BufferToString(szBuffer);
             info.strMP3Tag1Track = info.strMP3Tag1Track.Trim();
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex), 
                                                 (int)enumGetStringCommand.STRING_MP3_TAG1_YEAR, szBuffer, 2048 * 10);
-            info.strMP3Tag1Year = new string(szBuffer);
+            info.strMP3Tag1Year = BufferToString(szBuffer);
             info.strMP3Tag1Year = info.strMP3Tag1Year.Trim();
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex),
                                                 (int)enumGetStringCommand.STRING_WMA_CODEC, szBuffer, 2048 * 10);
-            info.strWMACodecString = new string(szBuffer);
+            info.strWMACodecString = BufferToString(szBuffer);
             info.strWMACodecString = info.strWMACodecString.Trim();
 
             // Success is reported even if individual string or numeric queries fail, because only
@@ -661,7 +661,7 @@ namespace AudioDjStudioApi
             // Get 20KB of data + null terminal
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex),
                             (int)enumGetStringCommand.STRING_TWOCC, szBuffer, 2048 * 10);
-            string strTemp = new string(szBuffer);
+            string strTemp = BufferToString(szBuffer);
             strTemp = strTemp.Trim();
             // The DLL struct holds character arrays, so the trimmed text is copied into a new
             // array sized exactly to its trimmed length.
@@ -669,55 +669,55 @@ namespace AudioDjStudioApi
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex),
                             (int)enumGetStringCommand.STRING_MP3_TAG1_ALBUM, szBuffer, 2048 * 10);
-            strTemp = new string(szBuffer);
+            strTemp = BufferToString(szBuffer);
             strTemp = strTemp.Trim();
             info.strMP3Tag1Album = strTemp.ToCharArray(0, strTemp.Length);
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex),
                             (int)enumGetStringCommand.STRING_MP3_TAG1_ARTIST, szBuffer, 2048 * 10);
-            strTemp = new string(szBuffer);
+            strTemp = BufferToString(szBuffer);
             strTemp = strTemp.Trim();
             info.strMP3Tag1Artist = strTemp.ToCharArray(0, strTemp.Length);
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex),
                             (int)enumGetStringCommand.STRING_MP3_TAG1_COMMENT, szBuffer, 2048 * 10);
-            strTemp = new string(szBuffer);
+            strTemp = BufferToString(szBuffer);
             strTemp = strTemp.Trim();
             info.strMP3Tag1Comment = strTemp.ToCharArray(0, strTemp.Length);
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex),
                             (int)enumGetStringCommand.STRING_MP3_TAG1_GENRE_CODE, szBuffer, 2048 * 10);
-            strTemp = new string(szBuffer);
+            strTemp = BufferToString(szBuffer);
             strTemp = strTemp.Trim();
             info.strMP3Tag1GenreCode = strTemp.ToCharArray(0, strTemp.Length);
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex),
                             (int)enumGetStringCommand.STRING_MP3_TAG1_GENRE_STRING, szBuffer, 2048 * 10);
-            strTemp = new string(szBuffer);
+            strTemp = BufferToString(szBuffer);
             strTemp = strTemp.Trim();
             info.strMP3Tag1GenreString = strTemp.ToCharArray(0, strTemp.Length);
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex),
                             (int)enumGetStringCommand.STRING_MP3_TAG1_TITLE, szBuffer, 2048 * 10);
-            strTemp = new string(szBuffer);
+            strTemp = BufferToString(szBuffer);
             strTemp = strTemp.Trim();
             info.strMP3Tag1Title = strTemp.ToCharArray(0, strTemp.Length);
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex),
                             (int)enumGetStringCommand.STRING_MP3_TAG1_TRACK, szBuffer, 2048 * 10);
-            strTemp = new string(szBuffer);
+            strTemp = BufferToString(szBuffer);
             strTemp = strTemp.Trim();
             info.strMP3Tag1Track = strTemp.ToCharArray(0, strTemp.Length);
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex),
                             (int)enumGetStringCommand.STRING_MP3_TAG1_YEAR, szBuffer, 2048 * 10);
-            strTemp = new string(szBuffer);
+            strTemp = BufferToString(szBuffer);
             strTemp = strTemp.Trim();
             info.strMP3Tag1Year = strTemp.ToCharArray(0, strTemp.Length);
 
             DJ.GetFileStringInfoDotNet((short)(m_nFirstPlayerID + nPlayerIndex),
                                 (int)enumGetStringCommand.STRING_WMA_CODEC, szBuffer, 2048 * 10);
-            strTemp = new string(szBuffer);
+            strTemp = BufferToString(szBuffer);
             strTemp = strTemp.Trim();
             info.strWMACodecString = strTemp.ToCharArray(0, strTemp.Length);
 
@@ -749,7 +749,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = new string(szBuffer);
+                string strRet = BufferToString(szBuffer);
                 return strRet.Trim();
             }
             else
@@ -773,7 +773,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = new string(szBuffer);
+                string strRet = BufferToString(szBuffer);
                 return strRet.Trim();
             }
             else
@@ -808,7 +808,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = new string(szBuffer);
+                string strRet = BufferToString(szBuffer);
                 return strRet.Trim();
             }
             else
@@ -899,7 +899,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = new string(szBuffer);
+                string strRet = BufferToString(szBuffer);
                 return strRet.Trim();
             }
             else
@@ -924,7 +924,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = new string(szBuffer);
+                string strRet = BufferToString(szBuffer);
                 return strRet.Trim();
             }
             else
@@ -971,7 +971,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = new string(szBuffer);
+                string strRet = BufferToString(szBuffer);
                 return strRet.Trim();
             }
             else
@@ -1041,7 +1041,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = new string(szBuffer);
+                string strRet = BufferToString(szBuffer);
                 return strRet.Trim();
             }
             else

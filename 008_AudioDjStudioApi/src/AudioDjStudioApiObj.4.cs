@@ -192,7 +192,7 @@ namespace AudioDjStudioApi
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Convert char[] into string
-                string strUrl = new string(szBuffer);
+                string strUrl = BufferToString(szBuffer);
                 // The string is built from the whole buffer, and Trim only strips whitespace from
                 // the ends.
                 return strUrl.Trim();
@@ -211,7 +211,7 @@ namespace AudioDjStudioApi
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Convert char[] into string
-                string strPathname = new string(szBuffer);
+                string strPathname = BufferToString(szBuffer);
                 return strPathname.Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
@@ -234,7 +234,7 @@ namespace AudioDjStudioApi
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Convert char[] into string
-                string strName = new string(szBuffer);
+                string strName = BufferToString(szBuffer);
                 return strName.Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
@@ -387,7 +387,7 @@ namespace AudioDjStudioApi
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Convert char[] into string
-                string strPathname = new string(szBuffer);
+                string strPathname = BufferToString(szBuffer);
                 return strPathname.Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
@@ -451,7 +451,7 @@ namespace AudioDjStudioApi
             if (nError == 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strDurationFormatted = new string(szBuffer);
+                string strDurationFormatted = BufferToString(szBuffer);
                 return strDurationFormatted.Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
@@ -542,7 +542,7 @@ namespace AudioDjStudioApi
             if (nError == 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strPathname = new string(szBuffer);
+                string strPathname = BufferToString(szBuffer);
                 return strPathname.Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
@@ -805,7 +805,7 @@ namespace AudioDjStudioApi
             if (nError == 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strPathname = new string(szBuffer);
+                string strPathname = BufferToString(szBuffer);
                 return strPathname.Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
@@ -830,7 +830,7 @@ namespace AudioDjStudioApi
             if (nError == 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strLrcInfo = new string(szBuffer);
+                string strLrcInfo = BufferToString(szBuffer);
                 return strLrcInfo.Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
@@ -860,7 +860,7 @@ namespace AudioDjStudioApi
             if (nError == 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strLrcInfo = new string(szBuffer);
+                string strLrcInfo = BufferToString(szBuffer);
                 return strLrcInfo.Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
@@ -888,7 +888,7 @@ namespace AudioDjStudioApi
             if (nError == 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strLrcInfo = new string(szBuffer);
+                string strLrcInfo = BufferToString(szBuffer);
                 // Every "£" in the text is turned into a space before it reaches the caller.
                 return strLrcInfo.Trim().Replace("£", " ");
             }

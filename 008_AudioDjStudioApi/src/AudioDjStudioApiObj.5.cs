@@ -128,9 +128,9 @@ namespace AudioDjStudioApi
       if (nRetVal == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        // new string copies the shared buffer, so the result survives the next call that reuses
-        // szBuffer. Trim removes only leading and trailing whitespace.
-        string strResult = new string(szBuffer);
+        // The text is copied out of the shared buffer, so the result survives the next call that
+        // reuses szBuffer.
+        string strResult = BufferToString(szBuffer);
         return strResult.Trim();
       } 
       this.m_errorLast = (enumErrorCodes)nRetVal;
@@ -483,7 +483,7 @@ namespace AudioDjStudioApi
         if (nRetVal == 0) 
         {
           this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-          string strStatistics = new string(szXmlBuffer);
+          string strStatistics = BufferToString(szXmlBuffer);
           // Trim removes only whitespace at the ends.
           return strStatistics.Trim();
         } 
@@ -717,7 +717,7 @@ namespace AudioDjStudioApi
       if (nRetVal == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = new string(szBuffer);
+        string strResult = BufferToString(szBuffer);
         return strResult.Trim();
       } 
       this.m_errorLast = (enumErrorCodes)nRetVal;
@@ -788,7 +788,7 @@ namespace AudioDjStudioApi
       if (unchecked((int)nRetVal) == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = new string(szBuffer);
+        string strResult = BufferToString(szBuffer);
         return strResult.Trim();
       } 
       // The uint value is converted back to the enum with the same bits, giving the original
@@ -835,7 +835,7 @@ namespace AudioDjStudioApi
       if (unchecked((int)nRetVal) == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = new string(szBufferLyrics);
+        string strResult = BufferToString(szBufferLyrics);
         return strResult.Trim();
       } 
       this.m_errorLast = (enumErrorCodes)nRetVal;
@@ -855,7 +855,7 @@ namespace AudioDjStudioApi
       if (unchecked((int)nRetVal) == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = new string(szBufferLyrics);
+        string strResult = BufferToString(szBufferLyrics);
         return strResult.Trim();
       } 
       this.m_errorLast = (enumErrorCodes)nRetVal;
@@ -1150,7 +1150,7 @@ namespace AudioDjStudioApi
       if (unchecked((int)nRetVal) == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = new string(szBuffer);
+        string strResult = BufferToString(szBuffer);
         return strResult.Trim();
       } 
       this.m_errorLast = (enumErrorCodes)nRetVal;
@@ -1372,7 +1372,7 @@ namespace AudioDjStudioApi
       if (nRetVal == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = new string(szBuffer);
+        string strResult = BufferToString(szBuffer);
         return strResult.Trim();
       } 
       this.m_errorLast = (enumErrorCodes)nRetVal;
@@ -1392,7 +1392,7 @@ namespace AudioDjStudioApi
       if (nRetVal == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = new string(szBuffer);
+        string strResult = BufferToString(szBuffer);
         return strResult.Trim();
       }
       this.m_errorLast = (enumErrorCodes)nRetVal;
@@ -1412,7 +1412,7 @@ namespace AudioDjStudioApi
       if (nRetVal == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = new string(szBuffer);
+        string strResult = BufferToString(szBuffer);
         return strResult.Trim();
       } 
       this.m_errorLast = (enumErrorCodes)nRetVal;

@@ -27,7 +27,7 @@ namespace AudioDjStudioApi
                 // Trim removes leading and trailing whitespace from the buffer copy. On any error
                 // the method returns an empty string and leaves the code in m_errorLast, so
                 // callers must check the last error to tell "no text" from failure.
-                return new string(szBuffer).Trim();
+                return BufferToString(szBuffer).Trim();
             }
 
             m_errorLast = (enumErrorCodes)hResult;
@@ -43,7 +43,7 @@ namespace AudioDjStudioApi
             if (hResult == (short)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string(szBuffer).Trim();
+                return BufferToString(szBuffer).Trim();
             }
 
             m_errorLast = (enumErrorCodes)hResult;
@@ -59,7 +59,7 @@ namespace AudioDjStudioApi
             if (hResult == (short)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string(szBuffer).Trim();
+                return BufferToString(szBuffer).Trim();
             }
             
             m_errorLast = (enumErrorCodes)hResult;
@@ -116,7 +116,7 @@ namespace AudioDjStudioApi
             if (ret == (short)enumErrorCodes.ERR_NOERROR) 
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string(szBuffer).Trim();
+                return BufferToString(szBuffer).Trim();
             }
 
             m_errorLast = (enumErrorCodes)ret;
@@ -132,7 +132,7 @@ namespace AudioDjStudioApi
             if (ret == (short)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return new string(szBuffer).Trim();
+                return BufferToString(szBuffer).Trim();
             }
 
             m_errorLast = (enumErrorCodes)ret;

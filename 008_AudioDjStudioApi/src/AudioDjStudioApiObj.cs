@@ -68,6 +68,15 @@ namespace AudioDjStudioApi
 
         internal char[] szBuffer = new char[20480];
 
+        /// <summary>
+        /// The text the engine wrote into a buffer: the characters before its terminating NUL.
+        /// </summary>
+        internal static string BufferToString(char[] buffer)
+        {
+            int nLength = Array.IndexOf(buffer, '\0');
+            return new string(buffer, 0, nLength < 0 ? buffer.Length : nLength);
+        }
+
         #region Imports
 
         [DllImport("user32.Dll")]
@@ -303,13 +312,6 @@ namespace AudioDjStudioApi
         /// instance.
         /// </summary>
         private FaderObject m_Fader;        
-
-        public FaderObject Fader 
-        {
-            get { return m_Fader; }
-            // Assignments are ignored, so the fader object can never be replaced from outside.
-            set { }
-        }
 
         /// <summary>
         /// Creates a feedback window for a player, or for the fader when the type is the fader

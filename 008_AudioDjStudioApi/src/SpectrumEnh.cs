@@ -271,7 +271,7 @@ namespace AudioDjStudioApi
             m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.SpectrumEnhGetGeneralSettings(
                                                         m_djStudio.GetInternalPlayerIndex(nPlayerIndex),
                                                         ref dllSettings);
-            if (m_djStudio.m_errorLast != enumErrorCodes.ERR_NO_ERROR) return m_djStudio.m_errorLast;
+            if (m_djStudio.m_errorLast != enumErrorCodes.ERR_NOERROR) return m_djStudio.m_errorLast;
             // Only an exact 1 maps to true, so a non-zero value other than 1 reads as false. This
             // is stricter than get_HasPeaks, which accepts any non-zero value.
             settings.bAppearance3d = dllSettings.bAppearance3d == 1;
@@ -367,7 +367,7 @@ namespace AudioDjStudioApi
                                                                             strLogFontName,
                                                                             ref nLogFontNameLength);
             // On error fontText and settings are left unchanged, and no Font is created.
-            if (m_djStudio.m_errorLast != enumErrorCodes.ERR_NO_ERROR) return m_djStudio.m_errorLast;
+            if (m_djStudio.m_errorLast != enumErrorCodes.ERR_NOERROR) return m_djStudio.m_errorLast;
             settings.bLinearScale = dllSettings.bLinearScale == 1;
             settings.bScaleTopVisible = dllSettings.bScaleTopVisible == 1;
             settings.bScaleBottomVisible = dllSettings.bScaleBottomVisible == 1;
@@ -390,10 +390,8 @@ namespace AudioDjStudioApi
             lFont.lfClipPrecision = logFont.lfClipPrecision;
             lFont.lfQuality = logFont.lfQuality;
             lFont.lfPitchAndFamily = logFont.lfPitchAndFamily;
-            // The whole 256-char buffer becomes the string. Trim strips whitespace but not NUL
-            // characters, so trailing NULs from the unused part of the buffer remain in
-            // lfFaceName.
-            lFont.lfFaceName = new String(strLogFontName);
+            // The face name is the text before the NUL in the 256-char buffer.
+            lFont.lfFaceName = AudioDjStudioApiObj.BufferToString(strLogFontName);
             lFont.lfFaceName = lFont.lfFaceName.Trim();
             // FromLogFont returns a new Font that the caller owns and must dispose.
             fontText = System.Drawing.Font.FromLogFont(lFont);
@@ -418,7 +416,7 @@ namespace AudioDjStudioApi
                                                                             ref logFont,
                                                                             strLogFontName,
                                                                             ref nLogFontNameLength);
-            if (m_djStudio.m_errorLast != enumErrorCodes.ERR_NO_ERROR) return m_djStudio.m_errorLast;
+            if (m_djStudio.m_errorLast != enumErrorCodes.ERR_NOERROR) return m_djStudio.m_errorLast;
             LOGFONT lFont = new LOGFONT();
             lFont.lfHeight = logFont.lfHeight;
             lFont.lfWidth = logFont.lfWidth;
@@ -433,9 +431,8 @@ namespace AudioDjStudioApi
             lFont.lfClipPrecision = logFont.lfClipPrecision;
             lFont.lfQuality = logFont.lfQuality;
             lFont.lfPitchAndFamily = logFont.lfPitchAndFamily;
-            // Same full-buffer conversion as the managed overload, with the same trailing-NUL
-            // behaviour after Trim.
-            lFont.lfFaceName = new String(strLogFontName);
+            // Same face name conversion as the managed overload.
+            lFont.lfFaceName = AudioDjStudioApiObj.BufferToString(strLogFontName);
             lFont.lfFaceName = lFont.lfFaceName.Trim();
             // The handle is truncated to Int32. This matches the int parameter, but in a 64-bit
             // process the full handle value does not fit.
@@ -493,7 +490,7 @@ namespace AudioDjStudioApi
             m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.SpectrumEnhGetWaveSettings(
                                                                 m_djStudio.GetInternalPlayerIndex(nPlayerIndex),
                                                                 ref dllSettings);
-            if (m_djStudio.m_errorLast != enumErrorCodes.ERR_NO_ERROR) return m_djStudio.m_errorLast;
+            if (m_djStudio.m_errorLast != enumErrorCodes.ERR_NOERROR) return m_djStudio.m_errorLast;
             // Transparency is copied as is. Its range is defined by the engine.
             settings.nAreaTransparency = dllSettings.nAreaTransparency;
             // Only an exact 1 maps to true, as in the other Enh getters.

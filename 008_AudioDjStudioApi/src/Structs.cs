@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Drawing; // colors
+using System.Runtime.InteropServices;
 
 namespace AudioDjStudioApi
 {
@@ -660,4 +661,243 @@ namespace AudioDjStudioApi
     /// function of a method
     /// </summary>
     public delegate void DSPCallbackFunction(IntPtr bufferSamples, int bufferLength, int userData);
+
+    /// <summary>
+    /// GDI LOGFONT, as taken by Font.FromLogFont and CreateFontIndirect
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
+    public class LOGFONT
+    {
+        public int lfHeight;
+        public int lfWidth;
+        public int lfEscapement;
+        public int lfOrientation;
+        public int lfWeight;
+        public byte lfItalic;
+        public byte lfUnderline;
+        public byte lfStrikeOut;
+        public byte lfCharSet;
+        public byte lfOutPrecision;
+        public byte lfClipPrecision;
+        public byte lfQuality;
+        public byte lfPitchAndFamily;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
+        public string lfFaceName;
+    }
+
+    /// <summary>
+    /// Enhanced spectrum general settings GET/SET
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct SPECTR_ENH_GENERAL_SETTINGS
+    {
+        public bool bAppearance3d;
+        public int nResolution;
+        public enumSpectrumEnhTypes nGraphType;
+        public enumSpectrumEnhWindowTypes nFFTWindowType;
+        public bool bFreqGridVisible;
+        public bool bDbGridVisible;
+        public bool bSubGridVisible;
+        public bool bBackBitmapVisible;
+        public bool bBackBitmapStretch;
+        public Color colorBackground;
+        public Color colorFreqGrid;
+        public Color colorDbGrid;
+        public Color colorSubGrid;
+    }
+
+    /// <summary>
+    /// Enhanced spectrum rulers settings GET/SET
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct SPECTR_ENH_RULERS_SETTINGS
+    {
+        public bool bLinearScale;
+        public bool bScaleTopVisible;
+        public bool bScaleBottomVisible;
+        public bool bScaleLeftVisible;
+        public bool bScaleRightVisible;
+        public Color colorBackground;
+        public Color colorTicks;
+        public Color colorText;
+    }
+
+    /// <summary>
+    /// Enhanced spectrum wave settings GET/SET
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct SPECTR_ENH_WAVE_SETTINGS
+    {
+        public short nAreaTransparency;
+        public bool bClearSpectralViewOnEnd;
+        public Color colorLineTopLeftChan;
+        public Color colorLineTopRightChan;
+        public Color colorLineCoveredLeftChan;
+        public Color colorLineCoveredRightChan;
+        public Color colorAreaLeftChan;
+        public Color colorAreaRightChan;
+        public Color colorAreaCoveredLeftChan;
+        public Color colorAreaCoveredRightChan;
+        public Color colorVertLineSpectralView;
+    }
+
+    /// <summary>
+    /// Information about the sound loaded in a player, filled by SoundInfoGet
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    public struct SoundInfo2
+    {
+        public enumFileTypes nFileType;
+        public int nChannels;
+        public int nFrequency;
+        public int nWAVBitsPerSample;
+        public int nWAVBlockAlign;
+        public int nWAVBytesPerSec;
+        public int nWAVFormatTag;
+        public int nMP3Frames;
+        public int nMP3StreamTypeBitRate;
+        public int nMP3StreamTypeLayer;
+        public int nMP3StreamTypeLevel;
+        public int nMP3StreamTypeMode;
+        public enumTagId3Versions nMP3TagVersion;
+        public string strWAVTagString;
+        public string strMP3Tag1Album;
+        public string strMP3Tag1Artist;
+        public string strMP3Tag1Comment;
+        public string strMP3Tag1GenreCode;
+        public string strMP3Tag1GenreString;
+        public string strMP3Tag1Title;
+        public string strMP3Tag1Track;
+        public string strMP3Tag1Year;
+        public string strWMACodecString;
+    }
+
+    /// <summary>
+    /// SoundInfo2 with plain ints and character arrays, filled by SoundInfoGet
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+    public struct SoundInfo2_DLL
+    {
+        public int nFileType;
+        public int nChannels;
+        public int nFrequency;
+        public int nWAVBitsPerSample;
+        public int nWAVBlockAlign;
+        public int nWAVBytesPerSec;
+        public int nWAVFormatTag;
+        public int nMP3Frames;
+        public int nMP3StreamTypeBitRate;
+        public int nMP3StreamTypeLayer;
+        public int nMP3StreamTypeLevel;
+        public int nMP3StreamTypeMode;
+        public int nMP3TagVersion;
+        public char[] strWAVTagString;
+        public char[] strMP3Tag1Album;
+        public char[] strMP3Tag1Artist;
+        public char[] strMP3Tag1Comment;
+        public char[] strMP3Tag1GenreCode;
+        public char[] strMP3Tag1GenreString;
+        public char[] strMP3Tag1Title;
+        public char[] strMP3Tag1Track;
+        public char[] strMP3Tag1Year;
+        public char[] strWMACodecString;
+    }
+
+    /// <summary>
+    /// General information about a loaded VST effect
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct VstEffectInfo
+    {
+        public int nRegisteredUniqueID;
+        public int nVersion;
+        public int nVstVersion;
+        public int nVstMaxSupportedVersion;
+        public int nInputChannels;
+        public int nOutputChannels;
+        public int nInitialDelay;
+        public IntPtr ptrUnderlyingAEffect;
+    }
+
+    /// <summary>
+    /// Editor information of a loaded VST effect
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct VstEditorInfo
+    {
+        public bool bIsEditorAvailable;
+        public bool bIsEditorVisible;
+        public int nEditorLeft;
+        public int nEditorTop;
+        public int nEditorWidth;
+        public int nEditorHeight;
+    }
+
+    /// <summary>
+    /// Format of a PCM buffer, as the Win32 WAVEFORMATEX
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct WAVEFORMATEX
+    {
+        public ushort wFormatTag;
+        public ushort nChannels;
+        public uint nSamplesPerSec;
+        public uint nAvgBytesPerSec;
+        public ushort nBlockAlign;
+        public ushort wBitsPerSample;
+        public ushort cbSize;
+    }
+
+    /// <summary>
+    /// Tracks board vertical line settings
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct WANALYZER_VERTICAL_LINE
+    {
+    }
+
+    /// <summary>
+    /// Tracks board general settings GET/SET
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TRACKSBOARD_GENERAL_SETTINGS
+    {
+    }
+
+    /// <summary>
+    /// Tracks board rulers settings GET/SET
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TRACKSBOARD_RULERS_SETTINGS
+    {
+    }
+
+    /// <summary>
+    /// Tracks board scrollbars settings GET/SET
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TRACKSBOARD_SCROLLBARS_SETTINGS
+    {
+        public Color colorBackground;
+        public Color colorThumb;
+        public bool bVisibleTop;
+        public bool bVisibleBottom;
+        public short nSizeInPixels;
+    }
+
+    /// <summary>
+    /// Tracks board waveform settings GET/SET
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TRACKSBOARD_WAVEFORM_SETTINGS
+    {
+    }
+
+    /// <summary>
+    /// Tracks board item settings GET/SET
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TRACKSBOARD_ITEM_SETTINGS
+    {
+    }
 }

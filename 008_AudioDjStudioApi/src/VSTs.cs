@@ -206,9 +206,7 @@ namespace AudioDjStudioApi
             if (result == 0)
             {
                 m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                // The string is built from all 255 characters, including unused ones. Trim()
-                // removes whitespace only, so trailing '\0' characters are not removed by it.
-                String strText = new String(strValue);
+                String strText = AudioDjStudioApiObj.BufferToString(strValue);
                 return strText.Trim();
             }
             // On failure an empty string is returned. Callers need GetLastError() to tell a
@@ -572,7 +570,7 @@ namespace AudioDjStudioApi
             if (result == 0)
             {
                 m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                String strText = new String(strValue);
+                String strText = AudioDjStudioApiObj.BufferToString(strValue);
                 return strText.Trim();
             }
             // On failure the result is an empty string plus the error code in m_errorLast.
@@ -602,7 +600,7 @@ namespace AudioDjStudioApi
             if (result == 0)
             {
                 m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                String strText = new String(strValue);
+                String strText = AudioDjStudioApiObj.BufferToString(strValue);
                 return strText.Trim();
             }
             m_djStudio.m_errorLast = (enumErrorCodes)result;

@@ -593,5 +593,1797 @@ namespace JalteBex
         {
             return djCallbackForSoundRecognizerEventsSetPtr(hCtrlHandle, function);
         }
+        public void AddFader(short faderID, short nPlayer)
+        {
+            djAddFader(faderID, nPlayer);
+        }
+        public short AddPlayerEx(nint hWnd, short nOutput, short nPlayer)
+        {
+            return djAddPlayerEx(hWnd, nOutput, nPlayer);
+        }
+        public short AmazonStoreCdCoverGet(short nPlayer, short nCoverSize, char[] pBuffer, int nValue)
+        {
+            return djAmazonStoreCdCoverGet(nPlayer, nCoverSize, pBuffer, nValue);
+        }
+        public short AmazonStoreCdInfoCreate(short nPlayer, string strAmazonDeveloperCode)
+        {
+            return djAmazonStoreCdInfoCreate(nPlayer, strAmazonDeveloperCode);
+        }
+        public short AmazonStoreCdInfoGet(short nPlayer, short nInfo, char[] pBuffer, int nValue)
+        {
+            return djAmazonStoreCdInfoGet(nPlayer, nInfo, pBuffer, nValue);
+        }
+        public short AmazonStoreCdNavigateToUrl(short nPlayer)
+        {
+            return djAmazonStoreCdNavigateToUrl(nPlayer);
+        }
+        public short AmazonStoreCdTrackTitleGet(short nPlayer, short nTrackIndex, char[] pBuffer, int nValue)
+        {
+            return djAmazonStoreCdTrackTitleGet(nPlayer, nTrackIndex, pBuffer, nValue);
+        }
+        public short AnalyseFileSoundSilenceSync(string strPathname, int nThresholdInitial, int nThresholdFinal, ref int nInitialPosition, ref int nFinalPosition, ref int nSoundDuration)
+        {
+            return djAnalyseFileSoundSilenceSync(strPathname, nThresholdInitial, nThresholdFinal, ref nInitialPosition, ref nFinalPosition, ref nSoundDuration);
+        }
+        public short AnalyseSoundBPM(short nPlayer)
+        {
+            return djAnalyseSoundBPM(nPlayer);
+        }
+        public short AnalyseSoundFilePeakForNormalizationSyncW(string strPathname, ref float fPeak)
+        {
+            return djAnalyseSoundFilePeakForNormalizationSyncW(strPathname, ref fPeak);
+        }
+        public short AnalyseSoundPeakForNormalization(short nPlayer)
+        {
+            return djAnalyseSoundPeakForNormalization(nPlayer);
+        }
+        public short AnalyseSoundPeakForNormalizationSync(short nPlayer, ref float fPeak)
+        {
+            return djAnalyseSoundPeakForNormalizationSync(nPlayer, ref fPeak);
+        }
+        public short AnalyseSoundSilence(short nPlayer, int nThresholdInitial, int nThresholdFinal)
+        {
+            return djAnalyseSoundSilence(nPlayer, nThresholdInitial, nThresholdFinal);
+        }
+        public short AnalyseSoundSilenceSync(short nPlayer, int nThresholdInitial, int nThresholdFinal, ref int nInitialPosition, ref int nFinalPosition)
+        {
+            return djAnalyseSoundSilenceSync(nPlayer, nThresholdInitial, nThresholdFinal, ref nInitialPosition, ref nFinalPosition);
+        }
+        public uint AnalyzeFile(short nPlayer)
+        {
+            return djAnalyzeFile(nPlayer);
+        }
+        public void AudioExtensionAdd(string strExtension)
+        {
+            djAudioExtensionAdd(strExtension);
+        }
+        public short BassPluginStreamCreateFunc(string strPluginPathname, string strFuncName, short nType)
+        {
+            return djBassPluginStreamCreateFunc(strPluginPathname, strFuncName, nType);
+        }
+        public short BassStreamAttachToPlayer(short nPlayer, int hStream, string strPathname)
+        {
+            return djBassStreamAttachToPlayer(nPlayer, hStream, strPathname);
+        }
+        public short BeatsDetectionGetParams(short nPlayer, ref float fBandwidth, ref float fCenterFreq, ref float fBeatReleaseTime)
+        {
+            return djBeatsDetectionGetParams(nPlayer, ref fBandwidth, ref fCenterFreq, ref fBeatReleaseTime);
+        }
+        public int BeatsDetectionOfflineGetBeatPosition(short nPlayer, int nBeatIndex)
+        {
+            return djBeatsDetectionOfflineGetBeatPosition(nPlayer, nBeatIndex);
+        }
+        public int BeatsDetectionOfflineGetBeatsCount(short nPlayer)
+        {
+            return djBeatsDetectionOfflineGetBeatsCount(nPlayer);
+        }
+        public short BeatsDetectionOfflineRequest(short nPlayer)
+        {
+            return djBeatsDetectionOfflineRequest(nPlayer);
+        }
+        public short BeatsDetectionOfflineSetRange(short nPlayer, int nStartPosition, int nEndPosition)
+        {
+            return djBeatsDetectionOfflineSetRange(nPlayer, nStartPosition, nEndPosition);
+        }
+        public short BeatsDetectionRealTimeEnable(short nPlayer, bool bEnable)
+        {
+            return djBeatsDetectionRealTimeEnable(nPlayer, bEnable);
+        }
+        public short BeatsDetectionSetParams(short nPlayer, float fBandwidth, float fCenterFreq, float fBeatReleaseTime)
+        {
+            return djBeatsDetectionSetParams(nPlayer, fBandwidth, fCenterFreq, fBeatReleaseTime);
+        }
+        public short BPMGetDetectionType()
+        {
+            return djBPMGetDetectionType();
+        }
+        public short BPMSetDetectionType(short nType)
+        {
+            return djBPMSetDetectionType(nType);
+        }
+        public int CastingCreateFromLoopback(short nPlayer, short nDeviceIndex, string strServer, string strPassword, string strIcecastMountName, short nEncodeFormat, string strName, string strURL, string strGenre, string strHeaders, string strIcecastDescription, short nEncodeMode, float fEncodeValue, int nResampleFrequency, short nChannels)
+        {
+            return djCastingCreateFromLoopback(nPlayer, nDeviceIndex, strServer, strPassword, strIcecastMountName, nEncodeFormat, strName, strURL, strGenre, strHeaders, strIcecastDescription, nEncodeMode, fEncodeValue, nResampleFrequency, nChannels);
+        }
+        public int CastingCreateFromPlayer(short nPlayer, string strServer, string strPassword, string strIcecastMountName, short nEncodeFormat, string strName, string strURL, string strGenre, string strHeaders, string strIcecastDescription, short nEncodeMode, float fEncodeValue, int nResampleFrequency, short nChannels)
+        {
+            return djCastingCreateFromPlayer(nPlayer, strServer, strPassword, strIcecastMountName, nEncodeFormat, strName, strURL, strGenre, strHeaders, strIcecastDescription, nEncodeMode, fEncodeValue, nResampleFrequency, nChannels);
+        }
+        public int CastingCreateFromStreamMixer(short nPlayer, short nStreamMixerID, string strServer, string strPassword, string strIcecastMountName, short nEncodeFormat, string strName, string strURL, string strGenre, string strHeaders, string strIcecastDescription, short nEncodeMode, float fEncodeValue, int nResampleFrequency, short nChannels)
+        {
+            return djCastingCreateFromStreamMixer(nPlayer, nStreamMixerID, strServer, strPassword, strIcecastMountName, nEncodeFormat, strName, strURL, strGenre, strHeaders, strIcecastDescription, nEncodeMode, fEncodeValue, nResampleFrequency, nChannels);
+        }
+        public short CastingGetXmlStatistics(int nCastingUniqueId, char[] szXmlBuffer, uint nBufferLength)
+        {
+            return djCastingGetXmlStatistics(nCastingUniqueId, szXmlBuffer, nBufferLength);
+        }
+        public int CastingGetXmlStatisticsLength(int nCastingUniqueId)
+        {
+            return djCastingGetXmlStatisticsLength(nCastingUniqueId);
+        }
+        public bool CastingIsActive(int nCastingUniqueId)
+        {
+            return djCastingIsActive(nCastingUniqueId);
+        }
+        public short CastingSetTitle(int nCastingUniqueId, string strTitle, string strURL)
+        {
+            return djCastingSetTitle(nCastingUniqueId, strTitle, strURL);
+        }
+        public short CastingShoutcast2SendMeta(int nCastingUniqueId, int nType, char[] pBuffer, uint nBufferLength)
+        {
+            return djCastingShoutcast2SendMeta(nCastingUniqueId, nType, pBuffer, nBufferLength);
+        }
+        public short CastingShoutcast2SendMeta(int nCastingUniqueId, int nType, IntPtr pBuffer, uint nBufferLength)
+        {
+            return djCastingShoutcast2SendMeta(nCastingUniqueId, nType, pBuffer, nBufferLength);
+        }
+        public short CastingShoutcast2SendMetaString(int nCastingUniqueId, int nType, string strMetadata)
+        {
+            return djCastingShoutcast2SendMetaString(nCastingUniqueId, nType, strMetadata);
+        }
+        public short CastingStart(int nCastingUniqueId)
+        {
+            return djCastingStart(nCastingUniqueId);
+        }
+        public short CastingStop(int nCastingUniqueId)
+        {
+            return djCastingStop(nCastingUniqueId);
+        }
+        public int CastingWmaConnectedIPGetCount(int nCastingUniqueId)
+        {
+            return djCastingWmaConnectedIPGetCount(nCastingUniqueId);
+        }
+        public int CastingWmaConnectedIPGetDesc(int nCastingUniqueId, int nIndexIP, char[] pBuffer, int nValue)
+        {
+            return djCastingWmaConnectedIPGetDesc(nCastingUniqueId, nIndexIP, pBuffer, nValue);
+        }
+        public short CastingWmaGetInfo(int nCastingUniqueId, ref int nConnectedClients, ref int nOutputPort)
+        {
+            return djCastingWmaGetInfo(nCastingUniqueId, ref nConnectedClients, ref nOutputPort);
+        }
+        public int CastingWmaNetOpenForPlayer(short nPlayer, string strOutputPort, int nMaxClients, int nBitrate)
+        {
+            return djCastingWmaNetOpenForPlayer(nPlayer, strOutputPort, nMaxClients, nBitrate);
+        }
+        public int CastingWmaNetOpenForStreamMixer(short nPlayer, short nStreamMixerID, string strOutputPort, int nMaxClients, int nBitrate)
+        {
+            return djCastingWmaNetOpenForStreamMixer(nPlayer, nStreamMixerID, strOutputPort, nMaxClients, nBitrate);
+        }
+        public int CastingWmaNetOpenFromLoopback(short nPlayer, short nDeviceIndex, string strOutputPort, int nMaxClients, int nBitrate)
+        {
+            return djCastingWmaNetOpenFromLoopback(nPlayer, nDeviceIndex, strOutputPort, nMaxClients, nBitrate);
+        }
+        public int CastingWmaPubOpenForPlayer(short nPlayer, string strUrlPublishingPoint, string strUsername, string strPassword, int nBitrate)
+        {
+            return djCastingWmaPubOpenForPlayer(nPlayer, strUrlPublishingPoint, strUsername, strPassword, nBitrate);
+        }
+        public int CastingWmaPubOpenForStreamMixer(short nPlayer, short nStreamMixerID, string strUrlPublishingPoint, string strUsername, string strPassword, int nBitrate)
+        {
+            return djCastingWmaPubOpenForStreamMixer(nPlayer, nStreamMixerID, strUrlPublishingPoint, strUsername, strPassword, nBitrate);
+        }
+        public int CastingWmaPubOpenFromLoopback(short nPlayer, short nDeviceIndex, string strUrlPublishingPoint, string strUsername, string strPassword, int nBitrate)
+        {
+            return djCastingWmaPubOpenFromLoopback(nPlayer, nDeviceIndex, strUrlPublishingPoint, strUsername, strPassword, nBitrate);
+        }
+        public short CastingWmaSetTag(int nCastingUniqueId, string strTagName, string strTagText)
+        {
+            return djCastingWmaSetTag(nCastingUniqueId, strTagName, strTagText);
+        }
+        public uint CDDBGetCdAlbumInfoUtf8DotNet(short nCdDriveIndex, short nInfo, char[] nBuffer, ref uint nSizeOfBuffer)
+        {
+            return djCDDBGetCdAlbumInfoUtf8DotNet(nCdDriveIndex, nInfo, nBuffer, ref nSizeOfBuffer);
+        }
+        public uint CDDBGetCdTrackTitleUtf8DotNet(short nCdDriveIndex, short nTrackIndex, char[] nBuffer, ref uint nSizeOfBuffer)
+        {
+            return djCDDBGetCdTrackTitleUtf8DotNet(nCdDriveIndex, nTrackIndex, nBuffer, ref nSizeOfBuffer);
+        }
+        public uint CDDBGetServerNameDotNet(short nServerIndex, char[] pBuffer, int nSize)
+        {
+            return djCDDBGetServerNameDotNet(nServerIndex, pBuffer, nSize);
+        }
+        public short CDDBRequestAlbumInfo(short nCdDriveIndex, int nValue, short nServerIndex)
+        {
+            return djCDDBRequestAlbumInfo(nCdDriveIndex, nValue, nServerIndex);
+        }
+        public short CDDBRequestServersList(int nValue)
+        {
+            return djCDDBRequestServersList(nValue);
+        }
+        public void CDDBSetProxyDetails(string strHost, int nPort, string strUsername, string strPassword)
+        {
+            djCDDBSetProxyDetails(strHost, nPort, strUsername, strPassword);
+        }
+        public short CdNavigateToPurchasePage()
+        {
+            return djCdNavigateToPurchasePage();
+        }
+        public int CdRequestAlbumCoverSync(string strArtist, string strAlbum, string strReserved, short nCoverSize, char[] pBuffer, int nSize)
+        {
+            return djCdRequestAlbumCoverSync(strArtist, strAlbum, strReserved, nCoverSize, pBuffer, nSize);
+        }
+        public short CdRequestAlbumInfo(int nValue, string strArtist, string strAlbum, string strReserved)
+        {
+            return djCdRequestAlbumInfo(nValue, strArtist, strAlbum, strReserved);
+        }
+        public short ChangeOutputDevice(short nPlayer, short nOutputIndex)
+        {
+            return djChangeOutputDevice(nPlayer, nOutputIndex);
+        }
+        public short ChangeOutputSpeaker(short nPlayer, short nSpeaker)
+        {
+            return djChangeOutputSpeaker(nPlayer, nSpeaker);
+        }
+        public bool CheckOutput(short nOutput0)
+        {
+            return djCheckOutput(nOutput0);
+        }
+        public short CloseSound(short nPlayer)
+        {
+            return djCloseSound(nPlayer);
+        }
+        public void ConsoleWait(int nWaitTimeMs)
+        {
+            djConsoleWait(nWaitTimeMs);
+        }
+        public void ContainerIsWinService()
+        {
+            djContainerIsWinService();
+        }
+        public short CopyMemoryExportedWav(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djCopyMemoryExportedWav(nPlayer, pBuffer, nBufferLength);
+        }
+        public short CopyMemoryExportedWav(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djCopyMemoryExportedWav(nPlayer, pBuffer, nBufferLength);
+        }
+        public short CreateFeedback(short nPlayerID, int nValue, int nValue2)
+        {
+            return djCreateFeedback(nPlayerID, nValue, nValue2);
+        }
+        public short CreateFeedbackEx(short nFaderID, short nType, int hWndParent, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djCreateFeedbackEx(nFaderID, nType, hWndParent, nLeft, nTop, nWidth, nHeight);
+        }
+        public short CreateSoundFromPCMBuffer(short nPlayer, WAVEFORMATEX_DLL dllFormat, byte[] pBuffer, int nBufferLength, bool bRoundBuffer)
+        {
+            return djCreateSoundFromPCMBuffer(nPlayer, dllFormat, pBuffer, nBufferLength, bRoundBuffer);
+        }
+        public short CreateSoundFromPCMBuffer(short nPlayer, WAVEFORMATEX_DLL dllFormat, IntPtr pBuffer, int nBufferLength, bool bRoundBuffer)
+        {
+            return djCreateSoundFromPCMBuffer(nPlayer, dllFormat, pBuffer, nBufferLength, bRoundBuffer);
+        }
+        public short CuePointsAdd(short nPlayer, string strCuePointName, int nCuePointPos)
+        {
+            return djCuePointsAdd(nPlayer, strCuePointName, nCuePointPos);
+        }
+        public short CuePointsEnable(short nPlayer, string strCuePointName, bool bEnable)
+        {
+            return djCuePointsEnable(nPlayer, strCuePointName, bEnable);
+        }
+        public int CuePointsGetCount(short nPlayer)
+        {
+            return djCuePointsGetCount(nPlayer);
+        }
+        public int CuePointsGetNameByPos(short nPlayer, int nIndex, char[] pBuffer, int nSize)
+        {
+            return djCuePointsGetNameByPos(nPlayer, nIndex, pBuffer, nSize);
+        }
+        public int CuePointsGetPos(short nPlayer, string strCuePointName)
+        {
+            return djCuePointsGetPos(nPlayer, strCuePointName);
+        }
+        public short CuePointsIsEnabled(short nPlayer, string strCuePointName)
+        {
+            return djCuePointsIsEnabled(nPlayer, strCuePointName);
+        }
+        public short CuePointsLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djCuePointsLoadFromBuffer(nPlayer, pBuffer, nBufferLength);
+        }
+        public short CuePointsLoadFromFile(short nPlayer, string strPathname)
+        {
+            return djCuePointsLoadFromFile(nPlayer, strPathname);
+        }
+        public short CuePointsRemove(short nPlayer, string strCuePointName)
+        {
+            return djCuePointsRemove(nPlayer, strCuePointName);
+        }
+        public short CuePointsSaveToBuffer(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djCuePointsSaveToBuffer(nPlayer, pBuffer, nBufferLength);
+        }
+        public short CuePointsSaveToBufferGetLength(short nPlayer, ref int nBufferLength)
+        {
+            return djCuePointsSaveToBufferGetLength(nPlayer, ref nBufferLength);
+        }
+        public short CuePointsSaveToFile(short nPlayer, string strPathname)
+        {
+            return djCuePointsSaveToFile(nPlayer, strPathname);
+        }
+        public short CuePointsSetPos(short nPlayer, string strCuePointName, int nCuePointPos)
+        {
+            return djCuePointsSetPos(nPlayer, strCuePointName, nCuePointPos);
+        }
+        public void DotNetExit()
+        {
+            djDotNetExit();
+        }
+        public short DotNetGetMaxPlayers()
+        {
+            return djDotNetGetMaxPlayers();
+        }
+        public void DotNetInit(string szTrustedMarket)
+        {
+            djDotNetInit(szTrustedMarket);
+        }
+        public void EnableAutoEqualiz(bool bEnableAutoEqualiz)
+        {
+            djEnableAutoEqualiz(bEnableAutoEqualiz);
+        }
+        public void EnableCdMonitor(bool bEnable)
+        {
+            djEnableCdMonitor(bEnable);
+        }
+        public void EnableCdTracksPrebuff(bool bEnable)
+        {
+            djEnableCdTracksPrebuff(bEnable);
+        }
+        public short EnableDcOffsetRemovalOnPlayer(short nPlayer, bool bEnable)
+        {
+            return djEnableDcOffsetRemovalOnPlayer(nPlayer, bEnable);
+        }
+        public bool EnableFloatingPointQuality(bool bEnable)
+        {
+            return djEnableFloatingPointQuality(bEnable);
+        }
+        public short EnableHwMixing(short nPlayer, bool bEnable)
+        {
+            return djEnableHwMixing(nPlayer, bEnable);
+        }
+        public void EnableInternalEncoders(bool bValue)
+        {
+            djEnableInternalEncoders(bValue);
+        }
+        public short EnableLoop(short nPlayer, int nFromPosition, int nToPosition, int nLoopCount)
+        {
+            return djEnableLoop(nPlayer, nFromPosition, nToPosition, nLoopCount);
+        }
+        public short EnableNormalizationOnPlayer(short nPlayer, bool bEnable, float fTargetLevelPerc, float fBelowLevelPerc, float fAboveLevelPerc)
+        {
+            return djEnableNormalizationOnPlayer(nPlayer, bEnable, fTargetLevelPerc, fBelowLevelPerc, fAboveLevelPerc);
+        }
+        public short ExportSoundToWav(short nPlayer, string strPathname, int nStartPosInMs, int nFinalPosInMs)
+        {
+            return djExportSoundToWav(nPlayer, strPathname, nStartPosInMs, nFinalPosInMs);
+        }
+        public short FfdShowDecoderGet(string strVideoFormat, ref short nDecoder)
+        {
+            return djFfdShowDecoderGet(strVideoFormat, ref nDecoder);
+        }
+        public short FfdShowDecoderSet(string strVideoFormat, short nDecoder)
+        {
+            return djFfdShowDecoderSet(strVideoFormat, nDecoder);
+        }
+        public bool FfdShowIsAvailable()
+        {
+            return djFfdShowIsAvailable();
+        }
+        public short FilterApply(short nPlayer, short nFilterName, short nFilterType, float fFrequency1, float fFrequency2, float nF, float fTransitionTime)
+        {
+            return djFilterApply(nPlayer, nFilterName, nFilterType, fFrequency1, fFrequency2, nF, fTransitionTime);
+        }
+        public short FilterReset(short nPlayer)
+        {
+            return djFilterReset(nPlayer);
+        }
+        public short FilterVocalRemoverApply(short nPlayer, short nVoiceAttenuation, short nSoundGain, int nCutoffFrequency)
+        {
+            return djFilterVocalRemoverApply(nPlayer, nVoiceAttenuation, nSoundGain, nCutoffFrequency);
+        }
+        public short FilterVocalRemoverReset(short nPlayer)
+        {
+            return djFilterVocalRemoverReset(nPlayer);
+        }
+        public short ForceSpeakersAssignment(short nOutputIndex)
+        {
+            return djForceSpeakersAssignment(nOutputIndex);
+        }
+        public short ForwardSound(short nPlayer)
+        {
+            return djForwardSound(nPlayer);
+        }
+        public void FreeMemoryExportedWav(short nPlayer)
+        {
+            djFreeMemoryExportedWav(nPlayer);
+        }
+        public short GetBassModule(short nModule, ref int hModule)
+        {
+            return djGetBassModule(nModule, ref hModule);
+        }
+        public short GetBassStream(short nPlayer, ref int hStream)
+        {
+            return djGetBassStream(nPlayer, ref hStream);
+        }
+        public uint GetCdCoverPictureFileDotNet(short nCdDriveIndex, short nCoverSize, char[] pBuffer, int nSize)
+        {
+            return djGetCdCoverPictureFileDotNet(nCdDriveIndex, nCoverSize, pBuffer, nSize);
+        }
+        public uint GetCdCoverPictureURLDotNet(short nCdDriveIndex, short nCoverSize, char[] pBuffer, int nSize)
+        {
+            return djGetCdCoverPictureURLDotNet(nCdDriveIndex, nCoverSize, pBuffer, nSize);
+        }
+        public uint GetCdDriveDescDotNet(short nDriveIndex, char[] pBuffer, int nValue)
+        {
+            return djGetCdDriveDescDotNet(nDriveIndex, pBuffer, nValue);
+        }
+        public uint GetCdDriveLetterDotNet(short nDriveIndex, char[] pBuffer, int nValue)
+        {
+            return djGetCdDriveLetterDotNet(nDriveIndex, pBuffer, nValue);
+        }
+        public short GetCdDrivesCount()
+        {
+            return djGetCdDrivesCount();
+        }
+        public uint GetCdIdentificationDotNet(short nDriveIndex, short nIdentType, char[] pBuffer, int nValue)
+        {
+            return djGetCdIdentificationDotNet(nDriveIndex, nIdentType, pBuffer, nValue);
+        }
+        public short GetCdNumTracks(short nDriveIndex)
+        {
+            return djGetCdNumTracks(nDriveIndex);
+        }
+        public short GetCdStatus(short nDriveIndex)
+        {
+            return djGetCdStatus(nDriveIndex);
+        }
+        public int GetCdTrackDuration(short nDriveIndex, short nTrackIndex)
+        {
+            return djGetCdTrackDuration(nDriveIndex, nTrackIndex);
+        }
+        public uint GetCdTrackPathnameDotNet(short nDriveIndex, short nTrackIndex, char[] pBuffer, int nValue)
+        {
+            return djGetCdTrackPathnameDotNet(nDriveIndex, nTrackIndex, pBuffer, nValue);
+        }
+        public void GetConfigFaderDisplay(short nFaderIndex, FADER_DISPLAY_DESC config)
+        {
+            djGetConfigFaderDisplay(nFaderIndex, config);
+        }
+        public void GetConfigOscilloscope(short nPlayer, OSCILL_PARAMS_DESC config)
+        {
+            djGetConfigOscilloscope(nPlayer, config);
+        }
+        public void GetConfigSpectrum(short nPlayer, SPECTR_PARAMS_DESC config)
+        {
+            djGetConfigSpectrum(nPlayer, config);
+        }
+        public void GetConfigVuMeter(short nPlayer, VU_PARAMS_DESC config)
+        {
+            djGetConfigVuMeter(nPlayer, config);
+        }
+        public void GetConfigWaveform(short nPlayer, WAVEFORM_DISPLAY_DESC config)
+        {
+            djGetConfigWaveform(nPlayer, config);
+        }
+        public float GetCurrentPercentage(short nPlayer)
+        {
+            return djGetCurrentPercentage(nPlayer);
+        }
+        public int GetCurrentPos(short nPlayer)
+        {
+            return djGetCurrentPos(nPlayer);
+        }
+        public int GetCurrentPosRatio(short nPlayer)
+        {
+            return djGetCurrentPosRatio(nPlayer);
+        }
+        public uint GetCurrentPosRatioString(short nPlayer, bool bShowHour, bool bShowMs, char[] pBuffer, int nValue)
+        {
+            return djGetCurrentPosRatioString(nPlayer, bShowHour, bShowMs, pBuffer, nValue);
+        }
+        public uint GetCurrentPosString(short nPlayer, bool bShowHour, bool bShowMs, char[] pBuffer, uint pBuffer2)
+        {
+            return djGetCurrentPosString(nPlayer, bShowHour, bShowMs, pBuffer, pBuffer2);
+        }
+        public short GetEAXEffectParameters(EAX_PARAMS_DESC eaxDesc)
+        {
+            return djGetEAXEffectParameters(eaxDesc);
+        }
+        public short GetEAXEffectWetDryMix(short nPlayer, ref float fWetDryMixRatio)
+        {
+            return djGetEAXEffectWetDryMix(nPlayer, ref fWetDryMixRatio);
+        }
+        public int GetEncodeModeDescDotNet(int nValue, short nEncodeModeIndex, char[] str_result, int nValue2)
+        {
+            return djGetEncodeModeDescDotNet(nValue, nEncodeModeIndex, str_result, nValue2);
+        }
+        public short GetEncodeModesCount(int nValue)
+        {
+            return djGetEncodeModesCount(nValue);
+        }
+        public int GetEncodingMp3Bitrate(short nInputDevice, short nFormatIndex, short nBitrateIndex)
+        {
+            return djGetEncodingMp3Bitrate(nInputDevice, nFormatIndex, nBitrateIndex);
+        }
+        public int GetEncodingMp3BitrateEx(int nFrequency, short nBitrateIndex)
+        {
+            return djGetEncodingMp3BitrateEx(nFrequency, nBitrateIndex);
+        }
+        public short GetEncodingMp3BitratesCount(short nInputDevice, short nFormatIndex)
+        {
+            return djGetEncodingMp3BitratesCount(nInputDevice, nFormatIndex);
+        }
+        public short GetEncodingMp3BitratesCountEx(int nFrequency)
+        {
+            return djGetEncodingMp3BitratesCountEx(nFrequency);
+        }
+        public int GetEncodingWmaBitrateEx(int nFrequency, short nChannels, short nIndexBitrate)
+        {
+            return djGetEncodingWmaBitrateEx(nFrequency, nChannels, nIndexBitrate);
+        }
+        public short GetEncodingWmaBitratesCountEx(int nFrequency, short nChannels)
+        {
+            return djGetEncodingWmaBitratesCountEx(nFrequency, nChannels);
+        }
+        public void GetFaderConfigDotNet(short nFaderIndex, FADER_DESC config)
+        {
+            djGetFaderConfigDotNet(nFaderIndex, config);
+        }
+        public short GetFadersCount()
+        {
+            return djGetFadersCount();
+        }
+        public int GetFileNumericInfo(short nPlayer, int nCommand)
+        {
+            return djGetFileNumericInfo(nPlayer, nCommand);
+        }
+        public void GetFileStringInfoDotNet(short nPlayer, int nCommand, char[] pBuffer, int nValue)
+        {
+            djGetFileStringInfoDotNet(nPlayer, nCommand, pBuffer, nValue);
+        }
+        public uint GetFileTagField(short nPlayer, short nField, char[] pBuffer, int nValue)
+        {
+            return djGetFileTagField(nPlayer, nField, pBuffer, nValue);
+        }
+        public int GetFileType(short nPlayer)
+        {
+            return djGetFileType(nPlayer);
+        }
+        public short GetFirstFreePlayerPos(short nTotalPlayers)
+        {
+            return djGetFirstFreePlayerPos(nTotalPlayers);
+        }
+        public uint GetFormattedSoundDurationForMix(short nPlayer, char[] pBuffer, uint pBuffer2)
+        {
+            return djGetFormattedSoundDurationForMix(nPlayer, pBuffer, pBuffer2);
+        }
+        public uint GetFormattedSoundFileDuration(string strPathname, char[] pBuffer, int nSize)
+        {
+            return djGetFormattedSoundFileDuration(strPathname, pBuffer, nSize);
+        }
+        public uint GetFormattedSoundOriginalDuration(short nPlayer, char[] pBuffer, uint pBuffer2)
+        {
+            return djGetFormattedSoundOriginalDuration(nPlayer, pBuffer, pBuffer2);
+        }
+        public int GetFormattedTimeFloat(double fTimeInMs, char[] pBuffer, int pBuffer2, bool bShowHour, bool bShowMs, string strHourSeparator, string strMsSeparator, short nNumberOfMsDigits)
+        {
+            return djGetFormattedTimeFloat(fTimeInMs, pBuffer, pBuffer2, bShowHour, bShowMs, strHourSeparator, strMsSeparator, nNumberOfMsDigits);
+        }
+        public short GetForwRewGranularity(short nPlayer, ref float fGranularity)
+        {
+            return djGetForwRewGranularity(nPlayer, ref fGranularity);
+        }
+        public void GetInitInfo(int nValue, string strValue)
+        {
+            djGetInitInfo(nValue, strValue);
+        }
+        public void GetInternetBufferLength(ref int nBufferlengthInMs)
+        {
+            djGetInternetBufferLength(ref nBufferlengthInMs);
+        }
+        public short GetLastError()
+        {
+            return djGetLastError();
+        }
+        public uint GetLoadedSoundFileDotNet(short nPlayer, char[] pBuffer, int nSize)
+        {
+            return djGetLoadedSoundFileDotNet(nPlayer, pBuffer, nSize);
+        }
+        public uint GetMixerDescDotNet(short nMixerIndex, char[] pBuffer, int nValue)
+        {
+            return djGetMixerDescDotNet(nMixerIndex, pBuffer, nValue);
+        }
+        public int GetMixersCount()
+        {
+            return djGetMixersCount();
+        }
+        public int GetMp3BitrateType(short nPlayer)
+        {
+            return djGetMp3BitrateType(nPlayer);
+        }
+        public short GetMp3Tag2DataDotNet(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djGetMp3Tag2DataDotNet(nPlayer, pBuffer, nBufferLength);
+        }
+        public short GetMp3Tag2DataDotNet(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djGetMp3Tag2DataDotNet(nPlayer, pBuffer, nBufferLength);
+        }
+        public int GetMp3Tag2Size(short nPlayer)
+        {
+            return djGetMp3Tag2Size(nPlayer);
+        }
+        public uint GetOutputDescDotNet(short nOutputIndex, char[] pBuffer, int nValue)
+        {
+            return djGetOutputDescDotNet(nOutputIndex, pBuffer, nValue);
+        }
+        public short GetOutputDevice(short nPlayer)
+        {
+            return djGetOutputDevice(nPlayer);
+        }
+        public short GetOutputDeviceDriverType(short nOutputIndex)
+        {
+            return djGetOutputDeviceDriverType(nOutputIndex);
+        }
+        public short GetOutputDeviceLatency(short nOutputIndex)
+        {
+            return djGetOutputDeviceLatency(nOutputIndex);
+        }
+        public short GetOutputDeviceMinBufferLength(short nOutputIndex)
+        {
+            return djGetOutputDeviceMinBufferLength(nOutputIndex);
+        }
+        public int GetOutputsCount()
+        {
+            return djGetOutputsCount();
+        }
+        public short GetOutputSpeaker(short nPlayer)
+        {
+            return djGetOutputSpeaker(nPlayer);
+        }
+        public short GetOutputSpeakersConfig(short nOutputIndex)
+        {
+            return djGetOutputSpeakersConfig(nOutputIndex);
+        }
+        public short GetOutputSpeakersCount(short nOutputIndex)
+        {
+            return djGetOutputSpeakersCount(nOutputIndex);
+        }
+        public uint GetOutputUniqueIDDotNet(short nOutputIndex, char[] pBuffer, int nValue)
+        {
+            return djGetOutputUniqueIDDotNet(nOutputIndex, pBuffer, nValue);
+        }
+        public int GetPlayerBalanceFloat(short nPlayer, ref float fValue)
+        {
+            return djGetPlayerBalanceFloat(nPlayer, ref fValue);
+        }
+        public short GetPlayerSpeakersCount(short nPlayer)
+        {
+            return djGetPlayerSpeakersCount(nPlayer);
+        }
+        public float GetPlayerVolumeDS(short nPlayer, short nScaleType)
+        {
+            return djGetPlayerVolumeDS(nPlayer, nScaleType);
+        }
+        public short GetPlayerVolumeEx(short nPlayer, ref float fValue, short nScaleType)
+        {
+            return djGetPlayerVolumeEx(nPlayer, ref fValue, nScaleType);
+        }
+        public int GetSampleRate(short nPlayer)
+        {
+            return djGetSampleRate(nPlayer);
+        }
+        public int GetSoundDurationForMix(short nPlayer)
+        {
+            return djGetSoundDurationForMix(nPlayer);
+        }
+        public int GetSoundFileDuration(string strPathname)
+        {
+            return djGetSoundFileDuration(strPathname);
+        }
+        public int GetSoundLyrics(short nPlayer, char[] pBuffer, int nValue)
+        {
+            return djGetSoundLyrics(nPlayer, pBuffer, nValue);
+        }
+        public int GetSoundOriginalDuration(short nPlayer)
+        {
+            return djGetSoundOriginalDuration(nPlayer);
+        }
+        public short GetSpectrumTable(short nPlayer, short[] tableValues, uint nTableLength)
+        {
+            return djGetSpectrumTable(nPlayer, tableValues, nTableLength);
+        }
+        public short GetSpectrumTable(short nPlayer, IntPtr tableValues, uint nTableLength)
+        {
+            return djGetSpectrumTable(nPlayer, tableValues, nTableLength);
+        }
+        public int GetStatus(short nPlayer)
+        {
+            return djGetStatus(nPlayer);
+        }
+        public uint GetTagStringDotNet(short nPlayer, short nTagType, short nStringIndex, char[] pBuffer, int nValue)
+        {
+            return djGetTagStringDotNet(nPlayer, nTagType, nStringIndex, pBuffer, nValue);
+        }
+        public string GetVersion()
+        {
+            return djGetVersion();
+        }
+        public short GetWavChunkBinaryInfoDotNet(short nPlayer, short nInfoField, byte[] pBuffer, uint nBufferLength)
+        {
+            return djGetWavChunkBinaryInfoDotNet(nPlayer, nInfoField, pBuffer, nBufferLength);
+        }
+        public short GetWavChunkBinaryInfoDotNet(short nPlayer, short nInfoField, IntPtr pBuffer, uint nBufferLength)
+        {
+            return djGetWavChunkBinaryInfoDotNet(nPlayer, nInfoField, pBuffer, nBufferLength);
+        }
+        public int GetWavChunkNumericInfo(short nPlayer, short nInfoField)
+        {
+            return djGetWavChunkNumericInfo(nPlayer, nInfoField);
+        }
+        public int GetWavChunkStringInfoDotNet(short nPlayer, short nInfoField, char[] pBuffer, int nValue)
+        {
+            return djGetWavChunkStringInfoDotNet(nPlayer, nInfoField, pBuffer, nValue);
+        }
+        public short InitDriverType(short nDriverType)
+        {
+            return djInitDriverType(nDriverType);
+        }
+        public void InitOutputsEx(int nValue, int nValue2, short nBufferLength)
+        {
+            djInitOutputsEx(nValue, nValue2, nBufferLength);
+        }
+        public short InternetSettingsGet(short nSetting, ref int nSettingValue)
+        {
+            return djInternetSettingsGet(nSetting, ref nSettingValue);
+        }
+        public short InternetSettingsSet(short nSetting, int nSettingValue)
+        {
+            return djInternetSettingsSet(nSetting, nSettingValue);
+        }
+        public int IsDirectShowLoadedFile(short nPlayer)
+        {
+            return djIsDirectShowLoadedFile(nPlayer);
+        }
+        public bool IsDX8Available(int nValue)
+        {
+            return djIsDX8Available(nValue);
+        }
+        public bool IsEaxAvailable(short nPlayer)
+        {
+            return djIsEaxAvailable(nPlayer);
+        }
+        public bool IsEaxAvailableOnOutput(short nOutputIndex)
+        {
+            return djIsEaxAvailableOnOutput(nOutputIndex);
+        }
+        public uint IsFromInternet(short nPlayer)
+        {
+            return djIsFromInternet(nPlayer);
+        }
+        public bool IsHwMixingSupported(short nPlayer)
+        {
+            return djIsHwMixingSupported(nPlayer);
+        }
+        public uint IsShoutcast(short nPlayer)
+        {
+            return djIsShoutcast(nPlayer);
+        }
+        public short IsTagAvailable(short nPlayer, short nTagType)
+        {
+            return djIsTagAvailable(nPlayer, nTagType);
+        }
+        public short IsWavChunkAvailable(short nPlayer, string strChunkId)
+        {
+            return djIsWavChunkAvailable(nPlayer, strChunkId);
+        }
+        public bool IsWmaAvailable()
+        {
+            return djIsWmaAvailable();
+        }
+        public short LoadEncryptedSound(short nPlayer, string strPathname, string strDecriptionKey)
+        {
+            return djLoadEncryptedSound(nPlayer, strPathname, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundForMixing(short nPlayer, string strPathname, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundForMixing(nPlayer, strPathname, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemory(short nPlayer, byte[] pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemory(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemory(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemoryForMixing(short nPlayer, byte[] pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemoryForMixing(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemoryForMixing(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemorySync(short nPlayer, byte[] pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemorySync(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemorySync(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemorySync(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemorySyncForMixing(short nPlayer, byte[] pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemorySyncForMixing(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemorySyncForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemorySyncForMixing(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundSync(short nPlayer, string strPathname, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundSync(nPlayer, strPathname, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundSyncForMixing(short nPlayer, string strPathname, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundSyncForMixing(nPlayer, strPathname, strDecriptionKey);
+        }
+        public short LoadInternetStream(short nPlayer, string strURL)
+        {
+            return djLoadInternetStream(nPlayer, strURL);
+        }
+        public short LoadInternetStreamWithFormat(short nPlayer, string strURL, short nFormat)
+        {
+            return djLoadInternetStreamWithFormat(nPlayer, strURL, nFormat);
+        }
+        public short LoadSound(short nPlayer, string strPathname)
+        {
+            return djLoadSound(nPlayer, strPathname);
+        }
+        public short LoadSoundFast(short nPlayer, string strPathname)
+        {
+            return djLoadSoundFast(nPlayer, strPathname);
+        }
+        public short LoadSoundFastForMixing(short nPlayer, string strPathname)
+        {
+            return djLoadSoundFastForMixing(nPlayer, strPathname);
+        }
+        public short LoadSoundFastFromMemory(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFastFromMemory(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFastFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFastFromMemory(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFastFromMemoryForMixing(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFastFromMemoryForMixing(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFastFromMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFastFromMemoryForMixing(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFastFromZipW(short nPlayer, string strZipPathname, string szPassword, string szEntryName, bool bEnableMixingFeatures, bool bFailOnLowMemory)
+        {
+            return djLoadSoundFastFromZipW(nPlayer, strZipPathname, szPassword, szEntryName, bEnableMixingFeatures, bFailOnLowMemory);
+        }
+        public short LoadSoundForMixing(short nPlayer, string strPathname)
+        {
+            return djLoadSoundForMixing(nPlayer, strPathname);
+        }
+        public short LoadSoundFromEditingSession(short nPlayer, int hWndEditorCtrl)
+        {
+            return djLoadSoundFromEditingSession(nPlayer, hWndEditorCtrl);
+        }
+        public short LoadSoundFromMemory(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFromMemory(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFromMemory(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFromMemoryForMixing(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFromMemoryForMixing(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFromMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFromMemoryForMixing(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFromMemorySync(short nPlayer, byte[] pBuffer, int nBufferLength, bool bEnableMixingFeatures)
+        {
+            return djLoadSoundFromMemorySync(nPlayer, pBuffer, nBufferLength, bEnableMixingFeatures);
+        }
+        public short LoadSoundFromMemorySync(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bEnableMixingFeatures)
+        {
+            return djLoadSoundFromMemorySync(nPlayer, pBuffer, nBufferLength, bEnableMixingFeatures);
+        }
+        public short LoadSoundFromRawFile(short nPlayer, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels)
+        {
+            return djLoadSoundFromRawFile(nPlayer, strPathname, nEncodeMode, bIsBigEndian, nFrequency, nChannels);
+        }
+        public short LoadSoundFromRawFileForMixing(short nPlayer, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels)
+        {
+            return djLoadSoundFromRawFileForMixing(nPlayer, strPathname, nEncodeMode, bIsBigEndian, nFrequency, nChannels);
+        }
+        public short LoadSoundFromRawMemory(short nPlayer, byte[] pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels)
+        {
+            return djLoadSoundFromRawMemory(nPlayer, pBuffer, nBufferLength, nEncodeMode, bIsBigEndian, nFrequency, nChannels);
+        }
+        public short LoadSoundFromRawMemory(short nPlayer, IntPtr pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels)
+        {
+            return djLoadSoundFromRawMemory(nPlayer, pBuffer, nBufferLength, nEncodeMode, bIsBigEndian, nFrequency, nChannels);
+        }
+        public short LoadSoundFromRawMemoryForMixing(short nPlayer, byte[] pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels)
+        {
+            return djLoadSoundFromRawMemoryForMixing(nPlayer, pBuffer, nBufferLength, nEncodeMode, bIsBigEndian, nFrequency, nChannels);
+        }
+        public short LoadSoundFromRawMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels)
+        {
+            return djLoadSoundFromRawMemoryForMixing(nPlayer, pBuffer, nBufferLength, nEncodeMode, bIsBigEndian, nFrequency, nChannels);
+        }
+        public short LoadSoundFromRecordingSession(short nPlayer, int hWndRecorderCtrl)
+        {
+            return djLoadSoundFromRecordingSession(nPlayer, hWndRecorderCtrl);
+        }
+        public short LoadSoundFromUrl(short nPlayer, string strURL, short nFormat, int nOffsetInSizePerc)
+        {
+            return djLoadSoundFromUrl(nPlayer, strURL, nFormat, nOffsetInSizePerc);
+        }
+        public short LoadSoundFromZipSyncW(short nPlayer, string strZipPathname, string szPassword, string szEntryName, bool bEnableMixingFeatures, bool bFailOnLowMemory)
+        {
+            return djLoadSoundFromZipSyncW(nPlayer, strZipPathname, szPassword, szEntryName, bEnableMixingFeatures, bFailOnLowMemory);
+        }
+        public short LoadSoundFromZipW(short nPlayer, string strZipPathname, string szPassword, string szEntryName, bool bEnableMixingFeatures, bool bFailOnLowMemory)
+        {
+            return djLoadSoundFromZipW(nPlayer, strZipPathname, szPassword, szEntryName, bEnableMixingFeatures, bFailOnLowMemory);
+        }
+        public short LoadSoundInMono(short nPlayer, string strPathname)
+        {
+            return djLoadSoundInMono(nPlayer, strPathname);
+        }
+        public short LoadSoundInMonoFast(short nPlayer, string strPathname)
+        {
+            return djLoadSoundInMonoFast(nPlayer, strPathname);
+        }
+        public short LoadSoundInMonoFastForMixing(short nPlayer, string strPathname)
+        {
+            return djLoadSoundInMonoFastForMixing(nPlayer, strPathname);
+        }
+        public short LoadSoundInMonoForMixing(short nPlayer, string strPathname)
+        {
+            return djLoadSoundInMonoForMixing(nPlayer, strPathname);
+        }
+        public short LoadSoundSync(short nPlayer, string strPathname)
+        {
+            return djLoadSoundSync(nPlayer, strPathname);
+        }
+        public short LoadSoundSyncForMixing(short nPlayer, string strPathname)
+        {
+            return djLoadSoundSyncForMixing(nPlayer, strPathname);
+        }
+        public short LoadTrackFromCdForMixing(short nPlayer, short nDriveIndex, short nTrackIndex)
+        {
+            return djLoadTrackFromCdForMixing(nPlayer, nDriveIndex, nTrackIndex);
+        }
+        public int LrcFileIdTagGet(short nPlayer, short nTagType, char[] pBuffer, int nSize)
+        {
+            return djLrcFileIdTagGet(nPlayer, nTagType, pBuffer, nSize);
+        }
+        public int LrcFileTimeEnhancedTagsGetAt(short nPlayer, int nIndex, char[] pBuffer, int nSize, ref int nPosition, ref int nDuration)
+        {
+            return djLrcFileTimeEnhancedTagsGetAt(nPlayer, nIndex, pBuffer, nSize, ref nPosition, ref nDuration);
+        }
+        public int LrcFileTimeEnhancedTagsGetCount(short nPlayer)
+        {
+            return djLrcFileTimeEnhancedTagsGetCount(nPlayer);
+        }
+        public int LrcFileTimeTagsGetAt(short nPlayer, int nIndex, char[] pBuffer, int nSize, ref int nPosition)
+        {
+            return djLrcFileTimeTagsGetAt(nPlayer, nIndex, pBuffer, nSize, ref nPosition);
+        }
+        public int LrcFileTimeTagsGetCount(short nPlayer)
+        {
+            return djLrcFileTimeTagsGetCount(nPlayer);
+        }
+        public short LrcLoadFile(short nPlayer, string strPathname)
+        {
+            return djLrcLoadFile(nPlayer, strPathname);
+        }
+        public bool LrcNotificationsEnableGet()
+        {
+            return djLrcNotificationsEnableGet();
+        }
+        public short LrcNotificationsEnableSet(bool bEnable)
+        {
+            return djLrcNotificationsEnableSet(bEnable);
+        }
+        public void LrcNotificationsTimingsGet(ref int nAdvanceTimeFullLine, ref int nRealTimeCompensation)
+        {
+            djLrcNotificationsTimingsGet(ref nAdvanceTimeFullLine, ref nRealTimeCompensation);
+        }
+        public void LrcNotificationsTimingsSet(int nAdvanceTimeFullLine, int nRealTimeCompensation)
+        {
+            djLrcNotificationsTimingsSet(nAdvanceTimeFullLine, nRealTimeCompensation);
+        }
+        public void MediaFileDecoderRemove(short idMediaFileDecoder)
+        {
+            djMediaFileDecoderRemove(idMediaFileDecoder);
+        }
+        public short MixerMuteGet(short nIndex, short nComponentType, ref bool bMute)
+        {
+            return djMixerMuteGet(nIndex, nComponentType, ref bMute);
+        }
+        public short MixerMuteSet(short nIndex, short nComponentType, bool bMute)
+        {
+            return djMixerMuteSet(nIndex, nComponentType, bMute);
+        }
+        public short MixerVolumeGet(short nIndex, short nComponentType, ref int nValue)
+        {
+            return djMixerVolumeGet(nIndex, nComponentType, ref nValue);
+        }
+        public short MixerVolumeSet(short nIndex, short nComponentType, int nValue)
+        {
+            return djMixerVolumeSet(nIndex, nComponentType, nValue);
+        }
+        public short OutputDisconnectSyncEnable(short nOutputIndex, bool bEnable)
+        {
+            return djOutputDisconnectSyncEnable(nOutputIndex, bEnable);
+        }
+        public short PauseSound(short nPlayer)
+        {
+            return djPauseSound(nPlayer);
+        }
+        public short PerformActionOnCd(short nDriveIndex, short nAction)
+        {
+            return djPerformActionOnCd(nDriveIndex, nAction);
+        }
+        public short PlayerVolumeIsSliding(short nPlayer)
+        {
+            return djPlayerVolumeIsSliding(nPlayer);
+        }
+        public short PlayListAddItem(short nPlayer, string strPathname, short nIndex)
+        {
+            return djPlayListAddItem(nPlayer, strPathname, nIndex);
+        }
+        public short PlayListAddItemEx(short nPlayer, string strPathname, short nIndex, short nItemType)
+        {
+            return djPlayListAddItemEx(nPlayer, strPathname, nIndex, nItemType);
+        }
+        public short PlayListAddItemWithTag(short nPlayer, string strPathname, short nIndex, string strTag)
+        {
+            return djPlayListAddItemWithTag(nPlayer, strPathname, nIndex, strTag);
+        }
+        public short PlayListCurrIndexGet(short nPlayer, ref short nIndex1)
+        {
+            return djPlayListCurrIndexGet(nPlayer, ref nIndex1);
+        }
+        public short PlayListExecAt(short nPlayer, short nIndex)
+        {
+            return djPlayListExecAt(nPlayer, nIndex);
+        }
+        public short PlayListExecNext(short nPlayer)
+        {
+            return djPlayListExecNext(nPlayer);
+        }
+        public short PlayListExecOrderTableGet(short nPlayer, short[] tableValues, short nTableLength)
+        {
+            return djPlayListExecOrderTableGet(nPlayer, tableValues, nTableLength);
+        }
+        public short PlayListExecOrderTableGet(short nPlayer, IntPtr tableValues, short nTableLength)
+        {
+            return djPlayListExecOrderTableGet(nPlayer, tableValues, nTableLength);
+        }
+        public short PlayListExecPrev(short nPlayer)
+        {
+            return djPlayListExecPrev(nPlayer);
+        }
+        public short PlayListExecute(short nPlayer, short bFromBegin)
+        {
+            return djPlayListExecute(nPlayer, bFromBegin);
+        }
+        public short PlayListGetCount(short nPlayer)
+        {
+            return djPlayListGetCount(nPlayer);
+        }
+        public uint PlayListGetItemStringDotNet(short nPlayer, short nItemIndex, short nString, char[] pBuffer, uint pBuffer2)
+        {
+            return djPlayListGetItemStringDotNet(nPlayer, nItemIndex, nString, pBuffer, pBuffer2);
+        }
+        public short PlayListGetItemStringDotNetW(short nPlayer, short nItemIndex, short nString, char[] pBuffer, uint pBuffer2)
+        {
+            return djPlayListGetItemStringDotNetW(nPlayer, nItemIndex, nString, pBuffer, pBuffer2);
+        }
+        public short PlayListGetNextIndex(short nPlayer, ref short nIndex1)
+        {
+            return djPlayListGetNextIndex(nPlayer, ref nIndex1);
+        }
+        public short PlayListItemCuePointAdd(short nPlayer, short nItemIndex, string strCuePointName, short nPositionUnit, float fPosition)
+        {
+            return djPlayListItemCuePointAdd(nPlayer, nItemIndex, strCuePointName, nPositionUnit, fPosition);
+        }
+        public short PlayListItemCuePointCountGet(short nPlayer, short nItemIndex, ref short nCount)
+        {
+            return djPlayListItemCuePointCountGet(nPlayer, nItemIndex, ref nCount);
+        }
+        public short PlayListItemCuePointGet(short nPlayer, short nItemIndex, short nCuePointIndex, char[] pBuffer, ref int nBuffLen, short nPositionUnit, ref float fPosition)
+        {
+            return djPlayListItemCuePointGet(nPlayer, nItemIndex, nCuePointIndex, pBuffer, ref nBuffLen, nPositionUnit, ref fPosition);
+        }
+        public short PlayListItemCuePointRemove(short nPlayer, short nItemIndex, string strCuePointName)
+        {
+            return djPlayListItemCuePointRemove(nPlayer, nItemIndex, strCuePointName);
+        }
+        public short PlayListItemVolAutomGetMixPos(short nPlayer, short nItemIndex, short nPositionUnit, ref float fStartPos, ref float fMixPos, ref float fEndPos)
+        {
+            return djPlayListItemVolAutomGetMixPos(nPlayer, nItemIndex, nPositionUnit, ref fStartPos, ref fMixPos, ref fEndPos);
+        }
+        public short PlayListItemVolAutomPointAdd(short nPlayer, short nItemIndex, string strVolumePointName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId)
+        {
+            return djPlayListItemVolAutomPointAdd(nPlayer, nItemIndex, strVolumePointName, nPositionUnit, fPosition, nVolumeScaleType, fVolumeLevel, nCurveType, nDesignerUniqueId);
+        }
+        public short PlayListItemVolAutomPointCountGet(short nPlayer, short nItemIndex, ref short nCount)
+        {
+            return djPlayListItemVolAutomPointCountGet(nPlayer, nItemIndex, ref nCount);
+        }
+        public short PlayListItemVolAutomPointModify(short nPlayer, short nItemIndex, string strVolumePointName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId)
+        {
+            return djPlayListItemVolAutomPointModify(nPlayer, nItemIndex, strVolumePointName, nPositionUnit, fPosition, nVolumeScaleType, fVolumeLevel, nCurveType, nDesignerUniqueId);
+        }
+        public int PlayListItemVolAutomPointNameGet(short nPlayer, short nItemIndex, short nPointIndex, char[] pBuffer, ref int nBuffLen)
+        {
+            return djPlayListItemVolAutomPointNameGet(nPlayer, nItemIndex, nPointIndex, pBuffer, ref nBuffLen);
+        }
+        public short PlayListItemVolAutomPointParamsGet(short nPlayer, short nItemIndex, string strVolumePointName, short nPositionUnit, ref float fPosition, short nVolumeScaleType, ref float fVolumeLevel, ref short nTmpCurve, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY)
+        {
+            return djPlayListItemVolAutomPointParamsGet(nPlayer, nItemIndex, strVolumePointName, nPositionUnit, ref fPosition, nVolumeScaleType, ref fVolumeLevel, ref nTmpCurve, ref nLeftX, ref nLeftY, ref nRightX, ref nRightY);
+        }
+        public short PlayListItemVolAutomPointRemove(short nPlayer, short nItemIndex, string strVolumePointName)
+        {
+            return djPlayListItemVolAutomPointRemove(nPlayer, nItemIndex, strVolumePointName);
+        }
+        public short PlayListItemVolAutomSetMixPos(short nPlayer, short nItemIndex, short nPositionUnit, float fStartPos, float fMixPos, float fEndPos)
+        {
+            return djPlayListItemVolAutomSetMixPos(nPlayer, nItemIndex, nPositionUnit, fStartPos, fMixPos, fEndPos);
+        }
+        public short PlayListLoad(short nPlayer, string strPathname, short nMode)
+        {
+            return djPlayListLoad(nPlayer, strPathname, nMode);
+        }
+        public short PlayListLoadFromCd(short nPlayer, short nDrive)
+        {
+            return djPlayListLoadFromCd(nPlayer, nDrive);
+        }
+        public short PlayListLoadSync(short nPlayer, string strPathname, short nMode)
+        {
+            return djPlayListLoadSync(nPlayer, strPathname, nMode);
+        }
+        public short PlayListMoveItem(short nPlayer, short nOldIndex, short nNewIndex)
+        {
+            return djPlayListMoveItem(nPlayer, nOldIndex, nNewIndex);
+        }
+        public short PlayListRemoveItem(short nPlayer, short nIndex)
+        {
+            return djPlayListRemoveItem(nPlayer, nIndex);
+        }
+        public short PlayListSave(short nPlayer, string strPathname, short nFormat)
+        {
+            return djPlayListSave(nPlayer, strPathname, nFormat);
+        }
+        public short PlayListSaveAutomation(short nPlayer, string strPathname, short nPosUnit, short nScaleType)
+        {
+            return djPlayListSaveAutomation(nPlayer, strPathname, nPosUnit, nScaleType);
+        }
+        public void PlayListSetForMixing(short nPlayer, bool bValue)
+        {
+            djPlayListSetForMixing(nPlayer, bValue);
+        }
+        public short PlayListSetLoop(short nPlayer, bool bLoop)
+        {
+            return djPlayListSetLoop(nPlayer, bLoop);
+        }
+        public void PlayListSetMode(short nPlayer, int nValue)
+        {
+            djPlayListSetMode(nPlayer, nValue);
+        }
+        public short PlayListSetNextIndex(short nPlayer, short nIndex)
+        {
+            return djPlayListSetNextIndex(nPlayer, nIndex);
+        }
+        public short PlayListSetShuffle(short nPlayer, bool bShuffle)
+        {
+            return djPlayListSetShuffle(nPlayer, bShuffle);
+        }
+        public short PlayListStop(short nPlayer, short bStopCurrSound)
+        {
+            return djPlayListStop(nPlayer, bStopCurrSound);
+        }
+        public short PlaySound(short nPlayer, bool bValue)
+        {
+            return djPlaySound(nPlayer, bValue);
+        }
+        public short PlaySoundFromRecorderEx(short nPlayer, int hWndRecorderCtrl, bool bMono, short nInputDevice, short nInputChannel)
+        {
+            return djPlaySoundFromRecorderEx(nPlayer, hWndRecorderCtrl, bMono, nInputDevice, nInputChannel);
+        }
+        public short PlaySoundFromTo(short nPlayer, int nFromPosition, int nToPosition, int nValue)
+        {
+            return djPlaySoundFromTo(nPlayer, nFromPosition, nToPosition, nValue);
+        }
+        public short PlaySoundFromToMoveEnd(short nPlayer, int nToPosition)
+        {
+            return djPlaySoundFromToMoveEnd(nPlayer, nToPosition);
+        }
+        public void RemoveAllocatedPlayers(short nPlayer, short nPlayersCreated)
+        {
+            djRemoveAllocatedPlayers(nPlayer, nPlayersCreated);
+        }
+        public short RemoveLoop(short nPlayer)
+        {
+            return djRemoveLoop(nPlayer);
+        }
+        public short RequestSoundLyrics(short nPlayer, string strArtist, string strTitle)
+        {
+            return djRequestSoundLyrics(nPlayer, strArtist, strTitle);
+        }
+        public int RequestSoundLyricsSync(string strArtist, string strTitle, char[] pBuffer, int nValue)
+        {
+            return djRequestSoundLyricsSync(strArtist, strTitle, pBuffer, nValue);
+        }
+        public void RequestUniqueIdInPlaceOfHwndCtrl(short nPlayerID, ref IntPtr hCtrlHandle)
+        {
+            djRequestUniqueIdInPlaceOfHwndCtrl(nPlayerID, ref hCtrlHandle);
+        }
+        public void ResetEngineDotNet(string strActivationFilename)
+        {
+            djResetEngineDotNet(strActivationFilename);
+        }
+        public short ResizeFeedback(short nPlayer, short nType, uint nWidth, uint nHeight)
+        {
+            return djResizeFeedback(nPlayer, nType, nWidth, nHeight);
+        }
+        public short ResumeSound(short nPlayer)
+        {
+            return djResumeSound(nPlayer);
+        }
+        public short RewindSound(short nPlayer)
+        {
+            return djRewindSound(nPlayer);
+        }
+        public short SeekSound(short nPlayer, uint nOffset)
+        {
+            return djSeekSound(nPlayer, nOffset);
+        }
+        public short SeekSoundDouble(short nPlayer, double fAmount)
+        {
+            return djSeekSoundDouble(nPlayer, fAmount);
+        }
+        public void SetAutomaticBPM(bool bAutoBPM)
+        {
+            djSetAutomaticBPM(bAutoBPM);
+        }
+        public void SetAutomaticSilenceDetection(short nAutomatic, int nThresholdInitial, int nThresholdFinal)
+        {
+            djSetAutomaticSilenceDetection(nAutomatic, nThresholdInitial, nThresholdFinal);
+        }
+        public void SetBufferLength(short nBufferLength)
+        {
+            djSetBufferLength(nBufferLength);
+        }
+        public void SetCheckOutputDevicesLatency(bool bCheckOutputDevicesLatency)
+        {
+            djSetCheckOutputDevicesLatency(bCheckOutputDevicesLatency);
+        }
+        public short SetConfigFaderDisplay(short nPlayer, FADER_DISPLAY_DESC config)
+        {
+            return djSetConfigFaderDisplay(nPlayer, config);
+        }
+        public short SetConfigOscilloscope(short nPlayer, OSCILL_PARAMS_DESC config)
+        {
+            return djSetConfigOscilloscope(nPlayer, config);
+        }
+        public short SetConfigSpectrum(short nPlayer, SPECTR_PARAMS_DESC config)
+        {
+            return djSetConfigSpectrum(nPlayer, config);
+        }
+        public short SetConfigVuMeter(short nPlayer, VU_PARAMS_DESC config)
+        {
+            return djSetConfigVuMeter(nPlayer, config);
+        }
+        public short SetConfigWaveform(short nPlayer, WAVEFORM_DISPLAY_DESC config)
+        {
+            return djSetConfigWaveform(nPlayer, config);
+        }
+        public void SetDirectSoundBufferUpdateTiming(short nBufferUpdateTime)
+        {
+            djSetDirectSoundBufferUpdateTiming(nBufferUpdateTime);
+        }
+        public short SetEAXEffect(short nPlayer, short nEffect)
+        {
+            return djSetEAXEffect(nPlayer, nEffect);
+        }
+        public short SetEAXEffectParameters(EAX_PARAMS_DESC eaxDesc)
+        {
+            return djSetEAXEffectParameters(eaxDesc);
+        }
+        public short SetEAXEffectPresets(short nOutputIndex, short nEffect)
+        {
+            return djSetEAXEffectPresets(nOutputIndex, nEffect);
+        }
+        public short SetEAXEffectWetDryMix(short nPlayer, float fWetDryMixRatio)
+        {
+            return djSetEAXEffectWetDryMix(nPlayer, fWetDryMixRatio);
+        }
+        public void SetFaderConfig(short nFader, FADER_DESC config)
+        {
+            djSetFaderConfig(nFader, config);
+        }
+        public short SetFeedbackBackPictureFromFile(short nPlayer, short nFeedbackType, string strPathname)
+        {
+            return djSetFeedbackBackPictureFromFile(nPlayer, nFeedbackType, strPathname);
+        }
+        public short SetFeedbackBackPictureFromHandle(short nPlayer, short nFeedbackType, int hBitmap)
+        {
+            return djSetFeedbackBackPictureFromHandle(nPlayer, nFeedbackType, hBitmap);
+        }
+        public short SetFeedbackHwnd(short nPlayer, short nType, int hWndTarget)
+        {
+            return djSetFeedbackHwnd(nPlayer, nType, hWndTarget);
+        }
+        public short SetForwRewGranularity(short nPlayer, float fGranularity)
+        {
+            return djSetForwRewGranularity(nPlayer, fGranularity);
+        }
+        public short SetInternetBufferLength(int nBufferlengthInMs)
+        {
+            return djSetInternetBufferLength(nBufferlengthInMs);
+        }
+        public void SetMiscEncodingModes(short nPlayer, ENCODING_MODES_DESC modesDesc)
+        {
+            djSetMiscEncodingModes(nPlayer, modesDesc);
+        }
+        public void SetNetAgent(string strNetAgent)
+        {
+            djSetNetAgent(strNetAgent);
+        }
+        public short SetOutputSpeakersConfig(short nOutputIndex, short nNewConfig)
+        {
+            return djSetOutputSpeakersConfig(nOutputIndex, nNewConfig);
+        }
+        public int SetPlayerBalanceFloat(short nPlayer, float fValue)
+        {
+            return djSetPlayerBalanceFloat(nPlayer, fValue);
+        }
+        public int SetPlayerVolume(short nPlayer, float fValue, short nScaleType)
+        {
+            return djSetPlayerVolume(nPlayer, fValue, nScaleType);
+        }
+        public int SetPlayerVolumeDS(short nPlayer, float fValue, short nScaleType)
+        {
+            return djSetPlayerVolumeDS(nPlayer, fValue, nScaleType);
+        }
+        public void SetProxyConfiguration(bool bUseProxy, string strHost, int nPort, string strUsername, string strPassword)
+        {
+            djSetProxyConfiguration(bUseProxy, strHost, nPort, strUsername, strPassword);
+        }
+        public void SetRewindOnEOF(short nPlayer, bool bRewind)
+        {
+            djSetRewindOnEOF(nPlayer, bRewind);
+        }
+        public void SetRewindOnStop(short nPlayerID, bool bValue)
+        {
+            djSetRewindOnStop(nPlayerID, bValue);
+        }
+        public void SetRwForwGranularity(short nPlayerID, short nFwRewGranularity)
+        {
+            djSetRwForwGranularity(nPlayerID, nFwRewGranularity);
+        }
+        public void SetRwForwGranularityType(short nPlayerID, short nFwRewGranularityType)
+        {
+            djSetRwForwGranularityType(nPlayerID, nFwRewGranularityType);
+        }
+        public short SetSampleRate(short nPlayer, int nSampleRate)
+        {
+            return djSetSampleRate(nPlayer, nSampleRate);
+        }
+        public void SetScaleUnits(short nPlayerID, short nPosUnits)
+        {
+            djSetScaleUnits(nPlayerID, nPosUnits);
+        }
+        public short SetSlideVolumeTimeOnSeekOps(short nPlayer, int nSlideTime)
+        {
+            return djSetSlideVolumeTimeOnSeekOps(nPlayer, nSlideTime);
+        }
+        public void SetSmoothingTimeLength(short nPlayerID, int nValue)
+        {
+            djSetSmoothingTimeLength(nPlayerID, nValue);
+        }
+        public short SetSmoothingVolumeCurve(short nPlayer, short nFadeIn, int nSlideDuration, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY)
+        {
+            return djSetSmoothingVolumeCurve(nPlayer, nFadeIn, nSlideDuration, nCurveType, nLeftX, nLeftY, nRightX, nRightY);
+        }
+        public short SetSmoothingVolumeCurveDes(short nPlayer, short nFadeIn, int nSlideDuration, short nCurveType, int nDesignerUniqueId)
+        {
+            return djSetSmoothingVolumeCurveDes(nPlayer, nFadeIn, nSlideDuration, nCurveType, nDesignerUniqueId);
+        }
+        public void SetSoundsDir(short nPlayerID, string strSoundDir)
+        {
+            djSetSoundsDir(nPlayerID, strSoundDir);
+        }
+        public short SetSpectrumNumberOfBands(short nPlayer, short nBands)
+        {
+            return djSetSpectrumNumberOfBands(nPlayer, nBands);
+        }
+        public short SetTotalPCMSize(short nPlayer, int nTotalSize)
+        {
+            return djSetTotalPCMSize(nPlayer, nTotalSize);
+        }
+        public short ShowFeedback(short nFaderID, short nType, bool bShow)
+        {
+            return djShowFeedback(nFaderID, nType, bShow);
+        }
+        public short SilenceDetectionEnable(short nPlayer, bool bEnable)
+        {
+            return djSilenceDetectionEnable(nPlayer, bEnable);
+        }
+        public short SilenceDetectionParamsSet(short nPlayer, int nSilenceThreshold, int nSilenceMinLength)
+        {
+            return djSilenceDetectionParamsSet(nPlayer, nSilenceThreshold, nSilenceMinLength);
+        }
+        public short SlidePlayerVolume(short nPlayer, int nSlideDuration, float fVolumeTarget, short nScaleType, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY)
+        {
+            return djSlidePlayerVolume(nPlayer, nSlideDuration, fVolumeTarget, nScaleType, nCurveType, nLeftX, nLeftY, nRightX, nRightY);
+        }
+        public short SlidePlayerVolumeDes(short nPlayer, int nSlideDuration, float fVolumeTarget, short nScaleType, short nCurveType, int nDesignerUniqueId)
+        {
+            return djSlidePlayerVolumeDes(nPlayer, nSlideDuration, fVolumeTarget, nScaleType, nCurveType, nDesignerUniqueId);
+        }
+        public short SoundDirectionEnable(short nPlayer, bool bEnable)
+        {
+            return djSoundDirectionEnable(nPlayer, bEnable);
+        }
+        public short SoundDirectionGet(short nPlayer)
+        {
+            return djSoundDirectionGet(nPlayer);
+        }
+        public short SoundDirectionSet(short nPlayer, short nDirection)
+        {
+            return djSoundDirectionSet(nPlayer, nDirection);
+        }
+        public short SoundDurationGet(short nPlayer, ref double fDuration, bool bKeepCountOfRateChange)
+        {
+            return djSoundDurationGet(nPlayer, ref fDuration, bKeepCountOfRateChange);
+        }
+        public short SoundDurationStringGet(short nPlayer, bool bShowHour, bool bShowMs, string strHourSeparator, string strMsSeparator, short nNumberOfMsDigits, bool bKeepCountOfRateChange, char[] pBuffer, int nValue)
+        {
+            return djSoundDurationStringGet(nPlayer, bShowHour, bShowMs, strHourSeparator, strMsSeparator, nNumberOfMsDigits, bKeepCountOfRateChange, pBuffer, nValue);
+        }
+        public short SoundPositionGet(short nPlayer, ref double fPosition, bool bKeepCountOfRateChange)
+        {
+            return djSoundPositionGet(nPlayer, ref fPosition, bKeepCountOfRateChange);
+        }
+        public short SoundPositionStringGet(short nPlayer, bool bShowHour, bool bShowMs, string strHourSeparator, string strMsSeparator, short nNumberOfMsDigits, bool bKeepCountOfRateChange, char[] pBuffer, int nValue)
+        {
+            return djSoundPositionStringGet(nPlayer, bShowHour, bShowMs, strHourSeparator, strMsSeparator, nNumberOfMsDigits, bKeepCountOfRateChange, pBuffer, nValue);
+        }
+        public short SpectrumEnhGetGeneralSettings(short nPlayer, ref SPECTR_ENH_GENERAL_SETTINGS_DLL dllSettings)
+        {
+            return djSpectrumEnhGetGeneralSettings(nPlayer, ref dllSettings);
+        }
+        public short SpectrumEnhGetRulersSettings(short nPlayer, ref SPECTR_ENH_RULERS_SETTINGS_DLL dllSettings, ref ADJ_LOGFONT_DLL logFont, char[] strLogFontName, ref int nLogFontNameLength)
+        {
+            return djSpectrumEnhGetRulersSettings(nPlayer, ref dllSettings, ref logFont, strLogFontName, ref nLogFontNameLength);
+        }
+        public short SpectrumEnhGetWaveSettings(short nPlayer, ref SPECTR_ENH_WAVE_SETTINGS_DLL dllSettings)
+        {
+            return djSpectrumEnhGetWaveSettings(nPlayer, ref dllSettings);
+        }
+        public short SpectrumEnhMove(short nPlayer, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djSpectrumEnhMove(nPlayer, nLeft, nTop, nWidth, nHeight);
+        }
+        public short SpectrumEnhSetGeneralSettings(short nPlayer, ref SPECTR_ENH_GENERAL_SETTINGS_DLL dllSettings)
+        {
+            return djSpectrumEnhSetGeneralSettings(nPlayer, ref dllSettings);
+        }
+        public short SpectrumEnhSetRulersSettings(short nPlayer, ref SPECTR_ENH_RULERS_SETTINGS_DLL dllSettings, int hFont)
+        {
+            return djSpectrumEnhSetRulersSettings(nPlayer, ref dllSettings, hFont);
+        }
+        public short SpectrumEnhSetWaveSettings(short nPlayer, ref SPECTR_ENH_WAVE_SETTINGS_DLL dllSettings)
+        {
+            return djSpectrumEnhSetWaveSettings(nPlayer, ref dllSettings);
+        }
+        public void SpectrumUseLogarithmicGet(short nPlayer, ref bool logarithmic)
+        {
+            djSpectrumUseLogarithmicGet(nPlayer, ref logarithmic);
+        }
+        public void SpectrumUseLogarithmicSet(short nPlayer, bool bUseUseLogarithmic)
+        {
+            djSpectrumUseLogarithmicSet(nPlayer, bUseUseLogarithmic);
+        }
+        public void StopRealTimeClock()
+        {
+            djStopRealTimeClock();
+        }
+        public short StopSound(short nPlayer)
+        {
+            return djStopSound(nPlayer);
+        }
+        public short StopSoundFromRecorder(short nPlayer, int hWndRecorderCtrl)
+        {
+            return djStopSoundFromRecorder(nPlayer, hWndRecorderCtrl);
+        }
+        public int StreamCloneAdd(short nPlayer, short nOutputIndex)
+        {
+            return djStreamCloneAdd(nPlayer, nOutputIndex);
+        }
+        public short StreamCloneOutputDeviceSet(short nPlayer, int nUniqueId, short nOutputIndex)
+        {
+            return djStreamCloneOutputDeviceSet(nPlayer, nUniqueId, nOutputIndex);
+        }
+        public short StreamCloneOutputSpeakerSet(short nPlayer, int nUniqueId, short nSpeaker)
+        {
+            return djStreamCloneOutputSpeakerSet(nPlayer, nUniqueId, nSpeaker);
+        }
+        public short StreamCloneRemove(short nPlayer, int nUniqueId)
+        {
+            return djStreamCloneRemove(nPlayer, nUniqueId);
+        }
+        public short StreamMixerCreate(int nValue, short nOutput, int nFrequency, short nChannels)
+        {
+            return djStreamMixerCreate(nValue, nOutput, nFrequency, nChannels);
+        }
+        public short StreamMixerCreateWithSurround(int nHandle, short nOutput, int nFrequency, short nChannels)
+        {
+            return djStreamMixerCreateWithSurround(nHandle, nOutput, nFrequency, nChannels);
+        }
+        public short StreamMixerGetIdFromOutput(short nOutputIndex)
+        {
+            return djStreamMixerGetIdFromOutput(nOutputIndex);
+        }
+        public short StreamMixerPlayerAdd(short nStreamMixerID, short nPlayer)
+        {
+            return djStreamMixerPlayerAdd(nStreamMixerID, nPlayer);
+        }
+        public short StreamMixerPlayerAddToChannel(short nStreamMixerID, short nPlayer, short nSpeaker)
+        {
+            return djStreamMixerPlayerAddToChannel(nStreamMixerID, nPlayer, nSpeaker);
+        }
+        public short StreamMixerPlayerRemove(short nStreamMixerID, short nPlayer)
+        {
+            return djStreamMixerPlayerRemove(nStreamMixerID, nPlayer);
+        }
+        public short StreamPeakLevelsGet(short nPlayer, IntPtr pointer, int nLengthInMs, bool bRms, bool bStereo, short nScaleType)
+        {
+            return djStreamPeakLevelsGet(nPlayer, pointer, nLengthInMs, bRms, bStereo, nScaleType);
+        }
+        public short StreamQueueBufferedDataGet(short nPlayer, ref int nDataLength)
+        {
+            return djStreamQueueBufferedDataGet(nPlayer, ref nDataLength);
+        }
+        public short StreamQueueCreate(short nPlayer, int nFrequency, short nChannels, short nBitsPerSample)
+        {
+            return djStreamQueueCreate(nPlayer, nFrequency, nChannels, nBitsPerSample);
+        }
+        public short StreamQueuePushData(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djStreamQueuePushData(nPlayer, pBuffer, nBufferLength);
+        }
+        public short StreamQueuePushData(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djStreamQueuePushData(nPlayer, pBuffer, nBufferLength);
+        }
+        public short SwapOutputSpeakers(short nPlayer, short nPlayer2)
+        {
+            return djSwapOutputSpeakers(nPlayer, nPlayer2);
+        }
+        public short SwapSpeakersRearAndCenter(short nPlayer)
+        {
+            return djSwapSpeakersRearAndCenter(nPlayer);
+        }
+        public short TriggersAdd(short nPlayer, int nTriggerID, int nTriggerPos)
+        {
+            return djTriggersAdd(nPlayer, nTriggerID, nTriggerPos);
+        }
+        public short TriggersAddPerc(short nPlayer, int nTriggerID, float fTriggerPosPerc)
+        {
+            return djTriggersAddPerc(nPlayer, nTriggerID, fTriggerPosPerc);
+        }
+        public short TriggersEnable(short nPlayer, int nTriggerID, bool bEnable)
+        {
+            return djTriggersEnable(nPlayer, nTriggerID, bEnable);
+        }
+        public int TriggersGetCount(short nPlayer)
+        {
+            return djTriggersGetCount(nPlayer);
+        }
+        public int TriggersGetPos(short nPlayer, int nTriggerID)
+        {
+            return djTriggersGetPos(nPlayer, nTriggerID);
+        }
+        public float TriggersGetPosPerc(short nPlayer, int nTriggerID)
+        {
+            return djTriggersGetPosPerc(nPlayer, nTriggerID);
+        }
+        public short TriggersIsEnabled(short nPlayer, int nTriggerID)
+        {
+            return djTriggersIsEnabled(nPlayer, nTriggerID);
+        }
+        public short TriggersRemove(short nPlayer, int nTriggerID)
+        {
+            return djTriggersRemove(nPlayer, nTriggerID);
+        }
+        public short TriggersSetPos(short nPlayer, int nTriggerID, int nTriggerPos)
+        {
+            return djTriggersSetPos(nPlayer, nTriggerID, nTriggerPos);
+        }
+        public short TriggersSetPosPerc(short nPlayer, int nTriggerID, float fTriggerPosPerc)
+        {
+            return djTriggersSetPosPerc(nPlayer, nTriggerID, fTriggerPosPerc);
+        }
+        public void UseDspVolumePlayer(short i, bool bEnableMixingFeatures)
+        {
+            djUseDspVolumePlayer(i, bEnableMixingFeatures);
+        }
+        public short VideoAutoLoadEnable(short nPlayer, bool bEnable)
+        {
+            return djVideoAutoLoadEnable(nPlayer, bEnable);
+        }
+        public void VideoFiltersBlacklistDisable(bool bDisable)
+        {
+            djVideoFiltersBlacklistDisable(bDisable);
+        }
+        public short VideoFiltersBlacklistItemAdd(string strCLSID)
+        {
+            return djVideoFiltersBlacklistItemAdd(strCLSID);
+        }
+        public short VideoFiltersBlacklistItemRemove(string strCLSID)
+        {
+            return djVideoFiltersBlacklistItemRemove(strCLSID);
+        }
+        public short VideoFiltersBlacklistReset()
+        {
+            return djVideoFiltersBlacklistReset();
+        }
+        public int VSTCreateMidiInstrument(short nPlayer, string strPathname, int nFrequency, short nChannels)
+        {
+            return djVSTCreateMidiInstrument(nPlayer, strPathname, nFrequency, nChannels);
+        }
+        public short VSTEditorGetInfo(short nPlayer, int nIdVST, ref VstEditorInfo_DLL tmp)
+        {
+            return djVSTEditorGetInfo(nPlayer, nIdVST, ref tmp);
+        }
+        public short VSTEditorMove(short nPlayer, int nIdVST, int leftPos, int topPos)
+        {
+            return djVSTEditorMove(nPlayer, nIdVST, leftPos, topPos);
+        }
+        public short VSTEditorShow(short nPlayer, int nIdVST, bool bShow, int hWndParent, int leftPos, int topPos)
+        {
+            return djVSTEditorShow(nPlayer, nIdVST, bShow, hWndParent, leftPos, topPos);
+        }
+        public int VSTEffectLoad(short nPlayer, string strPathname, bool bEnable)
+        {
+            return djVSTEffectLoad(nPlayer, strPathname, bEnable);
+        }
+        public short VSTEnable(short nPlayer, int nIdVST, bool bEnable, int nPriority)
+        {
+            return djVSTEnable(nPlayer, nIdVST, bEnable, nPriority);
+        }
+        public short VSTFlush(short nPlayer, int nIdVST)
+        {
+            return djVSTFlush(nPlayer, nIdVST);
+        }
+        public short VSTFree(int nIdVST)
+        {
+            return djVSTFree(nIdVST);
+        }
+        public short VSTFreeMidiInstrument(short nPlayer)
+        {
+            return djVSTFreeMidiInstrument(nPlayer);
+        }
+        public short VSTGetInfo(short nPlayer, int nIdVST, ref VstEffectInfo_DLL tmp)
+        {
+            return djVSTGetInfo(nPlayer, nIdVST, ref tmp);
+        }
+        public int VSTGetInfoStringDotNet(short nPlayer, int nIdVST, short nInfo, char[] strValue, int nValue)
+        {
+            return djVSTGetInfoStringDotNet(nPlayer, nIdVST, nInfo, strValue, nValue);
+        }
+        public short VSTGetType(int nIdVST, ref int nTypeInt)
+        {
+            return djVSTGetType(nIdVST, ref nTypeInt);
+        }
+        public short VSTInstrumentEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel)
+        {
+            return djVSTInstrumentEventApply(nPlayer, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel);
+        }
+        public short VSTInstrumentEventRawApply(short nPlayer, byte nByte0, byte nByte1, byte nByte2)
+        {
+            return djVSTInstrumentEventRawApply(nPlayer, nByte0, nByte1, nByte2);
+        }
+        public short VSTInstrumentEventSysExRawApply(short nPlayer, char[] pBuffer, int nBufferLength)
+        {
+            return djVSTInstrumentEventSysExRawApply(nPlayer, pBuffer, nBufferLength);
+        }
+        public short VSTInstrumentEventSysExRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djVSTInstrumentEventSysExRawApply(nPlayer, pBuffer, nBufferLength);
+        }
+        public short VSTInstrumentStreamEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel)
+        {
+            return djVSTInstrumentStreamEventApply(nPlayer, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel);
+        }
+        public int VSTLoad(short nPlayer, string strPathname)
+        {
+            return djVSTLoad(nPlayer, strPathname);
+        }
+        public short VSTProgramGetCurrent(short nPlayer, int nIdVST)
+        {
+            return djVSTProgramGetCurrent(nPlayer, nIdVST);
+        }
+        public int VSTProgramNameGetDotNet(short nPlayer, int nIdVST, short nProgramIndex, char[] strValue, int nValue)
+        {
+            return djVSTProgramNameGetDotNet(nPlayer, nIdVST, nProgramIndex, strValue, nValue);
+        }
+        public short VSTProgramNameSet(short nPlayer, int nIdVST, short nProgramIndex, string strName)
+        {
+            return djVSTProgramNameSet(nPlayer, nIdVST, nProgramIndex, strName);
+        }
+        public short VSTProgramParamGetDefaultValue(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, ref float fValue)
+        {
+            return djVSTProgramParamGetDefaultValue(nPlayer, nIdVST, nProgramIndex, nParamIndex, ref fValue);
+        }
+        public int VSTProgramParamGetInfoDotNet(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, short nInfo, char[] strValue, int nValue)
+        {
+            return djVSTProgramParamGetInfoDotNet(nPlayer, nIdVST, nProgramIndex, nParamIndex, nInfo, strValue, nValue);
+        }
+        public short VSTProgramParamGetValue(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, ref float fValue)
+        {
+            return djVSTProgramParamGetValue(nPlayer, nIdVST, nProgramIndex, nParamIndex, ref fValue);
+        }
+        public short VSTProgramParamSetValue(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, float fValue)
+        {
+            return djVSTProgramParamSetValue(nPlayer, nIdVST, nProgramIndex, nParamIndex, fValue);
+        }
+        public short VSTProgramParamsGetCount(short nPlayer, int nIdVST, short nProgramIndex)
+        {
+            return djVSTProgramParamsGetCount(nPlayer, nIdVST, nProgramIndex);
+        }
+        public short VSTProgramSetCurrent(short nPlayer, int nIdVST, short nProgramIndex)
+        {
+            return djVSTProgramSetCurrent(nPlayer, nIdVST, nProgramIndex);
+        }
+        public short VSTProgramsGetCount(short nPlayer, int nIdVST)
+        {
+            return djVSTProgramsGetCount(nPlayer, nIdVST);
+        }
+        public short VuMeterKeepCountOfVolume(short nPlayer, bool bKeepCountOfVolume)
+        {
+            return djVuMeterKeepCountOfVolume(nPlayer, bKeepCountOfVolume);
+        }
     }
 }

@@ -1,0 +1,697 @@
+namespace AudioDjStudioApi
+{
+    public enum enumAacEncodeModes
+    {
+        AAC_ENCODE_VBR_QUALITY = 0
+    }
+
+    public enum enumAacPlusEncodeModes
+    {
+        AACPLUS_ENCODE_MPEG4_HE = 0
+    }
+
+    public enum enumAmazonStoreInfo
+    {
+    }
+
+    public enum enumAsioChannelModes
+    {
+    }
+
+    public enum enumAudioRendererModes
+    {
+    }
+
+    public enum enumBassModules
+    {
+    }
+
+    public enum enumBassPluginStreamCreateFuncs
+    {
+    }
+
+    public enum enumBextChunkBinaryField
+    {
+    }
+
+    public enum enumBextChunkField
+    {
+    }
+
+    public enum enumBitmapModes
+    {
+    }
+
+    public enum enumCartChunkTextField
+    {
+    }
+
+    public enum enumCartChunkTimeMarkerField
+    {
+    }
+
+    public enum enumCastEncodeModes
+    {
+    }
+
+    public enum enumCastingEvents
+    {
+    }
+
+    public enum enumCdActions
+    {
+    }
+
+    public enum enumCdCoverSizes
+    {
+    }
+
+    public enum enumCdDrivesEvents
+    {
+    }
+
+    public enum enumCdIdCodes
+    {
+    }
+
+    public enum enumCdInfo
+    {
+    }
+
+    public enum enumCdStatus
+    {
+    }
+
+    public enum enumCddbAlbumInfo
+    {
+    }
+
+    public enum enumChannelMasks
+    {
+    }
+
+    public enum enumCommonDialogInfo
+    {
+        COMMON_DLG_EXT = 0,
+        COMMON_DLG_FILENAME = 1,
+        COMMON_DLG_FILENAME_NOEXT = 2,
+        COMMON_DLG_FILTER_INDEX = 3,
+        COMMON_DLG_FULLPATHNAME = 4,
+        COMMON_DLG_PATH = 5
+    }
+
+    public enum enumComponentTypes
+    {
+    }
+
+    public enum enumCoreAudioCaptureParts
+    {
+    }
+
+    public enum enumCoreAudioDataFlows
+    {
+    }
+
+    public enum enumCoreAudioDeviceNames
+    {
+    }
+
+    public enum enumCoreAudioDeviceStates
+    {
+    }
+
+    public enum enumCoreAudioDeviceTypes
+    {
+    }
+
+    public enum enumCoreAudioEvents
+    {
+    }
+
+    public enum enumCoreAudioRenderParts
+    {
+    }
+
+    public enum enumCoreAudioRoles
+    {
+    }
+
+    public enum enumDataTypes
+    {
+    }
+
+    public enum enumDecodePositionUnit
+    {
+    }
+
+    public enum enumDirectXEffects
+    {
+    }
+
+    public enum enumDownloaderEvents
+    {
+    }
+
+    public enum enumDriverTypes
+    {
+    }
+
+    public enum enumDspExternalFunctions
+    {
+    }
+
+    public enum enumEaxEffects
+    {
+    }
+
+    public enum enumEncodingFormats
+    {
+    }
+
+    public enum enumEncodingFormatsTracksBoard
+    {
+        ENCODING_FORMAT_DJ_WAV = 0
+    }
+
+    public enum enumEqualizerPresets
+    {
+    }
+
+    public enum enumErrorCodes
+    {
+        ERR_INVALID_WINDOW = -78,
+        ERR_VALUE_OUT_OF_RANGE = -5,
+        ERR_ALREADY_INITIALIZED = -4,
+        ERR_NOERROR = 0
+    }
+
+    public enum enumEventTypes
+    {
+        EVENT_TYPE_CASTING = 0,
+        EVENT_TYPE_CD_DRIVE = 1,
+        EVENT_TYPE_COREAUDIO = 2,
+        EVENT_TYPE_CURVE_DESIGNER = 3,
+        EVENT_TYPE_DEVICE_CHANGE = 4,
+        EVENT_TYPE_DISPLAY_CONFIG_CHANGE = 5,
+        EVENT_TYPE_DOWNLOADER = 6,
+        EVENT_TYPE_MIDI_KEYBOARD = 7,
+        EVENT_TYPE_MIDI_MARKER = 8,
+        EVENT_TYPE_MIDI_STREAM = 9,
+        EVENT_TYPE_PLAYER = 10,
+        EVENT_TYPE_SOUND_RECOGNIZER = 11,
+        EVENT_TYPE_TRACKSB_CONTROL = 12,
+        EVENT_TYPE_TRACKSB_DROP_FILE = 13,
+        EVENT_TYPE_TRACKSB_ITEM_CLICK = 14,
+        EVENT_TYPE_TRACKSB_ITEM_DBL_CLICK = 15,
+        EVENT_TYPE_TRACKSB_ITEM_MOVED = 16,
+        EVENT_TYPE_TRACKSB_ITEM_SELECTED = 17,
+        EVENT_TYPE_TRACKSB_ITEM_VOLUME = 18,
+        EVENT_TYPE_TRACKSB_MOUSE = 19,
+        EVENT_TYPE_TRACKSB_PAINT_DONE = 20,
+        EVENT_TYPE_TRACKSB_PLAY_HEAD = 21,
+        EVENT_TYPE_TRACKSB_RANGE = 22,
+        EVENT_TYPE_TRACKSB_VERT_LINE_MOVED = 23,
+        EVENT_TYPE_TRACKSB_VERT_LINE_REACHED = 24,
+        EVENT_TYPE_TRACKSB_WIDTH = 25,
+        EVENT_TYPE_WAVE_SCROLL_MANUAL = 26,
+        EVENT_TYPE_WAVE_SCROLL_MOUSE = 27,
+        EVENT_TYPE_YOUTUBE = 28,
+        EVENT_TYPE_ZIP_PERC = 29
+    }
+
+    public enum enumFLACEncodeModes
+    {
+        FLAC_ENCODE_PCM_S16 = 0
+    }
+
+    public enum enumFadeOutModes
+    {
+    }
+
+    public enum enumFadeTypes
+    {
+    }
+
+    public enum enumFeedbacks
+    {
+        FBK_OFF = 0,
+        FBK_VUMETER = 1,
+        FBK_SPECTRUM = 2,
+        FBK_FADERDISPLAY = 5,
+        FBK_SPECTR_ENH = 7
+    }
+
+    public enum enumFileTypes
+    {
+    }
+
+    public enum enumFilterNames
+    {
+    }
+
+    public enum enumFilterTypes
+    {
+    }
+
+    public enum enumFramesSet
+    {
+    }
+
+    public enum enumGetFileInfoCommand
+    {
+        FILEINFO_FREQUENCY = 0,
+        FILEINFO_MP3_BITRATE = 1,
+        FILEINFO_MP3_LAYER = 2,
+        FILEINFO_MP3_LEVEL = 3,
+        FILEINFO_MP3_MODE = 4,
+        FILEINFO_MP3_NBFRAMES = 5,
+        FILEINFO_MP3_TAGVERSION = 6,
+        FILEINFO_NBCHANNELS = 7,
+        FILEINFO_WAV_BITSPERSAMPLE = 8,
+        FILEINFO_WAV_BLOCKALIGN = 9,
+        FILEINFO_WAV_BYTESPERSEC = 10,
+        FILEINFO_WAV_TAG = 11
+    }
+
+    public enum enumGetStringCommand
+    {
+        STRING_MP3_TAG1_ALBUM = 0,
+        STRING_MP3_TAG1_ARTIST = 1,
+        STRING_MP3_TAG1_COMMENT = 2,
+        STRING_MP3_TAG1_GENRE_CODE = 3,
+        STRING_MP3_TAG1_GENRE_STRING = 4,
+        STRING_MP3_TAG1_TITLE = 5,
+        STRING_MP3_TAG1_TRACK = 6,
+        STRING_MP3_TAG1_YEAR = 7,
+        STRING_TWOCC = 8,
+        STRING_WMA_CODEC = 9
+    }
+
+    public enum enumGranularityTypes
+    {
+        GRANUL_PERCENTAGE = 0
+    }
+
+    public enum enumGraphicBarOrientations
+    {
+    }
+
+    public enum enumGraphicBarShapes
+    {
+    }
+
+    public enum enumGraphicFormats
+    {
+    }
+
+    public enum enumId3v2CommercialInfo
+    {
+    }
+
+    public enum enumId3v2EventTimingTypes
+    {
+    }
+
+    public enum enumId3v2FrameInfo
+    {
+    }
+
+    public enum enumId3v2OwnershipInfo
+    {
+    }
+
+    public enum enumId3v2PictureType
+    {
+    }
+
+    public enum enumId3v2ReceivedAsType
+    {
+    }
+
+    public enum enumId3v2SyncLyricsType
+    {
+    }
+
+    public enum enumId3v2TimeStampFormats
+    {
+    }
+
+    public enum enumInternetSetting
+    {
+    }
+
+    public enum enumLrcFileIdTags
+    {
+    }
+
+    public enum enumMediaTypes
+    {
+    }
+
+    public enum enumMemoryMediaFormats
+    {
+    }
+
+    public enum enumMidiEvents
+    {
+    }
+
+    public enum enumMidiKeyboardOrientations
+    {
+    }
+
+    public enum enumMidiMarkerNotifications
+    {
+    }
+
+    public enum enumMidiPositionUnits
+    {
+    }
+
+    public enum enumMidiSoundFontNumInfo
+    {
+    }
+
+    public enum enumMidiSoundFontStringInfo
+    {
+    }
+
+    public enum enumMidiStreamEvents
+    {
+    }
+
+    public enum enumMouseActions
+    {
+    }
+
+    public enum enumMouseButtons
+    {
+    }
+
+    public enum enumMp3BitrateTypes
+    {
+    }
+
+    public enum enumMp3EncodeModes
+    {
+        MP3_ENCODE_PRESETS = 0
+    }
+
+    public enum enumMp3EncodePresets
+    {
+        MP3_PRESET_STANDARD = 0
+    }
+
+    public enum enumMp4Frames
+    {
+    }
+
+    public enum enumOSDAutoMoveDirection
+    {
+    }
+
+    public enum enumOggEncodeModes
+    {
+        OGG_ENCODE_BITRATE = 0
+    }
+
+    public enum enumOggFrames
+    {
+    }
+
+    public enum enumOpusDownmixModes
+    {
+    }
+
+    public enum enumOpusEncodeModes
+    {
+    }
+
+    public enum enumOscillType
+    {
+    }
+
+    public enum enumPlayListFormats
+    {
+    }
+
+    public enum enumPlayListItemType
+    {
+    }
+
+    public enum enumPlayListModes
+    {
+    }
+
+    public enum enumPlayListStrings
+    {
+    }
+
+    public enum enumPlayerEvents
+    {
+        EVENT_PLAYER_LOADED = 1,
+        PLAYER_EVENT_TRACK_STARTED = 2,
+        PLAYER_EVENT_TRACK_PAUSED = 3,
+        PLAYER_EVENT_TRACK_RESUMED = 4,
+        AUDIOPLAYER_EVENT_SOUNDEVENT_STOP = 5,
+        PLAYER_EVENT_TRACK_ENDED = 6
+    }
+
+    public enum enumPlayerSoundComposerTypes
+    {
+    }
+
+    public enum enumPlayerStatus
+    {
+        PLAYER_STATUS_NOT_LOADED = 0,
+        PLAYER_STATUS_STOPPED = 1,
+        PLAYER_STATUS_PLAYING = 2,
+        PLAYER_STATUS_PAUSED = 3
+    }
+
+    public enum enumRAWEncodeModes
+    {
+    }
+
+    public enum enumRecognizeSoundArtistInfo
+    {
+    }
+
+    public enum enumRecognizeSoundInfo
+    {
+    }
+
+    public enum enumRectAlignment
+    {
+    }
+
+    public enum enumSapiVoiceAttributes
+    {
+    }
+
+    public enum enumScaleUnits
+    {
+        SCALE_MILLISECONDS = 0
+    }
+
+    public enum enumSoundDirections
+    {
+    }
+
+    public enum enumSoundGenNoiseTypes
+    {
+    }
+
+    public enum enumSoundGenSlidingWaveTypes
+    {
+    }
+
+    public enum enumSoundGenWaveTypes
+    {
+    }
+
+    public enum enumSoundGeneratorTypes
+    {
+    }
+
+    public enum enumSoundRecognizerEvents
+    {
+    }
+
+    public enum enumSpeakers
+    {
+    }
+
+    public enum enumSpeakersConfig
+    {
+    }
+
+    public enum enumSpectrumEnhTypes
+    {
+    }
+
+    public enum enumSpectrumEnhWindowTypes
+    {
+    }
+
+    public enum enumTagAvailable
+    {
+    }
+
+    public enum enumTagFields
+    {
+    }
+
+    public enum enumTagId3Versions
+    {
+    }
+
+    public enum enumTagTypes
+    {
+    }
+
+    public enum enumTextAlignment
+    {
+    }
+
+    public enum enumTrackerCursorModes
+    {
+    }
+
+    public enum enumTracksBoardItemTypes
+    {
+    }
+
+    public enum enumTracksBoardRectangles
+    {
+    }
+
+    public enum enumTracksBoardViewModes
+    {
+    }
+
+    public enum enumVideoGrabberStopTypes
+    {
+    }
+
+    public enum enumVideoImageAdjustProps
+    {
+    }
+
+    public enum enumVolumeAutomationPosUnits
+    {
+    }
+
+    public enum enumVolumeCurves
+    {
+    }
+
+    public enum enumVolumeScales
+    {
+    }
+
+    public enum enumVstInfo
+    {
+    }
+
+    public enum enumVstParamInfo
+    {
+    }
+
+    public enum enumVstTypes
+    {
+    }
+
+    public enum enumVuBandsMode
+    {
+    }
+
+    public enum enumW64EncodeModes
+    {
+    }
+
+    public enum enumWasapiChannelModes
+    {
+    }
+
+    public enum enumWasapiDeviceTypes
+    {
+    }
+
+    public enum enumWavChunkBinaryInfo
+    {
+    }
+
+    public enum enumWavChunkNumericInfo
+    {
+    }
+
+    public enum enumWavChunkStringInfo
+    {
+    }
+
+    public enum enumWavEncodeModes
+    {
+        WAV_ENCODE_PCM_S16 = 0
+    }
+
+    public enum enumWaveformLineModes
+    {
+    }
+
+    public enum enumWaveformRes
+    {
+    }
+
+    public enum enumWaveformResolutions
+    {
+    }
+
+    public enum enumWaveformStereoModes
+    {
+    }
+
+    public enum enumWaveformTypes
+    {
+    }
+
+    public enum enumWaveformUpdateRes
+    {
+    }
+
+    public enum enumWmaEncodeModes
+    {
+    }
+
+    public enum enumYoutubeChannelItemsSearchInfo
+    {
+    }
+
+    public enum enumYoutubeChannelsSearchInfo
+    {
+    }
+
+    public enum enumYoutubeEvents
+    {
+    }
+
+    public enum enumYoutubeStreamInfo
+    {
+    }
+
+    public enum enumYoutubeStreamType
+    {
+    }
+
+    public enum enumYoutubeVideoSearchByIdInfo
+    {
+    }
+
+    public enum enumYoutubeVideosSearchInfo
+    {
+    }
+
+    public enum enumZipEncryptionTypes
+    {
+    }
+}

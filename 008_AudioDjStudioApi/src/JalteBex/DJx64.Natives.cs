@@ -1,0 +1,1725 @@
+namespace JalteBex
+{
+    using System;
+    using System.Runtime.InteropServices;
+
+    internal partial class DJx64
+    {
+        private const string EngineLibrary = "djengine64";
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineSetParams(short nPlayer, int nUniqueId, ref WANALYZER_VERTICAL_LINE_DLL pSettings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineGetParams(short nPlayer, int nUniqueId, ref WANALYZER_VERTICAL_LINE_DLL pSettings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLinePositionGet(short nPlayer, int nUniqueId, ref int nPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLinePositionSet(short nPlayer, int nUniqueId, int nPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineEnableMouseMove(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineCountGet(short nPlayer, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLinesShow(short nPlayer, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineGetDescription(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineSetDescription(short nPlayer, int nUniqueId, string strDescription);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineGetName(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineSetName(short nPlayer, int nUniqueId, string strFriedlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemOffsetMove(short nPlayer, int nUniqueId, int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSelectedGet(short nPlayer, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetPlayerEncodingParameters(short nEditor, [In, Out] EDITOR_ENCODING_DESC EncodingDesc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetPlayerEncodingParametersOpus(short nEditor, [In, Out] EDITOR_ENCODING_OPUS_DESC descEncoding);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetPlayerEncodingParametersAacPlus(short nEditor, [In, Out] EDITOR_ENCODING_AACP_DESC descEncoding);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djPlayerRequestExportToFile(short nEditor, int nFrequency, int nChannels, int nBitsPerSample, int nStartPosition, int nEndPosition, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djCallbackManagerCreate(IntPtr hCtrlHandle);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djCallbackManagerDestroy(IntPtr hCtrlHandle);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetFolderForTempFiles(string strPath);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEditorStoreMemoryOnTempFile(string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djRecognizeInitInfo(string strAccessKey, string strSecretKey, short nSecondsStart, short nSecondsStop);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djRecognizeInitInfoWithHost(string strHost, string strAccessKey, string strSecretKey, short nSecondsStart, short nSecondsStop);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeByFileW(IntPtr hWndTarget, string strPathname, bool bWaitCompletion, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeByFileInMemory(IntPtr hWndTarget, [In, Out] char[] pBuffer, int nBufferLength, bool bWaitCompletion, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeByPlayer(IntPtr hWndTarget, short nPlayer, bool bWaitCompletion, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeByWasapiDevice(IntPtr hWndTarget, short nDevice, short nDeviceType, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeByStream(IntPtr hWndTarget, int hStream, int nStreamLengthInBytes, bool bWaitCompletion, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultsDelete(int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultsCountGet(int nUniqueId, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultInfoGet(int nUniqueId, short nResultIndex, short nInfo, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultGenresCountGet(int nUniqueId, short nResultIndex, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultGenreGet(int nUniqueId, short nResultIndex, short nGenreIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultArtistsCountGet(int nUniqueId, short nResultIndex, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultArtistInfoGet(int nUniqueId, short nResultIndex, short nArtistIndex, short nInfo, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultArtistRolesCountGet(int nUniqueId, short nResultIndex, short nArtistIndex, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultArtistRoleInfoGet(int nUniqueId, short nResultIndex, short nArtistIndex, short nRoleIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djYoutubeWorksSync(bool bSync);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetInputDeviceType(short nInputDevice, ref int nDeviceType, ref bool bLoopbackDevice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djvGetSessionVolumeAndMuteLast(ref float fLevel, ref bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvGetSessionVolume(short nDeviceIndex, ref float pfLevel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvSetSessionVolume(short nDeviceIndex, float fNewVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvGetSessionMute(short nDeviceIndex, ref bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvSetSessionMute(short nDeviceIndex, bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadInternetStreamWithFallback(short nPlayer, string szURLMain, string szURLFallback1, string szURLFallback2, short nRetries, short nRetryDelay);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerDisplayCurveTypeGet(int dwUniqueId, ref short nCurveType, ref bool bPointsModified);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerResetBezierPoints(int dwUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsCountGet(short nDataFlow, int nDeviceIndex, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsNameGetDotNet(short nDataFlow, int nDeviceIndex, int nPartIndex, [In, Out, MarshalAs(UnmanagedType.LPArray)] char[] pBuffer, uint lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsChannelsCountGet(short nDataFlow, int nDeviceIndex, int nPartIndex, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsVolumeRangeGet(short nDataFlow, int nDeviceIndex, int nPartIndex, ref float pMinDB, ref float pMaxDB, ref float pStepDB);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsVolumeGet(short nDataFlow, int nDeviceIndex, int nPartIndex, short nScaleUnit, int nChannel, ref float fVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsVolumeSet(short nDataFlow, int nDeviceIndex, int nPartIndex, short nScaleUnit, int nChannel, float fVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsMuteGet(short nDataFlow, int nDeviceIndex, int nPartIndex, ref bool bHasbMute, ref bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsMuteSet(short nDataFlow, int nDeviceIndex, int nPartIndex, bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackSetLastErrorSet(short nPlayer, AudioDjStudioApi.CallbackSetLastError function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForPlayersEventsSet(short nPlayerFirstId, short nPlayersTotal, AudioDjStudioApi.CallbackForPlayersEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForPlayersEventsSetPtr(short nPlayerFirstId, short nPlayersTotal, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForCdDrivesEventsSet(AudioDjStudioApi.CallbackForCdDrivesEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForCdDrivesEventsSetPtr(long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForCoreAudioEventsSet(AudioDjStudioApi.CallbackForCoreAudioEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForCoreAudioEventsSetPtr(long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForMidiStreamEventsSet(short nPlayerFirstId, short nPlayersTotal, AudioDjStudioApi.CallbackForMidiStreamEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForMidiStreamEventsSetPtr(short nPlayerFirstId, short nPlayersTotal, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForMidiMarkerEventsSet(short nPlayerFirstId, short nPlayersTotal, AudioDjStudioApi.CallbackForMidiMarkerEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForMidiMarkerEventsSetPtr(short nPlayerFirstId, short nPlayersTotal, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForMidiKeyboardEventsSet(AudioDjStudioApi.CallbackForMidiKeyboardEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForMidiKeyboardEventsSetPtr(long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForDownloaderEventsSet(AudioDjStudioApi.CallbackForDownloaderEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForDownloaderEventsSetPtr(long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForDownloaderEventsParamSet(IntPtr hHWndCtrl, AudioDjStudioApi.CallbackForDownloaderEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForDownloaderEventsParamSetPtr(IntPtr hHWndCtrl, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackWaveformScrollerMouseNotifSet(short nPlayer, AudioDjStudioApi.CallbackWaveformScrollerMouseNotif function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackWaveformScrollerMouseNotifSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackWaveformScrollerManualScrollSet(short nPlayer, AudioDjStudioApi.CallbackWaveformScrollerManualScroll function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackWaveformScrollerManualScrollSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackCurveDesignerPointsChangeSet(short nPlayer, AudioDjStudioApi.CallbackCurveDesignerPointsChange function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackCurveDesignerPointsChangeSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForCastingEventsSet(AudioDjStudioApi.CallbackForCastingEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForCastingEventsSetPtr(long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackDeviceChangeSet(AudioDjStudioApi.CallbackDeviceChange function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackDeviceChangeSetPtr(long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackDisplayConfigChangedSet(AudioDjStudioApi.CallbackDisplayConfigChanged function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackDisplayConfigChangedSetPtr(long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForZipOperationPercSet(short nPlayer, AudioDjStudioApi.CallbackZipOperationPerc function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForZipOperationPercSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardPlayHeadPositionSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardPlayHeadPos function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardPlayHeadPositionSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardRangeSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardRange function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardRangeSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardWidthSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardWidth function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardWidthSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardMouseNotifSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardMouseNotif function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardMouseNotifSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemMovedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardItemMoved function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemMovedSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemSelectedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardItemSelected function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemSelectedSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemVolumeChangedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardItemVolumeChanged function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemVolumeChangedSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemClickedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardItemClicked function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemClickedSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemDblClickedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardItemDblClicked function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemDblClickedSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardPaintDoneSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardPaintDone function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardPaintDoneSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardDropFileSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardDropFile function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardDropFileSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardControlSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardControl function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardControlSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardLineReachedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardLineReached function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardLineReachedSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardLineMovedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardLineMoved function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardLineMovedSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForYoutubeEventsSet(IntPtr hCtrlHandle, AudioDjStudioApi.CallbackForYoutubeEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForYoutubeEventsSetPtr(IntPtr hCtrlHandle, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForSoundRecognizerEventsSet(IntPtr hCtrlHandle, AudioDjStudioApi.CallbackForSoundRecognizerEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForSoundRecognizerEventsSetPtr(IntPtr hCtrlHandle, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djAddFader(short faderID, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAddPlayerEx(nint hWnd, short nOutput, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAmazonStoreCdCoverGet(short nPlayer, short nCoverSize, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAmazonStoreCdInfoCreate(short nPlayer, string strAmazonDeveloperCode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAmazonStoreCdInfoGet(short nPlayer, short nInfo, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAmazonStoreCdNavigateToUrl(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAmazonStoreCdTrackTitleGet(short nPlayer, short nTrackIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAnalyseFileSoundSilenceSync(string strPathname, int nThresholdInitial, int nThresholdFinal, ref int nInitialPosition, ref int nFinalPosition, ref int nSoundDuration);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAnalyseSoundBPM(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAnalyseSoundFilePeakForNormalizationSyncW(string strPathname, ref float fPeak);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAnalyseSoundPeakForNormalization(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAnalyseSoundPeakForNormalizationSync(short nPlayer, ref float fPeak);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAnalyseSoundSilence(short nPlayer, int nThresholdInitial, int nThresholdFinal);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAnalyseSoundSilenceSync(short nPlayer, int nThresholdInitial, int nThresholdFinal, ref int nInitialPosition, ref int nFinalPosition);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djAnalyzeFile(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djAudioExtensionAdd(string strExtension);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBassPluginStreamCreateFunc(string strPluginPathname, string strFuncName, short nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBassStreamAttachToPlayer(short nPlayer, int hStream, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBeatsDetectionGetParams(short nPlayer, ref float fBandwidth, ref float fCenterFreq, ref float fBeatReleaseTime);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djBeatsDetectionOfflineGetBeatPosition(short nPlayer, int nBeatIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djBeatsDetectionOfflineGetBeatsCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBeatsDetectionOfflineRequest(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBeatsDetectionOfflineSetRange(short nPlayer, int nStartPosition, int nEndPosition);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBeatsDetectionRealTimeEnable(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBeatsDetectionSetParams(short nPlayer, float fBandwidth, float fCenterFreq, float fBeatReleaseTime);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBPMGetDetectionType();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBPMSetDetectionType(short nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingCreateFromLoopback(short nPlayer, short nDeviceIndex, string strServer, string strPassword, string strIcecastMountName, short nEncodeFormat, string strName, string strURL, string strGenre, string strHeaders, string strIcecastDescription, short nEncodeMode, float fEncodeValue, int nResampleFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingCreateFromPlayer(short nPlayer, string strServer, string strPassword, string strIcecastMountName, short nEncodeFormat, string strName, string strURL, string strGenre, string strHeaders, string strIcecastDescription, short nEncodeMode, float fEncodeValue, int nResampleFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingCreateFromStreamMixer(short nPlayer, short nStreamMixerID, string strServer, string strPassword, string strIcecastMountName, short nEncodeFormat, string strName, string strURL, string strGenre, string strHeaders, string strIcecastDescription, short nEncodeMode, float fEncodeValue, int nResampleFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingGetXmlStatistics(int nCastingUniqueId, [In, Out] char[] szXmlBuffer, uint nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingGetXmlStatisticsLength(int nCastingUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djCastingIsActive(int nCastingUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingSetTitle(int nCastingUniqueId, string strTitle, string strURL);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingShoutcast2SendMeta(int nCastingUniqueId, int nType, [In, Out] char[] pBuffer, uint nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingShoutcast2SendMeta(int nCastingUniqueId, int nType, IntPtr pBuffer, uint nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingShoutcast2SendMetaString(int nCastingUniqueId, int nType, string strMetadata);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingStart(int nCastingUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingStop(int nCastingUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaConnectedIPGetCount(int nCastingUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaConnectedIPGetDesc(int nCastingUniqueId, int nIndexIP, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingWmaGetInfo(int nCastingUniqueId, ref int nConnectedClients, ref int nOutputPort);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaNetOpenForPlayer(short nPlayer, string strOutputPort, int nMaxClients, int nBitrate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaNetOpenForStreamMixer(short nPlayer, short nStreamMixerID, string strOutputPort, int nMaxClients, int nBitrate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaNetOpenFromLoopback(short nPlayer, short nDeviceIndex, string strOutputPort, int nMaxClients, int nBitrate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaPubOpenForPlayer(short nPlayer, string strUrlPublishingPoint, string strUsername, string strPassword, int nBitrate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaPubOpenForStreamMixer(short nPlayer, short nStreamMixerID, string strUrlPublishingPoint, string strUsername, string strPassword, int nBitrate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaPubOpenFromLoopback(short nPlayer, short nDeviceIndex, string strUrlPublishingPoint, string strUsername, string strPassword, int nBitrate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingWmaSetTag(int nCastingUniqueId, string strTagName, string strTagText);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djCDDBGetCdAlbumInfoUtf8DotNet(short nCdDriveIndex, short nInfo, [In, Out] char[] nBuffer, ref uint nSizeOfBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djCDDBGetCdTrackTitleUtf8DotNet(short nCdDriveIndex, short nTrackIndex, [In, Out] char[] nBuffer, ref uint nSizeOfBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djCDDBGetServerNameDotNet(short nServerIndex, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCDDBRequestAlbumInfo(short nCdDriveIndex, int nValue, short nServerIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCDDBRequestServersList(int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djCDDBSetProxyDetails(string strHost, int nPort, string strUsername, string strPassword);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCdNavigateToPurchasePage();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCdRequestAlbumCoverSync(string strArtist, string strAlbum, string strReserved, short nCoverSize, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCdRequestAlbumInfo(int nValue, string strArtist, string strAlbum, string strReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djChangeOutputDevice(short nPlayer, short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djChangeOutputSpeaker(short nPlayer, short nSpeaker);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djCheckOutput(short nOutput0);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCloseSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djConsoleWait(int nWaitTimeMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djContainerIsWinService();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCopyMemoryExportedWav(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCopyMemoryExportedWav(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCreateFeedback(short nPlayerID, int nValue, int nValue2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCreateFeedbackEx(short nFaderID, short nType, int hWndParent, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCreateSoundFromPCMBuffer(short nPlayer, WAVEFORMATEX_DLL dllFormat, [In, Out] byte[] pBuffer, int nBufferLength, bool bRoundBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCreateSoundFromPCMBuffer(short nPlayer, WAVEFORMATEX_DLL dllFormat, IntPtr pBuffer, int nBufferLength, bool bRoundBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsAdd(short nPlayer, string strCuePointName, int nCuePointPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsEnable(short nPlayer, string strCuePointName, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCuePointsGetCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCuePointsGetNameByPos(short nPlayer, int nIndex, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCuePointsGetPos(short nPlayer, string strCuePointName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsIsEnabled(short nPlayer, string strCuePointName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsLoadFromBuffer(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsLoadFromFile(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsRemove(short nPlayer, string strCuePointName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsSaveToBuffer(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsSaveToBufferGetLength(short nPlayer, ref int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsSaveToFile(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsSetPos(short nPlayer, string strCuePointName, int nCuePointPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djDotNetExit();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDotNetGetMaxPlayers();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djDotNetInit(string szTrustedMarket);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djEnableAutoEqualiz(bool bEnableAutoEqualiz);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djEnableCdMonitor(bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djEnableCdTracksPrebuff(bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEnableDcOffsetRemovalOnPlayer(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djEnableFloatingPointQuality(bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEnableHwMixing(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djEnableInternalEncoders(bool bValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEnableLoop(short nPlayer, int nFromPosition, int nToPosition, int nLoopCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEnableNormalizationOnPlayer(short nPlayer, bool bEnable, float fTargetLevelPerc, float fBelowLevelPerc, float fAboveLevelPerc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djExportSoundToWav(short nPlayer, string strPathname, int nStartPosInMs, int nFinalPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFfdShowDecoderGet(string strVideoFormat, ref short nDecoder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFfdShowDecoderSet(string strVideoFormat, short nDecoder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djFfdShowIsAvailable();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFilterApply(short nPlayer, short nFilterName, short nFilterType, float fFrequency1, float fFrequency2, float nF, float fTransitionTime);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFilterReset(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFilterVocalRemoverApply(short nPlayer, short nVoiceAttenuation, short nSoundGain, int nCutoffFrequency);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFilterVocalRemoverReset(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djForceSpeakersAssignment(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djForwardSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djFreeMemoryExportedWav(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetBassModule(short nModule, ref int hModule);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetBassStream(short nPlayer, ref int hStream);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCdCoverPictureFileDotNet(short nCdDriveIndex, short nCoverSize, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCdCoverPictureURLDotNet(short nCdDriveIndex, short nCoverSize, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCdDriveDescDotNet(short nDriveIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCdDriveLetterDotNet(short nDriveIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetCdDrivesCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCdIdentificationDotNet(short nDriveIndex, short nIdentType, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetCdNumTracks(short nDriveIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetCdStatus(short nDriveIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetCdTrackDuration(short nDriveIndex, short nTrackIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCdTrackPathnameDotNet(short nDriveIndex, short nTrackIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetConfigFaderDisplay(short nFaderIndex, [In, Out] FADER_DISPLAY_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetConfigOscilloscope(short nPlayer, [In, Out] OSCILL_PARAMS_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetConfigSpectrum(short nPlayer, [In, Out] SPECTR_PARAMS_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetConfigVuMeter(short nPlayer, [In, Out] VU_PARAMS_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetConfigWaveform(short nPlayer, [In, Out] WAVEFORM_DISPLAY_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern float djGetCurrentPercentage(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetCurrentPos(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetCurrentPosRatio(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCurrentPosRatioString(short nPlayer, bool bShowHour, bool bShowMs, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCurrentPosString(short nPlayer, bool bShowHour, bool bShowMs, [In, Out] char[] pBuffer, uint pBuffer2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEAXEffectParameters([In, Out] EAX_PARAMS_DESC eaxDesc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEAXEffectWetDryMix(short nPlayer, ref float fWetDryMixRatio);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodeModeDescDotNet(int nValue, short nEncodeModeIndex, [In, Out] char[] str_result, int nValue2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodeModesCount(int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingMp3Bitrate(short nInputDevice, short nFormatIndex, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingMp3BitrateEx(int nFrequency, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingMp3BitratesCount(short nInputDevice, short nFormatIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingMp3BitratesCountEx(int nFrequency);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaBitrateEx(int nFrequency, short nChannels, short nIndexBitrate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaBitratesCountEx(int nFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetFaderConfigDotNet(short nFaderIndex, [In, Out] FADER_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetFadersCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetFileNumericInfo(short nPlayer, int nCommand);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetFileStringInfoDotNet(short nPlayer, int nCommand, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetFileTagField(short nPlayer, short nField, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetFileType(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetFirstFreePlayerPos(short nTotalPlayers);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetFormattedSoundDurationForMix(short nPlayer, [In, Out] char[] pBuffer, uint pBuffer2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetFormattedSoundFileDuration(string strPathname, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetFormattedSoundOriginalDuration(short nPlayer, [In, Out] char[] pBuffer, uint pBuffer2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetFormattedTimeFloat(double fTimeInMs, [In, Out] char[] pBuffer, int pBuffer2, bool bShowHour, bool bShowMs, string strHourSeparator, string strMsSeparator, short nNumberOfMsDigits);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetForwRewGranularity(short nPlayer, ref float fGranularity);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetInitInfo(int nValue, string strValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetInternetBufferLength(ref int nBufferlengthInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetLastError();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetLoadedSoundFileDotNet(short nPlayer, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetMixerDescDotNet(short nMixerIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetMixersCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetMp3BitrateType(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetMp3Tag2DataDotNet(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetMp3Tag2DataDotNet(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetMp3Tag2Size(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetOutputDescDotNet(short nOutputIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetOutputDevice(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetOutputDeviceDriverType(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetOutputDeviceLatency(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetOutputDeviceMinBufferLength(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetOutputsCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetOutputSpeaker(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetOutputSpeakersConfig(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetOutputSpeakersCount(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetOutputUniqueIDDotNet(short nOutputIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetPlayerBalanceFloat(short nPlayer, ref float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetPlayerSpeakersCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern float djGetPlayerVolumeDS(short nPlayer, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetPlayerVolumeEx(short nPlayer, ref float fValue, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetSampleRate(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetSoundDurationForMix(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetSoundFileDuration(string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetSoundLyrics(short nPlayer, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetSoundOriginalDuration(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetSpectrumTable(short nPlayer, [In, Out] short[] tableValues, uint nTableLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetSpectrumTable(short nPlayer, IntPtr tableValues, uint nTableLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetStatus(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetTagStringDotNet(short nPlayer, short nTagType, short nStringIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.LPWStr)]
+        private static extern string djGetVersion();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetWavChunkBinaryInfoDotNet(short nPlayer, short nInfoField, [In, Out] byte[] pBuffer, uint nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetWavChunkBinaryInfoDotNet(short nPlayer, short nInfoField, IntPtr pBuffer, uint nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetWavChunkNumericInfo(short nPlayer, short nInfoField);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetWavChunkStringInfoDotNet(short nPlayer, short nInfoField, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djInitDriverType(short nDriverType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djInitOutputsEx(int nValue, int nValue2, short nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djInternetSettingsGet(short nSetting, ref int nSettingValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djInternetSettingsSet(short nSetting, int nSettingValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djIsDirectShowLoadedFile(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djIsDX8Available(int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djIsEaxAvailable(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djIsEaxAvailableOnOutput(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djIsFromInternet(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djIsHwMixingSupported(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djIsShoutcast(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djIsTagAvailable(short nPlayer, short nTagType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djIsWavChunkAvailable(short nPlayer, string strChunkId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djIsWmaAvailable();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSound(short nPlayer, string strPathname, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundForMixing(short nPlayer, string strPathname, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemory(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemoryForMixing(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemorySync(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemorySync(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemorySyncForMixing(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemorySyncForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundSync(short nPlayer, string strPathname, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundSyncForMixing(short nPlayer, string strPathname, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadInternetStream(short nPlayer, string strURL);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadInternetStreamWithFormat(short nPlayer, string strURL, short nFormat);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSound(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFast(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFastForMixing(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFastFromMemory(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFastFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFastFromMemoryForMixing(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFastFromMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFastFromZipW(short nPlayer, string strZipPathname, string szPassword, string szEntryName, bool bEnableMixingFeatures, bool bFailOnLowMemory);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundForMixing(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromEditingSession(short nPlayer, int hWndEditorCtrl);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromMemory(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromMemoryForMixing(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromMemorySync(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength, bool bEnableMixingFeatures);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromMemorySync(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bEnableMixingFeatures);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromRawFile(short nPlayer, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromRawFileForMixing(short nPlayer, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromRawMemory(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromRawMemory(short nPlayer, IntPtr pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromRawMemoryForMixing(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromRawMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromRecordingSession(short nPlayer, int hWndRecorderCtrl);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromUrl(short nPlayer, string strURL, short nFormat, int nOffsetInSizePerc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromZipSyncW(short nPlayer, string strZipPathname, string szPassword, string szEntryName, bool bEnableMixingFeatures, bool bFailOnLowMemory);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromZipW(short nPlayer, string strZipPathname, string szPassword, string szEntryName, bool bEnableMixingFeatures, bool bFailOnLowMemory);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundInMono(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundInMonoFast(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundInMonoFastForMixing(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundInMonoForMixing(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundSync(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundSyncForMixing(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadTrackFromCdForMixing(short nPlayer, short nDriveIndex, short nTrackIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djLrcFileIdTagGet(short nPlayer, short nTagType, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djLrcFileTimeEnhancedTagsGetAt(short nPlayer, int nIndex, [In, Out] char[] pBuffer, int nSize, ref int nPosition, ref int nDuration);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djLrcFileTimeEnhancedTagsGetCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djLrcFileTimeTagsGetAt(short nPlayer, int nIndex, [In, Out] char[] pBuffer, int nSize, ref int nPosition);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djLrcFileTimeTagsGetCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLrcLoadFile(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djLrcNotificationsEnableGet();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLrcNotificationsEnableSet(bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djLrcNotificationsTimingsGet(ref int nAdvanceTimeFullLine, ref int nRealTimeCompensation);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djLrcNotificationsTimingsSet(int nAdvanceTimeFullLine, int nRealTimeCompensation);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djMediaFileDecoderRemove(short idMediaFileDecoder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMixerMuteGet(short nIndex, short nComponentType, ref bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMixerMuteSet(short nIndex, short nComponentType, bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMixerVolumeGet(short nIndex, short nComponentType, ref int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMixerVolumeSet(short nIndex, short nComponentType, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djOutputDisconnectSyncEnable(short nOutputIndex, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPauseSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPerformActionOnCd(short nDriveIndex, short nAction);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayerVolumeIsSliding(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListAddItem(short nPlayer, string strPathname, short nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListAddItemEx(short nPlayer, string strPathname, short nIndex, short nItemType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListAddItemWithTag(short nPlayer, string strPathname, short nIndex, string strTag);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListCurrIndexGet(short nPlayer, ref short nIndex1);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListExecAt(short nPlayer, short nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListExecNext(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListExecOrderTableGet(short nPlayer, [In, Out] short[] tableValues, short nTableLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListExecOrderTableGet(short nPlayer, IntPtr tableValues, short nTableLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListExecPrev(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListExecute(short nPlayer, short bFromBegin);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListGetCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djPlayListGetItemStringDotNet(short nPlayer, short nItemIndex, short nString, [In, Out] char[] pBuffer, uint pBuffer2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListGetItemStringDotNetW(short nPlayer, short nItemIndex, short nString, [In, Out] char[] pBuffer, uint pBuffer2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListGetNextIndex(short nPlayer, ref short nIndex1);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemCuePointAdd(short nPlayer, short nItemIndex, string strCuePointName, short nPositionUnit, float fPosition);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemCuePointCountGet(short nPlayer, short nItemIndex, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemCuePointGet(short nPlayer, short nItemIndex, short nCuePointIndex, [In, Out] char[] pBuffer, ref int nBuffLen, short nPositionUnit, ref float fPosition);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemCuePointRemove(short nPlayer, short nItemIndex, string strCuePointName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemVolAutomGetMixPos(short nPlayer, short nItemIndex, short nPositionUnit, ref float fStartPos, ref float fMixPos, ref float fEndPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemVolAutomPointAdd(short nPlayer, short nItemIndex, string strVolumePointName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemVolAutomPointCountGet(short nPlayer, short nItemIndex, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemVolAutomPointModify(short nPlayer, short nItemIndex, string strVolumePointName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djPlayListItemVolAutomPointNameGet(short nPlayer, short nItemIndex, short nPointIndex, [In, Out] char[] pBuffer, ref int nBuffLen);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemVolAutomPointParamsGet(short nPlayer, short nItemIndex, string strVolumePointName, short nPositionUnit, ref float fPosition, short nVolumeScaleType, ref float fVolumeLevel, ref short nTmpCurve, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemVolAutomPointRemove(short nPlayer, short nItemIndex, string strVolumePointName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemVolAutomSetMixPos(short nPlayer, short nItemIndex, short nPositionUnit, float fStartPos, float fMixPos, float fEndPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListLoad(short nPlayer, string strPathname, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListLoadFromCd(short nPlayer, short nDrive);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListLoadSync(short nPlayer, string strPathname, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListMoveItem(short nPlayer, short nOldIndex, short nNewIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListRemoveItem(short nPlayer, short nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListSave(short nPlayer, string strPathname, short nFormat);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListSaveAutomation(short nPlayer, string strPathname, short nPosUnit, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djPlayListSetForMixing(short nPlayer, bool bValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListSetLoop(short nPlayer, bool bLoop);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djPlayListSetMode(short nPlayer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListSetNextIndex(short nPlayer, short nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListSetShuffle(short nPlayer, bool bShuffle);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListStop(short nPlayer, short bStopCurrSound);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlaySound(short nPlayer, bool bValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlaySoundFromRecorderEx(short nPlayer, int hWndRecorderCtrl, bool bMono, short nInputDevice, short nInputChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlaySoundFromTo(short nPlayer, int nFromPosition, int nToPosition, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlaySoundFromToMoveEnd(short nPlayer, int nToPosition);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djRemoveAllocatedPlayers(short nPlayer, short nPlayersCreated);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRemoveLoop(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRequestSoundLyrics(short nPlayer, string strArtist, string strTitle);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djRequestSoundLyricsSync(string strArtist, string strTitle, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djRequestUniqueIdInPlaceOfHwndCtrl(short nPlayerID, ref IntPtr hCtrlHandle);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djResetEngineDotNet(string strActivationFilename);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djResizeFeedback(short nPlayer, short nType, uint nWidth, uint nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djResumeSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRewindSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSeekSound(short nPlayer, uint nOffset);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSeekSoundDouble(short nPlayer, double fAmount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetAutomaticBPM(bool bAutoBPM);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetAutomaticSilenceDetection(short nAutomatic, int nThresholdInitial, int nThresholdFinal);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetBufferLength(short nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetCheckOutputDevicesLatency(bool bCheckOutputDevicesLatency);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetConfigFaderDisplay(short nPlayer, [In, Out] FADER_DISPLAY_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetConfigOscilloscope(short nPlayer, [In, Out] OSCILL_PARAMS_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetConfigSpectrum(short nPlayer, [In, Out] SPECTR_PARAMS_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetConfigVuMeter(short nPlayer, [In, Out] VU_PARAMS_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetConfigWaveform(short nPlayer, [In, Out] WAVEFORM_DISPLAY_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetDirectSoundBufferUpdateTiming(short nBufferUpdateTime);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetEAXEffect(short nPlayer, short nEffect);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetEAXEffectParameters([In, Out] EAX_PARAMS_DESC eaxDesc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetEAXEffectPresets(short nOutputIndex, short nEffect);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetEAXEffectWetDryMix(short nPlayer, float fWetDryMixRatio);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetFaderConfig(short nFader, [In, Out] FADER_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetFeedbackBackPictureFromFile(short nPlayer, short nFeedbackType, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetFeedbackBackPictureFromHandle(short nPlayer, short nFeedbackType, int hBitmap);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetFeedbackHwnd(short nPlayer, short nType, int hWndTarget);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetForwRewGranularity(short nPlayer, float fGranularity);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetInternetBufferLength(int nBufferlengthInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetMiscEncodingModes(short nPlayer, [In, Out] ENCODING_MODES_DESC modesDesc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetNetAgent(string strNetAgent);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetOutputSpeakersConfig(short nOutputIndex, short nNewConfig);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djSetPlayerBalanceFloat(short nPlayer, float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djSetPlayerVolume(short nPlayer, float fValue, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djSetPlayerVolumeDS(short nPlayer, float fValue, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetProxyConfiguration(bool bUseProxy, string strHost, int nPort, string strUsername, string strPassword);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetRewindOnEOF(short nPlayer, bool bRewind);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetRewindOnStop(short nPlayerID, bool bValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetRwForwGranularity(short nPlayerID, short nFwRewGranularity);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetRwForwGranularityType(short nPlayerID, short nFwRewGranularityType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetSampleRate(short nPlayer, int nSampleRate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetScaleUnits(short nPlayerID, short nPosUnits);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetSlideVolumeTimeOnSeekOps(short nPlayer, int nSlideTime);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetSmoothingTimeLength(short nPlayerID, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetSmoothingVolumeCurve(short nPlayer, short nFadeIn, int nSlideDuration, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetSmoothingVolumeCurveDes(short nPlayer, short nFadeIn, int nSlideDuration, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetSoundsDir(short nPlayerID, string strSoundDir);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetSpectrumNumberOfBands(short nPlayer, short nBands);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetTotalPCMSize(short nPlayer, int nTotalSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djShowFeedback(short nFaderID, short nType, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSilenceDetectionEnable(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSilenceDetectionParamsSet(short nPlayer, int nSilenceThreshold, int nSilenceMinLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSlidePlayerVolume(short nPlayer, int nSlideDuration, float fVolumeTarget, short nScaleType, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSlidePlayerVolumeDes(short nPlayer, int nSlideDuration, float fVolumeTarget, short nScaleType, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundDirectionEnable(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundDirectionGet(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundDirectionSet(short nPlayer, short nDirection);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundDurationGet(short nPlayer, ref double fDuration, bool bKeepCountOfRateChange);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundDurationStringGet(short nPlayer, bool bShowHour, bool bShowMs, string strHourSeparator, string strMsSeparator, short nNumberOfMsDigits, bool bKeepCountOfRateChange, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundPositionGet(short nPlayer, ref double fPosition, bool bKeepCountOfRateChange);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundPositionStringGet(short nPlayer, bool bShowHour, bool bShowMs, string strHourSeparator, string strMsSeparator, short nNumberOfMsDigits, bool bKeepCountOfRateChange, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSpectrumEnhGetGeneralSettings(short nPlayer, ref SPECTR_ENH_GENERAL_SETTINGS_DLL dllSettings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSpectrumEnhGetRulersSettings(short nPlayer, ref SPECTR_ENH_RULERS_SETTINGS_DLL dllSettings, ref ADJ_LOGFONT_DLL logFont, [In, Out] char[] strLogFontName, ref int nLogFontNameLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSpectrumEnhGetWaveSettings(short nPlayer, ref SPECTR_ENH_WAVE_SETTINGS_DLL dllSettings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSpectrumEnhMove(short nPlayer, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSpectrumEnhSetGeneralSettings(short nPlayer, ref SPECTR_ENH_GENERAL_SETTINGS_DLL dllSettings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSpectrumEnhSetRulersSettings(short nPlayer, ref SPECTR_ENH_RULERS_SETTINGS_DLL dllSettings, int hFont);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSpectrumEnhSetWaveSettings(short nPlayer, ref SPECTR_ENH_WAVE_SETTINGS_DLL dllSettings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSpectrumUseLogarithmicGet(short nPlayer, ref bool logarithmic);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSpectrumUseLogarithmicSet(short nPlayer, bool bUseUseLogarithmic);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djStopRealTimeClock();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStopSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStopSoundFromRecorder(short nPlayer, int hWndRecorderCtrl);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djStreamCloneAdd(short nPlayer, short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamCloneOutputDeviceSet(short nPlayer, int nUniqueId, short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamCloneOutputSpeakerSet(short nPlayer, int nUniqueId, short nSpeaker);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamCloneRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamMixerCreate(int nValue, short nOutput, int nFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamMixerCreateWithSurround(int nHandle, short nOutput, int nFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamMixerGetIdFromOutput(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamMixerPlayerAdd(short nStreamMixerID, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamMixerPlayerAddToChannel(short nStreamMixerID, short nPlayer, short nSpeaker);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamMixerPlayerRemove(short nStreamMixerID, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamPeakLevelsGet(short nPlayer, IntPtr pointer, int nLengthInMs, bool bRms, bool bStereo, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamQueueBufferedDataGet(short nPlayer, ref int nDataLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamQueueCreate(short nPlayer, int nFrequency, short nChannels, short nBitsPerSample);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamQueuePushData(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamQueuePushData(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSwapOutputSpeakers(short nPlayer, short nPlayer2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSwapSpeakersRearAndCenter(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTriggersAdd(short nPlayer, int nTriggerID, int nTriggerPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTriggersAddPerc(short nPlayer, int nTriggerID, float fTriggerPosPerc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTriggersEnable(short nPlayer, int nTriggerID, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djTriggersGetCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djTriggersGetPos(short nPlayer, int nTriggerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern float djTriggersGetPosPerc(short nPlayer, int nTriggerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTriggersIsEnabled(short nPlayer, int nTriggerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTriggersRemove(short nPlayer, int nTriggerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTriggersSetPos(short nPlayer, int nTriggerID, int nTriggerPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTriggersSetPosPerc(short nPlayer, int nTriggerID, float fTriggerPosPerc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djUseDspVolumePlayer(short i, bool bEnableMixingFeatures);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAutoLoadEnable(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djVideoFiltersBlacklistDisable(bool bDisable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFiltersBlacklistItemAdd(string strCLSID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFiltersBlacklistItemRemove(string strCLSID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFiltersBlacklistReset();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVSTCreateMidiInstrument(short nPlayer, string strPathname, int nFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTEditorGetInfo(short nPlayer, int nIdVST, ref VstEditorInfo_DLL tmp);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTEditorMove(short nPlayer, int nIdVST, int leftPos, int topPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTEditorShow(short nPlayer, int nIdVST, bool bShow, int hWndParent, int leftPos, int topPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVSTEffectLoad(short nPlayer, string strPathname, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTEnable(short nPlayer, int nIdVST, bool bEnable, int nPriority);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTFlush(short nPlayer, int nIdVST);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTFree(int nIdVST);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTFreeMidiInstrument(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTGetInfo(short nPlayer, int nIdVST, ref VstEffectInfo_DLL tmp);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVSTGetInfoStringDotNet(short nPlayer, int nIdVST, short nInfo, [In, Out] char[] strValue, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTGetType(int nIdVST, ref int nTypeInt);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTInstrumentEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTInstrumentEventRawApply(short nPlayer, byte nByte0, byte nByte1, byte nByte2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTInstrumentEventSysExRawApply(short nPlayer, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTInstrumentEventSysExRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTInstrumentStreamEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVSTLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramGetCurrent(short nPlayer, int nIdVST);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVSTProgramNameGetDotNet(short nPlayer, int nIdVST, short nProgramIndex, [In, Out] char[] strValue, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramNameSet(short nPlayer, int nIdVST, short nProgramIndex, string strName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramParamGetDefaultValue(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, ref float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVSTProgramParamGetInfoDotNet(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, short nInfo, [In, Out] char[] strValue, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramParamGetValue(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, ref float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramParamSetValue(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramParamsGetCount(short nPlayer, int nIdVST, short nProgramIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramSetCurrent(short nPlayer, int nIdVST, short nProgramIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramsGetCount(short nPlayer, int nIdVST);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVuMeterKeepCountOfVolume(short nPlayer, bool bKeepCountOfVolume);
+    }
+}

@@ -1,0 +1,3998 @@
+namespace JalteBex
+{
+    using System;
+    using System.Runtime.InteropServices;
+
+    internal class DJx86 : djWrapper
+    {
+        private const string EngineLibrary = "djengine32";
+
+        public short TrackBoardVerticalLineSetParams(short nPlayer, int nUniqueId, ref WANALYZER_VERTICAL_LINE_DLL pSettings)
+        {
+            return djTrackBoardVerticalLineSetParams(nPlayer, nUniqueId, ref pSettings);
+        }
+        public short TrackBoardVerticalLineGetParams(short nPlayer, int nUniqueId, ref WANALYZER_VERTICAL_LINE_DLL pSettings)
+        {
+            return djTrackBoardVerticalLineGetParams(nPlayer, nUniqueId, ref pSettings);
+        }
+        public short TrackBoardVerticalLinePositionGet(short nPlayer, int nUniqueId, ref int nPositionMs)
+        {
+            return djTrackBoardVerticalLinePositionGet(nPlayer, nUniqueId, ref nPositionMs);
+        }
+        public short TrackBoardVerticalLinePositionSet(short nPlayer, int nUniqueId, int nPositionMs)
+        {
+            return djTrackBoardVerticalLinePositionSet(nPlayer, nUniqueId, nPositionMs);
+        }
+        public short TrackBoardVerticalLineRemove(short nPlayer, int nUniqueId)
+        {
+            return djTrackBoardVerticalLineRemove(nPlayer, nUniqueId);
+        }
+        public short TrackBoardVerticalLineEnableMouseMove(short nPlayer, bool bEnable)
+        {
+            return djTrackBoardVerticalLineEnableMouseMove(nPlayer, bEnable);
+        }
+        public short TrackBoardVerticalLineCountGet(short nPlayer, ref short nCount)
+        {
+            return djTrackBoardVerticalLineCountGet(nPlayer, ref nCount);
+        }
+        public short TrackBoardVerticalLineUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId)
+        {
+            return djTrackBoardVerticalLineUniqueIdGet(nPlayer, nIndex, ref nUniqueId);
+        }
+        public short TrackBoardVerticalLinesShow(short nPlayer, bool bShow)
+        {
+            return djTrackBoardVerticalLinesShow(nPlayer, bShow);
+        }
+        public short TrackBoardVerticalLineGetDescription(short nPlayer, int nUniqueId, char[] pBuffer, ref int lenBuffer)
+        {
+            return djTrackBoardVerticalLineGetDescription(nPlayer, nUniqueId, pBuffer, ref lenBuffer);
+        }
+        public short TrackBoardVerticalLineSetDescription(short nPlayer, int nUniqueId, string strDescription)
+        {
+            return djTrackBoardVerticalLineSetDescription(nPlayer, nUniqueId, strDescription);
+        }
+        public short TrackBoardVerticalLineGetName(short nPlayer, int nUniqueId, char[] pBuffer, ref int lenBuffer)
+        {
+            return djTrackBoardVerticalLineGetName(nPlayer, nUniqueId, pBuffer, ref lenBuffer);
+        }
+        public short TrackBoardVerticalLineSetName(short nPlayer, int nUniqueId, string strFriedlyName)
+        {
+            return djTrackBoardVerticalLineSetName(nPlayer, nUniqueId, strFriedlyName);
+        }
+        public short TrackBoardItemOffsetMove(short nPlayer, int nUniqueId, int nOffsetMs)
+        {
+            return djTrackBoardItemOffsetMove(nPlayer, nUniqueId, nOffsetMs);
+        }
+        public short TrackBoardItemSelectedGet(short nPlayer, ref int nUniqueId)
+        {
+            return djTrackBoardItemSelectedGet(nPlayer, ref nUniqueId);
+        }
+        public short SetPlayerEncodingParameters(short nEditor, EDITOR_ENCODING_DESC EncodingDesc)
+        {
+            return djSetPlayerEncodingParameters(nEditor, EncodingDesc);
+        }
+        public short SetPlayerEncodingParametersOpus(short nEditor, EDITOR_ENCODING_OPUS_DESC descEncoding)
+        {
+            return djSetPlayerEncodingParametersOpus(nEditor, descEncoding);
+        }
+        public short SetPlayerEncodingParametersAacPlus(short nEditor, EDITOR_ENCODING_AACP_DESC descEncoding)
+        {
+            return djSetPlayerEncodingParametersAacPlus(nEditor, descEncoding);
+        }
+        public int PlayerRequestExportToFile(short nEditor, int nFrequency, int nChannels, int nBitsPerSample, int nStartPosition, int nEndPosition, string strPathname)
+        {
+            return djPlayerRequestExportToFile(nEditor, nFrequency, nChannels, nBitsPerSample, nStartPosition, nEndPosition, strPathname);
+        }
+        public void CallbackManagerCreate(IntPtr hCtrlHandle)
+        {
+            djCallbackManagerCreate(hCtrlHandle);
+        }
+        public void CallbackManagerDestroy(IntPtr hCtrlHandle)
+        {
+            djCallbackManagerDestroy(hCtrlHandle);
+        }
+        public short SetFolderForTempFiles(string strPath)
+        {
+            return djSetFolderForTempFiles(strPath);
+        }
+        public short EditorStoreMemoryOnTempFile(string strPathname)
+        {
+            return djEditorStoreMemoryOnTempFile(strPathname);
+        }
+        public void RecognizeInitInfo(string strAccessKey, string strSecretKey, short nSecondsStart, short nSecondsStop)
+        {
+            djRecognizeInitInfo(strAccessKey, strSecretKey, nSecondsStart, nSecondsStop);
+        }
+        public void RecognizeInitInfoWithHost(string strHost, string strAccessKey, string strSecretKey, short nSecondsStart, short nSecondsStop)
+        {
+            djRecognizeInitInfoWithHost(strHost, strAccessKey, strSecretKey, nSecondsStart, nSecondsStop);
+        }
+        public short RecognizeByFileW(IntPtr hWndTarget, string strPathname, bool bWaitCompletion, ref int nUniqueId)
+        {
+            return djRecognizeByFileW(hWndTarget, strPathname, bWaitCompletion, ref nUniqueId);
+        }
+        public short RecognizeByFileInMemory(IntPtr hWndTarget, char[] pBuffer, int nBufferLength, bool bWaitCompletion, ref int nUniqueId)
+        {
+            return djRecognizeByFileInMemory(hWndTarget, pBuffer, nBufferLength, bWaitCompletion, ref nUniqueId);
+        }
+        public short RecognizeByPlayer(IntPtr hWndTarget, short nPlayer, bool bWaitCompletion, ref int nUniqueId)
+        {
+            return djRecognizeByPlayer(hWndTarget, nPlayer, bWaitCompletion, ref nUniqueId);
+        }
+        public short RecognizeByWasapiDevice(IntPtr hWndTarget, short nDevice, short nDeviceType, ref int nUniqueId)
+        {
+            return djRecognizeByWasapiDevice(hWndTarget, nDevice, nDeviceType, ref nUniqueId);
+        }
+        public short RecognizeByStream(IntPtr hWndTarget, int hStream, int nStreamLengthInBytes, bool bWaitCompletion, ref int nUniqueId)
+        {
+            return djRecognizeByStream(hWndTarget, hStream, nStreamLengthInBytes, bWaitCompletion, ref nUniqueId);
+        }
+        public short RecognizeResultsDelete(int nUniqueId)
+        {
+            return djRecognizeResultsDelete(nUniqueId);
+        }
+        public short RecognizeResultsCountGet(int nUniqueId, ref short nCount)
+        {
+            return djRecognizeResultsCountGet(nUniqueId, ref nCount);
+        }
+        public short RecognizeResultInfoGet(int nUniqueId, short nResultIndex, short nInfo, char[] pBuffer, ref int lenBuffer)
+        {
+            return djRecognizeResultInfoGet(nUniqueId, nResultIndex, nInfo, pBuffer, ref lenBuffer);
+        }
+        public short RecognizeResultGenresCountGet(int nUniqueId, short nResultIndex, ref short nCount)
+        {
+            return djRecognizeResultGenresCountGet(nUniqueId, nResultIndex, ref nCount);
+        }
+        public short RecognizeResultGenreGet(int nUniqueId, short nResultIndex, short nGenreIndex, char[] pBuffer, ref int lenBuffer)
+        {
+            return djRecognizeResultGenreGet(nUniqueId, nResultIndex, nGenreIndex, pBuffer, ref lenBuffer);
+        }
+        public short RecognizeResultArtistsCountGet(int nUniqueId, short nResultIndex, ref short nCount)
+        {
+            return djRecognizeResultArtistsCountGet(nUniqueId, nResultIndex, ref nCount);
+        }
+        public short RecognizeResultArtistInfoGet(int nUniqueId, short nResultIndex, short nArtistIndex, short nInfo, char[] pBuffer, ref int lenBuffer)
+        {
+            return djRecognizeResultArtistInfoGet(nUniqueId, nResultIndex, nArtistIndex, nInfo, pBuffer, ref lenBuffer);
+        }
+        public short RecognizeResultArtistRolesCountGet(int nUniqueId, short nResultIndex, short nArtistIndex, ref short nCount)
+        {
+            return djRecognizeResultArtistRolesCountGet(nUniqueId, nResultIndex, nArtistIndex, ref nCount);
+        }
+        public short RecognizeResultArtistRoleInfoGet(int nUniqueId, short nResultIndex, short nArtistIndex, short nRoleIndex, char[] pBuffer, ref int lenBuffer)
+        {
+            return djRecognizeResultArtistRoleInfoGet(nUniqueId, nResultIndex, nArtistIndex, nRoleIndex, pBuffer, ref lenBuffer);
+        }
+        public void YoutubeWorksSync(bool bSync)
+        {
+            djYoutubeWorksSync(bSync);
+        }
+        public short GetInputDeviceType(short nInputDevice, ref int nDeviceType, ref bool bLoopbackDevice)
+        {
+            return djGetInputDeviceType(nInputDevice, ref nDeviceType, ref bLoopbackDevice);
+        }
+        public void GetSessionVolumeAndMuteLast(ref float fLevel, ref bool bMute)
+        {
+            djvGetSessionVolumeAndMuteLast(ref fLevel, ref bMute);
+        }
+        public short GetSessionVolume(short nDeviceIndex, ref float pfLevel)
+        {
+            return djvGetSessionVolume(nDeviceIndex, ref pfLevel);
+        }
+        public short SetSessionVolume(short nDeviceIndex, float fNewVolume)
+        {
+            return djvSetSessionVolume(nDeviceIndex, fNewVolume);
+        }
+        public short GetSessionMute(short nDeviceIndex, ref bool bMute)
+        {
+            return djvGetSessionMute(nDeviceIndex, ref bMute);
+        }
+        public short SetSessionMute(short nDeviceIndex, bool bMute)
+        {
+            return djvSetSessionMute(nDeviceIndex, bMute);
+        }
+        public short LoadInternetStreamWithFallback(short nPlayer, string szURLMain, string szURLFallback1, string szURLFallback2, short nRetries, short nRetryDelay)
+        {
+            return djLoadInternetStreamWithFallback(nPlayer, szURLMain, szURLFallback1, szURLFallback2, nRetries, nRetryDelay);
+        }
+        public short VolumeCurveDesignerDisplayCurveTypeGet(int dwUniqueId, ref short nCurveType, ref bool bPointsModified)
+        {
+            return djVolumeCurveDesignerDisplayCurveTypeGet(dwUniqueId, ref nCurveType, ref bPointsModified);
+        }
+        public short VolumeCurveDesignerResetBezierPoints(int dwUniqueId)
+        {
+            return djVolumeCurveDesignerResetBezierPoints(dwUniqueId);
+        }
+        public short VistaPartsCountGet(short nDataFlow, int nDeviceIndex, ref int nCount)
+        {
+            return djvPartsCountGet(nDataFlow, nDeviceIndex, ref nCount);
+        }
+        public short VistaPartsNameGetDotNet(short nDataFlow, int nDeviceIndex, int nPartIndex, char[] pBuffer, uint lenBuffer)
+        {
+            return djvPartsNameGetDotNet(nDataFlow, nDeviceIndex, nPartIndex, pBuffer, lenBuffer);
+        }
+        public short VistaPartsChannelsCountGet(short nDataFlow, int nDeviceIndex, int nPartIndex, ref int nCount)
+        {
+            return djvPartsChannelsCountGet(nDataFlow, nDeviceIndex, nPartIndex, ref nCount);
+        }
+        public short VistaPartsVolumeRangeGet(short nDataFlow, int nDeviceIndex, int nPartIndex, ref float pMinDB, ref float pMaxDB, ref float pStepDB)
+        {
+            return djvPartsVolumeRangeGet(nDataFlow, nDeviceIndex, nPartIndex, ref pMinDB, ref pMaxDB, ref pStepDB);
+        }
+        public short VistaPartsVolumeGet(short nDataFlow, int nDeviceIndex, int nPartIndex, short nScaleUnit, int nChannel, ref float fVolume)
+        {
+            return djvPartsVolumeGet(nDataFlow, nDeviceIndex, nPartIndex, nScaleUnit, nChannel, ref fVolume);
+        }
+        public short VistaPartsVolumeSet(short nDataFlow, int nDeviceIndex, int nPartIndex, short nScaleUnit, int nChannel, float fVolume)
+        {
+            return djvPartsVolumeSet(nDataFlow, nDeviceIndex, nPartIndex, nScaleUnit, nChannel, fVolume);
+        }
+        public short VistaPartsMuteGet(short nDataFlow, int nDeviceIndex, int nPartIndex, ref bool bHasbMute, ref bool bMute)
+        {
+            return djvPartsMuteGet(nDataFlow, nDeviceIndex, nPartIndex, ref bHasbMute, ref bMute);
+        }
+        public short VistaPartsMuteSet(short nDataFlow, int nDeviceIndex, int nPartIndex, bool bMute)
+        {
+            return djvPartsMuteSet(nDataFlow, nDeviceIndex, nPartIndex, bMute);
+        }
+        public short CallbackSetLastErrorSet(short nPlayer, AudioDjStudioApi.CallbackSetLastError function)
+        {
+            return djCallbackSetLastErrorSet(nPlayer, function);
+        }
+        public short CallbackForPlayersEventsSet(short nPlayerFirstId, short nPlayersTotal, AudioDjStudioApi.CallbackForPlayersEvents function)
+        {
+            return djCallbackForPlayersEventsSet(nPlayerFirstId, nPlayersTotal, function);
+        }
+        public short CallbackForPlayersEventsSetPtr(short nPlayerFirstId, short nPlayersTotal, long function)
+        {
+            return djCallbackForPlayersEventsSetPtr(nPlayerFirstId, nPlayersTotal, function);
+        }
+        public short CallbackForCdDrivesEventsSet(AudioDjStudioApi.CallbackForCdDrivesEvents function)
+        {
+            return djCallbackForCdDrivesEventsSet(function);
+        }
+        public short CallbackForCdDrivesEventsSetPtr(long function)
+        {
+            return djCallbackForCdDrivesEventsSetPtr(function);
+        }
+        public short CallbackForCoreAudioEventsSet(AudioDjStudioApi.CallbackForCoreAudioEvents function)
+        {
+            return djCallbackForCoreAudioEventsSet(function);
+        }
+        public short CallbackForCoreAudioEventsSetPtr(long function)
+        {
+            return djCallbackForCoreAudioEventsSetPtr(function);
+        }
+        public short CallbackForMidiStreamEventsSet(short nPlayerFirstId, short nPlayersTotal, AudioDjStudioApi.CallbackForMidiStreamEvents function)
+        {
+            return djCallbackForMidiStreamEventsSet(nPlayerFirstId, nPlayersTotal, function);
+        }
+        public short CallbackForMidiStreamEventsSetPtr(short nPlayerFirstId, short nPlayersTotal, long function)
+        {
+            return djCallbackForMidiStreamEventsSetPtr(nPlayerFirstId, nPlayersTotal, function);
+        }
+        public short CallbackForMidiMarkerEventsSet(short nPlayerFirstId, short nPlayersTotal, AudioDjStudioApi.CallbackForMidiMarkerEvents function)
+        {
+            return djCallbackForMidiMarkerEventsSet(nPlayerFirstId, nPlayersTotal, function);
+        }
+        public short CallbackForMidiMarkerEventsSetPtr(short nPlayerFirstId, short nPlayersTotal, long function)
+        {
+            return djCallbackForMidiMarkerEventsSetPtr(nPlayerFirstId, nPlayersTotal, function);
+        }
+        public short CallbackForMidiKeyboardEventsSet(AudioDjStudioApi.CallbackForMidiKeyboardEvents function)
+        {
+            return djCallbackForMidiKeyboardEventsSet(function);
+        }
+        public short CallbackForMidiKeyboardEventsSetPtr(long function)
+        {
+            return djCallbackForMidiKeyboardEventsSetPtr(function);
+        }
+        public short CallbackForDownloaderEventsSet(AudioDjStudioApi.CallbackForDownloaderEvents function)
+        {
+            return djCallbackForDownloaderEventsSet(function);
+        }
+        public short CallbackForDownloaderEventsSetPtr(long function)
+        {
+            return djCallbackForDownloaderEventsSetPtr(function);
+        }
+        public short CallbackForDownloaderEventsParamSet(IntPtr hHWndCtrl, AudioDjStudioApi.CallbackForDownloaderEvents function)
+        {
+            return djCallbackForDownloaderEventsParamSet(hHWndCtrl, function);
+        }
+        public short CallbackForDownloaderEventsParamSetPtr(IntPtr hHWndCtrl, long function)
+        {
+            return djCallbackForDownloaderEventsParamSetPtr(hHWndCtrl, function);
+        }
+        public short CallbackWaveformScrollerMouseNotifSet(short nPlayer, AudioDjStudioApi.CallbackWaveformScrollerMouseNotif function)
+        {
+            return djCallbackWaveformScrollerMouseNotifSet(nPlayer, function);
+        }
+        public short CallbackWaveformScrollerMouseNotifSetPtr(short nPlayer, long function)
+        {
+            return djCallbackWaveformScrollerMouseNotifSetPtr(nPlayer, function);
+        }
+        public short CallbackWaveformScrollerManualScrollSet(short nPlayer, AudioDjStudioApi.CallbackWaveformScrollerManualScroll function)
+        {
+            return djCallbackWaveformScrollerManualScrollSet(nPlayer, function);
+        }
+        public short CallbackWaveformScrollerManualScrollSetPtr(short nPlayer, long function)
+        {
+            return djCallbackWaveformScrollerManualScrollSetPtr(nPlayer, function);
+        }
+        public short CallbackCurveDesignerPointsChangeSet(short nPlayer, AudioDjStudioApi.CallbackCurveDesignerPointsChange function)
+        {
+            return djCallbackCurveDesignerPointsChangeSet(nPlayer, function);
+        }
+        public short CallbackCurveDesignerPointsChangeSetPtr(short nPlayer, long function)
+        {
+            return djCallbackCurveDesignerPointsChangeSetPtr(nPlayer, function);
+        }
+        public short CallbackForCastingEventsSet(AudioDjStudioApi.CallbackForCastingEvents function)
+        {
+            return djCallbackForCastingEventsSet(function);
+        }
+        public short CallbackForCastingEventsSetPtr(long function)
+        {
+            return djCallbackForCastingEventsSetPtr(function);
+        }
+        public short CallbackDeviceChangeSet(AudioDjStudioApi.CallbackDeviceChange function)
+        {
+            return djCallbackDeviceChangeSet(function);
+        }
+        public short CallbackDeviceChangeSetPtr(long function)
+        {
+            return djCallbackDeviceChangeSetPtr(function);
+        }
+        public short CallbackDisplayConfigChangedSet(AudioDjStudioApi.CallbackDisplayConfigChanged function)
+        {
+            return djCallbackDisplayConfigChangedSet(function);
+        }
+        public short CallbackDisplayConfigChangedSetPtr(long function)
+        {
+            return djCallbackDisplayConfigChangedSetPtr(function);
+        }
+        public short CallbackForZipOperationPercSet(short nPlayer, AudioDjStudioApi.CallbackZipOperationPerc function)
+        {
+            return djCallbackForZipOperationPercSet(nPlayer, function);
+        }
+        public short CallbackForZipOperationPercSetPtr(short nPlayer, long function)
+        {
+            return djCallbackForZipOperationPercSetPtr(nPlayer, function);
+        }
+        public short CallbackTracksBoardPlayHeadPositionSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardPlayHeadPos function)
+        {
+            return djCallbackTracksBoardPlayHeadPositionSet(nPlayer, function);
+        }
+        public short CallbackTracksBoardPlayHeadPositionSetPtr(short nPlayer, long function)
+        {
+            return djCallbackTracksBoardPlayHeadPositionSetPtr(nPlayer, function);
+        }
+        public short CallbackTracksBoardRangeSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardRange function)
+        {
+            return djCallbackTracksBoardRangeSet(nPlayer, function);
+        }
+        public short CallbackTracksBoardRangeSetPtr(short nPlayer, long function)
+        {
+            return djCallbackTracksBoardRangeSetPtr(nPlayer, function);
+        }
+        public short CallbackTracksBoardWidthSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardWidth function)
+        {
+            return djCallbackTracksBoardWidthSet(nPlayer, function);
+        }
+        public short CallbackTracksBoardWidthSetPtr(short nPlayer, long function)
+        {
+            return djCallbackTracksBoardWidthSetPtr(nPlayer, function);
+        }
+        public short CallbackTracksBoardMouseNotifSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardMouseNotif function)
+        {
+            return djCallbackTracksBoardMouseNotifSet(nPlayer, function);
+        }
+        public short CallbackTracksBoardMouseNotifSetPtr(short nPlayer, long function)
+        {
+            return djCallbackTracksBoardMouseNotifSetPtr(nPlayer, function);
+        }
+        public short CallbackTracksBoardItemMovedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardItemMoved function)
+        {
+            return djCallbackTracksBoardItemMovedSet(nPlayer, function);
+        }
+        public short CallbackTracksBoardItemMovedSetPtr(short nPlayer, long function)
+        {
+            return djCallbackTracksBoardItemMovedSetPtr(nPlayer, function);
+        }
+        public short CallbackTracksBoardItemSelectedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardItemSelected function)
+        {
+            return djCallbackTracksBoardItemSelectedSet(nPlayer, function);
+        }
+        public short CallbackTracksBoardItemSelectedSetPtr(short nPlayer, long function)
+        {
+            return djCallbackTracksBoardItemSelectedSetPtr(nPlayer, function);
+        }
+        public short CallbackTracksBoardItemVolumeChangedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardItemVolumeChanged function)
+        {
+            return djCallbackTracksBoardItemVolumeChangedSet(nPlayer, function);
+        }
+        public short CallbackTracksBoardItemVolumeChangedSetPtr(short nPlayer, long function)
+        {
+            return djCallbackTracksBoardItemVolumeChangedSetPtr(nPlayer, function);
+        }
+        public short CallbackTracksBoardItemClickedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardItemClicked function)
+        {
+            return djCallbackTracksBoardItemClickedSet(nPlayer, function);
+        }
+        public short CallbackTracksBoardItemClickedSetPtr(short nPlayer, long function)
+        {
+            return djCallbackTracksBoardItemClickedSetPtr(nPlayer, function);
+        }
+        public short CallbackTracksBoardItemDblClickedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardItemDblClicked function)
+        {
+            return djCallbackTracksBoardItemDblClickedSet(nPlayer, function);
+        }
+        public short CallbackTracksBoardItemDblClickedSetPtr(short nPlayer, long function)
+        {
+            return djCallbackTracksBoardItemDblClickedSetPtr(nPlayer, function);
+        }
+        public short CallbackTracksBoardPaintDoneSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardPaintDone function)
+        {
+            return djCallbackTracksBoardPaintDoneSet(nPlayer, function);
+        }
+        public short CallbackTracksBoardPaintDoneSetPtr(short nPlayer, long function)
+        {
+            return djCallbackTracksBoardPaintDoneSetPtr(nPlayer, function);
+        }
+        public short CallbackTracksBoardDropFileSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardDropFile function)
+        {
+            return djCallbackTracksBoardDropFileSet(nPlayer, function);
+        }
+        public short CallbackTracksBoardDropFileSetPtr(short nPlayer, long function)
+        {
+            return djCallbackTracksBoardDropFileSetPtr(nPlayer, function);
+        }
+        public short CallbackTracksBoardControlSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardControl function)
+        {
+            return djCallbackTracksBoardControlSet(nPlayer, function);
+        }
+        public short CallbackTracksBoardControlSetPtr(short nPlayer, long function)
+        {
+            return djCallbackTracksBoardControlSetPtr(nPlayer, function);
+        }
+        public short CallbackTracksBoardLineReachedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardLineReached function)
+        {
+            return djCallbackTracksBoardLineReachedSet(nPlayer, function);
+        }
+        public short CallbackTracksBoardLineReachedSetPtr(short nPlayer, long function)
+        {
+            return djCallbackTracksBoardLineReachedSetPtr(nPlayer, function);
+        }
+        public short CallbackTracksBoardLineMovedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardLineMoved function)
+        {
+            return djCallbackTracksBoardLineMovedSet(nPlayer, function);
+        }
+        public short CallbackTracksBoardLineMovedSetPtr(short nPlayer, long function)
+        {
+            return djCallbackTracksBoardLineMovedSetPtr(nPlayer, function);
+        }
+        public short CallbackForYoutubeEventsSet(IntPtr hCtrlHandle, AudioDjStudioApi.CallbackForYoutubeEvents function)
+        {
+            return djCallbackForYoutubeEventsSet(hCtrlHandle, function);
+        }
+        public short CallbackForYoutubeEventsSetPtr(IntPtr hCtrlHandle, long function)
+        {
+            return djCallbackForYoutubeEventsSetPtr(hCtrlHandle, function);
+        }
+        public short CallbackForSoundRecognizerEventsSet(IntPtr hCtrlHandle, AudioDjStudioApi.CallbackForSoundRecognizerEvents function)
+        {
+            return djCallbackForSoundRecognizerEventsSet(hCtrlHandle, function);
+        }
+        public short CallbackForSoundRecognizerEventsSetPtr(IntPtr hCtrlHandle, long function)
+        {
+            return djCallbackForSoundRecognizerEventsSetPtr(hCtrlHandle, function);
+        }
+        public void AddFader(short faderID, short nPlayer)
+        {
+            djAddFader(faderID, nPlayer);
+        }
+        public short AddPlayerEx(nint hWnd, short nOutput, short nPlayer)
+        {
+            return djAddPlayerEx(hWnd, nOutput, nPlayer);
+        }
+        public short AmazonStoreCdCoverGet(short nPlayer, short nCoverSize, char[] pBuffer, int nValue)
+        {
+            return djAmazonStoreCdCoverGet(nPlayer, nCoverSize, pBuffer, nValue);
+        }
+        public short AmazonStoreCdInfoCreate(short nPlayer, string strAmazonDeveloperCode)
+        {
+            return djAmazonStoreCdInfoCreate(nPlayer, strAmazonDeveloperCode);
+        }
+        public short AmazonStoreCdInfoGet(short nPlayer, short nInfo, char[] pBuffer, int nValue)
+        {
+            return djAmazonStoreCdInfoGet(nPlayer, nInfo, pBuffer, nValue);
+        }
+        public short AmazonStoreCdNavigateToUrl(short nPlayer)
+        {
+            return djAmazonStoreCdNavigateToUrl(nPlayer);
+        }
+        public short AmazonStoreCdTrackTitleGet(short nPlayer, short nTrackIndex, char[] pBuffer, int nValue)
+        {
+            return djAmazonStoreCdTrackTitleGet(nPlayer, nTrackIndex, pBuffer, nValue);
+        }
+        public short AnalyseFileSoundSilenceSync(string strPathname, int nThresholdInitial, int nThresholdFinal, ref int nInitialPosition, ref int nFinalPosition, ref int nSoundDuration)
+        {
+            return djAnalyseFileSoundSilenceSync(strPathname, nThresholdInitial, nThresholdFinal, ref nInitialPosition, ref nFinalPosition, ref nSoundDuration);
+        }
+        public short AnalyseSoundBPM(short nPlayer)
+        {
+            return djAnalyseSoundBPM(nPlayer);
+        }
+        public short AnalyseSoundFilePeakForNormalizationSyncW(string strPathname, ref float fPeak)
+        {
+            return djAnalyseSoundFilePeakForNormalizationSyncW(strPathname, ref fPeak);
+        }
+        public short AnalyseSoundPeakForNormalization(short nPlayer)
+        {
+            return djAnalyseSoundPeakForNormalization(nPlayer);
+        }
+        public short AnalyseSoundPeakForNormalizationSync(short nPlayer, ref float fPeak)
+        {
+            return djAnalyseSoundPeakForNormalizationSync(nPlayer, ref fPeak);
+        }
+        public short AnalyseSoundSilence(short nPlayer, int nThresholdInitial, int nThresholdFinal)
+        {
+            return djAnalyseSoundSilence(nPlayer, nThresholdInitial, nThresholdFinal);
+        }
+        public short AnalyseSoundSilenceSync(short nPlayer, int nThresholdInitial, int nThresholdFinal, ref int nInitialPosition, ref int nFinalPosition)
+        {
+            return djAnalyseSoundSilenceSync(nPlayer, nThresholdInitial, nThresholdFinal, ref nInitialPosition, ref nFinalPosition);
+        }
+        public uint AnalyzeFile(short nPlayer)
+        {
+            return djAnalyzeFile(nPlayer);
+        }
+        public void AudioExtensionAdd(string strExtension)
+        {
+            djAudioExtensionAdd(strExtension);
+        }
+        public short BassPluginStreamCreateFunc(string strPluginPathname, string strFuncName, short nType)
+        {
+            return djBassPluginStreamCreateFunc(strPluginPathname, strFuncName, nType);
+        }
+        public short BassStreamAttachToPlayer(short nPlayer, int hStream, string strPathname)
+        {
+            return djBassStreamAttachToPlayer(nPlayer, hStream, strPathname);
+        }
+        public short BeatsDetectionGetParams(short nPlayer, ref float fBandwidth, ref float fCenterFreq, ref float fBeatReleaseTime)
+        {
+            return djBeatsDetectionGetParams(nPlayer, ref fBandwidth, ref fCenterFreq, ref fBeatReleaseTime);
+        }
+        public int BeatsDetectionOfflineGetBeatPosition(short nPlayer, int nBeatIndex)
+        {
+            return djBeatsDetectionOfflineGetBeatPosition(nPlayer, nBeatIndex);
+        }
+        public int BeatsDetectionOfflineGetBeatsCount(short nPlayer)
+        {
+            return djBeatsDetectionOfflineGetBeatsCount(nPlayer);
+        }
+        public short BeatsDetectionOfflineRequest(short nPlayer)
+        {
+            return djBeatsDetectionOfflineRequest(nPlayer);
+        }
+        public short BeatsDetectionOfflineSetRange(short nPlayer, int nStartPosition, int nEndPosition)
+        {
+            return djBeatsDetectionOfflineSetRange(nPlayer, nStartPosition, nEndPosition);
+        }
+        public short BeatsDetectionRealTimeEnable(short nPlayer, bool bEnable)
+        {
+            return djBeatsDetectionRealTimeEnable(nPlayer, bEnable);
+        }
+        public short BeatsDetectionSetParams(short nPlayer, float fBandwidth, float fCenterFreq, float fBeatReleaseTime)
+        {
+            return djBeatsDetectionSetParams(nPlayer, fBandwidth, fCenterFreq, fBeatReleaseTime);
+        }
+        public short BPMGetDetectionType()
+        {
+            return djBPMGetDetectionType();
+        }
+        public short BPMSetDetectionType(short nType)
+        {
+            return djBPMSetDetectionType(nType);
+        }
+        public int CastingCreateFromLoopback(short nPlayer, short nDeviceIndex, string strServer, string strPassword, string strIcecastMountName, short nEncodeFormat, string strName, string strURL, string strGenre, string strHeaders, string strIcecastDescription, short nEncodeMode, float fEncodeValue, int nResampleFrequency, short nChannels)
+        {
+            return djCastingCreateFromLoopback(nPlayer, nDeviceIndex, strServer, strPassword, strIcecastMountName, nEncodeFormat, strName, strURL, strGenre, strHeaders, strIcecastDescription, nEncodeMode, fEncodeValue, nResampleFrequency, nChannels);
+        }
+        public int CastingCreateFromPlayer(short nPlayer, string strServer, string strPassword, string strIcecastMountName, short nEncodeFormat, string strName, string strURL, string strGenre, string strHeaders, string strIcecastDescription, short nEncodeMode, float fEncodeValue, int nResampleFrequency, short nChannels)
+        {
+            return djCastingCreateFromPlayer(nPlayer, strServer, strPassword, strIcecastMountName, nEncodeFormat, strName, strURL, strGenre, strHeaders, strIcecastDescription, nEncodeMode, fEncodeValue, nResampleFrequency, nChannels);
+        }
+        public int CastingCreateFromStreamMixer(short nPlayer, short nStreamMixerID, string strServer, string strPassword, string strIcecastMountName, short nEncodeFormat, string strName, string strURL, string strGenre, string strHeaders, string strIcecastDescription, short nEncodeMode, float fEncodeValue, int nResampleFrequency, short nChannels)
+        {
+            return djCastingCreateFromStreamMixer(nPlayer, nStreamMixerID, strServer, strPassword, strIcecastMountName, nEncodeFormat, strName, strURL, strGenre, strHeaders, strIcecastDescription, nEncodeMode, fEncodeValue, nResampleFrequency, nChannels);
+        }
+        public short CastingGetXmlStatistics(int nCastingUniqueId, char[] szXmlBuffer, uint nBufferLength)
+        {
+            return djCastingGetXmlStatistics(nCastingUniqueId, szXmlBuffer, nBufferLength);
+        }
+        public int CastingGetXmlStatisticsLength(int nCastingUniqueId)
+        {
+            return djCastingGetXmlStatisticsLength(nCastingUniqueId);
+        }
+        public bool CastingIsActive(int nCastingUniqueId)
+        {
+            return djCastingIsActive(nCastingUniqueId);
+        }
+        public short CastingSetTitle(int nCastingUniqueId, string strTitle, string strURL)
+        {
+            return djCastingSetTitle(nCastingUniqueId, strTitle, strURL);
+        }
+        public short CastingShoutcast2SendMeta(int nCastingUniqueId, int nType, char[] pBuffer, uint nBufferLength)
+        {
+            return djCastingShoutcast2SendMeta(nCastingUniqueId, nType, pBuffer, nBufferLength);
+        }
+        public short CastingShoutcast2SendMeta(int nCastingUniqueId, int nType, IntPtr pBuffer, uint nBufferLength)
+        {
+            return djCastingShoutcast2SendMeta(nCastingUniqueId, nType, pBuffer, nBufferLength);
+        }
+        public short CastingShoutcast2SendMetaString(int nCastingUniqueId, int nType, string strMetadata)
+        {
+            return djCastingShoutcast2SendMetaString(nCastingUniqueId, nType, strMetadata);
+        }
+        public short CastingStart(int nCastingUniqueId)
+        {
+            return djCastingStart(nCastingUniqueId);
+        }
+        public short CastingStop(int nCastingUniqueId)
+        {
+            return djCastingStop(nCastingUniqueId);
+        }
+        public int CastingWmaConnectedIPGetCount(int nCastingUniqueId)
+        {
+            return djCastingWmaConnectedIPGetCount(nCastingUniqueId);
+        }
+        public int CastingWmaConnectedIPGetDesc(int nCastingUniqueId, int nIndexIP, char[] pBuffer, int nValue)
+        {
+            return djCastingWmaConnectedIPGetDesc(nCastingUniqueId, nIndexIP, pBuffer, nValue);
+        }
+        public short CastingWmaGetInfo(int nCastingUniqueId, ref int nConnectedClients, ref int nOutputPort)
+        {
+            return djCastingWmaGetInfo(nCastingUniqueId, ref nConnectedClients, ref nOutputPort);
+        }
+        public int CastingWmaNetOpenForPlayer(short nPlayer, string strOutputPort, int nMaxClients, int nBitrate)
+        {
+            return djCastingWmaNetOpenForPlayer(nPlayer, strOutputPort, nMaxClients, nBitrate);
+        }
+        public int CastingWmaNetOpenForStreamMixer(short nPlayer, short nStreamMixerID, string strOutputPort, int nMaxClients, int nBitrate)
+        {
+            return djCastingWmaNetOpenForStreamMixer(nPlayer, nStreamMixerID, strOutputPort, nMaxClients, nBitrate);
+        }
+        public int CastingWmaNetOpenFromLoopback(short nPlayer, short nDeviceIndex, string strOutputPort, int nMaxClients, int nBitrate)
+        {
+            return djCastingWmaNetOpenFromLoopback(nPlayer, nDeviceIndex, strOutputPort, nMaxClients, nBitrate);
+        }
+        public int CastingWmaPubOpenForPlayer(short nPlayer, string strUrlPublishingPoint, string strUsername, string strPassword, int nBitrate)
+        {
+            return djCastingWmaPubOpenForPlayer(nPlayer, strUrlPublishingPoint, strUsername, strPassword, nBitrate);
+        }
+        public int CastingWmaPubOpenForStreamMixer(short nPlayer, short nStreamMixerID, string strUrlPublishingPoint, string strUsername, string strPassword, int nBitrate)
+        {
+            return djCastingWmaPubOpenForStreamMixer(nPlayer, nStreamMixerID, strUrlPublishingPoint, strUsername, strPassword, nBitrate);
+        }
+        public int CastingWmaPubOpenFromLoopback(short nPlayer, short nDeviceIndex, string strUrlPublishingPoint, string strUsername, string strPassword, int nBitrate)
+        {
+            return djCastingWmaPubOpenFromLoopback(nPlayer, nDeviceIndex, strUrlPublishingPoint, strUsername, strPassword, nBitrate);
+        }
+        public short CastingWmaSetTag(int nCastingUniqueId, string strTagName, string strTagText)
+        {
+            return djCastingWmaSetTag(nCastingUniqueId, strTagName, strTagText);
+        }
+        public uint CDDBGetCdAlbumInfoUtf8DotNet(short nCdDriveIndex, short nInfo, char[] nBuffer, ref uint nSizeOfBuffer)
+        {
+            return djCDDBGetCdAlbumInfoUtf8DotNet(nCdDriveIndex, nInfo, nBuffer, ref nSizeOfBuffer);
+        }
+        public uint CDDBGetCdTrackTitleUtf8DotNet(short nCdDriveIndex, short nTrackIndex, char[] nBuffer, ref uint nSizeOfBuffer)
+        {
+            return djCDDBGetCdTrackTitleUtf8DotNet(nCdDriveIndex, nTrackIndex, nBuffer, ref nSizeOfBuffer);
+        }
+        public uint CDDBGetServerNameDotNet(short nServerIndex, char[] pBuffer, int nSize)
+        {
+            return djCDDBGetServerNameDotNet(nServerIndex, pBuffer, nSize);
+        }
+        public short CDDBRequestAlbumInfo(short nCdDriveIndex, int nValue, short nServerIndex)
+        {
+            return djCDDBRequestAlbumInfo(nCdDriveIndex, nValue, nServerIndex);
+        }
+        public short CDDBRequestServersList(int nValue)
+        {
+            return djCDDBRequestServersList(nValue);
+        }
+        public void CDDBSetProxyDetails(string strHost, int nPort, string strUsername, string strPassword)
+        {
+            djCDDBSetProxyDetails(strHost, nPort, strUsername, strPassword);
+        }
+        public short CdNavigateToPurchasePage()
+        {
+            return djCdNavigateToPurchasePage();
+        }
+        public int CdRequestAlbumCoverSync(string strArtist, string strAlbum, string strReserved, short nCoverSize, char[] pBuffer, int nSize)
+        {
+            return djCdRequestAlbumCoverSync(strArtist, strAlbum, strReserved, nCoverSize, pBuffer, nSize);
+        }
+        public short CdRequestAlbumInfo(int nValue, string strArtist, string strAlbum, string strReserved)
+        {
+            return djCdRequestAlbumInfo(nValue, strArtist, strAlbum, strReserved);
+        }
+        public short ChangeOutputDevice(short nPlayer, short nOutputIndex)
+        {
+            return djChangeOutputDevice(nPlayer, nOutputIndex);
+        }
+        public short ChangeOutputSpeaker(short nPlayer, short nSpeaker)
+        {
+            return djChangeOutputSpeaker(nPlayer, nSpeaker);
+        }
+        public bool CheckOutput(short nOutput0)
+        {
+            return djCheckOutput(nOutput0);
+        }
+        public short CloseSound(short nPlayer)
+        {
+            return djCloseSound(nPlayer);
+        }
+        public void ConsoleWait(int nWaitTimeMs)
+        {
+            djConsoleWait(nWaitTimeMs);
+        }
+        public void ContainerIsWinService()
+        {
+            djContainerIsWinService();
+        }
+        public short CopyMemoryExportedWav(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djCopyMemoryExportedWav(nPlayer, pBuffer, nBufferLength);
+        }
+        public short CopyMemoryExportedWav(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djCopyMemoryExportedWav(nPlayer, pBuffer, nBufferLength);
+        }
+        public short CreateFeedback(short nPlayerID, int nValue, int nValue2)
+        {
+            return djCreateFeedback(nPlayerID, nValue, nValue2);
+        }
+        public short CreateFeedbackEx(short nFaderID, short nType, int hWndParent, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djCreateFeedbackEx(nFaderID, nType, hWndParent, nLeft, nTop, nWidth, nHeight);
+        }
+        public short CreateSoundFromPCMBuffer(short nPlayer, WAVEFORMATEX_DLL dllFormat, byte[] pBuffer, int nBufferLength, bool bRoundBuffer)
+        {
+            return djCreateSoundFromPCMBuffer(nPlayer, dllFormat, pBuffer, nBufferLength, bRoundBuffer);
+        }
+        public short CreateSoundFromPCMBuffer(short nPlayer, WAVEFORMATEX_DLL dllFormat, IntPtr pBuffer, int nBufferLength, bool bRoundBuffer)
+        {
+            return djCreateSoundFromPCMBuffer(nPlayer, dllFormat, pBuffer, nBufferLength, bRoundBuffer);
+        }
+        public short CuePointsAdd(short nPlayer, string strCuePointName, int nCuePointPos)
+        {
+            return djCuePointsAdd(nPlayer, strCuePointName, nCuePointPos);
+        }
+        public short CuePointsEnable(short nPlayer, string strCuePointName, bool bEnable)
+        {
+            return djCuePointsEnable(nPlayer, strCuePointName, bEnable);
+        }
+        public int CuePointsGetCount(short nPlayer)
+        {
+            return djCuePointsGetCount(nPlayer);
+        }
+        public int CuePointsGetNameByPos(short nPlayer, int nIndex, char[] pBuffer, int nSize)
+        {
+            return djCuePointsGetNameByPos(nPlayer, nIndex, pBuffer, nSize);
+        }
+        public int CuePointsGetPos(short nPlayer, string strCuePointName)
+        {
+            return djCuePointsGetPos(nPlayer, strCuePointName);
+        }
+        public short CuePointsIsEnabled(short nPlayer, string strCuePointName)
+        {
+            return djCuePointsIsEnabled(nPlayer, strCuePointName);
+        }
+        public short CuePointsLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djCuePointsLoadFromBuffer(nPlayer, pBuffer, nBufferLength);
+        }
+        public short CuePointsLoadFromFile(short nPlayer, string strPathname)
+        {
+            return djCuePointsLoadFromFile(nPlayer, strPathname);
+        }
+        public short CuePointsRemove(short nPlayer, string strCuePointName)
+        {
+            return djCuePointsRemove(nPlayer, strCuePointName);
+        }
+        public short CuePointsSaveToBuffer(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djCuePointsSaveToBuffer(nPlayer, pBuffer, nBufferLength);
+        }
+        public short CuePointsSaveToBufferGetLength(short nPlayer, ref int nBufferLength)
+        {
+            return djCuePointsSaveToBufferGetLength(nPlayer, ref nBufferLength);
+        }
+        public short CuePointsSaveToFile(short nPlayer, string strPathname)
+        {
+            return djCuePointsSaveToFile(nPlayer, strPathname);
+        }
+        public short CuePointsSetPos(short nPlayer, string strCuePointName, int nCuePointPos)
+        {
+            return djCuePointsSetPos(nPlayer, strCuePointName, nCuePointPos);
+        }
+        public void DotNetExit()
+        {
+            djDotNetExit();
+        }
+        public short DotNetGetMaxPlayers()
+        {
+            return djDotNetGetMaxPlayers();
+        }
+        public void DotNetInit(string szTrustedMarket)
+        {
+            djDotNetInit(szTrustedMarket);
+        }
+        public void EnableAutoEqualiz(bool bEnableAutoEqualiz)
+        {
+            djEnableAutoEqualiz(bEnableAutoEqualiz);
+        }
+        public void EnableCdMonitor(bool bEnable)
+        {
+            djEnableCdMonitor(bEnable);
+        }
+        public void EnableCdTracksPrebuff(bool bEnable)
+        {
+            djEnableCdTracksPrebuff(bEnable);
+        }
+        public short EnableDcOffsetRemovalOnPlayer(short nPlayer, bool bEnable)
+        {
+            return djEnableDcOffsetRemovalOnPlayer(nPlayer, bEnable);
+        }
+        public bool EnableFloatingPointQuality(bool bEnable)
+        {
+            return djEnableFloatingPointQuality(bEnable);
+        }
+        public short EnableHwMixing(short nPlayer, bool bEnable)
+        {
+            return djEnableHwMixing(nPlayer, bEnable);
+        }
+        public void EnableInternalEncoders(bool bValue)
+        {
+            djEnableInternalEncoders(bValue);
+        }
+        public short EnableLoop(short nPlayer, int nFromPosition, int nToPosition, int nLoopCount)
+        {
+            return djEnableLoop(nPlayer, nFromPosition, nToPosition, nLoopCount);
+        }
+        public short EnableNormalizationOnPlayer(short nPlayer, bool bEnable, float fTargetLevelPerc, float fBelowLevelPerc, float fAboveLevelPerc)
+        {
+            return djEnableNormalizationOnPlayer(nPlayer, bEnable, fTargetLevelPerc, fBelowLevelPerc, fAboveLevelPerc);
+        }
+        public short ExportSoundToWav(short nPlayer, string strPathname, int nStartPosInMs, int nFinalPosInMs)
+        {
+            return djExportSoundToWav(nPlayer, strPathname, nStartPosInMs, nFinalPosInMs);
+        }
+        public short FfdShowDecoderGet(string strVideoFormat, ref short nDecoder)
+        {
+            return djFfdShowDecoderGet(strVideoFormat, ref nDecoder);
+        }
+        public short FfdShowDecoderSet(string strVideoFormat, short nDecoder)
+        {
+            return djFfdShowDecoderSet(strVideoFormat, nDecoder);
+        }
+        public bool FfdShowIsAvailable()
+        {
+            return djFfdShowIsAvailable();
+        }
+        public short FilterApply(short nPlayer, short nFilterName, short nFilterType, float fFrequency1, float fFrequency2, float nF, float fTransitionTime)
+        {
+            return djFilterApply(nPlayer, nFilterName, nFilterType, fFrequency1, fFrequency2, nF, fTransitionTime);
+        }
+        public short FilterReset(short nPlayer)
+        {
+            return djFilterReset(nPlayer);
+        }
+        public short FilterVocalRemoverApply(short nPlayer, short nVoiceAttenuation, short nSoundGain, int nCutoffFrequency)
+        {
+            return djFilterVocalRemoverApply(nPlayer, nVoiceAttenuation, nSoundGain, nCutoffFrequency);
+        }
+        public short FilterVocalRemoverReset(short nPlayer)
+        {
+            return djFilterVocalRemoverReset(nPlayer);
+        }
+        public short ForceSpeakersAssignment(short nOutputIndex)
+        {
+            return djForceSpeakersAssignment(nOutputIndex);
+        }
+        public short ForwardSound(short nPlayer)
+        {
+            return djForwardSound(nPlayer);
+        }
+        public void FreeMemoryExportedWav(short nPlayer)
+        {
+            djFreeMemoryExportedWav(nPlayer);
+        }
+        public short GetBassModule(short nModule, ref int hModule)
+        {
+            return djGetBassModule(nModule, ref hModule);
+        }
+        public short GetBassStream(short nPlayer, ref int hStream)
+        {
+            return djGetBassStream(nPlayer, ref hStream);
+        }
+        public uint GetCdCoverPictureFileDotNet(short nCdDriveIndex, short nCoverSize, char[] pBuffer, int nSize)
+        {
+            return djGetCdCoverPictureFileDotNet(nCdDriveIndex, nCoverSize, pBuffer, nSize);
+        }
+        public uint GetCdCoverPictureURLDotNet(short nCdDriveIndex, short nCoverSize, char[] pBuffer, int nSize)
+        {
+            return djGetCdCoverPictureURLDotNet(nCdDriveIndex, nCoverSize, pBuffer, nSize);
+        }
+        public uint GetCdDriveDescDotNet(short nDriveIndex, char[] pBuffer, int nValue)
+        {
+            return djGetCdDriveDescDotNet(nDriveIndex, pBuffer, nValue);
+        }
+        public uint GetCdDriveLetterDotNet(short nDriveIndex, char[] pBuffer, int nValue)
+        {
+            return djGetCdDriveLetterDotNet(nDriveIndex, pBuffer, nValue);
+        }
+        public short GetCdDrivesCount()
+        {
+            return djGetCdDrivesCount();
+        }
+        public uint GetCdIdentificationDotNet(short nDriveIndex, short nIdentType, char[] pBuffer, int nValue)
+        {
+            return djGetCdIdentificationDotNet(nDriveIndex, nIdentType, pBuffer, nValue);
+        }
+        public short GetCdNumTracks(short nDriveIndex)
+        {
+            return djGetCdNumTracks(nDriveIndex);
+        }
+        public short GetCdStatus(short nDriveIndex)
+        {
+            return djGetCdStatus(nDriveIndex);
+        }
+        public int GetCdTrackDuration(short nDriveIndex, short nTrackIndex)
+        {
+            return djGetCdTrackDuration(nDriveIndex, nTrackIndex);
+        }
+        public uint GetCdTrackPathnameDotNet(short nDriveIndex, short nTrackIndex, char[] pBuffer, int nValue)
+        {
+            return djGetCdTrackPathnameDotNet(nDriveIndex, nTrackIndex, pBuffer, nValue);
+        }
+        public void GetConfigFaderDisplay(short nFaderIndex, FADER_DISPLAY_DESC config)
+        {
+            djGetConfigFaderDisplay(nFaderIndex, config);
+        }
+        public void GetConfigOscilloscope(short nPlayer, OSCILL_PARAMS_DESC config)
+        {
+            djGetConfigOscilloscope(nPlayer, config);
+        }
+        public void GetConfigSpectrum(short nPlayer, SPECTR_PARAMS_DESC config)
+        {
+            djGetConfigSpectrum(nPlayer, config);
+        }
+        public void GetConfigVuMeter(short nPlayer, VU_PARAMS_DESC config)
+        {
+            djGetConfigVuMeter(nPlayer, config);
+        }
+        public void GetConfigWaveform(short nPlayer, WAVEFORM_DISPLAY_DESC config)
+        {
+            djGetConfigWaveform(nPlayer, config);
+        }
+        public float GetCurrentPercentage(short nPlayer)
+        {
+            return djGetCurrentPercentage(nPlayer);
+        }
+        public int GetCurrentPos(short nPlayer)
+        {
+            return djGetCurrentPos(nPlayer);
+        }
+        public int GetCurrentPosRatio(short nPlayer)
+        {
+            return djGetCurrentPosRatio(nPlayer);
+        }
+        public uint GetCurrentPosRatioString(short nPlayer, bool bShowHour, bool bShowMs, char[] pBuffer, int nValue)
+        {
+            return djGetCurrentPosRatioString(nPlayer, bShowHour, bShowMs, pBuffer, nValue);
+        }
+        public uint GetCurrentPosString(short nPlayer, bool bShowHour, bool bShowMs, char[] pBuffer, uint pBuffer2)
+        {
+            return djGetCurrentPosString(nPlayer, bShowHour, bShowMs, pBuffer, pBuffer2);
+        }
+        public short GetEAXEffectParameters(EAX_PARAMS_DESC eaxDesc)
+        {
+            return djGetEAXEffectParameters(eaxDesc);
+        }
+        public short GetEAXEffectWetDryMix(short nPlayer, ref float fWetDryMixRatio)
+        {
+            return djGetEAXEffectWetDryMix(nPlayer, ref fWetDryMixRatio);
+        }
+        public int GetEncodeModeDescDotNet(int nValue, short nEncodeModeIndex, char[] str_result, int nValue2)
+        {
+            return djGetEncodeModeDescDotNet(nValue, nEncodeModeIndex, str_result, nValue2);
+        }
+        public short GetEncodeModesCount(int nValue)
+        {
+            return djGetEncodeModesCount(nValue);
+        }
+        public int GetEncodingMp3Bitrate(short nInputDevice, short nFormatIndex, short nBitrateIndex)
+        {
+            return djGetEncodingMp3Bitrate(nInputDevice, nFormatIndex, nBitrateIndex);
+        }
+        public int GetEncodingMp3BitrateEx(int nFrequency, short nBitrateIndex)
+        {
+            return djGetEncodingMp3BitrateEx(nFrequency, nBitrateIndex);
+        }
+        public short GetEncodingMp3BitratesCount(short nInputDevice, short nFormatIndex)
+        {
+            return djGetEncodingMp3BitratesCount(nInputDevice, nFormatIndex);
+        }
+        public short GetEncodingMp3BitratesCountEx(int nFrequency)
+        {
+            return djGetEncodingMp3BitratesCountEx(nFrequency);
+        }
+        public int GetEncodingWmaBitrateEx(int nFrequency, short nChannels, short nIndexBitrate)
+        {
+            return djGetEncodingWmaBitrateEx(nFrequency, nChannels, nIndexBitrate);
+        }
+        public short GetEncodingWmaBitratesCountEx(int nFrequency, short nChannels)
+        {
+            return djGetEncodingWmaBitratesCountEx(nFrequency, nChannels);
+        }
+        public void GetFaderConfigDotNet(short nFaderIndex, FADER_DESC config)
+        {
+            djGetFaderConfigDotNet(nFaderIndex, config);
+        }
+        public short GetFadersCount()
+        {
+            return djGetFadersCount();
+        }
+        public int GetFileNumericInfo(short nPlayer, int nCommand)
+        {
+            return djGetFileNumericInfo(nPlayer, nCommand);
+        }
+        public void GetFileStringInfoDotNet(short nPlayer, int nCommand, char[] pBuffer, int nValue)
+        {
+            djGetFileStringInfoDotNet(nPlayer, nCommand, pBuffer, nValue);
+        }
+        public uint GetFileTagField(short nPlayer, short nField, char[] pBuffer, int nValue)
+        {
+            return djGetFileTagField(nPlayer, nField, pBuffer, nValue);
+        }
+        public int GetFileType(short nPlayer)
+        {
+            return djGetFileType(nPlayer);
+        }
+        public short GetFirstFreePlayerPos(short nTotalPlayers)
+        {
+            return djGetFirstFreePlayerPos(nTotalPlayers);
+        }
+        public uint GetFormattedSoundDurationForMix(short nPlayer, char[] pBuffer, uint pBuffer2)
+        {
+            return djGetFormattedSoundDurationForMix(nPlayer, pBuffer, pBuffer2);
+        }
+        public uint GetFormattedSoundFileDuration(string strPathname, char[] pBuffer, int nSize)
+        {
+            return djGetFormattedSoundFileDuration(strPathname, pBuffer, nSize);
+        }
+        public uint GetFormattedSoundOriginalDuration(short nPlayer, char[] pBuffer, uint pBuffer2)
+        {
+            return djGetFormattedSoundOriginalDuration(nPlayer, pBuffer, pBuffer2);
+        }
+        public int GetFormattedTimeFloat(double fTimeInMs, char[] pBuffer, int pBuffer2, bool bShowHour, bool bShowMs, string strHourSeparator, string strMsSeparator, short nNumberOfMsDigits)
+        {
+            return djGetFormattedTimeFloat(fTimeInMs, pBuffer, pBuffer2, bShowHour, bShowMs, strHourSeparator, strMsSeparator, nNumberOfMsDigits);
+        }
+        public short GetForwRewGranularity(short nPlayer, ref float fGranularity)
+        {
+            return djGetForwRewGranularity(nPlayer, ref fGranularity);
+        }
+        public void GetInitInfo(int nValue, string strValue)
+        {
+            djGetInitInfo(nValue, strValue);
+        }
+        public void GetInternetBufferLength(ref int nBufferlengthInMs)
+        {
+            djGetInternetBufferLength(ref nBufferlengthInMs);
+        }
+        public short GetLastError()
+        {
+            return djGetLastError();
+        }
+        public uint GetLoadedSoundFileDotNet(short nPlayer, char[] pBuffer, int nSize)
+        {
+            return djGetLoadedSoundFileDotNet(nPlayer, pBuffer, nSize);
+        }
+        public uint GetMixerDescDotNet(short nMixerIndex, char[] pBuffer, int nValue)
+        {
+            return djGetMixerDescDotNet(nMixerIndex, pBuffer, nValue);
+        }
+        public int GetMixersCount()
+        {
+            return djGetMixersCount();
+        }
+        public int GetMp3BitrateType(short nPlayer)
+        {
+            return djGetMp3BitrateType(nPlayer);
+        }
+        public short GetMp3Tag2DataDotNet(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djGetMp3Tag2DataDotNet(nPlayer, pBuffer, nBufferLength);
+        }
+        public short GetMp3Tag2DataDotNet(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djGetMp3Tag2DataDotNet(nPlayer, pBuffer, nBufferLength);
+        }
+        public int GetMp3Tag2Size(short nPlayer)
+        {
+            return djGetMp3Tag2Size(nPlayer);
+        }
+        public uint GetOutputDescDotNet(short nOutputIndex, char[] pBuffer, int nValue)
+        {
+            return djGetOutputDescDotNet(nOutputIndex, pBuffer, nValue);
+        }
+        public short GetOutputDevice(short nPlayer)
+        {
+            return djGetOutputDevice(nPlayer);
+        }
+        public short GetOutputDeviceDriverType(short nOutputIndex)
+        {
+            return djGetOutputDeviceDriverType(nOutputIndex);
+        }
+        public short GetOutputDeviceLatency(short nOutputIndex)
+        {
+            return djGetOutputDeviceLatency(nOutputIndex);
+        }
+        public short GetOutputDeviceMinBufferLength(short nOutputIndex)
+        {
+            return djGetOutputDeviceMinBufferLength(nOutputIndex);
+        }
+        public int GetOutputsCount()
+        {
+            return djGetOutputsCount();
+        }
+        public short GetOutputSpeaker(short nPlayer)
+        {
+            return djGetOutputSpeaker(nPlayer);
+        }
+        public short GetOutputSpeakersConfig(short nOutputIndex)
+        {
+            return djGetOutputSpeakersConfig(nOutputIndex);
+        }
+        public short GetOutputSpeakersCount(short nOutputIndex)
+        {
+            return djGetOutputSpeakersCount(nOutputIndex);
+        }
+        public uint GetOutputUniqueIDDotNet(short nOutputIndex, char[] pBuffer, int nValue)
+        {
+            return djGetOutputUniqueIDDotNet(nOutputIndex, pBuffer, nValue);
+        }
+        public int GetPlayerBalanceFloat(short nPlayer, ref float fValue)
+        {
+            return djGetPlayerBalanceFloat(nPlayer, ref fValue);
+        }
+        public short GetPlayerSpeakersCount(short nPlayer)
+        {
+            return djGetPlayerSpeakersCount(nPlayer);
+        }
+        public float GetPlayerVolumeDS(short nPlayer, short nScaleType)
+        {
+            return djGetPlayerVolumeDS(nPlayer, nScaleType);
+        }
+        public short GetPlayerVolumeEx(short nPlayer, ref float fValue, short nScaleType)
+        {
+            return djGetPlayerVolumeEx(nPlayer, ref fValue, nScaleType);
+        }
+        public int GetSampleRate(short nPlayer)
+        {
+            return djGetSampleRate(nPlayer);
+        }
+        public int GetSoundDurationForMix(short nPlayer)
+        {
+            return djGetSoundDurationForMix(nPlayer);
+        }
+        public int GetSoundFileDuration(string strPathname)
+        {
+            return djGetSoundFileDuration(strPathname);
+        }
+        public int GetSoundLyrics(short nPlayer, char[] pBuffer, int nValue)
+        {
+            return djGetSoundLyrics(nPlayer, pBuffer, nValue);
+        }
+        public int GetSoundOriginalDuration(short nPlayer)
+        {
+            return djGetSoundOriginalDuration(nPlayer);
+        }
+        public short GetSpectrumTable(short nPlayer, short[] tableValues, uint nTableLength)
+        {
+            return djGetSpectrumTable(nPlayer, tableValues, nTableLength);
+        }
+        public short GetSpectrumTable(short nPlayer, IntPtr tableValues, uint nTableLength)
+        {
+            return djGetSpectrumTable(nPlayer, tableValues, nTableLength);
+        }
+        public int GetStatus(short nPlayer)
+        {
+            return djGetStatus(nPlayer);
+        }
+        public uint GetTagStringDotNet(short nPlayer, short nTagType, short nStringIndex, char[] pBuffer, int nValue)
+        {
+            return djGetTagStringDotNet(nPlayer, nTagType, nStringIndex, pBuffer, nValue);
+        }
+        public string GetVersion()
+        {
+            return djGetVersion();
+        }
+        public short GetWavChunkBinaryInfoDotNet(short nPlayer, short nInfoField, byte[] pBuffer, uint nBufferLength)
+        {
+            return djGetWavChunkBinaryInfoDotNet(nPlayer, nInfoField, pBuffer, nBufferLength);
+        }
+        public short GetWavChunkBinaryInfoDotNet(short nPlayer, short nInfoField, IntPtr pBuffer, uint nBufferLength)
+        {
+            return djGetWavChunkBinaryInfoDotNet(nPlayer, nInfoField, pBuffer, nBufferLength);
+        }
+        public int GetWavChunkNumericInfo(short nPlayer, short nInfoField)
+        {
+            return djGetWavChunkNumericInfo(nPlayer, nInfoField);
+        }
+        public int GetWavChunkStringInfoDotNet(short nPlayer, short nInfoField, char[] pBuffer, int nValue)
+        {
+            return djGetWavChunkStringInfoDotNet(nPlayer, nInfoField, pBuffer, nValue);
+        }
+        public short InitDriverType(short nDriverType)
+        {
+            return djInitDriverType(nDriverType);
+        }
+        public void InitOutputsEx(int nValue, int nValue2, short nBufferLength)
+        {
+            djInitOutputsEx(nValue, nValue2, nBufferLength);
+        }
+        public short InternetSettingsGet(short nSetting, ref int nSettingValue)
+        {
+            return djInternetSettingsGet(nSetting, ref nSettingValue);
+        }
+        public short InternetSettingsSet(short nSetting, int nSettingValue)
+        {
+            return djInternetSettingsSet(nSetting, nSettingValue);
+        }
+        public int IsDirectShowLoadedFile(short nPlayer)
+        {
+            return djIsDirectShowLoadedFile(nPlayer);
+        }
+        public bool IsDX8Available(int nValue)
+        {
+            return djIsDX8Available(nValue);
+        }
+        public bool IsEaxAvailable(short nPlayer)
+        {
+            return djIsEaxAvailable(nPlayer);
+        }
+        public bool IsEaxAvailableOnOutput(short nOutputIndex)
+        {
+            return djIsEaxAvailableOnOutput(nOutputIndex);
+        }
+        public uint IsFromInternet(short nPlayer)
+        {
+            return djIsFromInternet(nPlayer);
+        }
+        public bool IsHwMixingSupported(short nPlayer)
+        {
+            return djIsHwMixingSupported(nPlayer);
+        }
+        public uint IsShoutcast(short nPlayer)
+        {
+            return djIsShoutcast(nPlayer);
+        }
+        public short IsTagAvailable(short nPlayer, short nTagType)
+        {
+            return djIsTagAvailable(nPlayer, nTagType);
+        }
+        public short IsWavChunkAvailable(short nPlayer, string strChunkId)
+        {
+            return djIsWavChunkAvailable(nPlayer, strChunkId);
+        }
+        public bool IsWmaAvailable()
+        {
+            return djIsWmaAvailable();
+        }
+        public short LoadEncryptedSound(short nPlayer, string strPathname, string strDecriptionKey)
+        {
+            return djLoadEncryptedSound(nPlayer, strPathname, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundForMixing(short nPlayer, string strPathname, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundForMixing(nPlayer, strPathname, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemory(short nPlayer, byte[] pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemory(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemory(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemoryForMixing(short nPlayer, byte[] pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemoryForMixing(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemoryForMixing(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemorySync(short nPlayer, byte[] pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemorySync(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemorySync(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemorySync(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemorySyncForMixing(short nPlayer, byte[] pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemorySyncForMixing(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundFromMemorySyncForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundFromMemorySyncForMixing(nPlayer, pBuffer, nBufferLength, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundSync(short nPlayer, string strPathname, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundSync(nPlayer, strPathname, strDecriptionKey);
+        }
+        public short LoadEncryptedSoundSyncForMixing(short nPlayer, string strPathname, string strDecriptionKey)
+        {
+            return djLoadEncryptedSoundSyncForMixing(nPlayer, strPathname, strDecriptionKey);
+        }
+        public short LoadInternetStream(short nPlayer, string strURL)
+        {
+            return djLoadInternetStream(nPlayer, strURL);
+        }
+        public short LoadInternetStreamWithFormat(short nPlayer, string strURL, short nFormat)
+        {
+            return djLoadInternetStreamWithFormat(nPlayer, strURL, nFormat);
+        }
+        public short LoadSound(short nPlayer, string strPathname)
+        {
+            return djLoadSound(nPlayer, strPathname);
+        }
+        public short LoadSoundFast(short nPlayer, string strPathname)
+        {
+            return djLoadSoundFast(nPlayer, strPathname);
+        }
+        public short LoadSoundFastForMixing(short nPlayer, string strPathname)
+        {
+            return djLoadSoundFastForMixing(nPlayer, strPathname);
+        }
+        public short LoadSoundFastFromMemory(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFastFromMemory(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFastFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFastFromMemory(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFastFromMemoryForMixing(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFastFromMemoryForMixing(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFastFromMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFastFromMemoryForMixing(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFastFromZipW(short nPlayer, string strZipPathname, string szPassword, string szEntryName, bool bEnableMixingFeatures, bool bFailOnLowMemory)
+        {
+            return djLoadSoundFastFromZipW(nPlayer, strZipPathname, szPassword, szEntryName, bEnableMixingFeatures, bFailOnLowMemory);
+        }
+        public short LoadSoundForMixing(short nPlayer, string strPathname)
+        {
+            return djLoadSoundForMixing(nPlayer, strPathname);
+        }
+        public short LoadSoundFromEditingSession(short nPlayer, int hWndEditorCtrl)
+        {
+            return djLoadSoundFromEditingSession(nPlayer, hWndEditorCtrl);
+        }
+        public short LoadSoundFromMemory(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFromMemory(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFromMemory(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFromMemoryForMixing(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFromMemoryForMixing(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFromMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djLoadSoundFromMemoryForMixing(nPlayer, pBuffer, nBufferLength);
+        }
+        public short LoadSoundFromMemorySync(short nPlayer, byte[] pBuffer, int nBufferLength, bool bEnableMixingFeatures)
+        {
+            return djLoadSoundFromMemorySync(nPlayer, pBuffer, nBufferLength, bEnableMixingFeatures);
+        }
+        public short LoadSoundFromMemorySync(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bEnableMixingFeatures)
+        {
+            return djLoadSoundFromMemorySync(nPlayer, pBuffer, nBufferLength, bEnableMixingFeatures);
+        }
+        public short LoadSoundFromRawFile(short nPlayer, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels)
+        {
+            return djLoadSoundFromRawFile(nPlayer, strPathname, nEncodeMode, bIsBigEndian, nFrequency, nChannels);
+        }
+        public short LoadSoundFromRawFileForMixing(short nPlayer, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels)
+        {
+            return djLoadSoundFromRawFileForMixing(nPlayer, strPathname, nEncodeMode, bIsBigEndian, nFrequency, nChannels);
+        }
+        public short LoadSoundFromRawMemory(short nPlayer, byte[] pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels)
+        {
+            return djLoadSoundFromRawMemory(nPlayer, pBuffer, nBufferLength, nEncodeMode, bIsBigEndian, nFrequency, nChannels);
+        }
+        public short LoadSoundFromRawMemory(short nPlayer, IntPtr pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels)
+        {
+            return djLoadSoundFromRawMemory(nPlayer, pBuffer, nBufferLength, nEncodeMode, bIsBigEndian, nFrequency, nChannels);
+        }
+        public short LoadSoundFromRawMemoryForMixing(short nPlayer, byte[] pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels)
+        {
+            return djLoadSoundFromRawMemoryForMixing(nPlayer, pBuffer, nBufferLength, nEncodeMode, bIsBigEndian, nFrequency, nChannels);
+        }
+        public short LoadSoundFromRawMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels)
+        {
+            return djLoadSoundFromRawMemoryForMixing(nPlayer, pBuffer, nBufferLength, nEncodeMode, bIsBigEndian, nFrequency, nChannels);
+        }
+        public short LoadSoundFromRecordingSession(short nPlayer, int hWndRecorderCtrl)
+        {
+            return djLoadSoundFromRecordingSession(nPlayer, hWndRecorderCtrl);
+        }
+        public short LoadSoundFromUrl(short nPlayer, string strURL, short nFormat, int nOffsetInSizePerc)
+        {
+            return djLoadSoundFromUrl(nPlayer, strURL, nFormat, nOffsetInSizePerc);
+        }
+        public short LoadSoundFromZipSyncW(short nPlayer, string strZipPathname, string szPassword, string szEntryName, bool bEnableMixingFeatures, bool bFailOnLowMemory)
+        {
+            return djLoadSoundFromZipSyncW(nPlayer, strZipPathname, szPassword, szEntryName, bEnableMixingFeatures, bFailOnLowMemory);
+        }
+        public short LoadSoundFromZipW(short nPlayer, string strZipPathname, string szPassword, string szEntryName, bool bEnableMixingFeatures, bool bFailOnLowMemory)
+        {
+            return djLoadSoundFromZipW(nPlayer, strZipPathname, szPassword, szEntryName, bEnableMixingFeatures, bFailOnLowMemory);
+        }
+        public short LoadSoundInMono(short nPlayer, string strPathname)
+        {
+            return djLoadSoundInMono(nPlayer, strPathname);
+        }
+        public short LoadSoundInMonoFast(short nPlayer, string strPathname)
+        {
+            return djLoadSoundInMonoFast(nPlayer, strPathname);
+        }
+        public short LoadSoundInMonoFastForMixing(short nPlayer, string strPathname)
+        {
+            return djLoadSoundInMonoFastForMixing(nPlayer, strPathname);
+        }
+        public short LoadSoundInMonoForMixing(short nPlayer, string strPathname)
+        {
+            return djLoadSoundInMonoForMixing(nPlayer, strPathname);
+        }
+        public short LoadSoundSync(short nPlayer, string strPathname)
+        {
+            return djLoadSoundSync(nPlayer, strPathname);
+        }
+        public short LoadSoundSyncForMixing(short nPlayer, string strPathname)
+        {
+            return djLoadSoundSyncForMixing(nPlayer, strPathname);
+        }
+        public short LoadTrackFromCdForMixing(short nPlayer, short nDriveIndex, short nTrackIndex)
+        {
+            return djLoadTrackFromCdForMixing(nPlayer, nDriveIndex, nTrackIndex);
+        }
+        public int LrcFileIdTagGet(short nPlayer, short nTagType, char[] pBuffer, int nSize)
+        {
+            return djLrcFileIdTagGet(nPlayer, nTagType, pBuffer, nSize);
+        }
+        public int LrcFileTimeEnhancedTagsGetAt(short nPlayer, int nIndex, char[] pBuffer, int nSize, ref int nPosition, ref int nDuration)
+        {
+            return djLrcFileTimeEnhancedTagsGetAt(nPlayer, nIndex, pBuffer, nSize, ref nPosition, ref nDuration);
+        }
+        public int LrcFileTimeEnhancedTagsGetCount(short nPlayer)
+        {
+            return djLrcFileTimeEnhancedTagsGetCount(nPlayer);
+        }
+        public int LrcFileTimeTagsGetAt(short nPlayer, int nIndex, char[] pBuffer, int nSize, ref int nPosition)
+        {
+            return djLrcFileTimeTagsGetAt(nPlayer, nIndex, pBuffer, nSize, ref nPosition);
+        }
+        public int LrcFileTimeTagsGetCount(short nPlayer)
+        {
+            return djLrcFileTimeTagsGetCount(nPlayer);
+        }
+        public short LrcLoadFile(short nPlayer, string strPathname)
+        {
+            return djLrcLoadFile(nPlayer, strPathname);
+        }
+        public bool LrcNotificationsEnableGet()
+        {
+            return djLrcNotificationsEnableGet();
+        }
+        public short LrcNotificationsEnableSet(bool bEnable)
+        {
+            return djLrcNotificationsEnableSet(bEnable);
+        }
+        public void LrcNotificationsTimingsGet(ref int nAdvanceTimeFullLine, ref int nRealTimeCompensation)
+        {
+            djLrcNotificationsTimingsGet(ref nAdvanceTimeFullLine, ref nRealTimeCompensation);
+        }
+        public void LrcNotificationsTimingsSet(int nAdvanceTimeFullLine, int nRealTimeCompensation)
+        {
+            djLrcNotificationsTimingsSet(nAdvanceTimeFullLine, nRealTimeCompensation);
+        }
+        public void MediaFileDecoderRemove(short idMediaFileDecoder)
+        {
+            djMediaFileDecoderRemove(idMediaFileDecoder);
+        }
+        public short MixerMuteGet(short nIndex, short nComponentType, ref bool bMute)
+        {
+            return djMixerMuteGet(nIndex, nComponentType, ref bMute);
+        }
+        public short MixerMuteSet(short nIndex, short nComponentType, bool bMute)
+        {
+            return djMixerMuteSet(nIndex, nComponentType, bMute);
+        }
+        public short MixerVolumeGet(short nIndex, short nComponentType, ref int nValue)
+        {
+            return djMixerVolumeGet(nIndex, nComponentType, ref nValue);
+        }
+        public short MixerVolumeSet(short nIndex, short nComponentType, int nValue)
+        {
+            return djMixerVolumeSet(nIndex, nComponentType, nValue);
+        }
+        public short OutputDisconnectSyncEnable(short nOutputIndex, bool bEnable)
+        {
+            return djOutputDisconnectSyncEnable(nOutputIndex, bEnable);
+        }
+        public short PauseSound(short nPlayer)
+        {
+            return djPauseSound(nPlayer);
+        }
+        public short PerformActionOnCd(short nDriveIndex, short nAction)
+        {
+            return djPerformActionOnCd(nDriveIndex, nAction);
+        }
+        public short PlayerVolumeIsSliding(short nPlayer)
+        {
+            return djPlayerVolumeIsSliding(nPlayer);
+        }
+        public short PlayListAddItem(short nPlayer, string strPathname, short nIndex)
+        {
+            return djPlayListAddItem(nPlayer, strPathname, nIndex);
+        }
+        public short PlayListAddItemEx(short nPlayer, string strPathname, short nIndex, short nItemType)
+        {
+            return djPlayListAddItemEx(nPlayer, strPathname, nIndex, nItemType);
+        }
+        public short PlayListAddItemWithTag(short nPlayer, string strPathname, short nIndex, string strTag)
+        {
+            return djPlayListAddItemWithTag(nPlayer, strPathname, nIndex, strTag);
+        }
+        public short PlayListCurrIndexGet(short nPlayer, ref short nIndex1)
+        {
+            return djPlayListCurrIndexGet(nPlayer, ref nIndex1);
+        }
+        public short PlayListExecAt(short nPlayer, short nIndex)
+        {
+            return djPlayListExecAt(nPlayer, nIndex);
+        }
+        public short PlayListExecNext(short nPlayer)
+        {
+            return djPlayListExecNext(nPlayer);
+        }
+        public short PlayListExecOrderTableGet(short nPlayer, short[] tableValues, short nTableLength)
+        {
+            return djPlayListExecOrderTableGet(nPlayer, tableValues, nTableLength);
+        }
+        public short PlayListExecOrderTableGet(short nPlayer, IntPtr tableValues, short nTableLength)
+        {
+            return djPlayListExecOrderTableGet(nPlayer, tableValues, nTableLength);
+        }
+        public short PlayListExecPrev(short nPlayer)
+        {
+            return djPlayListExecPrev(nPlayer);
+        }
+        public short PlayListExecute(short nPlayer, short bFromBegin)
+        {
+            return djPlayListExecute(nPlayer, bFromBegin);
+        }
+        public short PlayListGetCount(short nPlayer)
+        {
+            return djPlayListGetCount(nPlayer);
+        }
+        public uint PlayListGetItemStringDotNet(short nPlayer, short nItemIndex, short nString, char[] pBuffer, uint pBuffer2)
+        {
+            return djPlayListGetItemStringDotNet(nPlayer, nItemIndex, nString, pBuffer, pBuffer2);
+        }
+        public short PlayListGetItemStringDotNetW(short nPlayer, short nItemIndex, short nString, char[] pBuffer, uint pBuffer2)
+        {
+            return djPlayListGetItemStringDotNetW(nPlayer, nItemIndex, nString, pBuffer, pBuffer2);
+        }
+        public short PlayListGetNextIndex(short nPlayer, ref short nIndex1)
+        {
+            return djPlayListGetNextIndex(nPlayer, ref nIndex1);
+        }
+        public short PlayListItemCuePointAdd(short nPlayer, short nItemIndex, string strCuePointName, short nPositionUnit, float fPosition)
+        {
+            return djPlayListItemCuePointAdd(nPlayer, nItemIndex, strCuePointName, nPositionUnit, fPosition);
+        }
+        public short PlayListItemCuePointCountGet(short nPlayer, short nItemIndex, ref short nCount)
+        {
+            return djPlayListItemCuePointCountGet(nPlayer, nItemIndex, ref nCount);
+        }
+        public short PlayListItemCuePointGet(short nPlayer, short nItemIndex, short nCuePointIndex, char[] pBuffer, ref int nBuffLen, short nPositionUnit, ref float fPosition)
+        {
+            return djPlayListItemCuePointGet(nPlayer, nItemIndex, nCuePointIndex, pBuffer, ref nBuffLen, nPositionUnit, ref fPosition);
+        }
+        public short PlayListItemCuePointRemove(short nPlayer, short nItemIndex, string strCuePointName)
+        {
+            return djPlayListItemCuePointRemove(nPlayer, nItemIndex, strCuePointName);
+        }
+        public short PlayListItemVolAutomGetMixPos(short nPlayer, short nItemIndex, short nPositionUnit, ref float fStartPos, ref float fMixPos, ref float fEndPos)
+        {
+            return djPlayListItemVolAutomGetMixPos(nPlayer, nItemIndex, nPositionUnit, ref fStartPos, ref fMixPos, ref fEndPos);
+        }
+        public short PlayListItemVolAutomPointAdd(short nPlayer, short nItemIndex, string strVolumePointName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId)
+        {
+            return djPlayListItemVolAutomPointAdd(nPlayer, nItemIndex, strVolumePointName, nPositionUnit, fPosition, nVolumeScaleType, fVolumeLevel, nCurveType, nDesignerUniqueId);
+        }
+        public short PlayListItemVolAutomPointCountGet(short nPlayer, short nItemIndex, ref short nCount)
+        {
+            return djPlayListItemVolAutomPointCountGet(nPlayer, nItemIndex, ref nCount);
+        }
+        public short PlayListItemVolAutomPointModify(short nPlayer, short nItemIndex, string strVolumePointName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId)
+        {
+            return djPlayListItemVolAutomPointModify(nPlayer, nItemIndex, strVolumePointName, nPositionUnit, fPosition, nVolumeScaleType, fVolumeLevel, nCurveType, nDesignerUniqueId);
+        }
+        public int PlayListItemVolAutomPointNameGet(short nPlayer, short nItemIndex, short nPointIndex, char[] pBuffer, ref int nBuffLen)
+        {
+            return djPlayListItemVolAutomPointNameGet(nPlayer, nItemIndex, nPointIndex, pBuffer, ref nBuffLen);
+        }
+        public short PlayListItemVolAutomPointParamsGet(short nPlayer, short nItemIndex, string strVolumePointName, short nPositionUnit, ref float fPosition, short nVolumeScaleType, ref float fVolumeLevel, ref short nTmpCurve, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY)
+        {
+            return djPlayListItemVolAutomPointParamsGet(nPlayer, nItemIndex, strVolumePointName, nPositionUnit, ref fPosition, nVolumeScaleType, ref fVolumeLevel, ref nTmpCurve, ref nLeftX, ref nLeftY, ref nRightX, ref nRightY);
+        }
+        public short PlayListItemVolAutomPointRemove(short nPlayer, short nItemIndex, string strVolumePointName)
+        {
+            return djPlayListItemVolAutomPointRemove(nPlayer, nItemIndex, strVolumePointName);
+        }
+        public short PlayListItemVolAutomSetMixPos(short nPlayer, short nItemIndex, short nPositionUnit, float fStartPos, float fMixPos, float fEndPos)
+        {
+            return djPlayListItemVolAutomSetMixPos(nPlayer, nItemIndex, nPositionUnit, fStartPos, fMixPos, fEndPos);
+        }
+        public short PlayListLoad(short nPlayer, string strPathname, short nMode)
+        {
+            return djPlayListLoad(nPlayer, strPathname, nMode);
+        }
+        public short PlayListLoadFromCd(short nPlayer, short nDrive)
+        {
+            return djPlayListLoadFromCd(nPlayer, nDrive);
+        }
+        public short PlayListLoadSync(short nPlayer, string strPathname, short nMode)
+        {
+            return djPlayListLoadSync(nPlayer, strPathname, nMode);
+        }
+        public short PlayListMoveItem(short nPlayer, short nOldIndex, short nNewIndex)
+        {
+            return djPlayListMoveItem(nPlayer, nOldIndex, nNewIndex);
+        }
+        public short PlayListRemoveItem(short nPlayer, short nIndex)
+        {
+            return djPlayListRemoveItem(nPlayer, nIndex);
+        }
+        public short PlayListSave(short nPlayer, string strPathname, short nFormat)
+        {
+            return djPlayListSave(nPlayer, strPathname, nFormat);
+        }
+        public short PlayListSaveAutomation(short nPlayer, string strPathname, short nPosUnit, short nScaleType)
+        {
+            return djPlayListSaveAutomation(nPlayer, strPathname, nPosUnit, nScaleType);
+        }
+        public void PlayListSetForMixing(short nPlayer, bool bValue)
+        {
+            djPlayListSetForMixing(nPlayer, bValue);
+        }
+        public short PlayListSetLoop(short nPlayer, bool bLoop)
+        {
+            return djPlayListSetLoop(nPlayer, bLoop);
+        }
+        public void PlayListSetMode(short nPlayer, int nValue)
+        {
+            djPlayListSetMode(nPlayer, nValue);
+        }
+        public short PlayListSetNextIndex(short nPlayer, short nIndex)
+        {
+            return djPlayListSetNextIndex(nPlayer, nIndex);
+        }
+        public short PlayListSetShuffle(short nPlayer, bool bShuffle)
+        {
+            return djPlayListSetShuffle(nPlayer, bShuffle);
+        }
+        public short PlayListStop(short nPlayer, short bStopCurrSound)
+        {
+            return djPlayListStop(nPlayer, bStopCurrSound);
+        }
+        public short PlaySound(short nPlayer, bool bValue)
+        {
+            return djPlaySound(nPlayer, bValue);
+        }
+        public short PlaySoundFromRecorderEx(short nPlayer, int hWndRecorderCtrl, bool bMono, short nInputDevice, short nInputChannel)
+        {
+            return djPlaySoundFromRecorderEx(nPlayer, hWndRecorderCtrl, bMono, nInputDevice, nInputChannel);
+        }
+        public short PlaySoundFromTo(short nPlayer, int nFromPosition, int nToPosition, int nValue)
+        {
+            return djPlaySoundFromTo(nPlayer, nFromPosition, nToPosition, nValue);
+        }
+        public short PlaySoundFromToMoveEnd(short nPlayer, int nToPosition)
+        {
+            return djPlaySoundFromToMoveEnd(nPlayer, nToPosition);
+        }
+        public void RemoveAllocatedPlayers(short nPlayer, short nPlayersCreated)
+        {
+            djRemoveAllocatedPlayers(nPlayer, nPlayersCreated);
+        }
+        public short RemoveLoop(short nPlayer)
+        {
+            return djRemoveLoop(nPlayer);
+        }
+        public short RequestSoundLyrics(short nPlayer, string strArtist, string strTitle)
+        {
+            return djRequestSoundLyrics(nPlayer, strArtist, strTitle);
+        }
+        public int RequestSoundLyricsSync(string strArtist, string strTitle, char[] pBuffer, int nValue)
+        {
+            return djRequestSoundLyricsSync(strArtist, strTitle, pBuffer, nValue);
+        }
+        public void RequestUniqueIdInPlaceOfHwndCtrl(short nPlayerID, ref IntPtr hCtrlHandle)
+        {
+            djRequestUniqueIdInPlaceOfHwndCtrl(nPlayerID, ref hCtrlHandle);
+        }
+        public void ResetEngineDotNet(string strActivationFilename)
+        {
+            djResetEngineDotNet(strActivationFilename);
+        }
+        public short ResizeFeedback(short nPlayer, short nType, uint nWidth, uint nHeight)
+        {
+            return djResizeFeedback(nPlayer, nType, nWidth, nHeight);
+        }
+        public short ResumeSound(short nPlayer)
+        {
+            return djResumeSound(nPlayer);
+        }
+        public short RewindSound(short nPlayer)
+        {
+            return djRewindSound(nPlayer);
+        }
+        public short SeekSound(short nPlayer, uint nOffset)
+        {
+            return djSeekSound(nPlayer, nOffset);
+        }
+        public short SeekSoundDouble(short nPlayer, double fAmount)
+        {
+            return djSeekSoundDouble(nPlayer, fAmount);
+        }
+        public void SetAutomaticBPM(bool bAutoBPM)
+        {
+            djSetAutomaticBPM(bAutoBPM);
+        }
+        public void SetAutomaticSilenceDetection(short nAutomatic, int nThresholdInitial, int nThresholdFinal)
+        {
+            djSetAutomaticSilenceDetection(nAutomatic, nThresholdInitial, nThresholdFinal);
+        }
+        public void SetBufferLength(short nBufferLength)
+        {
+            djSetBufferLength(nBufferLength);
+        }
+        public void SetCheckOutputDevicesLatency(bool bCheckOutputDevicesLatency)
+        {
+            djSetCheckOutputDevicesLatency(bCheckOutputDevicesLatency);
+        }
+        public short SetConfigFaderDisplay(short nPlayer, FADER_DISPLAY_DESC config)
+        {
+            return djSetConfigFaderDisplay(nPlayer, config);
+        }
+        public short SetConfigOscilloscope(short nPlayer, OSCILL_PARAMS_DESC config)
+        {
+            return djSetConfigOscilloscope(nPlayer, config);
+        }
+        public short SetConfigSpectrum(short nPlayer, SPECTR_PARAMS_DESC config)
+        {
+            return djSetConfigSpectrum(nPlayer, config);
+        }
+        public short SetConfigVuMeter(short nPlayer, VU_PARAMS_DESC config)
+        {
+            return djSetConfigVuMeter(nPlayer, config);
+        }
+        public short SetConfigWaveform(short nPlayer, WAVEFORM_DISPLAY_DESC config)
+        {
+            return djSetConfigWaveform(nPlayer, config);
+        }
+        public void SetDirectSoundBufferUpdateTiming(short nBufferUpdateTime)
+        {
+            djSetDirectSoundBufferUpdateTiming(nBufferUpdateTime);
+        }
+        public short SetEAXEffect(short nPlayer, short nEffect)
+        {
+            return djSetEAXEffect(nPlayer, nEffect);
+        }
+        public short SetEAXEffectParameters(EAX_PARAMS_DESC eaxDesc)
+        {
+            return djSetEAXEffectParameters(eaxDesc);
+        }
+        public short SetEAXEffectPresets(short nOutputIndex, short nEffect)
+        {
+            return djSetEAXEffectPresets(nOutputIndex, nEffect);
+        }
+        public short SetEAXEffectWetDryMix(short nPlayer, float fWetDryMixRatio)
+        {
+            return djSetEAXEffectWetDryMix(nPlayer, fWetDryMixRatio);
+        }
+        public void SetFaderConfig(short nFader, FADER_DESC config)
+        {
+            djSetFaderConfig(nFader, config);
+        }
+        public short SetFeedbackBackPictureFromFile(short nPlayer, short nFeedbackType, string strPathname)
+        {
+            return djSetFeedbackBackPictureFromFile(nPlayer, nFeedbackType, strPathname);
+        }
+        public short SetFeedbackBackPictureFromHandle(short nPlayer, short nFeedbackType, int hBitmap)
+        {
+            return djSetFeedbackBackPictureFromHandle(nPlayer, nFeedbackType, hBitmap);
+        }
+        public short SetFeedbackHwnd(short nPlayer, short nType, int hWndTarget)
+        {
+            return djSetFeedbackHwnd(nPlayer, nType, hWndTarget);
+        }
+        public short SetForwRewGranularity(short nPlayer, float fGranularity)
+        {
+            return djSetForwRewGranularity(nPlayer, fGranularity);
+        }
+        public short SetInternetBufferLength(int nBufferlengthInMs)
+        {
+            return djSetInternetBufferLength(nBufferlengthInMs);
+        }
+        public void SetMiscEncodingModes(short nPlayer, ENCODING_MODES_DESC modesDesc)
+        {
+            djSetMiscEncodingModes(nPlayer, modesDesc);
+        }
+        public void SetNetAgent(string strNetAgent)
+        {
+            djSetNetAgent(strNetAgent);
+        }
+        public short SetOutputSpeakersConfig(short nOutputIndex, short nNewConfig)
+        {
+            return djSetOutputSpeakersConfig(nOutputIndex, nNewConfig);
+        }
+        public int SetPlayerBalanceFloat(short nPlayer, float fValue)
+        {
+            return djSetPlayerBalanceFloat(nPlayer, fValue);
+        }
+        public int SetPlayerVolume(short nPlayer, float fValue, short nScaleType)
+        {
+            return djSetPlayerVolume(nPlayer, fValue, nScaleType);
+        }
+        public int SetPlayerVolumeDS(short nPlayer, float fValue, short nScaleType)
+        {
+            return djSetPlayerVolumeDS(nPlayer, fValue, nScaleType);
+        }
+        public void SetProxyConfiguration(bool bUseProxy, string strHost, int nPort, string strUsername, string strPassword)
+        {
+            djSetProxyConfiguration(bUseProxy, strHost, nPort, strUsername, strPassword);
+        }
+        public void SetRewindOnEOF(short nPlayer, bool bRewind)
+        {
+            djSetRewindOnEOF(nPlayer, bRewind);
+        }
+        public void SetRewindOnStop(short nPlayerID, bool bValue)
+        {
+            djSetRewindOnStop(nPlayerID, bValue);
+        }
+        public void SetRwForwGranularity(short nPlayerID, short nFwRewGranularity)
+        {
+            djSetRwForwGranularity(nPlayerID, nFwRewGranularity);
+        }
+        public void SetRwForwGranularityType(short nPlayerID, short nFwRewGranularityType)
+        {
+            djSetRwForwGranularityType(nPlayerID, nFwRewGranularityType);
+        }
+        public short SetSampleRate(short nPlayer, int nSampleRate)
+        {
+            return djSetSampleRate(nPlayer, nSampleRate);
+        }
+        public void SetScaleUnits(short nPlayerID, short nPosUnits)
+        {
+            djSetScaleUnits(nPlayerID, nPosUnits);
+        }
+        public short SetSlideVolumeTimeOnSeekOps(short nPlayer, int nSlideTime)
+        {
+            return djSetSlideVolumeTimeOnSeekOps(nPlayer, nSlideTime);
+        }
+        public void SetSmoothingTimeLength(short nPlayerID, int nValue)
+        {
+            djSetSmoothingTimeLength(nPlayerID, nValue);
+        }
+        public short SetSmoothingVolumeCurve(short nPlayer, short nFadeIn, int nSlideDuration, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY)
+        {
+            return djSetSmoothingVolumeCurve(nPlayer, nFadeIn, nSlideDuration, nCurveType, nLeftX, nLeftY, nRightX, nRightY);
+        }
+        public short SetSmoothingVolumeCurveDes(short nPlayer, short nFadeIn, int nSlideDuration, short nCurveType, int nDesignerUniqueId)
+        {
+            return djSetSmoothingVolumeCurveDes(nPlayer, nFadeIn, nSlideDuration, nCurveType, nDesignerUniqueId);
+        }
+        public void SetSoundsDir(short nPlayerID, string strSoundDir)
+        {
+            djSetSoundsDir(nPlayerID, strSoundDir);
+        }
+        public short SetSpectrumNumberOfBands(short nPlayer, short nBands)
+        {
+            return djSetSpectrumNumberOfBands(nPlayer, nBands);
+        }
+        public short SetTotalPCMSize(short nPlayer, int nTotalSize)
+        {
+            return djSetTotalPCMSize(nPlayer, nTotalSize);
+        }
+        public short ShowFeedback(short nFaderID, short nType, bool bShow)
+        {
+            return djShowFeedback(nFaderID, nType, bShow);
+        }
+        public short SilenceDetectionEnable(short nPlayer, bool bEnable)
+        {
+            return djSilenceDetectionEnable(nPlayer, bEnable);
+        }
+        public short SilenceDetectionParamsSet(short nPlayer, int nSilenceThreshold, int nSilenceMinLength)
+        {
+            return djSilenceDetectionParamsSet(nPlayer, nSilenceThreshold, nSilenceMinLength);
+        }
+        public short SlidePlayerVolume(short nPlayer, int nSlideDuration, float fVolumeTarget, short nScaleType, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY)
+        {
+            return djSlidePlayerVolume(nPlayer, nSlideDuration, fVolumeTarget, nScaleType, nCurveType, nLeftX, nLeftY, nRightX, nRightY);
+        }
+        public short SlidePlayerVolumeDes(short nPlayer, int nSlideDuration, float fVolumeTarget, short nScaleType, short nCurveType, int nDesignerUniqueId)
+        {
+            return djSlidePlayerVolumeDes(nPlayer, nSlideDuration, fVolumeTarget, nScaleType, nCurveType, nDesignerUniqueId);
+        }
+        public short SoundDirectionEnable(short nPlayer, bool bEnable)
+        {
+            return djSoundDirectionEnable(nPlayer, bEnable);
+        }
+        public short SoundDirectionGet(short nPlayer)
+        {
+            return djSoundDirectionGet(nPlayer);
+        }
+        public short SoundDirectionSet(short nPlayer, short nDirection)
+        {
+            return djSoundDirectionSet(nPlayer, nDirection);
+        }
+        public short SoundDurationGet(short nPlayer, ref double fDuration, bool bKeepCountOfRateChange)
+        {
+            return djSoundDurationGet(nPlayer, ref fDuration, bKeepCountOfRateChange);
+        }
+        public short SoundDurationStringGet(short nPlayer, bool bShowHour, bool bShowMs, string strHourSeparator, string strMsSeparator, short nNumberOfMsDigits, bool bKeepCountOfRateChange, char[] pBuffer, int nValue)
+        {
+            return djSoundDurationStringGet(nPlayer, bShowHour, bShowMs, strHourSeparator, strMsSeparator, nNumberOfMsDigits, bKeepCountOfRateChange, pBuffer, nValue);
+        }
+        public short SoundPositionGet(short nPlayer, ref double fPosition, bool bKeepCountOfRateChange)
+        {
+            return djSoundPositionGet(nPlayer, ref fPosition, bKeepCountOfRateChange);
+        }
+        public short SoundPositionStringGet(short nPlayer, bool bShowHour, bool bShowMs, string strHourSeparator, string strMsSeparator, short nNumberOfMsDigits, bool bKeepCountOfRateChange, char[] pBuffer, int nValue)
+        {
+            return djSoundPositionStringGet(nPlayer, bShowHour, bShowMs, strHourSeparator, strMsSeparator, nNumberOfMsDigits, bKeepCountOfRateChange, pBuffer, nValue);
+        }
+        public short SpectrumEnhGetGeneralSettings(short nPlayer, ref SPECTR_ENH_GENERAL_SETTINGS_DLL dllSettings)
+        {
+            return djSpectrumEnhGetGeneralSettings(nPlayer, ref dllSettings);
+        }
+        public short SpectrumEnhGetRulersSettings(short nPlayer, ref SPECTR_ENH_RULERS_SETTINGS_DLL dllSettings, ref ADJ_LOGFONT_DLL logFont, char[] strLogFontName, ref int nLogFontNameLength)
+        {
+            return djSpectrumEnhGetRulersSettings(nPlayer, ref dllSettings, ref logFont, strLogFontName, ref nLogFontNameLength);
+        }
+        public short SpectrumEnhGetWaveSettings(short nPlayer, ref SPECTR_ENH_WAVE_SETTINGS_DLL dllSettings)
+        {
+            return djSpectrumEnhGetWaveSettings(nPlayer, ref dllSettings);
+        }
+        public short SpectrumEnhMove(short nPlayer, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djSpectrumEnhMove(nPlayer, nLeft, nTop, nWidth, nHeight);
+        }
+        public short SpectrumEnhSetGeneralSettings(short nPlayer, ref SPECTR_ENH_GENERAL_SETTINGS_DLL dllSettings)
+        {
+            return djSpectrumEnhSetGeneralSettings(nPlayer, ref dllSettings);
+        }
+        public short SpectrumEnhSetRulersSettings(short nPlayer, ref SPECTR_ENH_RULERS_SETTINGS_DLL dllSettings, int hFont)
+        {
+            return djSpectrumEnhSetRulersSettings(nPlayer, ref dllSettings, hFont);
+        }
+        public short SpectrumEnhSetWaveSettings(short nPlayer, ref SPECTR_ENH_WAVE_SETTINGS_DLL dllSettings)
+        {
+            return djSpectrumEnhSetWaveSettings(nPlayer, ref dllSettings);
+        }
+        public void SpectrumUseLogarithmicGet(short nPlayer, ref bool logarithmic)
+        {
+            djSpectrumUseLogarithmicGet(nPlayer, ref logarithmic);
+        }
+        public void SpectrumUseLogarithmicSet(short nPlayer, bool bUseUseLogarithmic)
+        {
+            djSpectrumUseLogarithmicSet(nPlayer, bUseUseLogarithmic);
+        }
+        public void StopRealTimeClock()
+        {
+            djStopRealTimeClock();
+        }
+        public short StopSound(short nPlayer)
+        {
+            return djStopSound(nPlayer);
+        }
+        public short StopSoundFromRecorder(short nPlayer, int hWndRecorderCtrl)
+        {
+            return djStopSoundFromRecorder(nPlayer, hWndRecorderCtrl);
+        }
+        public int StreamCloneAdd(short nPlayer, short nOutputIndex)
+        {
+            return djStreamCloneAdd(nPlayer, nOutputIndex);
+        }
+        public short StreamCloneOutputDeviceSet(short nPlayer, int nUniqueId, short nOutputIndex)
+        {
+            return djStreamCloneOutputDeviceSet(nPlayer, nUniqueId, nOutputIndex);
+        }
+        public short StreamCloneOutputSpeakerSet(short nPlayer, int nUniqueId, short nSpeaker)
+        {
+            return djStreamCloneOutputSpeakerSet(nPlayer, nUniqueId, nSpeaker);
+        }
+        public short StreamCloneRemove(short nPlayer, int nUniqueId)
+        {
+            return djStreamCloneRemove(nPlayer, nUniqueId);
+        }
+        public short StreamMixerCreate(int nValue, short nOutput, int nFrequency, short nChannels)
+        {
+            return djStreamMixerCreate(nValue, nOutput, nFrequency, nChannels);
+        }
+        public short StreamMixerCreateWithSurround(int nHandle, short nOutput, int nFrequency, short nChannels)
+        {
+            return djStreamMixerCreateWithSurround(nHandle, nOutput, nFrequency, nChannels);
+        }
+        public short StreamMixerGetIdFromOutput(short nOutputIndex)
+        {
+            return djStreamMixerGetIdFromOutput(nOutputIndex);
+        }
+        public short StreamMixerPlayerAdd(short nStreamMixerID, short nPlayer)
+        {
+            return djStreamMixerPlayerAdd(nStreamMixerID, nPlayer);
+        }
+        public short StreamMixerPlayerAddToChannel(short nStreamMixerID, short nPlayer, short nSpeaker)
+        {
+            return djStreamMixerPlayerAddToChannel(nStreamMixerID, nPlayer, nSpeaker);
+        }
+        public short StreamMixerPlayerRemove(short nStreamMixerID, short nPlayer)
+        {
+            return djStreamMixerPlayerRemove(nStreamMixerID, nPlayer);
+        }
+        public short StreamPeakLevelsGet(short nPlayer, IntPtr pointer, int nLengthInMs, bool bRms, bool bStereo, short nScaleType)
+        {
+            return djStreamPeakLevelsGet(nPlayer, pointer, nLengthInMs, bRms, bStereo, nScaleType);
+        }
+        public short StreamQueueBufferedDataGet(short nPlayer, ref int nDataLength)
+        {
+            return djStreamQueueBufferedDataGet(nPlayer, ref nDataLength);
+        }
+        public short StreamQueueCreate(short nPlayer, int nFrequency, short nChannels, short nBitsPerSample)
+        {
+            return djStreamQueueCreate(nPlayer, nFrequency, nChannels, nBitsPerSample);
+        }
+        public short StreamQueuePushData(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djStreamQueuePushData(nPlayer, pBuffer, nBufferLength);
+        }
+        public short StreamQueuePushData(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djStreamQueuePushData(nPlayer, pBuffer, nBufferLength);
+        }
+        public short SwapOutputSpeakers(short nPlayer, short nPlayer2)
+        {
+            return djSwapOutputSpeakers(nPlayer, nPlayer2);
+        }
+        public short SwapSpeakersRearAndCenter(short nPlayer)
+        {
+            return djSwapSpeakersRearAndCenter(nPlayer);
+        }
+        public short TriggersAdd(short nPlayer, int nTriggerID, int nTriggerPos)
+        {
+            return djTriggersAdd(nPlayer, nTriggerID, nTriggerPos);
+        }
+        public short TriggersAddPerc(short nPlayer, int nTriggerID, float fTriggerPosPerc)
+        {
+            return djTriggersAddPerc(nPlayer, nTriggerID, fTriggerPosPerc);
+        }
+        public short TriggersEnable(short nPlayer, int nTriggerID, bool bEnable)
+        {
+            return djTriggersEnable(nPlayer, nTriggerID, bEnable);
+        }
+        public int TriggersGetCount(short nPlayer)
+        {
+            return djTriggersGetCount(nPlayer);
+        }
+        public int TriggersGetPos(short nPlayer, int nTriggerID)
+        {
+            return djTriggersGetPos(nPlayer, nTriggerID);
+        }
+        public float TriggersGetPosPerc(short nPlayer, int nTriggerID)
+        {
+            return djTriggersGetPosPerc(nPlayer, nTriggerID);
+        }
+        public short TriggersIsEnabled(short nPlayer, int nTriggerID)
+        {
+            return djTriggersIsEnabled(nPlayer, nTriggerID);
+        }
+        public short TriggersRemove(short nPlayer, int nTriggerID)
+        {
+            return djTriggersRemove(nPlayer, nTriggerID);
+        }
+        public short TriggersSetPos(short nPlayer, int nTriggerID, int nTriggerPos)
+        {
+            return djTriggersSetPos(nPlayer, nTriggerID, nTriggerPos);
+        }
+        public short TriggersSetPosPerc(short nPlayer, int nTriggerID, float fTriggerPosPerc)
+        {
+            return djTriggersSetPosPerc(nPlayer, nTriggerID, fTriggerPosPerc);
+        }
+        public void UseDspVolumePlayer(short i, bool bEnableMixingFeatures)
+        {
+            djUseDspVolumePlayer(i, bEnableMixingFeatures);
+        }
+        public short VideoAutoLoadEnable(short nPlayer, bool bEnable)
+        {
+            return djVideoAutoLoadEnable(nPlayer, bEnable);
+        }
+        public void VideoFiltersBlacklistDisable(bool bDisable)
+        {
+            djVideoFiltersBlacklistDisable(bDisable);
+        }
+        public short VideoFiltersBlacklistItemAdd(string strCLSID)
+        {
+            return djVideoFiltersBlacklistItemAdd(strCLSID);
+        }
+        public short VideoFiltersBlacklistItemRemove(string strCLSID)
+        {
+            return djVideoFiltersBlacklistItemRemove(strCLSID);
+        }
+        public short VideoFiltersBlacklistReset()
+        {
+            return djVideoFiltersBlacklistReset();
+        }
+        public int VSTCreateMidiInstrument(short nPlayer, string strPathname, int nFrequency, short nChannels)
+        {
+            return djVSTCreateMidiInstrument(nPlayer, strPathname, nFrequency, nChannels);
+        }
+        public short VSTEditorGetInfo(short nPlayer, int nIdVST, ref VstEditorInfo_DLL tmp)
+        {
+            return djVSTEditorGetInfo(nPlayer, nIdVST, ref tmp);
+        }
+        public short VSTEditorMove(short nPlayer, int nIdVST, int leftPos, int topPos)
+        {
+            return djVSTEditorMove(nPlayer, nIdVST, leftPos, topPos);
+        }
+        public short VSTEditorShow(short nPlayer, int nIdVST, bool bShow, int hWndParent, int leftPos, int topPos)
+        {
+            return djVSTEditorShow(nPlayer, nIdVST, bShow, hWndParent, leftPos, topPos);
+        }
+        public int VSTEffectLoad(short nPlayer, string strPathname, bool bEnable)
+        {
+            return djVSTEffectLoad(nPlayer, strPathname, bEnable);
+        }
+        public short VSTEnable(short nPlayer, int nIdVST, bool bEnable, int nPriority)
+        {
+            return djVSTEnable(nPlayer, nIdVST, bEnable, nPriority);
+        }
+        public short VSTFlush(short nPlayer, int nIdVST)
+        {
+            return djVSTFlush(nPlayer, nIdVST);
+        }
+        public short VSTFree(int nIdVST)
+        {
+            return djVSTFree(nIdVST);
+        }
+        public short VSTFreeMidiInstrument(short nPlayer)
+        {
+            return djVSTFreeMidiInstrument(nPlayer);
+        }
+        public short VSTGetInfo(short nPlayer, int nIdVST, ref VstEffectInfo_DLL tmp)
+        {
+            return djVSTGetInfo(nPlayer, nIdVST, ref tmp);
+        }
+        public int VSTGetInfoStringDotNet(short nPlayer, int nIdVST, short nInfo, char[] strValue, int nValue)
+        {
+            return djVSTGetInfoStringDotNet(nPlayer, nIdVST, nInfo, strValue, nValue);
+        }
+        public short VSTGetType(int nIdVST, ref int nTypeInt)
+        {
+            return djVSTGetType(nIdVST, ref nTypeInt);
+        }
+        public short VSTInstrumentEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel)
+        {
+            return djVSTInstrumentEventApply(nPlayer, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel);
+        }
+        public short VSTInstrumentEventRawApply(short nPlayer, byte nByte0, byte nByte1, byte nByte2)
+        {
+            return djVSTInstrumentEventRawApply(nPlayer, nByte0, nByte1, nByte2);
+        }
+        public short VSTInstrumentEventSysExRawApply(short nPlayer, char[] pBuffer, int nBufferLength)
+        {
+            return djVSTInstrumentEventSysExRawApply(nPlayer, pBuffer, nBufferLength);
+        }
+        public short VSTInstrumentEventSysExRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djVSTInstrumentEventSysExRawApply(nPlayer, pBuffer, nBufferLength);
+        }
+        public short VSTInstrumentStreamEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel)
+        {
+            return djVSTInstrumentStreamEventApply(nPlayer, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel);
+        }
+        public int VSTLoad(short nPlayer, string strPathname)
+        {
+            return djVSTLoad(nPlayer, strPathname);
+        }
+        public short VSTProgramGetCurrent(short nPlayer, int nIdVST)
+        {
+            return djVSTProgramGetCurrent(nPlayer, nIdVST);
+        }
+        public int VSTProgramNameGetDotNet(short nPlayer, int nIdVST, short nProgramIndex, char[] strValue, int nValue)
+        {
+            return djVSTProgramNameGetDotNet(nPlayer, nIdVST, nProgramIndex, strValue, nValue);
+        }
+        public short VSTProgramNameSet(short nPlayer, int nIdVST, short nProgramIndex, string strName)
+        {
+            return djVSTProgramNameSet(nPlayer, nIdVST, nProgramIndex, strName);
+        }
+        public short VSTProgramParamGetDefaultValue(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, ref float fValue)
+        {
+            return djVSTProgramParamGetDefaultValue(nPlayer, nIdVST, nProgramIndex, nParamIndex, ref fValue);
+        }
+        public int VSTProgramParamGetInfoDotNet(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, short nInfo, char[] strValue, int nValue)
+        {
+            return djVSTProgramParamGetInfoDotNet(nPlayer, nIdVST, nProgramIndex, nParamIndex, nInfo, strValue, nValue);
+        }
+        public short VSTProgramParamGetValue(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, ref float fValue)
+        {
+            return djVSTProgramParamGetValue(nPlayer, nIdVST, nProgramIndex, nParamIndex, ref fValue);
+        }
+        public short VSTProgramParamSetValue(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, float fValue)
+        {
+            return djVSTProgramParamSetValue(nPlayer, nIdVST, nProgramIndex, nParamIndex, fValue);
+        }
+        public short VSTProgramParamsGetCount(short nPlayer, int nIdVST, short nProgramIndex)
+        {
+            return djVSTProgramParamsGetCount(nPlayer, nIdVST, nProgramIndex);
+        }
+        public short VSTProgramSetCurrent(short nPlayer, int nIdVST, short nProgramIndex)
+        {
+            return djVSTProgramSetCurrent(nPlayer, nIdVST, nProgramIndex);
+        }
+        public short VSTProgramsGetCount(short nPlayer, int nIdVST)
+        {
+            return djVSTProgramsGetCount(nPlayer, nIdVST);
+        }
+        public short VuMeterKeepCountOfVolume(short nPlayer, bool bKeepCountOfVolume)
+        {
+            return djVuMeterKeepCountOfVolume(nPlayer, bKeepCountOfVolume);
+        }
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineSetParams(short nPlayer, int nUniqueId, ref WANALYZER_VERTICAL_LINE_DLL pSettings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineGetParams(short nPlayer, int nUniqueId, ref WANALYZER_VERTICAL_LINE_DLL pSettings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLinePositionGet(short nPlayer, int nUniqueId, ref int nPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLinePositionSet(short nPlayer, int nUniqueId, int nPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineEnableMouseMove(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineCountGet(short nPlayer, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLinesShow(short nPlayer, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineGetDescription(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineSetDescription(short nPlayer, int nUniqueId, string strDescription);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineGetName(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineSetName(short nPlayer, int nUniqueId, string strFriedlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemOffsetMove(short nPlayer, int nUniqueId, int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSelectedGet(short nPlayer, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetPlayerEncodingParameters(short nEditor, [In, Out] EDITOR_ENCODING_DESC EncodingDesc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetPlayerEncodingParametersOpus(short nEditor, [In, Out] EDITOR_ENCODING_OPUS_DESC descEncoding);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetPlayerEncodingParametersAacPlus(short nEditor, [In, Out] EDITOR_ENCODING_AACP_DESC descEncoding);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djPlayerRequestExportToFile(short nEditor, int nFrequency, int nChannels, int nBitsPerSample, int nStartPosition, int nEndPosition, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djCallbackManagerCreate(IntPtr hCtrlHandle);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djCallbackManagerDestroy(IntPtr hCtrlHandle);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetFolderForTempFiles(string strPath);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEditorStoreMemoryOnTempFile(string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djRecognizeInitInfo(string strAccessKey, string strSecretKey, short nSecondsStart, short nSecondsStop);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djRecognizeInitInfoWithHost(string strHost, string strAccessKey, string strSecretKey, short nSecondsStart, short nSecondsStop);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeByFileW(IntPtr hWndTarget, string strPathname, bool bWaitCompletion, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeByFileInMemory(IntPtr hWndTarget, [In, Out] char[] pBuffer, int nBufferLength, bool bWaitCompletion, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeByPlayer(IntPtr hWndTarget, short nPlayer, bool bWaitCompletion, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeByWasapiDevice(IntPtr hWndTarget, short nDevice, short nDeviceType, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeByStream(IntPtr hWndTarget, int hStream, int nStreamLengthInBytes, bool bWaitCompletion, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultsDelete(int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultsCountGet(int nUniqueId, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultInfoGet(int nUniqueId, short nResultIndex, short nInfo, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultGenresCountGet(int nUniqueId, short nResultIndex, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultGenreGet(int nUniqueId, short nResultIndex, short nGenreIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultArtistsCountGet(int nUniqueId, short nResultIndex, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultArtistInfoGet(int nUniqueId, short nResultIndex, short nArtistIndex, short nInfo, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultArtistRolesCountGet(int nUniqueId, short nResultIndex, short nArtistIndex, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRecognizeResultArtistRoleInfoGet(int nUniqueId, short nResultIndex, short nArtistIndex, short nRoleIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djYoutubeWorksSync(bool bSync);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetInputDeviceType(short nInputDevice, ref int nDeviceType, ref bool bLoopbackDevice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djvGetSessionVolumeAndMuteLast(ref float fLevel, ref bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvGetSessionVolume(short nDeviceIndex, ref float pfLevel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvSetSessionVolume(short nDeviceIndex, float fNewVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvGetSessionMute(short nDeviceIndex, ref bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvSetSessionMute(short nDeviceIndex, bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadInternetStreamWithFallback(short nPlayer, string szURLMain, string szURLFallback1, string szURLFallback2, short nRetries, short nRetryDelay);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerDisplayCurveTypeGet(int dwUniqueId, ref short nCurveType, ref bool bPointsModified);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerResetBezierPoints(int dwUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsCountGet(short nDataFlow, int nDeviceIndex, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsNameGetDotNet(short nDataFlow, int nDeviceIndex, int nPartIndex, [In, Out, MarshalAs(UnmanagedType.LPArray)] char[] pBuffer, uint lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsChannelsCountGet(short nDataFlow, int nDeviceIndex, int nPartIndex, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsVolumeRangeGet(short nDataFlow, int nDeviceIndex, int nPartIndex, ref float pMinDB, ref float pMaxDB, ref float pStepDB);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsVolumeGet(short nDataFlow, int nDeviceIndex, int nPartIndex, short nScaleUnit, int nChannel, ref float fVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsVolumeSet(short nDataFlow, int nDeviceIndex, int nPartIndex, short nScaleUnit, int nChannel, float fVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsMuteGet(short nDataFlow, int nDeviceIndex, int nPartIndex, ref bool bHasbMute, ref bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartsMuteSet(short nDataFlow, int nDeviceIndex, int nPartIndex, bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackSetLastErrorSet(short nPlayer, AudioDjStudioApi.CallbackSetLastError function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForPlayersEventsSet(short nPlayerFirstId, short nPlayersTotal, AudioDjStudioApi.CallbackForPlayersEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForPlayersEventsSetPtr(short nPlayerFirstId, short nPlayersTotal, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForCdDrivesEventsSet(AudioDjStudioApi.CallbackForCdDrivesEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForCdDrivesEventsSetPtr(long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForCoreAudioEventsSet(AudioDjStudioApi.CallbackForCoreAudioEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForCoreAudioEventsSetPtr(long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForMidiStreamEventsSet(short nPlayerFirstId, short nPlayersTotal, AudioDjStudioApi.CallbackForMidiStreamEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForMidiStreamEventsSetPtr(short nPlayerFirstId, short nPlayersTotal, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForMidiMarkerEventsSet(short nPlayerFirstId, short nPlayersTotal, AudioDjStudioApi.CallbackForMidiMarkerEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForMidiMarkerEventsSetPtr(short nPlayerFirstId, short nPlayersTotal, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForMidiKeyboardEventsSet(AudioDjStudioApi.CallbackForMidiKeyboardEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForMidiKeyboardEventsSetPtr(long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForDownloaderEventsSet(AudioDjStudioApi.CallbackForDownloaderEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForDownloaderEventsSetPtr(long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForDownloaderEventsParamSet(IntPtr hHWndCtrl, AudioDjStudioApi.CallbackForDownloaderEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForDownloaderEventsParamSetPtr(IntPtr hHWndCtrl, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackWaveformScrollerMouseNotifSet(short nPlayer, AudioDjStudioApi.CallbackWaveformScrollerMouseNotif function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackWaveformScrollerMouseNotifSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackWaveformScrollerManualScrollSet(short nPlayer, AudioDjStudioApi.CallbackWaveformScrollerManualScroll function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackWaveformScrollerManualScrollSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackCurveDesignerPointsChangeSet(short nPlayer, AudioDjStudioApi.CallbackCurveDesignerPointsChange function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackCurveDesignerPointsChangeSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForCastingEventsSet(AudioDjStudioApi.CallbackForCastingEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForCastingEventsSetPtr(long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackDeviceChangeSet(AudioDjStudioApi.CallbackDeviceChange function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackDeviceChangeSetPtr(long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackDisplayConfigChangedSet(AudioDjStudioApi.CallbackDisplayConfigChanged function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackDisplayConfigChangedSetPtr(long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForZipOperationPercSet(short nPlayer, AudioDjStudioApi.CallbackZipOperationPerc function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForZipOperationPercSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardPlayHeadPositionSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardPlayHeadPos function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardPlayHeadPositionSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardRangeSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardRange function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardRangeSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardWidthSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardWidth function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardWidthSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardMouseNotifSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardMouseNotif function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardMouseNotifSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemMovedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardItemMoved function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemMovedSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemSelectedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardItemSelected function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemSelectedSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemVolumeChangedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardItemVolumeChanged function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemVolumeChangedSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemClickedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardItemClicked function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemClickedSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemDblClickedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardItemDblClicked function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardItemDblClickedSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardPaintDoneSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardPaintDone function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardPaintDoneSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardDropFileSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardDropFile function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardDropFileSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardControlSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardControl function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardControlSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardLineReachedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardLineReached function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardLineReachedSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardLineMovedSet(short nPlayer, AudioDjStudioApi.CallbackTracksboardLineMoved function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackTracksBoardLineMovedSetPtr(short nPlayer, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForYoutubeEventsSet(IntPtr hCtrlHandle, AudioDjStudioApi.CallbackForYoutubeEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForYoutubeEventsSetPtr(IntPtr hCtrlHandle, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForSoundRecognizerEventsSet(IntPtr hCtrlHandle, AudioDjStudioApi.CallbackForSoundRecognizerEvents function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCallbackForSoundRecognizerEventsSetPtr(IntPtr hCtrlHandle, long function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djAddFader(short faderID, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAddPlayerEx(nint hWnd, short nOutput, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAmazonStoreCdCoverGet(short nPlayer, short nCoverSize, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAmazonStoreCdInfoCreate(short nPlayer, string strAmazonDeveloperCode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAmazonStoreCdInfoGet(short nPlayer, short nInfo, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAmazonStoreCdNavigateToUrl(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAmazonStoreCdTrackTitleGet(short nPlayer, short nTrackIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAnalyseFileSoundSilenceSync(string strPathname, int nThresholdInitial, int nThresholdFinal, ref int nInitialPosition, ref int nFinalPosition, ref int nSoundDuration);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAnalyseSoundBPM(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAnalyseSoundFilePeakForNormalizationSyncW(string strPathname, ref float fPeak);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAnalyseSoundPeakForNormalization(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAnalyseSoundPeakForNormalizationSync(short nPlayer, ref float fPeak);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAnalyseSoundSilence(short nPlayer, int nThresholdInitial, int nThresholdFinal);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAnalyseSoundSilenceSync(short nPlayer, int nThresholdInitial, int nThresholdFinal, ref int nInitialPosition, ref int nFinalPosition);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djAnalyzeFile(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djAudioExtensionAdd(string strExtension);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBassPluginStreamCreateFunc(string strPluginPathname, string strFuncName, short nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBassStreamAttachToPlayer(short nPlayer, int hStream, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBeatsDetectionGetParams(short nPlayer, ref float fBandwidth, ref float fCenterFreq, ref float fBeatReleaseTime);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djBeatsDetectionOfflineGetBeatPosition(short nPlayer, int nBeatIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djBeatsDetectionOfflineGetBeatsCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBeatsDetectionOfflineRequest(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBeatsDetectionOfflineSetRange(short nPlayer, int nStartPosition, int nEndPosition);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBeatsDetectionRealTimeEnable(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBeatsDetectionSetParams(short nPlayer, float fBandwidth, float fCenterFreq, float fBeatReleaseTime);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBPMGetDetectionType();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBPMSetDetectionType(short nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingCreateFromLoopback(short nPlayer, short nDeviceIndex, string strServer, string strPassword, string strIcecastMountName, short nEncodeFormat, string strName, string strURL, string strGenre, string strHeaders, string strIcecastDescription, short nEncodeMode, float fEncodeValue, int nResampleFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingCreateFromPlayer(short nPlayer, string strServer, string strPassword, string strIcecastMountName, short nEncodeFormat, string strName, string strURL, string strGenre, string strHeaders, string strIcecastDescription, short nEncodeMode, float fEncodeValue, int nResampleFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingCreateFromStreamMixer(short nPlayer, short nStreamMixerID, string strServer, string strPassword, string strIcecastMountName, short nEncodeFormat, string strName, string strURL, string strGenre, string strHeaders, string strIcecastDescription, short nEncodeMode, float fEncodeValue, int nResampleFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingGetXmlStatistics(int nCastingUniqueId, [In, Out] char[] szXmlBuffer, uint nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingGetXmlStatisticsLength(int nCastingUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djCastingIsActive(int nCastingUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingSetTitle(int nCastingUniqueId, string strTitle, string strURL);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingShoutcast2SendMeta(int nCastingUniqueId, int nType, [In, Out] char[] pBuffer, uint nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingShoutcast2SendMeta(int nCastingUniqueId, int nType, IntPtr pBuffer, uint nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingShoutcast2SendMetaString(int nCastingUniqueId, int nType, string strMetadata);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingStart(int nCastingUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingStop(int nCastingUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaConnectedIPGetCount(int nCastingUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaConnectedIPGetDesc(int nCastingUniqueId, int nIndexIP, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingWmaGetInfo(int nCastingUniqueId, ref int nConnectedClients, ref int nOutputPort);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaNetOpenForPlayer(short nPlayer, string strOutputPort, int nMaxClients, int nBitrate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaNetOpenForStreamMixer(short nPlayer, short nStreamMixerID, string strOutputPort, int nMaxClients, int nBitrate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaNetOpenFromLoopback(short nPlayer, short nDeviceIndex, string strOutputPort, int nMaxClients, int nBitrate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaPubOpenForPlayer(short nPlayer, string strUrlPublishingPoint, string strUsername, string strPassword, int nBitrate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaPubOpenForStreamMixer(short nPlayer, short nStreamMixerID, string strUrlPublishingPoint, string strUsername, string strPassword, int nBitrate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCastingWmaPubOpenFromLoopback(short nPlayer, short nDeviceIndex, string strUrlPublishingPoint, string strUsername, string strPassword, int nBitrate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCastingWmaSetTag(int nCastingUniqueId, string strTagName, string strTagText);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djCDDBGetCdAlbumInfoUtf8DotNet(short nCdDriveIndex, short nInfo, [In, Out] char[] nBuffer, ref uint nSizeOfBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djCDDBGetCdTrackTitleUtf8DotNet(short nCdDriveIndex, short nTrackIndex, [In, Out] char[] nBuffer, ref uint nSizeOfBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djCDDBGetServerNameDotNet(short nServerIndex, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCDDBRequestAlbumInfo(short nCdDriveIndex, int nValue, short nServerIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCDDBRequestServersList(int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djCDDBSetProxyDetails(string strHost, int nPort, string strUsername, string strPassword);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCdNavigateToPurchasePage();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCdRequestAlbumCoverSync(string strArtist, string strAlbum, string strReserved, short nCoverSize, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCdRequestAlbumInfo(int nValue, string strArtist, string strAlbum, string strReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djChangeOutputDevice(short nPlayer, short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djChangeOutputSpeaker(short nPlayer, short nSpeaker);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djCheckOutput(short nOutput0);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCloseSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djConsoleWait(int nWaitTimeMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djContainerIsWinService();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCopyMemoryExportedWav(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCopyMemoryExportedWav(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCreateFeedback(short nPlayerID, int nValue, int nValue2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCreateFeedbackEx(short nFaderID, short nType, int hWndParent, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCreateSoundFromPCMBuffer(short nPlayer, WAVEFORMATEX_DLL dllFormat, [In, Out] byte[] pBuffer, int nBufferLength, bool bRoundBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCreateSoundFromPCMBuffer(short nPlayer, WAVEFORMATEX_DLL dllFormat, IntPtr pBuffer, int nBufferLength, bool bRoundBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsAdd(short nPlayer, string strCuePointName, int nCuePointPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsEnable(short nPlayer, string strCuePointName, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCuePointsGetCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCuePointsGetNameByPos(short nPlayer, int nIndex, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCuePointsGetPos(short nPlayer, string strCuePointName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsIsEnabled(short nPlayer, string strCuePointName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsLoadFromBuffer(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsLoadFromFile(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsRemove(short nPlayer, string strCuePointName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsSaveToBuffer(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsSaveToBufferGetLength(short nPlayer, ref int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsSaveToFile(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCuePointsSetPos(short nPlayer, string strCuePointName, int nCuePointPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djDotNetExit();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDotNetGetMaxPlayers();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djDotNetInit(string szTrustedMarket);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djEnableAutoEqualiz(bool bEnableAutoEqualiz);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djEnableCdMonitor(bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djEnableCdTracksPrebuff(bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEnableDcOffsetRemovalOnPlayer(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djEnableFloatingPointQuality(bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEnableHwMixing(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djEnableInternalEncoders(bool bValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEnableLoop(short nPlayer, int nFromPosition, int nToPosition, int nLoopCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEnableNormalizationOnPlayer(short nPlayer, bool bEnable, float fTargetLevelPerc, float fBelowLevelPerc, float fAboveLevelPerc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djExportSoundToWav(short nPlayer, string strPathname, int nStartPosInMs, int nFinalPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFfdShowDecoderGet(string strVideoFormat, ref short nDecoder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFfdShowDecoderSet(string strVideoFormat, short nDecoder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djFfdShowIsAvailable();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFilterApply(short nPlayer, short nFilterName, short nFilterType, float fFrequency1, float fFrequency2, float nF, float fTransitionTime);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFilterReset(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFilterVocalRemoverApply(short nPlayer, short nVoiceAttenuation, short nSoundGain, int nCutoffFrequency);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFilterVocalRemoverReset(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djForceSpeakersAssignment(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djForwardSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djFreeMemoryExportedWav(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetBassModule(short nModule, ref int hModule);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetBassStream(short nPlayer, ref int hStream);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCdCoverPictureFileDotNet(short nCdDriveIndex, short nCoverSize, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCdCoverPictureURLDotNet(short nCdDriveIndex, short nCoverSize, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCdDriveDescDotNet(short nDriveIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCdDriveLetterDotNet(short nDriveIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetCdDrivesCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCdIdentificationDotNet(short nDriveIndex, short nIdentType, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetCdNumTracks(short nDriveIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetCdStatus(short nDriveIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetCdTrackDuration(short nDriveIndex, short nTrackIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCdTrackPathnameDotNet(short nDriveIndex, short nTrackIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetConfigFaderDisplay(short nFaderIndex, [In, Out] FADER_DISPLAY_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetConfigOscilloscope(short nPlayer, [In, Out] OSCILL_PARAMS_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetConfigSpectrum(short nPlayer, [In, Out] SPECTR_PARAMS_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetConfigVuMeter(short nPlayer, [In, Out] VU_PARAMS_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetConfigWaveform(short nPlayer, [In, Out] WAVEFORM_DISPLAY_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern float djGetCurrentPercentage(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetCurrentPos(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetCurrentPosRatio(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCurrentPosRatioString(short nPlayer, bool bShowHour, bool bShowMs, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetCurrentPosString(short nPlayer, bool bShowHour, bool bShowMs, [In, Out] char[] pBuffer, uint pBuffer2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEAXEffectParameters([In, Out] EAX_PARAMS_DESC eaxDesc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEAXEffectWetDryMix(short nPlayer, ref float fWetDryMixRatio);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodeModeDescDotNet(int nValue, short nEncodeModeIndex, [In, Out] char[] str_result, int nValue2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodeModesCount(int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingMp3Bitrate(short nInputDevice, short nFormatIndex, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingMp3BitrateEx(int nFrequency, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingMp3BitratesCount(short nInputDevice, short nFormatIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingMp3BitratesCountEx(int nFrequency);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaBitrateEx(int nFrequency, short nChannels, short nIndexBitrate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaBitratesCountEx(int nFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetFaderConfigDotNet(short nFaderIndex, [In, Out] FADER_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetFadersCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetFileNumericInfo(short nPlayer, int nCommand);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetFileStringInfoDotNet(short nPlayer, int nCommand, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetFileTagField(short nPlayer, short nField, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetFileType(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetFirstFreePlayerPos(short nTotalPlayers);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetFormattedSoundDurationForMix(short nPlayer, [In, Out] char[] pBuffer, uint pBuffer2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetFormattedSoundFileDuration(string strPathname, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetFormattedSoundOriginalDuration(short nPlayer, [In, Out] char[] pBuffer, uint pBuffer2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetFormattedTimeFloat(double fTimeInMs, [In, Out] char[] pBuffer, int pBuffer2, bool bShowHour, bool bShowMs, string strHourSeparator, string strMsSeparator, short nNumberOfMsDigits);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetForwRewGranularity(short nPlayer, ref float fGranularity);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetInitInfo(int nValue, string strValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djGetInternetBufferLength(ref int nBufferlengthInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetLastError();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetLoadedSoundFileDotNet(short nPlayer, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetMixerDescDotNet(short nMixerIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetMixersCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetMp3BitrateType(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetMp3Tag2DataDotNet(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetMp3Tag2DataDotNet(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetMp3Tag2Size(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetOutputDescDotNet(short nOutputIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetOutputDevice(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetOutputDeviceDriverType(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetOutputDeviceLatency(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetOutputDeviceMinBufferLength(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetOutputsCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetOutputSpeaker(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetOutputSpeakersConfig(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetOutputSpeakersCount(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetOutputUniqueIDDotNet(short nOutputIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetPlayerBalanceFloat(short nPlayer, ref float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetPlayerSpeakersCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern float djGetPlayerVolumeDS(short nPlayer, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetPlayerVolumeEx(short nPlayer, ref float fValue, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetSampleRate(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetSoundDurationForMix(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetSoundFileDuration(string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetSoundLyrics(short nPlayer, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetSoundOriginalDuration(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetSpectrumTable(short nPlayer, [In, Out] short[] tableValues, uint nTableLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetSpectrumTable(short nPlayer, IntPtr tableValues, uint nTableLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetStatus(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djGetTagStringDotNet(short nPlayer, short nTagType, short nStringIndex, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.LPWStr)]
+        private static extern string djGetVersion();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetWavChunkBinaryInfoDotNet(short nPlayer, short nInfoField, [In, Out] byte[] pBuffer, uint nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetWavChunkBinaryInfoDotNet(short nPlayer, short nInfoField, IntPtr pBuffer, uint nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetWavChunkNumericInfo(short nPlayer, short nInfoField);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetWavChunkStringInfoDotNet(short nPlayer, short nInfoField, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djInitDriverType(short nDriverType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djInitOutputsEx(int nValue, int nValue2, short nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djInternetSettingsGet(short nSetting, ref int nSettingValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djInternetSettingsSet(short nSetting, int nSettingValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djIsDirectShowLoadedFile(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djIsDX8Available(int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djIsEaxAvailable(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djIsEaxAvailableOnOutput(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djIsFromInternet(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djIsHwMixingSupported(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djIsShoutcast(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djIsTagAvailable(short nPlayer, short nTagType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djIsWavChunkAvailable(short nPlayer, string strChunkId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djIsWmaAvailable();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSound(short nPlayer, string strPathname, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundForMixing(short nPlayer, string strPathname, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemory(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemoryForMixing(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemorySync(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemorySync(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemorySyncForMixing(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundFromMemorySyncForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundSync(short nPlayer, string strPathname, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadEncryptedSoundSyncForMixing(short nPlayer, string strPathname, string strDecriptionKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadInternetStream(short nPlayer, string strURL);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadInternetStreamWithFormat(short nPlayer, string strURL, short nFormat);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSound(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFast(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFastForMixing(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFastFromMemory(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFastFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFastFromMemoryForMixing(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFastFromMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFastFromZipW(short nPlayer, string strZipPathname, string szPassword, string szEntryName, bool bEnableMixingFeatures, bool bFailOnLowMemory);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundForMixing(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromEditingSession(short nPlayer, int hWndEditorCtrl);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromMemory(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromMemoryForMixing(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromMemorySync(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength, bool bEnableMixingFeatures);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromMemorySync(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bEnableMixingFeatures);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromRawFile(short nPlayer, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromRawFileForMixing(short nPlayer, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromRawMemory(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromRawMemory(short nPlayer, IntPtr pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromRawMemoryForMixing(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromRawMemoryForMixing(short nPlayer, IntPtr pBuffer, int nBufferLength, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromRecordingSession(short nPlayer, int hWndRecorderCtrl);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromUrl(short nPlayer, string strURL, short nFormat, int nOffsetInSizePerc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromZipSyncW(short nPlayer, string strZipPathname, string szPassword, string szEntryName, bool bEnableMixingFeatures, bool bFailOnLowMemory);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundFromZipW(short nPlayer, string strZipPathname, string szPassword, string szEntryName, bool bEnableMixingFeatures, bool bFailOnLowMemory);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundInMono(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundInMonoFast(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundInMonoFastForMixing(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundInMonoForMixing(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundSync(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadSoundSyncForMixing(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLoadTrackFromCdForMixing(short nPlayer, short nDriveIndex, short nTrackIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djLrcFileIdTagGet(short nPlayer, short nTagType, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djLrcFileTimeEnhancedTagsGetAt(short nPlayer, int nIndex, [In, Out] char[] pBuffer, int nSize, ref int nPosition, ref int nDuration);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djLrcFileTimeEnhancedTagsGetCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djLrcFileTimeTagsGetAt(short nPlayer, int nIndex, [In, Out] char[] pBuffer, int nSize, ref int nPosition);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djLrcFileTimeTagsGetCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLrcLoadFile(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djLrcNotificationsEnableGet();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djLrcNotificationsEnableSet(bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djLrcNotificationsTimingsGet(ref int nAdvanceTimeFullLine, ref int nRealTimeCompensation);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djLrcNotificationsTimingsSet(int nAdvanceTimeFullLine, int nRealTimeCompensation);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djMediaFileDecoderRemove(short idMediaFileDecoder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMixerMuteGet(short nIndex, short nComponentType, ref bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMixerMuteSet(short nIndex, short nComponentType, bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMixerVolumeGet(short nIndex, short nComponentType, ref int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMixerVolumeSet(short nIndex, short nComponentType, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djOutputDisconnectSyncEnable(short nOutputIndex, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPauseSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPerformActionOnCd(short nDriveIndex, short nAction);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayerVolumeIsSliding(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListAddItem(short nPlayer, string strPathname, short nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListAddItemEx(short nPlayer, string strPathname, short nIndex, short nItemType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListAddItemWithTag(short nPlayer, string strPathname, short nIndex, string strTag);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListCurrIndexGet(short nPlayer, ref short nIndex1);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListExecAt(short nPlayer, short nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListExecNext(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListExecOrderTableGet(short nPlayer, [In, Out] short[] tableValues, short nTableLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListExecOrderTableGet(short nPlayer, IntPtr tableValues, short nTableLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListExecPrev(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListExecute(short nPlayer, short bFromBegin);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListGetCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djPlayListGetItemStringDotNet(short nPlayer, short nItemIndex, short nString, [In, Out] char[] pBuffer, uint pBuffer2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListGetItemStringDotNetW(short nPlayer, short nItemIndex, short nString, [In, Out] char[] pBuffer, uint pBuffer2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListGetNextIndex(short nPlayer, ref short nIndex1);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemCuePointAdd(short nPlayer, short nItemIndex, string strCuePointName, short nPositionUnit, float fPosition);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemCuePointCountGet(short nPlayer, short nItemIndex, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemCuePointGet(short nPlayer, short nItemIndex, short nCuePointIndex, [In, Out] char[] pBuffer, ref int nBuffLen, short nPositionUnit, ref float fPosition);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemCuePointRemove(short nPlayer, short nItemIndex, string strCuePointName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemVolAutomGetMixPos(short nPlayer, short nItemIndex, short nPositionUnit, ref float fStartPos, ref float fMixPos, ref float fEndPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemVolAutomPointAdd(short nPlayer, short nItemIndex, string strVolumePointName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemVolAutomPointCountGet(short nPlayer, short nItemIndex, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemVolAutomPointModify(short nPlayer, short nItemIndex, string strVolumePointName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djPlayListItemVolAutomPointNameGet(short nPlayer, short nItemIndex, short nPointIndex, [In, Out] char[] pBuffer, ref int nBuffLen);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemVolAutomPointParamsGet(short nPlayer, short nItemIndex, string strVolumePointName, short nPositionUnit, ref float fPosition, short nVolumeScaleType, ref float fVolumeLevel, ref short nTmpCurve, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemVolAutomPointRemove(short nPlayer, short nItemIndex, string strVolumePointName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListItemVolAutomSetMixPos(short nPlayer, short nItemIndex, short nPositionUnit, float fStartPos, float fMixPos, float fEndPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListLoad(short nPlayer, string strPathname, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListLoadFromCd(short nPlayer, short nDrive);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListLoadSync(short nPlayer, string strPathname, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListMoveItem(short nPlayer, short nOldIndex, short nNewIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListRemoveItem(short nPlayer, short nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListSave(short nPlayer, string strPathname, short nFormat);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListSaveAutomation(short nPlayer, string strPathname, short nPosUnit, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djPlayListSetForMixing(short nPlayer, bool bValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListSetLoop(short nPlayer, bool bLoop);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djPlayListSetMode(short nPlayer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListSetNextIndex(short nPlayer, short nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListSetShuffle(short nPlayer, bool bShuffle);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlayListStop(short nPlayer, short bStopCurrSound);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlaySound(short nPlayer, bool bValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlaySoundFromRecorderEx(short nPlayer, int hWndRecorderCtrl, bool bMono, short nInputDevice, short nInputChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlaySoundFromTo(short nPlayer, int nFromPosition, int nToPosition, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlaySoundFromToMoveEnd(short nPlayer, int nToPosition);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djRemoveAllocatedPlayers(short nPlayer, short nPlayersCreated);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRemoveLoop(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRequestSoundLyrics(short nPlayer, string strArtist, string strTitle);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djRequestSoundLyricsSync(string strArtist, string strTitle, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djRequestUniqueIdInPlaceOfHwndCtrl(short nPlayerID, ref IntPtr hCtrlHandle);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djResetEngineDotNet(string strActivationFilename);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djResizeFeedback(short nPlayer, short nType, uint nWidth, uint nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djResumeSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djRewindSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSeekSound(short nPlayer, uint nOffset);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSeekSoundDouble(short nPlayer, double fAmount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetAutomaticBPM(bool bAutoBPM);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetAutomaticSilenceDetection(short nAutomatic, int nThresholdInitial, int nThresholdFinal);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetBufferLength(short nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetCheckOutputDevicesLatency(bool bCheckOutputDevicesLatency);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetConfigFaderDisplay(short nPlayer, [In, Out] FADER_DISPLAY_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetConfigOscilloscope(short nPlayer, [In, Out] OSCILL_PARAMS_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetConfigSpectrum(short nPlayer, [In, Out] SPECTR_PARAMS_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetConfigVuMeter(short nPlayer, [In, Out] VU_PARAMS_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetConfigWaveform(short nPlayer, [In, Out] WAVEFORM_DISPLAY_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetDirectSoundBufferUpdateTiming(short nBufferUpdateTime);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetEAXEffect(short nPlayer, short nEffect);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetEAXEffectParameters([In, Out] EAX_PARAMS_DESC eaxDesc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetEAXEffectPresets(short nOutputIndex, short nEffect);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetEAXEffectWetDryMix(short nPlayer, float fWetDryMixRatio);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetFaderConfig(short nFader, [In, Out] FADER_DESC config);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetFeedbackBackPictureFromFile(short nPlayer, short nFeedbackType, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetFeedbackBackPictureFromHandle(short nPlayer, short nFeedbackType, int hBitmap);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetFeedbackHwnd(short nPlayer, short nType, int hWndTarget);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetForwRewGranularity(short nPlayer, float fGranularity);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetInternetBufferLength(int nBufferlengthInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetMiscEncodingModes(short nPlayer, [In, Out] ENCODING_MODES_DESC modesDesc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetNetAgent(string strNetAgent);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetOutputSpeakersConfig(short nOutputIndex, short nNewConfig);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djSetPlayerBalanceFloat(short nPlayer, float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djSetPlayerVolume(short nPlayer, float fValue, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djSetPlayerVolumeDS(short nPlayer, float fValue, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetProxyConfiguration(bool bUseProxy, string strHost, int nPort, string strUsername, string strPassword);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetRewindOnEOF(short nPlayer, bool bRewind);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetRewindOnStop(short nPlayerID, bool bValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetRwForwGranularity(short nPlayerID, short nFwRewGranularity);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetRwForwGranularityType(short nPlayerID, short nFwRewGranularityType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetSampleRate(short nPlayer, int nSampleRate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetScaleUnits(short nPlayerID, short nPosUnits);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetSlideVolumeTimeOnSeekOps(short nPlayer, int nSlideTime);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetSmoothingTimeLength(short nPlayerID, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetSmoothingVolumeCurve(short nPlayer, short nFadeIn, int nSlideDuration, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetSmoothingVolumeCurveDes(short nPlayer, short nFadeIn, int nSlideDuration, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSetSoundsDir(short nPlayerID, string strSoundDir);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetSpectrumNumberOfBands(short nPlayer, short nBands);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSetTotalPCMSize(short nPlayer, int nTotalSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djShowFeedback(short nFaderID, short nType, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSilenceDetectionEnable(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSilenceDetectionParamsSet(short nPlayer, int nSilenceThreshold, int nSilenceMinLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSlidePlayerVolume(short nPlayer, int nSlideDuration, float fVolumeTarget, short nScaleType, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSlidePlayerVolumeDes(short nPlayer, int nSlideDuration, float fVolumeTarget, short nScaleType, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundDirectionEnable(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundDirectionGet(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundDirectionSet(short nPlayer, short nDirection);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundDurationGet(short nPlayer, ref double fDuration, bool bKeepCountOfRateChange);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundDurationStringGet(short nPlayer, bool bShowHour, bool bShowMs, string strHourSeparator, string strMsSeparator, short nNumberOfMsDigits, bool bKeepCountOfRateChange, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundPositionGet(short nPlayer, ref double fPosition, bool bKeepCountOfRateChange);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundPositionStringGet(short nPlayer, bool bShowHour, bool bShowMs, string strHourSeparator, string strMsSeparator, short nNumberOfMsDigits, bool bKeepCountOfRateChange, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSpectrumEnhGetGeneralSettings(short nPlayer, ref SPECTR_ENH_GENERAL_SETTINGS_DLL dllSettings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSpectrumEnhGetRulersSettings(short nPlayer, ref SPECTR_ENH_RULERS_SETTINGS_DLL dllSettings, ref ADJ_LOGFONT_DLL logFont, [In, Out] char[] strLogFontName, ref int nLogFontNameLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSpectrumEnhGetWaveSettings(short nPlayer, ref SPECTR_ENH_WAVE_SETTINGS_DLL dllSettings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSpectrumEnhMove(short nPlayer, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSpectrumEnhSetGeneralSettings(short nPlayer, ref SPECTR_ENH_GENERAL_SETTINGS_DLL dllSettings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSpectrumEnhSetRulersSettings(short nPlayer, ref SPECTR_ENH_RULERS_SETTINGS_DLL dllSettings, int hFont);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSpectrumEnhSetWaveSettings(short nPlayer, ref SPECTR_ENH_WAVE_SETTINGS_DLL dllSettings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSpectrumUseLogarithmicGet(short nPlayer, ref bool logarithmic);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djSpectrumUseLogarithmicSet(short nPlayer, bool bUseUseLogarithmic);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djStopRealTimeClock();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStopSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStopSoundFromRecorder(short nPlayer, int hWndRecorderCtrl);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djStreamCloneAdd(short nPlayer, short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamCloneOutputDeviceSet(short nPlayer, int nUniqueId, short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamCloneOutputSpeakerSet(short nPlayer, int nUniqueId, short nSpeaker);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamCloneRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamMixerCreate(int nValue, short nOutput, int nFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamMixerCreateWithSurround(int nHandle, short nOutput, int nFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamMixerGetIdFromOutput(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamMixerPlayerAdd(short nStreamMixerID, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamMixerPlayerAddToChannel(short nStreamMixerID, short nPlayer, short nSpeaker);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamMixerPlayerRemove(short nStreamMixerID, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamPeakLevelsGet(short nPlayer, IntPtr pointer, int nLengthInMs, bool bRms, bool bStereo, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamQueueBufferedDataGet(short nPlayer, ref int nDataLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamQueueCreate(short nPlayer, int nFrequency, short nChannels, short nBitsPerSample);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamQueuePushData(short nPlayer, [In, Out] byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djStreamQueuePushData(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSwapOutputSpeakers(short nPlayer, short nPlayer2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSwapSpeakersRearAndCenter(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTriggersAdd(short nPlayer, int nTriggerID, int nTriggerPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTriggersAddPerc(short nPlayer, int nTriggerID, float fTriggerPosPerc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTriggersEnable(short nPlayer, int nTriggerID, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djTriggersGetCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djTriggersGetPos(short nPlayer, int nTriggerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern float djTriggersGetPosPerc(short nPlayer, int nTriggerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTriggersIsEnabled(short nPlayer, int nTriggerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTriggersRemove(short nPlayer, int nTriggerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTriggersSetPos(short nPlayer, int nTriggerID, int nTriggerPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTriggersSetPosPerc(short nPlayer, int nTriggerID, float fTriggerPosPerc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djUseDspVolumePlayer(short i, bool bEnableMixingFeatures);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAutoLoadEnable(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djVideoFiltersBlacklistDisable(bool bDisable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFiltersBlacklistItemAdd(string strCLSID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFiltersBlacklistItemRemove(string strCLSID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFiltersBlacklistReset();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVSTCreateMidiInstrument(short nPlayer, string strPathname, int nFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTEditorGetInfo(short nPlayer, int nIdVST, ref VstEditorInfo_DLL tmp);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTEditorMove(short nPlayer, int nIdVST, int leftPos, int topPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTEditorShow(short nPlayer, int nIdVST, bool bShow, int hWndParent, int leftPos, int topPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVSTEffectLoad(short nPlayer, string strPathname, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTEnable(short nPlayer, int nIdVST, bool bEnable, int nPriority);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTFlush(short nPlayer, int nIdVST);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTFree(int nIdVST);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTFreeMidiInstrument(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTGetInfo(short nPlayer, int nIdVST, ref VstEffectInfo_DLL tmp);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVSTGetInfoStringDotNet(short nPlayer, int nIdVST, short nInfo, [In, Out] char[] strValue, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTGetType(int nIdVST, ref int nTypeInt);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTInstrumentEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTInstrumentEventRawApply(short nPlayer, byte nByte0, byte nByte1, byte nByte2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTInstrumentEventSysExRawApply(short nPlayer, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTInstrumentEventSysExRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTInstrumentStreamEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVSTLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramGetCurrent(short nPlayer, int nIdVST);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVSTProgramNameGetDotNet(short nPlayer, int nIdVST, short nProgramIndex, [In, Out] char[] strValue, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramNameSet(short nPlayer, int nIdVST, short nProgramIndex, string strName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramParamGetDefaultValue(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, ref float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVSTProgramParamGetInfoDotNet(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, short nInfo, [In, Out] char[] strValue, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramParamGetValue(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, ref float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramParamSetValue(short nPlayer, int nIdVST, short nProgramIndex, short nParamIndex, float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramParamsGetCount(short nPlayer, int nIdVST, short nProgramIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramSetCurrent(short nPlayer, int nIdVST, short nProgramIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVSTProgramsGetCount(short nPlayer, int nIdVST);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVuMeterKeepCountOfVolume(short nPlayer, bool bKeepCountOfVolume);
+    }
+}

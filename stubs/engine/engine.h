@@ -1,0 +1,70 @@
+/*
+ * Stand-in for the native audio engine behind JalteBex.DJx64 (libdjengine64.so).
+ * It is not the real engine: it does no audio, video or network I/O. It keeps what
+ * it is told (players, loaded files, settings), answers from that and from the input
+ * (a WAV file's header gives its format and duration; a position advances with the
+ * clock while a player plays) and fires the events its callers wait for from its own
+ * thread, never while holding its lock.
+ */
+#ifndef ENGINE_H
+#define ENGINE_H
+
+#include <stdint.h>
+#include <pthread.h>
+
+typedef uint16_t wchar16;
+
+#define MAX_PLAYERS 64
+
+/* enumErrorCodes */
+#define ERR_NOERROR               0
+#define ERR_INDEX_ARGUMENT       -3
+#define ERR_CANNOT_LOAD_FILE    -10
+#define ERR_NO_SOUND_LOADED     -11
+
+/* enumPlayerEvents */
+#define EV_PLAYER_LOADED          1
+#define EV_TRACK_STARTED          2
+#define EV_TRACK_PAUSED           3
+#define EV_TRACK_RESUMED          4
+#define EV_SOUND_STOPPED          5
+#define EV_TRACK_ENDED            6
+
+/* enumPlayerStatus */
+#define STATUS_NOT_LOADED         0
+#define STATUS_STOPPED            1
+#define STATUS_PLAYING            2
+#define STATUS_PAUSED             3
+
+typedef struct
+{
+    int     allocated;
+    int     output;
+    int     loaded;
+    char    path[4096];
+    int     format_tag, channels, frequency, bits, block_align, byte_rate;
+    double  duration_ms;
+    int     status;
+    double  pos_ms;          /* position when the clock was last read */
+    double  started_at;      /* clock when playing began or resumed */
+    int     rewind_on_stop;
+    int     loop;
+    float   volume;
+} player_t;
+
+extern pthread_mutex_t g_lock;
+extern player_t g_players[MAX_PLAYERS];
+
+double  now_ms(void);
+int     valid_player(int nPlayer);
+double  player_pos(player_t *p);             /* call under g_lock */
+void    post_player_event(int nPlayer, int nEvent, int nData1, int nData2, float fData3, const wchar16 *text);
+typedef void (*tick_hook_t)(void);           /* called from the event thread, without g_lock */
+void    add_tick_hook(tick_hook_t hook);
+
+char   *w_to_utf8(const wchar16 *s);          /* malloc'd */
+int     utf8_to_w(const char *s, wchar16 *buf, int len);
+int     wav_read_header(const char *path, player_t *p);
+void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len);
+
+#endif
