@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
-# Builds the whole solution (the stand-ins under stubs/ included) and runs the tests under Mono.
+# Builds the whole solution (the stand-ins under stubs/ included) and runs every test project under Mono.
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build AudioDjStudioApi.slnx -nologo -v q
-out=tests/AudioDjStudioApi.Tests/bin/Debug/net48
-MONO_IOMAP=all xvfb-run -a mono "$out/xunit/xunit.console.exe" "$out/AudioDjStudioApi.Tests.dll" -noshadow
+runner=tests/AudioDjStudioApi.Tests/bin/Debug/net48/xunit/xunit.console.exe
+MONO_IOMAP=all xvfb-run -a mono "$runner" tests/*.Tests/bin/Debug/net48/*.Tests.dll -noshadow

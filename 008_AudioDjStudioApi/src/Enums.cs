@@ -588,6 +588,8 @@ namespace AudioDjStudioApi
 
     public enum enumVolumeScales
     {
+        VOLUME_SCALE_LINEAR = 0,
+        VOLUME_SCALE_PERCENTAGE = 1
     }
 
     public enum enumVstInfo

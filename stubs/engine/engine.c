@@ -18,6 +18,8 @@ typedef struct event_s
     float    data3;
     wchar16 *text;
     int      length;
+    void   (*run)(void *);
+    void    *arg;
 } event_t;
 
 typedef struct { int first, total; players_cb_t fn; } players_reg_t;
@@ -152,6 +154,23 @@ void format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len)
 
 /* ---- events ---- */
 
+static void enqueue(event_t *e)
+{
+    pthread_mutex_lock(&g_lock);
+    if (g_tail) g_tail->next = e; else g_head = e;
+    g_tail = e;
+    pthread_cond_signal(&g_wake);
+    pthread_mutex_unlock(&g_lock);
+}
+
+void post_task(void (*run)(void *), void *arg)
+{
+    event_t *e = calloc(1, sizeof *e);
+    e->run = run;
+    e->arg = arg;
+    enqueue(e);
+}
+
 void post_player_event(int nPlayer, int nEvent, int nData1, int nData2, float fData3, const wchar16 *text)
 {
     event_t *e = calloc(1, sizeof *e);
@@ -162,11 +181,7 @@ void post_player_event(int nPlayer, int nEvent, int nData1, int nData2, float fD
         e->text = calloc(e->length + 1, sizeof(wchar16));
         memcpy(e->text, text, e->length * sizeof(wchar16));
     }
-    pthread_mutex_lock(&g_lock);
-    if (g_tail) g_tail->next = e; else g_head = e;
-    g_tail = e;
-    pthread_cond_signal(&g_wake);
-    pthread_mutex_unlock(&g_lock);
+    enqueue(e);
 }
 
 void add_tick_hook(tick_hook_t hook)
@@ -203,6 +218,11 @@ static void *deliver(void *arg)
 {
     delivery_t *d = arg;
     event_t *e = d->e;
+    if (e->run)
+    {
+        e->run(e->arg);
+        return NULL;
+    }
     for (int i = 0; i < d->nregs; i++)
         if (d->regs[i].fn && e->player >= d->regs[i].first && e->player < d->regs[i].first + d->regs[i].total)
             d->regs[i].fn(e->event, (int16_t)(e->player - d->regs[i].first), e->data1, e->data2, e->data3, e->text, e->length);

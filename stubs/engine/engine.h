@@ -59,6 +59,9 @@ double  now_ms(void);
 int     valid_player(int nPlayer);
 double  player_pos(player_t *p);             /* call under g_lock */
 void    post_player_event(int nPlayer, int nEvent, int nData1, int nData2, float fData3, const wchar16 *text);
+/* Runs run(arg) on the event thread, in order with the player events, without g_lock: for
+   callbacks other than the player events. run frees arg. */
+void    post_task(void (*run)(void *), void *arg);
 typedef void (*tick_hook_t)(void);           /* called from the event thread, without g_lock */
 void    add_tick_hook(tick_hook_t hook);
 
