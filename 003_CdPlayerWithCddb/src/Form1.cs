@@ -859,7 +859,7 @@ namespace CdPlayerWithCddb
 		private void trackBarVolume1_Scroll(object sender, System.EventArgs e)
 		{
 			// adjust volume to the bus that has been defined everywhere you want
-			m_audioAPI.StreamVolumeLevelSet((short)0, (short)trackBarVolume1.Value, AudioDjStudioApi.enumVolumeScales.VOLSCALE_PERCENT);
+			m_audioAPI.StreamVolumeLevelSet((short)0, (short)trackBarVolume1.Value, AudioDjStudioApi.enumVolumeScales.VOLUME_SCALE_PERCENTAGE);
 		}
 
 
@@ -891,14 +891,14 @@ namespace CdPlayerWithCddb
 			switch (nPlayerStatus)
 			{	
 				// if none playing, play the one selected in the list control
-				case enumPlayerStatus.PLAYER_STATUS_NONE_STARTED:
+				case enumPlayerStatus.PLAYER_STATUS_NOT_LOADED:
 				{
 					// Starting the selected track
 					m_currTrackIndex = (short) collection[0];
 					// List rows are zero-based and CD tracks are one-based, so row 0 loads track
 					// 1.
 					enumErrorCodes n = m_audioAPI.LoadTrackFromCd((short)0, (short)comboBoxCDPlayers.SelectedIndex, (short) (m_currTrackIndex +1));
-					if (n != enumErrorCodes.TAPISTDERR_SUCCESS)
+					if (n != enumErrorCodes.ERR_NOERROR)
 					{
 						if (n == enumErrorCodes.TAPISTDERR_CDDRIVE_BUSY)
 						{
@@ -923,7 +923,7 @@ namespace CdPlayerWithCddb
 				}
 
 				case enumPlayerStatus.PLAYER_STATUS_PLAYING:
-				case enumPlayerStatus.PLAYER_STATUS_STOPPING:
+				case enumPlayerStatus.PLAYER_STATUS_STOPPED:
 				{
 					m_audioAPI.CloseSound((short)0);
 					// The track cannot be switched while player 0 is busy, so it is closed here
@@ -947,7 +947,7 @@ namespace CdPlayerWithCddb
 			switch (nPlayerStatus)
 			{	
 				// nothing has been started, nothing to pause
-				case enumPlayerStatus.PLAYER_STATUS_NONE_STARTED:
+				case enumPlayerStatus.PLAYER_STATUS_NOT_LOADED:
 				{
 					break;
 				}
@@ -963,7 +963,7 @@ namespace CdPlayerWithCddb
 				}
 
 				// ...else set it in pause
-				case enumPlayerStatus.PLAYER_STATUS_STOPPING:
+				case enumPlayerStatus.PLAYER_STATUS_STOPPED:
 				// The default also covers PLAYER_STATUS_PLAYING.
 				default:
 				{
@@ -1067,7 +1067,7 @@ namespace CdPlayerWithCddb
 			{
 				labelPosition.Text = "0%";
 			}
-			m_audioAPI.ScaleUnits = enumScaleUnits.SCALEUNIT_NORMALIZEDSCALE;
+			m_audioAPI.ScaleUnits = enumScaleUnits.SCALE_MILLISECONDS;
 		}
 
 		/////////////////////////////////////////////////////////////////////////////////////

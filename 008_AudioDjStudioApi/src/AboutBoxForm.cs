@@ -21,8 +21,6 @@ namespace AudioDjStudioApi
             Assembly assembly = Assembly.GetExecutingAssembly();
             string strTitle = assembly.GetName().Name;
             string strVersion = FileVersionInfo.GetVersionInfo(assembly.Location).FileVersion;
-            if (string.IsNullOrEmpty(strVersion))
-                strVersion = assembly.GetName().Version.ToString();
 
             this.labelTitle = new Label();
             this.labelTitle.AutoSize = true;

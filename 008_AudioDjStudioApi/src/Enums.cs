@@ -60,14 +60,21 @@ namespace AudioDjStudioApi
 
     public enum enumCdActions
     {
+        CDACTION_OPEN_DOOR_SPINDLE = 0,
+        CDACTION_CLOSE_DOOR = 1
     }
 
     public enum enumCdCoverSizes
     {
+        CDPICTURE_SIZE_SMALL = 0
     }
 
     public enum enumCdDrivesEvents
     {
+        CDDRIVES_EVENT_STATUS_CHANGED = 0,
+        CDDRIVES_EVENT_SERVERS_LIST_AVAILABLE = 1,
+        CDDRIVES_EVENT_INFO_AVAILABLE = 2,
+        CDDRIVES_EVENT_COVER_AVAILABLE = 3
     }
 
     public enum enumCdIdCodes
@@ -80,10 +87,17 @@ namespace AudioDjStudioApi
 
     public enum enumCdStatus
     {
+        CDSTATUS_OK = 0,
+        CDSTATUS_NO_CD = 1,
+        CDSTATUS_DOOR_OPEN = 2
     }
 
     public enum enumCddbAlbumInfo
     {
+        CDDB_ALBUM_INFO_ARTIST = 0,
+        CDDB_ALBUM_INFO_TITLE = 1,
+        CDDB_ALBUM_INFO_GENRE = 2,
+        CDDB_ALBUM_INFO_YEAR = 3
     }
 
     public enum enumChannelMasks
@@ -180,6 +194,8 @@ namespace AudioDjStudioApi
     public enum enumErrorCodes
     {
         ERR_INVALID_WINDOW = -78,
+        TAPISTDERR_CDDRIVE_BUSY = -21,
+        TAPISTDERR_CDDRIVE_NOTREADY = -20,
         ERR_VALUE_OUT_OF_RANGE = -5,
         ERR_ALREADY_INITIALIZED = -4,
         ERR_NOERROR = 0
@@ -294,6 +310,7 @@ namespace AudioDjStudioApi
 
     public enum enumGraphicBarOrientations
     {
+        enum_gb_orientation_vBottomUp = 2
     }
 
     public enum enumGraphicBarShapes
@@ -454,7 +471,20 @@ namespace AudioDjStudioApi
         PLAYER_EVENT_TRACK_PAUSED = 3,
         PLAYER_EVENT_TRACK_RESUMED = 4,
         AUDIOPLAYER_EVENT_SOUNDEVENT_STOP = 5,
-        PLAYER_EVENT_TRACK_ENDED = 6
+        PLAYER_EVENT_TRACK_ENDED = 6,
+        PLAYER_EVENT_TRACK_CAN_BE_UNLOADED = 10,
+        PLAYER_EVENT_TRACK_REJECTED = 11,
+        PLAYER_EVENT_TRACK_PROGRESSION = 12,
+        PLAYER_EVENT_TRACK_TEXT_METADATA = 13,
+        PLAYER_EVENT_TRACK_SWITCHED_TO_ANOTHER = 14,
+        PLAYER_EVENT_STREAM_CONNECTING = 20,
+        PLAYER_EVENT_INTERNET_RADIOURL_LOADED = 21,
+        PLAYER_EVENT_STREAM_LOADED = 22,
+        PLAYER_EVENT_STREAM_BUFFERING_PROGRESS = 23,
+        PLAYER_EVENT_STREAM_BUFFERING = 24,
+        PLAYER_EVENT_STREAM_TAG_CONTENT = 25,
+        PLAYER_EVENT_STREAM_DOWNLOAD_COMPLETED = 26,
+        enPlayerEvent_StreamVUMeterProgress = 40
     }
 
     public enum enumPlayerSoundComposerTypes
@@ -466,7 +496,8 @@ namespace AudioDjStudioApi
         PLAYER_STATUS_NOT_LOADED = 0,
         PLAYER_STATUS_STOPPED = 1,
         PLAYER_STATUS_PLAYING = 2,
-        PLAYER_STATUS_PAUSED = 3
+        PLAYER_STATUS_PAUSED = 3,
+        PLAYER_STATUS_NOT_HANDLE_IN_USE = 20
     }
 
     public enum enumRAWEncodeModes
@@ -491,7 +522,8 @@ namespace AudioDjStudioApi
 
     public enum enumScaleUnits
     {
-        SCALE_MILLISECONDS = 0
+        SCALE_MILLISECONDS = 0,
+        SCALEUNIT_PERCENTTIME = 1
     }
 
     public enum enumSoundDirections
@@ -528,6 +560,7 @@ namespace AudioDjStudioApi
 
     public enum enumSpectrumEnhTypes
     {
+        enum_spectr_enh_waveform = 1
     }
 
     public enum enumSpectrumEnhWindowTypes
@@ -540,6 +573,8 @@ namespace AudioDjStudioApi
 
     public enum enumTagFields
     {
+        FILETAG_FIELD_TITLE = 0,
+        FILETAG_FIELD_ARTIST = 1
     }
 
     public enum enumTagId3Versions
@@ -548,6 +583,10 @@ namespace AudioDjStudioApi
 
     public enum enumTagTypes
     {
+        HTTPTAG_ICY = 0,
+        HTTPTAG_ICYTITLE = 1,
+        HTTPTAG_X_COUNTRY = 2,
+        HTTPTAG_X_LANGUAGE = 3
     }
 
     public enum enumTextAlignment

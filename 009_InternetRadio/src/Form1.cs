@@ -385,7 +385,7 @@ namespace InternetRadio
             switch (nEvent)
             {
                     // PAUSED
-                case enumPlayerEvents.PLAYER_EVENT_SOUND_PAUSED:
+                case enumPlayerEvents.PLAYER_EVENT_TRACK_PAUSED:
                     {
                         buttonPause.Text = "Play";
                         break;

@@ -129,6 +129,7 @@ int wav_read_header(const char *path, player_t *p)
         else if (!memcmp(c, "data", 4) && have_fmt && p->byte_rate > 0)
         {
             p->duration_ms = size * 1000.0 / p->byte_rate;
+            p->data_offset = ftell(f);
             fclose(f);
             return 0;
         }
@@ -199,7 +200,7 @@ static void check_ends(void)
     for (int i = 0; i < MAX_PLAYERS; i++)
     {
         player_t *p = &g_players[i];
-        if (p->allocated && p->status == STATUS_PLAYING && player_pos(p) >= p->duration_ms)
+        if (p->allocated && !p->stream && p->status == STATUS_PLAYING && player_pos(p) >= p->duration_ms)
         {
             p->started_at = now_ms();
             p->pos_ms = 0;
@@ -375,9 +376,25 @@ void djStopRealTimeClock(void) {}
 void djSetSoundsDir(int16_t nPlayer, const wchar16 *dir) { (void)nPlayer; (void)dir; }
 void djSetRwForwGranularityType(int16_t nPlayer, int16_t n) { (void)nPlayer; (void)n; }
 void djSetRwForwGranularity(int16_t nPlayer, int16_t n) { (void)nPlayer; (void)n; }
-void djSetScaleUnits(int16_t nPlayer, int16_t n) { (void)nPlayer; (void)n; }
 void djSetSmoothingTimeLength(int16_t nPlayer, int n) { (void)nPlayer; (void)n; }
 int16_t djCreateFeedback(int16_t nPlayer, int nType, int hWnd) { (void)nPlayer; (void)nType; (void)hWnd; return 0; }
+int16_t djShowFeedback(int16_t nPlayer, int16_t nType, int bShow) { (void)nPlayer; (void)nType; (void)bShow; return 0; }
+
+void djSetScaleUnits(int16_t nPlayer, int16_t n)
+{
+    pthread_mutex_lock(&g_lock);
+    if (valid_player(nPlayer)) g_players[nPlayer].scale_units = n;
+    pthread_mutex_unlock(&g_lock);
+}
+
+int16_t djSetForwRewGranularity(int16_t nPlayer, float fGranularity)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    if (r == 0) g_players[nPlayer].fwrew_ms = fGranularity;
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
 
 void djSetRewindOnStop(int16_t nPlayer, int bRewind)
 {
@@ -418,6 +435,8 @@ static int16_t load_sound(int16_t nPlayer, const wchar16 *strPathname)
         p->format_tag = info.format_tag; p->channels = info.channels; p->frequency = info.frequency;
         p->bits = info.bits; p->block_align = info.block_align; p->byte_rate = info.byte_rate;
         p->duration_ms = info.duration_ms;
+        p->data_offset = info.data_offset;
+        p->stream = 0;
         p->loaded = 1;
         p->status = STATUS_STOPPED;
         p->pos_ms = 0;
@@ -462,14 +481,45 @@ static int16_t change_status(int16_t nPlayer, int from, int to, int nEvent)
         p->status = to;
         if (to == STATUS_STOPPED && p->rewind_on_stop) p->pos_ms = 0;
     }
+    int download_ended = changed && to == STATUS_STOPPED && p->stream;
     pthread_mutex_unlock(&g_lock);
     if (changed) post_player_event(nPlayer, nEvent, 0, 0, 0, NULL);
+    if (download_ended) post_player_event(nPlayer, EV_STREAM_DOWNLOAD_COMPLETED, 0, 0, 0, NULL);
     return ERR_NOERROR;
 }
 
 int16_t djPauseSound(int16_t nPlayer) { return change_status(nPlayer, STATUS_PLAYING, STATUS_PAUSED, EV_TRACK_PAUSED); }
 int16_t djResumeSound(int16_t nPlayer) { return change_status(nPlayer, STATUS_PAUSED, STATUS_PLAYING, EV_TRACK_RESUMED); }
 int16_t djStopSound(int16_t nPlayer) { return change_status(nPlayer, -1, STATUS_STOPPED, EV_SOUND_STOPPED); }
+
+/* Unloads the player's sound. */
+int16_t djCloseSound(int16_t nPlayer)
+{
+    pthread_mutex_lock(&g_lock);
+    if (!valid_player(nPlayer)) { pthread_mutex_unlock(&g_lock); return ERR_INDEX_ARGUMENT; }
+    g_players[nPlayer].loaded = 0;
+    g_players[nPlayer].status = STATUS_NOT_LOADED;
+    g_players[nPlayer].pos_ms = 0;
+    pthread_mutex_unlock(&g_lock);
+    return ERR_NOERROR;
+}
+
+/* Moves the position by the rewind/forward step, within the sound. */
+static int16_t step_pos(int16_t nPlayer, int sign)
+{
+    pthread_mutex_lock(&g_lock);
+    if (!valid_player(nPlayer)) { pthread_mutex_unlock(&g_lock); return ERR_INDEX_ARGUMENT; }
+    player_t *p = &g_players[nPlayer];
+    if (!p->loaded) { pthread_mutex_unlock(&g_lock); return ERR_NO_SOUND_LOADED; }
+    double pos = player_pos(p) + sign * p->fwrew_ms;
+    p->pos_ms = pos < 0 ? 0 : pos > p->duration_ms ? p->duration_ms : pos;
+    p->started_at = now_ms();
+    pthread_mutex_unlock(&g_lock);
+    return ERR_NOERROR;
+}
+
+int16_t djRewindSound(int16_t nPlayer) { return step_pos(nPlayer, -1); }
+int16_t djForwardSound(int16_t nPlayer) { return step_pos(nPlayer, 1); }
 
 int16_t djSeekSound(int16_t nPlayer, uint32_t nOffset)
 {
@@ -503,6 +553,8 @@ int djGetCurrentPos(int16_t nPlayer)
 {
     pthread_mutex_lock(&g_lock);
     int d = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : !g_players[nPlayer].loaded ? ERR_NO_SOUND_LOADED : (int)player_pos(&g_players[nPlayer]);
+    if (d >= 0 && g_players[nPlayer].scale_units == SCALEUNIT_PERCENTTIME)
+        d = g_players[nPlayer].duration_ms > 0 ? (int)(d * 100.0 / g_players[nPlayer].duration_ms) : 0;
     pthread_mutex_unlock(&g_lock);
     return d;
 }
@@ -521,6 +573,24 @@ uint32_t djGetFormattedSoundDurationForMix(int16_t nPlayer, wchar16 *pBuffer, ui
     if (d < 0) return (uint32_t)d;
     format_time(d, 0, 1, pBuffer, nLength);
     return 0;
+}
+
+/* A time in ms as [hh<sep>]mm<sep>ss[<ms sep>fraction of nNumberOfMsDigits digits]; hours go into the
+   minutes when not shown. A negative time is an error code, not a time: it is refused. */
+int djGetFormattedTimeFloat(double fTimeInMs, wchar16 *pBuffer, int nLength, int bShowHour, int bShowMs,
+                            const wchar16 *strHourSeparator, const wchar16 *strMsSeparator, int16_t nNumberOfMsDigits)
+{
+    if (fTimeInMs < 0) return ERR_VALUE_OUT_OF_RANGE;
+    char s[256], *hs = w_to_utf8(strHourSeparator), *ms = w_to_utf8(strMsSeparator);
+    long t = (long)fTimeInMs, h = t / 3600000, m = (t / 60000) % 60, sec = (t / 1000) % 60, frac = t % 1000;
+    int n = bShowHour ? snprintf(s, sizeof s, "%02ld%s%02ld%s%02ld", h, hs, m, hs, sec)
+                      : snprintf(s, sizeof s, "%02ld%s%02ld", m + h * 60, hs, sec);
+    for (int i = nNumberOfMsDigits; i < 3; i++) frac /= 10;
+    if (bShowMs) snprintf(s + n, sizeof s - n, "%s%0*ld", ms, (int)nNumberOfMsDigits, frac);
+    free(hs);
+    free(ms);
+    utf8_to_w(s, pBuffer, nLength);
+    return ERR_NOERROR;
 }
 
 int djSetPlayerVolume(int16_t nPlayer, float fValue, int16_t nScaleType)

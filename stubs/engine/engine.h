@@ -19,6 +19,7 @@ typedef uint16_t wchar16;
 /* enumErrorCodes */
 #define ERR_NOERROR               0
 #define ERR_INDEX_ARGUMENT       -3
+#define ERR_VALUE_OUT_OF_RANGE   -5
 #define ERR_CANNOT_LOAD_FILE    -10
 #define ERR_NO_SOUND_LOADED     -11
 
@@ -29,12 +30,16 @@ typedef uint16_t wchar16;
 #define EV_TRACK_RESUMED          4
 #define EV_SOUND_STOPPED          5
 #define EV_TRACK_ENDED            6
+#define EV_STREAM_DOWNLOAD_COMPLETED 26
 
 /* enumPlayerStatus */
 #define STATUS_NOT_LOADED         0
 #define STATUS_STOPPED            1
 #define STATUS_PLAYING            2
 #define STATUS_PAUSED             3
+
+/* enumScaleUnits */
+#define SCALEUNIT_PERCENTTIME     1
 
 typedef struct
 {
@@ -44,12 +49,16 @@ typedef struct
     char    path[4096];
     int     format_tag, channels, frequency, bits, block_align, byte_rate;
     double  duration_ms;
+    long    data_offset;     /* where the samples start in the file */
     int     status;
     double  pos_ms;          /* position when the clock was last read */
     double  started_at;      /* clock when playing began or resumed */
     int     rewind_on_stop;
     int     loop;
     float   volume;
+    int     scale_units;     /* unit of the position read back */
+    float   fwrew_ms;        /* step of rewind and forward */
+    int     stream;          /* an internet stream (radio.c): it has no end; stopping it ends its download */
 } player_t;
 
 extern pthread_mutex_t g_lock;

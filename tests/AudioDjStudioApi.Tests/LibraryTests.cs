@@ -23,6 +23,11 @@ namespace AudioDjStudioApi.Tests
 
         private void OnPlayerEvent(enumPlayerEvents nEvent, short nPlayerIndex, int nData1, int nData2, float fData3, IntPtr pBufferUnicode, int nBufferLength)
         {
+            // Only the events of loading and playing; level events come while playing.
+            if (nEvent > enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED)
+            {
+                return;
+            }
             lock (m_events)
             {
                 m_events.Add(nEvent);

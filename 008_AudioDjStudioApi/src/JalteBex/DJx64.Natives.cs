@@ -937,6 +937,42 @@ namespace JalteBex
         private static extern int djGetWavChunkStringInfoDotNet(short nPlayer, short nInfoField, [In, Out] char[] pBuffer, int nValue);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern IntPtr djGraphicBarCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarDestroy(IntPtr hWndGraphicBar);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarGetRange(IntPtr hWndGraphicBar, ref int nMinValue, ref int nMaxValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarGetSettings(IntPtr hWndGraphicBar, ref GRAPHIC_BAR_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarGetValue(IntPtr hWndGraphicBar, ref int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarMove(IntPtr hWndGraphicBar, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarRefresh(IntPtr hWndGraphicBar);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarSetFlatBorder(IntPtr hWndGraphicBar, int nWidth, int color);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarSetRange(IntPtr hWndGraphicBar, int nMinValue, int nMaxValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarSetSettings(IntPtr hWndGraphicBar, ref GRAPHIC_BAR_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarSetValue(IntPtr hWndGraphicBar, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarShow(IntPtr hWndGraphicBar, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djInitDriverType(short nDriverType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]

@@ -1345,6 +1345,54 @@ namespace JalteBex
         {
             return djGetWavChunkStringInfoDotNet(nPlayer, nInfoField, pBuffer, nValue);
         }
+        public IntPtr GraphicBarCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor)
+        {
+            return djGraphicBarCreate(hWndParent, nLeft, nTop, nWidth, nHeight, colorParentBackColor);
+        }
+        public short GraphicBarDestroy(IntPtr hWndGraphicBar)
+        {
+            return djGraphicBarDestroy(hWndGraphicBar);
+        }
+        public short GraphicBarGetRange(IntPtr hWndGraphicBar, ref int nMinValue, ref int nMaxValue)
+        {
+            return djGraphicBarGetRange(hWndGraphicBar, ref nMinValue, ref nMaxValue);
+        }
+        public short GraphicBarGetSettings(IntPtr hWndGraphicBar, ref GRAPHIC_BAR_SETTINGS_DLL settings)
+        {
+            return djGraphicBarGetSettings(hWndGraphicBar, ref settings);
+        }
+        public short GraphicBarGetValue(IntPtr hWndGraphicBar, ref int nValue)
+        {
+            return djGraphicBarGetValue(hWndGraphicBar, ref nValue);
+        }
+        public short GraphicBarMove(IntPtr hWndGraphicBar, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djGraphicBarMove(hWndGraphicBar, nLeft, nTop, nWidth, nHeight);
+        }
+        public short GraphicBarRefresh(IntPtr hWndGraphicBar)
+        {
+            return djGraphicBarRefresh(hWndGraphicBar);
+        }
+        public short GraphicBarSetFlatBorder(IntPtr hWndGraphicBar, int nWidth, int color)
+        {
+            return djGraphicBarSetFlatBorder(hWndGraphicBar, nWidth, color);
+        }
+        public short GraphicBarSetRange(IntPtr hWndGraphicBar, int nMinValue, int nMaxValue)
+        {
+            return djGraphicBarSetRange(hWndGraphicBar, nMinValue, nMaxValue);
+        }
+        public short GraphicBarSetSettings(IntPtr hWndGraphicBar, ref GRAPHIC_BAR_SETTINGS_DLL settings)
+        {
+            return djGraphicBarSetSettings(hWndGraphicBar, ref settings);
+        }
+        public short GraphicBarSetValue(IntPtr hWndGraphicBar, int nValue)
+        {
+            return djGraphicBarSetValue(hWndGraphicBar, nValue);
+        }
+        public short GraphicBarShow(IntPtr hWndGraphicBar, bool bShow)
+        {
+            return djGraphicBarShow(hWndGraphicBar, bShow);
+        }
         public short InitDriverType(short nDriverType)
         {
             return djInitDriverType(nDriverType);

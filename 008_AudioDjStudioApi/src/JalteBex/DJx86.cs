@@ -1239,6 +1239,54 @@ namespace JalteBex
         {
             return djGetWavChunkStringInfoDotNet(nPlayer, nInfoField, pBuffer, nValue);
         }
+        public IntPtr GraphicBarCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor)
+        {
+            return djGraphicBarCreate(hWndParent, nLeft, nTop, nWidth, nHeight, colorParentBackColor);
+        }
+        public short GraphicBarDestroy(IntPtr hWndGraphicBar)
+        {
+            return djGraphicBarDestroy(hWndGraphicBar);
+        }
+        public short GraphicBarGetRange(IntPtr hWndGraphicBar, ref int nMinValue, ref int nMaxValue)
+        {
+            return djGraphicBarGetRange(hWndGraphicBar, ref nMinValue, ref nMaxValue);
+        }
+        public short GraphicBarGetSettings(IntPtr hWndGraphicBar, ref GRAPHIC_BAR_SETTINGS_DLL settings)
+        {
+            return djGraphicBarGetSettings(hWndGraphicBar, ref settings);
+        }
+        public short GraphicBarGetValue(IntPtr hWndGraphicBar, ref int nValue)
+        {
+            return djGraphicBarGetValue(hWndGraphicBar, ref nValue);
+        }
+        public short GraphicBarMove(IntPtr hWndGraphicBar, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djGraphicBarMove(hWndGraphicBar, nLeft, nTop, nWidth, nHeight);
+        }
+        public short GraphicBarRefresh(IntPtr hWndGraphicBar)
+        {
+            return djGraphicBarRefresh(hWndGraphicBar);
+        }
+        public short GraphicBarSetFlatBorder(IntPtr hWndGraphicBar, int nWidth, int color)
+        {
+            return djGraphicBarSetFlatBorder(hWndGraphicBar, nWidth, color);
+        }
+        public short GraphicBarSetRange(IntPtr hWndGraphicBar, int nMinValue, int nMaxValue)
+        {
+            return djGraphicBarSetRange(hWndGraphicBar, nMinValue, nMaxValue);
+        }
+        public short GraphicBarSetSettings(IntPtr hWndGraphicBar, ref GRAPHIC_BAR_SETTINGS_DLL settings)
+        {
+            return djGraphicBarSetSettings(hWndGraphicBar, ref settings);
+        }
+        public short GraphicBarSetValue(IntPtr hWndGraphicBar, int nValue)
+        {
+            return djGraphicBarSetValue(hWndGraphicBar, nValue);
+        }
+        public short GraphicBarShow(IntPtr hWndGraphicBar, bool bShow)
+        {
+            return djGraphicBarShow(hWndGraphicBar, bShow);
+        }
         public short InitDriverType(short nDriverType)
         {
             return djInitDriverType(nDriverType);
@@ -3208,6 +3256,42 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern int djGetWavChunkStringInfoDotNet(short nPlayer, short nInfoField, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern IntPtr djGraphicBarCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarDestroy(IntPtr hWndGraphicBar);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarGetRange(IntPtr hWndGraphicBar, ref int nMinValue, ref int nMaxValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarGetSettings(IntPtr hWndGraphicBar, ref GRAPHIC_BAR_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarGetValue(IntPtr hWndGraphicBar, ref int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarMove(IntPtr hWndGraphicBar, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarRefresh(IntPtr hWndGraphicBar);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarSetFlatBorder(IntPtr hWndGraphicBar, int nWidth, int color);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarSetRange(IntPtr hWndGraphicBar, int nMinValue, int nMaxValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarSetSettings(IntPtr hWndGraphicBar, ref GRAPHIC_BAR_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarSetValue(IntPtr hWndGraphicBar, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGraphicBarShow(IntPtr hWndGraphicBar, bool bShow);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djInitDriverType(short nDriverType);

@@ -292,11 +292,19 @@ namespace JalteBex
     }
 
     /// <summary>
-    /// Engine form of AudioDjStudioApi.GRAPHIC_BAR_SETTINGS
+    /// Engine form of AudioDjStudioApi.GRAPHIC_BAR_SETTINGS: flags as 0/1, colors as 0x00BBGGRR or -1
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
     public struct GRAPHIC_BAR_SETTINGS_DLL
     {
+        public int nOrientation;
+        public short bAppearance3d;
+        public short bSmoothing;
+        public short bAutomaticDrop;
+        public int colorStart;
+        public int colorEnd;
+        public int colorBackground;
+        public int nShape;
     }
 
     /// <summary>

@@ -312,6 +312,18 @@ namespace JalteBex
         short GetWavChunkBinaryInfoDotNet(short nPlayer, short nInfoField, IntPtr pBuffer, uint nBufferLength);
         int GetWavChunkNumericInfo(short nPlayer, short nInfoField);
         int GetWavChunkStringInfoDotNet(short nPlayer, short nInfoField, char[] pBuffer, int nValue);
+        IntPtr GraphicBarCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor);
+        short GraphicBarDestroy(IntPtr hWndGraphicBar);
+        short GraphicBarGetRange(IntPtr hWndGraphicBar, ref int nMinValue, ref int nMaxValue);
+        short GraphicBarGetSettings(IntPtr hWndGraphicBar, ref GRAPHIC_BAR_SETTINGS_DLL settings);
+        short GraphicBarGetValue(IntPtr hWndGraphicBar, ref int nValue);
+        short GraphicBarMove(IntPtr hWndGraphicBar, int nLeft, int nTop, int nWidth, int nHeight);
+        short GraphicBarRefresh(IntPtr hWndGraphicBar);
+        short GraphicBarSetFlatBorder(IntPtr hWndGraphicBar, int nWidth, int color);
+        short GraphicBarSetRange(IntPtr hWndGraphicBar, int nMinValue, int nMaxValue);
+        short GraphicBarSetSettings(IntPtr hWndGraphicBar, ref GRAPHIC_BAR_SETTINGS_DLL settings);
+        short GraphicBarSetValue(IntPtr hWndGraphicBar, int nValue);
+        short GraphicBarShow(IntPtr hWndGraphicBar, bool bShow);
         short InitDriverType(short nDriverType);
         void InitOutputsEx(int nValue, int nValue2, short nBufferLength);
         short InternetSettingsGet(short nSetting, ref int nSettingValue);
