@@ -46,7 +46,7 @@ namespace SpectrumEnhanced
 			// Any other player event is ignored.
 			switch(nEvent)
 			{
-				case enumPlayerEvents.enum_event_play_ready:
+				case enumPlayerEvents.EVENT_PLAYER_LOADED:
 					// Every call in this form addresses player 0.
 					float fDuration = m_audioAPI.GetSoundDuration(0);
 					LabelSoundDuration.Text = "Sound duration: " + m_audioAPI.FromMsToFormattedTime(fDuration, true, true, ":", ".", 3);
@@ -54,15 +54,15 @@ namespace SpectrumEnhanced
 
 				// Ending and stopping both drop the meters to zero, so they don't keep showing the
 				// last level.
-				case enumPlayerEvents.enum_event_play_end:
-				case enumPlayerEvents.enum_event_stop: 
+				case enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED:
+				case enumPlayerEvents.AUDIOPLAYER_EVENT_SOUNDEVENT_STOP: 
 
 					// Set to 0 all VU meters
 					m_audioAPI.GraphicBarsManager.SetValue(m_hWndVuMeterLeft, 0);
 					m_audioAPI.GraphicBarsManager.SetValue(m_hWndVuMeterRight, 0);
 					break;
 
-				case enumPlayerEvents.enum_event_vumeter_value_change:
+				case enumPlayerEvents.enPlayerEvent_StreamVUMeterProgress:
 					// nData1 feeds the left meter and nData2 the right, on the 0 to 32767 scale
 					// set in CreateVuMeter.
 					m_audioAPI.GraphicBarsManager.SetValue(m_hWndVuMeterLeft, nData1);
@@ -195,7 +195,7 @@ namespace SpectrumEnhanced
 			enumPlayerStatus nPlayerStatus = m_audioAPI.GetPlayerStatus(0);
 			// The 80 ms timer gives about 12 updates a second; while stopped, the label keeps its
 			// last value.
-			if(nPlayerStatus != enumPlayerStatus.enum_play_status_stop)
+			if(nPlayerStatus != enumPlayerStatus.PLAYER_STATUS_STOPPED)
 			{
 				long lCurrentPos = m_audioAPI.GetCurrentPos(0);
 				LabelSoundPosition.Text = "Sound position: " + m_audioAPI.FromMsToFormattedTime(lCurrentPos, true, true, ":", ".", 3);
@@ -254,7 +254,7 @@ namespace SpectrumEnhanced
 			if(nRes == DialogResult.Cancel) return;
 			  
 			enumErrorCodes nError = m_audioAPI.LoadSound(0, this.openFileDialog1.FileName);
-			if(nError != enumErrorCodes.enum_ok)
+			if(nError != enumErrorCodes.ERR_NOERROR)
 				MessageBox.Show("Cannot load file " + this.openFileDialog1.FileName,"Enhanced Spectrum");
 		}
 
@@ -269,9 +269,9 @@ namespace SpectrumEnhanced
 		{
 			enumPlayerStatus nStatus = m_audioAPI.GetPlayerStatus(0);
 			// While stopped the toggle does nothing; otherwise its caption names the next action.
-			if(nStatus != enumPlayerStatus.enum_play_status_stop)
+			if(nStatus != enumPlayerStatus.PLAYER_STATUS_STOPPED)
 			{
-				if(nStatus == enumPlayerStatus.enum_play_status_pause)
+				if(nStatus == enumPlayerStatus.PLAYER_STATUS_PAUSED)
 				{
 					m_audioAPI.ResumeSound(0);
 					CommandPause.Text = "Pause";

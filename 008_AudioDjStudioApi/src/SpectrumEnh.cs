@@ -393,8 +393,15 @@ namespace AudioDjStudioApi
             // The face name is the text before the NUL in the 256-char buffer.
             lFont.lfFaceName = AudioDjStudioApiObj.BufferToString(strLogFontName);
             lFont.lfFaceName = lFont.lfFaceName.Trim();
-            // FromLogFont returns a new Font that the caller owns and must dispose.
-            fontText = System.Drawing.Font.FromLogFont(lFont);
+            // Mono's Font.FromLogFont takes only its own LOGFONT type, so the font is built from the
+            // face name, the height in pixels and the style flags. The caller owns the new Font
+            // and must dispose it.
+            FontStyle style = FontStyle.Regular;
+            if (lFont.lfWeight >= 700) style |= FontStyle.Bold;
+            if (lFont.lfItalic != 0) style |= FontStyle.Italic;
+            if (lFont.lfUnderline != 0) style |= FontStyle.Underline;
+            if (lFont.lfStrikeOut != 0) style |= FontStyle.Strikeout;
+            fontText = new Font(lFont.lfFaceName, Math.Abs(lFont.lfHeight), style, GraphicsUnit.Pixel);
             return m_djStudio.m_errorLast;
         }
 

@@ -2,6 +2,7 @@
  * Stand-in for the native audio engine (see engine.h): engine set-up, output devices,
  * players loading WAV files, playback position kept with the clock, and the event thread.
  */
+#define _GNU_SOURCE
 #include "engine.h"
 #include <stdio.h>
 #include <stdlib.h>
@@ -292,6 +293,21 @@ void djDotNetInit(const wchar16 *szTrustedMarket)
 
 /* The event thread keeps serving other engine objects of the process: it ends with the process. */
 void djDotNetExit(void) {}
+
+/* When the process exits the library is unloaded: the event thread stops first, so that it never
+   runs in code that is gone. */
+__attribute__((destructor)) static void stop_event_thread(void)
+{
+    struct timespec ts;
+    pthread_mutex_lock(&g_lock);
+    int running = g_running;
+    g_stop = 1;
+    pthread_cond_signal(&g_wake);
+    pthread_mutex_unlock(&g_lock);
+    clock_gettime(CLOCK_REALTIME, &ts);
+    ts.tv_sec += 1;
+    if (running) pthread_timedjoin_np(g_thread, NULL, &ts);
+}
 
 void djEnableInternalEncoders(int bEnable) { (void)bEnable; }
 void djSetCheckOutputDevicesLatency(int bCheck) { (void)bCheck; }

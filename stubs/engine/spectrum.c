@@ -73,7 +73,8 @@ typedef struct
 static spectrum_t g_spectrum[MAX_PLAYERS];
 static bar_t g_bars[MAX_BARS];
 static intptr_t g_next_bar = 0x7000;
-static int g_level[MAX_PLAYERS][2];    /* last level posted, -1 when none since playing began */
+static int g_level[MAX_PLAYERS][2];    /* last level posted since playing began or resumed */
+static double g_since[MAX_PLAYERS];     /* when that was: the player's started_at */
 
 /* The engine can't read a font back from the handle it is given, so the rulers keep this one. */
 static const logfont_t g_rulers_font = { -11, 0, 0, 0, 400, 0, 0, 0, 0, 0, 0, 0, 0 };
@@ -91,10 +92,7 @@ static void __attribute__((constructor)) spectrum_init(void)
         0, 0, 0, 0, 0
     };
     for (int i = 0; i < MAX_PLAYERS; i++)
-    {
         g_spectrum[i] = defaults;
-        g_level[i][0] = g_level[i][1] = -1;
-    }
     add_tick_hook(vu_tick);
 }
 
@@ -249,9 +247,14 @@ static void vu_tick(void)
         int playing = g_players[i].allocated && g_players[i].status == STATUS_PLAYING;
         double pos = playing ? player_pos(&g_players[i]) : 0;
         if (playing) p = g_players[i];
-        else g_level[i][0] = g_level[i][1] = -1;
         pthread_mutex_unlock(&g_lock);
         if (!playing) continue;
+        if (p.started_at != g_since[i])
+        {
+            /* Playing began or resumed: the meters start from silence. */
+            g_since[i] = p.started_at;
+            g_level[i][0] = g_level[i][1] = 0;
+        }
 
         int peak[2];
         wav_peaks(&p, pos, peak);

@@ -1,0 +1,274 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AudioDjStudioApi;
+using AudioDjStudioApi.Tests;
+using Xunit;
+
+namespace SpectrumEnhanced.Tests
+{
+    // Drives FormMain as Program.Main creates it. The windows it opens modally (the file dialog, the
+    // message box, the settings dialogs) are handled from a timer that ticks inside their modal loop.
+    public class FormMainTests : IDisposable
+    {
+        private readonly FormMain m_form = new FormMain();
+
+        public FormMainTests()
+        {
+            m_form.Show();
+        }
+
+        public void Dispose()
+        {
+            m_form.CommandStop.PerformClick();
+            Pump(() => false, 200);
+            m_form.Close();
+            m_form.Dispose();
+        }
+
+        private static bool Pump(Func<bool> done, int timeoutMs = 3000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!done() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return done();
+        }
+
+        // A WAV file whose left channel peaks at 16000 and its right at 8000.
+        private static string Tone(string name, int durationMs)
+        {
+            string path = Wav.Write(name, durationMs);
+            using (FileStream f = new FileStream(path, FileMode.Open))
+            using (BinaryWriter w = new BinaryWriter(f))
+            {
+                f.Seek(44, SeekOrigin.Begin);
+                for (int i = 0; f.Position < f.Length; i++)
+                {
+                    w.Write((short)(i % 2 == 0 ? 16000 : -16000));
+                    w.Write((short)(i % 2 == 0 ? 8000 : -8000));
+                }
+            }
+            return path;
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        // Clicks the button and runs acts[i] on the i-th window it opens modally; a window that an
+        // act leaves open is closed.
+        private void ClickWithModals(Button button, params Action<Form>[] acts)
+        {
+            List<Form> handled = new List<Form>();
+            Exception error = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != m_form && f.Visible && !handled.Contains(f));
+                if (modal == null || handled.Count == acts.Length) return;
+                handled.Add(modal);
+                try { acts[handled.Count - 1](modal); } catch (Exception e) { error = error ?? e; }
+                if (modal.Visible) modal.Close();
+            };
+            timer.Start();
+            button.PerformClick();
+            timer.Dispose();
+            if (error != null) throw new Exception("In a modal window: " + error.Message, error);
+            Assert.Equal(acts.Length, handled.Count);
+        }
+
+        // "Load sound...": the path is typed into the file dialog and opened.
+        private void LoadFile(string path, params Action<Form>[] after)
+        {
+            Action<Form> choose = dialog =>
+            {
+                All(dialog).OfType<ComboBox>().Single(c => c.Text == "openFileDialog1").Text = path;
+                All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
+            };
+            ClickWithModals(m_form.CommandLoad, new[] { choose }.Concat(after).ToArray());
+        }
+
+        private double PositionMs()
+        {
+            TimeSpan position;
+            return TimeSpan.TryParse(m_form.LabelSoundPosition.Text.Replace("Sound position: ", ""), out position) ? position.TotalMilliseconds : -1;
+        }
+
+        private T Field<T>(string name)
+        {
+            return (T)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_form);
+        }
+
+        // The values the two level bars show.
+        private int[] Bars()
+        {
+            AudioDjStudioApiObj api = Field<AudioDjStudioApiObj>("m_audioAPI");
+            int left = -1, right = -1;
+            api.GraphicBarsManager.GetValue(Field<IntPtr>("m_hWndVuMeterLeft"), ref left);
+            api.GraphicBarsManager.GetValue(Field<IntPtr>("m_hWndVuMeterRight"), ref right);
+            return new[] { left, right };
+        }
+
+        [Fact]
+        public void LoadingASoundShowsItsDuration()
+        {
+            LoadFile(Tone("load", 1500));
+            Assert.True(Pump(() => m_form.LabelSoundDuration.Text != "Sound duration: -"));
+            Assert.Equal("Sound duration: 00:00:01.500", m_form.LabelSoundDuration.Text);
+        }
+
+        [Fact]
+        public void AFileThatCannotBeLoadedIsReported()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "adj-tests-not-a-sound.wav");
+            File.WriteAllText(path, "not a sound");
+            string shown = null;
+            LoadFile(path, box => shown = box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+            Assert.Equal("Enhanced Spectrum: Cannot load file " + path, shown);
+            Pump(() => false, 300);
+            Assert.Equal("Sound duration: -", m_form.LabelSoundDuration.Text);
+        }
+
+        [Fact]
+        public void ThePositionAdvancesWhilePlaying()
+        {
+            LoadFile(Tone("position", 3000));
+            m_form.CommandPlay.PerformClick();
+            Assert.True(Pump(() => PositionMs() > 100));
+            double first = PositionMs();
+            Assert.True(Pump(() => PositionMs() >= first + 300));
+        }
+
+        [Fact]
+        public void PauseTogglesWithResumeAndStopResetsIt()
+        {
+            LoadFile(Tone("pause", 5000));
+            m_form.CommandPlay.PerformClick();
+            Assert.True(Pump(() => PositionMs() > 100));
+            m_form.CommandPause.PerformClick();
+            Assert.Equal("Resume", m_form.CommandPause.Text);
+            Pump(() => false, 200);
+            double paused = PositionMs();
+            Pump(() => false, 300);
+            Assert.Equal(paused, PositionMs());
+
+            m_form.CommandPause.PerformClick();
+            Assert.Equal("Pause", m_form.CommandPause.Text);
+            Assert.True(Pump(() => PositionMs() > paused + 100));
+
+            m_form.CommandPause.PerformClick();
+            m_form.CommandStop.PerformClick();
+            Assert.Equal("Pause", m_form.CommandPause.Text);
+            // While stopped the toggle does nothing.
+            m_form.CommandPause.PerformClick();
+            Assert.Equal("Pause", m_form.CommandPause.Text);
+        }
+
+        [Fact]
+        public void TheLevelBarsFollowThePlayingSoundAndDropOnStopAndAtTheEnd()
+        {
+            LoadFile(Tone("levels", 800));
+            m_form.CommandPlay.PerformClick();
+            Assert.True(Pump(() => Bars().SequenceEqual(new[] { 16000, 8000 })));
+            m_form.CommandStop.PerformClick();
+            Assert.True(Pump(() => Bars().SequenceEqual(new[] { 0, 0 })));
+
+            m_form.CommandPlay.PerformClick();
+            Assert.True(Pump(() => Bars().SequenceEqual(new[] { 16000, 8000 })));
+            Assert.True(Pump(() => Bars().SequenceEqual(new[] { 0, 0 })));
+        }
+
+        [Fact]
+        public void TheSpectrumAndTheBarsFollowTheWindowSizeButNotATinyOne()
+        {
+            // The spectrum reaches from its top-left corner to the client area's bottom-right.
+            Point origin = m_form.PictureSpectrum.Location;
+            Size size = new Size(800 - origin.X, 500 - origin.Y);
+            m_form.ClientSize = new Size(800, 500);
+            Assert.True(Pump(() => m_form.PictureSpectrum.Size == size));
+            Assert.Equal(size.Height, m_form.PictureLeftChan.Height);
+            Assert.Equal(size.Height, m_form.PictureRightChan.Height);
+
+            m_form.ClientSize = new Size(800, origin.Y + 10);
+            Pump(() => false, 200);
+            Assert.Equal(size, m_form.PictureSpectrum.Size);
+        }
+
+        [Fact]
+        public void GeneralSettingsAreShownAndKept()
+        {
+            ClickWithModals(m_form.CommandGeneral, dialog =>
+            {
+                FormGeneral general = (FormGeneral)dialog;
+                // As FormMain_Load set them.
+                Assert.Equal(8192, general.NumericResolution.Value);
+                Assert.Equal((int)enumSpectrumEnhTypes.enum_spectr_enh_waveform, general.NumericGraphType.Value);
+                Assert.False(general.CheckBackBitmapVisible.Checked);
+                general.CheckAppearance3d.Checked = true;
+                general.NumericResolution.Value = 4096;
+                general.ButtonColorDbGrid.BackColor = Color.Red;
+                general.CommandOK.PerformClick();
+            });
+            ClickWithModals(m_form.CommandGeneral, dialog =>
+            {
+                FormGeneral general = (FormGeneral)dialog;
+                Assert.True(general.CheckAppearance3d.Checked);
+                Assert.Equal(4096, general.NumericResolution.Value);
+                Assert.Equal(Color.Red.ToArgb(), general.ButtonColorDbGrid.BackColor.ToArgb());
+            });
+        }
+
+        [Fact]
+        public void RulersSettingsAreShownAndKept()
+        {
+            ClickWithModals(m_form.CommandRulers, dialog =>
+            {
+                FormRulers rulers = (FormRulers)dialog;
+                Assert.StartsWith("Font: ", rulers.LabelFont.Text);
+                rulers.CheckLinearScale.Checked = !rulers.CheckLinearScale.Checked;
+                rulers.ButtonColorTicks.BackColor = Color.Blue;
+                rulers.CommandOK.PerformClick();
+            });
+            ClickWithModals(m_form.CommandRulers, dialog =>
+            {
+                FormRulers rulers = (FormRulers)dialog;
+                Assert.True(rulers.CheckLinearScale.Checked);
+                Assert.Equal(Color.Blue.ToArgb(), rulers.ButtonColorTicks.BackColor.ToArgb());
+            });
+        }
+
+        [Fact]
+        public void WaveSettingsAreKeptOnOkOnly()
+        {
+            ClickWithModals(m_form.CommandWave, dialog =>
+            {
+                FormWave wave = (FormWave)dialog;
+                wave.NumericAreaTransparency.Value = 77;
+                wave.ButtonColorAreaRightChan.BackColor = Color.Yellow;
+                wave.CommandOK.PerformClick();
+            });
+            ClickWithModals(m_form.CommandWave, dialog =>
+            {
+                FormWave wave = (FormWave)dialog;
+                wave.NumericAreaTransparency.Value = 5;
+                wave.CommandCancel.PerformClick();
+            });
+            ClickWithModals(m_form.CommandWave, dialog =>
+            {
+                FormWave wave = (FormWave)dialog;
+                Assert.Equal(77, wave.NumericAreaTransparency.Value);
+                Assert.Equal(Color.Yellow.ToArgb(), wave.ButtonColorAreaRightChan.BackColor.ToArgb());
+            });
+        }
+    }
+}
