@@ -9,10 +9,8 @@ namespace SpectrumEnhanced
 	/// <summary>
 	/// Edits the general settings of player 0's enhanced spectrum: read on load, written back on OK.
 	/// </summary>
-	public class FormGeneral : Form
+	public class FormGeneral : FormSettings
 	{
-		internal AudioDjStudioApiObj m_audioAPIInt;
-
 		SPECTR_ENH_GENERAL_SETTINGS m_settings = new SPECTR_ENH_GENERAL_SETTINGS();
 
 		public CheckBox CheckAppearance3d;
@@ -28,8 +26,6 @@ namespace SpectrumEnhanced
 		public Button ButtonColorFreqGrid;
 		public Button ButtonColorDbGrid;
 		public Button ButtonColorSubGrid;
-		public Button CommandOK;
-		public Button CommandCancel;
 
 		public FormGeneral()
 		{
@@ -52,79 +48,8 @@ namespace SpectrumEnhanced
 			this.ButtonColorDbGrid = NewColorButton("dB grid color", 300);
 			this.ButtonColorSubGrid = NewColorButton("Sub grid color", 328);
 
-			this.CommandOK = new Button();
-			this.CommandOK.Location = new Point(72, 364);
-			this.CommandOK.Size = new Size(81, 25);
-			this.CommandOK.Text = "OK";
-			this.CommandOK.Click += new EventHandler(this.CommandOK_Click);
-			this.CommandCancel = new Button();
-			this.CommandCancel.DialogResult = DialogResult.Cancel;
-			this.CommandCancel.Location = new Point(164, 364);
-			this.CommandCancel.Size = new Size(81, 25);
-			this.CommandCancel.Text = "Cancel";
-			this.Controls.Add(this.CommandOK);
-			this.Controls.Add(this.CommandCancel);
-
-			this.AcceptButton = this.CommandOK;
-			this.CancelButton = this.CommandCancel;
-			this.ClientSize = new Size(320, 401);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "General settings";
+			AddOKCancel(364, "General settings", new EventHandler(this.CommandOK_Click));
 			this.Load += new EventHandler(this.FormGeneral_Load);
-		}
-
-		private CheckBox NewCheckBox(string strText, int nTop)
-		{
-			CheckBox check = new CheckBox();
-			check.Location = new Point(16, nTop);
-			check.Size = new Size(280, 20);
-			check.Text = strText;
-			this.Controls.Add(check);
-			return check;
-		}
-
-		private NumericUpDown NewNumeric(string strText, int nTop, int nMaximum)
-		{
-			Label label = new Label();
-			label.Location = new Point(16, nTop + 3);
-			label.Size = new Size(160, 17);
-			label.Text = strText;
-			this.Controls.Add(label);
-			NumericUpDown numeric = new NumericUpDown();
-			numeric.Location = new Point(184, nTop);
-			numeric.Size = new Size(112, 20);
-			numeric.Maximum = nMaximum;
-			this.Controls.Add(numeric);
-			return numeric;
-		}
-
-		/// <summary>
-		/// The button's back color is the setting's color; a click picks another one.
-		/// </summary>
-		private Button NewColorButton(string strText, int nTop)
-		{
-			Label label = new Label();
-			label.Location = new Point(16, nTop + 4);
-			label.Size = new Size(160, 17);
-			label.Text = strText;
-			this.Controls.Add(label);
-			Button button = new Button();
-			button.Location = new Point(184, nTop);
-			button.Size = new Size(112, 23);
-			button.Click += new EventHandler(this.ButtonColor_Click);
-			this.Controls.Add(button);
-			return button;
-		}
-
-		private void ButtonColor_Click(object sender, EventArgs e)
-		{
-			ColorDialog dlgColor = new ColorDialog();
-			dlgColor.Color = ((Button)sender).BackColor;
-			if (dlgColor.ShowDialog() == DialogResult.OK)
-				((Button)sender).BackColor = dlgColor.Color;
 		}
 
 		private void FormGeneral_Load(object sender, EventArgs e)

@@ -10,10 +10,8 @@ namespace SpectrumEnhanced
 	/// Edits the rulers settings of player 0's enhanced spectrum: read on load, written back on OK
 	/// together with the rulers' font.
 	/// </summary>
-	public class FormRulers : Form
+	public class FormRulers : FormSettings
 	{
-		internal AudioDjStudioApiObj m_audioAPIInt;
-
 		SPECTR_ENH_RULERS_SETTINGS m_settings = new SPECTR_ENH_RULERS_SETTINGS();
 		Font m_fontText;
 
@@ -26,8 +24,6 @@ namespace SpectrumEnhanced
 		public Button ButtonColorTicks;
 		public Button ButtonColorText;
 		public Label LabelFont;
-		public Button CommandOK;
-		public Button CommandCancel;
 
 		public FormRulers()
 		{
@@ -50,64 +46,8 @@ namespace SpectrumEnhanced
 			this.LabelFont.Size = new Size(280, 17);
 			this.Controls.Add(this.LabelFont);
 
-			this.CommandOK = new Button();
-			this.CommandOK.Location = new Point(72, 256);
-			this.CommandOK.Size = new Size(81, 25);
-			this.CommandOK.Text = "OK";
-			this.CommandOK.Click += new EventHandler(this.CommandOK_Click);
-			this.CommandCancel = new Button();
-			this.CommandCancel.DialogResult = DialogResult.Cancel;
-			this.CommandCancel.Location = new Point(164, 256);
-			this.CommandCancel.Size = new Size(81, 25);
-			this.CommandCancel.Text = "Cancel";
-			this.Controls.Add(this.CommandOK);
-			this.Controls.Add(this.CommandCancel);
-
-			this.AcceptButton = this.CommandOK;
-			this.CancelButton = this.CommandCancel;
-			this.ClientSize = new Size(320, 293);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Rulers settings";
+			AddOKCancel(256, "Rulers settings", new EventHandler(this.CommandOK_Click));
 			this.Load += new EventHandler(this.FormRulers_Load);
-		}
-
-		private CheckBox NewCheckBox(string strText, int nTop)
-		{
-			CheckBox check = new CheckBox();
-			check.Location = new Point(16, nTop);
-			check.Size = new Size(280, 20);
-			check.Text = strText;
-			this.Controls.Add(check);
-			return check;
-		}
-
-		/// <summary>
-		/// The button's back color is the setting's color; a click picks another one.
-		/// </summary>
-		private Button NewColorButton(string strText, int nTop)
-		{
-			Label label = new Label();
-			label.Location = new Point(16, nTop + 4);
-			label.Size = new Size(160, 17);
-			label.Text = strText;
-			this.Controls.Add(label);
-			Button button = new Button();
-			button.Location = new Point(184, nTop);
-			button.Size = new Size(112, 23);
-			button.Click += new EventHandler(this.ButtonColor_Click);
-			this.Controls.Add(button);
-			return button;
-		}
-
-		private void ButtonColor_Click(object sender, EventArgs e)
-		{
-			ColorDialog dlgColor = new ColorDialog();
-			dlgColor.Color = ((Button)sender).BackColor;
-			if (dlgColor.ShowDialog() == DialogResult.OK)
-				((Button)sender).BackColor = dlgColor.Color;
 		}
 
 		private void FormRulers_Load(object sender, EventArgs e)

@@ -9,10 +9,8 @@ namespace SpectrumEnhanced
 	/// <summary>
 	/// Edits the wave settings of player 0's enhanced spectrum: read on load, written back on OK.
 	/// </summary>
-	public class FormWave : Form
+	public class FormWave : FormSettings
 	{
-		internal AudioDjStudioApiObj m_audioAPIInt;
-
 		SPECTR_ENH_WAVE_SETTINGS m_settings = new SPECTR_ENH_WAVE_SETTINGS();
 
 		public NumericUpDown NumericAreaTransparency;
@@ -26,8 +24,6 @@ namespace SpectrumEnhanced
 		public Button ButtonColorAreaCoveredLeftChan;
 		public Button ButtonColorAreaCoveredRightChan;
 		public Button ButtonColorVertLineSpectralView;
-		public Button CommandOK;
-		public Button CommandCancel;
 
 		public FormWave()
 		{
@@ -36,23 +32,8 @@ namespace SpectrumEnhanced
 
 		private void InitializeComponent()
 		{
-			Label labelTransparency = new Label();
-			labelTransparency.Location = new Point(16, 15);
-			labelTransparency.Size = new Size(160, 17);
-			labelTransparency.Text = "Area transparency";
-			this.Controls.Add(labelTransparency);
-			this.NumericAreaTransparency = new NumericUpDown();
-			this.NumericAreaTransparency.Location = new Point(184, 12);
-			this.NumericAreaTransparency.Size = new Size(112, 20);
-			this.NumericAreaTransparency.Maximum = 255;
-			this.Controls.Add(this.NumericAreaTransparency);
-
-			this.CheckClearSpectralViewOnEnd = new CheckBox();
-			this.CheckClearSpectralViewOnEnd.Location = new Point(16, 40);
-			this.CheckClearSpectralViewOnEnd.Size = new Size(280, 20);
-			this.CheckClearSpectralViewOnEnd.Text = "Clear spectral view on end";
-			this.Controls.Add(this.CheckClearSpectralViewOnEnd);
-
+			this.NumericAreaTransparency = NewNumeric("Area transparency", 12, 255);
+			this.CheckClearSpectralViewOnEnd = NewCheckBox("Clear spectral view on end", 40);
 			this.ButtonColorLineTopLeftChan = NewColorButton("Top line, left channel", 68);
 			this.ButtonColorLineTopRightChan = NewColorButton("Top line, right channel", 96);
 			this.ButtonColorLineCoveredLeftChan = NewColorButton("Covered line, left channel", 124);
@@ -63,54 +44,8 @@ namespace SpectrumEnhanced
 			this.ButtonColorAreaCoveredRightChan = NewColorButton("Covered area, right channel", 264);
 			this.ButtonColorVertLineSpectralView = NewColorButton("Spectral view vertical line", 292);
 
-			this.CommandOK = new Button();
-			this.CommandOK.Location = new Point(72, 328);
-			this.CommandOK.Size = new Size(81, 25);
-			this.CommandOK.Text = "OK";
-			this.CommandOK.Click += new EventHandler(this.CommandOK_Click);
-			this.CommandCancel = new Button();
-			this.CommandCancel.DialogResult = DialogResult.Cancel;
-			this.CommandCancel.Location = new Point(164, 328);
-			this.CommandCancel.Size = new Size(81, 25);
-			this.CommandCancel.Text = "Cancel";
-			this.Controls.Add(this.CommandOK);
-			this.Controls.Add(this.CommandCancel);
-
-			this.AcceptButton = this.CommandOK;
-			this.CancelButton = this.CommandCancel;
-			this.ClientSize = new Size(320, 365);
-			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.MaximizeBox = false;
-			this.MinimizeBox = false;
-			this.StartPosition = FormStartPosition.CenterParent;
-			this.Text = "Wave settings";
+			AddOKCancel(328, "Wave settings", new EventHandler(this.CommandOK_Click));
 			this.Load += new EventHandler(this.FormWave_Load);
-		}
-
-		/// <summary>
-		/// The button's back color is the setting's color; a click picks another one.
-		/// </summary>
-		private Button NewColorButton(string strText, int nTop)
-		{
-			Label label = new Label();
-			label.Location = new Point(16, nTop + 4);
-			label.Size = new Size(160, 17);
-			label.Text = strText;
-			this.Controls.Add(label);
-			Button button = new Button();
-			button.Location = new Point(184, nTop);
-			button.Size = new Size(112, 23);
-			button.Click += new EventHandler(this.ButtonColor_Click);
-			this.Controls.Add(button);
-			return button;
-		}
-
-		private void ButtonColor_Click(object sender, EventArgs e)
-		{
-			ColorDialog dlgColor = new ColorDialog();
-			dlgColor.Color = ((Button)sender).BackColor;
-			if (dlgColor.ShowDialog() == DialogResult.OK)
-				((Button)sender).BackColor = dlgColor.Color;
 		}
 
 		private void FormWave_Load(object sender, EventArgs e)
