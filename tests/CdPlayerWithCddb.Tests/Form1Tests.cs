@@ -18,30 +18,17 @@ namespace CdPlayerWithCddb.Tests
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         private static readonly string Root = Path.Combine(Path.GetTempPath(), "adj-cd-tests");
         private readonly List<string> m_messages = new List<string>();
-        private readonly System.Windows.Forms.Timer m_boxCloser = new System.Windows.Forms.Timer { Interval = 50 };
+        private readonly System.Windows.Forms.Timer m_boxCloser;
         private Form1 m_form;
 
         public Form1Tests()
         {
-            // Message boxes are modal: this timer, run by their loop, notes their text and closes them.
-            m_boxCloser.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        m_messages.Add((string)f.GetType().GetField("msgbox_text", Private).GetValue(f));
-                        f.Close();
-                        break;
-                    }
-                }
-            };
-            m_boxCloser.Start();
+            m_boxCloser = Forms.CloseMessageBoxes(m_messages);
         }
 
         public void Dispose()
         {
-            Pump(() => false, 200);
+            Forms.Pump(() => false, 200);
             if (!m_form.IsDisposed)
             {
                 m_form.Close();
@@ -70,18 +57,7 @@ namespace CdPlayerWithCddb.Tests
             Environment.SetEnvironmentVariable("ADJ_CD_FOLDER", folder);
             m_form = new Form1();
             m_form.Show();
-            Pump(() => m_form.IsDisposed || Get<Button>("buttonGetCddbInfo").Enabled);
-        }
-
-        private static bool Pump(Func<bool> until, int timeoutMs = 3000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
-            while (!until() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return until();
+            Forms.Pump(() => m_form.IsDisposed || Get<Button>("buttonGetCddbInfo").Enabled);
         }
 
         private T Get<T>(string name)
@@ -121,7 +97,7 @@ namespace CdPlayerWithCddb.Tests
             Tracks.Items[1].Selected = true;
             Click("buttonPlay");
             // Only the 2 s track gets past 25% within the wait.
-            Assert.True(Pump(() => Percent >= 25));
+            Assert.True(Forms.Pump(() => Percent >= 25));
         }
 
         [Fact]
@@ -129,17 +105,17 @@ namespace CdPlayerWithCddb.Tests
         {
             Start(Disc("pause", 4000));
             Click("buttonPlay");
-            Pump(() => Percent >= 5);
+            Forms.Pump(() => Percent >= 5);
             Click("buttonPause");
             Assert.Equal("Resume", Get<Button>("buttonPause").Text);
-            Pump(() => false, 200);
+            Forms.Pump(() => false, 200);
             int paused = Percent;
-            Pump(() => false, 300);
+            Forms.Pump(() => false, 300);
             Assert.Equal(paused, Percent);
 
             Click("buttonPause");
             Assert.Equal("Pause", Get<Button>("buttonPause").Text);
-            Assert.True(Pump(() => Percent > paused));
+            Assert.True(Forms.Pump(() => Percent > paused));
         }
 
         [Fact]
@@ -147,11 +123,11 @@ namespace CdPlayerWithCddb.Tests
         {
             Start(Disc("stop", 4000));
             Click("buttonPlay");
-            Pump(() => Percent >= 5);
+            Forms.Pump(() => Percent >= 5);
             Click("buttonStop");
-            Assert.True(Pump(() => Percent == 0));
+            Assert.True(Forms.Pump(() => Percent == 0));
             Click("buttonPlay");
-            Assert.True(Pump(() => Percent >= 5));
+            Assert.True(Forms.Pump(() => Percent >= 5));
         }
 
         [Fact]
@@ -160,10 +136,10 @@ namespace CdPlayerWithCddb.Tests
             Start(Disc("seek", 20000));
             Click("buttonPlay");
             Click("buttonForward");
-            Assert.True(Pump(() => Percent >= 25));
+            Assert.True(Forms.Pump(() => Percent >= 25));
             Assert.InRange(Percent, 25, 30);
             Click("buttonRewind");
-            Assert.True(Pump(() => Percent < 25));
+            Assert.True(Forms.Pump(() => Percent < 25));
             Assert.InRange(Percent, 0, 5);
         }
 
@@ -172,16 +148,16 @@ namespace CdPlayerWithCddb.Tests
         {
             Start(Disc("next", 60000, 2000));
             Click("buttonPlay");
-            Pump(() => false, 100);
+            Forms.Pump(() => false, 100);
 
             Click("buttonNext");
-            Assert.True(Pump(() => Percent >= 25));
+            Assert.True(Forms.Pump(() => Percent >= 25));
             Assert.Equal(1, Tracks.SelectedIndices[0]);
 
             Click("buttonPrev");
             Assert.Equal(0, Tracks.SelectedIndices[0]);
-            Assert.True(Pump(() => Percent == 0));
-            Assert.True(Pump(() => Percent >= 1));
+            Assert.True(Forms.Pump(() => Percent == 0));
+            Assert.True(Forms.Pump(() => Percent >= 1));
         }
 
         [Fact]
@@ -204,14 +180,14 @@ namespace CdPlayerWithCddb.Tests
             string folder = Disc("door", 3000, 3000);
             Start(folder);
             Click("buttonGetCddbInfo");
-            Assert.True(Pump(() => Get<PictureBox>("pictureBox1").Image != null));
+            Assert.True(Forms.Pump(() => Get<PictureBox>("pictureBox1").Image != null));
 
             Click("buttonOpenDoor");
-            Assert.True(Pump(() => Tracks.Items.Count == 0 && Label("labelAuthor") == "Author: -"));
+            Assert.True(Forms.Pump(() => Tracks.Items.Count == 0 && Label("labelAuthor") == "Author: -"));
             Assert.Null(Get<PictureBox>("pictureBox1").Image);
 
             Click("buttonCloseDoor");
-            Assert.True(Pump(() => Tracks.Items.Count == 2));
+            Assert.True(Forms.Pump(() => Tracks.Items.Count == 2));
             Assert.Equal(Path.Combine(folder, "02 Track.wav"), Tracks.Items[1].SubItems[2].Text);
         }
 
@@ -223,7 +199,7 @@ namespace CdPlayerWithCddb.Tests
             Start(folder);
             Click("buttonGetCddbInfo");
 
-            Assert.True(Pump(() => Get<PictureBox>("pictureBox1").Image != null));
+            Assert.True(Forms.Pump(() => Get<PictureBox>("pictureBox1").Image != null));
             Assert.Equal(new[] { "Author: Some Artist", "Album: Some Album", "Genre: Jazz", "Year: 1999" },
                          new[] { Label("labelAuthor"), Label("labelAlbum"), Label("labelGenre"), Label("labelYear") });
             Assert.Equal(new[] { "01 Track", "02 Track" }, new[] { Tracks.Items[0].SubItems[2].Text, Tracks.Items[1].SubItems[2].Text });
@@ -235,7 +211,7 @@ namespace CdPlayerWithCddb.Tests
             Start(Disc("Some Band - Some Album", 3000));
             Click("buttonGetCddbInfo");
 
-            Assert.True(Pump(() => Label("labelYear") != "Year: -"));
+            Assert.True(Forms.Pump(() => Label("labelYear") != "Year: -"));
             Assert.Equal(new[] { "Author: Some Band", "Album: Some Album", "Genre: ", "Year: Not available" },
                          new[] { Label("labelAuthor"), Label("labelAlbum"), Label("labelGenre"), Label("labelYear") });
         }
@@ -256,7 +232,7 @@ namespace CdPlayerWithCddb.Tests
             Assert.Empty(Tracks.Items);
 
             Click("buttonGetCddbInfo");
-            Assert.True(Pump(() => m_messages.Count == 2));
+            Assert.True(Forms.Pump(() => m_messages.Count == 2));
             Assert.Equal("Cannot actually retrieve CDDB info or CDDB info not available for this specific CD", m_messages[1]);
         }
     }

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AudioDjStudioApi;
+using AudioDjStudioApi.Tests;
 using InternetRadio;
 using Xunit;
 
@@ -17,25 +18,12 @@ namespace InternetRadio.Tests
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
         private const string Jazz = "https://stations.example/live/jazz.mp3?country=Italy&language=Italian";
         private readonly List<string> m_messages = new List<string>();
-        private readonly System.Windows.Forms.Timer m_boxCloser = new System.Windows.Forms.Timer { Interval = 50 };
+        private readonly System.Windows.Forms.Timer m_boxCloser;
         private readonly Form1 m_form = new Form1();
 
         public Form1Tests()
         {
-            // Message boxes are modal: this timer, run by their loop, notes their text and closes them.
-            m_boxCloser.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        m_messages.Add((string)f.GetType().GetField("msgbox_text", Private).GetValue(f));
-                        f.Close();
-                        break;
-                    }
-                }
-            };
-            m_boxCloser.Start();
+            m_boxCloser = Forms.CloseMessageBoxes(m_messages);
             m_form.Show();
         }
 
@@ -43,17 +31,6 @@ namespace InternetRadio.Tests
         {
             m_form.Close();
             m_boxCloser.Dispose();
-        }
-
-        private static bool Pump(Func<bool> until, int timeoutMs = 3000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
-            while (!until() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return until();
         }
 
         private T Get<T>(string name) => (T)typeof(Form1).GetField(name, Private).GetValue(m_form);
@@ -70,13 +47,13 @@ namespace InternetRadio.Tests
         private void PlayPreset(string radioButton, string station)
         {
             Get<RadioButton>(radioButton).PerformClick();
-            Assert.True(Pump(() => Tags.StartsWith("radio.example - " + station + "\r\n")));
+            Assert.True(Forms.Pump(() => Tags.StartsWith("radio.example - " + station + "\r\n")));
         }
 
         private void TypeUrl(string url)
         {
             Get<TextBox>("textBoxStationURL").Text = url;
-            Pump(() => false, 300);
+            Forms.Pump(() => false, 300);
         }
 
         [Fact]
@@ -105,7 +82,7 @@ namespace InternetRadio.Tests
             Assert.True(Get<Button>("buttonLoad").Enabled);
             Get<Button>("buttonLoad").PerformClick();
             Assert.False(Get<RadioButton>("radioButtonRockBB").Checked);
-            Assert.True(Pump(() => CurrentUrl == Jazz && Tags.Contains("Italian")));
+            Assert.True(Forms.Pump(() => CurrentUrl == Jazz && Tags.Contains("Italian")));
             Assert.Equal("stations.example - jazz\r\nicy-name:jazz\r\nicy-url:https://stations.example\r\nItaly\r\nItalian", Tags);
             Assert.Equal(enumPlayerStatus.PLAYER_STATUS_PLAYING, AudioApi.GetPlayerStatus(0));
         }
@@ -116,7 +93,7 @@ namespace InternetRadio.Tests
             PlayPreset("radioButton70sBB", "70s");
             Pause.PerformClick();
             Assert.Equal(enumPlayerStatus.PLAYER_STATUS_PAUSED, AudioApi.GetPlayerStatus(0));
-            Assert.True(Pump(() => Pause.Text == "Play"));
+            Assert.True(Forms.Pump(() => Pause.Text == "Play"));
 
             Pause.PerformClick();
             Assert.Equal(enumPlayerStatus.PLAYER_STATUS_PLAYING, AudioApi.GetPlayerStatus(0));
@@ -134,7 +111,7 @@ namespace InternetRadio.Tests
             PlayPreset("radioButtonSalsaBB", "salsa");
             Get<Button>("buttonStop").PerformClick();
             Assert.Equal(enumPlayerStatus.PLAYER_STATUS_STOPPED, AudioApi.GetPlayerStatus(0));
-            Assert.True(Pump(() => Tags.StartsWith("Download completed")));
+            Assert.True(Forms.Pump(() => Tags.StartsWith("Download completed")));
             Assert.Equal("Download completed or connection closed by the server\r\nArtist: radio.example\r\nTitle: salsa\r\n", Tags);
         }
 
@@ -157,7 +134,7 @@ namespace InternetRadio.Tests
             PlayPreset("radioButtonClassicalBB", "classic");
             TypeUrl("renvatec://radio.example/bins/classic.pls");
             Get<Button>("buttonLoad").PerformClick();
-            Assert.True(Pump(() => m_messages.Count > 0));
+            Assert.True(Forms.Pump(() => m_messages.Count > 0));
             Assert.Equal(new[] { "Invalid URL or stream currently not available: please, retry later" }, m_messages);
             Assert.Equal("", CurrentUrl);
             Assert.Equal("", Tags);

@@ -26,20 +26,9 @@ namespace SpectrumEnhanced.Tests
         public void Dispose()
         {
             m_form.CommandStop.PerformClick();
-            Pump(() => false, 200);
+            Forms.Pump(() => false, 200);
             m_form.Close();
             m_form.Dispose();
-        }
-
-        private static bool Pump(Func<bool> done, int timeoutMs = 3000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return done();
         }
 
         // A WAV file whose left channel peaks at 16000 and its right at 8000.
@@ -123,7 +112,7 @@ namespace SpectrumEnhanced.Tests
         public void LoadingASoundShowsItsDuration()
         {
             LoadFile(Tone("load", 1500));
-            Assert.True(Pump(() => m_form.LabelSoundDuration.Text != "Sound duration: -"));
+            Assert.True(Forms.Pump(() => m_form.LabelSoundDuration.Text != "Sound duration: -"));
             Assert.Equal("Sound duration: 00:00:01.500", m_form.LabelSoundDuration.Text);
         }
 
@@ -135,7 +124,7 @@ namespace SpectrumEnhanced.Tests
             string shown = null;
             LoadFile(path, box => shown = box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
             Assert.Equal("Enhanced Spectrum: Cannot load file " + path, shown);
-            Pump(() => false, 300);
+            Forms.Pump(() => false, 300);
             Assert.Equal("Sound duration: -", m_form.LabelSoundDuration.Text);
         }
 
@@ -144,9 +133,9 @@ namespace SpectrumEnhanced.Tests
         {
             LoadFile(Tone("position", 3000));
             m_form.CommandPlay.PerformClick();
-            Assert.True(Pump(() => PositionMs() > 100));
+            Assert.True(Forms.Pump(() => PositionMs() > 100));
             double first = PositionMs();
-            Assert.True(Pump(() => PositionMs() >= first + 300));
+            Assert.True(Forms.Pump(() => PositionMs() >= first + 300));
         }
 
         [Fact]
@@ -154,17 +143,17 @@ namespace SpectrumEnhanced.Tests
         {
             LoadFile(Tone("pause", 5000));
             m_form.CommandPlay.PerformClick();
-            Assert.True(Pump(() => PositionMs() > 100));
+            Assert.True(Forms.Pump(() => PositionMs() > 100));
             m_form.CommandPause.PerformClick();
             Assert.Equal("Resume", m_form.CommandPause.Text);
-            Pump(() => false, 200);
+            Forms.Pump(() => false, 200);
             double paused = PositionMs();
-            Pump(() => false, 300);
+            Forms.Pump(() => false, 300);
             Assert.Equal(paused, PositionMs());
 
             m_form.CommandPause.PerformClick();
             Assert.Equal("Pause", m_form.CommandPause.Text);
-            Assert.True(Pump(() => PositionMs() > paused + 100));
+            Assert.True(Forms.Pump(() => PositionMs() > paused + 100));
 
             m_form.CommandPause.PerformClick();
             m_form.CommandStop.PerformClick();
@@ -179,13 +168,13 @@ namespace SpectrumEnhanced.Tests
         {
             LoadFile(Tone("levels", 800));
             m_form.CommandPlay.PerformClick();
-            Assert.True(Pump(() => Bars().SequenceEqual(new[] { 16000, 8000 })));
+            Assert.True(Forms.Pump(() => Bars().SequenceEqual(new[] { 16000, 8000 })));
             m_form.CommandStop.PerformClick();
-            Assert.True(Pump(() => Bars().SequenceEqual(new[] { 0, 0 })));
+            Assert.True(Forms.Pump(() => Bars().SequenceEqual(new[] { 0, 0 })));
 
             m_form.CommandPlay.PerformClick();
-            Assert.True(Pump(() => Bars().SequenceEqual(new[] { 16000, 8000 })));
-            Assert.True(Pump(() => Bars().SequenceEqual(new[] { 0, 0 })));
+            Assert.True(Forms.Pump(() => Bars().SequenceEqual(new[] { 16000, 8000 })));
+            Assert.True(Forms.Pump(() => Bars().SequenceEqual(new[] { 0, 0 })));
         }
 
         [Fact]
@@ -195,12 +184,12 @@ namespace SpectrumEnhanced.Tests
             Point origin = m_form.PictureSpectrum.Location;
             Size size = new Size(800 - origin.X, 500 - origin.Y);
             m_form.ClientSize = new Size(800, 500);
-            Assert.True(Pump(() => m_form.PictureSpectrum.Size == size));
+            Assert.True(Forms.Pump(() => m_form.PictureSpectrum.Size == size));
             Assert.Equal(size.Height, m_form.PictureLeftChan.Height);
             Assert.Equal(size.Height, m_form.PictureRightChan.Height);
 
             m_form.ClientSize = new Size(800, origin.Y + 10);
-            Pump(() => false, 200);
+            Forms.Pump(() => false, 200);
             Assert.Equal(size, m_form.PictureSpectrum.Size);
         }
 
