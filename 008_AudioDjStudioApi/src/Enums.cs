@@ -168,6 +168,7 @@ namespace AudioDjStudioApi
 
     public enum enumDriverTypes
     {
+        DRIVERTYPE_WIN_WASAPI = 200
     }
 
     public enum enumDspExternalFunctions
@@ -193,6 +194,7 @@ namespace AudioDjStudioApi
 
     public enum enumErrorCodes
     {
+        ERR_WASAPI_EXCLUSIVE_CONFLICT = -100,
         ERR_INVALID_WINDOW = -78,
         TAPISTDERR_CDDRIVE_BUSY = -21,
         TAPISTDERR_CDDRIVE_NOTREADY = -20,
@@ -653,10 +655,15 @@ namespace AudioDjStudioApi
 
     public enum enumWasapiChannelModes
     {
+        kWasapiStereoToMono = 200,
+        WASAPI_CHANNEL_MODE_STEREO = 201
     }
 
     public enum enumWasapiDeviceTypes
     {
+        kWasapiDeviceRender = 200,
+        WASAPI_ENDPOINT_CAPTURE = 201,
+        WASAPI_ENDPOINT_LOOPBACK = 202
     }
 
     public enum enumWavChunkBinaryInfo

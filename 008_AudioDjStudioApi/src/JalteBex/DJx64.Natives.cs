@@ -1757,5 +1757,62 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVuMeterKeepCountOfVolume(short nPlayer, bool bKeepCountOfVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceGetCount(short nDeviceType, ref int nDevicesCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceCoreAudioIndexGet(int nDeviceIndex, short nDeviceType, ref int nIndexCoreAudio);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djWasapiDeviceGetDescDotNet(int nDeviceIndex, short nDeviceType, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern bool djWasapiDeviceIsFormatSupported(int nDeviceIndex, short nDeviceType, int nFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceSharedFormatGet(int nDeviceIndex, short nDeviceType, ref int nFrequency, ref short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceLatencyGet(int nDeviceIndex, short nDeviceType, ref int nLatencyMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceChannelsGet(int nDeviceIndex, short nDeviceType, ref int nChannelsCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern bool djWasapiDeviceIsStarted(int nDeviceIndex, short nDeviceType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceVolumeGet(int nDeviceIndex, short nDeviceType, short nScaleType, ref float fVolumeLevel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceVolumeSet(int nDeviceIndex, short nDeviceType, short nScaleType, float fVolumeLevel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceMuteGet(int nDeviceIndex, short nDeviceType, ref bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceMuteSet(int nDeviceIndex, short nDeviceType, bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceStartExclusive(int nDeviceIndex, short nDeviceType, int nSampleRate, short nChannels, int nBufferLengthMs, int nBufferUpdateTimeMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceStartShared(int nDeviceIndex, short nDeviceType, short nChannelMode, int nBufferLengthMs, int nBufferUpdateTimeMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceStop(int nDeviceIndex, short nDeviceType, bool bReset);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiInputDeviceAttachToPlayer(short nPlayer, int nDeviceIndex, short nDeviceType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiInputDeviceIsAttachedToPlayer(short nPlayer, ref bool bIsAttached);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiInputDeviceAttachedToPlayerTypeGet(short nPlayer, ref short nDeviceType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiInputDeviceAttachedToPlayerIndexGet(short nPlayer, ref int nDeviceIndex);
     }
 }

@@ -2433,5 +2433,81 @@ namespace JalteBex
         {
             return djVuMeterKeepCountOfVolume(nPlayer, bKeepCountOfVolume);
         }
+        public short WasapiDeviceGetCount(short nDeviceType, ref int nDevicesCount)
+        {
+            return djWasapiDeviceGetCount(nDeviceType, ref nDevicesCount);
+        }
+        public short WasapiDeviceCoreAudioIndexGet(int nDeviceIndex, short nDeviceType, ref int nIndexCoreAudio)
+        {
+            return djWasapiDeviceCoreAudioIndexGet(nDeviceIndex, nDeviceType, ref nIndexCoreAudio);
+        }
+        public uint WasapiDeviceGetDescDotNet(int nDeviceIndex, short nDeviceType, char[] pBuffer, int nValue)
+        {
+            return djWasapiDeviceGetDescDotNet(nDeviceIndex, nDeviceType, pBuffer, nValue);
+        }
+        public bool WasapiDeviceIsFormatSupported(int nDeviceIndex, short nDeviceType, int nFrequency, short nChannels)
+        {
+            return djWasapiDeviceIsFormatSupported(nDeviceIndex, nDeviceType, nFrequency, nChannels);
+        }
+        public short WasapiDeviceSharedFormatGet(int nDeviceIndex, short nDeviceType, ref int nFrequency, ref short nChannels)
+        {
+            return djWasapiDeviceSharedFormatGet(nDeviceIndex, nDeviceType, ref nFrequency, ref nChannels);
+        }
+        public short WasapiDeviceLatencyGet(int nDeviceIndex, short nDeviceType, ref int nLatencyMs)
+        {
+            return djWasapiDeviceLatencyGet(nDeviceIndex, nDeviceType, ref nLatencyMs);
+        }
+        public short WasapiDeviceChannelsGet(int nDeviceIndex, short nDeviceType, ref int nChannelsCount)
+        {
+            return djWasapiDeviceChannelsGet(nDeviceIndex, nDeviceType, ref nChannelsCount);
+        }
+        public bool WasapiDeviceIsStarted(int nDeviceIndex, short nDeviceType)
+        {
+            return djWasapiDeviceIsStarted(nDeviceIndex, nDeviceType);
+        }
+        public short WasapiDeviceVolumeGet(int nDeviceIndex, short nDeviceType, short nScaleType, ref float fVolumeLevel)
+        {
+            return djWasapiDeviceVolumeGet(nDeviceIndex, nDeviceType, nScaleType, ref fVolumeLevel);
+        }
+        public short WasapiDeviceVolumeSet(int nDeviceIndex, short nDeviceType, short nScaleType, float fVolumeLevel)
+        {
+            return djWasapiDeviceVolumeSet(nDeviceIndex, nDeviceType, nScaleType, fVolumeLevel);
+        }
+        public short WasapiDeviceMuteGet(int nDeviceIndex, short nDeviceType, ref bool bMute)
+        {
+            return djWasapiDeviceMuteGet(nDeviceIndex, nDeviceType, ref bMute);
+        }
+        public short WasapiDeviceMuteSet(int nDeviceIndex, short nDeviceType, bool bMute)
+        {
+            return djWasapiDeviceMuteSet(nDeviceIndex, nDeviceType, bMute);
+        }
+        public short WasapiDeviceStartExclusive(int nDeviceIndex, short nDeviceType, int nSampleRate, short nChannels, int nBufferLengthMs, int nBufferUpdateTimeMs)
+        {
+            return djWasapiDeviceStartExclusive(nDeviceIndex, nDeviceType, nSampleRate, nChannels, nBufferLengthMs, nBufferUpdateTimeMs);
+        }
+        public short WasapiDeviceStartShared(int nDeviceIndex, short nDeviceType, short nChannelMode, int nBufferLengthMs, int nBufferUpdateTimeMs)
+        {
+            return djWasapiDeviceStartShared(nDeviceIndex, nDeviceType, nChannelMode, nBufferLengthMs, nBufferUpdateTimeMs);
+        }
+        public short WasapiDeviceStop(int nDeviceIndex, short nDeviceType, bool bReset)
+        {
+            return djWasapiDeviceStop(nDeviceIndex, nDeviceType, bReset);
+        }
+        public short WasapiInputDeviceAttachToPlayer(short nPlayer, int nDeviceIndex, short nDeviceType)
+        {
+            return djWasapiInputDeviceAttachToPlayer(nPlayer, nDeviceIndex, nDeviceType);
+        }
+        public short WasapiInputDeviceIsAttachedToPlayer(short nPlayer, ref bool bIsAttached)
+        {
+            return djWasapiInputDeviceIsAttachedToPlayer(nPlayer, ref bIsAttached);
+        }
+        public short WasapiInputDeviceAttachedToPlayerTypeGet(short nPlayer, ref short nDeviceType)
+        {
+            return djWasapiInputDeviceAttachedToPlayerTypeGet(nPlayer, ref nDeviceType);
+        }
+        public short WasapiInputDeviceAttachedToPlayerIndexGet(short nPlayer, ref int nDeviceIndex)
+        {
+            return djWasapiInputDeviceAttachedToPlayerIndexGet(nPlayer, ref nDeviceIndex);
+        }
     }
 }

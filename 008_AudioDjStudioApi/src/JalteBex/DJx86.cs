@@ -2327,6 +2327,82 @@ namespace JalteBex
         {
             return djVuMeterKeepCountOfVolume(nPlayer, bKeepCountOfVolume);
         }
+        public short WasapiDeviceGetCount(short nDeviceType, ref int nDevicesCount)
+        {
+            return djWasapiDeviceGetCount(nDeviceType, ref nDevicesCount);
+        }
+        public short WasapiDeviceCoreAudioIndexGet(int nDeviceIndex, short nDeviceType, ref int nIndexCoreAudio)
+        {
+            return djWasapiDeviceCoreAudioIndexGet(nDeviceIndex, nDeviceType, ref nIndexCoreAudio);
+        }
+        public uint WasapiDeviceGetDescDotNet(int nDeviceIndex, short nDeviceType, char[] pBuffer, int nValue)
+        {
+            return djWasapiDeviceGetDescDotNet(nDeviceIndex, nDeviceType, pBuffer, nValue);
+        }
+        public bool WasapiDeviceIsFormatSupported(int nDeviceIndex, short nDeviceType, int nFrequency, short nChannels)
+        {
+            return djWasapiDeviceIsFormatSupported(nDeviceIndex, nDeviceType, nFrequency, nChannels);
+        }
+        public short WasapiDeviceSharedFormatGet(int nDeviceIndex, short nDeviceType, ref int nFrequency, ref short nChannels)
+        {
+            return djWasapiDeviceSharedFormatGet(nDeviceIndex, nDeviceType, ref nFrequency, ref nChannels);
+        }
+        public short WasapiDeviceLatencyGet(int nDeviceIndex, short nDeviceType, ref int nLatencyMs)
+        {
+            return djWasapiDeviceLatencyGet(nDeviceIndex, nDeviceType, ref nLatencyMs);
+        }
+        public short WasapiDeviceChannelsGet(int nDeviceIndex, short nDeviceType, ref int nChannelsCount)
+        {
+            return djWasapiDeviceChannelsGet(nDeviceIndex, nDeviceType, ref nChannelsCount);
+        }
+        public bool WasapiDeviceIsStarted(int nDeviceIndex, short nDeviceType)
+        {
+            return djWasapiDeviceIsStarted(nDeviceIndex, nDeviceType);
+        }
+        public short WasapiDeviceVolumeGet(int nDeviceIndex, short nDeviceType, short nScaleType, ref float fVolumeLevel)
+        {
+            return djWasapiDeviceVolumeGet(nDeviceIndex, nDeviceType, nScaleType, ref fVolumeLevel);
+        }
+        public short WasapiDeviceVolumeSet(int nDeviceIndex, short nDeviceType, short nScaleType, float fVolumeLevel)
+        {
+            return djWasapiDeviceVolumeSet(nDeviceIndex, nDeviceType, nScaleType, fVolumeLevel);
+        }
+        public short WasapiDeviceMuteGet(int nDeviceIndex, short nDeviceType, ref bool bMute)
+        {
+            return djWasapiDeviceMuteGet(nDeviceIndex, nDeviceType, ref bMute);
+        }
+        public short WasapiDeviceMuteSet(int nDeviceIndex, short nDeviceType, bool bMute)
+        {
+            return djWasapiDeviceMuteSet(nDeviceIndex, nDeviceType, bMute);
+        }
+        public short WasapiDeviceStartExclusive(int nDeviceIndex, short nDeviceType, int nSampleRate, short nChannels, int nBufferLengthMs, int nBufferUpdateTimeMs)
+        {
+            return djWasapiDeviceStartExclusive(nDeviceIndex, nDeviceType, nSampleRate, nChannels, nBufferLengthMs, nBufferUpdateTimeMs);
+        }
+        public short WasapiDeviceStartShared(int nDeviceIndex, short nDeviceType, short nChannelMode, int nBufferLengthMs, int nBufferUpdateTimeMs)
+        {
+            return djWasapiDeviceStartShared(nDeviceIndex, nDeviceType, nChannelMode, nBufferLengthMs, nBufferUpdateTimeMs);
+        }
+        public short WasapiDeviceStop(int nDeviceIndex, short nDeviceType, bool bReset)
+        {
+            return djWasapiDeviceStop(nDeviceIndex, nDeviceType, bReset);
+        }
+        public short WasapiInputDeviceAttachToPlayer(short nPlayer, int nDeviceIndex, short nDeviceType)
+        {
+            return djWasapiInputDeviceAttachToPlayer(nPlayer, nDeviceIndex, nDeviceType);
+        }
+        public short WasapiInputDeviceIsAttachedToPlayer(short nPlayer, ref bool bIsAttached)
+        {
+            return djWasapiInputDeviceIsAttachedToPlayer(nPlayer, ref bIsAttached);
+        }
+        public short WasapiInputDeviceAttachedToPlayerTypeGet(short nPlayer, ref short nDeviceType)
+        {
+            return djWasapiInputDeviceAttachedToPlayerTypeGet(nPlayer, ref nDeviceType);
+        }
+        public short WasapiInputDeviceAttachedToPlayerIndexGet(short nPlayer, ref int nDeviceIndex)
+        {
+            return djWasapiInputDeviceAttachedToPlayerIndexGet(nPlayer, ref nDeviceIndex);
+        }
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djTrackBoardVerticalLineSetParams(short nPlayer, int nUniqueId, ref WANALYZER_VERTICAL_LINE_DLL pSettings);
@@ -4078,5 +4154,62 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVuMeterKeepCountOfVolume(short nPlayer, bool bKeepCountOfVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceGetCount(short nDeviceType, ref int nDevicesCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceCoreAudioIndexGet(int nDeviceIndex, short nDeviceType, ref int nIndexCoreAudio);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djWasapiDeviceGetDescDotNet(int nDeviceIndex, short nDeviceType, [In, Out] char[] pBuffer, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern bool djWasapiDeviceIsFormatSupported(int nDeviceIndex, short nDeviceType, int nFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceSharedFormatGet(int nDeviceIndex, short nDeviceType, ref int nFrequency, ref short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceLatencyGet(int nDeviceIndex, short nDeviceType, ref int nLatencyMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceChannelsGet(int nDeviceIndex, short nDeviceType, ref int nChannelsCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern bool djWasapiDeviceIsStarted(int nDeviceIndex, short nDeviceType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceVolumeGet(int nDeviceIndex, short nDeviceType, short nScaleType, ref float fVolumeLevel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceVolumeSet(int nDeviceIndex, short nDeviceType, short nScaleType, float fVolumeLevel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceMuteGet(int nDeviceIndex, short nDeviceType, ref bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceMuteSet(int nDeviceIndex, short nDeviceType, bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceStartExclusive(int nDeviceIndex, short nDeviceType, int nSampleRate, short nChannels, int nBufferLengthMs, int nBufferUpdateTimeMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceStartShared(int nDeviceIndex, short nDeviceType, short nChannelMode, int nBufferLengthMs, int nBufferUpdateTimeMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiDeviceStop(int nDeviceIndex, short nDeviceType, bool bReset);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiInputDeviceAttachToPlayer(short nPlayer, int nDeviceIndex, short nDeviceType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiInputDeviceIsAttachedToPlayer(short nPlayer, ref bool bIsAttached);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiInputDeviceAttachedToPlayerTypeGet(short nPlayer, ref short nDeviceType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWasapiInputDeviceAttachedToPlayerIndexGet(short nPlayer, ref int nDeviceIndex);
     }
 }

@@ -584,5 +584,24 @@ namespace JalteBex
         short VSTProgramSetCurrent(short nPlayer, int nIdVST, short nProgramIndex);
         short VSTProgramsGetCount(short nPlayer, int nIdVST);
         short VuMeterKeepCountOfVolume(short nPlayer, bool bKeepCountOfVolume);
+        short WasapiDeviceGetCount(short nDeviceType, ref int nDevicesCount);
+        short WasapiDeviceCoreAudioIndexGet(int nDeviceIndex, short nDeviceType, ref int nIndexCoreAudio);
+        uint WasapiDeviceGetDescDotNet(int nDeviceIndex, short nDeviceType, char[] pBuffer, int nValue);
+        bool WasapiDeviceIsFormatSupported(int nDeviceIndex, short nDeviceType, int nFrequency, short nChannels);
+        short WasapiDeviceSharedFormatGet(int nDeviceIndex, short nDeviceType, ref int nFrequency, ref short nChannels);
+        short WasapiDeviceLatencyGet(int nDeviceIndex, short nDeviceType, ref int nLatencyMs);
+        short WasapiDeviceChannelsGet(int nDeviceIndex, short nDeviceType, ref int nChannelsCount);
+        bool WasapiDeviceIsStarted(int nDeviceIndex, short nDeviceType);
+        short WasapiDeviceVolumeGet(int nDeviceIndex, short nDeviceType, short nScaleType, ref float fVolumeLevel);
+        short WasapiDeviceVolumeSet(int nDeviceIndex, short nDeviceType, short nScaleType, float fVolumeLevel);
+        short WasapiDeviceMuteGet(int nDeviceIndex, short nDeviceType, ref bool bMute);
+        short WasapiDeviceMuteSet(int nDeviceIndex, short nDeviceType, bool bMute);
+        short WasapiDeviceStartExclusive(int nDeviceIndex, short nDeviceType, int nSampleRate, short nChannels, int nBufferLengthMs, int nBufferUpdateTimeMs);
+        short WasapiDeviceStartShared(int nDeviceIndex, short nDeviceType, short nChannelMode, int nBufferLengthMs, int nBufferUpdateTimeMs);
+        short WasapiDeviceStop(int nDeviceIndex, short nDeviceType, bool bReset);
+        short WasapiInputDeviceAttachToPlayer(short nPlayer, int nDeviceIndex, short nDeviceType);
+        short WasapiInputDeviceIsAttachedToPlayer(short nPlayer, ref bool bIsAttached);
+        short WasapiInputDeviceAttachedToPlayerTypeGet(short nPlayer, ref short nDeviceType);
+        short WasapiInputDeviceAttachedToPlayerIndexGet(short nPlayer, ref int nDeviceIndex);
     }
 }
