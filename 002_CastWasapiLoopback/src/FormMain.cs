@@ -346,7 +346,7 @@ namespace CastWasapiLoopback
 						// A nonzero code in nData1 means the session stopped on an error. Setting
 						// Checked to false fires CheckedChanged again, and its else branch calls
 						// CastingStop and DeviceStop.
-						if(nData1 != (Int32)enumErrorCodes.kErrorOK)
+						if(nData1 != (Int32)enumErrorCodes.ERR_NOERROR)
 						{
 							if(nCastingUniqueId == m_nCastingUniqueID)
 							{
@@ -389,7 +389,7 @@ namespace CastWasapiLoopback
 		private void FormMain_Load(object sender, System.EventArgs e)
 		{
 			// Called before InitSoundSystem; keep this order.
-			m_audioAPI.InitDriversType(enumDriverTypes.kDriverTypeWasapi);
+			m_audioAPI.InitDriversType(enumDriverTypes.DRIVERTYPE_WIN_WASAPI);
 			
 			labelMsg.Text =	"This sample demonstrates how to send to a casting session anything being played " +
 							"by a given render device through the WASAPI loopback system.\r\n\r\n" +
@@ -408,7 +408,7 @@ namespace CastWasapiLoopback
 
 			Int32	nDevices = 0;
 
-			m_audioAPI.WASAPI.DeviceGetCount(enumWasapiDeviceTypes.kWasapiDeviceLoopback, ref nDevices);
+			m_audioAPI.WASAPI.DeviceGetCount(enumWasapiDeviceTypes.WASAPI_ENDPOINT_LOOPBACK, ref nDevices);
 
 			if(0 == nDevices)
 			{
@@ -453,9 +453,9 @@ namespace CastWasapiLoopback
 		private void FormMain_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			// m_nCurrLoopbackDevice stays 0 if no connection was ever attempted.
-			if(m_audioAPI.WASAPI.DeviceIsStarted(m_nCurrLoopbackDevice, enumWasapiDeviceTypes.kWasapiDeviceLoopback))
+			if(m_audioAPI.WASAPI.DeviceIsStarted(m_nCurrLoopbackDevice, enumWasapiDeviceTypes.WASAPI_ENDPOINT_LOOPBACK))
 			{
-				m_audioAPI.WASAPI.DeviceStop(m_nCurrLoopbackDevice, enumWasapiDeviceTypes.kWasapiDeviceLoopback, true);
+				m_audioAPI.WASAPI.DeviceStop(m_nCurrLoopbackDevice, enumWasapiDeviceTypes.WASAPI_ENDPOINT_LOOPBACK, true);
 			}
 
 			frmShoutcast.Close();
@@ -504,12 +504,12 @@ namespace CastWasapiLoopback
 				//Start the selected WASAPI loopback device in shared mode with stereo channels discarded 
 				//(like most applications are accustomed to via the standard DirectSound API) and letting 
 				//the hardware sample rate match the one of the WASAPI device
-				err = m_audioAPI.WASAPI.DeviceStartShared(m_nCurrLoopbackDevice, enumWasapiDeviceTypes.kWasapiDeviceLoopback, 
+				err = m_audioAPI.WASAPI.DeviceStartShared(m_nCurrLoopbackDevice, enumWasapiDeviceTypes.WASAPI_ENDPOINT_LOOPBACK, 
 															enumWasapiChannelModes.kWasapiStereoToMono, 0, 0);
 				
-				if(err != enumErrorCodes.kErrorOK)
+				if(err != enumErrorCodes.ERR_NOERROR)
 				{
-					if(err == enumErrorCodes.kErrorDeviceExclusive)
+					if(err == enumErrorCodes.ERR_WASAPI_EXCLUSIVE_CONFLICT)
 					{
 						return;
 					}
@@ -536,7 +536,7 @@ namespace CastWasapiLoopback
 				
 				err	= m_audioAPI.CastingStart(m_nCastingUniqueID);
 
-				if(err != enumErrorCodes.kErrorOK)
+				if(err != enumErrorCodes.ERR_NOERROR)
 				{
 					CheckConnectionShoutcast.Checked	= false;
 					CheckConnectionShoutcast.Text		= "Connect";
@@ -554,7 +554,7 @@ namespace CastWasapiLoopback
 			{				
 				// The casting is stopped before the loopback device that feeds it.
 				m_audioAPI.CastingStop(m_nCastingUniqueID);
-				m_audioAPI.WASAPI.DeviceStop(m_nCurrLoopbackDevice, enumWasapiDeviceTypes.kWasapiDeviceLoopback, true);
+				m_audioAPI.WASAPI.DeviceStop(m_nCurrLoopbackDevice, enumWasapiDeviceTypes.WASAPI_ENDPOINT_LOOPBACK, true);
 			}
 		}
 
@@ -571,12 +571,12 @@ namespace CastWasapiLoopback
 				//Start the selected WASAPI loopback device in shared mode with stereo channels discarded 
 				//(like most applications are accustomed to via the standard DirectSound API) and letting 
 				//the hardware sample rate match the one of the WASAPI device
-				err = m_audioAPI.WASAPI.DeviceStartShared(m_nCurrLoopbackDevice, enumWasapiDeviceTypes.kWasapiDeviceLoopback, 
+				err = m_audioAPI.WASAPI.DeviceStartShared(m_nCurrLoopbackDevice, enumWasapiDeviceTypes.WASAPI_ENDPOINT_LOOPBACK, 
 															enumWasapiChannelModes.kWasapiStereoToMono, 0, 0);
 				
-				if(err != enumErrorCodes.kErrorOK)
+				if(err != enumErrorCodes.ERR_NOERROR)
 				{
-					if(err == enumErrorCodes.kErrorDeviceExclusive)
+					if(err == enumErrorCodes.ERR_WASAPI_EXCLUSIVE_CONFLICT)
 					{
 						return;
 					}
@@ -609,7 +609,7 @@ namespace CastWasapiLoopback
 
 				err = m_audioAPI.CastingStart(m_nCastingWmaUniqueID);
 
-				if(err != enumErrorCodes.kErrorOK)
+				if(err != enumErrorCodes.ERR_NOERROR)
 				{
 					CheckConnectionWma.Checked = false;
 					CheckConnectionWma.Text		= "Connect";
@@ -624,7 +624,7 @@ namespace CastWasapiLoopback
 			else
 			{
 				m_audioAPI.CastingStop(m_nCastingWmaUniqueID);
-				m_audioAPI.WASAPI.DeviceStop(m_nCurrLoopbackDevice, enumWasapiDeviceTypes.kWasapiDeviceLoopback, true);
+				m_audioAPI.WASAPI.DeviceStop(m_nCurrLoopbackDevice, enumWasapiDeviceTypes.WASAPI_ENDPOINT_LOOPBACK, true);
 
 				CheckConnectionWma.Text        = "Connect";
 			}

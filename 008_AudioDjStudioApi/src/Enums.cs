@@ -52,10 +52,15 @@ namespace AudioDjStudioApi
 
     public enum enumCastEncodeModes
     {
+        kCastEncodeModeCBR = 1,
+        kCastEncodeModeVBR = 2
     }
 
     public enum enumCastingEvents
     {
+        kCastingEventStarted = 0,
+        kCastingEventStopped = 1,
+        kCastingEventClientConnected = 2
     }
 
     public enum enumCdActions
@@ -181,6 +186,8 @@ namespace AudioDjStudioApi
 
     public enum enumEncodingFormats
     {
+        kEncodingFormatMp3 = 0,
+        kEncodingFormatM4aAAC = 1
     }
 
     public enum enumEncodingFormatsTracksBoard
