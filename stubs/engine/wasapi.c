@@ -1,6 +1,6 @@
 /*
- * Stand-in for the engine's WASAPI devices (WASAPIMan). It is not the real engine: there is
- * no audio. It reports a fixed small set of devices (two render devices, a loopback device
+ * Part of the engine stand-in (see engine.h): the WASAPI devices (WASAPIMan). There is no
+ * audio. It reports a fixed small set of devices (two render devices, a loopback device
  * for each of them in the same order, and one capture device) and keeps what it is told
  * about each: started or not, its format, volume and mute, and which input device feeds
  * which player.
