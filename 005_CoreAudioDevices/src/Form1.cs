@@ -291,7 +291,7 @@ namespace CoreAudioDevices
 
             // Only this error makes the method return false. Other results fall through and the
             // lists are built from whatever CountGet reports.
-            if (nRetCode == enumErrorCodes.ERR_PLATFORM_TOO_OLD)
+            if (nRetCode == enumErrorCodes.ERR_RUN_ONLY_ON_VISTA_HIGHER_OS_VERSION)
             {
                 return false;
             }
@@ -337,93 +337,93 @@ namespace CoreAudioDevices
 
             switch (descriptor.GeoLocation)
             {
-                case EPcxGeoLocation.REAR:
+                case EPcxGeoLocation.eGeoLocRear:
                     sRet = "Rear panel ";
                     break;
-                case EPcxGeoLocation.FRONT:
+                case EPcxGeoLocation.eGeoLocFront:
                     sRet = "Front panel ";
                     break;
-                case EPcxGeoLocation.LEFT:
+                case EPcxGeoLocation.eGeoLocLeft:
                     sRet = "Left panel ";
                     break;
-                case EPcxGeoLocation.RIGHT:
+                case EPcxGeoLocation.eGeoLocRight:
                     sRet = "Right panel ";
                     break;
-                case EPcxGeoLocation.TOP:
+                case EPcxGeoLocation.eGeoLocTop:
                     sRet = "Top panel ";
                     break;
-                case EPcxGeoLocation.BOTTOM:
+                case EPcxGeoLocation.eGeoLocBottom:
                     sRet = "Bottom panel ";
                     break;
-                case EPcxGeoLocation.REARPANEL:
+                case EPcxGeoLocation.eGeoLocRearPanel:
                     sRet = "Rear panel ";
                     break;
-                case EPcxGeoLocation.RIDER:
+                case EPcxGeoLocation.eGeoLocRiser:
                     sRet = "Riser ";
                     break;
-                case EPcxGeoLocation.INSIDEMOBILELID:
+                case EPcxGeoLocation.eGeoLocInsideMobileLid:
                     sRet = "IML ";
                     break;
-                case EPcxGeoLocation.DRIVEBAY:
+                case EPcxGeoLocation.eGeoLocDrivebay:
                     sRet = "Drivebay ";
                     break;
-                case EPcxGeoLocation.HDMI:
+                case EPcxGeoLocation.eGeoLocHDMI:
                     sRet = "HDMI ";
                     break;
-                case EPcxGeoLocation.OUTSIDEMOBILELID:
+                case EPcxGeoLocation.eGeoLocOutsideMobileLid:
                     sRet = "OML ";
                     break;
-                case EPcxGeoLocation.ATAPI:
+                case EPcxGeoLocation.eGeoLocATAPI:
                     sRet = "ATAPI ";
                     break;
             }
 
             switch (descriptor.ConnectionType)
             {
-                case EPcxConnectionType.CONNECTION_TYPE_3PT5MM:
+                case EPcxConnectionType.eConnType3Point5mm:
                     sRet += "3.5 mm ";
                     break;
-                case EPcxConnectionType.CONNECTION_TYPE_QUARTER:
+                case EPcxConnectionType.eConnTypeQuarter:
                     sRet += "1/4 inch ";
                     break;
-                case EPcxConnectionType.CONNECTION_TYPE_ATAPI_INTERNAL:
+                case EPcxConnectionType.eConnTypeAtapiInternal:
                     sRet += "Atapi Internal ";
                     break;
-                case EPcxConnectionType.CONNECTION_TYPE_RCA:
+                case EPcxConnectionType.eConnTypeRCA:
                     sRet += "RCA ";
                     break;
-                case EPcxConnectionType.CONNECTION_TYPE_OPTICAL:
+                case EPcxConnectionType.eConnTypeOptical:
                     sRet += "Optical ";
                     break;
-                case EPcxConnectionType.CONNECTION_TYPE_DIGITAL_INTERFACE:
+                case EPcxConnectionType.eConnTypeOtherDigital:
                     sRet += "Digital ";
                     break;
-                case EPcxConnectionType.CONNECTION_TYPE_ANALOG_INTERFACE:
+                case EPcxConnectionType.eConnTypeOtherAnalog:
                     sRet += "Analog ";
                     break;
-                case EPcxConnectionType.CONNECTION_TYPE_MULTICHANNEL_ANALOG_DIN:
+                case EPcxConnectionType.eConnTypeMultichannelAnalogDIN:
                     sRet += "DIN ";
                     break;
-                case EPcxConnectionType.CONNECTION_TYPE_XLR_PROFESSIONAL:
+                case EPcxConnectionType.eConnTypeXlrProfessional:
                     sRet += "XLR Pro ";
                     break;
-                case EPcxConnectionType.CONNECTION_TYPE_RJ11_MODEM:
+                case EPcxConnectionType.eConnTypeRJ11Modem:
                     sRet += "RJ11 ";
                     break;
-                case EPcxConnectionType.CONNECTION_TYPE_COMBINATION:
+                case EPcxConnectionType.eConnTypeCombination:
                     sRet += "Comb ";
                     break;
             }
 
             switch (descriptor.PortConnection)
             {
-                case EPxcPortConnection.PORT_CONNECTION_JACK:
+                case EPxcPortConnection.ePortConnJack:
                     sRet += "Jack";
                     break;
-                case EPxcPortConnection.PORT_CONNECTION_INTEGRATED_DEVICE:
+                case EPxcPortConnection.ePortConnIntegratedDevice:
                     sRet += "Integrated device";
                     break;
-                case EPxcPortConnection.PORT_CONNECTION_INTEGRATED_DEVICE_WITH_JACK:
+                case EPxcPortConnection.ePortConnBothIntegratedAndJack:
                     sRet += "Integrated device with jack";
                     break;
             }
@@ -525,16 +525,16 @@ namespace CoreAudioDevices
             float fCurrLevel = 0f, fMinLevel = 0f, fMaxLevel = 0f, fStepSize = 0f;
             enumErrorCodes nRetCode;
 
-            nRetCode = m_audioAPI.CoreAudioDevices.MasterVolumeGet(nDataFlow, nCurr, enumVolumeScales.SCALE_LINEAR,
+            nRetCode = m_audioAPI.CoreAudioDevices.MasterVolumeGet(nDataFlow, nCurr, enumVolumeScales.VOLUME_SCALE_LINEAR,
                                                 ref fCurrLevel, ref fMinLevel, ref fMaxLevel, ref fStepSize);
-            if (nRetCode != enumErrorCodes.ERR_NONE)
+            if (nRetCode != enumErrorCodes.ERR_NOERROR)
             {
                 return;
             }
 
             bool bCurrMute = false;
             nRetCode = m_audioAPI.CoreAudioDevices.MuteGet(nDataFlow, nCurr, ref bCurrMute);
-            if (nRetCode != enumErrorCodes.ERR_NONE)
+            if (nRetCode != enumErrorCodes.ERR_NOERROR)
             {
                 return;
             }
@@ -543,7 +543,7 @@ namespace CoreAudioDevices
             string sStatus = "";
 
             nRetCode = m_audioAPI.CoreAudioDevices.StatusGet(nDataFlow, nCurr, ref nCurrStatus);
-            if (nRetCode != enumErrorCodes.ERR_NONE)
+            if (nRetCode != enumErrorCodes.ERR_NOERROR)
             {
                 return;
             }
@@ -568,7 +568,7 @@ namespace CoreAudioDevices
 
             nDefaultIndex = 0;
             nRetCode = m_audioAPI.CoreAudioDevices.DefaultGet(nDataFlow, enumCoreAudioRoles.COREAUDIO_ROLE_CONSOLE, ref nDefaultIndex);
-            if (nRetCode != enumErrorCodes.ERR_NONE)
+            if (nRetCode != enumErrorCodes.ERR_NOERROR)
             {
                 return;
             }
@@ -662,10 +662,10 @@ namespace CoreAudioDevices
 
             // The bars are created before VU notifications are switched on below, so VU events
             // never reach SetValue with a zero handle.
-            m_hWndVuMeterRenderLeft = CreateVuMeter(groupBox1, labelVuMeterRenderLeft, enumGraphicBarOrientations.BAR_ORIENTATION_VERTICAL);
-            m_hWndVuMeterRenderRight = CreateVuMeter(groupBox1, labelVuMeterRenderRight, enumGraphicBarOrientations.BAR_ORIENTATION_VERTICAL);
-            m_hWndVuMeterCaptureLeft = CreateVuMeter(groupBox2, labelVuMeterCaptureLeft, enumGraphicBarOrientations.BAR_ORIENTATION_VERTICAL);
-            m_hWndVuMeterCaptureRight = CreateVuMeter(groupBox2, labelVuMeterCaptureRight, enumGraphicBarOrientations.BAR_ORIENTATION_VERTICAL);
+            m_hWndVuMeterRenderLeft = CreateVuMeter(groupBox1, labelVuMeterRenderLeft, enumGraphicBarOrientations.enum_gb_orientation_vBottomUp);
+            m_hWndVuMeterRenderRight = CreateVuMeter(groupBox1, labelVuMeterRenderRight, enumGraphicBarOrientations.enum_gb_orientation_vBottomUp);
+            m_hWndVuMeterCaptureLeft = CreateVuMeter(groupBox2, labelVuMeterCaptureLeft, enumGraphicBarOrientations.enum_gb_orientation_vBottomUp);
+            m_hWndVuMeterCaptureRight = CreateVuMeter(groupBox2, labelVuMeterCaptureRight, enumGraphicBarOrientations.enum_gb_orientation_vBottomUp);
 
             m_audioAPI.CoreAudioDevices.VuMeterEnableNotifications(true);
         }
@@ -690,13 +690,13 @@ namespace CoreAudioDevices
             // Volume is set on the linear scale, the same scale UpdateDevice reads, so track bar
             // values 0..100 map straight across.
             m_audioAPI.CoreAudioDevices.MasterVolumeSet(enumCoreAudioDataFlows.COREAUDIO_DATAFLOW_RENDER,
-                (short)comboBoxRenderDevices.SelectedIndex, enumVolumeScales.SCALE_LINEAR, trackBarRenderMasterVolume.Value);
+                (short)comboBoxRenderDevices.SelectedIndex, enumVolumeScales.VOLUME_SCALE_LINEAR, trackBarRenderMasterVolume.Value);
         }
 
         private void trackBarCaptureMasterVolume_Scroll(object sender, EventArgs e)
         {
             m_audioAPI.CoreAudioDevices.MasterVolumeSet(enumCoreAudioDataFlows.COREAUDIO_DATAFLOW_CAPTURE,
-                (short)comboBoxCaptureDevices.SelectedIndex, enumVolumeScales.SCALE_LINEAR, trackBarCaptureMasterVolume.Value);
+                (short)comboBoxCaptureDevices.SelectedIndex, enumVolumeScales.VOLUME_SCALE_LINEAR, trackBarCaptureMasterVolume.Value);
         }
 
         private void checkBoxRenderMute_CheckedChanged(object sender, EventArgs e)

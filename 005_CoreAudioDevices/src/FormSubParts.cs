@@ -247,7 +247,7 @@ namespace CoreAudioDevices
         private void comboBoxSubParts_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             float fValue = 0.0F;
-            audioAPI.CoreAudioDevices.PartsVolumeGet(m_nDataFlow, m_nDevice, comboBoxSubParts.SelectedIndex, enumVolumeScales.SCALAR, -1, ref fValue);
+            audioAPI.CoreAudioDevices.PartsVolumeGet(m_nDataFlow, m_nDevice, comboBoxSubParts.SelectedIndex, enumVolumeScales.VOLUME_SCALE_LINEAR, -1, ref fValue);
             // The trackbars run 0 to 100, so the scalar read must fall in that range. The cast
             // truncates, so 73.9 becomes 73.
             trackBarVolumeLevel.Value = (int)fValue;
@@ -283,7 +283,7 @@ namespace CoreAudioDevices
 
                 for (int i = 0; i < nNbrChannels; i++)
                 {
-                    audioAPI.CoreAudioDevices.PartsVolumeGet(m_nDataFlow, m_nDevice, comboBoxSubParts.SelectedIndex, enumVolumeScales.SCALAR, i, ref fValue);
+                    audioAPI.CoreAudioDevices.PartsVolumeGet(m_nDataFlow, m_nDevice, comboBoxSubParts.SelectedIndex, enumVolumeScales.VOLUME_SCALE_LINEAR, i, ref fValue);
                     audioAPI.CoreAudioDevices.PartsVolumeGet(m_nDataFlow, m_nDevice, comboBoxSubParts.SelectedIndex, enumVolumeScales.DECIBELS, i, ref fValueDB);
 
                     switch (i)
@@ -318,11 +318,11 @@ namespace CoreAudioDevices
             {
                 // -2 is passed when the proportional box is checked and -1 otherwise. Every read
                 // in this form uses -1 for the part's overall level.
-                audioAPI.CoreAudioDevices.PartsVolumeSet(m_nDataFlow, m_nDevice, comboBoxSubParts.SelectedIndex, enumVolumeScales.SCALAR, -2, trackBarVolumeLevel.Value);
+                audioAPI.CoreAudioDevices.PartsVolumeSet(m_nDataFlow, m_nDevice, comboBoxSubParts.SelectedIndex, enumVolumeScales.VOLUME_SCALE_LINEAR, -2, trackBarVolumeLevel.Value);
             }
             else
             {
-                audioAPI.CoreAudioDevices.PartsVolumeSet(m_nDataFlow, m_nDevice, comboBoxSubParts.SelectedIndex, enumVolumeScales.SCALAR, -1, trackBarVolumeLevel.Value);
+                audioAPI.CoreAudioDevices.PartsVolumeSet(m_nDataFlow, m_nDevice, comboBoxSubParts.SelectedIndex, enumVolumeScales.VOLUME_SCALE_LINEAR, -1, trackBarVolumeLevel.Value);
             }
 
             float fValue = 0.0F;
@@ -342,14 +342,14 @@ namespace CoreAudioDevices
             switch (nChannel)
             {
                 case 0:
-                    audioAPI.CoreAudioDevices.PartsVolumeSet(m_nDataFlow, m_nDevice, comboBoxSubParts.SelectedIndex, enumVolumeScales.SCALAR, nChannel, trackBarVolumeChanLeft.Value);
+                    audioAPI.CoreAudioDevices.PartsVolumeSet(m_nDataFlow, m_nDevice, comboBoxSubParts.SelectedIndex, enumVolumeScales.VOLUME_SCALE_LINEAR, nChannel, trackBarVolumeChanLeft.Value);
 
                     audioAPI.CoreAudioDevices.PartsVolumeGet(m_nDataFlow, m_nDevice, comboBoxSubParts.SelectedIndex, enumVolumeScales.DECIBELS, nChannel, ref fValue);
                     labelVolumeChanLeft.Text = "Volume chan left: " + fValue.ToString("0.0") + " dB";
                     break;
 
                 case 1:
-                    audioAPI.CoreAudioDevices.PartsVolumeSet(m_nDataFlow, m_nDevice, comboBoxSubParts.SelectedIndex, enumVolumeScales.SCALAR, nChannel, trackBarVolumeChanRight.Value);
+                    audioAPI.CoreAudioDevices.PartsVolumeSet(m_nDataFlow, m_nDevice, comboBoxSubParts.SelectedIndex, enumVolumeScales.VOLUME_SCALE_LINEAR, nChannel, trackBarVolumeChanRight.Value);
 
                     audioAPI.CoreAudioDevices.PartsVolumeGet(m_nDataFlow, m_nDevice, comboBoxSubParts.SelectedIndex, enumVolumeScales.DECIBELS, nChannel, ref fValue);
                     labelVolumeChanRight.Text = "Volume chan right: " + fValue.ToString("0.0") + " dB";

@@ -124,14 +124,21 @@ namespace AudioDjStudioApi
 
     public enum enumCoreAudioDataFlows
     {
+        COREAUDIO_DATAFLOW_RENDER = 0,
+        COREAUDIO_DATAFLOW_CAPTURE = 1
     }
 
     public enum enumCoreAudioDeviceNames
     {
+        COREAUDIO_ENDPOINT_FRIENDLY_NAME = 0
     }
 
     public enum enumCoreAudioDeviceStates
     {
+        COREAUDIO_STATE_ACTIVE = 1,
+        COREAUDIO_STATE_DISABLED = 2,
+        COREAUDIO_STATE_NOTPRESENT = 4,
+        COREAUDIO_STATE_UNPLUGGED = 8
     }
 
     public enum enumCoreAudioDeviceTypes
@@ -140,6 +147,13 @@ namespace AudioDjStudioApi
 
     public enum enumCoreAudioEvents
     {
+        COREAUDIO_EVENT_DEVICE_STATUS_CHANGED = 500,
+        COREAUDIO_EVENT_DEFAULT_DEVICE_CHANGED = 501,
+        COREAUDIO_EVENT_DEVICE_ADDED = 502,
+        COREAUDIO_EVENT_DEVICE_REMOVED = 503,
+        COREAUDIO_EVENT_DEVICE_DATA_CHANGED = 504,
+        COREAUDIO_EVENT_DEVICE_VUMETER = 505,
+        COREAUDIO_EVENT_DEVICE_MUTE_CHANGED = 506
     }
 
     public enum enumCoreAudioRenderParts
@@ -148,6 +162,9 @@ namespace AudioDjStudioApi
 
     public enum enumCoreAudioRoles
     {
+        COREAUDIO_ROLE_CONSOLE = 0,
+        COREAUDIO_ROLE_MULTIMEDIA = 1,
+        COREAUDIO_ROLE_COMMUNICATION = 2
     }
 
     public enum enumDataTypes
@@ -193,6 +210,7 @@ namespace AudioDjStudioApi
 
     public enum enumErrorCodes
     {
+        ERR_RUN_ONLY_ON_VISTA_HIGHER_OS_VERSION = -120,
         ERR_INVALID_WINDOW = -78,
         TAPISTDERR_CDDRIVE_BUSY = -21,
         TAPISTDERR_CDDRIVE_NOTREADY = -20,
@@ -628,7 +646,8 @@ namespace AudioDjStudioApi
     public enum enumVolumeScales
     {
         VOLUME_SCALE_LINEAR = 0,
-        VOLUME_SCALE_PERCENTAGE = 1
+        VOLUME_SCALE_PERCENTAGE = 1,
+        DECIBELS = 500
     }
 
     public enum enumVstInfo

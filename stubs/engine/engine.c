@@ -291,8 +291,9 @@ void djDotNetInit(const wchar16 *szTrustedMarket)
     pthread_mutex_unlock(&g_lock);
 }
 
-/* The event thread keeps serving other engine objects of the process: it ends with the process. */
-void djDotNetExit(void) {}
+/* The event thread keeps serving other engine objects of the process: it ends with the process.
+   The Core Audio callback, set by the object, is no longer called. */
+void djDotNetExit(void) { coreaudio_exit(); }
 
 /* When the process exits the library is unloaded: the event thread stops first, so that it never
    runs in code that is gone. */

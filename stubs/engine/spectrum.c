@@ -209,7 +209,7 @@ int16_t djGraphicBarShow(intptr_t h, int bShow) { BAR_CALL(h, b->shown = bShow) 
 /* ---- VU levels ---- */
 
 /* Peak of each channel over the 50 ms of samples before pos_ms, scaled to 0..32767. */
-static void wav_peaks(const player_t *p, double pos_ms, int peak[2])
+void wav_peaks(const player_t *p, double pos_ms, int peak[2])
 {
     peak[0] = peak[1] = 0;
     int frames = p->frequency / 20, bytes = p->bits / 8;

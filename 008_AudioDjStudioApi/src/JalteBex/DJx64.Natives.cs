@@ -179,6 +179,87 @@ namespace JalteBex
         private static extern short djvPartsMuteSet(short nDataFlow, int nDeviceIndex, int nPartIndex, bool bMute);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvEnum(short nStateMask);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvCountGet(short nDataFlow, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvDescGetDotNet(short nDataFlow, int nDeviceIndex, short nTypeOfName, [In, Out] char[] pBuffer, uint lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvGuidGetDotNet(short nDataFlow, int nDeviceIndex, [In, Out] char[] pBuffer, uint lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvDefaultGet(short nDataFlow, short nRole, ref int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvDefaultSet(short nDataFlow, short nRole, int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvDisplaySoundApplet(string strOptionalParams);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djvFree();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvTypeGet(short nDataFlow, short nDeviceIndex, ref int nDeviceType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvStatusGet(short nDataFlow, int nDeviceIndex, ref int nStatus);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvJackCountGet(short nDataFlow, int nDeviceIndex, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvJackDescriptorGet(short nDataFlow, int nDeviceIndex, short nJackIndex, ref KSJACK_DESCRIPTION_DLL desc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvMasterVolumeGet(short nDataFlow, int nDeviceIndex, short nScaleType, ref float fLevel, ref float fMinDB, ref float fMaxDB, ref float fStepDB);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvMasterVolumeSet(short nDataFlow, int nDeviceIndex, short nScaleType, float fLevel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvMuteGet(short nDataFlow, int nDeviceIndex, ref bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvMuteSet(short nDataFlow, int nDeviceIndex, bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvChannelCountGet(short nDataFlow, int nDeviceIndex, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvChannelVolumeGet(short nDataFlow, int nDeviceIndex, short nChannel, short nScaleType, ref float fLevel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvChannelVolumeSet(short nDataFlow, int nDeviceIndex, short nChannel, short nScaleType, float fLevel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvVuMeterChannelPeakValueGet(short nDataFlow, int nDeviceIndex, short nChannel, ref float fPeak);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvVuMeterMasterPeakValueGet(short nDataFlow, int nDeviceIndex, ref float fPeak);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvVuMeterEnableNotifications(bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartIdChannelCountGet(short nDataFlow, int nDeviceIndex, short nPartId, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartIdChannelVolumeGet(short nDataFlow, int nDeviceIndex, short nPartId, short nChannel, ref float fLevelDB, ref float fMinDB, ref float fMaxDB, ref float fStepDB);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartIdChannelVolumeSet(short nDataFlow, int nDeviceIndex, short nPartId, short nChannel, float fLevelDB);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartIdMuteGet(short nDataFlow, int nDeviceIndex, short nPartId, ref bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartIdMuteSet(short nDataFlow, int nDeviceIndex, short nPartId, bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djCallbackSetLastErrorSet(short nPlayer, AudioDjStudioApi.CallbackSetLastError function);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]

@@ -318,6 +318,114 @@ namespace JalteBex
         {
             return djvPartsMuteSet(nDataFlow, nDeviceIndex, nPartIndex, bMute);
         }
+        public short VistaEnum(short nStateMask)
+        {
+            return djvEnum(nStateMask);
+        }
+        public short VistaCountGet(short nDataFlow, ref short nCount)
+        {
+            return djvCountGet(nDataFlow, ref nCount);
+        }
+        public short VistaDescGetDotNet(short nDataFlow, int nDeviceIndex, short nTypeOfName, char[] pBuffer, uint lenBuffer)
+        {
+            return djvDescGetDotNet(nDataFlow, nDeviceIndex, nTypeOfName, pBuffer, lenBuffer);
+        }
+        public short VistaGuidGetDotNet(short nDataFlow, int nDeviceIndex, char[] pBuffer, uint lenBuffer)
+        {
+            return djvGuidGetDotNet(nDataFlow, nDeviceIndex, pBuffer, lenBuffer);
+        }
+        public short VistaDefaultGet(short nDataFlow, short nRole, ref int nDeviceIndex)
+        {
+            return djvDefaultGet(nDataFlow, nRole, ref nDeviceIndex);
+        }
+        public short VistaDefaultSet(short nDataFlow, short nRole, int nDeviceIndex)
+        {
+            return djvDefaultSet(nDataFlow, nRole, nDeviceIndex);
+        }
+        public short VistaDisplaySoundApplet(string strOptionalParams)
+        {
+            return djvDisplaySoundApplet(strOptionalParams);
+        }
+        public void VistaFree()
+        {
+            djvFree();
+        }
+        public short VistaTypeGet(short nDataFlow, short nDeviceIndex, ref int nDeviceType)
+        {
+            return djvTypeGet(nDataFlow, nDeviceIndex, ref nDeviceType);
+        }
+        public short VistaStatusGet(short nDataFlow, int nDeviceIndex, ref int nStatus)
+        {
+            return djvStatusGet(nDataFlow, nDeviceIndex, ref nStatus);
+        }
+        public short VistaJackCountGet(short nDataFlow, int nDeviceIndex, ref short nCount)
+        {
+            return djvJackCountGet(nDataFlow, nDeviceIndex, ref nCount);
+        }
+        public short VistaJackDescriptorGet(short nDataFlow, int nDeviceIndex, short nJackIndex, ref KSJACK_DESCRIPTION_DLL desc)
+        {
+            return djvJackDescriptorGet(nDataFlow, nDeviceIndex, nJackIndex, ref desc);
+        }
+        public short VistaMasterVolumeGet(short nDataFlow, int nDeviceIndex, short nScaleType, ref float fLevel, ref float fMinDB, ref float fMaxDB, ref float fStepDB)
+        {
+            return djvMasterVolumeGet(nDataFlow, nDeviceIndex, nScaleType, ref fLevel, ref fMinDB, ref fMaxDB, ref fStepDB);
+        }
+        public short VistaMasterVolumeSet(short nDataFlow, int nDeviceIndex, short nScaleType, float fLevel)
+        {
+            return djvMasterVolumeSet(nDataFlow, nDeviceIndex, nScaleType, fLevel);
+        }
+        public short VistaMuteGet(short nDataFlow, int nDeviceIndex, ref bool bMute)
+        {
+            return djvMuteGet(nDataFlow, nDeviceIndex, ref bMute);
+        }
+        public short VistaMuteSet(short nDataFlow, int nDeviceIndex, bool bMute)
+        {
+            return djvMuteSet(nDataFlow, nDeviceIndex, bMute);
+        }
+        public short VistaChannelCountGet(short nDataFlow, int nDeviceIndex, ref short nCount)
+        {
+            return djvChannelCountGet(nDataFlow, nDeviceIndex, ref nCount);
+        }
+        public short VistaChannelVolumeGet(short nDataFlow, int nDeviceIndex, short nChannel, short nScaleType, ref float fLevel)
+        {
+            return djvChannelVolumeGet(nDataFlow, nDeviceIndex, nChannel, nScaleType, ref fLevel);
+        }
+        public short VistaChannelVolumeSet(short nDataFlow, int nDeviceIndex, short nChannel, short nScaleType, float fLevel)
+        {
+            return djvChannelVolumeSet(nDataFlow, nDeviceIndex, nChannel, nScaleType, fLevel);
+        }
+        public short VistaVuMeterChannelPeakValueGet(short nDataFlow, int nDeviceIndex, short nChannel, ref float fPeak)
+        {
+            return djvVuMeterChannelPeakValueGet(nDataFlow, nDeviceIndex, nChannel, ref fPeak);
+        }
+        public short VistaVuMeterMasterPeakValueGet(short nDataFlow, int nDeviceIndex, ref float fPeak)
+        {
+            return djvVuMeterMasterPeakValueGet(nDataFlow, nDeviceIndex, ref fPeak);
+        }
+        public short VistaVuMeterEnableNotifications(bool bEnable)
+        {
+            return djvVuMeterEnableNotifications(bEnable);
+        }
+        public short VistaPartIdChannelCountGet(short nDataFlow, int nDeviceIndex, short nPartId, ref short nCount)
+        {
+            return djvPartIdChannelCountGet(nDataFlow, nDeviceIndex, nPartId, ref nCount);
+        }
+        public short VistaPartIdChannelVolumeGet(short nDataFlow, int nDeviceIndex, short nPartId, short nChannel, ref float fLevelDB, ref float fMinDB, ref float fMaxDB, ref float fStepDB)
+        {
+            return djvPartIdChannelVolumeGet(nDataFlow, nDeviceIndex, nPartId, nChannel, ref fLevelDB, ref fMinDB, ref fMaxDB, ref fStepDB);
+        }
+        public short VistaPartIdChannelVolumeSet(short nDataFlow, int nDeviceIndex, short nPartId, short nChannel, float fLevelDB)
+        {
+            return djvPartIdChannelVolumeSet(nDataFlow, nDeviceIndex, nPartId, nChannel, fLevelDB);
+        }
+        public short VistaPartIdMuteGet(short nDataFlow, int nDeviceIndex, short nPartId, ref bool bMute)
+        {
+            return djvPartIdMuteGet(nDataFlow, nDeviceIndex, nPartId, ref bMute);
+        }
+        public short VistaPartIdMuteSet(short nDataFlow, int nDeviceIndex, short nPartId, bool bMute)
+        {
+            return djvPartIdMuteSet(nDataFlow, nDeviceIndex, nPartId, bMute);
+        }
 		
         /// <summary>
         /// Passing a delegate hands the engine a native thunk for it. The caller must keep the

@@ -235,6 +235,114 @@ namespace JalteBex
         {
             return djvPartsMuteSet(nDataFlow, nDeviceIndex, nPartIndex, bMute);
         }
+        public short VistaEnum(short nStateMask)
+        {
+            return djvEnum(nStateMask);
+        }
+        public short VistaCountGet(short nDataFlow, ref short nCount)
+        {
+            return djvCountGet(nDataFlow, ref nCount);
+        }
+        public short VistaDescGetDotNet(short nDataFlow, int nDeviceIndex, short nTypeOfName, char[] pBuffer, uint lenBuffer)
+        {
+            return djvDescGetDotNet(nDataFlow, nDeviceIndex, nTypeOfName, pBuffer, lenBuffer);
+        }
+        public short VistaGuidGetDotNet(short nDataFlow, int nDeviceIndex, char[] pBuffer, uint lenBuffer)
+        {
+            return djvGuidGetDotNet(nDataFlow, nDeviceIndex, pBuffer, lenBuffer);
+        }
+        public short VistaDefaultGet(short nDataFlow, short nRole, ref int nDeviceIndex)
+        {
+            return djvDefaultGet(nDataFlow, nRole, ref nDeviceIndex);
+        }
+        public short VistaDefaultSet(short nDataFlow, short nRole, int nDeviceIndex)
+        {
+            return djvDefaultSet(nDataFlow, nRole, nDeviceIndex);
+        }
+        public short VistaDisplaySoundApplet(string strOptionalParams)
+        {
+            return djvDisplaySoundApplet(strOptionalParams);
+        }
+        public void VistaFree()
+        {
+            djvFree();
+        }
+        public short VistaTypeGet(short nDataFlow, short nDeviceIndex, ref int nDeviceType)
+        {
+            return djvTypeGet(nDataFlow, nDeviceIndex, ref nDeviceType);
+        }
+        public short VistaStatusGet(short nDataFlow, int nDeviceIndex, ref int nStatus)
+        {
+            return djvStatusGet(nDataFlow, nDeviceIndex, ref nStatus);
+        }
+        public short VistaJackCountGet(short nDataFlow, int nDeviceIndex, ref short nCount)
+        {
+            return djvJackCountGet(nDataFlow, nDeviceIndex, ref nCount);
+        }
+        public short VistaJackDescriptorGet(short nDataFlow, int nDeviceIndex, short nJackIndex, ref KSJACK_DESCRIPTION_DLL desc)
+        {
+            return djvJackDescriptorGet(nDataFlow, nDeviceIndex, nJackIndex, ref desc);
+        }
+        public short VistaMasterVolumeGet(short nDataFlow, int nDeviceIndex, short nScaleType, ref float fLevel, ref float fMinDB, ref float fMaxDB, ref float fStepDB)
+        {
+            return djvMasterVolumeGet(nDataFlow, nDeviceIndex, nScaleType, ref fLevel, ref fMinDB, ref fMaxDB, ref fStepDB);
+        }
+        public short VistaMasterVolumeSet(short nDataFlow, int nDeviceIndex, short nScaleType, float fLevel)
+        {
+            return djvMasterVolumeSet(nDataFlow, nDeviceIndex, nScaleType, fLevel);
+        }
+        public short VistaMuteGet(short nDataFlow, int nDeviceIndex, ref bool bMute)
+        {
+            return djvMuteGet(nDataFlow, nDeviceIndex, ref bMute);
+        }
+        public short VistaMuteSet(short nDataFlow, int nDeviceIndex, bool bMute)
+        {
+            return djvMuteSet(nDataFlow, nDeviceIndex, bMute);
+        }
+        public short VistaChannelCountGet(short nDataFlow, int nDeviceIndex, ref short nCount)
+        {
+            return djvChannelCountGet(nDataFlow, nDeviceIndex, ref nCount);
+        }
+        public short VistaChannelVolumeGet(short nDataFlow, int nDeviceIndex, short nChannel, short nScaleType, ref float fLevel)
+        {
+            return djvChannelVolumeGet(nDataFlow, nDeviceIndex, nChannel, nScaleType, ref fLevel);
+        }
+        public short VistaChannelVolumeSet(short nDataFlow, int nDeviceIndex, short nChannel, short nScaleType, float fLevel)
+        {
+            return djvChannelVolumeSet(nDataFlow, nDeviceIndex, nChannel, nScaleType, fLevel);
+        }
+        public short VistaVuMeterChannelPeakValueGet(short nDataFlow, int nDeviceIndex, short nChannel, ref float fPeak)
+        {
+            return djvVuMeterChannelPeakValueGet(nDataFlow, nDeviceIndex, nChannel, ref fPeak);
+        }
+        public short VistaVuMeterMasterPeakValueGet(short nDataFlow, int nDeviceIndex, ref float fPeak)
+        {
+            return djvVuMeterMasterPeakValueGet(nDataFlow, nDeviceIndex, ref fPeak);
+        }
+        public short VistaVuMeterEnableNotifications(bool bEnable)
+        {
+            return djvVuMeterEnableNotifications(bEnable);
+        }
+        public short VistaPartIdChannelCountGet(short nDataFlow, int nDeviceIndex, short nPartId, ref short nCount)
+        {
+            return djvPartIdChannelCountGet(nDataFlow, nDeviceIndex, nPartId, ref nCount);
+        }
+        public short VistaPartIdChannelVolumeGet(short nDataFlow, int nDeviceIndex, short nPartId, short nChannel, ref float fLevelDB, ref float fMinDB, ref float fMaxDB, ref float fStepDB)
+        {
+            return djvPartIdChannelVolumeGet(nDataFlow, nDeviceIndex, nPartId, nChannel, ref fLevelDB, ref fMinDB, ref fMaxDB, ref fStepDB);
+        }
+        public short VistaPartIdChannelVolumeSet(short nDataFlow, int nDeviceIndex, short nPartId, short nChannel, float fLevelDB)
+        {
+            return djvPartIdChannelVolumeSet(nDataFlow, nDeviceIndex, nPartId, nChannel, fLevelDB);
+        }
+        public short VistaPartIdMuteGet(short nDataFlow, int nDeviceIndex, short nPartId, ref bool bMute)
+        {
+            return djvPartIdMuteGet(nDataFlow, nDeviceIndex, nPartId, ref bMute);
+        }
+        public short VistaPartIdMuteSet(short nDataFlow, int nDeviceIndex, short nPartId, bool bMute)
+        {
+            return djvPartIdMuteSet(nDataFlow, nDeviceIndex, nPartId, bMute);
+        }
         public short CallbackSetLastErrorSet(short nPlayer, AudioDjStudioApi.CallbackSetLastError function)
         {
             return djCallbackSetLastErrorSet(nPlayer, function);
@@ -2498,6 +2606,87 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djvPartsMuteSet(short nDataFlow, int nDeviceIndex, int nPartIndex, bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvEnum(short nStateMask);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvCountGet(short nDataFlow, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvDescGetDotNet(short nDataFlow, int nDeviceIndex, short nTypeOfName, [In, Out] char[] pBuffer, uint lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvGuidGetDotNet(short nDataFlow, int nDeviceIndex, [In, Out] char[] pBuffer, uint lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvDefaultGet(short nDataFlow, short nRole, ref int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvDefaultSet(short nDataFlow, short nRole, int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvDisplaySoundApplet(string strOptionalParams);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djvFree();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvTypeGet(short nDataFlow, short nDeviceIndex, ref int nDeviceType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvStatusGet(short nDataFlow, int nDeviceIndex, ref int nStatus);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvJackCountGet(short nDataFlow, int nDeviceIndex, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvJackDescriptorGet(short nDataFlow, int nDeviceIndex, short nJackIndex, ref KSJACK_DESCRIPTION_DLL desc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvMasterVolumeGet(short nDataFlow, int nDeviceIndex, short nScaleType, ref float fLevel, ref float fMinDB, ref float fMaxDB, ref float fStepDB);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvMasterVolumeSet(short nDataFlow, int nDeviceIndex, short nScaleType, float fLevel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvMuteGet(short nDataFlow, int nDeviceIndex, ref bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvMuteSet(short nDataFlow, int nDeviceIndex, bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvChannelCountGet(short nDataFlow, int nDeviceIndex, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvChannelVolumeGet(short nDataFlow, int nDeviceIndex, short nChannel, short nScaleType, ref float fLevel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvChannelVolumeSet(short nDataFlow, int nDeviceIndex, short nChannel, short nScaleType, float fLevel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvVuMeterChannelPeakValueGet(short nDataFlow, int nDeviceIndex, short nChannel, ref float fPeak);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvVuMeterMasterPeakValueGet(short nDataFlow, int nDeviceIndex, ref float fPeak);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvVuMeterEnableNotifications(bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartIdChannelCountGet(short nDataFlow, int nDeviceIndex, short nPartId, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartIdChannelVolumeGet(short nDataFlow, int nDeviceIndex, short nPartId, short nChannel, ref float fLevelDB, ref float fMinDB, ref float fMaxDB, ref float fStepDB);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartIdChannelVolumeSet(short nDataFlow, int nDeviceIndex, short nPartId, short nChannel, float fLevelDB);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartIdMuteGet(short nDataFlow, int nDeviceIndex, short nPartId, ref bool bMute);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djvPartIdMuteSet(short nDataFlow, int nDeviceIndex, short nPartId, bool bMute);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djCallbackSetLastErrorSet(short nPlayer, AudioDjStudioApi.CallbackSetLastError function);

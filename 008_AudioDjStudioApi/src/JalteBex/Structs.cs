@@ -329,6 +329,13 @@ namespace JalteBex
     [StructLayout(LayoutKind.Sequential)]
     public struct KSJACK_DESCRIPTION_DLL
     {
+        public int ChannelMapping;
+        public int Color;
+        public int ConnectionType;
+        public int GeoLocation;
+        public int GenLocation;
+        public int PortConnection;
+        public int IsConnected;
     }
 
     /// <summary>
