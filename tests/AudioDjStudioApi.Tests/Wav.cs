@@ -2,7 +2,7 @@ using System.IO;
 
 namespace AudioDjStudioApi.Tests
 {
-    // Writes silent 16-bit PCM WAV files for the tests.
+    // Writes 16-bit PCM WAV files for the tests.
     internal static class Wav
     {
         internal static string Write(string name, int durationMs, int channels = 2, int frequency = 44100)
@@ -16,6 +16,23 @@ namespace AudioDjStudioApi.Tests
                 w.Write("fmt ".ToCharArray()); w.Write(16); w.Write((short)1); w.Write((short)channels);
                 w.Write(frequency); w.Write(frequency * blockAlign); w.Write((short)blockAlign); w.Write((short)16);
                 w.Write("data".ToCharArray()); w.Write(dataSize); w.Write(new byte[dataSize]);
+            }
+            return path;
+        }
+
+        // A stereo WAV file whose left channel peaks at 16000 and its right at 8000.
+        internal static string Tone(string name, int durationMs)
+        {
+            string path = Write(name, durationMs);
+            using (FileStream f = new FileStream(path, FileMode.Open))
+            using (BinaryWriter w = new BinaryWriter(f))
+            {
+                f.Seek(44, SeekOrigin.Begin);
+                for (int i = 0; f.Position < f.Length; i++)
+                {
+                    w.Write((short)(i % 2 == 0 ? 16000 : -16000));
+                    w.Write((short)(i % 2 == 0 ? 8000 : -8000));
+                }
             }
             return path;
         }

@@ -31,49 +31,9 @@ namespace SpectrumEnhanced.Tests
             m_form.Dispose();
         }
 
-        // A WAV file whose left channel peaks at 16000 and its right at 8000.
-        private static string Tone(string name, int durationMs)
-        {
-            string path = Wav.Write(name, durationMs);
-            using (FileStream f = new FileStream(path, FileMode.Open))
-            using (BinaryWriter w = new BinaryWriter(f))
-            {
-                f.Seek(44, SeekOrigin.Begin);
-                for (int i = 0; f.Position < f.Length; i++)
-                {
-                    w.Write((short)(i % 2 == 0 ? 16000 : -16000));
-                    w.Write((short)(i % 2 == 0 ? 8000 : -8000));
-                }
-            }
-            return path;
-        }
-
         private static IEnumerable<Control> All(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
-
-        // Clicks the button and runs acts[i] on the i-th window it opens modally; a window that an
-        // act leaves open is closed.
-        private void ClickWithModals(Button button, params Action<Form>[] acts)
-        {
-            List<Form> handled = new List<Form>();
-            Exception error = null;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != m_form && f.Visible && !handled.Contains(f));
-                if (modal == null || handled.Count == acts.Length) return;
-                handled.Add(modal);
-                try { acts[handled.Count - 1](modal); } catch (Exception e) { error = error ?? e; }
-                if (modal.Visible) modal.Close();
-            };
-            timer.Start();
-            button.PerformClick();
-            timer.Dispose();
-            if (error != null) throw new Exception("In a modal window: " + error.Message, error);
-            Assert.Equal(acts.Length, handled.Count);
         }
 
         // "Load sound...": the path is typed into the file dialog and opened.
@@ -84,7 +44,7 @@ namespace SpectrumEnhanced.Tests
                 All(dialog).OfType<ComboBox>().Single(c => c.Text == "openFileDialog1").Text = path;
                 All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
             };
-            ClickWithModals(m_form.CommandLoad, new[] { choose }.Concat(after).ToArray());
+            Forms.ClickWithModals(m_form, m_form.CommandLoad, new[] { choose }.Concat(after).ToArray());
         }
 
         private double PositionMs()
@@ -111,7 +71,7 @@ namespace SpectrumEnhanced.Tests
         [Fact]
         public void LoadingASoundShowsItsDuration()
         {
-            LoadFile(Tone("load", 1500));
+            LoadFile(Wav.Tone("load", 1500));
             Assert.True(Forms.Pump(() => m_form.LabelSoundDuration.Text != "Sound duration: -"));
             Assert.Equal("Sound duration: 00:00:01.500", m_form.LabelSoundDuration.Text);
         }
@@ -131,7 +91,7 @@ namespace SpectrumEnhanced.Tests
         [Fact]
         public void ThePositionAdvancesWhilePlaying()
         {
-            LoadFile(Tone("position", 3000));
+            LoadFile(Wav.Tone("position", 3000));
             m_form.CommandPlay.PerformClick();
             Assert.True(Forms.Pump(() => PositionMs() > 100));
             double first = PositionMs();
@@ -141,7 +101,7 @@ namespace SpectrumEnhanced.Tests
         [Fact]
         public void PauseTogglesWithResumeAndStopResetsIt()
         {
-            LoadFile(Tone("pause", 5000));
+            LoadFile(Wav.Tone("pause", 5000));
             m_form.CommandPlay.PerformClick();
             Assert.True(Forms.Pump(() => PositionMs() > 100));
             m_form.CommandPause.PerformClick();
@@ -166,7 +126,7 @@ namespace SpectrumEnhanced.Tests
         [Fact]
         public void TheLevelBarsFollowThePlayingSoundAndDropOnStopAndAtTheEnd()
         {
-            LoadFile(Tone("levels", 800));
+            LoadFile(Wav.Tone("levels", 800));
             m_form.CommandPlay.PerformClick();
             Assert.True(Forms.Pump(() => Bars().SequenceEqual(new[] { 16000, 8000 })));
             m_form.CommandStop.PerformClick();
@@ -196,7 +156,7 @@ namespace SpectrumEnhanced.Tests
         [Fact]
         public void GeneralSettingsAreShownAndKept()
         {
-            ClickWithModals(m_form.CommandGeneral, dialog =>
+            Forms.ClickWithModals(m_form, m_form.CommandGeneral, dialog =>
             {
                 FormGeneral general = (FormGeneral)dialog;
                 // As FormMain_Load set them.
@@ -208,7 +168,7 @@ namespace SpectrumEnhanced.Tests
                 general.ButtonColorDbGrid.BackColor = Color.Red;
                 general.CommandOK.PerformClick();
             });
-            ClickWithModals(m_form.CommandGeneral, dialog =>
+            Forms.ClickWithModals(m_form, m_form.CommandGeneral, dialog =>
             {
                 FormGeneral general = (FormGeneral)dialog;
                 Assert.True(general.CheckAppearance3d.Checked);
@@ -220,7 +180,7 @@ namespace SpectrumEnhanced.Tests
         [Fact]
         public void RulersSettingsAreShownAndKept()
         {
-            ClickWithModals(m_form.CommandRulers, dialog =>
+            Forms.ClickWithModals(m_form, m_form.CommandRulers, dialog =>
             {
                 FormRulers rulers = (FormRulers)dialog;
                 Assert.StartsWith("Font: ", rulers.LabelFont.Text);
@@ -228,7 +188,7 @@ namespace SpectrumEnhanced.Tests
                 rulers.ButtonColorTicks.BackColor = Color.Blue;
                 rulers.CommandOK.PerformClick();
             });
-            ClickWithModals(m_form.CommandRulers, dialog =>
+            Forms.ClickWithModals(m_form, m_form.CommandRulers, dialog =>
             {
                 FormRulers rulers = (FormRulers)dialog;
                 Assert.True(rulers.CheckLinearScale.Checked);
@@ -239,20 +199,20 @@ namespace SpectrumEnhanced.Tests
         [Fact]
         public void WaveSettingsAreKeptOnOkOnly()
         {
-            ClickWithModals(m_form.CommandWave, dialog =>
+            Forms.ClickWithModals(m_form, m_form.CommandWave, dialog =>
             {
                 FormWave wave = (FormWave)dialog;
                 wave.NumericAreaTransparency.Value = 77;
                 wave.ButtonColorAreaRightChan.BackColor = Color.Yellow;
                 wave.CommandOK.PerformClick();
             });
-            ClickWithModals(m_form.CommandWave, dialog =>
+            Forms.ClickWithModals(m_form, m_form.CommandWave, dialog =>
             {
                 FormWave wave = (FormWave)dialog;
                 wave.NumericAreaTransparency.Value = 5;
                 wave.CommandCancel.PerformClick();
             });
-            ClickWithModals(m_form.CommandWave, dialog =>
+            Forms.ClickWithModals(m_form, m_form.CommandWave, dialog =>
             {
                 FormWave wave = (FormWave)dialog;
                 Assert.Equal(77, wave.NumericAreaTransparency.Value);
