@@ -80,6 +80,6 @@ int     wav_read_header(const char *path, player_t *p);
 void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len);
 /* Peak of each channel over the 50 ms of samples before pos_ms, 0..32767 (spectrum.c). */
 void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
-void    coreaudio_exit(void);                /* coreaudio.c: the engine object's callback goes */
+void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 
 #endif
