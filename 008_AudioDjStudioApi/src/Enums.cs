@@ -359,6 +359,15 @@ namespace AudioDjStudioApi
 
     public enum enumLrcFileIdTags
     {
+        LRC_ID_TAG_TITLE = 0,
+        LRC_ID_TAG_ARTIST = 1,
+        LRC_ID_TAG_ALBUM = 2,
+        LRC_ID_TAG_AUTHOR = 3,
+        LRC_ID_TAG_CREATOR = 4,
+        LRC_ID_TAG_LENGTH = 5,
+        LRC_ID_TAG_OFFSET = 6,
+        LRC_ID_TAG_PROGRAM = 7,
+        LRC_ID_TAG_VERSION = 8
     }
 
     public enum enumMediaTypes
@@ -484,7 +493,15 @@ namespace AudioDjStudioApi
         PLAYER_EVENT_STREAM_BUFFERING = 24,
         PLAYER_EVENT_STREAM_TAG_CONTENT = 25,
         PLAYER_EVENT_STREAM_DOWNLOAD_COMPLETED = 26,
-        enPlayerEvent_StreamVUMeterProgress = 40
+        enPlayerEvent_StreamVUMeterProgress = 40,
+        PLAYER_EVENT_TRIGGER_REACHED = 230,
+        PLAYER_EVENT_CUE_POINT_REACHED = 231,
+        PLAYER_EVENT_LRC_LINE_REACHED = 232,
+        PLAYER_EVENT_BPM_AVAILABLE = 233,
+        PLAYER_EVENT_SILENCE_DETECTED = 234,
+        PLAYER_EVENT_PEAK_DETECTED = 235,
+        PLAYER_EVENT_BEATS_DETECTED = 236,
+        PLAYER_EVENT_EXPORT_WAV_DONE = 237
     }
 
     public enum enumPlayerSoundComposerTypes
@@ -669,6 +686,17 @@ namespace AudioDjStudioApi
 
     public enum enumWavChunkStringInfo
     {
+        WAV_CHUNK_INFO_TITLE = 0,
+        WAV_CHUNK_INFO_ARTIST = 1,
+        WAV_CHUNK_INFO_PRODUCT = 2,
+        WAV_CHUNK_INFO_COMMENT = 3,
+        WAV_CHUNK_INFO_CREATION_DATE = 4,
+        WAV_CHUNK_INFO_GENRE = 5,
+        WAV_CHUNK_INFO_COPYRIGHT = 6,
+        WAV_CHUNK_INFO_ENGINEER = 7,
+        WAV_CHUNK_INFO_SOFTWARE = 8,
+        WAV_CHUNK_INFO_SUBJECT = 9,
+        WAV_CHUNK_INFO_TRACK = 10
     }
 
     public enum enumWavEncodeModes

@@ -38,6 +38,7 @@ static pthread_t g_thread;
 static int g_running, g_stop;
 static int g_outputs = 1;
 static intptr_t g_next_id = 1000;
+static int g_loads;
 
 double now_ms(void)
 {
@@ -55,7 +56,7 @@ double player_pos(player_t *p)
 {
     double pos = p->pos_ms;
     if (p->status == STATUS_PLAYING)
-        pos += now_ms() - p->started_at;
+        pos += (now_ms() - p->started_at) * (p->speed > 0 ? p->speed : 1);
     return pos > p->duration_ms ? p->duration_ms : pos;
 }
 
@@ -453,6 +454,8 @@ static int16_t load_sound(int16_t nPlayer, const wchar16 *strPathname)
         p->duration_ms = info.duration_ms;
         p->data_offset = info.data_offset;
         p->stream = 0;
+        p->speed = 0;
+        p->load_id = ++g_loads;
         p->loaded = 1;
         p->status = STATUS_STOPPED;
         p->pos_ms = 0;

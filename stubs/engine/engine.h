@@ -59,6 +59,8 @@ typedef struct
     int     scale_units;     /* unit of the position read back */
     float   fwrew_ms;        /* step of rewind and forward */
     int     stream;          /* an internet stream (radio.c): it has no end; stopping it ends its download */
+    int     load_id;         /* different for each sound loaded in the process */
+    double  speed;           /* how fast the position moves (a changed sample rate); 0 is 1 */
 } player_t;
 
 extern pthread_mutex_t g_lock;

@@ -1,0 +1,528 @@
+/*
+ * Part of the stand-in for the native audio engine (see engine.h): what is worked out from a WAV
+ * file's samples, plainly, with no analysis engine: silence at the start and the end (the first
+ * and last sample above a threshold given in percent of full scale), the peak, the BPM and beats
+ * (an energy method: a beat is a 20 ms window much louder than the second before it; the BPM is
+ * 60000 over the middle beat interval), the export of a range to a new WAV file, the RIFF INFO
+ * strings, the balance and the volume slides (linear, by the clock), the sample rate (a changed
+ * rate moves the position faster or slower) and the stream mixers (ids and their players).
+ * The requests that the real engine answers later post their event from the event thread.
+ */
+#include "engine.h"
+#include <math.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <time.h>
+
+/* enumPlayerEvents */
+#define EV_BPM_AVAILABLE      233
+#define EV_SILENCE_DETECTED   234
+#define EV_PEAK_DETECTED      235
+#define EV_BEATS_DETECTED     236
+#define EV_EXPORT_WAV_DONE    237
+
+#define MAX_BEATS 4096
+#define MAX_MIXERS 8
+
+typedef struct
+{
+    float  balance, volume_ds;
+    int    normalization;
+    float  norm_target, norm_below, norm_above;
+    float  beat_bandwidth, beat_center, beat_release;
+    int    beats_rt, beats_from, beats_to, nbeats;
+    int    beats[MAX_BEATS];
+    int    silence_rt, silence_threshold, silence_min;
+    int    sliding;
+    float  slide_from, slide_to;
+    double slide_start, slide_ms;
+} analysis_t;
+
+static analysis_t g_an[MAX_PLAYERS];
+static int g_auto_bpm, g_bpm_type, g_auto_silence, g_auto_silence_init, g_auto_silence_final;
+static struct { int id, output, frequency, channels; int players[MAX_PLAYERS]; } g_mixers[MAX_MIXERS];
+static int g_nmixers;
+
+int djCheckOutput(int16_t nOutput);
+static void slides_tick(void);
+__attribute__((constructor)) static void analysis_init(void) { add_tick_hook(slides_tick); }
+
+/* The level of each frame of a WAV file (0..1, the loudest channel), *frames of them; NULL when
+   the file is not a WAV file the stand-in reads. */
+static float *read_levels(const char *path, player_t *info, long *frames)
+{
+    player_t p;
+    memset(&p, 0, sizeof p);
+    if (wav_read_header(path, &p) != 0 || p.block_align <= 0) return NULL;
+    if (info) *info = p;
+    long n = (long)(p.duration_ms * p.byte_rate / 1000) / p.block_align;
+    unsigned char *buf = malloc((size_t)n * p.block_align + 1);
+    FILE *f = fopen(path, "rb");
+    if (!f || fseek(f, p.data_offset, SEEK_SET) != 0) { if (f) fclose(f); free(buf); return NULL; }
+    n = (long)fread(buf, p.block_align, n, f);
+    fclose(f);
+    float *lv = calloc(n + 1, sizeof *lv);
+    int bytes = p.bits / 8;
+    for (long i = 0; i < n; i++)
+        for (int c = 0; c < p.channels; c++)
+        {
+            const unsigned char *s = buf + i * p.block_align + c * bytes;
+            float v;
+            if (p.format_tag == 3 && bytes == 4) { memcpy(&v, s, 4); v = fabsf(v); }
+            else if (bytes == 1) v = abs(s[0] - 128) / 128.0f;
+            else v = abs((int16_t)(s[bytes - 2] | s[bytes - 1] << 8)) / 32768.0f;
+            if (v > lv[i]) lv[i] = v;
+        }
+    free(buf);
+    *frames = n;
+    return lv;
+}
+
+/* The player's file, copied under g_lock; 0 when nothing is loaded. */
+static int player_file(int16_t nPlayer, char *path, size_t len)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : !g_players[nPlayer].loaded || g_players[nPlayer].stream ? ERR_NO_SOUND_LOADED : ERR_NOERROR;
+    if (r == ERR_NOERROR) snprintf(path, len, "%s", g_players[nPlayer].path);
+    pthread_mutex_unlock(&g_lock);
+    return r;
+}
+
+/* ---- silence and peak ---- */
+
+static int silence(const char *path, int nThresholdInitial, int nThresholdFinal, int *nInitial, int *nFinal, int *nDuration)
+{
+    player_t p;
+    long n, first = 0, last;
+    float *lv = read_levels(path, &p, &n);
+    if (!lv) return ERR_CANNOT_LOAD_FILE;
+    while (first < n && lv[first] * 100 <= nThresholdInitial) first++;
+    for (last = n; last > first && lv[last - 1] * 100 <= nThresholdFinal; last--) ;
+    free(lv);
+    *nInitial = (int)(first * 1000.0 / p.frequency);
+    *nFinal = (int)(last * 1000.0 / p.frequency);
+    if (nDuration) *nDuration = (int)p.duration_ms;
+    return ERR_NOERROR;
+}
+
+int16_t djAnalyseFileSoundSilenceSync(const wchar16 *strPathname, int nThresholdInitial, int nThresholdFinal, int *nInitial, int *nFinal, int *nDuration)
+{
+    char *path = w_to_utf8(strPathname);
+    int r = silence(path, nThresholdInitial, nThresholdFinal, nInitial, nFinal, nDuration);
+    free(path);
+    return (int16_t)r;
+}
+
+int16_t djAnalyseSoundSilenceSync(int16_t nPlayer, int nThresholdInitial, int nThresholdFinal, int *nInitial, int *nFinal)
+{
+    char path[4096];
+    int r = player_file(nPlayer, path, sizeof path);
+    return (int16_t)(r ? r : silence(path, nThresholdInitial, nThresholdFinal, nInitial, nFinal, NULL));
+}
+
+int16_t djAnalyseSoundSilence(int16_t nPlayer, int nThresholdInitial, int nThresholdFinal)
+{
+    int first, last, r = djAnalyseSoundSilenceSync(nPlayer, nThresholdInitial, nThresholdFinal, &first, &last);
+    if (r == ERR_NOERROR) post_player_event(nPlayer, EV_SILENCE_DETECTED, first, last, 0, NULL);
+    return (int16_t)r;
+}
+
+void djSetAutomaticSilenceDetection(int16_t nAutomatic, int nThresholdInitial, int nThresholdFinal)
+{
+    g_auto_silence = nAutomatic; g_auto_silence_init = nThresholdInitial; g_auto_silence_final = nThresholdFinal;
+}
+
+/* The peak in percent of full scale. */
+static int peak(const char *path, float *fPeak)
+{
+    long n;
+    float *lv = read_levels(path, NULL, &n), max = 0;
+    if (!lv) return ERR_CANNOT_LOAD_FILE;
+    for (long i = 0; i < n; i++) if (lv[i] > max) max = lv[i];
+    free(lv);
+    *fPeak = max * 100;
+    return ERR_NOERROR;
+}
+
+int16_t djAnalyseSoundFilePeakForNormalizationSyncW(const wchar16 *strPathname, float *fPeak)
+{
+    char *path = w_to_utf8(strPathname);
+    int r = peak(path, fPeak);
+    free(path);
+    return (int16_t)r;
+}
+
+int16_t djAnalyseSoundPeakForNormalizationSync(int16_t nPlayer, float *fPeak)
+{
+    char path[4096];
+    int r = player_file(nPlayer, path, sizeof path);
+    return (int16_t)(r ? r : peak(path, fPeak));
+}
+
+int16_t djAnalyseSoundPeakForNormalization(int16_t nPlayer)
+{
+    float fPeak;
+    int r = djAnalyseSoundPeakForNormalizationSync(nPlayer, &fPeak);
+    if (r == ERR_NOERROR) post_player_event(nPlayer, EV_PEAK_DETECTED, (int)fPeak, 0, fPeak, NULL);
+    return (int16_t)r;
+}
+
+int16_t djEnableNormalizationOnPlayer(int16_t nPlayer, int bEnable, float fTarget, float fBelow, float fAbove)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    if (r == ERR_NOERROR)
+    {
+        analysis_t *a = &g_an[nPlayer];
+        a->normalization = bEnable; a->norm_target = fTarget; a->norm_below = fBelow; a->norm_above = fAbove;
+    }
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
+int16_t djSilenceDetectionEnable(int16_t nPlayer, int bEnable)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    if (r == ERR_NOERROR) g_an[nPlayer].silence_rt = bEnable;
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
+int16_t djSilenceDetectionParamsSet(int16_t nPlayer, int nThreshold, int nMinLength)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    if (r == ERR_NOERROR) { g_an[nPlayer].silence_threshold = nThreshold; g_an[nPlayer].silence_min = nMinLength; }
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
+/* ---- BPM and beats ---- */
+
+static int by_value(const void *a, const void *b) { return *(const int *)a - *(const int *)b; }
+
+/* The beats between from and to ms (to <= 0: the end), in ms; their count. */
+static int detect_beats(const char *path, int from, int to, int *beats, int max)
+{
+    player_t p;
+    long n;
+    float *lv = read_levels(path, &p, &n);
+    if (!lv) return ERR_CANNOT_LOAD_FILE;
+    int win = p.frequency / 50, nwin = (int)(n / win), count = 0;
+    double *energy = calloc(nwin + 1, sizeof *energy), last_beat = -1e9;
+    for (int w = 0; w < nwin; w++)
+        for (int i = 0; i < win; i++) energy[w] += lv[(long)w * win + i] * lv[(long)w * win + i];
+    for (int w = 0; w < nwin && count < max; w++)
+    {
+        double avg = 0, ms = w * 20.0;
+        int k0 = w - 50 < 0 ? 0 : w - 50;
+        for (int k = k0; k < w; k++) avg += energy[k];
+        avg = w > k0 ? avg / (w - k0) : 0;
+        if (ms < from || (to > 0 && ms > to)) continue;
+        if (energy[w] > 0.001 * win && energy[w] > 4 * avg && ms - last_beat >= 100)
+        {
+            beats[count++] = (int)ms;
+            last_beat = ms;
+        }
+    }
+    free(energy);
+    free(lv);
+    return count;
+}
+
+void djSetAutomaticBPM(int bAutoBPM) { g_auto_bpm = bAutoBPM; }
+int16_t djBPMGetDetectionType(void) { return (int16_t)g_bpm_type; }
+int16_t djBPMSetDetectionType(int16_t nType) { g_bpm_type = nType; return ERR_NOERROR; }
+
+int16_t djAnalyseSoundBPM(int16_t nPlayer)
+{
+    char path[4096];
+    int r = player_file(nPlayer, path, sizeof path);
+    if (r) return (int16_t)r;
+    int *beats = malloc(MAX_BEATS * sizeof *beats), n = detect_beats(path, 0, 0, beats, MAX_BEATS);
+    float bpm = 0;
+    if (n > 1)
+    {
+        for (int i = 0; i + 1 < n; i++) beats[i] = beats[i + 1] - beats[i];
+        qsort(beats, n - 1, sizeof *beats, by_value);
+        bpm = 60000.0f / beats[(n - 1) / 2];
+    }
+    free(beats);
+    post_player_event(nPlayer, EV_BPM_AVAILABLE, (int)(bpm + 0.5f), 0, bpm, NULL);
+    return ERR_NOERROR;
+}
+
+#define PLAYER_CALL(body) { pthread_mutex_lock(&g_lock); int r_ = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT; \
+    analysis_t *a = &g_an[nPlayer < 0 || nPlayer >= MAX_PLAYERS ? 0 : nPlayer]; if (r_ == ERR_NOERROR) { body; } \
+    pthread_mutex_unlock(&g_lock); (void)a; return r_; }
+
+int16_t djBeatsDetectionGetParams(int16_t nPlayer, float *fBandwidth, float *fCenter, float *fRelease)
+    PLAYER_CALL(*fBandwidth = a->beat_bandwidth; *fCenter = a->beat_center; *fRelease = a->beat_release)
+int16_t djBeatsDetectionSetParams(int16_t nPlayer, float fBandwidth, float fCenter, float fRelease)
+    PLAYER_CALL(a->beat_bandwidth = fBandwidth; a->beat_center = fCenter; a->beat_release = fRelease)
+int16_t djBeatsDetectionRealTimeEnable(int16_t nPlayer, int bEnable) PLAYER_CALL(a->beats_rt = bEnable)
+int16_t djBeatsDetectionOfflineSetRange(int16_t nPlayer, int nStart, int nEnd) PLAYER_CALL(a->beats_from = nStart; a->beats_to = nEnd)
+int djBeatsDetectionOfflineGetBeatsCount(int16_t nPlayer) PLAYER_CALL(r_ = a->nbeats)
+int djBeatsDetectionOfflineGetBeatPosition(int16_t nPlayer, int nIndex)
+    PLAYER_CALL(r_ = nIndex >= 0 && nIndex < a->nbeats ? a->beats[nIndex] : ERR_INDEX_ARGUMENT)
+
+int16_t djBeatsDetectionOfflineRequest(int16_t nPlayer)
+{
+    char path[4096];
+    int r = player_file(nPlayer, path, sizeof path);
+    if (r) return (int16_t)r;
+    int *beats = malloc(MAX_BEATS * sizeof *beats);
+    pthread_mutex_lock(&g_lock);
+    int from = g_an[nPlayer].beats_from, to = g_an[nPlayer].beats_to;
+    pthread_mutex_unlock(&g_lock);
+    int n = detect_beats(path, from, to, beats, MAX_BEATS);
+    pthread_mutex_lock(&g_lock);
+    g_an[nPlayer].nbeats = n;
+    memcpy(g_an[nPlayer].beats, beats, n * sizeof *beats);
+    pthread_mutex_unlock(&g_lock);
+    free(beats);
+    post_player_event(nPlayer, EV_BEATS_DETECTED, n, 0, 0, NULL);
+    return ERR_NOERROR;
+}
+
+/* ---- export of a range to a WAV file ---- */
+
+static void put32(unsigned char *b, uint32_t v) { b[0] = v; b[1] = v >> 8; b[2] = v >> 16; b[3] = v >> 24; }
+
+int16_t djExportSoundToWav(int16_t nPlayer, const wchar16 *strPathname, int nStart, int nFinal)
+{
+    char src[4096];
+    player_t p;
+    int r = player_file(nPlayer, src, sizeof src);
+    if (r) return (int16_t)r;
+    memset(&p, 0, sizeof p);
+    if (wav_read_header(src, &p) != 0) return ERR_CANNOT_LOAD_FILE;
+    if (nStart < 0 || nStart > p.duration_ms || (nFinal > 0 && nFinal < nStart)) return ERR_VALUE_OUT_OF_RANGE;
+    if (nFinal <= 0 || nFinal > p.duration_ms) nFinal = (int)p.duration_ms;
+    long first = (long)((double)nStart * p.frequency / 1000), frames = (long)((double)nFinal * p.frequency / 1000) - first;
+    uint32_t size = (uint32_t)(frames * p.block_align);
+    unsigned char h[44], *data = malloc(size + 1);
+    memcpy(h, "RIFF", 4); put32(h + 4, 36 + size); memcpy(h + 8, "WAVEfmt ", 8); put32(h + 16, 16);
+    h[20] = p.format_tag; h[21] = 0; h[22] = p.channels; h[23] = 0;
+    put32(h + 24, p.frequency); put32(h + 28, p.byte_rate);
+    h[32] = p.block_align; h[33] = 0; h[34] = p.bits; h[35] = 0;
+    memcpy(h + 36, "data", 4); put32(h + 40, size);
+    FILE *in = fopen(src, "rb");
+    size_t got = 0;
+    if (in && fseek(in, p.data_offset + first * p.block_align, SEEK_SET) == 0) got = fread(data, 1, size, in);
+    if (in) fclose(in);
+    memset(data + got, 0, size - got);
+    char *path = w_to_utf8(strPathname);
+    FILE *out = fopen(path, "wb");
+    free(path);
+    if (out) { fwrite(h, 1, 44, out); fwrite(data, 1, size, out); fclose(out); }
+    free(data);
+    if (!out) return ERR_CANNOT_LOAD_FILE;
+    post_player_event(nPlayer, EV_EXPORT_WAV_DONE, 0, 0, 0, NULL);
+    return ERR_NOERROR;
+}
+
+/* ---- RIFF INFO strings, in the order of enumWavChunkStringInfo ---- */
+
+static const char *g_info_ids[] = { "INAM", "IART", "IPRD", "ICMT", "ICRD", "IGNR", "ICOP", "IENG", "ISFT", "ISBJ", "ITRK" };
+
+/* Finds the chunk id (4 characters; a 4-character id inside LIST/INFO too) in the player's file:
+   its content (malloc'd) and size, or NULL. */
+static unsigned char *find_chunk(int16_t nPlayer, const char *id, uint32_t *size)
+{
+    char path[4096];
+    unsigned char c[8], *found = NULL;
+    if (player_file(nPlayer, path, sizeof path)) return NULL;
+    FILE *f = fopen(path, "rb");
+    if (!f) return NULL;
+    long end = 0x7fffffff;
+    fseek(f, 12, SEEK_SET);
+    while (!found && ftell(f) < end && fread(c, 1, 8, f) == 8)
+    {
+        uint32_t len = c[4] | c[5] << 8 | c[6] << 16 | (uint32_t)c[7] << 24;
+        char list_type[4];
+        if (!memcmp(c, id, 4)) { found = malloc(len + 1); *size = (uint32_t)fread(found, 1, len, f); found[*size] = 0; }
+        else if (!memcmp(c, "LIST", 4) && fread(list_type, 1, 4, f) == 4 && !memcmp(list_type, "INFO", 4)) ;  /* its items follow */
+        else fseek(f, len + (len & 1) - (!memcmp(c, "LIST", 4) ? 4 : 0), SEEK_CUR);
+    }
+    fclose(f);
+    return found;
+}
+
+int16_t djIsWavChunkAvailable(int16_t nPlayer, const wchar16 *strChunkId)
+{
+    char *id = w_to_utf8(strChunkId);
+    uint32_t size;
+    unsigned char *c = strlen(id) == 4 ? find_chunk(nPlayer, id, &size) : NULL;
+    free(id);
+    free(c);
+    return c != NULL;
+}
+
+int djGetWavChunkStringInfoDotNet(int16_t nPlayer, int16_t nInfoField, wchar16 *pBuffer, int nLength)
+{
+    uint32_t size;
+    if (nInfoField < 0 || nInfoField >= (int)(sizeof g_info_ids / sizeof *g_info_ids)) return ERR_VALUE_OUT_OF_RANGE;
+    char path[4096];
+    int r = player_file(nPlayer, path, sizeof path);
+    if (r) return r;
+    unsigned char *c = find_chunk(nPlayer, g_info_ids[nInfoField], &size);
+    if (!c) return ERR_VALUE_OUT_OF_RANGE;
+    utf8_to_w((const char *)c, pBuffer, nLength / 2);
+    free(c);
+    return ERR_NOERROR;
+}
+
+/* ---- balance, the second volume and the volume slides ---- */
+
+int djGetPlayerBalanceFloat(int16_t nPlayer, float *fValue) PLAYER_CALL(*fValue = a->balance)
+int djSetPlayerBalanceFloat(int16_t nPlayer, float fValue)
+    PLAYER_CALL(if (fValue < -100 || fValue > 100) r_ = ERR_VALUE_OUT_OF_RANGE; else a->balance = fValue)
+float djGetPlayerVolumeDS(int16_t nPlayer, int16_t nScaleType)
+{
+    (void)nScaleType;
+    pthread_mutex_lock(&g_lock);
+    float v = valid_player(nPlayer) ? g_an[nPlayer].volume_ds : ERR_INDEX_ARGUMENT;
+    pthread_mutex_unlock(&g_lock);
+    return v;
+}
+int djSetPlayerVolumeDS(int16_t nPlayer, float fValue, int16_t nScaleType) PLAYER_CALL((void)nScaleType; a->volume_ds = fValue)
+
+static int slide(int16_t nPlayer, int nDuration, float fTarget)
+{
+    if (!valid_player(nPlayer)) return ERR_INDEX_ARGUMENT;
+    if (nDuration < 0) return ERR_VALUE_OUT_OF_RANGE;
+    analysis_t *a = &g_an[nPlayer];
+    a->slide_from = g_players[nPlayer].volume;
+    a->slide_to = fTarget;
+    a->slide_start = now_ms();
+    a->slide_ms = nDuration;
+    a->sliding = 1;
+    return ERR_NOERROR;
+}
+
+int16_t djSlidePlayerVolume(int16_t nPlayer, int nDuration, float fTarget, int16_t nScale, int16_t nCurve, int16_t lx, int16_t ly, int16_t rx, int16_t ry)
+{
+    (void)nScale; (void)nCurve; (void)lx; (void)ly; (void)rx; (void)ry;
+    pthread_mutex_lock(&g_lock);
+    int r = slide(nPlayer, nDuration, fTarget);
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
+int16_t djSlidePlayerVolumeDes(int16_t nPlayer, int nDuration, float fTarget, int16_t nScale, int16_t nCurve, int nDesigner)
+{
+    (void)nDesigner;
+    return djSlidePlayerVolume(nPlayer, nDuration, fTarget, nScale, nCurve, 0, 0, 0, 0);
+}
+
+int16_t djPlayerVolumeIsSliding(int16_t nPlayer) PLAYER_CALL(r_ = a->sliding)
+
+int16_t djSetSmoothingVolumeCurve(int16_t nPlayer, int16_t nFadeIn, int nDuration, int16_t nCurve, int16_t lx, int16_t ly, int16_t rx, int16_t ry)
+    PLAYER_CALL((void)nFadeIn; (void)nDuration; (void)nCurve; (void)lx; (void)ly; (void)rx; (void)ry)
+int16_t djSetSmoothingVolumeCurveDes(int16_t nPlayer, int16_t nFadeIn, int nDuration, int16_t nCurve, int nDesigner)
+    PLAYER_CALL((void)nFadeIn; (void)nDuration; (void)nCurve; (void)nDesigner)
+
+/* Moves each sliding volume along its line, by the clock. */
+static void slides_tick(void)
+{
+    pthread_mutex_lock(&g_lock);
+    for (int i = 0; i < MAX_PLAYERS; i++)
+    {
+        analysis_t *a = &g_an[i];
+        if (!a->sliding || !g_players[i].allocated) continue;
+        double t = a->slide_ms > 0 ? (now_ms() - a->slide_start) / a->slide_ms : 1;
+        if (t >= 1) { t = 1; a->sliding = 0; }
+        g_players[i].volume = (float)(a->slide_from + (a->slide_to - a->slide_from) * t);
+    }
+    pthread_mutex_unlock(&g_lock);
+}
+
+/* ---- sample rate ---- */
+
+int djGetSampleRate(int16_t nPlayer)
+{
+    pthread_mutex_lock(&g_lock);
+    player_t *p = &g_players[nPlayer < 0 || nPlayer >= MAX_PLAYERS ? 0 : nPlayer];
+    int r = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : !p->loaded ? ERR_NO_SOUND_LOADED
+          : (int)(p->frequency * (p->speed > 0 ? p->speed : 1) + 0.5);
+    pthread_mutex_unlock(&g_lock);
+    return r;
+}
+
+int16_t djSetSampleRate(int16_t nPlayer, int nSampleRate)
+{
+    pthread_mutex_lock(&g_lock);
+    player_t *p = &g_players[nPlayer < 0 || nPlayer >= MAX_PLAYERS ? 0 : nPlayer];
+    int r = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : !p->loaded ? ERR_NO_SOUND_LOADED : nSampleRate <= 0 ? ERR_VALUE_OUT_OF_RANGE : ERR_NOERROR;
+    if (r == ERR_NOERROR)
+    {
+        p->pos_ms = player_pos(p);
+        p->started_at = now_ms();
+        p->speed = (double)nSampleRate / p->frequency;
+    }
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
+/* ---- stream mixers: one per output; players join and leave them ---- */
+
+static int mixer_create(int16_t nOutput, int nFrequency, int16_t nChannels)
+{
+    if (!djCheckOutput(nOutput) || nFrequency <= 0 || nChannels <= 0) return ERR_INDEX_ARGUMENT;
+    pthread_mutex_lock(&g_lock);
+    int i;
+    for (i = 0; i < g_nmixers && g_mixers[i].output != nOutput; i++) ;
+    int r = i < MAX_MIXERS ? i + 1 : ERR_VALUE_OUT_OF_RANGE;
+    if (i < MAX_MIXERS)
+    {
+        /* Other settings than before: the mixer is made anew and its players are removed. */
+        if (i == g_nmixers || g_mixers[i].frequency != nFrequency || g_mixers[i].channels != nChannels)
+            memset(g_mixers[i].players, 0, sizeof g_mixers[i].players);
+        g_mixers[i].id = i + 1; g_mixers[i].output = nOutput; g_mixers[i].frequency = nFrequency; g_mixers[i].channels = nChannels;
+        if (i == g_nmixers) g_nmixers++;
+    }
+    pthread_mutex_unlock(&g_lock);
+    return r;
+}
+
+int16_t djStreamMixerCreate(int hWnd, int16_t nOutput, int nFrequency, int16_t nChannels) { (void)hWnd; return (int16_t)mixer_create(nOutput, nFrequency, nChannels); }
+int16_t djStreamMixerCreateWithSurround(int hWnd, int16_t nOutput, int nFrequency, int16_t nChannels) { (void)hWnd; return (int16_t)mixer_create(nOutput, nFrequency, nChannels); }
+
+int16_t djStreamMixerGetIdFromOutput(int16_t nOutput)
+{
+    if (!djCheckOutput(nOutput)) return ERR_INDEX_ARGUMENT;
+    pthread_mutex_lock(&g_lock);
+    int id = 0;
+    for (int i = 0; i < g_nmixers; i++) if (g_mixers[i].output == nOutput) id = g_mixers[i].id;
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)id;
+}
+
+static int16_t mixer_player(int16_t nMixer, int16_t nPlayer, int value)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = nMixer < 1 || nMixer > g_nmixers ? ERR_INDEX_ARGUMENT : !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : ERR_NOERROR;
+    if (r == ERR_NOERROR)
+    {
+        if (value < 0 && !g_mixers[nMixer - 1].players[nPlayer]) r = ERR_INDEX_ARGUMENT;
+        else g_mixers[nMixer - 1].players[nPlayer] = value < 0 ? 0 : value;
+    }
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
+int16_t djStreamMixerPlayerAdd(int16_t nMixer, int16_t nPlayer) { return mixer_player(nMixer, nPlayer, 1); }
+int16_t djStreamMixerPlayerAddToChannel(int16_t nMixer, int16_t nPlayer, int16_t nSpeaker) { return mixer_player(nMixer, nPlayer, nSpeaker + 2); }
+int16_t djStreamMixerPlayerRemove(int16_t nMixer, int16_t nPlayer) { return mixer_player(nMixer, nPlayer, -1); }
+
+/* ---- utilities ---- */
+
+void djConsoleWait(int nWaitTimeMs)
+{
+    struct timespec ts = { nWaitTimeMs / 1000, (long)(nWaitTimeMs % 1000) * 1000000 };
+    while (nWaitTimeMs > 0 && nanosleep(&ts, &ts) != 0) ;   /* the runtime's signals wake it early */
+}
+void djContainerIsWinService(void) {}

@@ -1,0 +1,294 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace AudioDjStudioApi.Tests
+{
+    // The library's jobs that no program reaches, as a caller uses them.
+    public class LibraryJobsTests : IDisposable
+    {
+        private readonly AudioDjStudioApiObj m_audioDj = new AudioDjStudioApiObj();
+        private readonly List<(enumPlayerEvents nEvent, int nData1, int nData2, float fData3, string strText)> m_events =
+            new List<(enumPlayerEvents, int, int, float, string)>();
+        private readonly CallbackForPlayersEvents m_callback;
+
+        public LibraryJobsTests()
+        {
+            m_callback = OnPlayerEvent;
+            m_audioDj.InitSoundSystem(1, 0, 0, 0, 0);
+            m_audioDj.CallbackForPlayersEventsSet(m_callback);
+        }
+
+        public void Dispose()
+        {
+            m_audioDj.Dispose();
+        }
+
+        private void OnPlayerEvent(enumPlayerEvents nEvent, short nPlayerIndex, int nData1, int nData2, float fData3, IntPtr pBufferUnicode, int nBufferLength)
+        {
+            string text = pBufferUnicode == IntPtr.Zero ? "" : Marshal.PtrToStringUni(pBufferUnicode, nBufferLength);
+            lock (m_events)
+            {
+                m_events.Add((nEvent, nData1, nData2, fData3, text));
+            }
+        }
+
+        private List<(enumPlayerEvents nEvent, int nData1, int nData2, float fData3, string strText)> WaitFor(enumPlayerEvents nEvent, int timeoutMs = 3000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (DateTime.Now < end)
+            {
+                lock (m_events)
+                {
+                    if (m_events.Any(e => e.nEvent == nEvent)) break;
+                }
+                Thread.Sleep(20);
+            }
+            lock (m_events)
+            {
+                return m_events.ToList();
+            }
+        }
+
+        // A mono 16-bit WAV file at 8 kHz whose samples come from sample(ms), with an optional LIST/INFO chunk.
+        private static string WriteWav(string name, int durationMs, Func<double, short> sample, string title = null)
+        {
+            string path = Path.Combine(Path.GetTempPath(), "adj-jobs-" + name + ".wav");
+            int frames = 8 * durationMs;
+            byte[] info = new byte[0];
+            if (title != null)
+            {
+                byte[] text = Encoding.ASCII.GetBytes(title + "\0");
+                MemoryStream ms = new MemoryStream();
+                BinaryWriter iw = new BinaryWriter(ms);
+                iw.Write("LIST".ToCharArray()); iw.Write(4 + 8 + text.Length); iw.Write("INFOINAM".ToCharArray());
+                iw.Write(text.Length); iw.Write(text);
+                info = ms.ToArray();
+            }
+            using (BinaryWriter w = new BinaryWriter(File.Create(path)))
+            {
+                w.Write("RIFF".ToCharArray()); w.Write(36 + info.Length + frames * 2); w.Write("WAVE".ToCharArray());
+                w.Write("fmt ".ToCharArray()); w.Write(16); w.Write((short)1); w.Write((short)1);
+                w.Write(8000); w.Write(16000); w.Write((short)2); w.Write((short)16);
+                w.Write(info);
+                w.Write("data".ToCharArray()); w.Write(frames * 2);
+                for (int i = 0; i < frames; i++) w.Write(sample(i / 8.0));
+            }
+            return path;
+        }
+
+        // Half of full scale between 200 and 800 ms, silence around it.
+        private static string ToneInTheMiddle(string name)
+        {
+            return WriteWav(name, 1000, ms => ms >= 200 && ms < 800 ? (short)(((int)(ms * 8) % 2 == 0) ? 16384 : -16384) : (short)0);
+        }
+
+        [Fact]
+        public void TriggersAndCuePointsRaiseTheirEventsWhenThePlayPassesThem()
+        {
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.LoadSound(0, Wav.Write("marks", 600)));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.TriggersAdd(0, 7, 200));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.TriggersAddPerc(0, 8, 50));
+            Assert.Equal(300, m_audioDj.TriggersGetPos(0, 8));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.TriggersAdd(0, 9, 100));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.TriggersEnable(0, 9, false));
+            Assert.False(m_audioDj.TriggersIsEnabled(0, 9));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.CuePointsAdd(0, "chorus", 400));
+            Assert.Equal(3, m_audioDj.TriggersGetCount(0));
+
+            m_audioDj.PlaySound(0);
+            var events = WaitFor(enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED);
+
+            Assert.Equal(new[] { 7, 8 }, events.Where(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_TRIGGER_REACHED).Select(e => e.nData1));
+            Assert.Equal(new[] { "chorus" }, events.Where(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_CUE_POINT_REACHED).Select(e => e.strText));
+        }
+
+        [Fact]
+        public void CuePointsAreSavedToAFileAndAStreamAndLoadBack()
+        {
+            m_audioDj.LoadSound(0, Wav.Write("cues", 1000));
+            m_audioDj.CuePointsAdd(0, "intro", 100);
+            m_audioDj.CuePointsAdd(0, "outro", 900);
+            m_audioDj.CuePointsEnable(0, "outro", false);
+            string path = Path.Combine(Path.GetTempPath(), "adj-jobs-cues.txt");
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.CuePointsSaveToFile(0, path));
+            MemoryStream ms = new MemoryStream();
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.CuePointsSaveToMemoryStream(0, ms));
+
+            m_audioDj.CuePointsRemove(0, "intro");
+            m_audioDj.CuePointsRemove(0, "outro");
+            Assert.Equal(0, m_audioDj.CuePointsGetCount(0));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.CuePointsLoadFromFile(0, path));
+            Assert.Equal(2, m_audioDj.CuePointsGetCount(0));
+            Assert.Equal("outro", m_audioDj.CuePointsGetName(0, 1));
+            Assert.Equal(900, m_audioDj.CuePointsGetPos(0, "outro"));
+            Assert.False(m_audioDj.CuePointsIsEnabled(0, "outro"));
+
+            m_audioDj.CuePointsRemove(0, "intro");
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.CuePointsLoadFromMemoryStream(0, ms));
+            Assert.Equal(100, m_audioDj.CuePointsGetPos(0, "intro"));
+        }
+
+        [Fact]
+        public void UnknownMarksBadPlayersAndMissingFilesAnswerErrors()
+        {
+            m_audioDj.LoadSound(0, Wav.Write("markerrors", 500));
+            m_audioDj.TriggersAdd(0, 1, 100);
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.TriggersAdd(0, 1, 200));
+            Assert.True(m_audioDj.TriggersGetPos(0, 2) < 0);
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.TriggersRemove(0, 2));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.CuePointsSetPos(0, "none", 10));
+            Assert.True(m_audioDj.CuePointsGetPos(0, "none") < 0);
+            Assert.Equal("", m_audioDj.CuePointsGetName(0, 0));
+            Assert.True(m_audioDj.TriggersGetCount(40) < 0);
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.CuePointsLoadFromFile(0, "/nonexistent/cues.txt"));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.LrcLoad(0, "/nonexistent/song.lrc"));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.SilenceDetectionOnFile("/nonexistent/a.wav", 1, 1, ref Unused, ref Unused, ref Unused));
+            float fPeak = 0;
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.PeakDetectionOnPlayer(1, ref fPeak));
+        }
+
+        private static int Unused;
+
+        [Fact]
+        public void AnLrcFileGivesItsTagsAndItsLinesAtTheirTimes()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "adj-jobs-song.lrc");
+            File.WriteAllText(path, "[ti:The song]\n[ar:Someone]\n[00:00.20]First line\n[00:00.40]<00:00.40>Second <00:00.50>line\n");
+            m_audioDj.LoadSound(0, Wav.Write("lrc", 700));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.LrcLoad(0, path));
+            Assert.Equal("The song", m_audioDj.LrcIdTagGet(0, enumLrcFileIdTags.LRC_ID_TAG_TITLE));
+            Assert.Equal("Someone", m_audioDj.LrcIdTagGet(0, enumLrcFileIdTags.LRC_ID_TAG_ARTIST));
+            Assert.Equal(2, m_audioDj.LrcTimeTagsSimpleGetCount(0));
+            int nPosition = 0, nDuration = 0;
+            Assert.Equal("Second line", m_audioDj.LrcTimeTagsSimpleGetAt(0, 1, ref nPosition));
+            Assert.Equal(400, nPosition);
+            Assert.Equal(2, m_audioDj.LrcTimeTagsEnhGetCount(0));
+            Assert.Equal("Second", m_audioDj.LrcTimeTagsEnhGetAt(0, 0, ref nPosition, ref nDuration));
+            Assert.Equal(new[] { 400, 100 }, new[] { nPosition, nDuration });
+
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.LrcNotifEnableSet(true));
+            m_audioDj.PlaySound(0);
+            var events = WaitFor(enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED);
+            m_audioDj.LrcNotifEnableSet(false);
+            Assert.Equal(new[] { "First line", "Second line" }, events.Where(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_LRC_LINE_REACHED).Select(e => e.strText));
+        }
+
+        [Fact]
+        public void SilenceAndPeakComeFromTheSamples()
+        {
+            string path = ToneInTheMiddle("silence");
+            int nInitial = 0, nFinal = 0, nDuration = 0;
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.SilenceDetectionOnFile(path, 1, 1, ref nInitial, ref nFinal, ref nDuration));
+            Assert.Equal(new[] { 200, 800, 1000 }, new[] { nInitial, nFinal, nDuration });
+            float fPeak = 0;
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PeakDetectionOnFile(path, ref fPeak));
+            Assert.Equal(50, fPeak, 0);
+
+            m_audioDj.LoadSound(0, path);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.SilenceDetectionOnPlayerRequest(0, 60, 60));
+            var silence = WaitFor(enumPlayerEvents.PLAYER_EVENT_SILENCE_DETECTED).Single(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_SILENCE_DETECTED);
+            Assert.Equal(new[] { 1000, 1000 }, new[] { silence.nData1, silence.nData2 });
+        }
+
+        [Fact]
+        public void TheBpmAndTheBeatsOfRegularClicks()
+        {
+            // A 10 ms click every 500 ms: 120 beats per minute.
+            string path = WriteWav("clicks", 4000, ms => ms % 500 < 10 ? (short)20000 : (short)0);
+            m_audioDj.LoadSound(0, path);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.RequestSoundBPM(0));
+            var bpm = WaitFor(enumPlayerEvents.PLAYER_EVENT_BPM_AVAILABLE).Single(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_BPM_AVAILABLE);
+            Assert.Equal(120, bpm.fData3, 0);
+
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.BeatsDetectSetRange(0, 1000, 2999));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.BeatsDetectRequest(0));
+            Assert.Equal(4, m_audioDj.BeatsDetectGetBeatsCount(0));
+            Assert.Equal(1500, m_audioDj.BeatsDetectGetBeatPos(0, 1));
+            Assert.True(m_audioDj.BeatsDetectGetBeatPos(0, 4) < 0);
+        }
+
+        [Fact]
+        public void ARangeIsExportedToAWavFileThatLoadsBack()
+        {
+            m_audioDj.LoadSound(0, ToneInTheMiddle("export"));
+            string path = Path.Combine(Path.GetTempPath(), "adj-jobs-exported.wav");
+            File.Delete(path);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.RequestSoundExportToWav(0, path, 200, 800));
+            Assert.Contains(WaitFor(enumPlayerEvents.PLAYER_EVENT_EXPORT_WAV_DONE), e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_EXPORT_WAV_DONE);
+            int nInitial = 0, nFinal = 0, nDuration = 0;
+            m_audioDj.SilenceDetectionOnFile(path, 1, 1, ref nInitial, ref nFinal, ref nDuration);
+            Assert.Equal(new[] { 0, 600, 600 }, new[] { nInitial, nFinal, nDuration });
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.RequestSoundExportToWav(0, path, 900, 100));
+        }
+
+        [Fact]
+        public void TheRiffInfoOfAWavFile()
+        {
+            m_audioDj.LoadSound(0, WriteWav("info", 100, ms => 0, "A title"));
+            Assert.Equal(1, m_audioDj.IsWavChunkAvailable(0, "LIST"));
+            Assert.Equal(1, m_audioDj.IsWavChunkAvailable(0, "INAM"));
+            Assert.Equal(0, m_audioDj.IsWavChunkAvailable(0, "bext"));
+            Assert.Equal("A title", m_audioDj.GetWavChunkStringInfo(0, enumWavChunkStringInfo.WAV_CHUNK_INFO_TITLE));
+            Assert.Equal("", m_audioDj.GetWavChunkStringInfo(0, enumWavChunkStringInfo.WAV_CHUNK_INFO_ARTIST));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.LastError);
+        }
+
+        [Fact]
+        public void BalanceAndAVolumeSlideByTheClock()
+        {
+            m_audioDj.LoadSound(0, Wav.Write("slide", 2000));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamBalanceSet(0, -50));
+            float fValue = 0;
+            m_audioDj.StreamBalanceGet(0, ref fValue);
+            Assert.Equal(-50, fValue);
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamBalanceSet(0, 150));
+
+            m_audioDj.StreamVolumeLevelSet(0, 100, enumVolumeScales.VOLUME_SCALE_LINEAR);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamVolumeSlideEx(0, 300, 20, enumVolumeScales.VOLUME_SCALE_LINEAR, 0, 0, 0, 0, 0));
+            Assert.True(m_audioDj.StreamVolumeIsSliding(0));
+            Thread.Sleep(500);
+            Assert.False(m_audioDj.StreamVolumeIsSliding(0));
+            m_audioDj.StreamVolumeLevelGet(0, ref fValue, enumVolumeScales.VOLUME_SCALE_LINEAR);
+            Assert.Equal(20, fValue);
+        }
+
+        [Fact]
+        public void ADoubledSampleRateMovesThePositionTwiceAsFast()
+        {
+            m_audioDj.LoadSound(0, Wav.Write("rate", 3000, 2, 8000));
+            Assert.Equal(8000, m_audioDj.GetSampleRate(0));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.SetSampleRate(0, 16000));
+            Assert.Equal(16000, m_audioDj.GetSampleRate(0));
+            m_audioDj.PlaySound(0);
+            Thread.Sleep(300);
+            Assert.InRange(m_audioDj.GetCurrentPos(0), 560, 900);
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.SetSampleRate(0, 0));
+        }
+
+        [Fact]
+        public void AStreamMixerTakesPlayersOnAnOutput()
+        {
+            short nMixer = m_audioDj.StreamMixerCreate(0, 44100, 2);
+            Assert.True(nMixer > 0);
+            Assert.Equal(nMixer, m_audioDj.StreamMixerGetIdFromOutput(0));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamMixerPlayerAdd(nMixer, 0));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamMixerPlayerRemove(nMixer, 0));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamMixerPlayerRemove(nMixer, 0));
+            Assert.Equal(0, m_audioDj.StreamMixerCreate(5, 44100, 2));
+        }
+
+        [Fact]
+        public void ConsoleWaitWaits()
+        {
+            DateTime start = DateTime.Now;
+            m_audioDj.ConsoleWait(150);
+            Assert.True((DateTime.Now - start).TotalMilliseconds >= 140);
+        }
+    }
+}
