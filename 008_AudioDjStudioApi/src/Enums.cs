@@ -193,6 +193,7 @@ namespace AudioDjStudioApi
 
     public enum enumErrorCodes
     {
+        ERR_INVALID_DECRYPTION_KEY = -210,
         ERR_INVALID_WINDOW = -78,
         TAPISTDERR_CDDRIVE_BUSY = -21,
         TAPISTDERR_CDDRIVE_NOTREADY = -20,
@@ -519,6 +520,7 @@ namespace AudioDjStudioApi
 
     public enum enumRAWEncodeModes
     {
+        RAW_ENCODE_PCM_S16 = 1200
     }
 
     public enum enumRecognizeSoundArtistInfo

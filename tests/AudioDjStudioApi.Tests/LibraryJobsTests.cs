@@ -284,6 +284,62 @@ namespace AudioDjStudioApi.Tests
         }
 
         [Fact]
+        public void SoundsLoadFromMemoryFromRawPcmAndFromAPcmBuffer()
+        {
+            byte[] wav = File.ReadAllBytes(Wav.Write("memory", 500));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.LoadSoundFromMemory(0, wav, wav.Length));
+            Assert.Equal(500, m_audioDj.GetSoundDuration(0));
+
+            // 400 ms of 16-bit stereo at 8 kHz, from a file and from memory.
+            byte[] pcm = new byte[8000 * 4 * 400 / 1000];
+            string raw = Path.Combine(Path.GetTempPath(), "adj-jobs-sound.raw");
+            File.WriteAllBytes(raw, pcm);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.LoadSoundFromRawFile(0, raw, enumRAWEncodeModes.RAW_ENCODE_PCM_S16, false, 8000, 2));
+            Assert.Equal(400, m_audioDj.GetSoundDuration(0));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.LoadSoundFromRawMemory(0, pcm, 16000, enumRAWEncodeModes.RAW_ENCODE_PCM_S16, true, 8000, 1));
+            Assert.Equal(1000, m_audioDj.GetSoundDuration(0));
+
+            WAVEFORMATEX format = new WAVEFORMATEX { wFormatTag = 1, nChannels = 2, nSamplesPerSec = 8000, nAvgBytesPerSec = 32000, nBlockAlign = 4, wBitsPerSample = 16 };
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.CreateSoundFromPCMBuffer(0, format, pcm, 3200, false));
+            Assert.Equal(100, m_audioDj.GetSoundDuration(0));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.LoadSoundFromRawFile(0, "/nonexistent/a.raw", enumRAWEncodeModes.RAW_ENCODE_PCM_S16, false, 8000, 2));
+        }
+
+        [Fact]
+        public void AStreamQueuePlaysWhatIsPushedIntoIt()
+        {
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamQueueCreate(0, 8000, 1, 16));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamQueuePushData(0, new byte[16000], 16000));
+            int nBuffered = 0;
+            m_audioDj.StreamQueueBufferedDataGet(0, ref nBuffered);
+            Assert.Equal(16000, nBuffered);
+            m_audioDj.PlaySound(0);
+            Thread.Sleep(300);
+            m_audioDj.StreamQueueBufferedDataGet(0, ref nBuffered);
+            Assert.InRange(nBuffered, 4000, 12000);
+        }
+
+        [Fact]
+        public void AnEncryptedSoundLoadsOnlyWithItsKey()
+        {
+            byte[] wav = File.ReadAllBytes(Wav.Write("secret", 300));
+            byte[] key = Encoding.UTF8.GetBytes("open sesame");
+            uint hash = 2166136261;
+            foreach (byte b in key) hash = (hash ^ b) * 16777619;
+            byte[] encrypted = new byte[8 + wav.Length];
+            Encoding.ASCII.GetBytes("ADJX").CopyTo(encrypted, 0);
+            BitConverter.GetBytes(hash).CopyTo(encrypted, 4);
+            for (int i = 0; i < wav.Length; i++) encrypted[8 + i] = (byte)(wav[i] ^ key[i % key.Length]);
+            string path = Path.Combine(Path.GetTempPath(), "adj-jobs-secret.adjx");
+            File.WriteAllBytes(path, encrypted);
+
+            Assert.Equal(enumErrorCodes.ERR_INVALID_DECRYPTION_KEY, m_audioDj.LoadEncryptedSound(0, path, "wrong key"));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.LoadEncryptedSound(0, path, "open sesame"));
+            Assert.Equal(300, m_audioDj.GetSoundDuration(0));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.LoadEncryptedSoundFromMemory(0, encrypted, encrypted.Length, "open sesame"));
+        }
+
+        [Fact]
         public void ConsoleWaitWaits()
         {
             DateTime start = DateTime.Now;
