@@ -166,17 +166,11 @@ namespace CastWasapiLoopback.Tests
             FormIpList list = Get<FormIpList>(m_form, "frmIpList");
             string[] ips = null;
             bool bVisible = false;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += delegate
+            Forms.ClickWithModals(m_form, m_form.buttonViewList, modal =>
             {
-                if (!list.Visible) return;
                 bVisible = list.m_bVisible;
-                ips = list.Controls.OfType<ListBox>().Single().Items.Cast<string>().ToArray();
-                list.Close();
-            };
-            timer.Start();
-            m_form.buttonViewList.PerformClick();
-            timer.Dispose();
+                ips = modal.Controls.OfType<ListBox>().Single().Items.Cast<string>().ToArray();
+            });
             Assert.True(bVisible);
             Assert.False(list.m_bVisible);
             Assert.Equal(new[] { "127.0.0.1:9090", "127.0.0.2:9090" }, ips);
