@@ -501,6 +501,14 @@ int16_t djStreamMixerGetIdFromOutput(int16_t nOutput)
     return (int16_t)id;
 }
 
+int stream_mixer_exists(int nStreamMixerID)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = nStreamMixerID >= 1 && nStreamMixerID <= g_nmixers;
+    pthread_mutex_unlock(&g_lock);
+    return r;
+}
+
 static int16_t mixer_player(int16_t nMixer, int16_t nPlayer, int value)
 {
     pthread_mutex_lock(&g_lock);

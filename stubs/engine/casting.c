@@ -1,5 +1,6 @@
 /*
- * Part of the engine stand-in (see engine.h): casting a WASAPI loopback device to a
+ * Part of the engine stand-in (see engine.h): casting a WASAPI loopback device, a player or a
+ * stream mixer to a
  * Shoutcast/Icecast server or through Windows Media (a publishing point or a network port).
  * No server is contacted and nothing is encoded. A casting keeps the settings it was created
  * with; starting it raises the started event from the event thread, stopping it the stopped
@@ -33,6 +34,7 @@ typedef struct
     float   encode_value;
     int     active;
     int     clients;
+    char    title[256];      /* the title sent last */
 } casting_t;
 
 static casting_t    g_castings[MAX_CASTINGS + 1];   /* by unique id; 0 is no casting */
@@ -41,6 +43,7 @@ static casting_cb_t g_casting_cb;
 static int          g_last_error;
 
 int16_t djWasapiDeviceGetCount(int16_t nDeviceType, int32_t *nCount);
+int     stream_mixer_exists(int nStreamMixerID);    /* analysis.c */
 
 int16_t djGetLastError(void)
 {
@@ -55,16 +58,14 @@ int16_t djCallbackForCastingEventsSet(casting_cb_t fn)
     return ERR_NOERROR;
 }
 
-/* A new casting from the loopback device nDevice; 0, with the reason in GetLastError, if
-   there is no such device. */
-static int create(int kind, int nDevice, const wchar16 *target, int nBitrate, float fEncodeValue)
+/* A new casting from a source (a loopback device, a player or a stream mixer); 0, with the reason
+   in GetLastError, if there is no such source. */
+static int create_from(int kind, int source_ok, int nDevice, const wchar16 *target, int nBitrate, float fEncodeValue)
 {
-    int32_t n = 0;
-    djWasapiDeviceGetCount(WASAPI_LOOPBACK, &n);
     pthread_mutex_lock(&g_lock);
     int id = 0;
-    if (nDevice < 0 || nDevice >= n || g_ncastings == MAX_CASTINGS)
-        g_last_error = nDevice < 0 || nDevice >= n ? ERR_INDEX_ARGUMENT : ERR_VALUE_OUT_OF_RANGE;
+    if (!source_ok || g_ncastings == MAX_CASTINGS)
+        g_last_error = !source_ok ? ERR_INDEX_ARGUMENT : ERR_VALUE_OUT_OF_RANGE;
     else
     {
         casting_t *c = &g_castings[id = ++g_ncastings];
@@ -78,6 +79,13 @@ static int create(int kind, int nDevice, const wchar16 *target, int nBitrate, fl
     }
     pthread_mutex_unlock(&g_lock);
     return id;
+}
+
+static int create(int kind, int nDevice, const wchar16 *target, int nBitrate, float fEncodeValue)
+{
+    int32_t n = 0;
+    djWasapiDeviceGetCount(WASAPI_LOOPBACK, &n);
+    return create_from(kind, nDevice >= 0 && nDevice < n, nDevice, target, nBitrate, fEncodeValue);
 }
 
 int djCastingCreateFromLoopback(int16_t nPlayer, int16_t nDeviceIndex, const wchar16 *strServer, const wchar16 *strPassword,
@@ -101,6 +109,51 @@ int djCastingWmaNetOpenFromLoopback(int16_t nPlayer, int16_t nDeviceIndex, const
 {
     (void)nPlayer; (void)nMaxClients;
     return create(CAST_WMA_NETWORK, nDeviceIndex, strOutputPort, nBitrate, 0);
+}
+
+int djCastingCreateFromPlayer(int16_t nPlayer, const wchar16 *strServer, const wchar16 *strPassword,
+                              const wchar16 *strIcecastMountName, int16_t nEncodeFormat, const wchar16 *strName, const wchar16 *strURL,
+                              const wchar16 *strGenre, const wchar16 *strHeaders, const wchar16 *strIcecastDescription,
+                              int16_t nEncodeMode, float fEncodeValue, int nResampleFrequency, int16_t nChannels)
+{
+    (void)strPassword; (void)strIcecastMountName; (void)nEncodeFormat; (void)strName; (void)strURL;
+    (void)strGenre; (void)strHeaders; (void)strIcecastDescription; (void)nEncodeMode; (void)nResampleFrequency; (void)nChannels;
+    return create_from(CAST_SHOUTCAST, valid_player(nPlayer), -1, strServer, 0, fEncodeValue);
+}
+
+int djCastingCreateFromStreamMixer(int16_t nPlayer, int16_t nStreamMixerID, const wchar16 *strServer, const wchar16 *strPassword,
+                                   const wchar16 *strIcecastMountName, int16_t nEncodeFormat, const wchar16 *strName, const wchar16 *strURL,
+                                   const wchar16 *strGenre, const wchar16 *strHeaders, const wchar16 *strIcecastDescription,
+                                   int16_t nEncodeMode, float fEncodeValue, int nResampleFrequency, int16_t nChannels)
+{
+    (void)nPlayer; (void)strPassword; (void)strIcecastMountName; (void)nEncodeFormat; (void)strName; (void)strURL;
+    (void)strGenre; (void)strHeaders; (void)strIcecastDescription; (void)nEncodeMode; (void)nResampleFrequency; (void)nChannels;
+    return create_from(CAST_SHOUTCAST, stream_mixer_exists(nStreamMixerID), -1, strServer, 0, fEncodeValue);
+}
+
+int djCastingWmaPubOpenForPlayer(int16_t nPlayer, const wchar16 *strUrl, const wchar16 *strUsername, const wchar16 *strPassword, int nBitrate)
+{
+    (void)strUsername; (void)strPassword;
+    return create_from(CAST_WMA_PUBPOINT, valid_player(nPlayer), -1, strUrl, nBitrate, 0);
+}
+
+int djCastingWmaPubOpenForStreamMixer(int16_t nPlayer, int16_t nStreamMixerID, const wchar16 *strUrl, const wchar16 *strUsername,
+                                      const wchar16 *strPassword, int nBitrate)
+{
+    (void)nPlayer; (void)strUsername; (void)strPassword;
+    return create_from(CAST_WMA_PUBPOINT, stream_mixer_exists(nStreamMixerID), -1, strUrl, nBitrate, 0);
+}
+
+int djCastingWmaNetOpenForPlayer(int16_t nPlayer, const wchar16 *strOutputPort, int nMaxClients, int nBitrate)
+{
+    (void)nMaxClients;
+    return create_from(CAST_WMA_NETWORK, valid_player(nPlayer), -1, strOutputPort, nBitrate, 0);
+}
+
+int djCastingWmaNetOpenForStreamMixer(int16_t nPlayer, int16_t nStreamMixerID, const wchar16 *strOutputPort, int nMaxClients, int nBitrate)
+{
+    (void)nPlayer; (void)nMaxClients;
+    return create_from(CAST_WMA_NETWORK, stream_mixer_exists(nStreamMixerID), -1, strOutputPort, nBitrate, 0);
 }
 
 static int valid_casting(int id) { return id > 0 && id <= g_ncastings; }
@@ -206,4 +259,69 @@ int djCastingWmaConnectedIPGetDesc(int nCastingUniqueId, int nIndexIP, wchar16 *
     if (r == ERR_NOERROR) client_address(&g_castings[nCastingUniqueId], nIndexIP, pBuffer, nLength);
     pthread_mutex_unlock(&g_lock);
     return r;
+}
+
+int16_t djCastingSetTitle(int nCastingUniqueId, const wchar16 *strTitle, const wchar16 *strURL)
+{
+    (void)strURL;
+    char *title = w_to_utf8(strTitle);
+    pthread_mutex_lock(&g_lock);
+    int r = valid_casting(nCastingUniqueId) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    if (r == ERR_NOERROR) snprintf(g_castings[nCastingUniqueId].title, sizeof g_castings[nCastingUniqueId].title, "%s", title);
+    pthread_mutex_unlock(&g_lock);
+    free(title);
+    return (int16_t)r;
+}
+
+int16_t djCastingShoutcast2SendMetaString(int nCastingUniqueId, int nType, const wchar16 *strMetadata)
+{
+    (void)nType; (void)strMetadata;
+    return valid_casting(nCastingUniqueId) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+}
+
+int16_t djCastingShoutcast2SendMeta(int nCastingUniqueId, int nType, const void *pBuffer, uint32_t nLength)
+{
+    (void)nType; (void)pBuffer; (void)nLength;
+    return valid_casting(nCastingUniqueId) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+}
+
+int16_t djCastingWmaGetInfo(int nCastingUniqueId, int *nConnectedClients, int *nOutputPort)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = valid_casting(nCastingUniqueId) && g_castings[nCastingUniqueId].kind != CAST_SHOUTCAST ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    if (r == ERR_NOERROR)
+    {
+        *nConnectedClients = g_castings[nCastingUniqueId].clients;
+        *nOutputPort = g_castings[nCastingUniqueId].kind == CAST_WMA_NETWORK ? atoi(g_castings[nCastingUniqueId].target) : 0;
+    }
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
+/* The statistics as the stand-in's own small XML text; its length in characters with the NUL. */
+static int statistics(int id, char *xml, int len)
+{
+    casting_t *c = &g_castings[id];
+    return snprintf(xml, len, "<statistics><server>%s</server><title>%s</title><active>%d</active><clients>%d</clients></statistics>",
+                    c->target, c->title, c->active, c->clients) + 1;
+}
+
+int djCastingGetXmlStatisticsLength(int nCastingUniqueId)
+{
+    char xml[2048];
+    pthread_mutex_lock(&g_lock);
+    int n = valid_casting(nCastingUniqueId) ? statistics(nCastingUniqueId, xml, sizeof xml) : ERR_INDEX_ARGUMENT;
+    pthread_mutex_unlock(&g_lock);
+    return n;
+}
+
+int16_t djCastingGetXmlStatistics(int nCastingUniqueId, wchar16 *szXmlBuffer, uint32_t nLength)
+{
+    char xml[2048];
+    pthread_mutex_lock(&g_lock);
+    int r = valid_casting(nCastingUniqueId) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    if (r == ERR_NOERROR) statistics(nCastingUniqueId, xml, sizeof xml);
+    pthread_mutex_unlock(&g_lock);
+    if (r == ERR_NOERROR) utf8_to_w(xml, szXmlBuffer, (int)nLength);
+    return (int16_t)r;
 }

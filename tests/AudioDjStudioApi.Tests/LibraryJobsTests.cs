@@ -340,6 +340,43 @@ namespace AudioDjStudioApi.Tests
         }
 
         [Fact]
+        public void APlayerAndAStreamMixerAreCastWithTheirEventsInOrder()
+        {
+            List<string> castingEvents = new List<string>();
+            CallbackForCastingEvents onCasting = (nEvent, nId, nData1, nData2, pText, nLength) =>
+            {
+                lock (castingEvents) castingEvents.Add(nEvent + " " + nId);
+            };
+            m_audioDj.CallbackForCastingEventsSet(onCasting);
+            int nPlayerCast = m_audioDj.CastingCreateFromPlayer(0, "http://127.0.0.1:8000", "pw", "/live", enumEncodingFormats.kEncodingFormatMp3,
+                "Name", "", "", "", "", enumCastEncodeModes.kCastEncodeModeCBR, 128, 44100, 2);
+            short nMixer = m_audioDj.StreamMixerCreate(0, 44100, 2);
+            int nMixerCast = m_audioDj.CastingWmaNetworkOpenForStreamMixer(nMixer, "8080", 5, 128);
+            Assert.True(nPlayerCast > 0 && nMixerCast > 0);
+            Assert.Equal(0, m_audioDj.CastingWmaNetworkOpenForStreamMixer(99, "8080", 5, 128));
+
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.CastingStart(nPlayerCast));
+            Assert.True(m_audioDj.CastingIsActive(nPlayerCast));
+            m_audioDj.CastingSetTitle(nPlayerCast, "Now playing", "");
+            Assert.Contains("<title>Now playing</title>", m_audioDj.CastingGetXmlStatistics(nPlayerCast));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.CastingStop(nPlayerCast));
+            Assert.False(m_audioDj.CastingIsActive(nPlayerCast));
+            m_audioDj.CastingStart(nMixerCast);
+            DateTime end = DateTime.Now.AddSeconds(3);
+            while (DateTime.Now < end && castingEvents.Count < 5) Thread.Sleep(20);
+            int nClients = 0, nPort = 0;
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.CastingWmaGetInfo(nMixerCast, ref nClients, ref nPort));
+            Assert.Equal(new[] { 2, 8080 }, new[] { nClients, nPort });
+            m_audioDj.CastingStop(nMixerCast);
+            lock (castingEvents)
+            {
+                Assert.Equal(new[] { "kCastingEventStarted " + nPlayerCast, "kCastingEventStopped " + nPlayerCast, "kCastingEventStarted " + nMixerCast,
+                                     "kCastingEventClientConnected " + nMixerCast, "kCastingEventClientConnected " + nMixerCast }, castingEvents.Take(5));
+            }
+            GC.KeepAlive(onCasting);
+        }
+
+        [Fact]
         public void ConsoleWaitWaits()
         {
             DateTime start = DateTime.Now;
