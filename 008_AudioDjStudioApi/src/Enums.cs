@@ -71,7 +71,8 @@ namespace AudioDjStudioApi
 
     public enum enumCdCoverSizes
     {
-        CDPICTURE_SIZE_SMALL = 0
+        CDPICTURE_SIZE_SMALL = 0,
+        CD_COVER_MEDIUM_SIZE = 1100
     }
 
     public enum enumCdDrivesEvents
@@ -79,7 +80,8 @@ namespace AudioDjStudioApi
         CDDRIVES_EVENT_STATUS_CHANGED = 0,
         CDDRIVES_EVENT_SERVERS_LIST_AVAILABLE = 1,
         CDDRIVES_EVENT_INFO_AVAILABLE = 2,
-        CDDRIVES_EVENT_COVER_AVAILABLE = 3
+        CDDRIVES_EVENT_COVER_AVAILABLE = 3,
+        CD_DRIVE_MEDIA_EVENT_WAS_INSERTED = 1100
     }
 
     public enum enumCdIdCodes
@@ -219,6 +221,7 @@ namespace AudioDjStudioApi
     public enum enumErrorCodes
     {
         ERR_RUN_ONLY_ON_VISTA_HIGHER_OS_VERSION = -120,
+        ERR_SOUND_RECOG_INVALID_CLOUD_ACCOUNT = -140,
         ERR_INVALID_DECRYPTION_KEY = -210,
         ERR_WASAPI_EXCLUSIVE_CONFLICT = -100,
         ERR_INVALID_WINDOW = -78,
@@ -552,10 +555,19 @@ namespace AudioDjStudioApi
 
     public enum enumRecognizeSoundArtistInfo
     {
+        SOUND_RECOG_ARTIST_INFO_NAME = 0
     }
 
     public enum enumRecognizeSoundInfo
     {
+        SOUND_RECOG_INFO_TITLE = 0,
+        SOUND_RECOG_INFO_ALBUM = 1,
+        SOUND_RECOG_INFO_DATE = 2,
+        SOUND_RECOG_INFO_DURATION = 3,
+        SOUND_RECOG_INFO_LABEL = 4,
+        SOUND_RECOG_INFO_ISRC = 5,
+        SOUND_RECOG_INFO_UPC = 6,
+        SOUND_RECOG_INFO_YOUTUBE_VIDEO_ID = 7
     }
 
     public enum enumRectAlignment
@@ -594,6 +606,8 @@ namespace AudioDjStudioApi
 
     public enum enumSoundRecognizerEvents
     {
+        SOUND_RECOGNIZE_CONNECTING_EVENT = 0,
+        SOUND_RECOGNIZE_CALLBACK_EVENT = 1
     }
 
     public enum enumSpeakers

@@ -88,9 +88,9 @@ namespace MusicRecognizer
 
 			switch( nEvent)
 			{
-				case enumCoreAudioEvents.CORE_AUDIO_EVENT_DEVICE_STATE_CHANGED:
-				case enumCoreAudioEvents.CORE_AUDIO_EVENT_DEVICE_ADDED:
-				case enumCoreAudioEvents.CORE_AUDIO_EVENT_DEVICE_REMOVED:
+				case enumCoreAudioEvents.COREAUDIO_EVENT_DEVICE_STATUS_CHANGED:
+				case enumCoreAudioEvents.COREAUDIO_EVENT_DEVICE_ADDED:
+				case enumCoreAudioEvents.COREAUDIO_EVENT_DEVICE_REMOVED:
 					// A single hardware change can raise several of these events. The flag turns
 					// the burst into one prompt, and the timer moves the modal dialog out of the
 					// callback.
@@ -347,7 +347,7 @@ namespace MusicRecognizer
 
 			// On success the library writes the new session id into m_nUniqueId.
 			enumErrorCodes err = m_audioAPI.SoundRecognizer.StartOnFile( openFileDialog1.FileName, false, ref m_nUniqueId);
-			if (err != enumErrorCodes.ERR_NO_ERROR)
+			if (err != enumErrorCodes.ERR_NOERROR)
 			{
 				MessageBox.Show( "Cannot start recognition due to error " + err.ToString());
 				return;
@@ -381,7 +381,7 @@ namespace MusicRecognizer
 			// The device must be running in shared mode before StartOnWasapiDevice can acquire
 			// audio from it.
 			enumErrorCodes err = m_audioAPI.WASAPI.DeviceStartShared( comboCaptureDevices.SelectedIndex, enumWasapiDeviceTypes.WASAPI_ENDPOINT_CAPTURE, enumWasapiChannelModes.WASAPI_CHANNEL_MODE_STEREO, 0, 0);
-			if (err != enumErrorCodes.ERR_NO_ERROR)
+			if (err != enumErrorCodes.ERR_NOERROR)
 			{
 				string strDescr = m_audioAPI.WASAPI.DeviceGetDesc( comboCaptureDevices.SelectedIndex, enumWasapiDeviceTypes.WASAPI_ENDPOINT_CAPTURE);
 				string strMessage;
@@ -398,7 +398,7 @@ namespace MusicRecognizer
 			m_audioAPI.SoundRecognizer.InitHostInfo( TextHost.Text, TextAccessKey.Text, TextSecretKey.Text, 0, 5);
 			TextResults.Text = ">>> Acquiring audio data from selected capture device...";
 			err = m_audioAPI.SoundRecognizer.StartOnWasapiDevice( comboCaptureDevices.SelectedIndex, enumWasapiDeviceTypes.WASAPI_ENDPOINT_CAPTURE, ref m_nUniqueId);
-			if (err != enumErrorCodes.ERR_NO_ERROR)
+			if (err != enumErrorCodes.ERR_NOERROR)
 			{
 				MessageBox.Show( "Cannot start recognition due to error " + err.ToString());
 				return;
@@ -433,7 +433,7 @@ namespace MusicRecognizer
 
 			// Start capture from selected loopback device
 			enumErrorCodes err = m_audioAPI.WASAPI.DeviceStartShared( comboLoopbackDevices.SelectedIndex, enumWasapiDeviceTypes.WASAPI_ENDPOINT_LOOPBACK, enumWasapiChannelModes.WASAPI_CHANNEL_MODE_STEREO, 0, 0);
-			if (err != enumErrorCodes.ERR_NO_ERROR)
+			if (err != enumErrorCodes.ERR_NOERROR)
 			{
 				string strDescr = m_audioAPI.WASAPI.DeviceGetDesc( comboLoopbackDevices.SelectedIndex, enumWasapiDeviceTypes.WASAPI_ENDPOINT_LOOPBACK);
 				string strMessage;
@@ -450,7 +450,7 @@ namespace MusicRecognizer
 			m_audioAPI.SoundRecognizer.InitHostInfo( TextHost.Text, TextAccessKey.Text, TextSecretKey.Text, 0, 5);
 			TextResults.Text = ">>> Acquiring audio data from selected loopback device...";
 			err = m_audioAPI.SoundRecognizer.StartOnWasapiDevice( comboLoopbackDevices.SelectedIndex, enumWasapiDeviceTypes.WASAPI_ENDPOINT_LOOPBACK, ref m_nUniqueId);
-			if (err != enumErrorCodes.ERR_NO_ERROR)
+			if (err != enumErrorCodes.ERR_NOERROR)
 			{
 				MessageBox.Show( "Cannot start recognition due to error " + err.ToString());
 				return;

@@ -328,13 +328,9 @@ int16_t djExportSoundToWav(int16_t nPlayer, const wchar16 *strPathname, int nSta
 
 static const char *g_info_ids[] = { "INAM", "IART", "IPRD", "ICMT", "ICRD", "IGNR", "ICOP", "IENG", "ISFT", "ISBJ", "ITRK" };
 
-/* Finds the chunk id (4 characters; a 4-character id inside LIST/INFO too) in the player's file:
-   its content (malloc'd) and size, or NULL. */
-static unsigned char *find_chunk(int16_t nPlayer, const char *id, uint32_t *size)
+unsigned char *riff_find_chunk(const char *path, const char *id, uint32_t *size)
 {
-    char path[4096];
     unsigned char c[8], *found = NULL;
-    if (player_file(nPlayer, path, sizeof path)) return NULL;
     FILE *f = fopen(path, "rb");
     if (!f) return NULL;
     long end = 0x7fffffff;
@@ -349,6 +345,14 @@ static unsigned char *find_chunk(int16_t nPlayer, const char *id, uint32_t *size
     }
     fclose(f);
     return found;
+}
+
+/* The chunk id in the player's file (riff_find_chunk). */
+static unsigned char *find_chunk(int16_t nPlayer, const char *id, uint32_t *size)
+{
+    char path[4096];
+    if (player_file(nPlayer, path, sizeof path)) return NULL;
+    return riff_find_chunk(path, id, size);
 }
 
 int16_t djIsWavChunkAvailable(int16_t nPlayer, const wchar16 *strChunkId)

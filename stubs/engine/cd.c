@@ -5,7 +5,8 @@
  * Opening the door takes the disc out; closing it reads the folder again. CDDB is not
  * contacted: the album info comes from album.txt in the folder (artist=, title=, genre=, year=
  * lines) or else from the folder's name ("Artist - Album"), the track titles from the file
- * names, and the cover is a blank bitmap written to /tmp.
+ * names, and the cover is a blank bitmap written to /tmp. An album asked for by artist and
+ * title raises the cover event too.
  */
 #include "engine.h"
 #include <dirent.h>
@@ -207,6 +208,15 @@ int16_t djCDDBRequestAlbumInfo(int16_t nDrive, int nValue, int16_t nServerIndex)
     int ok = djGetCdNumTracks(nDrive) >= 0;
     post_cd_event(CDDRIVES_EVENT_INFO_AVAILABLE, nDrive, ok);
     if (ok) post_cd_event(CDDRIVES_EVENT_COVER_AVAILABLE, nDrive, 1);
+    return ERR_NOERROR;
+}
+
+/* An album asked for by artist and title (the sound recognizer's matches): the cover event,
+   as for a disc. */
+int16_t djCdRequestAlbumInfo(int nValue, const wchar16 *strArtist, const wchar16 *strAlbum, const wchar16 *strReserved)
+{
+    (void)strArtist; (void)strAlbum; (void)strReserved;
+    post_cd_event(CDDRIVES_EVENT_COVER_AVAILABLE, nValue, 1);
     return ERR_NOERROR;
 }
 

@@ -79,6 +79,9 @@ void    add_tick_hook(tick_hook_t hook);
 char   *w_to_utf8(const wchar16 *s);          /* malloc'd */
 int     utf8_to_w(const char *s, wchar16 *buf, int len);
 int     wav_read_header(const char *path, player_t *p);
+/* Finds the chunk id (4 characters; a 4-character id inside LIST/INFO too) in a RIFF file: its
+   content (malloc'd, NUL-ended) and size, or NULL (analysis.c). */
+unsigned char *riff_find_chunk(const char *path, const char *id, uint32_t *size);
 void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len);
 /* Peak of each channel over the 50 ms of samples before pos_ms, 0..32767 (spectrum.c). */
 void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
