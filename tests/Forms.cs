@@ -23,6 +23,12 @@ namespace AudioDjStudioApi.Tests
             return until();
         }
 
+        // The control and all the controls inside it, at any depth.
+        internal static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
         // Message boxes are modal: the timer this returns, run by their loop, notes their text in
         // messages and closes them.
         internal static System.Windows.Forms.Timer CloseMessageBoxes(List<string> messages)

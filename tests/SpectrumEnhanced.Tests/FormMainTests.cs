@@ -31,18 +31,13 @@ namespace SpectrumEnhanced.Tests
             m_form.Dispose();
         }
 
-        private static IEnumerable<Control> All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
-
         // "Load sound...": the path is typed into the file dialog and opened.
         private void LoadFile(string path, params Action<Form>[] after)
         {
             Action<Form> choose = dialog =>
             {
-                All(dialog).OfType<ComboBox>().Single(c => c.Text == "openFileDialog1").Text = path;
-                All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
+                Forms.All(dialog).OfType<ComboBox>().Single(c => c.Text == "openFileDialog1").Text = path;
+                Forms.All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
             };
             Forms.ClickWithModals(m_form, m_form.CommandLoad, new[] { choose }.Concat(after).ToArray());
         }
