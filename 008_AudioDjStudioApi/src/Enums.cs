@@ -379,10 +379,16 @@ namespace AudioDjStudioApi
 
     public enum enumMidiMarkerNotifications
     {
+        enMidiMarker_LyricEventDetected = 0,
+        enMidiMarker_TextEventDetected = 1,
+        enMidiMarker_SysExEventDetected = 2
     }
 
     public enum enumMidiPositionUnits
     {
+        enMidiSeekPositionInMilliseconds = 0,
+        enMidiSeekPositionInTicks = 1,
+        enMidiSeekPositionInPercentage = 2
     }
 
     public enum enumMidiSoundFontNumInfo
@@ -391,10 +397,12 @@ namespace AudioDjStudioApi
 
     public enum enumMidiSoundFontStringInfo
     {
+        enSoundFontString_Name = 0
     }
 
     public enum enumMidiStreamEvents
     {
+        enMidiStream_IsNotePlayed = 0
     }
 
     public enum enumMouseActions
@@ -484,7 +492,9 @@ namespace AudioDjStudioApi
         PLAYER_EVENT_STREAM_BUFFERING = 24,
         PLAYER_EVENT_STREAM_TAG_CONTENT = 25,
         PLAYER_EVENT_STREAM_DOWNLOAD_COMPLETED = 26,
-        enPlayerEvent_StreamVUMeterProgress = 40
+        enPlayerEvent_StreamVUMeterProgress = 40,
+        enPlayerEvent_StreamConnected = 80,
+        enPlayerEvent_StreamDisplayRemainingTime = 81
     }
 
     public enum enumPlayerSoundComposerTypes

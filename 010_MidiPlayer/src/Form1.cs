@@ -267,8 +267,8 @@ namespace MidiPlayer
             m_audioAPI.CallbackForMidiStreamEventsSet(this.addrCallbackForMidiStreamEvents);
 
             m_audioAPI.DisplayVUMeter.Create(0, IntPtr.Zero);
-            this.m_hWndVuMeterLeft = CreateVuMeter(this.labelLeft, AudioDjStudioApi.enumGraphicBarOrientations.enGraphicBar_Vertical);
-            this.m_hWndVuMeterRight = CreateVuMeter(this.labelRight, AudioDjStudioApi.enumGraphicBarOrientations.enGraphicBar_Vertical);
+            this.m_hWndVuMeterLeft = CreateVuMeter(this.labelLeft, AudioDjStudioApi.enumGraphicBarOrientations.enum_gb_orientation_vBottomUp);
+            this.m_hWndVuMeterRight = CreateVuMeter(this.labelRight, AudioDjStudioApi.enumGraphicBarOrientations.enum_gb_orientation_vBottomUp);
 
             // An id of 0 means this form holds no soundfont of its own. Only a non-zero id is ever
             // freed.
@@ -341,7 +341,7 @@ namespace MidiPlayer
             if (enDialog != DialogResult.OK) return;
 
             AudioDjStudioApi.enumErrorCodes nErrorCode = m_audioAPI.LoadSound(0, this.openFileDialog1.FileName);
-            if (nErrorCode != AudioDjStudioApi.enumErrorCodes.enNoError) MessageBox.Show("Cannot load file " + this.openFileDialog1.FileName, "Mixer sample");
+            if (nErrorCode != AudioDjStudioApi.enumErrorCodes.ERR_NOERROR) MessageBox.Show("Cannot load file " + this.openFileDialog1.FileName, "Mixer sample");
         }
 
         private void buttonPlay_Click(object sender, EventArgs e)
@@ -356,9 +356,9 @@ namespace MidiPlayer
             AudioDjStudioApi.enumPlayerStatus enStatus = m_audioAPI.GetPlayerStatus(0);
             // An unused player has nothing loaded, so the button does nothing. Otherwise it
             // toggles between pause and resume, and its caption follows the state.
-            if (enStatus != AudioDjStudioApi.enumPlayerStatus.enPlayer_Unused)
+            if (enStatus != AudioDjStudioApi.enumPlayerStatus.PLAYER_STATUS_NOT_LOADED)
             {
-                if (enStatus != AudioDjStudioApi.enumPlayerStatus.enPlayer_Paused)
+                if (enStatus != AudioDjStudioApi.enumPlayerStatus.PLAYER_STATUS_PAUSED)
                 {
                     m_audioAPI.PauseSound(0);
                     this.buttonPause.Text = "Resume";
@@ -389,7 +389,7 @@ namespace MidiPlayer
         private void trackBarVolume1_Scroll(object sender, EventArgs e)
         {
             // The slider value of 0..100 is passed as a volume percentage.
-            m_audioAPI.StreamVolumeLevelSet(0, (System.Single)(System.Int16)this.trackBarVolume1.Value, AudioDjStudioApi.enumVolumeScales.enVolumeScale_Percents); 
+            m_audioAPI.StreamVolumeLevelSet(0, (System.Single)(System.Int16)this.trackBarVolume1.Value, AudioDjStudioApi.enumVolumeScales.VOLUME_SCALE_PERCENTAGE); 
         }
 
         private void trackBarTempo_Scroll(object sender, EventArgs e)
@@ -416,7 +416,7 @@ namespace MidiPlayer
             // does not start it on mouse-up.
             this.m_bResumeOnMouseUp = false;
             AudioDjStudioApi.enumPlayerStatus enStatus = m_audioAPI.GetPlayerStatus(0);
-            if (enStatus == AudioDjStudioApi.enumPlayerStatus.enPlayer_Playing)
+            if (enStatus == AudioDjStudioApi.enumPlayerStatus.PLAYER_STATUS_PLAYING)
             {
                 System.Double fPos = 0;
                 m_audioAPI.MIDI.SoundPositionGet(0, ref fPos, AudioDjStudioApi.enumMidiPositionUnits.enMidiSeekPositionInTicks);
@@ -434,7 +434,7 @@ namespace MidiPlayer
         private void trackBarPerformed_Scroll(object sender, EventArgs e)
         {
             AudioDjStudioApi.enumPlayerStatus enStatus = m_audioAPI.GetPlayerStatus(0);
-            if (enStatus == AudioDjStudioApi.enumPlayerStatus.enPlayer_Playing)
+            if (enStatus == AudioDjStudioApi.enumPlayerStatus.PLAYER_STATUS_PLAYING)
             {
                 m_audioAPI.StopSound(0);
                 m_audioAPI.MIDI.SeekToPosition(0, this.trackBarPerformed.Value, AudioDjStudioApi.enumMidiPositionUnits.enMidiSeekPositionInPercentage, false);
@@ -473,7 +473,7 @@ namespace MidiPlayer
         {
             System.Double fPosition = 0;
             AudioDjStudioApi.enumPlayerStatus enStatus = m_audioAPI.GetPlayerStatus(0);
-            if (enStatus != AudioDjStudioApi.enumPlayerStatus.enPlayer_Unused)
+            if (enStatus != AudioDjStudioApi.enumPlayerStatus.PLAYER_STATUS_NOT_LOADED)
             {               
                 m_audioAPI.MIDI.SoundPositionGet(0, ref fPosition, AudioDjStudioApi.enumMidiPositionUnits.enMidiSeekPositionInPercentage);                
                 // TrackBar.Value throws outside 0..100, so a negative position is clamped to 0

@@ -55,7 +55,7 @@ double player_pos(player_t *p)
 {
     double pos = p->pos_ms;
     if (p->status == STATUS_PLAYING)
-        pos += now_ms() - p->started_at;
+        pos += (now_ms() - p->started_at) * (p->speed > 0 ? p->speed : 1);
     return pos > p->duration_ms ? p->duration_ms : pos;
 }
 
@@ -321,6 +321,15 @@ wchar16 *djGetVersion(void)
     return v;
 }
 
+uint32_t djGetLoadedSoundFileDotNet(int16_t nPlayer, wchar16 *pBuffer, int nSize)
+{
+    pthread_mutex_lock(&g_lock);
+    uint32_t r = !valid_player(nPlayer) ? (uint32_t)ERR_INDEX_ARGUMENT : !g_players[nPlayer].loaded ? (uint32_t)ERR_NO_SOUND_LOADED : 0;
+    if (r == 0) utf8_to_w(g_players[nPlayer].path, pBuffer, nSize);
+    pthread_mutex_unlock(&g_lock);
+    return r;
+}
+
 int djGetOutputsCount(void) { return g_outputs; }
 int djCheckOutput(int16_t nOutput) { return nOutput >= 0 && nOutput < g_outputs; }
 
@@ -442,6 +451,7 @@ static int16_t load_sound(int16_t nPlayer, const wchar16 *strPathname)
     memset(&info, 0, sizeof info);
     char *path = w_to_utf8(strPathname);
     int r = wav_read_header(path, &info);
+    if (r != 0) { int16_t m = midi_load_sound(nPlayer, path); free(path); return m; }
     pthread_mutex_lock(&g_lock);
     if (!valid_player(nPlayer)) { pthread_mutex_unlock(&g_lock); free(path); return ERR_INDEX_ARGUMENT; }
     player_t *p = &g_players[nPlayer];
@@ -453,6 +463,8 @@ static int16_t load_sound(int16_t nPlayer, const wchar16 *strPathname)
         p->duration_ms = info.duration_ms;
         p->data_offset = info.data_offset;
         p->stream = 0;
+        p->midi = 0;
+        p->speed = 0;
         p->loaded = 1;
         p->status = STATUS_STOPPED;
         p->pos_ms = 0;

@@ -59,6 +59,8 @@ typedef struct
     int     scale_units;     /* unit of the position read back */
     float   fwrew_ms;        /* step of rewind and forward */
     int     stream;          /* an internet stream (radio.c): it has no end; stopping it ends its download */
+    int     midi;            /* a MIDI song (midi.c) */
+    double  speed;           /* rate of the position against the clock while playing (MIDI tempo); 0 is 1 */
 } player_t;
 
 extern pthread_mutex_t g_lock;
@@ -77,6 +79,7 @@ void    add_tick_hook(tick_hook_t hook);
 char   *w_to_utf8(const wchar16 *s);          /* malloc'd */
 int     utf8_to_w(const char *s, wchar16 *buf, int len);
 int     wav_read_header(const char *path, player_t *p);
+int16_t midi_load_sound(int16_t nPlayer, const char *path);  /* a file that is not a WAV file */
 void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len);
 
 #endif

@@ -1195,6 +1195,285 @@ namespace JalteBex
         private static extern void djMediaFileDecoderRemove(short idMediaFileDecoder);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiBpmGet(short nPlayer, ref float fBpm);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiBpmSet(short nPlayer, float fBpm);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiChannelsGet(short nPlayer, ref short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiChannelsSet(short nPlayer, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiDecayModeSet(short nPlayer, bool bLetDecayOnEnd, bool bLetDecayOnSeek);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnableNotifications(short nPlayer, short nMidiEvent, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnum(short nPlayer, short nTrack, short nMidiEvent, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnumRange(short nPlayer, short nTrack, short nMidiEvent, double fStartPosition, double fEndPosition, short nPositionUnit, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnumItemGet(short nPlayer, int nEventIndex, ref int nMidiChannel, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListApply(short nPlayer, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemGet(short nPlayer, int nUniqueId, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemModify(short nPlayer, int nUniqueId, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventValueGet(short nPlayer, short nMidiEvent, short nOptionalKeyNoteValue, short nMidiChannel, ref int nCurrValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesCountGet(ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesEnum(ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiInputDevicesInfoGetDotNet(int nIndex, ref int nManufacturerId, ref int nProductId, ref bool bIsEnabled, ref bool bIsStarted, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesStart(int nIndex, IntPtr function, int nUserData);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesStartOnPlayer(int nIndex, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesStop(int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern IntPtr djMidiKeyboardCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, short nLowNote, short nHighNote, bool bSendEventNotif, short nOrientation);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardGraphicalSettingsGet(IntPtr hWndKeyboard, ref MIDI_KEYBOARD_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardGraphicalSettingsSet(IntPtr hWndKeyboard, ref MIDI_KEYBOARD_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardMove(IntPtr hWndKeyboard, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardNote(IntPtr hWndKeyboard, int nNote, int nVelocity, bool bSimulated);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardRangeSet(IntPtr hWndKeyboard, short nLowNote, short nHighNote);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardRefresh(IntPtr hWndKeyboard);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardShow(IntPtr hWndKeyboard, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiMarkersEnableNotifications(short nPlayer, short nMarkerType, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiMarkersEnum(short nPlayer, short nMarkerType, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiMarkersEnumItemGetDotNet(short nPlayer, short nMarkerType, int nMarkerIndex, ref double fPosition, short nPositionUnit, ref int nTrack, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiMidiEventsListItemAdd(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiPulsesPerQuarterNoteGet(short nPlayer, ref float fPPQN);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSeekToPosition(short nPlayer, double fPosition, short nPositionUnit, bool bPerformDecay);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundDurationGet(short nPlayer, ref double fDuration, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontApply(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontDefaultConfigGet(ref int nUniqueId, ref int nPreset, ref int nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontDefaultGetDotNet([In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontDefaultSet(string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontFree(int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontInfoNumGet(int nUniqueId, short nInfo, ref int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInfoStringGetDotNet(int nUniqueId, short nInfo, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInit(string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInitFromMemory(IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInitFromZip(string strZipPathname, string szPassword, string szEntryName, bool bReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListApply(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListApplyAsDefault(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemAdd(short nPlayer, int nUniqueId, short nPreset, short nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemCountGet(short nPlayer, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontLoad(int nUniqueId, int nPreset, int nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontPresetDescGetDotNet(int nUniqueId, int nPreset, int nBank, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontsInStreamEnum(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontsInStreamItemGet(short nPlayer, int nFontIndex, ref int nUniqueId, ref short nPreset, ref short nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontUnload(int nUniqueId, int nPreset, int nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontVolumeGet(int nUniqueId, ref float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontVolumeSet(int nUniqueId, float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundPositionGet(short nPlayer, ref double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnableNotifications(short nPlayer, short nMidiEvent, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnum(short nPlayer, short nTrack, short nMidiEvent, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnumRange(short nPlayer, short nTrack, short nMidiEvent, double fStartPosition, double fEndPosition, short nPositionUnit, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnumItemGet(short nPlayer, int nEventIndex, ref int nMidiChannel, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListApply(short nPlayer, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiStreamEventsListItemAdd(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemGet(short nPlayer, int nUniqueId, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemModify(short nPlayer, int nUniqueId, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventValueGet(short nPlayer, short nMidiEvent, short nOptionalKeyNoteValue, short nMidiChannel, ref int nCurrValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamPreloadSamples(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamStart(short nPlayer, int nFrequency, short nMidiChannels, bool bMono, short nBitsPerSample);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamStop(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTempoPercGet(short nPlayer, ref float fPercentage);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTempoPercSet(short nPlayer, float fPercentage);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackCountGet(short nPlayer, ref short nTracks);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackTagsEnum(short nPlayer, short nTrack, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiTrackTagsItemGetDotNet(short nPlayer, short nItemIndex, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackVolumeGet(short nPlayer, short nTrack, ref float fTrackVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackVolumeSet(short nPlayer, short nTrack, float fTrackVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTriggerAdd(short nPlayer, short nTriggerID, double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTriggerSetPos(short nPlayer, short nTriggerID, double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesDefaultGet(ref short nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesDefaultSet(short nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesGet(short nPlayer, ref short nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesSet(short nPlayer, short nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djMixerMuteGet(short nIndex, short nComponentType, ref bool bMute);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]

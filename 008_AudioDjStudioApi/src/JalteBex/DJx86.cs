@@ -1575,6 +1575,378 @@ namespace JalteBex
         {
             djMediaFileDecoderRemove(idMediaFileDecoder);
         }
+        public short MidiBpmGet(short nPlayer, ref float fBpm)
+        {
+            return djMidiBpmGet(nPlayer, ref fBpm);
+        }
+        public short MidiBpmSet(short nPlayer, float fBpm)
+        {
+            return djMidiBpmSet(nPlayer, fBpm);
+        }
+        public short MidiChannelsGet(short nPlayer, ref short nChannels)
+        {
+            return djMidiChannelsGet(nPlayer, ref nChannels);
+        }
+        public short MidiChannelsSet(short nPlayer, short nChannels)
+        {
+            return djMidiChannelsSet(nPlayer, nChannels);
+        }
+        public short MidiDecayModeSet(short nPlayer, bool bLetDecayOnEnd, bool bLetDecayOnSeek)
+        {
+            return djMidiDecayModeSet(nPlayer, bLetDecayOnEnd, bLetDecayOnSeek);
+        }
+        public short MidiEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel, bool bSendEventNotif)
+        {
+            return djMidiEventApply(nPlayer, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel, bSendEventNotif);
+        }
+        public short MidiEventsEnableNotifications(short nPlayer, short nMidiEvent, bool bEnable)
+        {
+            return djMidiEventsEnableNotifications(nPlayer, nMidiEvent, bEnable);
+        }
+        public short MidiEventsEnum(short nPlayer, short nTrack, short nMidiEvent, ref int nCount)
+        {
+            return djMidiEventsEnum(nPlayer, nTrack, nMidiEvent, ref nCount);
+        }
+        public short MidiEventsEnumRange(short nPlayer, short nTrack, short nMidiEvent, double fStartPosition, double fEndPosition, short nPositionUnit, ref int nCount)
+        {
+            return djMidiEventsEnumRange(nPlayer, nTrack, nMidiEvent, fStartPosition, fEndPosition, nPositionUnit, ref nCount);
+        }
+        public short MidiEventsEnumItemGet(short nPlayer, int nEventIndex, ref int nMidiChannel, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref double fPosition, short nPositionUnit)
+        {
+            return djMidiEventsEnumItemGet(nPlayer, nEventIndex, ref nMidiChannel, ref nMidiEvent, ref nMidiParam1, ref nMidiParam2, ref fPosition, nPositionUnit);
+        }
+        public short MidiEventsListApply(short nPlayer, bool bSendEventNotif)
+        {
+            return djMidiEventsListApply(nPlayer, bSendEventNotif);
+        }
+        public short MidiEventsListItemCountGet(short nPlayer, ref int nCount)
+        {
+            return djMidiEventsListItemCountGet(nPlayer, ref nCount);
+        }
+        public short MidiEventsListItemGet(short nPlayer, int nUniqueId, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref short nMidiChannel)
+        {
+            return djMidiEventsListItemGet(nPlayer, nUniqueId, ref nMidiEvent, ref nMidiParam1, ref nMidiParam2, ref nMidiChannel);
+        }
+        public short MidiEventsListItemModify(short nPlayer, int nUniqueId, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel)
+        {
+            return djMidiEventsListItemModify(nPlayer, nUniqueId, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel);
+        }
+        public short MidiEventsListItemRemove(short nPlayer, int nUniqueId)
+        {
+            return djMidiEventsListItemRemove(nPlayer, nUniqueId);
+        }
+        public short MidiEventsListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId)
+        {
+            return djMidiEventsListItemUniqueIdGet(nPlayer, nIndex, ref nUniqueId);
+        }
+        public short MidiEventsRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bSendEventNotif)
+        {
+            return djMidiEventsRawApply(nPlayer, pBuffer, nBufferLength, bSendEventNotif);
+        }
+        public short MidiEventValueGet(short nPlayer, short nMidiEvent, short nOptionalKeyNoteValue, short nMidiChannel, ref int nCurrValue)
+        {
+            return djMidiEventValueGet(nPlayer, nMidiEvent, nOptionalKeyNoteValue, nMidiChannel, ref nCurrValue);
+        }
+        public short MidiInputDevicesCountGet(ref int nCount)
+        {
+            return djMidiInputDevicesCountGet(ref nCount);
+        }
+        public short MidiInputDevicesEnum(ref int nCount)
+        {
+            return djMidiInputDevicesEnum(ref nCount);
+        }
+        public int MidiInputDevicesInfoGetDotNet(int nIndex, ref int nManufacturerId, ref int nProductId, ref bool bIsEnabled, ref bool bIsStarted, char[] pBuffer, int nBufferLength)
+        {
+            return djMidiInputDevicesInfoGetDotNet(nIndex, ref nManufacturerId, ref nProductId, ref bIsEnabled, ref bIsStarted, pBuffer, nBufferLength);
+        }
+        public short MidiInputDevicesStart(int nIndex, IntPtr function, int nUserData)
+        {
+            return djMidiInputDevicesStart(nIndex, function, nUserData);
+        }
+        public short MidiInputDevicesStartOnPlayer(int nIndex, short nPlayer)
+        {
+            return djMidiInputDevicesStartOnPlayer(nIndex, nPlayer);
+        }
+        public short MidiInputDevicesStop(int nIndex)
+        {
+            return djMidiInputDevicesStop(nIndex);
+        }
+        public IntPtr MidiKeyboardCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, short nLowNote, short nHighNote, bool bSendEventNotif, short nOrientation)
+        {
+            return djMidiKeyboardCreate(nPlayer, hWndParent, nLeft, nTop, nWidth, nHeight, nLowNote, nHighNote, bSendEventNotif, nOrientation);
+        }
+        public short MidiKeyboardGraphicalSettingsGet(IntPtr hWndKeyboard, ref MIDI_KEYBOARD_SETTINGS_DLL settings)
+        {
+            return djMidiKeyboardGraphicalSettingsGet(hWndKeyboard, ref settings);
+        }
+        public short MidiKeyboardGraphicalSettingsSet(IntPtr hWndKeyboard, ref MIDI_KEYBOARD_SETTINGS_DLL settings)
+        {
+            return djMidiKeyboardGraphicalSettingsSet(hWndKeyboard, ref settings);
+        }
+        public short MidiKeyboardMove(IntPtr hWndKeyboard, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djMidiKeyboardMove(hWndKeyboard, nLeft, nTop, nWidth, nHeight);
+        }
+        public short MidiKeyboardNote(IntPtr hWndKeyboard, int nNote, int nVelocity, bool bSimulated)
+        {
+            return djMidiKeyboardNote(hWndKeyboard, nNote, nVelocity, bSimulated);
+        }
+        public short MidiKeyboardRangeSet(IntPtr hWndKeyboard, short nLowNote, short nHighNote)
+        {
+            return djMidiKeyboardRangeSet(hWndKeyboard, nLowNote, nHighNote);
+        }
+        public short MidiKeyboardRefresh(IntPtr hWndKeyboard)
+        {
+            return djMidiKeyboardRefresh(hWndKeyboard);
+        }
+        public short MidiKeyboardShow(IntPtr hWndKeyboard, bool bShow)
+        {
+            return djMidiKeyboardShow(hWndKeyboard, bShow);
+        }
+        public short MidiMarkersEnableNotifications(short nPlayer, short nMarkerType, bool bEnable)
+        {
+            return djMidiMarkersEnableNotifications(nPlayer, nMarkerType, bEnable);
+        }
+        public short MidiMarkersEnum(short nPlayer, short nMarkerType, ref int nCount)
+        {
+            return djMidiMarkersEnum(nPlayer, nMarkerType, ref nCount);
+        }
+        public int MidiMarkersEnumItemGetDotNet(short nPlayer, short nMarkerType, int nMarkerIndex, ref double fPosition, short nPositionUnit, ref int nTrack, char[] pBuffer, int nBufferLength)
+        {
+            return djMidiMarkersEnumItemGetDotNet(nPlayer, nMarkerType, nMarkerIndex, ref fPosition, nPositionUnit, ref nTrack, pBuffer, nBufferLength);
+        }
+        public int MidiMidiEventsListItemAdd(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel)
+        {
+            return djMidiMidiEventsListItemAdd(nPlayer, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel);
+        }
+        public short MidiPulsesPerQuarterNoteGet(short nPlayer, ref float fPPQN)
+        {
+            return djMidiPulsesPerQuarterNoteGet(nPlayer, ref fPPQN);
+        }
+        public short MidiSeekToPosition(short nPlayer, double fPosition, short nPositionUnit, bool bPerformDecay)
+        {
+            return djMidiSeekToPosition(nPlayer, fPosition, nPositionUnit, bPerformDecay);
+        }
+        public short MidiSoundDurationGet(short nPlayer, ref double fDuration, short nPositionUnit)
+        {
+            return djMidiSoundDurationGet(nPlayer, ref fDuration, nPositionUnit);
+        }
+        public short MidiSoundFontApply(short nPlayer, int nUniqueId)
+        {
+            return djMidiSoundFontApply(nPlayer, nUniqueId);
+        }
+        public short MidiSoundFontDefaultConfigGet(ref int nUniqueId, ref int nPreset, ref int nBank)
+        {
+            return djMidiSoundFontDefaultConfigGet(ref nUniqueId, ref nPreset, ref nBank);
+        }
+        public int MidiSoundFontDefaultGetDotNet(char[] pBuffer, int nBufferLength)
+        {
+            return djMidiSoundFontDefaultGetDotNet(pBuffer, nBufferLength);
+        }
+        public short MidiSoundFontDefaultSet(string strPathname)
+        {
+            return djMidiSoundFontDefaultSet(strPathname);
+        }
+        public short MidiSoundFontFree(int nUniqueId)
+        {
+            return djMidiSoundFontFree(nUniqueId);
+        }
+        public short MidiSoundFontInfoNumGet(int nUniqueId, short nInfo, ref int nValue)
+        {
+            return djMidiSoundFontInfoNumGet(nUniqueId, nInfo, ref nValue);
+        }
+        public int MidiSoundFontInfoStringGetDotNet(int nUniqueId, short nInfo, char[] pBuffer, int nBufferLength)
+        {
+            return djMidiSoundFontInfoStringGetDotNet(nUniqueId, nInfo, pBuffer, nBufferLength);
+        }
+        public int MidiSoundFontInit(string strPathname)
+        {
+            return djMidiSoundFontInit(strPathname);
+        }
+        public int MidiSoundFontInitFromMemory(IntPtr pBuffer, int nBufferLength)
+        {
+            return djMidiSoundFontInitFromMemory(pBuffer, nBufferLength);
+        }
+        public int MidiSoundFontInitFromZip(string strZipPathname, string szPassword, string szEntryName, bool bReserved)
+        {
+            return djMidiSoundFontInitFromZip(strZipPathname, szPassword, szEntryName, bReserved);
+        }
+        public short MidiSoundFontListApply(short nPlayer)
+        {
+            return djMidiSoundFontListApply(nPlayer);
+        }
+        public short MidiSoundFontListApplyAsDefault(short nPlayer)
+        {
+            return djMidiSoundFontListApplyAsDefault(nPlayer);
+        }
+        public short MidiSoundFontListItemAdd(short nPlayer, int nUniqueId, short nPreset, short nBank)
+        {
+            return djMidiSoundFontListItemAdd(nPlayer, nUniqueId, nPreset, nBank);
+        }
+        public short MidiSoundFontListItemCountGet(short nPlayer, ref short nCount)
+        {
+            return djMidiSoundFontListItemCountGet(nPlayer, ref nCount);
+        }
+        public short MidiSoundFontListItemRemove(short nPlayer, int nUniqueId)
+        {
+            return djMidiSoundFontListItemRemove(nPlayer, nUniqueId);
+        }
+        public short MidiSoundFontListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId)
+        {
+            return djMidiSoundFontListItemUniqueIdGet(nPlayer, nIndex, ref nUniqueId);
+        }
+        public short MidiSoundFontLoad(int nUniqueId, int nPreset, int nBank)
+        {
+            return djMidiSoundFontLoad(nUniqueId, nPreset, nBank);
+        }
+        public int MidiSoundFontPresetDescGetDotNet(int nUniqueId, int nPreset, int nBank, char[] pBuffer, int nBufferLength)
+        {
+            return djMidiSoundFontPresetDescGetDotNet(nUniqueId, nPreset, nBank, pBuffer, nBufferLength);
+        }
+        public short MidiSoundFontsInStreamEnum(short nPlayer, ref int nCount)
+        {
+            return djMidiSoundFontsInStreamEnum(nPlayer, ref nCount);
+        }
+        public short MidiSoundFontsInStreamItemGet(short nPlayer, int nFontIndex, ref int nUniqueId, ref short nPreset, ref short nBank)
+        {
+            return djMidiSoundFontsInStreamItemGet(nPlayer, nFontIndex, ref nUniqueId, ref nPreset, ref nBank);
+        }
+        public short MidiSoundFontUnload(int nUniqueId, int nPreset, int nBank)
+        {
+            return djMidiSoundFontUnload(nUniqueId, nPreset, nBank);
+        }
+        public short MidiSoundFontVolumeGet(int nUniqueId, ref float fValue)
+        {
+            return djMidiSoundFontVolumeGet(nUniqueId, ref fValue);
+        }
+        public short MidiSoundFontVolumeSet(int nUniqueId, float fValue)
+        {
+            return djMidiSoundFontVolumeSet(nUniqueId, fValue);
+        }
+        public short MidiSoundPositionGet(short nPlayer, ref double fPosition, short nPositionUnit)
+        {
+            return djMidiSoundPositionGet(nPlayer, ref fPosition, nPositionUnit);
+        }
+        public short MidiStreamEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel, bool bSendEventNotif)
+        {
+            return djMidiStreamEventApply(nPlayer, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel, bSendEventNotif);
+        }
+        public short MidiStreamEventsEnableNotifications(short nPlayer, short nMidiEvent, bool bEnable)
+        {
+            return djMidiStreamEventsEnableNotifications(nPlayer, nMidiEvent, bEnable);
+        }
+        public short MidiStreamEventsEnum(short nPlayer, short nTrack, short nMidiEvent, ref int nCount)
+        {
+            return djMidiStreamEventsEnum(nPlayer, nTrack, nMidiEvent, ref nCount);
+        }
+        public short MidiStreamEventsEnumRange(short nPlayer, short nTrack, short nMidiEvent, double fStartPosition, double fEndPosition, short nPositionUnit, ref int nCount)
+        {
+            return djMidiStreamEventsEnumRange(nPlayer, nTrack, nMidiEvent, fStartPosition, fEndPosition, nPositionUnit, ref nCount);
+        }
+        public short MidiStreamEventsEnumItemGet(short nPlayer, int nEventIndex, ref int nMidiChannel, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref double fPosition, short nPositionUnit)
+        {
+            return djMidiStreamEventsEnumItemGet(nPlayer, nEventIndex, ref nMidiChannel, ref nMidiEvent, ref nMidiParam1, ref nMidiParam2, ref fPosition, nPositionUnit);
+        }
+        public short MidiStreamEventsListApply(short nPlayer, bool bSendEventNotif)
+        {
+            return djMidiStreamEventsListApply(nPlayer, bSendEventNotif);
+        }
+        public int MidiStreamEventsListItemAdd(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel)
+        {
+            return djMidiStreamEventsListItemAdd(nPlayer, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel);
+        }
+        public short MidiStreamEventsListItemCountGet(short nPlayer, ref int nCount)
+        {
+            return djMidiStreamEventsListItemCountGet(nPlayer, ref nCount);
+        }
+        public short MidiStreamEventsListItemGet(short nPlayer, int nUniqueId, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref short nMidiChannel)
+        {
+            return djMidiStreamEventsListItemGet(nPlayer, nUniqueId, ref nMidiEvent, ref nMidiParam1, ref nMidiParam2, ref nMidiChannel);
+        }
+        public short MidiStreamEventsListItemModify(short nPlayer, int nUniqueId, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel)
+        {
+            return djMidiStreamEventsListItemModify(nPlayer, nUniqueId, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel);
+        }
+        public short MidiStreamEventsListItemRemove(short nPlayer, int nUniqueId)
+        {
+            return djMidiStreamEventsListItemRemove(nPlayer, nUniqueId);
+        }
+        public short MidiStreamEventsListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId)
+        {
+            return djMidiStreamEventsListItemUniqueIdGet(nPlayer, nIndex, ref nUniqueId);
+        }
+        public short MidiStreamEventsRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bSendEventNotif)
+        {
+            return djMidiStreamEventsRawApply(nPlayer, pBuffer, nBufferLength, bSendEventNotif);
+        }
+        public short MidiStreamEventValueGet(short nPlayer, short nMidiEvent, short nOptionalKeyNoteValue, short nMidiChannel, ref int nCurrValue)
+        {
+            return djMidiStreamEventValueGet(nPlayer, nMidiEvent, nOptionalKeyNoteValue, nMidiChannel, ref nCurrValue);
+        }
+        public short MidiStreamPreloadSamples(short nPlayer)
+        {
+            return djMidiStreamPreloadSamples(nPlayer);
+        }
+        public short MidiStreamStart(short nPlayer, int nFrequency, short nMidiChannels, bool bMono, short nBitsPerSample)
+        {
+            return djMidiStreamStart(nPlayer, nFrequency, nMidiChannels, bMono, nBitsPerSample);
+        }
+        public short MidiStreamStop(short nPlayer)
+        {
+            return djMidiStreamStop(nPlayer);
+        }
+        public short MidiTempoPercGet(short nPlayer, ref float fPercentage)
+        {
+            return djMidiTempoPercGet(nPlayer, ref fPercentage);
+        }
+        public short MidiTempoPercSet(short nPlayer, float fPercentage)
+        {
+            return djMidiTempoPercSet(nPlayer, fPercentage);
+        }
+        public short MidiTrackCountGet(short nPlayer, ref short nTracks)
+        {
+            return djMidiTrackCountGet(nPlayer, ref nTracks);
+        }
+        public short MidiTrackTagsEnum(short nPlayer, short nTrack, ref short nCount)
+        {
+            return djMidiTrackTagsEnum(nPlayer, nTrack, ref nCount);
+        }
+        public int MidiTrackTagsItemGetDotNet(short nPlayer, short nItemIndex, char[] pBuffer, int nBufferLength)
+        {
+            return djMidiTrackTagsItemGetDotNet(nPlayer, nItemIndex, pBuffer, nBufferLength);
+        }
+        public short MidiTrackVolumeGet(short nPlayer, short nTrack, ref float fTrackVolume)
+        {
+            return djMidiTrackVolumeGet(nPlayer, nTrack, ref fTrackVolume);
+        }
+        public short MidiTrackVolumeSet(short nPlayer, short nTrack, float fTrackVolume)
+        {
+            return djMidiTrackVolumeSet(nPlayer, nTrack, fTrackVolume);
+        }
+        public short MidiTriggerAdd(short nPlayer, short nTriggerID, double fPosition, short nPositionUnit)
+        {
+            return djMidiTriggerAdd(nPlayer, nTriggerID, fPosition, nPositionUnit);
+        }
+        public short MidiTriggerSetPos(short nPlayer, short nTriggerID, double fPosition, short nPositionUnit)
+        {
+            return djMidiTriggerSetPos(nPlayer, nTriggerID, fPosition, nPositionUnit);
+        }
+        public short MidiVoicesDefaultGet(ref short nVoices)
+        {
+            return djMidiVoicesDefaultGet(ref nVoices);
+        }
+        public short MidiVoicesDefaultSet(short nVoices)
+        {
+            return djMidiVoicesDefaultSet(nVoices);
+        }
+        public short MidiVoicesGet(short nPlayer, ref short nVoices)
+        {
+            return djMidiVoicesGet(nPlayer, ref nVoices);
+        }
+        public short MidiVoicesSet(short nPlayer, short nVoices)
+        {
+            return djMidiVoicesSet(nPlayer, nVoices);
+        }
         public short MixerMuteGet(short nIndex, short nComponentType, ref bool bMute)
         {
             return djMixerMuteGet(nIndex, nComponentType, ref bMute);
@@ -3514,6 +3886,285 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern void djMediaFileDecoderRemove(short idMediaFileDecoder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiBpmGet(short nPlayer, ref float fBpm);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiBpmSet(short nPlayer, float fBpm);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiChannelsGet(short nPlayer, ref short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiChannelsSet(short nPlayer, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiDecayModeSet(short nPlayer, bool bLetDecayOnEnd, bool bLetDecayOnSeek);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnableNotifications(short nPlayer, short nMidiEvent, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnum(short nPlayer, short nTrack, short nMidiEvent, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnumRange(short nPlayer, short nTrack, short nMidiEvent, double fStartPosition, double fEndPosition, short nPositionUnit, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnumItemGet(short nPlayer, int nEventIndex, ref int nMidiChannel, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListApply(short nPlayer, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemGet(short nPlayer, int nUniqueId, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemModify(short nPlayer, int nUniqueId, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventValueGet(short nPlayer, short nMidiEvent, short nOptionalKeyNoteValue, short nMidiChannel, ref int nCurrValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesCountGet(ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesEnum(ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiInputDevicesInfoGetDotNet(int nIndex, ref int nManufacturerId, ref int nProductId, ref bool bIsEnabled, ref bool bIsStarted, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesStart(int nIndex, IntPtr function, int nUserData);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesStartOnPlayer(int nIndex, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesStop(int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern IntPtr djMidiKeyboardCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, short nLowNote, short nHighNote, bool bSendEventNotif, short nOrientation);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardGraphicalSettingsGet(IntPtr hWndKeyboard, ref MIDI_KEYBOARD_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardGraphicalSettingsSet(IntPtr hWndKeyboard, ref MIDI_KEYBOARD_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardMove(IntPtr hWndKeyboard, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardNote(IntPtr hWndKeyboard, int nNote, int nVelocity, bool bSimulated);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardRangeSet(IntPtr hWndKeyboard, short nLowNote, short nHighNote);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardRefresh(IntPtr hWndKeyboard);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardShow(IntPtr hWndKeyboard, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiMarkersEnableNotifications(short nPlayer, short nMarkerType, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiMarkersEnum(short nPlayer, short nMarkerType, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiMarkersEnumItemGetDotNet(short nPlayer, short nMarkerType, int nMarkerIndex, ref double fPosition, short nPositionUnit, ref int nTrack, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiMidiEventsListItemAdd(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiPulsesPerQuarterNoteGet(short nPlayer, ref float fPPQN);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSeekToPosition(short nPlayer, double fPosition, short nPositionUnit, bool bPerformDecay);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundDurationGet(short nPlayer, ref double fDuration, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontApply(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontDefaultConfigGet(ref int nUniqueId, ref int nPreset, ref int nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontDefaultGetDotNet([In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontDefaultSet(string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontFree(int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontInfoNumGet(int nUniqueId, short nInfo, ref int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInfoStringGetDotNet(int nUniqueId, short nInfo, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInit(string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInitFromMemory(IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInitFromZip(string strZipPathname, string szPassword, string szEntryName, bool bReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListApply(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListApplyAsDefault(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemAdd(short nPlayer, int nUniqueId, short nPreset, short nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemCountGet(short nPlayer, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontLoad(int nUniqueId, int nPreset, int nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontPresetDescGetDotNet(int nUniqueId, int nPreset, int nBank, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontsInStreamEnum(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontsInStreamItemGet(short nPlayer, int nFontIndex, ref int nUniqueId, ref short nPreset, ref short nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontUnload(int nUniqueId, int nPreset, int nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontVolumeGet(int nUniqueId, ref float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontVolumeSet(int nUniqueId, float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundPositionGet(short nPlayer, ref double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnableNotifications(short nPlayer, short nMidiEvent, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnum(short nPlayer, short nTrack, short nMidiEvent, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnumRange(short nPlayer, short nTrack, short nMidiEvent, double fStartPosition, double fEndPosition, short nPositionUnit, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnumItemGet(short nPlayer, int nEventIndex, ref int nMidiChannel, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListApply(short nPlayer, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiStreamEventsListItemAdd(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemGet(short nPlayer, int nUniqueId, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemModify(short nPlayer, int nUniqueId, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventValueGet(short nPlayer, short nMidiEvent, short nOptionalKeyNoteValue, short nMidiChannel, ref int nCurrValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamPreloadSamples(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamStart(short nPlayer, int nFrequency, short nMidiChannels, bool bMono, short nBitsPerSample);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamStop(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTempoPercGet(short nPlayer, ref float fPercentage);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTempoPercSet(short nPlayer, float fPercentage);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackCountGet(short nPlayer, ref short nTracks);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackTagsEnum(short nPlayer, short nTrack, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiTrackTagsItemGetDotNet(short nPlayer, short nItemIndex, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackVolumeGet(short nPlayer, short nTrack, ref float fTrackVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackVolumeSet(short nPlayer, short nTrack, float fTrackVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTriggerAdd(short nPlayer, short nTriggerID, double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTriggerSetPos(short nPlayer, short nTriggerID, double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesDefaultGet(ref short nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesDefaultSet(short nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesGet(short nPlayer, ref short nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesSet(short nPlayer, short nVoices);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djMixerMuteGet(short nIndex, short nComponentType, ref bool bMute);

@@ -313,6 +313,15 @@ namespace JalteBex
     [StructLayout(LayoutKind.Sequential)]
     public struct MIDI_KEYBOARD_SETTINGS_DLL
     {
+        public int colorBackground;
+        public int colorWhiteKeys;
+        public int colorBlackKeys;
+        public int colorWhiteKeysBorders;
+        public int colorBlackKeysBorders;
+        public int colorWhiteKeysPressed;
+        public int colorBlackKeysPressed;
+        public int colorWhiteKeysPressedBorders;
+        public int colorBlackKeysPressedBorders;
     }
 
     /// <summary>
