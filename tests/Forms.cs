@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -32,7 +33,7 @@ namespace AudioDjStudioApi.Tests
                 {
                     if (f.GetType().Name == "MessageBoxForm")
                     {
-                        messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                        messages.Add(MessageText(f));
                         f.Close();
                         break;
                     }
@@ -40,6 +41,50 @@ namespace AudioDjStudioApi.Tests
             };
             boxCloser.Start();
             return boxCloser;
+        }
+
+        internal static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        // Clicks the button and runs acts[i] on the i-th window it opens modally; a window that an
+        // act leaves open is closed.
+        internal static void ClickWithModals(Form owner, Button button, params Action<Form>[] acts)
+        {
+            List<Form> handled = new List<Form>();
+            Exception error = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != owner && f.Visible && !handled.Contains(f));
+                if (modal == null || handled.Count == acts.Length) return;
+                handled.Add(modal);
+                try { acts[handled.Count - 1](modal); } catch (Exception e) { error = error ?? e; }
+                if (modal.Visible) modal.Close();
+            };
+            timer.Start();
+            button.PerformClick();
+            timer.Dispose();
+            if (error != null) throw new Exception("In a modal window: " + error.Message, error);
+            if (handled.Count != acts.Length) throw new Exception(handled.Count + " of " + acts.Length + " modal windows opened");
+        }
+
+        // The act that types the path into a file dialog's name box and opens it.
+        internal static Action<Form> ChooseFile(string path)
+        {
+            return dialog =>
+            {
+                All(dialog).OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
+            };
+        }
+
+        // The text of a message box.
+        internal static string MessageText(Form box)
+        {
+            return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
         }
     }
 }

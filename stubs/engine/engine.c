@@ -400,7 +400,13 @@ void djUseDspVolumePlayer(int16_t nPlayer, int bEnable) { (void)nPlayer; (void)b
 void djStopRealTimeClock(void) {}
 void djSetSoundsDir(int16_t nPlayer, const wchar16 *dir) { (void)nPlayer; (void)dir; }
 void djSetRwForwGranularityType(int16_t nPlayer, int16_t n) { (void)nPlayer; (void)n; }
-void djSetRwForwGranularity(int16_t nPlayer, int16_t n) { (void)nPlayer; (void)n; }
+/* The step in percent of the sound (the only granularity type). */
+void djSetRwForwGranularity(int16_t nPlayer, int16_t n)
+{
+    pthread_mutex_lock(&g_lock);
+    if (valid_player(nPlayer)) g_players[nPlayer].fwrew_perc = n;
+    pthread_mutex_unlock(&g_lock);
+}
 void djSetSmoothingTimeLength(int16_t nPlayer, int n) { (void)nPlayer; (void)n; }
 int16_t djCreateFeedback(int16_t nPlayer, int nType, int hWnd) { (void)nPlayer; (void)nType; (void)hWnd; return 0; }
 int16_t djShowFeedback(int16_t nPlayer, int16_t nType, int bShow) { (void)nPlayer; (void)nType; (void)bShow; return 0; }
@@ -539,7 +545,7 @@ static int16_t step_pos(int16_t nPlayer, int sign)
     if (!valid_player(nPlayer)) { pthread_mutex_unlock(&g_lock); return ERR_INDEX_ARGUMENT; }
     player_t *p = &g_players[nPlayer];
     if (!p->loaded) { pthread_mutex_unlock(&g_lock); return ERR_NO_SOUND_LOADED; }
-    double pos = player_pos(p) + sign * p->fwrew_ms;
+    double pos = player_pos(p) + sign * (p->fwrew_ms > 0 ? p->fwrew_ms : p->duration_ms * p->fwrew_perc / 100);
     p->pos_ms = pos < 0 ? 0 : pos > p->duration_ms ? p->duration_ms : pos;
     p->started_at = now_ms();
     pthread_mutex_unlock(&g_lock);

@@ -58,6 +58,7 @@ typedef struct
     float   volume;
     int     scale_units;     /* unit of the position read back */
     float   fwrew_ms;        /* step of rewind and forward */
+    float   fwrew_perc;      /* that step in percent of the sound, while fwrew_ms is 0 */
     int     stream;          /* an internet stream (radio.c): it has no end; stopping it ends its download */
     int     midi;            /* a MIDI song (midi.c) */
     double  speed;           /* rate of the position against the clock while playing (MIDI tempo); 0 is 1 */

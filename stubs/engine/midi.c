@@ -436,7 +436,6 @@ static void tick_hook(void)
                     e->text = malloc((e->length + 1) * sizeof(wchar16));
                     memcpy(e->text, s->markers[m].text, (e->length + 1) * sizeof(wchar16));
                     due[ndue++] = e;
-                    s->last_ms = s->markers[m].ms;
                 }
             int v = 0;
             for (int n = 0; n < s->nnotes; n++)
@@ -444,7 +443,7 @@ static void tick_hook(void)
             v = v * 32767 / 127;
             if (v != s->level) level = s->level = v;
         }
-        if (ndue < 64) s->last_ms = p->status == STATUS_PLAYING ? pos : pos - 0.001;
+        s->last_ms = ndue == 64 ? due[63]->ms : p->status == STATUS_PLAYING ? pos : pos - 0.001;
         pthread_mutex_unlock(&g_lock);
         for (int m = 0; m < ndue; m++) post_task(raise_marker, due[m]);
         if (level >= 0) post_player_event(i, EV_VUMETER, level, level, 0, NULL);

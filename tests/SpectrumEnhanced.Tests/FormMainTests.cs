@@ -48,43 +48,10 @@ namespace SpectrumEnhanced.Tests
             return path;
         }
 
-        private static IEnumerable<Control> All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
-
-        // Clicks the button and runs acts[i] on the i-th window it opens modally; a window that an
-        // act leaves open is closed.
-        private void ClickWithModals(Button button, params Action<Form>[] acts)
-        {
-            List<Form> handled = new List<Form>();
-            Exception error = null;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != m_form && f.Visible && !handled.Contains(f));
-                if (modal == null || handled.Count == acts.Length) return;
-                handled.Add(modal);
-                try { acts[handled.Count - 1](modal); } catch (Exception e) { error = error ?? e; }
-                if (modal.Visible) modal.Close();
-            };
-            timer.Start();
-            button.PerformClick();
-            timer.Dispose();
-            if (error != null) throw new Exception("In a modal window: " + error.Message, error);
-            Assert.Equal(acts.Length, handled.Count);
-        }
-
         // "Load sound...": the path is typed into the file dialog and opened.
         private void LoadFile(string path, params Action<Form>[] after)
         {
-            Action<Form> choose = dialog =>
-            {
-                All(dialog).OfType<ComboBox>().Single(c => c.Text == "openFileDialog1").Text = path;
-                All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
-            };
-            ClickWithModals(m_form.CommandLoad, new[] { choose }.Concat(after).ToArray());
+            Forms.ClickWithModals(m_form, m_form.CommandLoad, new[] { Forms.ChooseFile(path) }.Concat(after).ToArray());
         }
 
         private double PositionMs()
@@ -122,7 +89,7 @@ namespace SpectrumEnhanced.Tests
             string path = Path.Combine(Path.GetTempPath(), "adj-tests-not-a-sound.wav");
             File.WriteAllText(path, "not a sound");
             string shown = null;
-            LoadFile(path, box => shown = box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+            LoadFile(path, box => shown = box.Text + ": " + Forms.MessageText(box));
             Assert.Equal("Enhanced Spectrum: Cannot load file " + path, shown);
             Forms.Pump(() => false, 300);
             Assert.Equal("Sound duration: -", m_form.LabelSoundDuration.Text);
@@ -196,7 +163,7 @@ namespace SpectrumEnhanced.Tests
         [Fact]
         public void GeneralSettingsAreShownAndKept()
         {
-            ClickWithModals(m_form.CommandGeneral, dialog =>
+            Forms.ClickWithModals(m_form, m_form.CommandGeneral, dialog =>
             {
                 FormGeneral general = (FormGeneral)dialog;
                 // As FormMain_Load set them.
@@ -208,7 +175,7 @@ namespace SpectrumEnhanced.Tests
                 general.ButtonColorDbGrid.BackColor = Color.Red;
                 general.CommandOK.PerformClick();
             });
-            ClickWithModals(m_form.CommandGeneral, dialog =>
+            Forms.ClickWithModals(m_form, m_form.CommandGeneral, dialog =>
             {
                 FormGeneral general = (FormGeneral)dialog;
                 Assert.True(general.CheckAppearance3d.Checked);
@@ -220,7 +187,7 @@ namespace SpectrumEnhanced.Tests
         [Fact]
         public void RulersSettingsAreShownAndKept()
         {
-            ClickWithModals(m_form.CommandRulers, dialog =>
+            Forms.ClickWithModals(m_form, m_form.CommandRulers, dialog =>
             {
                 FormRulers rulers = (FormRulers)dialog;
                 Assert.StartsWith("Font: ", rulers.LabelFont.Text);
@@ -228,7 +195,7 @@ namespace SpectrumEnhanced.Tests
                 rulers.ButtonColorTicks.BackColor = Color.Blue;
                 rulers.CommandOK.PerformClick();
             });
-            ClickWithModals(m_form.CommandRulers, dialog =>
+            Forms.ClickWithModals(m_form, m_form.CommandRulers, dialog =>
             {
                 FormRulers rulers = (FormRulers)dialog;
                 Assert.True(rulers.CheckLinearScale.Checked);
@@ -239,20 +206,20 @@ namespace SpectrumEnhanced.Tests
         [Fact]
         public void WaveSettingsAreKeptOnOkOnly()
         {
-            ClickWithModals(m_form.CommandWave, dialog =>
+            Forms.ClickWithModals(m_form, m_form.CommandWave, dialog =>
             {
                 FormWave wave = (FormWave)dialog;
                 wave.NumericAreaTransparency.Value = 77;
                 wave.ButtonColorAreaRightChan.BackColor = Color.Yellow;
                 wave.CommandOK.PerformClick();
             });
-            ClickWithModals(m_form.CommandWave, dialog =>
+            Forms.ClickWithModals(m_form, m_form.CommandWave, dialog =>
             {
                 FormWave wave = (FormWave)dialog;
                 wave.NumericAreaTransparency.Value = 5;
                 wave.CommandCancel.PerformClick();
             });
-            ClickWithModals(m_form.CommandWave, dialog =>
+            Forms.ClickWithModals(m_form, m_form.CommandWave, dialog =>
             {
                 FormWave wave = (FormWave)dialog;
                 Assert.Equal(77, wave.NumericAreaTransparency.Value);
