@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 namespace AudioDjStudioApi.Tests
 {
@@ -33,7 +34,7 @@ namespace AudioDjStudioApi.Tests
                 {
                     if (f.GetType().Name == "MessageBoxForm")
                     {
-                        messages.Add(MessageText(f));
+                        messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                         f.Close();
                         break;
                     }
@@ -43,13 +44,8 @@ namespace AudioDjStudioApi.Tests
             return boxCloser;
         }
 
-        internal static IEnumerable<Control> All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
-
-        // Clicks the button and runs acts[i] on the i-th window it opens modally; a window that an
-        // act leaves open is closed.
+        // Clicks the button and runs acts[i] on the i-th window it opens modally over owner; a
+        // window that an act leaves open is closed.
         internal static void ClickWithModals(Form owner, Button button, params Action<Form>[] acts)
         {
             List<Form> handled = new List<Form>();
@@ -68,7 +64,12 @@ namespace AudioDjStudioApi.Tests
             button.PerformClick();
             timer.Dispose();
             if (error != null) throw new Exception("In a modal window: " + error.Message, error);
-            if (handled.Count != acts.Length) throw new Exception(handled.Count + " of " + acts.Length + " modal windows opened");
+            Assert.Equal(acts.Length, handled.Count);
+        }
+
+        private static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
         // The act that types the path into a file dialog's name box and opens it.
@@ -79,12 +80,6 @@ namespace AudioDjStudioApi.Tests
                 All(dialog).OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
             };
-        }
-
-        // The text of a message box.
-        internal static string MessageText(Form box)
-        {
-            return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
         }
     }
 }

@@ -124,14 +124,21 @@ namespace AudioDjStudioApi
 
     public enum enumCoreAudioDataFlows
     {
+        COREAUDIO_DATAFLOW_RENDER = 0,
+        COREAUDIO_DATAFLOW_CAPTURE = 1
     }
 
     public enum enumCoreAudioDeviceNames
     {
+        COREAUDIO_ENDPOINT_FRIENDLY_NAME = 0
     }
 
     public enum enumCoreAudioDeviceStates
     {
+        COREAUDIO_STATE_ACTIVE = 1,
+        COREAUDIO_STATE_DISABLED = 2,
+        COREAUDIO_STATE_NOTPRESENT = 4,
+        COREAUDIO_STATE_UNPLUGGED = 8
     }
 
     public enum enumCoreAudioDeviceTypes
@@ -140,6 +147,13 @@ namespace AudioDjStudioApi
 
     public enum enumCoreAudioEvents
     {
+        COREAUDIO_EVENT_DEVICE_STATUS_CHANGED = 500,
+        COREAUDIO_EVENT_DEFAULT_DEVICE_CHANGED = 501,
+        COREAUDIO_EVENT_DEVICE_ADDED = 502,
+        COREAUDIO_EVENT_DEVICE_REMOVED = 503,
+        COREAUDIO_EVENT_DEVICE_DATA_CHANGED = 504,
+        COREAUDIO_EVENT_DEVICE_VUMETER = 505,
+        COREAUDIO_EVENT_DEVICE_MUTE_CHANGED = 506
     }
 
     public enum enumCoreAudioRenderParts
@@ -148,6 +162,9 @@ namespace AudioDjStudioApi
 
     public enum enumCoreAudioRoles
     {
+        COREAUDIO_ROLE_CONSOLE = 0,
+        COREAUDIO_ROLE_MULTIMEDIA = 1,
+        COREAUDIO_ROLE_COMMUNICATION = 2
     }
 
     public enum enumDataTypes
@@ -193,6 +210,8 @@ namespace AudioDjStudioApi
 
     public enum enumErrorCodes
     {
+        ERR_RUN_ONLY_ON_VISTA_HIGHER_OS_VERSION = -120,
+        ERR_INVALID_DECRYPTION_KEY = -210,
         ERR_INVALID_WINDOW = -78,
         TAPISTDERR_CDDRIVE_BUSY = -21,
         TAPISTDERR_CDDRIVE_NOTREADY = -20,
@@ -359,6 +378,15 @@ namespace AudioDjStudioApi
 
     public enum enumLrcFileIdTags
     {
+        LRC_ID_TAG_TITLE = 0,
+        LRC_ID_TAG_ARTIST = 1,
+        LRC_ID_TAG_ALBUM = 2,
+        LRC_ID_TAG_AUTHOR = 3,
+        LRC_ID_TAG_CREATOR = 4,
+        LRC_ID_TAG_LENGTH = 5,
+        LRC_ID_TAG_OFFSET = 6,
+        LRC_ID_TAG_PROGRAM = 7,
+        LRC_ID_TAG_VERSION = 8
     }
 
     public enum enumMediaTypes
@@ -494,7 +522,15 @@ namespace AudioDjStudioApi
         PLAYER_EVENT_STREAM_DOWNLOAD_COMPLETED = 26,
         enPlayerEvent_StreamVUMeterProgress = 40,
         enPlayerEvent_StreamConnected = 80,
-        enPlayerEvent_StreamDisplayRemainingTime = 81
+        enPlayerEvent_StreamDisplayRemainingTime = 81,
+        PLAYER_EVENT_TRIGGER_REACHED = 230,
+        PLAYER_EVENT_CUE_POINT_REACHED = 231,
+        PLAYER_EVENT_LRC_LINE_REACHED = 232,
+        PLAYER_EVENT_BPM_AVAILABLE = 233,
+        PLAYER_EVENT_SILENCE_DETECTED = 234,
+        PLAYER_EVENT_PEAK_DETECTED = 235,
+        PLAYER_EVENT_BEATS_DETECTED = 236,
+        PLAYER_EVENT_EXPORT_WAV_DONE = 237
     }
 
     public enum enumPlayerSoundComposerTypes
@@ -512,6 +548,7 @@ namespace AudioDjStudioApi
 
     public enum enumRAWEncodeModes
     {
+        RAW_ENCODE_PCM_S16 = 1200
     }
 
     public enum enumRecognizeSoundArtistInfo
@@ -638,7 +675,8 @@ namespace AudioDjStudioApi
     public enum enumVolumeScales
     {
         VOLUME_SCALE_LINEAR = 0,
-        VOLUME_SCALE_PERCENTAGE = 1
+        VOLUME_SCALE_PERCENTAGE = 1,
+        DECIBELS = 500
     }
 
     public enum enumVstInfo
@@ -679,6 +717,17 @@ namespace AudioDjStudioApi
 
     public enum enumWavChunkStringInfo
     {
+        WAV_CHUNK_INFO_TITLE = 0,
+        WAV_CHUNK_INFO_ARTIST = 1,
+        WAV_CHUNK_INFO_PRODUCT = 2,
+        WAV_CHUNK_INFO_COMMENT = 3,
+        WAV_CHUNK_INFO_CREATION_DATE = 4,
+        WAV_CHUNK_INFO_GENRE = 5,
+        WAV_CHUNK_INFO_COPYRIGHT = 6,
+        WAV_CHUNK_INFO_ENGINEER = 7,
+        WAV_CHUNK_INFO_SOFTWARE = 8,
+        WAV_CHUNK_INFO_SUBJECT = 9,
+        WAV_CHUNK_INFO_TRACK = 10
     }
 
     public enum enumWavEncodeModes

@@ -38,6 +38,7 @@ static pthread_t g_thread;
 static int g_running, g_stop;
 static int g_outputs = 1;
 static intptr_t g_next_id = 1000;
+static int g_loads;
 
 double now_ms(void)
 {
@@ -291,8 +292,9 @@ void djDotNetInit(const wchar16 *szTrustedMarket)
     pthread_mutex_unlock(&g_lock);
 }
 
-/* The event thread keeps serving other engine objects of the process: it ends with the process. */
-void djDotNetExit(void) {}
+/* The event thread keeps serving other engine objects of the process: it ends with the process.
+   The Core Audio callback, set by the object, is no longer called. */
+void djDotNetExit(void) { coreaudio_exit(); }
 
 /* When the process exits the library is unloaded: the event thread stops first, so that it never
    runs in code that is gone. */
@@ -471,6 +473,7 @@ static int16_t load_sound(int16_t nPlayer, const wchar16 *strPathname)
         p->stream = 0;
         p->midi = 0;
         p->speed = 0;
+        p->load_id = ++g_loads;
         p->loaded = 1;
         p->status = STATUS_STOPPED;
         p->pos_ms = 0;

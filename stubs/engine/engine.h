@@ -61,7 +61,8 @@ typedef struct
     float   fwrew_perc;      /* that step in percent of the sound, while fwrew_ms is 0 */
     int     stream;          /* an internet stream (radio.c): it has no end; stopping it ends its download */
     int     midi;            /* a MIDI song (midi.c) */
-    double  speed;           /* rate of the position against the clock while playing (MIDI tempo); 0 is 1 */
+    int     load_id;         /* different for each sound loaded in the process */
+    double  speed;           /* how fast the position moves (a changed sample rate, a MIDI tempo); 0 is 1 */
 } player_t;
 
 extern pthread_mutex_t g_lock;
@@ -82,5 +83,8 @@ int     utf8_to_w(const char *s, wchar16 *buf, int len);
 int     wav_read_header(const char *path, player_t *p);
 int16_t midi_load_sound(int16_t nPlayer, const char *path);  /* a file that is not a WAV file */
 void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len);
+/* Peak of each channel over the 50 ms of samples before pos_ms, 0..32767 (spectrum.c). */
+void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
+void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 
 #endif

@@ -31,23 +31,6 @@ namespace SpectrumEnhanced.Tests
             m_form.Dispose();
         }
 
-        // A WAV file whose left channel peaks at 16000 and its right at 8000.
-        private static string Tone(string name, int durationMs)
-        {
-            string path = Wav.Write(name, durationMs);
-            using (FileStream f = new FileStream(path, FileMode.Open))
-            using (BinaryWriter w = new BinaryWriter(f))
-            {
-                f.Seek(44, SeekOrigin.Begin);
-                for (int i = 0; f.Position < f.Length; i++)
-                {
-                    w.Write((short)(i % 2 == 0 ? 16000 : -16000));
-                    w.Write((short)(i % 2 == 0 ? 8000 : -8000));
-                }
-            }
-            return path;
-        }
-
         // "Load sound...": the path is typed into the file dialog and opened.
         private void LoadFile(string path, params Action<Form>[] after)
         {
@@ -78,7 +61,7 @@ namespace SpectrumEnhanced.Tests
         [Fact]
         public void LoadingASoundShowsItsDuration()
         {
-            LoadFile(Tone("load", 1500));
+            LoadFile(Wav.Tone("load", 1500));
             Assert.True(Forms.Pump(() => m_form.LabelSoundDuration.Text != "Sound duration: -"));
             Assert.Equal("Sound duration: 00:00:01.500", m_form.LabelSoundDuration.Text);
         }
@@ -89,7 +72,7 @@ namespace SpectrumEnhanced.Tests
             string path = Path.Combine(Path.GetTempPath(), "adj-tests-not-a-sound.wav");
             File.WriteAllText(path, "not a sound");
             string shown = null;
-            LoadFile(path, box => shown = box.Text + ": " + Forms.MessageText(box));
+            LoadFile(path, box => shown = box.Text + ": " + box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
             Assert.Equal("Enhanced Spectrum: Cannot load file " + path, shown);
             Forms.Pump(() => false, 300);
             Assert.Equal("Sound duration: -", m_form.LabelSoundDuration.Text);
@@ -98,7 +81,7 @@ namespace SpectrumEnhanced.Tests
         [Fact]
         public void ThePositionAdvancesWhilePlaying()
         {
-            LoadFile(Tone("position", 3000));
+            LoadFile(Wav.Tone("position", 3000));
             m_form.CommandPlay.PerformClick();
             Assert.True(Forms.Pump(() => PositionMs() > 100));
             double first = PositionMs();
@@ -108,7 +91,7 @@ namespace SpectrumEnhanced.Tests
         [Fact]
         public void PauseTogglesWithResumeAndStopResetsIt()
         {
-            LoadFile(Tone("pause", 5000));
+            LoadFile(Wav.Tone("pause", 5000));
             m_form.CommandPlay.PerformClick();
             Assert.True(Forms.Pump(() => PositionMs() > 100));
             m_form.CommandPause.PerformClick();
@@ -133,7 +116,7 @@ namespace SpectrumEnhanced.Tests
         [Fact]
         public void TheLevelBarsFollowThePlayingSoundAndDropOnStopAndAtTheEnd()
         {
-            LoadFile(Tone("levels", 800));
+            LoadFile(Wav.Tone("levels", 800));
             m_form.CommandPlay.PerformClick();
             Assert.True(Forms.Pump(() => Bars().SequenceEqual(new[] { 16000, 8000 })));
             m_form.CommandStop.PerformClick();
