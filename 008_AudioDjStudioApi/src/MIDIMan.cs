@@ -208,8 +208,7 @@ namespace AudioDjStudioApi
         public string InputDevicesInfoGet(int nIndex, ref int nManufacturerId, ref int nProductId, ref bool bIsEnabled, ref bool bIsStarted)
         {
             System.Char[] strValue = new Char[1024];
-            string strRet = StringResult(m_djStudio.DJ.MidiInputDevicesInfoGetDotNet(nIndex, ref nManufacturerId, ref nProductId, ref bIsEnabled, ref bIsStarted, strValue, strValue.Length), strValue);
-            return strRet;
+            return StringResult(m_djStudio.DJ.MidiInputDevicesInfoGetDotNet(nIndex, ref nManufacturerId, ref nProductId, ref bIsEnabled, ref bIsStarted, strValue, strValue.Length), strValue);
         }
 
         public enumErrorCodes InputDevicesStart(int nIndex, IntPtr function, int nUserData)
@@ -292,8 +291,7 @@ namespace AudioDjStudioApi
         public string MarkersEnumItemGet(Int16 nPlayerIndex, enumMidiMarkerNotifications nMarkerType, int nMarkerIndex, ref double fPosition, enumMidiPositionUnits nPositionUnit, ref int nTrack)
         {
             System.Char[] strValue = new Char[1024];
-            string strRet = StringResult(m_djStudio.DJ.MidiMarkersEnumItemGetDotNet(m_djStudio.GetInternalPlayerIndex(nPlayerIndex), (short)nMarkerType, nMarkerIndex, ref fPosition, (short)nPositionUnit, ref nTrack, strValue, strValue.Length), strValue);
-            return strRet;
+            return StringResult(m_djStudio.DJ.MidiMarkersEnumItemGetDotNet(m_djStudio.GetInternalPlayerIndex(nPlayerIndex), (short)nMarkerType, nMarkerIndex, ref fPosition, (short)nPositionUnit, ref nTrack, strValue, strValue.Length), strValue);
         }
 
         public int MidiEventsListItemAdd(Int16 nPlayerIndex, enumMidiEvents nMidiEvent, int nMidiParam1, int nMidiParam2, Int16 nMidiChannel)
@@ -334,8 +332,7 @@ namespace AudioDjStudioApi
         public string SoundFontDefaultGet()
         {
             System.Char[] strValue = new Char[1024];
-            string strRet = StringResult(m_djStudio.DJ.MidiSoundFontDefaultGetDotNet(strValue, strValue.Length), strValue);
-            return strRet;
+            return StringResult(m_djStudio.DJ.MidiSoundFontDefaultGetDotNet(strValue, strValue.Length), strValue);
         }
 
         public enumErrorCodes SoundFontDefaultSet(string strPathname)
@@ -359,8 +356,7 @@ namespace AudioDjStudioApi
         public string SoundFontInfoStringGet(int nUniqueId, enumMidiSoundFontStringInfo nInfo)
         {
             System.Char[] strValue = new Char[1024];
-            string strRet = StringResult(m_djStudio.DJ.MidiSoundFontInfoStringGetDotNet(nUniqueId, (short)nInfo, strValue, strValue.Length), strValue);
-            return strRet;
+            return StringResult(m_djStudio.DJ.MidiSoundFontInfoStringGetDotNet(nUniqueId, (short)nInfo, strValue, strValue.Length), strValue);
         }
 
         public int SoundFontInit(string strPathname)
@@ -423,8 +419,7 @@ namespace AudioDjStudioApi
         public string SoundFontPresetDescGet(int nUniqueId, int nPreset, int nBank)
         {
             System.Char[] strValue = new Char[1024];
-            string strRet = StringResult(m_djStudio.DJ.MidiSoundFontPresetDescGetDotNet(nUniqueId, nPreset, nBank, strValue, strValue.Length), strValue);
-            return strRet;
+            return StringResult(m_djStudio.DJ.MidiSoundFontPresetDescGetDotNet(nUniqueId, nPreset, nBank, strValue, strValue.Length), strValue);
         }
 
         public enumErrorCodes SoundFontsInStreamEnum(Int16 nPlayerIndex, ref int nCount)
@@ -595,8 +590,7 @@ namespace AudioDjStudioApi
         public string TrackTagsItemGet(Int16 nPlayerIndex, Int16 nItemIndex)
         {
             System.Char[] strValue = new Char[1024];
-            string strRet = StringResult(m_djStudio.DJ.MidiTrackTagsItemGetDotNet(m_djStudio.GetInternalPlayerIndex(nPlayerIndex), nItemIndex, strValue, strValue.Length), strValue);
-            return strRet;
+            return StringResult(m_djStudio.DJ.MidiTrackTagsItemGetDotNet(m_djStudio.GetInternalPlayerIndex(nPlayerIndex), nItemIndex, strValue, strValue.Length), strValue);
         }
 
         public enumErrorCodes TrackVolumeGet(Int16 nPlayerIndex, Int16 nTrack, ref float fTrackVolume)

@@ -243,10 +243,12 @@ namespace MidiPlayer.Tests
             Scroll("trackBarTempo", 50);
             Assert.Equal("Tempo 50%", Text("labelTempo"));
             Assert.True(Forms.Pump(() => Text("labelDuration") == "Current duration: 00:02.000"));
-            Click("buttonPlay");
             DateTime start = DateTime.Now;
-            Assert.True(Forms.Pump(() => PositionMs() >= 1500));
-            Assert.True((DateTime.Now - start).TotalMilliseconds < 1400);
+            Click("buttonPlay");
+            Forms.Pump(() => false, 600);
+            double position = 0;
+            Api.MIDI.SoundPositionGet(0, ref position, enumMidiPositionUnits.enMidiSeekPositionInMilliseconds);
+            Assert.True(position > (DateTime.Now - start).TotalMilliseconds * 1.25);
             Scroll("trackBarTempo", 0);
         }
 
