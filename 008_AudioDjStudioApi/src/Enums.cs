@@ -52,10 +52,15 @@ namespace AudioDjStudioApi
 
     public enum enumCastEncodeModes
     {
+        kCastEncodeModeCBR = 1,
+        kCastEncodeModeVBR = 2
     }
 
     public enum enumCastingEvents
     {
+        kCastingEventStarted = 0,
+        kCastingEventStopped = 1,
+        kCastingEventClientConnected = 2
     }
 
     public enum enumCdActions
@@ -185,6 +190,7 @@ namespace AudioDjStudioApi
 
     public enum enumDriverTypes
     {
+        DRIVERTYPE_WIN_WASAPI = 200
     }
 
     public enum enumDspExternalFunctions
@@ -197,6 +203,8 @@ namespace AudioDjStudioApi
 
     public enum enumEncodingFormats
     {
+        kEncodingFormatMp3 = 0,
+        kEncodingFormatM4aAAC = 1
     }
 
     public enum enumEncodingFormatsTracksBoard
@@ -210,6 +218,7 @@ namespace AudioDjStudioApi
 
     public enum enumErrorCodes
     {
+        ERR_WASAPI_EXCLUSIVE_CONFLICT = -100,
         ERR_RUN_ONLY_ON_VISTA_HIGHER_OS_VERSION = -120,
         ERR_INVALID_DECRYPTION_KEY = -210,
         ERR_INVALID_WINDOW = -78,
@@ -701,10 +710,15 @@ namespace AudioDjStudioApi
 
     public enum enumWasapiChannelModes
     {
+        kWasapiStereoToMono = 200,
+        WASAPI_CHANNEL_MODE_STEREO = 201
     }
 
     public enum enumWasapiDeviceTypes
     {
+        kWasapiDeviceRender = 200,
+        WASAPI_ENDPOINT_CAPTURE = 201,
+        WASAPI_ENDPOINT_LOOPBACK = 202
     }
 
     public enum enumWavChunkBinaryInfo
