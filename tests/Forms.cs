@@ -72,5 +72,15 @@ namespace AudioDjStudioApi.Tests
             if (error != null) throw new Exception("In a modal window: " + error.Message, error);
             Assert.Equal(acts.Length, handled.Count);
         }
+
+        // The act that types the path into a file dialog's name box and opens it.
+        internal static Action<Form> ChooseFile(string path)
+        {
+            return dialog =>
+            {
+                All(dialog).OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
+            };
+        }
     }
 }

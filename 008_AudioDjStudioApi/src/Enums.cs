@@ -419,10 +419,16 @@ namespace AudioDjStudioApi
 
     public enum enumMidiMarkerNotifications
     {
+        enMidiMarker_LyricEventDetected = 0,
+        enMidiMarker_TextEventDetected = 1,
+        enMidiMarker_SysExEventDetected = 2
     }
 
     public enum enumMidiPositionUnits
     {
+        enMidiSeekPositionInMilliseconds = 0,
+        enMidiSeekPositionInTicks = 1,
+        enMidiSeekPositionInPercentage = 2
     }
 
     public enum enumMidiSoundFontNumInfo
@@ -431,10 +437,12 @@ namespace AudioDjStudioApi
 
     public enum enumMidiSoundFontStringInfo
     {
+        enSoundFontString_Name = 0
     }
 
     public enum enumMidiStreamEvents
     {
+        enMidiStream_IsNotePlayed = 0
     }
 
     public enum enumMouseActions
@@ -525,6 +533,8 @@ namespace AudioDjStudioApi
         PLAYER_EVENT_STREAM_TAG_CONTENT = 25,
         PLAYER_EVENT_STREAM_DOWNLOAD_COMPLETED = 26,
         enPlayerEvent_StreamVUMeterProgress = 40,
+        enPlayerEvent_StreamConnected = 80,
+        enPlayerEvent_StreamDisplayRemainingTime = 81,
         PLAYER_EVENT_TRIGGER_REACHED = 230,
         PLAYER_EVENT_CUE_POINT_REACHED = 231,
         PLAYER_EVENT_LRC_LINE_REACHED = 232,

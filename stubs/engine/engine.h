@@ -58,9 +58,11 @@ typedef struct
     float   volume;
     int     scale_units;     /* unit of the position read back */
     float   fwrew_ms;        /* step of rewind and forward */
+    float   fwrew_perc;      /* that step in percent of the sound, while fwrew_ms is 0 */
     int     stream;          /* an internet stream (radio.c): it has no end; stopping it ends its download */
+    int     midi;            /* a MIDI song (midi.c) */
     int     load_id;         /* different for each sound loaded in the process */
-    double  speed;           /* how fast the position moves (a changed sample rate); 0 is 1 */
+    double  speed;           /* how fast the position moves (a changed sample rate, a MIDI tempo); 0 is 1 */
 } player_t;
 
 extern pthread_mutex_t g_lock;
@@ -82,6 +84,7 @@ int     wav_read_header(const char *path, player_t *p);
 /* Finds the chunk id (4 characters; a 4-character id inside LIST/INFO too) in a RIFF file: its
    content (malloc'd, NUL-ended) and size, or NULL (analysis.c). */
 unsigned char *riff_find_chunk(const char *path, const char *id, uint32_t *size);
+int16_t midi_load_sound(int16_t nPlayer, const char *path);  /* a file that is not a WAV file */
 void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len);
 /* Peak of each channel over the 50 ms of samples before pos_ms, 0..32767 (spectrum.c). */
 void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
