@@ -518,6 +518,11 @@ namespace AudioDjStudioApi
 
     public enum enumSapiVoiceAttributes
     {
+        SAPI_VA_Description = 1200,
+        RfsapiAttribName = 1201,
+        RfsapiAttribVendor = 1202,
+        RfsapiAttribAge = 1203,
+        RfsapiAttribLanguage = 1204
     }
 
     public enum enumScaleUnits

@@ -79,4 +79,9 @@ int     utf8_to_w(const char *s, wchar16 *buf, int len);
 int     wav_read_header(const char *path, player_t *p);
 void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len);
 
+/* speech.c: the voices, and the time a voice takes to say a text (UTF-16) or a text file (-1: no file) */
+int     speech_voices(void);
+int     speech_duration_ms(const wchar16 *text);
+int     speech_file_duration_ms(const char *path);
+
 #endif

@@ -1757,5 +1757,107 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVuMeterKeepCountOfVolume(short nPlayer, bool bKeepCountOfVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenSpeechVoicesNumGet(ref int nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenSpeechVoiceAttributeGetDotNet(int nVoice, int nAttribute, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateDtmfString(short nPlayer, int nSampleRate, bool bMono, string strDtmf, int nToneDurationMs, int nSilenceMs, int nFadeInMs, int nFadeOutMs, float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateNoise(short nPlayer, int nSampleRate, bool bMono, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateSlidingTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nFadeInMs, int nFadeOutMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateSpeechFromString(short nPlayer, int nSampleRate, bool bMono, string strTextToSpeech, int nVoice, float fAmplitude, bool bRemoveFinalSilence);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateSpeechFromFile(short nPlayer, int nSampleRate, bool bMono, string strPathname, int nVoice, float fAmplitude, bool bRemoveFinalSilence);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateMultiChannelEmpty(short nPlayer, int nSampleRate, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelElementsCountGet(short nPlayer, int nChannel, ref int nElements);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelIsEmpty(short nPlayer, int nChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelEmpty(short nPlayer, int nChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelElementUniqueIdGet(short nPlayer, int nChannel, int nElement, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementTypeGet(short nPlayer, int nUniqueId, ref int nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementToneTypeGet(short nPlayer, int nUniqueId, ref int nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementToneFrequencyGet(short nPlayer, int nUniqueId, ref float fFrequency);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementToneFrequencySet(short nPlayer, int nUniqueId, float fFrequency);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementDtmfStringGetDotNet(short nPlayer, int nUniqueId, ref int nToneDurationMs, ref int nSilenceMs, ref int nFadeInMs, ref int nFadeOutMs, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementNoiseTypeGet(short nPlayer, int nUniqueId, ref int nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementSlidingToneTypeGet(short nPlayer, int nUniqueId, ref int nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementSlidingToneLimitsGet(short nPlayer, int nUniqueId, ref float fFrequencyStart, ref float fFrequencyEnd, ref float fAmplitudeStart, ref float fAmplitudeEnd);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementSpeechTextGetDotNet(short nPlayer, int nUniqueId, ref bool bIsFile, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementDurationGet(short nPlayer, int nUniqueId, ref int nDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddTone(short nPlayer, int nChannel, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddDtmfString(short nPlayer, int nChannel, string strDtmf, int nToneDurationMs, int nSilenceMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, float fAmplitude, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddNoise(short nPlayer, int nChannel, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddSlidingTone(short nPlayer, int nChannel, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddSpeechFromString(short nPlayer, int nChannel, string strTextToSpeech, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
     }
 }

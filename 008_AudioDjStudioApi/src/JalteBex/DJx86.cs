@@ -4078,5 +4078,243 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVuMeterKeepCountOfVolume(short nPlayer, bool bKeepCountOfVolume);
+        public short SoundGenSpeechVoicesNumGet(ref int nVoices)
+        {
+            return djSoundGenSpeechVoicesNumGet(ref nVoices);
+        }
+        public short SoundGenSpeechVoiceAttributeGetDotNet(int nVoice, int nAttribute, char[] pBuffer, int nSize)
+        {
+            return djSoundGenSpeechVoiceAttributeGetDotNet(nVoice, nAttribute, pBuffer, nSize);
+        }
+        public short SoundGenStreamCreateTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs)
+        {
+            return djSoundGenStreamCreateTone(nPlayer, nSampleRate, bMono, nWaveType, fFrequency, fAmplitude, nDurationMs, nFadeInMs, nFadeOutMs);
+        }
+        public short SoundGenStreamCreateDtmfString(short nPlayer, int nSampleRate, bool bMono, string strDtmf, int nToneDurationMs, int nSilenceMs, int nFadeInMs, int nFadeOutMs, float fAmplitude)
+        {
+            return djSoundGenStreamCreateDtmfString(nPlayer, nSampleRate, bMono, strDtmf, nToneDurationMs, nSilenceMs, nFadeInMs, nFadeOutMs, fAmplitude);
+        }
+        public short SoundGenStreamCreateNoise(short nPlayer, int nSampleRate, bool bMono, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs)
+        {
+            return djSoundGenStreamCreateNoise(nPlayer, nSampleRate, bMono, nNoiseType, fReserved, fAmplitude, nDurationMs, nFadeInMs, nFadeOutMs);
+        }
+        public short SoundGenStreamCreateSlidingTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nFadeInMs, int nFadeOutMs)
+        {
+            return djSoundGenStreamCreateSlidingTone(nPlayer, nSampleRate, bMono, nWaveType, fFrequencyStart, fFrequencyEnd, fAmplitudeStart, fAmplitudeEnd, bLogInterpolation, nDurationMs, nFadeInMs, nFadeOutMs);
+        }
+        public short SoundGenStreamCreateSpeechFromString(short nPlayer, int nSampleRate, bool bMono, string strTextToSpeech, int nVoice, float fAmplitude, bool bRemoveFinalSilence)
+        {
+            return djSoundGenStreamCreateSpeechFromString(nPlayer, nSampleRate, bMono, strTextToSpeech, nVoice, fAmplitude, bRemoveFinalSilence);
+        }
+        public short SoundGenStreamCreateSpeechFromFile(short nPlayer, int nSampleRate, bool bMono, string strPathname, int nVoice, float fAmplitude, bool bRemoveFinalSilence)
+        {
+            return djSoundGenStreamCreateSpeechFromFile(nPlayer, nSampleRate, bMono, strPathname, nVoice, fAmplitude, bRemoveFinalSilence);
+        }
+        public short SoundGenStreamCreateMultiChannelEmpty(short nPlayer, int nSampleRate, int nChannels)
+        {
+            return djSoundGenStreamCreateMultiChannelEmpty(nPlayer, nSampleRate, nChannels);
+        }
+        public short SoundGenStreamChannelElementsCountGet(short nPlayer, int nChannel, ref int nElements)
+        {
+            return djSoundGenStreamChannelElementsCountGet(nPlayer, nChannel, ref nElements);
+        }
+        public short SoundGenStreamChannelIsEmpty(short nPlayer, int nChannel)
+        {
+            return djSoundGenStreamChannelIsEmpty(nPlayer, nChannel);
+        }
+        public short SoundGenStreamChannelEmpty(short nPlayer, int nChannel)
+        {
+            return djSoundGenStreamChannelEmpty(nPlayer, nChannel);
+        }
+        public short SoundGenStreamChannelElementUniqueIdGet(short nPlayer, int nChannel, int nElement, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelElementUniqueIdGet(nPlayer, nChannel, nElement, ref nUniqueId);
+        }
+        public short SoundGenStreamElementTypeGet(short nPlayer, int nUniqueId, ref int nType)
+        {
+            return djSoundGenStreamElementTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short SoundGenStreamElementToneTypeGet(short nPlayer, int nUniqueId, ref int nType)
+        {
+            return djSoundGenStreamElementToneTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short SoundGenStreamElementToneFrequencyGet(short nPlayer, int nUniqueId, ref float fFrequency)
+        {
+            return djSoundGenStreamElementToneFrequencyGet(nPlayer, nUniqueId, ref fFrequency);
+        }
+        public short SoundGenStreamElementToneFrequencySet(short nPlayer, int nUniqueId, float fFrequency)
+        {
+            return djSoundGenStreamElementToneFrequencySet(nPlayer, nUniqueId, fFrequency);
+        }
+        public short SoundGenStreamElementDtmfStringGetDotNet(short nPlayer, int nUniqueId, ref int nToneDurationMs, ref int nSilenceMs, ref int nFadeInMs, ref int nFadeOutMs, char[] pBuffer, int nSize)
+        {
+            return djSoundGenStreamElementDtmfStringGetDotNet(nPlayer, nUniqueId, ref nToneDurationMs, ref nSilenceMs, ref nFadeInMs, ref nFadeOutMs, pBuffer, nSize);
+        }
+        public short SoundGenStreamElementNoiseTypeGet(short nPlayer, int nUniqueId, ref int nType)
+        {
+            return djSoundGenStreamElementNoiseTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short SoundGenStreamElementSlidingToneTypeGet(short nPlayer, int nUniqueId, ref int nType)
+        {
+            return djSoundGenStreamElementSlidingToneTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short SoundGenStreamElementSlidingToneLimitsGet(short nPlayer, int nUniqueId, ref float fFrequencyStart, ref float fFrequencyEnd, ref float fAmplitudeStart, ref float fAmplitudeEnd)
+        {
+            return djSoundGenStreamElementSlidingToneLimitsGet(nPlayer, nUniqueId, ref fFrequencyStart, ref fFrequencyEnd, ref fAmplitudeStart, ref fAmplitudeEnd);
+        }
+        public short SoundGenStreamElementSpeechTextGetDotNet(short nPlayer, int nUniqueId, ref bool bIsFile, char[] pBuffer, int nSize)
+        {
+            return djSoundGenStreamElementSpeechTextGetDotNet(nPlayer, nUniqueId, ref bIsFile, pBuffer, nSize);
+        }
+        public short SoundGenStreamElementSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice)
+        {
+            return djSoundGenStreamElementSpeechVoiceGet(nPlayer, nUniqueId, ref nVoice);
+        }
+        public short SoundGenStreamElementAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude)
+        {
+            return djSoundGenStreamElementAmplitudeGet(nPlayer, nUniqueId, ref fAmplitude);
+        }
+        public short SoundGenStreamElementAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude)
+        {
+            return djSoundGenStreamElementAmplitudeSet(nPlayer, nUniqueId, fAmplitude);
+        }
+        public short SoundGenStreamElementDurationGet(short nPlayer, int nUniqueId, ref int nDurationMs)
+        {
+            return djSoundGenStreamElementDurationGet(nPlayer, nUniqueId, ref nDurationMs);
+        }
+        public short SoundGenStreamElementOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs)
+        {
+            return djSoundGenStreamElementOffsetGet(nPlayer, nUniqueId, ref nOffsetMs);
+        }
+        public short SoundGenStreamElementRemove(short nPlayer, int nUniqueId)
+        {
+            return djSoundGenStreamElementRemove(nPlayer, nUniqueId);
+        }
+        public short SoundGenStreamChannelAddTone(short nPlayer, int nChannel, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddTone(nPlayer, nChannel, nWaveType, fFrequency, fAmplitude, nDurationMs, nOffsetMs, ref nUniqueId);
+        }
+        public short SoundGenStreamChannelAddDtmfString(short nPlayer, int nChannel, string strDtmf, int nToneDurationMs, int nSilenceMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, float fAmplitude, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddDtmfString(nPlayer, nChannel, strDtmf, nToneDurationMs, nSilenceMs, nOffsetMs, nFadeInMs, nFadeOutMs, fAmplitude, ref nUniqueId);
+        }
+        public short SoundGenStreamChannelAddNoise(short nPlayer, int nChannel, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddNoise(nPlayer, nChannel, nNoiseType, fReserved, fAmplitude, nDurationMs, nOffsetMs, ref nUniqueId);
+        }
+        public short SoundGenStreamChannelAddSlidingTone(short nPlayer, int nChannel, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddSlidingTone(nPlayer, nChannel, nWaveType, fFrequencyStart, fFrequencyEnd, fAmplitudeStart, fAmplitudeEnd, bLogInterpolation, nDurationMs, nOffsetMs, nFadeInMs, nFadeOutMs, ref nUniqueId);
+        }
+        public short SoundGenStreamChannelAddSpeechFromString(short nPlayer, int nChannel, string strTextToSpeech, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddSpeechFromString(nPlayer, nChannel, strTextToSpeech, nVoice, fAmplitude, nOffsetMs, bRemoveFinalSilence, ref nUniqueId);
+        }
+        public short SoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddSpeechFromFile(nPlayer, nChannel, strPathname, nVoice, fAmplitude, nOffsetMs, bRemoveFinalSilence, ref nUniqueId);
+        }
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenSpeechVoicesNumGet(ref int nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenSpeechVoiceAttributeGetDotNet(int nVoice, int nAttribute, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateDtmfString(short nPlayer, int nSampleRate, bool bMono, string strDtmf, int nToneDurationMs, int nSilenceMs, int nFadeInMs, int nFadeOutMs, float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateNoise(short nPlayer, int nSampleRate, bool bMono, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateSlidingTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nFadeInMs, int nFadeOutMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateSpeechFromString(short nPlayer, int nSampleRate, bool bMono, string strTextToSpeech, int nVoice, float fAmplitude, bool bRemoveFinalSilence);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateSpeechFromFile(short nPlayer, int nSampleRate, bool bMono, string strPathname, int nVoice, float fAmplitude, bool bRemoveFinalSilence);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateMultiChannelEmpty(short nPlayer, int nSampleRate, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelElementsCountGet(short nPlayer, int nChannel, ref int nElements);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelIsEmpty(short nPlayer, int nChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelEmpty(short nPlayer, int nChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelElementUniqueIdGet(short nPlayer, int nChannel, int nElement, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementTypeGet(short nPlayer, int nUniqueId, ref int nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementToneTypeGet(short nPlayer, int nUniqueId, ref int nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementToneFrequencyGet(short nPlayer, int nUniqueId, ref float fFrequency);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementToneFrequencySet(short nPlayer, int nUniqueId, float fFrequency);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementDtmfStringGetDotNet(short nPlayer, int nUniqueId, ref int nToneDurationMs, ref int nSilenceMs, ref int nFadeInMs, ref int nFadeOutMs, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementNoiseTypeGet(short nPlayer, int nUniqueId, ref int nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementSlidingToneTypeGet(short nPlayer, int nUniqueId, ref int nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementSlidingToneLimitsGet(short nPlayer, int nUniqueId, ref float fFrequencyStart, ref float fFrequencyEnd, ref float fAmplitudeStart, ref float fAmplitudeEnd);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementSpeechTextGetDotNet(short nPlayer, int nUniqueId, ref bool bIsFile, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementDurationGet(short nPlayer, int nUniqueId, ref int nDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddTone(short nPlayer, int nChannel, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddDtmfString(short nPlayer, int nChannel, string strDtmf, int nToneDurationMs, int nSilenceMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, float fAmplitude, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddNoise(short nPlayer, int nChannel, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddSlidingTone(short nPlayer, int nChannel, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddSpeechFromString(short nPlayer, int nChannel, string strTextToSpeech, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
     }
 }
