@@ -198,6 +198,8 @@ namespace AudioDjStudioApi
         TAPISTDERR_CDDRIVE_NOTREADY = -20,
         ERR_VALUE_OUT_OF_RANGE = -5,
         ERR_ALREADY_INITIALIZED = -4,
+        ERR_SOUND_COMPOSER_INVALID_SESSION_FILE = -150,
+        ERR_SOUND_COMPOSER_INVALID_ITEM = -151,
         ERR_NOERROR = 0
     }
 
@@ -484,11 +486,17 @@ namespace AudioDjStudioApi
         PLAYER_EVENT_STREAM_BUFFERING = 24,
         PLAYER_EVENT_STREAM_TAG_CONTENT = 25,
         PLAYER_EVENT_STREAM_DOWNLOAD_COMPLETED = 26,
-        enPlayerEvent_StreamVUMeterProgress = 40
+        enPlayerEvent_StreamVUMeterProgress = 40,
+        PLAYER_SOUND_COMPOSER_ITEM_PLAYBACK_STARTED = 100,
+        PLAYER_SOUND_COMPOSER_ITEM_PLAYBACK_COMPLETED = 101
     }
 
     public enum enumPlayerSoundComposerTypes
     {
+        PLAYER_SOUND_COMPOSER_ITEM_TYPE_SOUND_FILE = 0,
+        PLAYER_SOUND_COMPOSER_ITEM_TYPE_SOUND_FILE_RAW = 1,
+        PLAYER_SOUND_COMPOSER_ITEM_TYPE_SPEECH = 2,
+        PLAYER_SOUND_COMPOSER_ITEM_TYPE_SPEECH_STRING = 3
     }
 
     public enum enumPlayerStatus
@@ -502,6 +510,7 @@ namespace AudioDjStudioApi
 
     public enum enumRAWEncodeModes
     {
+        RAW_ENCODE_PCM_S16 = 1200
     }
 
     public enum enumRecognizeSoundArtistInfo

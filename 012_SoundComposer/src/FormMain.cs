@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using AudioDjStudioApi;
 
 
 namespace SoundComposer
@@ -121,7 +122,7 @@ namespace SoundComposer
                     }
                     break;
 
-                case AudioDjStudioApi.enumPlayerEvents.EV_SOUND_DONE:
+                case AudioDjStudioApi.enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED:
                     System.Console.WriteLine("SoundDone");
                     break;
 
@@ -276,7 +277,7 @@ namespace SoundComposer
             }
             AudioDjStudioApi.enumErrorCodes nError = m_audioAPI.SoundComposer.SessionLoad(0, openFileDialog1.FileName);
             // On failure the list is not touched and still shows the previous items.
-            if (nError != AudioDjStudioApi.enumErrorCodes.ENGINE_OPERATION_OK)
+            if (nError != AudioDjStudioApi.enumErrorCodes.ERR_NOERROR)
             {
                 System.Windows.Forms.MessageBox.Show("Cannot load file " + openFileDialog1.FileName + " due to error " + nError.ToString());
                 return;
@@ -298,7 +299,7 @@ namespace SoundComposer
                 return;
             }
             AudioDjStudioApi.enumErrorCodes nError = m_audioAPI.SoundComposer.SessionSave(0, saveFileDialog1.FileName);
-            if (nError != AudioDjStudioApi.enumErrorCodes.ENGINE_OPERATION_OK)
+            if (nError != AudioDjStudioApi.enumErrorCodes.ERR_NOERROR)
             {
                 System.Windows.Forms.MessageBox.Show("Cannot save to file " + saveFileDialog1.FileName + " due to error " + nError.ToString());
             }
@@ -475,7 +476,7 @@ namespace SoundComposer
             switch (nStatus)
             {
                 // With no session content or a stopped player, there is nothing to pause.
-                case AudioDjStudioApi.enumPlayerStatus.PLAYER_STATUS_EMPTY:
+                case AudioDjStudioApi.enumPlayerStatus.PLAYER_STATUS_NOT_LOADED:
                     break;
 
                 case AudioDjStudioApi.enumPlayerStatus.PLAYER_STATUS_STOPPED:
@@ -532,7 +533,7 @@ namespace SoundComposer
             AudioDjStudioApi.enumPlayerStatus nStatus = m_audioAPI.GetPlayerStatus(0);
             switch (nStatus)
             {
-                case AudioDjStudioApi.enumPlayerStatus.PLAYER_STATUS_EMPTY:
+                case AudioDjStudioApi.enumPlayerStatus.PLAYER_STATUS_NOT_LOADED:
                     textBoxMonitor.Text = "Session empty";
                     // An empty session returns early and skips the item loop.
                     return;

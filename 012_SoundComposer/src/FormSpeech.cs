@@ -115,7 +115,7 @@ namespace SoundComposer
                 string strContent;
                 strContent = m_audioAPI.SoundComposer.ItemContentGet(0, m_nUniqueId);
                 m_audioAPI.SoundComposer.ItemTypeGet(0, m_nUniqueId, ref m_nType);
-                if (m_nType == enumPlayerSoundComposerTypes.PLAYER_SOUND_COMPOSER_SPEECH_FILE)
+                if (m_nType == enumPlayerSoundComposerTypes.PLAYER_SOUND_COMPOSER_ITEM_TYPE_SPEECH)
                 {
                     TextPathname.Text = strContent;
                     
@@ -193,7 +193,7 @@ namespace SoundComposer
                     m_audioAPI.SoundComposer.ItemAppendNext(0, m_nUniqueIdAppendTo, 0);
                 }
 
-                enumErrorCodes nStatus = enumErrorCodes.API_SUCCESS;
+                enumErrorCodes nStatus = enumErrorCodes.ERR_NOERROR;
 
                 if (strSpeechString.Length > 0)
                 {
@@ -212,7 +212,7 @@ namespace SoundComposer
                     return;
                 }
 
-                if (nStatus != enumErrorCodes.API_SUCCESS)
+                if (nStatus != enumErrorCodes.ERR_NOERROR)
                 {
                     MessageBox.Show("Cannot create the stream due to error " + nStatus.ToString ());
                     this.DialogResult = DialogResult.None;
@@ -229,7 +229,7 @@ namespace SoundComposer
             m_audioAPI.SoundComposer.ItemFriendlyNameSet(0, m_nUniqueId, strFriendlyName);
 
             // An edited item keeps its type, so only the matching source field is accepted.
-            if (m_nType == enumPlayerSoundComposerTypes.PLAYER_SOUND_COMPOSER_SPEECH_FILE)
+            if (m_nType == enumPlayerSoundComposerTypes.PLAYER_SOUND_COMPOSER_ITEM_TYPE_SPEECH)
             {
                 if (strPathname.Length > 0)
                 {

@@ -1859,5 +1859,113 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djSoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fVolumeAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemAmplitudeSet(short nPlayer, int nUniqueId, float fVolumeAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemChannelGet(short nPlayer, int nUniqueId, ref int nChannel, ref bool bDownMixToMono);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemChannelSet(short nPlayer, int nUniqueId, int nChannel, bool bDownMixToMono);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemContentGetDotNet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemFriendlyNameGetDotNet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemInfoGet(short nPlayer, int nUniqueId, ref int nDurationMs, ref int nChannelsSource);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemIsPlaying(short nPlayer, int nUniqueId, ref bool bIsPlaying);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemPlaybackPositionGet(short nPlayer, int nUniqueId, ref int nPositionInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemAppendNext(short nPlayer, int nUniqueIdAppendTo, int nOffsetFromAppendPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileMemoryAdd(short nPlayer, string strFriendlyName, int nChannel, byte[] pBuffer, int nBufferLength, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileMemoryRawAdd(short nPlayer, string strFriendlyName, int nChannel, byte[] pBuffer, int nBufferLength, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileRawInfoGet(short nPlayer, int nUniqueId, ref int nEncodeMode, ref bool bIsBigEndian, ref int nFrequency, ref int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileVolumeSmoothingGet(short nPlayer, int nUniqueId, ref int nSlideDurationStartMs, ref int nSlideDurationEndMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileVolumeSmoothingSet(short nPlayer, int nUniqueId, int nSlideDurationStartMs, int nSlideDurationEndMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, int nVoice, bool bRemoveFinalSilence, bool bDownMixToMono, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nChannel, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, bool bDownMixToMono, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemTypeGet(short nPlayer, int nUniqueId, ref int nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemUniqueIdGet(short nPlayer, int nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionAutomaticStopWhenDoneGet(short nPlayer, ref bool bAutomaticStop);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionAutomaticStopWhenDoneSet(short nPlayer, bool bAutomaticStop);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionCreate(short nPlayer, int nSampleRate, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionItemsCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionSave(short nPlayer, string strPathname);
     }
 }

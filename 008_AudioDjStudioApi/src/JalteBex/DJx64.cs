@@ -2569,5 +2569,149 @@ namespace JalteBex
         {
             return djSoundGenStreamChannelAddSpeechFromFile(nPlayer, nChannel, strPathname, nVoice, fAmplitude, nOffsetMs, bRemoveFinalSilence, ref nUniqueId);
         }
+        public short SoundComposerItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fVolumeAmplitude)
+        {
+            return djSoundComposerItemAmplitudeGet(nPlayer, nUniqueId, ref fVolumeAmplitude);
+        }
+        public short SoundComposerItemAmplitudeSet(short nPlayer, int nUniqueId, float fVolumeAmplitude)
+        {
+            return djSoundComposerItemAmplitudeSet(nPlayer, nUniqueId, fVolumeAmplitude);
+        }
+        public short SoundComposerItemChannelGet(short nPlayer, int nUniqueId, ref int nChannel, ref bool bDownMixToMono)
+        {
+            return djSoundComposerItemChannelGet(nPlayer, nUniqueId, ref nChannel, ref bDownMixToMono);
+        }
+        public short SoundComposerItemChannelSet(short nPlayer, int nUniqueId, int nChannel, bool bDownMixToMono)
+        {
+            return djSoundComposerItemChannelSet(nPlayer, nUniqueId, nChannel, bDownMixToMono);
+        }
+        public short SoundComposerItemContentGetDotNet(short nPlayer, int nUniqueId, char[] pBuffer, int nSize)
+        {
+            return djSoundComposerItemContentGetDotNet(nPlayer, nUniqueId, pBuffer, nSize);
+        }
+        public short SoundComposerItemFriendlyNameGetDotNet(short nPlayer, int nUniqueId, char[] pBuffer, int nSize)
+        {
+            return djSoundComposerItemFriendlyNameGetDotNet(nPlayer, nUniqueId, pBuffer, nSize);
+        }
+        public short SoundComposerItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName)
+        {
+            return djSoundComposerItemFriendlyNameSet(nPlayer, nUniqueId, strFriendlyName);
+        }
+        public short SoundComposerItemInfoGet(short nPlayer, int nUniqueId, ref int nDurationMs, ref int nChannelsSource)
+        {
+            return djSoundComposerItemInfoGet(nPlayer, nUniqueId, ref nDurationMs, ref nChannelsSource);
+        }
+        public short SoundComposerItemIsPlaying(short nPlayer, int nUniqueId, ref bool bIsPlaying)
+        {
+            return djSoundComposerItemIsPlaying(nPlayer, nUniqueId, ref bIsPlaying);
+        }
+        public short SoundComposerItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs)
+        {
+            return djSoundComposerItemOffsetGet(nPlayer, nUniqueId, ref nOffsetMs);
+        }
+        public short SoundComposerItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs)
+        {
+            return djSoundComposerItemOffsetSet(nPlayer, nUniqueId, nOffsetMs);
+        }
+        public short SoundComposerItemPlaybackPositionGet(short nPlayer, int nUniqueId, ref int nPositionInMs)
+        {
+            return djSoundComposerItemPlaybackPositionGet(nPlayer, nUniqueId, ref nPositionInMs);
+        }
+        public short SoundComposerItemRemove(short nPlayer, int nUniqueId)
+        {
+            return djSoundComposerItemRemove(nPlayer, nUniqueId);
+        }
+        public short SoundComposerItemSoundFileAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSoundFileAdd(nPlayer, strFriendlyName, nChannel, strPathname, bDownMixToMono, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short SoundComposerItemAppendNext(short nPlayer, int nUniqueIdAppendTo, int nOffsetFromAppendPosInMs)
+        {
+            return djSoundComposerItemAppendNext(nPlayer, nUniqueIdAppendTo, nOffsetFromAppendPosInMs);
+        }
+        public short SoundComposerItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs)
+        {
+            return djSoundComposerItemSoundFileLoadRangeGet(nPlayer, nUniqueId, ref nStartPositionMs, ref nEndPositionMs);
+        }
+        public short SoundComposerItemSoundFileMemoryAdd(short nPlayer, string strFriendlyName, int nChannel, byte[] pBuffer, int nBufferLength, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSoundFileMemoryAdd(nPlayer, strFriendlyName, nChannel, pBuffer, nBufferLength, bDownMixToMono, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short SoundComposerItemSoundFileMemoryRawAdd(short nPlayer, string strFriendlyName, int nChannel, byte[] pBuffer, int nBufferLength, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSoundFileMemoryRawAdd(nPlayer, strFriendlyName, nChannel, pBuffer, nBufferLength, nEncodeMode, bIsBigEndian, nFrequency, nChannels, bDownMixToMono, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short SoundComposerItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSoundFileRawAdd(nPlayer, strFriendlyName, nChannel, strPathname, nEncodeMode, bIsBigEndian, nFrequency, nChannels, bDownMixToMono, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short SoundComposerItemSoundFileRawInfoGet(short nPlayer, int nUniqueId, ref int nEncodeMode, ref bool bIsBigEndian, ref int nFrequency, ref int nChannels)
+        {
+            return djSoundComposerItemSoundFileRawInfoGet(nPlayer, nUniqueId, ref nEncodeMode, ref bIsBigEndian, ref nFrequency, ref nChannels);
+        }
+        public short SoundComposerItemSoundFileVolumeSmoothingGet(short nPlayer, int nUniqueId, ref int nSlideDurationStartMs, ref int nSlideDurationEndMs)
+        {
+            return djSoundComposerItemSoundFileVolumeSmoothingGet(nPlayer, nUniqueId, ref nSlideDurationStartMs, ref nSlideDurationEndMs);
+        }
+        public short SoundComposerItemSoundFileVolumeSmoothingSet(short nPlayer, int nUniqueId, int nSlideDurationStartMs, int nSlideDurationEndMs)
+        {
+            return djSoundComposerItemSoundFileVolumeSmoothingSet(nPlayer, nUniqueId, nSlideDurationStartMs, nSlideDurationEndMs);
+        }
+        public short SoundComposerItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname)
+        {
+            return djSoundComposerItemSpeechFileSet(nPlayer, nUniqueId, strPathname);
+        }
+        public short SoundComposerItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, int nVoice, bool bRemoveFinalSilence, bool bDownMixToMono, int nOffsetMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSpeechFromFileAdd(nPlayer, strFriendlyName, nChannel, strPathname, nVoice, bRemoveFinalSilence, bDownMixToMono, nOffsetMs, ref nUniqueId);
+        }
+        public short SoundComposerItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nChannel, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, bool bDownMixToMono, int nOffsetMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSpeechFromStringAdd(nPlayer, strFriendlyName, nChannel, strTextToSpeech, nVoice, bRemoveFinalSilence, bDownMixToMono, nOffsetMs, ref nUniqueId);
+        }
+        public short SoundComposerItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech)
+        {
+            return djSoundComposerItemSpeechStringSet(nPlayer, nUniqueId, strTextToSpeech);
+        }
+        public short SoundComposerItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice)
+        {
+            return djSoundComposerItemSpeechVoiceGet(nPlayer, nUniqueId, ref nVoice);
+        }
+        public short SoundComposerItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice)
+        {
+            return djSoundComposerItemSpeechVoiceSet(nPlayer, nUniqueId, nVoice);
+        }
+        public short SoundComposerItemTypeGet(short nPlayer, int nUniqueId, ref int nType)
+        {
+            return djSoundComposerItemTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short SoundComposerItemUniqueIdGet(short nPlayer, int nIndex, ref int nUniqueId)
+        {
+            return djSoundComposerItemUniqueIdGet(nPlayer, nIndex, ref nUniqueId);
+        }
+        public short SoundComposerSessionAutomaticStopWhenDoneGet(short nPlayer, ref bool bAutomaticStop)
+        {
+            return djSoundComposerSessionAutomaticStopWhenDoneGet(nPlayer, ref bAutomaticStop);
+        }
+        public short SoundComposerSessionAutomaticStopWhenDoneSet(short nPlayer, bool bAutomaticStop)
+        {
+            return djSoundComposerSessionAutomaticStopWhenDoneSet(nPlayer, bAutomaticStop);
+        }
+        public short SoundComposerSessionCreate(short nPlayer, int nSampleRate, int nChannels)
+        {
+            return djSoundComposerSessionCreate(nPlayer, nSampleRate, nChannels);
+        }
+        public short SoundComposerSessionItemsCountGet(short nPlayer, ref int nCount)
+        {
+            return djSoundComposerSessionItemsCountGet(nPlayer, ref nCount);
+        }
+        public short SoundComposerSessionLoad(short nPlayer, string strPathname)
+        {
+            return djSoundComposerSessionLoad(nPlayer, strPathname);
+        }
+        public short SoundComposerSessionSave(short nPlayer, string strPathname)
+        {
+            return djSoundComposerSessionSave(nPlayer, strPathname);
+        }
     }
 }
