@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 namespace AudioDjStudioApi.Tests
 {
@@ -40,6 +42,34 @@ namespace AudioDjStudioApi.Tests
             };
             boxCloser.Start();
             return boxCloser;
+        }
+
+        internal static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        // Runs click and then acts[i] on the i-th window that opens modally over main; a window that
+        // an act leaves open is closed.
+        internal static void ClickWithModals(Form main, Action click, params Action<Form>[] acts)
+        {
+            List<Form> handled = new List<Form>();
+            Exception error = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != main && f.Visible && !handled.Contains(f));
+                if (modal == null || handled.Count == acts.Length) return;
+                handled.Add(modal);
+                try { acts[handled.Count - 1](modal); } catch (Exception e) { error = error ?? e; }
+                if (modal.Visible) modal.Close();
+            };
+            timer.Start();
+            click();
+            timer.Dispose();
+            if (error != null) throw new Exception("In a modal window: " + error.Message, error);
+            Assert.Equal(acts.Length, handled.Count);
         }
     }
 }

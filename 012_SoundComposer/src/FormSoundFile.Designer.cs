@@ -24,7 +24,7 @@ namespace SoundComposer
             // Label1
             // 
             this.Label1.Location = new System.Drawing.Point(12, 17);
-            this.Label1.Size = new System.Drawing.Size(169, 17);
+            this.Label1.Size = new System.Drawing.Size(180, 17);
             this.Label1.Text = "Friendly name";
             // 
             // TextFriendlyName
@@ -35,7 +35,7 @@ namespace SoundComposer
             // Label2
             // 
             this.Label2.Location = new System.Drawing.Point(12, 55);
-            this.Label2.Size = new System.Drawing.Size(169, 17);
+            this.Label2.Size = new System.Drawing.Size(180, 17);
             this.Label2.Text = "Sound file";
             // 
             // TextPathname
@@ -53,7 +53,7 @@ namespace SoundComposer
             // Label3
             // 
             this.Label3.Location = new System.Drawing.Point(12, 93);
-            this.Label3.Size = new System.Drawing.Size(169, 17);
+            this.Label3.Size = new System.Drawing.Size(180, 17);
             this.Label3.Text = "Amplitude in percentage";
             // 
             // TextAmplitude
@@ -65,7 +65,7 @@ namespace SoundComposer
             // LabelDestChannel
             // 
             this.LabelDestChannel.Location = new System.Drawing.Point(12, 131);
-            this.LabelDestChannel.Size = new System.Drawing.Size(169, 17);
+            this.LabelDestChannel.Size = new System.Drawing.Size(180, 17);
             // 
             // ComboChannel
             // 
@@ -83,7 +83,7 @@ namespace SoundComposer
             // Label4
             // 
             this.Label4.Location = new System.Drawing.Point(12, 197);
-            this.Label4.Size = new System.Drawing.Size(169, 17);
+            this.Label4.Size = new System.Drawing.Size(180, 17);
             this.Label4.Text = "Offset in milliseconds";
             // 
             // textBoxOffset
