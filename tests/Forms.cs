@@ -44,14 +44,15 @@ namespace AudioDjStudioApi.Tests
             return boxCloser;
         }
 
-        internal static IEnumerable<Control> All(Control parent)
+        // Clicks the button and runs acts[i] on the i-th window it opens modally over owner; a
+        // window that an act leaves open is closed.
+        internal static void ClickWithModals(Form owner, Button button, params Action<Form>[] acts)
         {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+            ClickWithModals(owner, button.PerformClick, acts);
         }
 
-        // Runs click and then acts[i] on the i-th window that opens modally over main; a window that
-        // an act leaves open is closed.
-        internal static void ClickWithModals(Form main, Action click, params Action<Form>[] acts)
+        // The same for any click, such as a menu item's.
+        internal static void ClickWithModals(Form owner, Action click, params Action<Form>[] acts)
         {
             List<Form> handled = new List<Form>();
             Exception error = null;
@@ -59,7 +60,7 @@ namespace AudioDjStudioApi.Tests
             timer.Interval = 50;
             timer.Tick += delegate
             {
-                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != main && f.Visible && !handled.Contains(f));
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != owner && f.Visible && !handled.Contains(f));
                 if (modal == null || handled.Count == acts.Length) return;
                 handled.Add(modal);
                 try { acts[handled.Count - 1](modal); } catch (Exception e) { error = error ?? e; }

@@ -38,6 +38,11 @@ namespace SoundComposer.Tests
             return (T)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(m_form);
         }
 
+        private static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
         private string[] Lines => m_form.ListItems.Items.Cast<string>().ToArray();
 
         private string Monitor => Field<TextBox>("textBoxMonitor").Text;
@@ -79,8 +84,8 @@ namespace SoundComposer.Tests
         {
             return dialog =>
             {
-                Forms.All(dialog).OfType<ComboBox>().First(c => c.Name == "" && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                Forms.All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
+                All(dialog).OfType<ComboBox>().First(c => c.Name == "" && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
             };
         }
 
