@@ -179,6 +179,20 @@ namespace SoundComposer.Tests
         }
 
         [Fact]
+        public void SpeechFromAMissingFileOrEditedToNoTextIsRefused()
+        {
+            Menu("mnuFileAddSpeech", Speech("Missing", "", Path.Combine(Path.GetTempPath(), "adj-tests-none.txt")));
+            Menu("mnuFileAddSpeech", Speech("Words", "one two"));
+            string line = Lines.Single();
+            Select(0);
+            Menu("mnuSessionEdit", Speech("Words", ""));
+
+            Assert.StartsWith("Cannot create the stream due to error", m_messages[0]);
+            Assert.Equal("Please enter a string of text to speech", m_messages[1]);
+            Assert.Equal(line, Lines.Single());
+        }
+
+        [Fact]
         public void AppendedItemsStartWhereTheSelectedItemEnds()
         {
             Menu("mnuFileAddSound", Sound("First", Wav.Write("append", 1500), 1000));
