@@ -84,6 +84,9 @@ namespace SoundComposer.Tests
         {
             return dialog =>
             {
+                // The dialog lists its folder from a thread that reports to it: closed before that,
+                // the report would fail with the window gone.
+                Forms.Pump(() => false, 500);
                 All(dialog).OfType<ComboBox>().First(c => c.Name == "" && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
             };
