@@ -78,7 +78,7 @@ namespace SoundComposer
             this.CheckDownmix.Location = new System.Drawing.Point(196, 158);
             this.CheckDownmix.Size = new System.Drawing.Size(145, 22);
             this.CheckDownmix.Text = "Downmix to mono";
-            this.CheckDownmix.Click += new System.EventHandler(this.CheckDownmix_CheckedChanged);
+            this.CheckDownmix.Click += new System.EventHandler(this.CheckDownmix_Click);
             // 
             // Label4
             // 

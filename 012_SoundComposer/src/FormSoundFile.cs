@@ -105,7 +105,7 @@ namespace SoundComposer
             }
         }
 
-        private void CheckDownmix_CheckedChanged(object sender, System.EventArgs e)
+        private void CheckDownmix_Click(object sender, System.EventArgs e)
         {
             FillChannels();
             ComboChannel.SelectedIndex = 0;
