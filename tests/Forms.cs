@@ -23,6 +23,12 @@ namespace AudioDjStudioApi.Tests
             return until();
         }
 
+        // The control and all the controls inside it, at any depth.
+        internal static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
         // Message boxes are modal: the timer this returns, run by their loop, notes their text in
         // messages and closes them.
         internal static System.Windows.Forms.Timer CloseMessageBoxes(List<string> messages)
@@ -56,12 +62,21 @@ namespace AudioDjStudioApi.Tests
         {
             List<Form> handled = new List<Form>();
             Exception error = null;
+            Form shown = null;
+            DateTime shownAt = DateTime.Now;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
             timer.Tick += delegate
             {
                 Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != owner && f.Visible && !handled.Contains(f));
                 if (modal == null || handled.Count == acts.Length) return;
+                // A file dialog lists its folder from threads that report to it: it is answered once
+                // they are done, or their report fails with the window gone.
+                if (All(modal).Any(c => c.GetType().Name == "MWFFileView"))
+                {
+                    if (modal != shown) { shown = modal; shownAt = DateTime.Now; }
+                    if (DateTime.Now < shownAt.AddMilliseconds(1500)) return;
+                }
                 handled.Add(modal);
                 try { acts[handled.Count - 1](modal); } catch (Exception e) { error = error ?? e; }
                 if (modal.Visible) modal.Close();

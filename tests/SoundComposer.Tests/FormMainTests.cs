@@ -38,11 +38,6 @@ namespace SoundComposer.Tests
             return (T)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(m_form);
         }
 
-        private static IEnumerable<Control> All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
-
         private string[] Lines => m_form.ListItems.Items.Cast<string>().ToArray();
 
         private string Monitor => Field<TextBox>("textBoxMonitor").Text;
@@ -84,11 +79,8 @@ namespace SoundComposer.Tests
         {
             return dialog =>
             {
-                // The dialog lists its folder from a thread that reports to it: closed before that,
-                // the report would fail with the window gone.
-                Forms.Pump(() => false, 500);
-                All(dialog).OfType<ComboBox>().First(c => c.Name == "" && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
+                Forms.All(dialog).OfType<ComboBox>().First(c => c.Name == "" && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                Forms.All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == button).PerformClick();
             };
         }
 
