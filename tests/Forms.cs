@@ -54,20 +54,35 @@ namespace AudioDjStudioApi.Tests
         // window that an act leaves open is closed.
         internal static void ClickWithModals(Form owner, Button button, params Action<Form>[] acts)
         {
+            ClickWithModals(owner, button.PerformClick, acts);
+        }
+
+        // The same for any click, such as a menu item's.
+        internal static void ClickWithModals(Form owner, Action click, params Action<Form>[] acts)
+        {
             List<Form> handled = new List<Form>();
             Exception error = null;
+            Form shown = null;
+            DateTime shownAt = DateTime.Now;
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
             timer.Tick += delegate
             {
                 Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != owner && f.Visible && !handled.Contains(f));
                 if (modal == null || handled.Count == acts.Length) return;
+                // A file dialog lists its folder from threads that report to it: it is answered once
+                // they are done, or their report fails with the window gone.
+                if (All(modal).Any(c => c.GetType().Name == "MWFFileView"))
+                {
+                    if (modal != shown) { shown = modal; shownAt = DateTime.Now; }
+                    if (DateTime.Now < shownAt.AddMilliseconds(1500)) return;
+                }
                 handled.Add(modal);
                 try { acts[handled.Count - 1](modal); } catch (Exception e) { error = error ?? e; }
                 if (modal.Visible) modal.Close();
             };
             timer.Start();
-            button.PerformClick();
+            click();
             timer.Dispose();
             if (error != null) throw new Exception("In a modal window: " + error.Message, error);
             Assert.Equal(acts.Length, handled.Count);

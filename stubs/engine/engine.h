@@ -90,4 +90,9 @@ void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len
 void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 
+/* speech.c: the voices, and the time a voice takes to say a text (UTF-16) or a text file (-1: no file) */
+int     speech_voices(void);
+int     speech_duration_ms(const wchar16 *text);
+int     speech_file_duration_ms(const char *path);
+
 #endif

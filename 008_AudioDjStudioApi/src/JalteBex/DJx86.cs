@@ -4994,6 +4994,496 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVuMeterKeepCountOfVolume(short nPlayer, bool bKeepCountOfVolume);
+        public short SoundGenSpeechVoicesNumGet(ref int nVoices)
+        {
+            return djSoundGenSpeechVoicesNumGet(ref nVoices);
+        }
+        public short SoundGenSpeechVoiceAttributeGetDotNet(int nVoice, int nAttribute, char[] pBuffer, int nSize)
+        {
+            return djSoundGenSpeechVoiceAttributeGetDotNet(nVoice, nAttribute, pBuffer, nSize);
+        }
+        public short SoundGenStreamCreateTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs)
+        {
+            return djSoundGenStreamCreateTone(nPlayer, nSampleRate, bMono, nWaveType, fFrequency, fAmplitude, nDurationMs, nFadeInMs, nFadeOutMs);
+        }
+        public short SoundGenStreamCreateDtmfString(short nPlayer, int nSampleRate, bool bMono, string strDtmf, int nToneDurationMs, int nSilenceMs, int nFadeInMs, int nFadeOutMs, float fAmplitude)
+        {
+            return djSoundGenStreamCreateDtmfString(nPlayer, nSampleRate, bMono, strDtmf, nToneDurationMs, nSilenceMs, nFadeInMs, nFadeOutMs, fAmplitude);
+        }
+        public short SoundGenStreamCreateNoise(short nPlayer, int nSampleRate, bool bMono, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs)
+        {
+            return djSoundGenStreamCreateNoise(nPlayer, nSampleRate, bMono, nNoiseType, fReserved, fAmplitude, nDurationMs, nFadeInMs, nFadeOutMs);
+        }
+        public short SoundGenStreamCreateSlidingTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nFadeInMs, int nFadeOutMs)
+        {
+            return djSoundGenStreamCreateSlidingTone(nPlayer, nSampleRate, bMono, nWaveType, fFrequencyStart, fFrequencyEnd, fAmplitudeStart, fAmplitudeEnd, bLogInterpolation, nDurationMs, nFadeInMs, nFadeOutMs);
+        }
+        public short SoundGenStreamCreateSpeechFromString(short nPlayer, int nSampleRate, bool bMono, string strTextToSpeech, int nVoice, float fAmplitude, bool bRemoveFinalSilence)
+        {
+            return djSoundGenStreamCreateSpeechFromString(nPlayer, nSampleRate, bMono, strTextToSpeech, nVoice, fAmplitude, bRemoveFinalSilence);
+        }
+        public short SoundGenStreamCreateSpeechFromFile(short nPlayer, int nSampleRate, bool bMono, string strPathname, int nVoice, float fAmplitude, bool bRemoveFinalSilence)
+        {
+            return djSoundGenStreamCreateSpeechFromFile(nPlayer, nSampleRate, bMono, strPathname, nVoice, fAmplitude, bRemoveFinalSilence);
+        }
+        public short SoundGenStreamCreateMultiChannelEmpty(short nPlayer, int nSampleRate, int nChannels)
+        {
+            return djSoundGenStreamCreateMultiChannelEmpty(nPlayer, nSampleRate, nChannels);
+        }
+        public short SoundGenStreamChannelElementsCountGet(short nPlayer, int nChannel, ref int nElements)
+        {
+            return djSoundGenStreamChannelElementsCountGet(nPlayer, nChannel, ref nElements);
+        }
+        public short SoundGenStreamChannelIsEmpty(short nPlayer, int nChannel)
+        {
+            return djSoundGenStreamChannelIsEmpty(nPlayer, nChannel);
+        }
+        public short SoundGenStreamChannelEmpty(short nPlayer, int nChannel)
+        {
+            return djSoundGenStreamChannelEmpty(nPlayer, nChannel);
+        }
+        public short SoundGenStreamChannelElementUniqueIdGet(short nPlayer, int nChannel, int nElement, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelElementUniqueIdGet(nPlayer, nChannel, nElement, ref nUniqueId);
+        }
+        public short SoundGenStreamElementTypeGet(short nPlayer, int nUniqueId, ref int nType)
+        {
+            return djSoundGenStreamElementTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short SoundGenStreamElementToneTypeGet(short nPlayer, int nUniqueId, ref int nType)
+        {
+            return djSoundGenStreamElementToneTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short SoundGenStreamElementToneFrequencyGet(short nPlayer, int nUniqueId, ref float fFrequency)
+        {
+            return djSoundGenStreamElementToneFrequencyGet(nPlayer, nUniqueId, ref fFrequency);
+        }
+        public short SoundGenStreamElementToneFrequencySet(short nPlayer, int nUniqueId, float fFrequency)
+        {
+            return djSoundGenStreamElementToneFrequencySet(nPlayer, nUniqueId, fFrequency);
+        }
+        public short SoundGenStreamElementDtmfStringGetDotNet(short nPlayer, int nUniqueId, ref int nToneDurationMs, ref int nSilenceMs, ref int nFadeInMs, ref int nFadeOutMs, char[] pBuffer, int nSize)
+        {
+            return djSoundGenStreamElementDtmfStringGetDotNet(nPlayer, nUniqueId, ref nToneDurationMs, ref nSilenceMs, ref nFadeInMs, ref nFadeOutMs, pBuffer, nSize);
+        }
+        public short SoundGenStreamElementNoiseTypeGet(short nPlayer, int nUniqueId, ref int nType)
+        {
+            return djSoundGenStreamElementNoiseTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short SoundGenStreamElementSlidingToneTypeGet(short nPlayer, int nUniqueId, ref int nType)
+        {
+            return djSoundGenStreamElementSlidingToneTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short SoundGenStreamElementSlidingToneLimitsGet(short nPlayer, int nUniqueId, ref float fFrequencyStart, ref float fFrequencyEnd, ref float fAmplitudeStart, ref float fAmplitudeEnd)
+        {
+            return djSoundGenStreamElementSlidingToneLimitsGet(nPlayer, nUniqueId, ref fFrequencyStart, ref fFrequencyEnd, ref fAmplitudeStart, ref fAmplitudeEnd);
+        }
+        public short SoundGenStreamElementSpeechTextGetDotNet(short nPlayer, int nUniqueId, ref bool bIsFile, char[] pBuffer, int nSize)
+        {
+            return djSoundGenStreamElementSpeechTextGetDotNet(nPlayer, nUniqueId, ref bIsFile, pBuffer, nSize);
+        }
+        public short SoundGenStreamElementSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice)
+        {
+            return djSoundGenStreamElementSpeechVoiceGet(nPlayer, nUniqueId, ref nVoice);
+        }
+        public short SoundGenStreamElementAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude)
+        {
+            return djSoundGenStreamElementAmplitudeGet(nPlayer, nUniqueId, ref fAmplitude);
+        }
+        public short SoundGenStreamElementAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude)
+        {
+            return djSoundGenStreamElementAmplitudeSet(nPlayer, nUniqueId, fAmplitude);
+        }
+        public short SoundGenStreamElementDurationGet(short nPlayer, int nUniqueId, ref int nDurationMs)
+        {
+            return djSoundGenStreamElementDurationGet(nPlayer, nUniqueId, ref nDurationMs);
+        }
+        public short SoundGenStreamElementOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs)
+        {
+            return djSoundGenStreamElementOffsetGet(nPlayer, nUniqueId, ref nOffsetMs);
+        }
+        public short SoundGenStreamElementRemove(short nPlayer, int nUniqueId)
+        {
+            return djSoundGenStreamElementRemove(nPlayer, nUniqueId);
+        }
+        public short SoundGenStreamChannelAddTone(short nPlayer, int nChannel, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddTone(nPlayer, nChannel, nWaveType, fFrequency, fAmplitude, nDurationMs, nOffsetMs, ref nUniqueId);
+        }
+        public short SoundGenStreamChannelAddDtmfString(short nPlayer, int nChannel, string strDtmf, int nToneDurationMs, int nSilenceMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, float fAmplitude, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddDtmfString(nPlayer, nChannel, strDtmf, nToneDurationMs, nSilenceMs, nOffsetMs, nFadeInMs, nFadeOutMs, fAmplitude, ref nUniqueId);
+        }
+        public short SoundGenStreamChannelAddNoise(short nPlayer, int nChannel, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddNoise(nPlayer, nChannel, nNoiseType, fReserved, fAmplitude, nDurationMs, nOffsetMs, ref nUniqueId);
+        }
+        public short SoundGenStreamChannelAddSlidingTone(short nPlayer, int nChannel, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddSlidingTone(nPlayer, nChannel, nWaveType, fFrequencyStart, fFrequencyEnd, fAmplitudeStart, fAmplitudeEnd, bLogInterpolation, nDurationMs, nOffsetMs, nFadeInMs, nFadeOutMs, ref nUniqueId);
+        }
+        public short SoundGenStreamChannelAddSpeechFromString(short nPlayer, int nChannel, string strTextToSpeech, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddSpeechFromString(nPlayer, nChannel, strTextToSpeech, nVoice, fAmplitude, nOffsetMs, bRemoveFinalSilence, ref nUniqueId);
+        }
+        public short SoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddSpeechFromFile(nPlayer, nChannel, strPathname, nVoice, fAmplitude, nOffsetMs, bRemoveFinalSilence, ref nUniqueId);
+        }
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenSpeechVoicesNumGet(ref int nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenSpeechVoiceAttributeGetDotNet(int nVoice, int nAttribute, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateDtmfString(short nPlayer, int nSampleRate, bool bMono, string strDtmf, int nToneDurationMs, int nSilenceMs, int nFadeInMs, int nFadeOutMs, float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateNoise(short nPlayer, int nSampleRate, bool bMono, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateSlidingTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nFadeInMs, int nFadeOutMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateSpeechFromString(short nPlayer, int nSampleRate, bool bMono, string strTextToSpeech, int nVoice, float fAmplitude, bool bRemoveFinalSilence);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateSpeechFromFile(short nPlayer, int nSampleRate, bool bMono, string strPathname, int nVoice, float fAmplitude, bool bRemoveFinalSilence);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamCreateMultiChannelEmpty(short nPlayer, int nSampleRate, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelElementsCountGet(short nPlayer, int nChannel, ref int nElements);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelIsEmpty(short nPlayer, int nChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelEmpty(short nPlayer, int nChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelElementUniqueIdGet(short nPlayer, int nChannel, int nElement, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementTypeGet(short nPlayer, int nUniqueId, ref int nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementToneTypeGet(short nPlayer, int nUniqueId, ref int nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementToneFrequencyGet(short nPlayer, int nUniqueId, ref float fFrequency);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementToneFrequencySet(short nPlayer, int nUniqueId, float fFrequency);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementDtmfStringGetDotNet(short nPlayer, int nUniqueId, ref int nToneDurationMs, ref int nSilenceMs, ref int nFadeInMs, ref int nFadeOutMs, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementNoiseTypeGet(short nPlayer, int nUniqueId, ref int nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementSlidingToneTypeGet(short nPlayer, int nUniqueId, ref int nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementSlidingToneLimitsGet(short nPlayer, int nUniqueId, ref float fFrequencyStart, ref float fFrequencyEnd, ref float fAmplitudeStart, ref float fAmplitudeEnd);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementSpeechTextGetDotNet(short nPlayer, int nUniqueId, ref bool bIsFile, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementDurationGet(short nPlayer, int nUniqueId, ref int nDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamElementRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddTone(short nPlayer, int nChannel, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddDtmfString(short nPlayer, int nChannel, string strDtmf, int nToneDurationMs, int nSilenceMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, float fAmplitude, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddNoise(short nPlayer, int nChannel, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddSlidingTone(short nPlayer, int nChannel, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddSpeechFromString(short nPlayer, int nChannel, string strTextToSpeech, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
+        public short SoundComposerItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fVolumeAmplitude)
+        {
+            return djSoundComposerItemAmplitudeGet(nPlayer, nUniqueId, ref fVolumeAmplitude);
+        }
+        public short SoundComposerItemAmplitudeSet(short nPlayer, int nUniqueId, float fVolumeAmplitude)
+        {
+            return djSoundComposerItemAmplitudeSet(nPlayer, nUniqueId, fVolumeAmplitude);
+        }
+        public short SoundComposerItemChannelGet(short nPlayer, int nUniqueId, ref int nChannel, ref bool bDownMixToMono)
+        {
+            return djSoundComposerItemChannelGet(nPlayer, nUniqueId, ref nChannel, ref bDownMixToMono);
+        }
+        public short SoundComposerItemChannelSet(short nPlayer, int nUniqueId, int nChannel, bool bDownMixToMono)
+        {
+            return djSoundComposerItemChannelSet(nPlayer, nUniqueId, nChannel, bDownMixToMono);
+        }
+        public short SoundComposerItemContentGetDotNet(short nPlayer, int nUniqueId, char[] pBuffer, int nSize)
+        {
+            return djSoundComposerItemContentGetDotNet(nPlayer, nUniqueId, pBuffer, nSize);
+        }
+        public short SoundComposerItemFriendlyNameGetDotNet(short nPlayer, int nUniqueId, char[] pBuffer, int nSize)
+        {
+            return djSoundComposerItemFriendlyNameGetDotNet(nPlayer, nUniqueId, pBuffer, nSize);
+        }
+        public short SoundComposerItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName)
+        {
+            return djSoundComposerItemFriendlyNameSet(nPlayer, nUniqueId, strFriendlyName);
+        }
+        public short SoundComposerItemInfoGet(short nPlayer, int nUniqueId, ref int nDurationMs, ref int nChannelsSource)
+        {
+            return djSoundComposerItemInfoGet(nPlayer, nUniqueId, ref nDurationMs, ref nChannelsSource);
+        }
+        public short SoundComposerItemIsPlaying(short nPlayer, int nUniqueId, ref bool bIsPlaying)
+        {
+            return djSoundComposerItemIsPlaying(nPlayer, nUniqueId, ref bIsPlaying);
+        }
+        public short SoundComposerItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs)
+        {
+            return djSoundComposerItemOffsetGet(nPlayer, nUniqueId, ref nOffsetMs);
+        }
+        public short SoundComposerItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs)
+        {
+            return djSoundComposerItemOffsetSet(nPlayer, nUniqueId, nOffsetMs);
+        }
+        public short SoundComposerItemPlaybackPositionGet(short nPlayer, int nUniqueId, ref int nPositionInMs)
+        {
+            return djSoundComposerItemPlaybackPositionGet(nPlayer, nUniqueId, ref nPositionInMs);
+        }
+        public short SoundComposerItemRemove(short nPlayer, int nUniqueId)
+        {
+            return djSoundComposerItemRemove(nPlayer, nUniqueId);
+        }
+        public short SoundComposerItemSoundFileAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSoundFileAdd(nPlayer, strFriendlyName, nChannel, strPathname, bDownMixToMono, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short SoundComposerItemAppendNext(short nPlayer, int nUniqueIdAppendTo, int nOffsetFromAppendPosInMs)
+        {
+            return djSoundComposerItemAppendNext(nPlayer, nUniqueIdAppendTo, nOffsetFromAppendPosInMs);
+        }
+        public short SoundComposerItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs)
+        {
+            return djSoundComposerItemSoundFileLoadRangeGet(nPlayer, nUniqueId, ref nStartPositionMs, ref nEndPositionMs);
+        }
+        public short SoundComposerItemSoundFileMemoryAdd(short nPlayer, string strFriendlyName, int nChannel, byte[] pBuffer, int nBufferLength, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSoundFileMemoryAdd(nPlayer, strFriendlyName, nChannel, pBuffer, nBufferLength, bDownMixToMono, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short SoundComposerItemSoundFileMemoryRawAdd(short nPlayer, string strFriendlyName, int nChannel, byte[] pBuffer, int nBufferLength, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSoundFileMemoryRawAdd(nPlayer, strFriendlyName, nChannel, pBuffer, nBufferLength, nEncodeMode, bIsBigEndian, nFrequency, nChannels, bDownMixToMono, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short SoundComposerItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSoundFileRawAdd(nPlayer, strFriendlyName, nChannel, strPathname, nEncodeMode, bIsBigEndian, nFrequency, nChannels, bDownMixToMono, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short SoundComposerItemSoundFileRawInfoGet(short nPlayer, int nUniqueId, ref int nEncodeMode, ref bool bIsBigEndian, ref int nFrequency, ref int nChannels)
+        {
+            return djSoundComposerItemSoundFileRawInfoGet(nPlayer, nUniqueId, ref nEncodeMode, ref bIsBigEndian, ref nFrequency, ref nChannels);
+        }
+        public short SoundComposerItemSoundFileVolumeSmoothingGet(short nPlayer, int nUniqueId, ref int nSlideDurationStartMs, ref int nSlideDurationEndMs)
+        {
+            return djSoundComposerItemSoundFileVolumeSmoothingGet(nPlayer, nUniqueId, ref nSlideDurationStartMs, ref nSlideDurationEndMs);
+        }
+        public short SoundComposerItemSoundFileVolumeSmoothingSet(short nPlayer, int nUniqueId, int nSlideDurationStartMs, int nSlideDurationEndMs)
+        {
+            return djSoundComposerItemSoundFileVolumeSmoothingSet(nPlayer, nUniqueId, nSlideDurationStartMs, nSlideDurationEndMs);
+        }
+        public short SoundComposerItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname)
+        {
+            return djSoundComposerItemSpeechFileSet(nPlayer, nUniqueId, strPathname);
+        }
+        public short SoundComposerItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, int nVoice, bool bRemoveFinalSilence, bool bDownMixToMono, int nOffsetMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSpeechFromFileAdd(nPlayer, strFriendlyName, nChannel, strPathname, nVoice, bRemoveFinalSilence, bDownMixToMono, nOffsetMs, ref nUniqueId);
+        }
+        public short SoundComposerItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nChannel, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, bool bDownMixToMono, int nOffsetMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSpeechFromStringAdd(nPlayer, strFriendlyName, nChannel, strTextToSpeech, nVoice, bRemoveFinalSilence, bDownMixToMono, nOffsetMs, ref nUniqueId);
+        }
+        public short SoundComposerItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech)
+        {
+            return djSoundComposerItemSpeechStringSet(nPlayer, nUniqueId, strTextToSpeech);
+        }
+        public short SoundComposerItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice)
+        {
+            return djSoundComposerItemSpeechVoiceGet(nPlayer, nUniqueId, ref nVoice);
+        }
+        public short SoundComposerItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice)
+        {
+            return djSoundComposerItemSpeechVoiceSet(nPlayer, nUniqueId, nVoice);
+        }
+        public short SoundComposerItemTypeGet(short nPlayer, int nUniqueId, ref int nType)
+        {
+            return djSoundComposerItemTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short SoundComposerItemUniqueIdGet(short nPlayer, int nIndex, ref int nUniqueId)
+        {
+            return djSoundComposerItemUniqueIdGet(nPlayer, nIndex, ref nUniqueId);
+        }
+        public short SoundComposerSessionAutomaticStopWhenDoneGet(short nPlayer, ref bool bAutomaticStop)
+        {
+            return djSoundComposerSessionAutomaticStopWhenDoneGet(nPlayer, ref bAutomaticStop);
+        }
+        public short SoundComposerSessionAutomaticStopWhenDoneSet(short nPlayer, bool bAutomaticStop)
+        {
+            return djSoundComposerSessionAutomaticStopWhenDoneSet(nPlayer, bAutomaticStop);
+        }
+        public short SoundComposerSessionCreate(short nPlayer, int nSampleRate, int nChannels)
+        {
+            return djSoundComposerSessionCreate(nPlayer, nSampleRate, nChannels);
+        }
+        public short SoundComposerSessionItemsCountGet(short nPlayer, ref int nCount)
+        {
+            return djSoundComposerSessionItemsCountGet(nPlayer, ref nCount);
+        }
+        public short SoundComposerSessionLoad(short nPlayer, string strPathname)
+        {
+            return djSoundComposerSessionLoad(nPlayer, strPathname);
+        }
+        public short SoundComposerSessionSave(short nPlayer, string strPathname)
+        {
+            return djSoundComposerSessionSave(nPlayer, strPathname);
+        }
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fVolumeAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemAmplitudeSet(short nPlayer, int nUniqueId, float fVolumeAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemChannelGet(short nPlayer, int nUniqueId, ref int nChannel, ref bool bDownMixToMono);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemChannelSet(short nPlayer, int nUniqueId, int nChannel, bool bDownMixToMono);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemContentGetDotNet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemFriendlyNameGetDotNet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemInfoGet(short nPlayer, int nUniqueId, ref int nDurationMs, ref int nChannelsSource);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemIsPlaying(short nPlayer, int nUniqueId, ref bool bIsPlaying);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemPlaybackPositionGet(short nPlayer, int nUniqueId, ref int nPositionInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemAppendNext(short nPlayer, int nUniqueIdAppendTo, int nOffsetFromAppendPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileMemoryAdd(short nPlayer, string strFriendlyName, int nChannel, byte[] pBuffer, int nBufferLength, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileMemoryRawAdd(short nPlayer, string strFriendlyName, int nChannel, byte[] pBuffer, int nBufferLength, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileRawInfoGet(short nPlayer, int nUniqueId, ref int nEncodeMode, ref bool bIsBigEndian, ref int nFrequency, ref int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileVolumeSmoothingGet(short nPlayer, int nUniqueId, ref int nSlideDurationStartMs, ref int nSlideDurationEndMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileVolumeSmoothingSet(short nPlayer, int nUniqueId, int nSlideDurationStartMs, int nSlideDurationEndMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, int nVoice, bool bRemoveFinalSilence, bool bDownMixToMono, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nChannel, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, bool bDownMixToMono, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemTypeGet(short nPlayer, int nUniqueId, ref int nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemUniqueIdGet(short nPlayer, int nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionAutomaticStopWhenDoneGet(short nPlayer, ref bool bAutomaticStop);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionAutomaticStopWhenDoneSet(short nPlayer, bool bAutomaticStop);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionCreate(short nPlayer, int nSampleRate, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionItemsCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionSave(short nPlayer, string strPathname);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djWasapiDeviceGetCount(short nDeviceType, ref int nDevicesCount);
