@@ -271,6 +271,9 @@ namespace AudioDjStudioApi
 
     public enum enumFramesSet
     {
+        FRAMES_SET_NONE = 0,
+        FRAMES_SET_BITMAPS = 1,
+        FRAMES_SET_FILES = 2
     }
 
     public enum enumGetFileInfoCommand
@@ -611,6 +614,8 @@ namespace AudioDjStudioApi
 
     public enum enumVideoGrabberStopTypes
     {
+        VIDEO_GRABBER_STOP_POSITION = 0,
+        VIDEO_GRABBER_STOP_FRAMES = 1
     }
 
     public enum enumVideoImageAdjustProps

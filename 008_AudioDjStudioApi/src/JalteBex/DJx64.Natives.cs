@@ -1757,5 +1757,432 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVuMeterKeepCountOfVolume(short nPlayer, bool bKeepCountOfVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoForceWideScreen(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djVideoEnableDsErrorMessages(bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djVideoIsDirectShowAvail();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoDurationGet(short nPlayer, ref double fDuration, bool bKeepCountOfRateChange);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFramesNumberGet(short nPlayer, ref int nFrames);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFramesAverageRateGet(short nPlayer, ref float fAverageRate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoPositionGet(short nPlayer, ref double fPosition, bool bKeepCountOfRateChange);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djVideoIsSeekable(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoGetNativeSize(short nPlayer, ref int nWidth, ref int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoGetAspectRatio(short nPlayer, ref int nAspectX, ref int nAspectY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djVideoIsVideoStreamAvailable(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djVideoIsAudioStreamAvailable(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoCodecVideoDescGetDotNet(short nPlayer, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoCodecAudioDescGetDotNet(short nPlayer, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djVideoTransformIsAvailable(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoCreate(short nPlayer, IntPtr hWndTarget, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoCreateEx(short nPlayer, int nUniqueID, IntPtr hWndTarget, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoClose(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoLoad(short nPlayer, string strFilename);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoLoadForTempoChange(short nPlayer, string strFilename);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoLoadForEax(short nPlayer, string strFilename);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoLoadSync(short nPlayer, string strFilename);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoLoadSyncForTempoChange(short nPlayer, string strFilename);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoLoadSyncForEax(short nPlayer, string strFilename);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoLoadFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength, short nMediaFormat);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoLoadFromMemoryForTempoChange(short nPlayer, IntPtr pBuffer, int nBufferLength, short nMediaFormat);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoLoadFromMemoryForEAX(short nPlayer, IntPtr pBuffer, int nBufferLength, short nMediaFormat);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoLoadFromMemorySync(short nPlayer, IntPtr pBuffer, int nBufferLength, short nMediaFormat);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoLoadFromMemorySyncForTempoChange(short nPlayer, IntPtr pBuffer, int nBufferLength, short nMediaFormat);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoLoadFromMemorySyncForEAX(short nPlayer, IntPtr pBuffer, int nBufferLength, short nMediaFormat);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoPlay(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoPlayRange(short nPlayer, int nFromPosition, int nToPosition);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoPlayRangeWithLoop(short nPlayer, int nFromPosition, int nToPosition, int nLoopCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoPlayDisableLoop(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoStop(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoPause(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoResume(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoRewind(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoForward(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoSeek(short nPlayer, int nPosition);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoSeekToFrame(short nPlayer, int nFrame);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoSeekToPreviousFrame(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoSeekToNextFrame(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMove(short nPlayer, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMoveEx(short nPlayer, int nUniqueID, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoShow(short nPlayer, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoShowEx(short nPlayer, int nUniqueID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioRendererDsDeviceGetCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioRendererDsDeviceGetDescDotNet(short nIndex, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioRendererDsDeviceGet(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioRendererDsDeviceSet(short nPlayer, short nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioRendererDelaySet(short nPlayer, int nDelay);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioRendererDelayGet(short nPlayer, ref int nDelay);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioRendererCustomModeGet(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioRendererCustomModeSet(short nPlayer, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioRendererModeGet(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioRendererModeSet(short nPlayer, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoAudioDelayGet(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioDelaySet(short nPlayer, int nDelay);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djVideoAudioMultiStreamCheck(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoAudioMultiStreamGetCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioMultiStreamGetNameDotNet(short nPlayer, int nStreamIndex, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioMultiStreamSelect(short nPlayer, int nStreamIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioTrackExtract(short nPlayer, bool bStoreInMemory);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern long djVideoAudioTrackGetMemorySize(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern long djVideoAudioTrackGetMemoryPtr(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoAudioTrackGetTempFileSize(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioTrackGetTempFilePathnameDotNet(short nPlayer, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioTrackExtractAbort(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAudioTrackFree(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoImageAdjustEnable(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djVideoImageAdjustIsEnabled(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoImageAdjustPropertyGet(short nPlayer, short nProperty, ref int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoImageAdjustPropertySet(short nPlayer, short nProperty, int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoImageAdjustPropertyRangeGet(short nPlayer, short nProperty, ref int nValueMin, ref int nValueMax, ref int nValueDefault, ref int nValueStepping);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFrameGrabberInit(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFrameGrabberExecToMemory(short nPlayer, short nStopType, int nStartPosition, int nStopPosition, int nNumberOfFrames);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFrameGrabberExecToFile(short nPlayer, short nStopType, int nStartPosition, int nStopPosition, int nNumberOfFrames, string strOutputPath, string strOutputFilenamePrefix, short nFormat, int nFormatParameter);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFrameGrabberOutputResizeSet(short nPlayer, int nOutputWidth, int nOutputHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFrameGrabberExit(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFrameGrabberResultsGetAvailableType(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoFrameGrabberResultsGetBitmapsCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoFrameGrabberResultsGetFilesCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern IntPtr djVideoFrameGrabberResultsGetBitmap(short nPlayer, int nFrameIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoFrameGrabberResultsGetPixelColor(short nPlayer, int nFrameIndex, int X, int Y);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFrameGrabberResultsGetFilePathnameDotNet(short nPlayer, int nFrameIndex, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFullscreenMonitorCountGet(ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFullscreenMonitorNameGetDotNet(int nMonitorIndex, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFullscreenMonitorPositionGet(int nMonitorIndex, ref int nLeft, ref int nTop, ref int nWidth, ref int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djVideoFullscreenMonitorIsActivated(short nPlayer, int nMonitorIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFullscreenMonitorActivate(short nPlayer, int nMonitorIndex, bool bActivate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFullscreenMonitorPredispose(short nPlayer, int nMonitorIndex, IntPtr hWndTarget);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFullscreenMonitorRemove(short nPlayer, int nMonitorIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDEnable(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djVideoOSDIsEnabled(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoOSDKeyColorGet(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDKeyColorSet(short nPlayer, int colorKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoOSDItemTextAdd(short nPlayer, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL LogFont, string strFacename, int color, short nAlignment);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoOSDItemOutlineTextAdd(short nPlayer, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL LogFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemOutlineTextChange(short nPlayer, int nItemUniqueId, string strText, ref ADJ_LOGFONT_DLL LogFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemTextChange(short nPlayer, int nItemUniqueId, string strText, ref ADJ_LOGFONT_DLL LogFont, string strFacename, int color, short nAlignment);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoOSDItemBitmapAdd(short nPlayer, int hBitmap, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemBitmapChange(short nPlayer, int nItemUniqueId, int hBitmap);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoOSDItemPictureFileAdd(short nPlayer, string strPathname, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemPictureFileChange(short nPlayer, int nItemUniqueId, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoOSDItemPictureMemoryAdd(short nPlayer, IntPtr pBuffer, int nBufferLength, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemPictureMemoryChange(short nPlayer, int nItemUniqueId, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoOSDItemRectangleAdd(short nPlayer, float fLeftPos, float fTopPos, float fWidth, float fHeight, short nAlpha, int nZOrder, bool bShow, int color);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemRectangleChange(short nPlayer, int nItemUniqueId, float fLeftPos, float fTopPos, float fWidth, float fHeight, int color);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemZOrderSet(short nPlayer, int nItemUniqueId, int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemZOrderGet(short nPlayer, int nItemUniqueId, ref int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemAlphaSet(short nPlayer, int nItemUniqueId, short nAlpha);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemAlphaGet(short nPlayer, int nItemUniqueId, ref short nAlpha);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemBitmapGet(short nPlayer, int nItemUniqueId, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemShow(short nPlayer, int nItemUniqueId, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemMove(short nPlayer, int nItemUniqueId, float fLeftPos, float fTopPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemChangeAlignment(short nPlayer, int nItemUniqueId, short nAlignment);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemRectGet(short nPlayer, int nItemUniqueId, ref float fLeftPos, ref float fTopPos, ref float fRightPos, ref float fBottomPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemGetNormRect(short nPlayer, int nItemUniqueId, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemRemove(short nPlayer, int nItemUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemIsOnVisibleArea(short nPlayer, int nItemUniqueId, ref int bIsOnVisibleArea);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemScrollByPixels(short nPlayer, int nItemUniqueId, int xOffset, int yOffset);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoOSDItemMovementSet(short nPlayer, int nItemUniqueId, short nDirection, short nSpeedInPixPerSec);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFiltersInGraphGetCount(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFiltersInGraphGetNameDotNet(short nPlayer, int nFilterIndex, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFiltersInGraphGetClsidDotNet(short nPlayer, int nFilterIndex, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        [return: MarshalAs(UnmanagedType.Bool)]
+        private static extern bool djVideoFiltersInGraphHasPropertyPage(short nPlayer, int nFilterIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoFiltersInGraphShowPropertyPage(short nPlayer, int nFilterIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoScreenshotSaveToFile(short nPlayer, int nUniqueID, string strPathname, short nFormat, int nFormatParameter);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djVideoDisableVMR7(bool bDisable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoAttachToVideoMixer(short nPlayer, int nMixerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoStreamKeepAspectRatio(short nPlayer, bool bKeepAspectRatio);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoStreamSendToActiveMovieWin(short nPlayer, bool bSend);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoDetachFromVideoMixer(short nPlayer, int nMixerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoWindowAdd(short nPlayer, int nUniqueID, IntPtr hWndTarget, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoWindowChangeTarget(short nPlayer, int nUniqueID, IntPtr hWndTarget);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoWindowGetHWND(short nPlayer, int nUniqueID, ref IntPtr hWnd);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoWindowMove(short nPlayer, int nUniqueID, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoWindowShow(short nPlayer, int nUniqueID, bool bShow);
     }
 }

@@ -2433,5 +2433,561 @@ namespace JalteBex
         {
             return djVuMeterKeepCountOfVolume(nPlayer, bKeepCountOfVolume);
         }
+        public short VideoForceWideScreen(short nPlayer)
+        {
+            return djVideoForceWideScreen(nPlayer);
+        }
+        public void VideoEnableDsErrorMessages(bool bEnable)
+        {
+            djVideoEnableDsErrorMessages(bEnable);
+        }
+        public bool VideoIsDirectShowAvail()
+        {
+            return djVideoIsDirectShowAvail();
+        }
+        public short VideoDurationGet(short nPlayer, ref double fDuration, bool bKeepCountOfRateChange)
+        {
+            return djVideoDurationGet(nPlayer, ref fDuration, bKeepCountOfRateChange);
+        }
+        public short VideoFramesNumberGet(short nPlayer, ref int nFrames)
+        {
+            return djVideoFramesNumberGet(nPlayer, ref nFrames);
+        }
+        public short VideoFramesAverageRateGet(short nPlayer, ref float fAverageRate)
+        {
+            return djVideoFramesAverageRateGet(nPlayer, ref fAverageRate);
+        }
+        public short VideoPositionGet(short nPlayer, ref double fPosition, bool bKeepCountOfRateChange)
+        {
+            return djVideoPositionGet(nPlayer, ref fPosition, bKeepCountOfRateChange);
+        }
+        public bool VideoIsSeekable(short nPlayer)
+        {
+            return djVideoIsSeekable(nPlayer);
+        }
+        public short VideoGetNativeSize(short nPlayer, ref int nWidth, ref int nHeight)
+        {
+            return djVideoGetNativeSize(nPlayer, ref nWidth, ref nHeight);
+        }
+        public short VideoGetAspectRatio(short nPlayer, ref int nAspectX, ref int nAspectY)
+        {
+            return djVideoGetAspectRatio(nPlayer, ref nAspectX, ref nAspectY);
+        }
+        public bool VideoIsVideoStreamAvailable(short nPlayer)
+        {
+            return djVideoIsVideoStreamAvailable(nPlayer);
+        }
+        public bool VideoIsAudioStreamAvailable(short nPlayer)
+        {
+            return djVideoIsAudioStreamAvailable(nPlayer);
+        }
+        public short VideoCodecVideoDescGetDotNet(short nPlayer, char[] pBuffer, int nSize)
+        {
+            return djVideoCodecVideoDescGetDotNet(nPlayer, pBuffer, nSize);
+        }
+        public short VideoCodecAudioDescGetDotNet(short nPlayer, char[] pBuffer, int nSize)
+        {
+            return djVideoCodecAudioDescGetDotNet(nPlayer, pBuffer, nSize);
+        }
+        public bool VideoTransformIsAvailable(short nPlayer)
+        {
+            return djVideoTransformIsAvailable(nPlayer);
+        }
+        public short VideoCreate(short nPlayer, IntPtr hWndTarget, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djVideoCreate(nPlayer, hWndTarget, nLeft, nTop, nWidth, nHeight);
+        }
+        public short VideoCreateEx(short nPlayer, int nUniqueID, IntPtr hWndTarget, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djVideoCreateEx(nPlayer, nUniqueID, hWndTarget, nLeft, nTop, nWidth, nHeight);
+        }
+        public short VideoClose(short nPlayer)
+        {
+            return djVideoClose(nPlayer);
+        }
+        public short VideoLoad(short nPlayer, string strFilename)
+        {
+            return djVideoLoad(nPlayer, strFilename);
+        }
+        public short VideoLoadForTempoChange(short nPlayer, string strFilename)
+        {
+            return djVideoLoadForTempoChange(nPlayer, strFilename);
+        }
+        public short VideoLoadForEax(short nPlayer, string strFilename)
+        {
+            return djVideoLoadForEax(nPlayer, strFilename);
+        }
+        public short VideoLoadSync(short nPlayer, string strFilename)
+        {
+            return djVideoLoadSync(nPlayer, strFilename);
+        }
+        public short VideoLoadSyncForTempoChange(short nPlayer, string strFilename)
+        {
+            return djVideoLoadSyncForTempoChange(nPlayer, strFilename);
+        }
+        public short VideoLoadSyncForEax(short nPlayer, string strFilename)
+        {
+            return djVideoLoadSyncForEax(nPlayer, strFilename);
+        }
+        public short VideoLoadFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength, short nMediaFormat)
+        {
+            return djVideoLoadFromMemory(nPlayer, pBuffer, nBufferLength, nMediaFormat);
+        }
+        public short VideoLoadFromMemoryForTempoChange(short nPlayer, IntPtr pBuffer, int nBufferLength, short nMediaFormat)
+        {
+            return djVideoLoadFromMemoryForTempoChange(nPlayer, pBuffer, nBufferLength, nMediaFormat);
+        }
+        public short VideoLoadFromMemoryForEAX(short nPlayer, IntPtr pBuffer, int nBufferLength, short nMediaFormat)
+        {
+            return djVideoLoadFromMemoryForEAX(nPlayer, pBuffer, nBufferLength, nMediaFormat);
+        }
+        public short VideoLoadFromMemorySync(short nPlayer, IntPtr pBuffer, int nBufferLength, short nMediaFormat)
+        {
+            return djVideoLoadFromMemorySync(nPlayer, pBuffer, nBufferLength, nMediaFormat);
+        }
+        public short VideoLoadFromMemorySyncForTempoChange(short nPlayer, IntPtr pBuffer, int nBufferLength, short nMediaFormat)
+        {
+            return djVideoLoadFromMemorySyncForTempoChange(nPlayer, pBuffer, nBufferLength, nMediaFormat);
+        }
+        public short VideoLoadFromMemorySyncForEAX(short nPlayer, IntPtr pBuffer, int nBufferLength, short nMediaFormat)
+        {
+            return djVideoLoadFromMemorySyncForEAX(nPlayer, pBuffer, nBufferLength, nMediaFormat);
+        }
+        public short VideoPlay(short nPlayer)
+        {
+            return djVideoPlay(nPlayer);
+        }
+        public short VideoPlayRange(short nPlayer, int nFromPosition, int nToPosition)
+        {
+            return djVideoPlayRange(nPlayer, nFromPosition, nToPosition);
+        }
+        public short VideoPlayRangeWithLoop(short nPlayer, int nFromPosition, int nToPosition, int nLoopCount)
+        {
+            return djVideoPlayRangeWithLoop(nPlayer, nFromPosition, nToPosition, nLoopCount);
+        }
+        public short VideoPlayDisableLoop(short nPlayer)
+        {
+            return djVideoPlayDisableLoop(nPlayer);
+        }
+        public short VideoStop(short nPlayer)
+        {
+            return djVideoStop(nPlayer);
+        }
+        public short VideoPause(short nPlayer)
+        {
+            return djVideoPause(nPlayer);
+        }
+        public short VideoResume(short nPlayer)
+        {
+            return djVideoResume(nPlayer);
+        }
+        public short VideoRewind(short nPlayer)
+        {
+            return djVideoRewind(nPlayer);
+        }
+        public short VideoForward(short nPlayer)
+        {
+            return djVideoForward(nPlayer);
+        }
+        public short VideoSeek(short nPlayer, int nPosition)
+        {
+            return djVideoSeek(nPlayer, nPosition);
+        }
+        public short VideoSeekToFrame(short nPlayer, int nFrame)
+        {
+            return djVideoSeekToFrame(nPlayer, nFrame);
+        }
+        public short VideoSeekToPreviousFrame(short nPlayer)
+        {
+            return djVideoSeekToPreviousFrame(nPlayer);
+        }
+        public short VideoSeekToNextFrame(short nPlayer)
+        {
+            return djVideoSeekToNextFrame(nPlayer);
+        }
+        public short VideoMove(short nPlayer, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djVideoMove(nPlayer, nLeft, nTop, nWidth, nHeight);
+        }
+        public short VideoMoveEx(short nPlayer, int nUniqueID, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djVideoMoveEx(nPlayer, nUniqueID, nLeft, nTop, nWidth, nHeight);
+        }
+        public short VideoShow(short nPlayer, bool bShow)
+        {
+            return djVideoShow(nPlayer, bShow);
+        }
+        public short VideoShowEx(short nPlayer, int nUniqueID, bool bShow)
+        {
+            return djVideoShowEx(nPlayer, nUniqueID, bShow);
+        }
+        public short VideoAudioRendererDsDeviceGetCount()
+        {
+            return djVideoAudioRendererDsDeviceGetCount();
+        }
+        public short VideoAudioRendererDsDeviceGetDescDotNet(short nIndex, char[] pBuffer, int nSize)
+        {
+            return djVideoAudioRendererDsDeviceGetDescDotNet(nIndex, pBuffer, nSize);
+        }
+        public short VideoAudioRendererDsDeviceGet(short nPlayer)
+        {
+            return djVideoAudioRendererDsDeviceGet(nPlayer);
+        }
+        public short VideoAudioRendererDsDeviceSet(short nPlayer, short nIndex)
+        {
+            return djVideoAudioRendererDsDeviceSet(nPlayer, nIndex);
+        }
+        public short VideoAudioRendererDelaySet(short nPlayer, int nDelay)
+        {
+            return djVideoAudioRendererDelaySet(nPlayer, nDelay);
+        }
+        public short VideoAudioRendererDelayGet(short nPlayer, ref int nDelay)
+        {
+            return djVideoAudioRendererDelayGet(nPlayer, ref nDelay);
+        }
+        public short VideoAudioRendererCustomModeGet(short nPlayer)
+        {
+            return djVideoAudioRendererCustomModeGet(nPlayer);
+        }
+        public short VideoAudioRendererCustomModeSet(short nPlayer, short nMode)
+        {
+            return djVideoAudioRendererCustomModeSet(nPlayer, nMode);
+        }
+        public short VideoAudioRendererModeGet(short nPlayer)
+        {
+            return djVideoAudioRendererModeGet(nPlayer);
+        }
+        public short VideoAudioRendererModeSet(short nPlayer, short nMode)
+        {
+            return djVideoAudioRendererModeSet(nPlayer, nMode);
+        }
+        public int VideoAudioDelayGet(short nPlayer)
+        {
+            return djVideoAudioDelayGet(nPlayer);
+        }
+        public short VideoAudioDelaySet(short nPlayer, int nDelay)
+        {
+            return djVideoAudioDelaySet(nPlayer, nDelay);
+        }
+        public bool VideoAudioMultiStreamCheck(short nPlayer)
+        {
+            return djVideoAudioMultiStreamCheck(nPlayer);
+        }
+        public int VideoAudioMultiStreamGetCount(short nPlayer)
+        {
+            return djVideoAudioMultiStreamGetCount(nPlayer);
+        }
+        public short VideoAudioMultiStreamGetNameDotNet(short nPlayer, int nStreamIndex, char[] pBuffer, int nSize)
+        {
+            return djVideoAudioMultiStreamGetNameDotNet(nPlayer, nStreamIndex, pBuffer, nSize);
+        }
+        public short VideoAudioMultiStreamSelect(short nPlayer, int nStreamIndex)
+        {
+            return djVideoAudioMultiStreamSelect(nPlayer, nStreamIndex);
+        }
+        public short VideoAudioTrackExtract(short nPlayer, bool bStoreInMemory)
+        {
+            return djVideoAudioTrackExtract(nPlayer, bStoreInMemory);
+        }
+        public long VideoAudioTrackGetMemorySize(short nPlayer)
+        {
+            return djVideoAudioTrackGetMemorySize(nPlayer);
+        }
+        public long VideoAudioTrackGetMemoryPtr(short nPlayer)
+        {
+            return djVideoAudioTrackGetMemoryPtr(nPlayer);
+        }
+        public int VideoAudioTrackGetTempFileSize(short nPlayer)
+        {
+            return djVideoAudioTrackGetTempFileSize(nPlayer);
+        }
+        public short VideoAudioTrackGetTempFilePathnameDotNet(short nPlayer, char[] pBuffer, int nSize)
+        {
+            return djVideoAudioTrackGetTempFilePathnameDotNet(nPlayer, pBuffer, nSize);
+        }
+        public short VideoAudioTrackExtractAbort(short nPlayer)
+        {
+            return djVideoAudioTrackExtractAbort(nPlayer);
+        }
+        public short VideoAudioTrackFree(short nPlayer)
+        {
+            return djVideoAudioTrackFree(nPlayer);
+        }
+        public short VideoImageAdjustEnable(short nPlayer, bool bEnable)
+        {
+            return djVideoImageAdjustEnable(nPlayer, bEnable);
+        }
+        public bool VideoImageAdjustIsEnabled(short nPlayer)
+        {
+            return djVideoImageAdjustIsEnabled(nPlayer);
+        }
+        public short VideoImageAdjustPropertyGet(short nPlayer, short nProperty, ref int nValue)
+        {
+            return djVideoImageAdjustPropertyGet(nPlayer, nProperty, ref nValue);
+        }
+        public short VideoImageAdjustPropertySet(short nPlayer, short nProperty, int nValue)
+        {
+            return djVideoImageAdjustPropertySet(nPlayer, nProperty, nValue);
+        }
+        public short VideoImageAdjustPropertyRangeGet(short nPlayer, short nProperty, ref int nValueMin, ref int nValueMax, ref int nValueDefault, ref int nValueStepping)
+        {
+            return djVideoImageAdjustPropertyRangeGet(nPlayer, nProperty, ref nValueMin, ref nValueMax, ref nValueDefault, ref nValueStepping);
+        }
+        public short VideoFrameGrabberInit(short nPlayer)
+        {
+            return djVideoFrameGrabberInit(nPlayer);
+        }
+        public short VideoFrameGrabberExecToMemory(short nPlayer, short nStopType, int nStartPosition, int nStopPosition, int nNumberOfFrames)
+        {
+            return djVideoFrameGrabberExecToMemory(nPlayer, nStopType, nStartPosition, nStopPosition, nNumberOfFrames);
+        }
+        public short VideoFrameGrabberExecToFile(short nPlayer, short nStopType, int nStartPosition, int nStopPosition, int nNumberOfFrames, string strOutputPath, string strOutputFilenamePrefix, short nFormat, int nFormatParameter)
+        {
+            return djVideoFrameGrabberExecToFile(nPlayer, nStopType, nStartPosition, nStopPosition, nNumberOfFrames, strOutputPath, strOutputFilenamePrefix, nFormat, nFormatParameter);
+        }
+        public short VideoFrameGrabberOutputResizeSet(short nPlayer, int nOutputWidth, int nOutputHeight)
+        {
+            return djVideoFrameGrabberOutputResizeSet(nPlayer, nOutputWidth, nOutputHeight);
+        }
+        public short VideoFrameGrabberExit(short nPlayer)
+        {
+            return djVideoFrameGrabberExit(nPlayer);
+        }
+        public short VideoFrameGrabberResultsGetAvailableType(short nPlayer)
+        {
+            return djVideoFrameGrabberResultsGetAvailableType(nPlayer);
+        }
+        public int VideoFrameGrabberResultsGetBitmapsCount(short nPlayer)
+        {
+            return djVideoFrameGrabberResultsGetBitmapsCount(nPlayer);
+        }
+        public int VideoFrameGrabberResultsGetFilesCount(short nPlayer)
+        {
+            return djVideoFrameGrabberResultsGetFilesCount(nPlayer);
+        }
+        public IntPtr VideoFrameGrabberResultsGetBitmap(short nPlayer, int nFrameIndex)
+        {
+            return djVideoFrameGrabberResultsGetBitmap(nPlayer, nFrameIndex);
+        }
+        public int VideoFrameGrabberResultsGetPixelColor(short nPlayer, int nFrameIndex, int X, int Y)
+        {
+            return djVideoFrameGrabberResultsGetPixelColor(nPlayer, nFrameIndex, X, Y);
+        }
+        public short VideoFrameGrabberResultsGetFilePathnameDotNet(short nPlayer, int nFrameIndex, char[] pBuffer, int nSize)
+        {
+            return djVideoFrameGrabberResultsGetFilePathnameDotNet(nPlayer, nFrameIndex, pBuffer, nSize);
+        }
+        public short VideoFullscreenMonitorCountGet(ref int nCount)
+        {
+            return djVideoFullscreenMonitorCountGet(ref nCount);
+        }
+        public short VideoFullscreenMonitorNameGetDotNet(int nMonitorIndex, char[] pBuffer, int nSize)
+        {
+            return djVideoFullscreenMonitorNameGetDotNet(nMonitorIndex, pBuffer, nSize);
+        }
+        public short VideoFullscreenMonitorPositionGet(int nMonitorIndex, ref int nLeft, ref int nTop, ref int nWidth, ref int nHeight)
+        {
+            return djVideoFullscreenMonitorPositionGet(nMonitorIndex, ref nLeft, ref nTop, ref nWidth, ref nHeight);
+        }
+        public bool VideoFullscreenMonitorIsActivated(short nPlayer, int nMonitorIndex)
+        {
+            return djVideoFullscreenMonitorIsActivated(nPlayer, nMonitorIndex);
+        }
+        public short VideoFullscreenMonitorActivate(short nPlayer, int nMonitorIndex, bool bActivate)
+        {
+            return djVideoFullscreenMonitorActivate(nPlayer, nMonitorIndex, bActivate);
+        }
+        public short VideoFullscreenMonitorPredispose(short nPlayer, int nMonitorIndex, IntPtr hWndTarget)
+        {
+            return djVideoFullscreenMonitorPredispose(nPlayer, nMonitorIndex, hWndTarget);
+        }
+        public short VideoFullscreenMonitorRemove(short nPlayer, int nMonitorIndex)
+        {
+            return djVideoFullscreenMonitorRemove(nPlayer, nMonitorIndex);
+        }
+        public short VideoOSDEnable(short nPlayer, bool bEnable)
+        {
+            return djVideoOSDEnable(nPlayer, bEnable);
+        }
+        public bool VideoOSDIsEnabled(short nPlayer)
+        {
+            return djVideoOSDIsEnabled(nPlayer);
+        }
+        public int VideoOSDKeyColorGet(short nPlayer)
+        {
+            return djVideoOSDKeyColorGet(nPlayer);
+        }
+        public short VideoOSDKeyColorSet(short nPlayer, int colorKey)
+        {
+            return djVideoOSDKeyColorSet(nPlayer, colorKey);
+        }
+        public int VideoOSDItemTextAdd(short nPlayer, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL LogFont, string strFacename, int color, short nAlignment)
+        {
+            return djVideoOSDItemTextAdd(nPlayer, strText, fLeftPos, fTopPos, nAlpha, nZOrder, bShow, ref LogFont, strFacename, color, nAlignment);
+        }
+        public int VideoOSDItemOutlineTextAdd(short nPlayer, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL LogFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth)
+        {
+            return djVideoOSDItemOutlineTextAdd(nPlayer, strText, fLeftPos, fTopPos, nAlpha, nZOrder, bShow, ref LogFont, strFacename, colorText, colorOutline, nAlignment, nOutlineWidth);
+        }
+        public short VideoOSDItemOutlineTextChange(short nPlayer, int nItemUniqueId, string strText, ref ADJ_LOGFONT_DLL LogFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth)
+        {
+            return djVideoOSDItemOutlineTextChange(nPlayer, nItemUniqueId, strText, ref LogFont, strFacename, colorText, colorOutline, nAlignment, nOutlineWidth);
+        }
+        public short VideoOSDItemTextChange(short nPlayer, int nItemUniqueId, string strText, ref ADJ_LOGFONT_DLL LogFont, string strFacename, int color, short nAlignment)
+        {
+            return djVideoOSDItemTextChange(nPlayer, nItemUniqueId, strText, ref LogFont, strFacename, color, nAlignment);
+        }
+        public int VideoOSDItemBitmapAdd(short nPlayer, int hBitmap, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow)
+        {
+            return djVideoOSDItemBitmapAdd(nPlayer, hBitmap, fLeftPos, fTopPos, nAlpha, nZOrder, bShow);
+        }
+        public short VideoOSDItemBitmapChange(short nPlayer, int nItemUniqueId, int hBitmap)
+        {
+            return djVideoOSDItemBitmapChange(nPlayer, nItemUniqueId, hBitmap);
+        }
+        public int VideoOSDItemPictureFileAdd(short nPlayer, string strPathname, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow)
+        {
+            return djVideoOSDItemPictureFileAdd(nPlayer, strPathname, fLeftPos, fTopPos, nAlpha, nZOrder, bShow);
+        }
+        public short VideoOSDItemPictureFileChange(short nPlayer, int nItemUniqueId, string strPathname)
+        {
+            return djVideoOSDItemPictureFileChange(nPlayer, nItemUniqueId, strPathname);
+        }
+        public int VideoOSDItemPictureMemoryAdd(short nPlayer, IntPtr pBuffer, int nBufferLength, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow)
+        {
+            return djVideoOSDItemPictureMemoryAdd(nPlayer, pBuffer, nBufferLength, fLeftPos, fTopPos, nAlpha, nZOrder, bShow);
+        }
+        public short VideoOSDItemPictureMemoryChange(short nPlayer, int nItemUniqueId, IntPtr pBuffer, int nBufferLength)
+        {
+            return djVideoOSDItemPictureMemoryChange(nPlayer, nItemUniqueId, pBuffer, nBufferLength);
+        }
+        public int VideoOSDItemRectangleAdd(short nPlayer, float fLeftPos, float fTopPos, float fWidth, float fHeight, short nAlpha, int nZOrder, bool bShow, int color)
+        {
+            return djVideoOSDItemRectangleAdd(nPlayer, fLeftPos, fTopPos, fWidth, fHeight, nAlpha, nZOrder, bShow, color);
+        }
+        public short VideoOSDItemRectangleChange(short nPlayer, int nItemUniqueId, float fLeftPos, float fTopPos, float fWidth, float fHeight, int color)
+        {
+            return djVideoOSDItemRectangleChange(nPlayer, nItemUniqueId, fLeftPos, fTopPos, fWidth, fHeight, color);
+        }
+        public short VideoOSDItemZOrderSet(short nPlayer, int nItemUniqueId, int nZOrder)
+        {
+            return djVideoOSDItemZOrderSet(nPlayer, nItemUniqueId, nZOrder);
+        }
+        public short VideoOSDItemZOrderGet(short nPlayer, int nItemUniqueId, ref int nZOrder)
+        {
+            return djVideoOSDItemZOrderGet(nPlayer, nItemUniqueId, ref nZOrder);
+        }
+        public short VideoOSDItemAlphaSet(short nPlayer, int nItemUniqueId, short nAlpha)
+        {
+            return djVideoOSDItemAlphaSet(nPlayer, nItemUniqueId, nAlpha);
+        }
+        public short VideoOSDItemAlphaGet(short nPlayer, int nItemUniqueId, ref short nAlpha)
+        {
+            return djVideoOSDItemAlphaGet(nPlayer, nItemUniqueId, ref nAlpha);
+        }
+        public short VideoOSDItemBitmapGet(short nPlayer, int nItemUniqueId, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight)
+        {
+            return djVideoOSDItemBitmapGet(nPlayer, nItemUniqueId, ref hBitmap, ref nOriginalWidth, ref nOriginalHeight, nResizeWidth, nResizeHeight);
+        }
+        public short VideoOSDItemShow(short nPlayer, int nItemUniqueId, bool bShow)
+        {
+            return djVideoOSDItemShow(nPlayer, nItemUniqueId, bShow);
+        }
+        public short VideoOSDItemMove(short nPlayer, int nItemUniqueId, float fLeftPos, float fTopPos)
+        {
+            return djVideoOSDItemMove(nPlayer, nItemUniqueId, fLeftPos, fTopPos);
+        }
+        public short VideoOSDItemChangeAlignment(short nPlayer, int nItemUniqueId, short nAlignment)
+        {
+            return djVideoOSDItemChangeAlignment(nPlayer, nItemUniqueId, nAlignment);
+        }
+        public short VideoOSDItemRectGet(short nPlayer, int nItemUniqueId, ref float fLeftPos, ref float fTopPos, ref float fRightPos, ref float fBottomPos)
+        {
+            return djVideoOSDItemRectGet(nPlayer, nItemUniqueId, ref fLeftPos, ref fTopPos, ref fRightPos, ref fBottomPos);
+        }
+        public short VideoOSDItemGetNormRect(short nPlayer, int nItemUniqueId, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom)
+        {
+            return djVideoOSDItemGetNormRect(nPlayer, nItemUniqueId, ref fLeft, ref fTop, ref fRight, ref fBottom);
+        }
+        public short VideoOSDItemRemove(short nPlayer, int nItemUniqueId)
+        {
+            return djVideoOSDItemRemove(nPlayer, nItemUniqueId);
+        }
+        public short VideoOSDItemIsOnVisibleArea(short nPlayer, int nItemUniqueId, ref int bIsOnVisibleArea)
+        {
+            return djVideoOSDItemIsOnVisibleArea(nPlayer, nItemUniqueId, ref bIsOnVisibleArea);
+        }
+        public short VideoOSDItemScrollByPixels(short nPlayer, int nItemUniqueId, int xOffset, int yOffset)
+        {
+            return djVideoOSDItemScrollByPixels(nPlayer, nItemUniqueId, xOffset, yOffset);
+        }
+        public short VideoOSDItemMovementSet(short nPlayer, int nItemUniqueId, short nDirection, short nSpeedInPixPerSec)
+        {
+            return djVideoOSDItemMovementSet(nPlayer, nItemUniqueId, nDirection, nSpeedInPixPerSec);
+        }
+        public short VideoFiltersInGraphGetCount(short nPlayer)
+        {
+            return djVideoFiltersInGraphGetCount(nPlayer);
+        }
+        public short VideoFiltersInGraphGetNameDotNet(short nPlayer, int nFilterIndex, char[] pBuffer, int nSize)
+        {
+            return djVideoFiltersInGraphGetNameDotNet(nPlayer, nFilterIndex, pBuffer, nSize);
+        }
+        public short VideoFiltersInGraphGetClsidDotNet(short nPlayer, int nFilterIndex, char[] pBuffer, int nSize)
+        {
+            return djVideoFiltersInGraphGetClsidDotNet(nPlayer, nFilterIndex, pBuffer, nSize);
+        }
+        public bool VideoFiltersInGraphHasPropertyPage(short nPlayer, int nFilterIndex)
+        {
+            return djVideoFiltersInGraphHasPropertyPage(nPlayer, nFilterIndex);
+        }
+        public short VideoFiltersInGraphShowPropertyPage(short nPlayer, int nFilterIndex)
+        {
+            return djVideoFiltersInGraphShowPropertyPage(nPlayer, nFilterIndex);
+        }
+        public short VideoScreenshotSaveToFile(short nPlayer, int nUniqueID, string strPathname, short nFormat, int nFormatParameter)
+        {
+            return djVideoScreenshotSaveToFile(nPlayer, nUniqueID, strPathname, nFormat, nFormatParameter);
+        }
+        public void VideoDisableVMR7(bool bDisable)
+        {
+            djVideoDisableVMR7(bDisable);
+        }
+        public short VideoAttachToVideoMixer(short nPlayer, int nMixerUniqueId)
+        {
+            return djVideoAttachToVideoMixer(nPlayer, nMixerUniqueId);
+        }
+        public short VideoStreamKeepAspectRatio(short nPlayer, bool bKeepAspectRatio)
+        {
+            return djVideoStreamKeepAspectRatio(nPlayer, bKeepAspectRatio);
+        }
+        public short VideoStreamSendToActiveMovieWin(short nPlayer, bool bSend)
+        {
+            return djVideoStreamSendToActiveMovieWin(nPlayer, bSend);
+        }
+        public short VideoDetachFromVideoMixer(short nPlayer, int nMixerUniqueId)
+        {
+            return djVideoDetachFromVideoMixer(nPlayer, nMixerUniqueId);
+        }
+        public short VideoWindowAdd(short nPlayer, int nUniqueID, IntPtr hWndTarget, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djVideoWindowAdd(nPlayer, nUniqueID, hWndTarget, nLeft, nTop, nWidth, nHeight);
+        }
+        public short VideoWindowChangeTarget(short nPlayer, int nUniqueID, IntPtr hWndTarget)
+        {
+            return djVideoWindowChangeTarget(nPlayer, nUniqueID, hWndTarget);
+        }
+        public short VideoWindowGetHWND(short nPlayer, int nUniqueID, ref IntPtr hWnd)
+        {
+            return djVideoWindowGetHWND(nPlayer, nUniqueID, ref hWnd);
+        }
+        public short VideoWindowMove(short nPlayer, int nUniqueID, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djVideoWindowMove(nPlayer, nUniqueID, nLeft, nTop, nWidth, nHeight);
+        }
+        public short VideoWindowShow(short nPlayer, int nUniqueID, bool bShow)
+        {
+            return djVideoWindowShow(nPlayer, nUniqueID, bShow);
+        }
     }
 }
