@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -40,6 +41,35 @@ namespace AudioDjStudioApi.Tests
             };
             boxCloser.Start();
             return boxCloser;
+        }
+
+        // The control and every control inside it.
+        internal static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        // Clicks the button of owner and runs acts[i] on the i-th window it opens modally; a window
+        // that an act leaves open is closed. Returns how many windows were handled.
+        internal static int ClickWithModals(Form owner, Button button, params Action<Form>[] acts)
+        {
+            List<Form> handled = new List<Form>();
+            Exception error = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != owner && f.Visible && !handled.Contains(f));
+                if (modal == null || handled.Count == acts.Length) return;
+                handled.Add(modal);
+                try { acts[handled.Count - 1](modal); } catch (Exception e) { error = error ?? e; }
+                if (modal.Visible) modal.Close();
+            };
+            timer.Start();
+            button.PerformClick();
+            timer.Dispose();
+            if (error != null) throw new Exception("In a modal window: " + error.Message, error);
+            return handled.Count;
         }
     }
 }

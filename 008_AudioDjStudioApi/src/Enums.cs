@@ -313,7 +313,8 @@ namespace AudioDjStudioApi
 
     public enum enumGraphicBarOrientations
     {
-        enum_gb_orientation_vBottomUp = 2
+        enum_gb_orientation_vBottomUp = 2,
+        GRAPHIC_BAR_ORIENTATION_VERTICAL_FROM_TOP_TO_BOTTOM = 1400
     }
 
     public enum enumGraphicBarShapes

@@ -505,7 +505,7 @@ namespace VideoFrameGrabber
 
 			switch (nEvent)
 			{
-				case enumPlayerEvents.EVT_SND2_STREAM_OPENED:
+				case enumPlayerEvents.EVENT_PLAYER_LOADED:
 					if (m_audioAPI.DisplayVideoPlayer.IsVideoStreamAvailable(nPlayer))
 					{
 						int nPosX = 0, nPosY = 0;
@@ -538,7 +538,7 @@ namespace VideoFrameGrabber
 					}
 					break;
 
-				case enumPlayerEvents.EVT_SND2_PLAYING_ENDED:
+				case enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED:
 					labelPosition.Text = "Position: 00:00:00.000";
 					labelDuration.Text = "Duration: 00:00:00.000";
 					labelStatus.Text = "Status: No video loaded";
@@ -547,7 +547,7 @@ namespace VideoFrameGrabber
 					labelVideoInfo.Text = "Video info: -";
 					break;
 
-				case enumPlayerEvents.EVT_SND2_AUDIO_VU_METER_CHANGE:
+				case enumPlayerEvents.enPlayerEvent_StreamVUMeterProgress:
 					m_audioAPI.GraphicBarsManager.SetValue(m_hWndVuMeterLeft, nData1);
 					m_audioAPI.GraphicBarsManager.SetValue(m_hWndVuMeterRight, nData2);
 					break;
@@ -615,7 +615,7 @@ namespace VideoFrameGrabber
 			if (result == DialogResult.OK)
 			{
 				enumErrorCodes nret = m_audioAPI.DisplayVideoPlayer.Load(0, openFileDialog1.FileName);
-				if (nret == enumErrorCodes.RET_SND2_OK)
+				if (nret == enumErrorCodes.ERR_NOERROR)
 				{
 					double dbDuration = 0;
 					m_audioAPI.DisplayVideoPlayer.DurationGet(0, ref dbDuration, false);
@@ -643,7 +643,7 @@ namespace VideoFrameGrabber
 			// nothing. timer1_Tick keeps its caption in step with the status.
 			switch (m_audioAPI.GetPlayerStatus(0))
 			{
-				case enumPlayerStatus.PLAYER_STATUS_NONE:
+				case enumPlayerStatus.PLAYER_STATUS_NOT_LOADED:
 					break;
 
 				case enumPlayerStatus.PLAYER_STATUS_PAUSED:
@@ -718,7 +718,7 @@ namespace VideoFrameGrabber
 		{
 			enumPlayerStatus nStatus = m_audioAPI.GetPlayerStatus(0);
 			// With no clip loaded, the labels and slider keep the values last set.
-			if (nStatus == enumPlayerStatus.PLAYER_STATUS_NONE)
+			if (nStatus == enumPlayerStatus.PLAYER_STATUS_NOT_LOADED)
 			{
 				// No more inside audio player, because file has been closed etc...
 				return;
@@ -843,7 +843,7 @@ namespace VideoFrameGrabber
 			}
 
 			// Grabbing bad result?
-			if (nret != enumErrorCodes.RET_SND2_OK)
+			if (nret != enumErrorCodes.ERR_NOERROR)
 			{
 				// On this path FrameGrabberExit is called before returning. On success it is
 				// called after the viewer closes. Either way, each FrameGrabberInit gets exactly
