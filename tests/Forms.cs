@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 namespace AudioDjStudioApi.Tests
 {
@@ -49,9 +50,9 @@ namespace AudioDjStudioApi.Tests
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
         }
 
-        // Clicks the button of owner and runs acts[i] on the i-th window it opens modally; a window
-        // that an act leaves open is closed. Returns how many windows were handled.
-        internal static int ClickWithModals(Form owner, Button button, params Action<Form>[] acts)
+        // Clicks the button and runs acts[i] on the i-th window it opens modally over owner; a
+        // window that an act leaves open is closed.
+        internal static void ClickWithModals(Form owner, Button button, params Action<Form>[] acts)
         {
             List<Form> handled = new List<Form>();
             Exception error = null;
@@ -69,7 +70,7 @@ namespace AudioDjStudioApi.Tests
             button.PerformClick();
             timer.Dispose();
             if (error != null) throw new Exception("In a modal window: " + error.Message, error);
-            return handled.Count;
+            Assert.Equal(acts.Length, handled.Count);
         }
     }
 }

@@ -62,13 +62,14 @@ namespace VideoFrameGrabber.Tests
                 Forms.All(dialog).OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 Forms.All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
             };
-            Assert.Equal(after.Length + 1, Forms.ClickWithModals(m_form, Get<Button>("buttonLoadVideo"), new[] { choose }.Concat(after).ToArray()));
+            Forms.ClickWithModals(m_form, Get<Button>("buttonLoadVideo"), new[] { choose }.Concat(after).ToArray());
         }
 
         private void LoadVideo(short audioPeak = -1)
         {
             Load(Avi.Write("video", 64, 48, 25, 50, true, audioPeak));
             Assert.True(Forms.Pump(() => Get<Button>("buttonGrabFrame").Enabled));
+            Get<TextBox>("textBoxPath").Text = Frames;
         }
 
         private double PositionMs()
@@ -78,17 +79,33 @@ namespace VideoFrameGrabber.Tests
             return position;
         }
 
-        // "Grab": the message boxes and viewer that follow are handled by acts; returns the messages.
-        private List<string> Grab(string frames, bool toMemory, int format, params Action<Form>[] viewer)
+        // "Grab" with the message boxes closed; viewer, if given, is run on the frames viewer, which
+        // must open, and is then closed. Returns the messages.
+        private List<string> Grab(string frames, bool toMemory, int format, Action<Form> viewer = null)
         {
-            List<string> messages = new List<string>();
             Get<RadioButton>(frames).Checked = true;
             Get<RadioButton>(toMemory ? "radioButtonMemory" : "radioButtonFiles").Checked = true;
-            Get<TextBox>("textBoxPath").Text = Frames;
             Get<TextBox>("textBoxFilenamePrefix").Text = "frame";
             Get<ComboBox>("comboBoxGraphicFormats").SelectedIndex = format;
-            Action<Form> box = f => messages.Add(Message(f));
-            Forms.ClickWithModals(m_form, Get<Button>("buttonGrabFrame"), new[] { box }.Concat(viewer).ToArray());
+            List<string> messages = new List<string>();
+            bool shown = false;
+            Exception error = null;
+            using (Forms.CloseMessageBoxes(messages))
+            using (System.Windows.Forms.Timer viewerCloser = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                viewerCloser.Tick += delegate
+                {
+                    FormFramesViewer open = Application.OpenForms.OfType<FormFramesViewer>().FirstOrDefault(f => f.Visible);
+                    if (open == null) return;
+                    shown = true;
+                    try { viewer?.Invoke(open); } catch (Exception e) { error = error ?? e; }
+                    open.Close();
+                };
+                viewerCloser.Start();
+                Get<Button>("buttonGrabFrame").PerformClick();
+            }
+            if (error != null) throw new Exception("In the viewer: " + error.Message, error);
+            Assert.Equal(viewer != null, shown);
             return messages;
         }
 
@@ -265,10 +282,8 @@ namespace VideoFrameGrabber.Tests
         public void TiffMultipageGivesOneFileAndNoViewer()
         {
             LoadVideo();
-            bool viewerShown = false;
-            List<string> messages = Grab("radioButtonFramesNum", false, 5, viewer => viewerShown = true);
+            List<string> messages = Grab("radioButtonFramesNum", false, 5);
             Assert.Equal(new[] { "Grabbing completed. Cannot display results TIFF multipage format" }, messages);
-            Assert.False(viewerShown);
             using (Image image = Image.FromFile(Frames + "frame.tif"))
             {
                 Assert.Equal(20, image.GetFrameCount(FrameDimension.Page));
@@ -279,11 +294,8 @@ namespace VideoFrameGrabber.Tests
         public void GrabbingIntoAMissingFolderFails()
         {
             LoadVideo();
-            Get<RadioButton>("radioButtonCurrentFrame").Checked = true;
             Get<TextBox>("textBoxPath").Text = "C:\\";
-            List<string> messages = new List<string>();
-            Forms.ClickWithModals(m_form, Get<Button>("buttonGrabFrame"), f => messages.Add(Message(f)), f => messages.Add(Message(f)));
-            Assert.Equal(new[] { "Grabbing failed with error code -170" }, messages);
+            Assert.Equal(new[] { "Grabbing failed with error code -170" }, Grab("radioButtonCurrentFrame", false, 0));
         }
 
         [Fact]
