@@ -304,6 +304,9 @@ namespace AudioDjStudioApi
 
     public enum enumFramesSet
     {
+        FRAMES_SET_NONE = 0,
+        FRAMES_SET_BITMAPS = 1,
+        FRAMES_SET_FILES = 2
     }
 
     public enum enumGetFileInfoCommand
@@ -343,7 +346,8 @@ namespace AudioDjStudioApi
 
     public enum enumGraphicBarOrientations
     {
-        enum_gb_orientation_vBottomUp = 2
+        enum_gb_orientation_vBottomUp = 2,
+        GRAPHIC_BAR_ORIENTATION_VERTICAL_FROM_TOP_TO_BOTTOM = 1400
     }
 
     public enum enumGraphicBarShapes
@@ -694,6 +698,8 @@ namespace AudioDjStudioApi
 
     public enum enumVideoGrabberStopTypes
     {
+        VIDEO_GRABBER_STOP_POSITION = 0,
+        VIDEO_GRABBER_STOP_FRAMES = 1
     }
 
     public enum enumVideoImageAdjustProps
