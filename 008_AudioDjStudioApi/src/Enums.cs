@@ -425,6 +425,8 @@ namespace AudioDjStudioApi
 
     public enum enumOSDAutoMoveDirection
     {
+        OSD_AUTOMOVE_NONE = 1500,
+        OSD_AUTOMOVE_RIGHT = 1501
     }
 
     public enum enumOggEncodeModes
@@ -514,6 +516,15 @@ namespace AudioDjStudioApi
 
     public enum enumRectAlignment
     {
+        RECTALIGN_LEFT_TOP = 1500,
+        RECTALIGN_CENTER_TOP = 1501,
+        RECTALIGN_RIGHT_TOP = 1502,
+        RECTALIGN_LEFT_MIDDLE = 1503,
+        RECTALIGN_CENTER_MIDDLE = 1504,
+        RECTALIGN_RIGHT_MIDDLE = 1505,
+        RECTALIGN_LEFT_BOTTOM = 1506,
+        RECTALIGN_CENTER_BOTTOM = 1507,
+        RECTALIGN_RIGHT_BOTTOM = 1508
     }
 
     public enum enumSapiVoiceAttributes
@@ -591,6 +602,9 @@ namespace AudioDjStudioApi
 
     public enum enumTextAlignment
     {
+        TEXTALIGN_LEFT = 1500,
+        TEXTALIGN_CENTER = 1501,
+        TEXTALIGN_RIGHT = 1502
     }
 
     public enum enumTrackerCursorModes

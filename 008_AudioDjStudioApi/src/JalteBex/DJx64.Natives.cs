@@ -1757,5 +1757,149 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVuMeterKeepCountOfVolume(short nPlayer, bool bKeepCountOfVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerBackgroundColorSet(int nMixerID, int colorBackground);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorBackground);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerDestroy(int nMixerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerGetHWND(int nMixerID, ref IntPtr hWnd);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerMove(int nMixerID, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDBackgroundBitmapSet(int nMixerID, IntPtr hBitmap, bool bKeepAspectRatio);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDBackgroundPictureFileSet(int nMixerID, string strPathname, bool bKeepAspectRatio);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDEnable(int nMixerID, bool bEnable, bool bZoomContentsOnResize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDIsEnabled(int nMixerID, ref bool bEnabled);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemAlphaGet(int nMixerID, int nItemID, ref short nAlpha);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemAlphaSet(int nMixerID, int nItemID, short nAlpha);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemBitmapAdd(int nMixerID, IntPtr hBitmap, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemBitmapChange(int nMixerID, int nItemID, IntPtr hBitmap);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemBitmapGet(int nMixerID, int nItemID, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemChangeAlignment(int nMixerID, int nItemID, short nAlignment);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemIsOnVisibleArea(int nMixerID, int nItemID, ref bool bIsVisible);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemMove(int nMixerID, int nItemID, float fLeftPos, float fTopPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemMovementSet(int nMixerID, int nItemID, short nDirection, short nSpeedInPixPerSec);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemNormalizedRectGet(int nMixerID, int nItemID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemOutlineTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemOutlineTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemPictureFileAdd(int nMixerID, string strPathname, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemPictureFileChange(int nMixerID, int nItemID, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemPictureMemoryAdd(int nMixerID, IntPtr pBuffer, int nBufferLength, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemPictureMemoryChange(int nMixerID, int nItemID, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemRectangleAdd(int nMixerID, float fLeftPos, float fTopPos, float fWidth, float fHeight, short nAlpha, int nZOrder, bool bShow, int color);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemRectangleChange(int nMixerID, int nItemID, float fLeftPos, float fTopPos, float fWidth, float fHeight, int color);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemRemove(int nMixerID, int nItemID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemScrollByPixels(int nMixerID, int nItemID, int xOffset, int yOffset);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemShow(int nMixerID, int nItemID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemZOrderGet(int nMixerID, int nItemID, ref int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemZOrderSet(int nMixerID, int nItemID, int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDKeyColorGet(int nMixerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDKeyColorSet(int nMixerID, int colorKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDNormalizedRectGet(int nMixerID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDNormalizedRectSet(int nMixerID, float fLeft, float fTop, float fRight, float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerAlphaGet(int nMixerID, short nPlayer, ref int nAlpha);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerAlphaSet(int nMixerID, short nPlayer, int nAlpha);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerNormalizedRectGet(int nMixerID, short nPlayer, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerNormalizedRectSet(int nMixerID, short nPlayer, float fLeft, float fTop, float fRight, float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerNormalizedRectSetIdeal(int nMixerID, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerZOrderGet(int nMixerID, short nPlayer, ref int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerZOrderSet(int nMixerID, short nPlayer, int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerReset(int nMixerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerScreenshotSaveToFile(int nMixerID, string strPathname, short nFormat, int nFormatParameter);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerShow(int nMixerID, bool bShow);
     }
 }

@@ -2433,5 +2433,197 @@ namespace JalteBex
         {
             return djVuMeterKeepCountOfVolume(nPlayer, bKeepCountOfVolume);
         }
+        public short VideoMixerBackgroundColorSet(int nMixerID, int colorBackground)
+        {
+            return djVideoMixerBackgroundColorSet(nMixerID, colorBackground);
+        }
+        public int VideoMixerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorBackground)
+        {
+            return djVideoMixerCreate(hWndParent, nLeft, nTop, nWidth, nHeight, colorBackground);
+        }
+        public short VideoMixerDestroy(int nMixerID)
+        {
+            return djVideoMixerDestroy(nMixerID);
+        }
+        public short VideoMixerGetHWND(int nMixerID, ref IntPtr hWnd)
+        {
+            return djVideoMixerGetHWND(nMixerID, ref hWnd);
+        }
+        public short VideoMixerMove(int nMixerID, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djVideoMixerMove(nMixerID, nLeft, nTop, nWidth, nHeight);
+        }
+        public short VideoMixerOSDBackgroundBitmapSet(int nMixerID, IntPtr hBitmap, bool bKeepAspectRatio)
+        {
+            return djVideoMixerOSDBackgroundBitmapSet(nMixerID, hBitmap, bKeepAspectRatio);
+        }
+        public short VideoMixerOSDBackgroundPictureFileSet(int nMixerID, string strPathname, bool bKeepAspectRatio)
+        {
+            return djVideoMixerOSDBackgroundPictureFileSet(nMixerID, strPathname, bKeepAspectRatio);
+        }
+        public short VideoMixerOSDEnable(int nMixerID, bool bEnable, bool bZoomContentsOnResize)
+        {
+            return djVideoMixerOSDEnable(nMixerID, bEnable, bZoomContentsOnResize);
+        }
+        public short VideoMixerOSDIsEnabled(int nMixerID, ref bool bEnabled)
+        {
+            return djVideoMixerOSDIsEnabled(nMixerID, ref bEnabled);
+        }
+        public short VideoMixerOSDItemAlphaGet(int nMixerID, int nItemID, ref short nAlpha)
+        {
+            return djVideoMixerOSDItemAlphaGet(nMixerID, nItemID, ref nAlpha);
+        }
+        public short VideoMixerOSDItemAlphaSet(int nMixerID, int nItemID, short nAlpha)
+        {
+            return djVideoMixerOSDItemAlphaSet(nMixerID, nItemID, nAlpha);
+        }
+        public int VideoMixerOSDItemBitmapAdd(int nMixerID, IntPtr hBitmap, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow)
+        {
+            return djVideoMixerOSDItemBitmapAdd(nMixerID, hBitmap, fLeftPos, fTopPos, nAlpha, nZOrder, bShow);
+        }
+        public short VideoMixerOSDItemBitmapChange(int nMixerID, int nItemID, IntPtr hBitmap)
+        {
+            return djVideoMixerOSDItemBitmapChange(nMixerID, nItemID, hBitmap);
+        }
+        public short VideoMixerOSDItemBitmapGet(int nMixerID, int nItemID, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight)
+        {
+            return djVideoMixerOSDItemBitmapGet(nMixerID, nItemID, ref hBitmap, ref nOriginalWidth, ref nOriginalHeight, nResizeWidth, nResizeHeight);
+        }
+        public short VideoMixerOSDItemChangeAlignment(int nMixerID, int nItemID, short nAlignment)
+        {
+            return djVideoMixerOSDItemChangeAlignment(nMixerID, nItemID, nAlignment);
+        }
+        public short VideoMixerOSDItemIsOnVisibleArea(int nMixerID, int nItemID, ref bool bIsVisible)
+        {
+            return djVideoMixerOSDItemIsOnVisibleArea(nMixerID, nItemID, ref bIsVisible);
+        }
+        public short VideoMixerOSDItemMove(int nMixerID, int nItemID, float fLeftPos, float fTopPos)
+        {
+            return djVideoMixerOSDItemMove(nMixerID, nItemID, fLeftPos, fTopPos);
+        }
+        public short VideoMixerOSDItemMovementSet(int nMixerID, int nItemID, short nDirection, short nSpeedInPixPerSec)
+        {
+            return djVideoMixerOSDItemMovementSet(nMixerID, nItemID, nDirection, nSpeedInPixPerSec);
+        }
+        public short VideoMixerOSDItemNormalizedRectGet(int nMixerID, int nItemID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom)
+        {
+            return djVideoMixerOSDItemNormalizedRectGet(nMixerID, nItemID, ref fLeft, ref fTop, ref fRight, ref fBottom);
+        }
+        public int VideoMixerOSDItemOutlineTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth)
+        {
+            return djVideoMixerOSDItemOutlineTextAdd(nMixerID, strText, fLeftPos, fTopPos, nAlpha, nZOrder, bShow, ref logFont, strFacename, colorText, colorOutline, nAlignment, nOutlineWidth);
+        }
+        public short VideoMixerOSDItemOutlineTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth)
+        {
+            return djVideoMixerOSDItemOutlineTextChange(nMixerID, nItemID, strText, ref logFont, strFacename, colorText, colorOutline, nAlignment, nOutlineWidth);
+        }
+        public int VideoMixerOSDItemPictureFileAdd(int nMixerID, string strPathname, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow)
+        {
+            return djVideoMixerOSDItemPictureFileAdd(nMixerID, strPathname, fLeftPos, fTopPos, nAlpha, nZOrder, bShow);
+        }
+        public short VideoMixerOSDItemPictureFileChange(int nMixerID, int nItemID, string strPathname)
+        {
+            return djVideoMixerOSDItemPictureFileChange(nMixerID, nItemID, strPathname);
+        }
+        public int VideoMixerOSDItemPictureMemoryAdd(int nMixerID, IntPtr pBuffer, int nBufferLength, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow)
+        {
+            return djVideoMixerOSDItemPictureMemoryAdd(nMixerID, pBuffer, nBufferLength, fLeftPos, fTopPos, nAlpha, nZOrder, bShow);
+        }
+        public short VideoMixerOSDItemPictureMemoryChange(int nMixerID, int nItemID, IntPtr pBuffer, int nBufferLength)
+        {
+            return djVideoMixerOSDItemPictureMemoryChange(nMixerID, nItemID, pBuffer, nBufferLength);
+        }
+        public int VideoMixerOSDItemRectangleAdd(int nMixerID, float fLeftPos, float fTopPos, float fWidth, float fHeight, short nAlpha, int nZOrder, bool bShow, int color)
+        {
+            return djVideoMixerOSDItemRectangleAdd(nMixerID, fLeftPos, fTopPos, fWidth, fHeight, nAlpha, nZOrder, bShow, color);
+        }
+        public short VideoMixerOSDItemRectangleChange(int nMixerID, int nItemID, float fLeftPos, float fTopPos, float fWidth, float fHeight, int color)
+        {
+            return djVideoMixerOSDItemRectangleChange(nMixerID, nItemID, fLeftPos, fTopPos, fWidth, fHeight, color);
+        }
+        public short VideoMixerOSDItemRemove(int nMixerID, int nItemID)
+        {
+            return djVideoMixerOSDItemRemove(nMixerID, nItemID);
+        }
+        public short VideoMixerOSDItemScrollByPixels(int nMixerID, int nItemID, int xOffset, int yOffset)
+        {
+            return djVideoMixerOSDItemScrollByPixels(nMixerID, nItemID, xOffset, yOffset);
+        }
+        public short VideoMixerOSDItemShow(int nMixerID, int nItemID, bool bShow)
+        {
+            return djVideoMixerOSDItemShow(nMixerID, nItemID, bShow);
+        }
+        public int VideoMixerOSDItemTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment)
+        {
+            return djVideoMixerOSDItemTextAdd(nMixerID, strText, fLeftPos, fTopPos, nAlpha, nZOrder, bShow, ref logFont, strFacename, color, nAlignment);
+        }
+        public short VideoMixerOSDItemTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment)
+        {
+            return djVideoMixerOSDItemTextChange(nMixerID, nItemID, strText, ref logFont, strFacename, color, nAlignment);
+        }
+        public short VideoMixerOSDItemZOrderGet(int nMixerID, int nItemID, ref int nZOrder)
+        {
+            return djVideoMixerOSDItemZOrderGet(nMixerID, nItemID, ref nZOrder);
+        }
+        public short VideoMixerOSDItemZOrderSet(int nMixerID, int nItemID, int nZOrder)
+        {
+            return djVideoMixerOSDItemZOrderSet(nMixerID, nItemID, nZOrder);
+        }
+        public int VideoMixerOSDKeyColorGet(int nMixerID)
+        {
+            return djVideoMixerOSDKeyColorGet(nMixerID);
+        }
+        public short VideoMixerOSDKeyColorSet(int nMixerID, int colorKey)
+        {
+            return djVideoMixerOSDKeyColorSet(nMixerID, colorKey);
+        }
+        public short VideoMixerOSDNormalizedRectGet(int nMixerID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom)
+        {
+            return djVideoMixerOSDNormalizedRectGet(nMixerID, ref fLeft, ref fTop, ref fRight, ref fBottom);
+        }
+        public short VideoMixerOSDNormalizedRectSet(int nMixerID, float fLeft, float fTop, float fRight, float fBottom)
+        {
+            return djVideoMixerOSDNormalizedRectSet(nMixerID, fLeft, fTop, fRight, fBottom);
+        }
+        public short VideoMixerPlayerAlphaGet(int nMixerID, short nPlayer, ref int nAlpha)
+        {
+            return djVideoMixerPlayerAlphaGet(nMixerID, nPlayer, ref nAlpha);
+        }
+        public short VideoMixerPlayerAlphaSet(int nMixerID, short nPlayer, int nAlpha)
+        {
+            return djVideoMixerPlayerAlphaSet(nMixerID, nPlayer, nAlpha);
+        }
+        public short VideoMixerPlayerNormalizedRectGet(int nMixerID, short nPlayer, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom)
+        {
+            return djVideoMixerPlayerNormalizedRectGet(nMixerID, nPlayer, ref fLeft, ref fTop, ref fRight, ref fBottom);
+        }
+        public short VideoMixerPlayerNormalizedRectSet(int nMixerID, short nPlayer, float fLeft, float fTop, float fRight, float fBottom)
+        {
+            return djVideoMixerPlayerNormalizedRectSet(nMixerID, nPlayer, fLeft, fTop, fRight, fBottom);
+        }
+        public short VideoMixerPlayerNormalizedRectSetIdeal(int nMixerID, short nPlayer)
+        {
+            return djVideoMixerPlayerNormalizedRectSetIdeal(nMixerID, nPlayer);
+        }
+        public short VideoMixerPlayerZOrderGet(int nMixerID, short nPlayer, ref int nZOrder)
+        {
+            return djVideoMixerPlayerZOrderGet(nMixerID, nPlayer, ref nZOrder);
+        }
+        public short VideoMixerPlayerZOrderSet(int nMixerID, short nPlayer, int nZOrder)
+        {
+            return djVideoMixerPlayerZOrderSet(nMixerID, nPlayer, nZOrder);
+        }
+        public short VideoMixerReset(int nMixerID)
+        {
+            return djVideoMixerReset(nMixerID);
+        }
+        public short VideoMixerScreenshotSaveToFile(int nMixerID, string strPathname, short nFormat, int nFormatParameter)
+        {
+            return djVideoMixerScreenshotSaveToFile(nMixerID, strPathname, nFormat, nFormatParameter);
+        }
+        public short VideoMixerShow(int nMixerID, bool bShow)
+        {
+            return djVideoMixerShow(nMixerID, bShow);
+        }
     }
 }

@@ -2327,6 +2327,198 @@ namespace JalteBex
         {
             return djVuMeterKeepCountOfVolume(nPlayer, bKeepCountOfVolume);
         }
+        public short VideoMixerBackgroundColorSet(int nMixerID, int colorBackground)
+        {
+            return djVideoMixerBackgroundColorSet(nMixerID, colorBackground);
+        }
+        public int VideoMixerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorBackground)
+        {
+            return djVideoMixerCreate(hWndParent, nLeft, nTop, nWidth, nHeight, colorBackground);
+        }
+        public short VideoMixerDestroy(int nMixerID)
+        {
+            return djVideoMixerDestroy(nMixerID);
+        }
+        public short VideoMixerGetHWND(int nMixerID, ref IntPtr hWnd)
+        {
+            return djVideoMixerGetHWND(nMixerID, ref hWnd);
+        }
+        public short VideoMixerMove(int nMixerID, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djVideoMixerMove(nMixerID, nLeft, nTop, nWidth, nHeight);
+        }
+        public short VideoMixerOSDBackgroundBitmapSet(int nMixerID, IntPtr hBitmap, bool bKeepAspectRatio)
+        {
+            return djVideoMixerOSDBackgroundBitmapSet(nMixerID, hBitmap, bKeepAspectRatio);
+        }
+        public short VideoMixerOSDBackgroundPictureFileSet(int nMixerID, string strPathname, bool bKeepAspectRatio)
+        {
+            return djVideoMixerOSDBackgroundPictureFileSet(nMixerID, strPathname, bKeepAspectRatio);
+        }
+        public short VideoMixerOSDEnable(int nMixerID, bool bEnable, bool bZoomContentsOnResize)
+        {
+            return djVideoMixerOSDEnable(nMixerID, bEnable, bZoomContentsOnResize);
+        }
+        public short VideoMixerOSDIsEnabled(int nMixerID, ref bool bEnabled)
+        {
+            return djVideoMixerOSDIsEnabled(nMixerID, ref bEnabled);
+        }
+        public short VideoMixerOSDItemAlphaGet(int nMixerID, int nItemID, ref short nAlpha)
+        {
+            return djVideoMixerOSDItemAlphaGet(nMixerID, nItemID, ref nAlpha);
+        }
+        public short VideoMixerOSDItemAlphaSet(int nMixerID, int nItemID, short nAlpha)
+        {
+            return djVideoMixerOSDItemAlphaSet(nMixerID, nItemID, nAlpha);
+        }
+        public int VideoMixerOSDItemBitmapAdd(int nMixerID, IntPtr hBitmap, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow)
+        {
+            return djVideoMixerOSDItemBitmapAdd(nMixerID, hBitmap, fLeftPos, fTopPos, nAlpha, nZOrder, bShow);
+        }
+        public short VideoMixerOSDItemBitmapChange(int nMixerID, int nItemID, IntPtr hBitmap)
+        {
+            return djVideoMixerOSDItemBitmapChange(nMixerID, nItemID, hBitmap);
+        }
+        public short VideoMixerOSDItemBitmapGet(int nMixerID, int nItemID, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight)
+        {
+            return djVideoMixerOSDItemBitmapGet(nMixerID, nItemID, ref hBitmap, ref nOriginalWidth, ref nOriginalHeight, nResizeWidth, nResizeHeight);
+        }
+        public short VideoMixerOSDItemChangeAlignment(int nMixerID, int nItemID, short nAlignment)
+        {
+            return djVideoMixerOSDItemChangeAlignment(nMixerID, nItemID, nAlignment);
+        }
+        public short VideoMixerOSDItemIsOnVisibleArea(int nMixerID, int nItemID, ref bool bIsVisible)
+        {
+            return djVideoMixerOSDItemIsOnVisibleArea(nMixerID, nItemID, ref bIsVisible);
+        }
+        public short VideoMixerOSDItemMove(int nMixerID, int nItemID, float fLeftPos, float fTopPos)
+        {
+            return djVideoMixerOSDItemMove(nMixerID, nItemID, fLeftPos, fTopPos);
+        }
+        public short VideoMixerOSDItemMovementSet(int nMixerID, int nItemID, short nDirection, short nSpeedInPixPerSec)
+        {
+            return djVideoMixerOSDItemMovementSet(nMixerID, nItemID, nDirection, nSpeedInPixPerSec);
+        }
+        public short VideoMixerOSDItemNormalizedRectGet(int nMixerID, int nItemID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom)
+        {
+            return djVideoMixerOSDItemNormalizedRectGet(nMixerID, nItemID, ref fLeft, ref fTop, ref fRight, ref fBottom);
+        }
+        public int VideoMixerOSDItemOutlineTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth)
+        {
+            return djVideoMixerOSDItemOutlineTextAdd(nMixerID, strText, fLeftPos, fTopPos, nAlpha, nZOrder, bShow, ref logFont, strFacename, colorText, colorOutline, nAlignment, nOutlineWidth);
+        }
+        public short VideoMixerOSDItemOutlineTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth)
+        {
+            return djVideoMixerOSDItemOutlineTextChange(nMixerID, nItemID, strText, ref logFont, strFacename, colorText, colorOutline, nAlignment, nOutlineWidth);
+        }
+        public int VideoMixerOSDItemPictureFileAdd(int nMixerID, string strPathname, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow)
+        {
+            return djVideoMixerOSDItemPictureFileAdd(nMixerID, strPathname, fLeftPos, fTopPos, nAlpha, nZOrder, bShow);
+        }
+        public short VideoMixerOSDItemPictureFileChange(int nMixerID, int nItemID, string strPathname)
+        {
+            return djVideoMixerOSDItemPictureFileChange(nMixerID, nItemID, strPathname);
+        }
+        public int VideoMixerOSDItemPictureMemoryAdd(int nMixerID, IntPtr pBuffer, int nBufferLength, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow)
+        {
+            return djVideoMixerOSDItemPictureMemoryAdd(nMixerID, pBuffer, nBufferLength, fLeftPos, fTopPos, nAlpha, nZOrder, bShow);
+        }
+        public short VideoMixerOSDItemPictureMemoryChange(int nMixerID, int nItemID, IntPtr pBuffer, int nBufferLength)
+        {
+            return djVideoMixerOSDItemPictureMemoryChange(nMixerID, nItemID, pBuffer, nBufferLength);
+        }
+        public int VideoMixerOSDItemRectangleAdd(int nMixerID, float fLeftPos, float fTopPos, float fWidth, float fHeight, short nAlpha, int nZOrder, bool bShow, int color)
+        {
+            return djVideoMixerOSDItemRectangleAdd(nMixerID, fLeftPos, fTopPos, fWidth, fHeight, nAlpha, nZOrder, bShow, color);
+        }
+        public short VideoMixerOSDItemRectangleChange(int nMixerID, int nItemID, float fLeftPos, float fTopPos, float fWidth, float fHeight, int color)
+        {
+            return djVideoMixerOSDItemRectangleChange(nMixerID, nItemID, fLeftPos, fTopPos, fWidth, fHeight, color);
+        }
+        public short VideoMixerOSDItemRemove(int nMixerID, int nItemID)
+        {
+            return djVideoMixerOSDItemRemove(nMixerID, nItemID);
+        }
+        public short VideoMixerOSDItemScrollByPixels(int nMixerID, int nItemID, int xOffset, int yOffset)
+        {
+            return djVideoMixerOSDItemScrollByPixels(nMixerID, nItemID, xOffset, yOffset);
+        }
+        public short VideoMixerOSDItemShow(int nMixerID, int nItemID, bool bShow)
+        {
+            return djVideoMixerOSDItemShow(nMixerID, nItemID, bShow);
+        }
+        public int VideoMixerOSDItemTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment)
+        {
+            return djVideoMixerOSDItemTextAdd(nMixerID, strText, fLeftPos, fTopPos, nAlpha, nZOrder, bShow, ref logFont, strFacename, color, nAlignment);
+        }
+        public short VideoMixerOSDItemTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment)
+        {
+            return djVideoMixerOSDItemTextChange(nMixerID, nItemID, strText, ref logFont, strFacename, color, nAlignment);
+        }
+        public short VideoMixerOSDItemZOrderGet(int nMixerID, int nItemID, ref int nZOrder)
+        {
+            return djVideoMixerOSDItemZOrderGet(nMixerID, nItemID, ref nZOrder);
+        }
+        public short VideoMixerOSDItemZOrderSet(int nMixerID, int nItemID, int nZOrder)
+        {
+            return djVideoMixerOSDItemZOrderSet(nMixerID, nItemID, nZOrder);
+        }
+        public int VideoMixerOSDKeyColorGet(int nMixerID)
+        {
+            return djVideoMixerOSDKeyColorGet(nMixerID);
+        }
+        public short VideoMixerOSDKeyColorSet(int nMixerID, int colorKey)
+        {
+            return djVideoMixerOSDKeyColorSet(nMixerID, colorKey);
+        }
+        public short VideoMixerOSDNormalizedRectGet(int nMixerID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom)
+        {
+            return djVideoMixerOSDNormalizedRectGet(nMixerID, ref fLeft, ref fTop, ref fRight, ref fBottom);
+        }
+        public short VideoMixerOSDNormalizedRectSet(int nMixerID, float fLeft, float fTop, float fRight, float fBottom)
+        {
+            return djVideoMixerOSDNormalizedRectSet(nMixerID, fLeft, fTop, fRight, fBottom);
+        }
+        public short VideoMixerPlayerAlphaGet(int nMixerID, short nPlayer, ref int nAlpha)
+        {
+            return djVideoMixerPlayerAlphaGet(nMixerID, nPlayer, ref nAlpha);
+        }
+        public short VideoMixerPlayerAlphaSet(int nMixerID, short nPlayer, int nAlpha)
+        {
+            return djVideoMixerPlayerAlphaSet(nMixerID, nPlayer, nAlpha);
+        }
+        public short VideoMixerPlayerNormalizedRectGet(int nMixerID, short nPlayer, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom)
+        {
+            return djVideoMixerPlayerNormalizedRectGet(nMixerID, nPlayer, ref fLeft, ref fTop, ref fRight, ref fBottom);
+        }
+        public short VideoMixerPlayerNormalizedRectSet(int nMixerID, short nPlayer, float fLeft, float fTop, float fRight, float fBottom)
+        {
+            return djVideoMixerPlayerNormalizedRectSet(nMixerID, nPlayer, fLeft, fTop, fRight, fBottom);
+        }
+        public short VideoMixerPlayerNormalizedRectSetIdeal(int nMixerID, short nPlayer)
+        {
+            return djVideoMixerPlayerNormalizedRectSetIdeal(nMixerID, nPlayer);
+        }
+        public short VideoMixerPlayerZOrderGet(int nMixerID, short nPlayer, ref int nZOrder)
+        {
+            return djVideoMixerPlayerZOrderGet(nMixerID, nPlayer, ref nZOrder);
+        }
+        public short VideoMixerPlayerZOrderSet(int nMixerID, short nPlayer, int nZOrder)
+        {
+            return djVideoMixerPlayerZOrderSet(nMixerID, nPlayer, nZOrder);
+        }
+        public short VideoMixerReset(int nMixerID)
+        {
+            return djVideoMixerReset(nMixerID);
+        }
+        public short VideoMixerScreenshotSaveToFile(int nMixerID, string strPathname, short nFormat, int nFormatParameter)
+        {
+            return djVideoMixerScreenshotSaveToFile(nMixerID, strPathname, nFormat, nFormatParameter);
+        }
+        public short VideoMixerShow(int nMixerID, bool bShow)
+        {
+            return djVideoMixerShow(nMixerID, bShow);
+        }
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djTrackBoardVerticalLineSetParams(short nPlayer, int nUniqueId, ref WANALYZER_VERTICAL_LINE_DLL pSettings);
@@ -4078,5 +4270,149 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVuMeterKeepCountOfVolume(short nPlayer, bool bKeepCountOfVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerBackgroundColorSet(int nMixerID, int colorBackground);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorBackground);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerDestroy(int nMixerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerGetHWND(int nMixerID, ref IntPtr hWnd);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerMove(int nMixerID, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDBackgroundBitmapSet(int nMixerID, IntPtr hBitmap, bool bKeepAspectRatio);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDBackgroundPictureFileSet(int nMixerID, string strPathname, bool bKeepAspectRatio);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDEnable(int nMixerID, bool bEnable, bool bZoomContentsOnResize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDIsEnabled(int nMixerID, ref bool bEnabled);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemAlphaGet(int nMixerID, int nItemID, ref short nAlpha);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemAlphaSet(int nMixerID, int nItemID, short nAlpha);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemBitmapAdd(int nMixerID, IntPtr hBitmap, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemBitmapChange(int nMixerID, int nItemID, IntPtr hBitmap);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemBitmapGet(int nMixerID, int nItemID, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemChangeAlignment(int nMixerID, int nItemID, short nAlignment);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemIsOnVisibleArea(int nMixerID, int nItemID, ref bool bIsVisible);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemMove(int nMixerID, int nItemID, float fLeftPos, float fTopPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemMovementSet(int nMixerID, int nItemID, short nDirection, short nSpeedInPixPerSec);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemNormalizedRectGet(int nMixerID, int nItemID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemOutlineTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemOutlineTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemPictureFileAdd(int nMixerID, string strPathname, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemPictureFileChange(int nMixerID, int nItemID, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemPictureMemoryAdd(int nMixerID, IntPtr pBuffer, int nBufferLength, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemPictureMemoryChange(int nMixerID, int nItemID, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemRectangleAdd(int nMixerID, float fLeftPos, float fTopPos, float fWidth, float fHeight, short nAlpha, int nZOrder, bool bShow, int color);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemRectangleChange(int nMixerID, int nItemID, float fLeftPos, float fTopPos, float fWidth, float fHeight, int color);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemRemove(int nMixerID, int nItemID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemScrollByPixels(int nMixerID, int nItemID, int xOffset, int yOffset);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemShow(int nMixerID, int nItemID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemZOrderGet(int nMixerID, int nItemID, ref int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemZOrderSet(int nMixerID, int nItemID, int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDKeyColorGet(int nMixerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDKeyColorSet(int nMixerID, int colorKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDNormalizedRectGet(int nMixerID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDNormalizedRectSet(int nMixerID, float fLeft, float fTop, float fRight, float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerAlphaGet(int nMixerID, short nPlayer, ref int nAlpha);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerAlphaSet(int nMixerID, short nPlayer, int nAlpha);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerNormalizedRectGet(int nMixerID, short nPlayer, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerNormalizedRectSet(int nMixerID, short nPlayer, float fLeft, float fTop, float fRight, float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerNormalizedRectSetIdeal(int nMixerID, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerZOrderGet(int nMixerID, short nPlayer, ref int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerZOrderSet(int nMixerID, short nPlayer, int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerReset(int nMixerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerScreenshotSaveToFile(int nMixerID, string strPathname, short nFormat, int nFormatParameter);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerShow(int nMixerID, bool bShow);
     }
 }
