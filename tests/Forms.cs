@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -40,6 +41,46 @@ namespace AudioDjStudioApi.Tests
             };
             boxCloser.Start();
             return boxCloser;
+        }
+
+        // The control and all the controls inside it.
+        internal static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        // Clicks the button and runs acts[i] on the i-th window it opens modally; a window that an
+        // act leaves open is closed. Returns the number of windows handled.
+        internal static int ClickWithModals(Button button, params Action<Form>[] acts)
+        {
+            List<Form> handled = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+            int before = handled.Count;
+            Exception error = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !handled.Contains(f));
+                if (modal == null || handled.Count - before == acts.Length) return;
+                handled.Add(modal);
+                try { acts[handled.Count - before - 1](modal); } catch (Exception e) { error = error ?? e; }
+                if (modal.Visible) modal.Close();
+            };
+            timer.Start();
+            button.PerformClick();
+            timer.Dispose();
+            if (error != null) throw new Exception("In a modal window: " + error.Message, error);
+            return handled.Count - before;
+        }
+
+        // Types the path into an open-file dialog and opens it, once the dialog has listed its
+        // folder: closing Mono's dialog while it still makes the thumbnails of a folder's pictures
+        // deadlocks, so a dialog that lists pictures needs a longer wait.
+        internal static void ChooseFile(Form dialog, string path, int waitMs = 300)
+        {
+            Pump(() => false, waitMs);
+            All(dialog).OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
         }
     }
 }

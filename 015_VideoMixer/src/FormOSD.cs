@@ -1007,7 +1007,7 @@ namespace VideoMixer
                     m_TextUniqueId,textBox1.Text,m_logfontText,m_strFacename,m_colorText,Color.Black,m_nTextAlignment,2);
 				// This is the only text update whose result is checked. A failure leaves the new
 				// font in the fields but not on the overlay.
-				if (nRetval != enumErrorCodes.ERROR_CODE_SUCCESS)
+				if (nRetval != enumErrorCodes.ERR_NOERROR)
 					MessageBox.Show("Cannot change font due to error " + nRetval.ToString());
 			}
 		}

@@ -78,7 +78,5 @@ char   *w_to_utf8(const wchar16 *s);          /* malloc'd */
 int     utf8_to_w(const char *s, wchar16 *buf, int len);
 int     wav_read_header(const char *path, player_t *p);
 void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len);
-/* mixer.c: a player attached to (bAttach 1) or detached from a video mixer */
-int16_t mixer_attach_player(int nMixerID, int nPlayer, int bAttach);
 
 #endif

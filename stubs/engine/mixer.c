@@ -137,8 +137,8 @@ int16_t djVideoMixerMove(int id, int nLeft, int nTop, int nWidth, int nHeight)
     MIXER_CALL(id, m->left = nLeft; m->top = nTop; m->width = nWidth; m->height = nHeight)
 }
 
-/* Called by the video player's attach and detach. */
-int16_t mixer_attach_player(int id, int nPlayer, int bAttach)
+/* The video player's attach and detach (VideoPlayer.AttachToVideoMixer, DetachFromVideoMixer). */
+static int16_t attach_player(int id, int nPlayer, int bAttach)
 {
     MIXER_CALL(id,
         if (!valid_player(nPlayer)) r = ERR_INDEX_ARGUMENT;
@@ -150,6 +150,9 @@ int16_t mixer_attach_player(int id, int nPlayer, int bAttach)
             m->player_zorder[nPlayer] = 0;
         })
 }
+
+int16_t djVideoAttachToVideoMixer(int16_t nPlayer, int id) { return attach_player(id, nPlayer, 1); }
+int16_t djVideoDetachFromVideoMixer(int16_t nPlayer, int id) { return attach_player(id, nPlayer, 0); }
 
 int16_t djVideoMixerPlayerAlphaGet(int id, int16_t nPlayer, int *nAlpha) { PLAYER_CALL(id, nPlayer, *nAlpha = m->player_alpha[nPlayer]) }
 int16_t djVideoMixerPlayerZOrderGet(int id, int16_t nPlayer, int *nZOrder) { PLAYER_CALL(id, nPlayer, *nZOrder = m->player_zorder[nPlayer]) }
@@ -172,15 +175,14 @@ int16_t djVideoMixerPlayerNormalizedRectSet(int id, int16_t nPlayer, float l, fl
         else m->player_rect[nPlayer] = (nrect_t){ l, t, rt, b })
 }
 
-/* The video's own size, from the video player's part of the stand-in; 0 while it has none. */
-int video_native_size(int nPlayer, int *w, int *h) __attribute__((weak));
+int16_t djVideoGetNativeSize(int16_t nPlayer, int32_t *nWidth, int32_t *nHeight);   /* video.c */
 
 /* The largest rectangle of the video's aspect ratio, centred in the mixer; the whole mixer when
    the video's size is not known. */
 int16_t djVideoMixerPlayerNormalizedRectSetIdeal(int id, int16_t nPlayer)
 {
     int w = 0, h = 0;
-    if (video_native_size && valid_player(nPlayer)) video_native_size(nPlayer, &w, &h);
+    djVideoGetNativeSize(nPlayer, &w, &h);
     PLAYER_CALL(id, nPlayer,
         nrect_t rc = { 0, 0, 100, 100 };
         if (w > 0 && h > 0 && m->width > 0 && m->height > 0)

@@ -48,42 +48,16 @@ namespace SpectrumEnhanced.Tests
             return path;
         }
 
-        private static IEnumerable<Control> All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
-
-        // Clicks the button and runs acts[i] on the i-th window it opens modally; a window that an
-        // act leaves open is closed.
+        // Clicks the button and runs acts[i] on the i-th window it opens modally.
         private void ClickWithModals(Button button, params Action<Form>[] acts)
         {
-            List<Form> handled = new List<Form>();
-            Exception error = null;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != m_form && f.Visible && !handled.Contains(f));
-                if (modal == null || handled.Count == acts.Length) return;
-                handled.Add(modal);
-                try { acts[handled.Count - 1](modal); } catch (Exception e) { error = error ?? e; }
-                if (modal.Visible) modal.Close();
-            };
-            timer.Start();
-            button.PerformClick();
-            timer.Dispose();
-            if (error != null) throw new Exception("In a modal window: " + error.Message, error);
-            Assert.Equal(acts.Length, handled.Count);
+            Assert.Equal(acts.Length, Forms.ClickWithModals(button, acts));
         }
 
         // "Load sound...": the path is typed into the file dialog and opened.
         private void LoadFile(string path, params Action<Form>[] after)
         {
-            Action<Form> choose = dialog =>
-            {
-                All(dialog).OfType<ComboBox>().Single(c => c.Text == "openFileDialog1").Text = path;
-                All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
-            };
+            Action<Form> choose = dialog => Forms.ChooseFile(dialog, path);
             ClickWithModals(m_form.CommandLoad, new[] { choose }.Concat(after).ToArray());
         }
 

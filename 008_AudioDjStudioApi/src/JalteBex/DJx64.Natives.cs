@@ -1901,6 +1901,8 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoMixerShow(int nMixerID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoForceWideScreen(short nPlayer);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]

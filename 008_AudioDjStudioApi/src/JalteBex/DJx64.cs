@@ -2624,6 +2624,7 @@ namespace JalteBex
         public short VideoMixerShow(int nMixerID, bool bShow)
         {
             return djVideoMixerShow(nMixerID, bShow);
+        }
         public short VideoForceWideScreen(short nPlayer)
         {
             return djVideoForceWideScreen(nPlayer);
