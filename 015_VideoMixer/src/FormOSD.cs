@@ -1056,54 +1056,63 @@ namespace VideoMixer
 
 		private void radioButtonLT_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_LEFT_TOP;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_LEFT_TOP);
 		}
 
 		private void radioButtonCT_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_CENTER_TOP;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_CENTER_TOP);
 		}
 
 		private void radioButtonRT_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_RIGHT_TOP;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_RIGHT_TOP);
 		}
 
 		private void radioButtonLM_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_LEFT_MIDDLE;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_LEFT_MIDDLE);
 		}
 
 		private void radioButtonCM_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_CENTER_MIDDLE;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_CENTER_MIDDLE);
 		}
 
 		private void radioButtonRM_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_RIGHT_MIDDLE;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_RIGHT_MIDDLE);
 		}
 
 		private void radioButtonLB_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_LEFT_BOTTOM;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_LEFT_BOTTOM);
 		}
 
 		private void radioButtonCB_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_CENTER_BOTTOM;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_CENTER_BOTTOM);
 		}
 
 		private void radioButtonRB_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_RIGHT_BOTTOM;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_RIGHT_BOTTOM);
 		}
