@@ -253,5 +253,31 @@ namespace VideoMixer.Tests
             Assert.Empty(m_messages);
             Assert.NotNull(Get<string>(Osd, "m_strFacename"));
         }
+
+        // Picks the colour in the colour dialog that the button opens, and returns the colour of
+        // the item's preview from the mixer.
+        private Color PickColor(string button, Color color, string item)
+        {
+            Assert.Equal(1, Forms.ClickWithModals(Get<Button>(Osd, button), dialog =>
+            {
+                Get<ColorDialog>(Osd, "colorDialog1").Color = color;
+                Forms.All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "OK").PerformClick();
+            }));
+            IntPtr hBitmap = IntPtr.Zero;
+            int w = 0, h = 0;
+            Api.DisplayVideoMixer.OSDItemBitmapGet(MixerId, Get<int>(Osd, item), ref hBitmap, ref w, ref h, 4, 4);
+            using (Bitmap bitmap = (Bitmap)Image.FromHbitmap(hBitmap))
+                return bitmap.GetPixel(0, 0);
+        }
+
+        [Fact]
+        public void TheColourButtonsSetTheTextRectangleAndKeyColours()
+        {
+            OpenOsd();
+            Assert.Equal(Color.Blue.ToArgb(), PickColor("buttonChangeColor", Color.Blue, "m_TextUniqueId").ToArgb());
+            Assert.Equal(Color.Yellow.ToArgb(), PickColor("buttonChangeRectColor", Color.Yellow, "m_RectUniqueId").ToArgb());
+            PickColor("buttonKeyColor", Color.Magenta, "m_RectUniqueId");
+            Assert.Equal(Color.Magenta.ToArgb(), Api.DisplayVideoMixer.OSDKeyColorGet(MixerId).ToArgb());
+        }
     }
 }
