@@ -50,8 +50,8 @@ namespace AudioDjStudioApi.Tests
             return boxCloser;
         }
 
-        // Clicks the button and runs acts[i] on the i-th window it opens modally over owner; a
-        // window that an act leaves open is closed.
+        // Clicks the button and runs acts[i] on the i-th window it opens modally over owner (the
+        // windows already shown are left alone); a window that an act leaves open is closed.
         internal static void ClickWithModals(Form owner, Button button, params Action<Form>[] acts)
         {
             ClickWithModals(owner, button.PerformClick, acts);
@@ -61,6 +61,7 @@ namespace AudioDjStudioApi.Tests
         internal static void ClickWithModals(Form owner, Action click, params Action<Form>[] acts)
         {
             List<Form> handled = new List<Form>();
+            List<Form> open = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
             Exception error = null;
             Form shown = null;
             DateTime shownAt = DateTime.Now;
@@ -68,7 +69,7 @@ namespace AudioDjStudioApi.Tests
             timer.Interval = 50;
             timer.Tick += delegate
             {
-                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != owner && f.Visible && !handled.Contains(f));
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != owner && f.Visible && !handled.Contains(f) && !open.Contains(f));
                 if (modal == null || handled.Count == acts.Length) return;
                 // A file dialog lists its folder from threads that report to it: it is answered once
                 // they are done, or their report fails with the window gone.
