@@ -16,6 +16,8 @@ namespace AudioDjStudioApi
 
     public enum enumAsioChannelModes
     {
+        ASIO_CHANNEL_MODE_MONO = 0,
+        ASIO_CHANNEL_MODE_STEREO = 1
     }
 
     public enum enumAudioRendererModes
@@ -225,6 +227,9 @@ namespace AudioDjStudioApi
         ERR_INVALID_DECRYPTION_KEY = -210,
         ERR_WASAPI_EXCLUSIVE_CONFLICT = -100,
         ERR_INVALID_WINDOW = -78,
+        ERR_FEEDBACK_NOT_CREATED = -99,
+        ERR_ASIO_DEVICE_NOT_STARTED = -225,
+        ERR_DELAYED_PLAYBACK_INVALID_ITEM = -226,
         TAPISTDERR_CDDRIVE_BUSY = -21,
         TAPISTDERR_CDDRIVE_NOTREADY = -20,
         ERR_VALUE_OUT_OF_RANGE = -5,
@@ -286,6 +291,7 @@ namespace AudioDjStudioApi
         FBK_OFF = 0,
         FBK_VUMETER = 1,
         FBK_SPECTRUM = 2,
+        FBK_OSCILLOSCOPE = 2150,
         FBK_FADERDISPLAY = 5,
         FBK_SPECTR_ENH = 7
     }
@@ -502,6 +508,8 @@ namespace AudioDjStudioApi
 
     public enum enumOscillType
     {
+        OSCILL_TYPE_MONO = 0,
+        OSCILL_TYPE_STEREO = 1
     }
 
     public enum enumPlayListFormats

@@ -410,8 +410,6 @@ void djSetRwForwGranularity(int16_t nPlayer, int16_t n)
     pthread_mutex_unlock(&g_lock);
 }
 void djSetSmoothingTimeLength(int16_t nPlayer, int n) { (void)nPlayer; (void)n; }
-int16_t djCreateFeedback(int16_t nPlayer, int nType, int hWnd) { (void)nPlayer; (void)nType; (void)hWnd; return 0; }
-int16_t djShowFeedback(int16_t nPlayer, int16_t nType, int bShow) { (void)nPlayer; (void)nType; (void)bShow; return 0; }
 
 void djSetScaleUnits(int16_t nPlayer, int16_t n)
 {

@@ -2955,5 +2955,176 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoMixerShow(int nMixerID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioAttachInputChannelToPlayer(short nPlayer, int nDeviceIndex, short nFirstChannel, short nTotalChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioControlPanelDisplay(int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceChannelVolumeGet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, short nScaleType, ref float fVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceChannelVolumeSet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, float fVolume, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djAsioDeviceGetChannelDescDotNet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, [In, Out] char[] pBuffer, int nLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceGetChannelsCount(int nDeviceIndex, bool bInputChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceGetCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djAsioDeviceGetDescDotNet(int nDeviceIndex, [In, Out] char[] pBuffer, int nLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djAsioDeviceGetDriverPathnameDotNet(int nDeviceIndex, [In, Out] char[] pBuffer, int nLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceGetIndexFromOutput(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceGetOutputIndex(int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern bool djAsioDeviceIsStarted(int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djAsioDeviceLatencyGet(int nDeviceIndex, bool bInputChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceMasterVolumeGet(int nDeviceIndex, bool bInputChannel, short nScaleType, ref float fVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceMasterVolumeSet(int nDeviceIndex, bool bInputChannel, float fVolume, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceMonoToStereoSet(int nDeviceIndex, bool bMonoToStereo);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceSampleRateCurrentGet(int nDeviceIndex, ref int nRate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceSampleRateSupportedCountGet(int nDeviceIndex, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceSampleRateSupportedGet(int nDeviceIndex, int nSampleRateIndex, ref int nRate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceStart(int nDeviceIndex, int nSampleRate, short nChannelMode, short nOutputChannelFirst);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceStop(int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioPlayerOutputChannelGet(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioPlayerOutputChannelSet(short nPlayer, short nChannelIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceListenInputStart(int nDeviceIndex, int nInputChannelFirst, int nOutputChannelFirst, int nTotalChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceListenInputPause(int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceListenInputResume(int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceListenInputPlayerGet(int nDeviceIndex, ref short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djDelayedPlaybackListAddItem(short nPlayer, string strPathname, int nDelay, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djDelayedPlaybackListAddItemByDate(short nPlayer, string strPathname, int nYear, int nMonth, int nDay, int nHour, int nMinute, int nSecond, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djDelayedPlaybackListGetCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djDelayedPlaybackListRemoveAll();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackListRemoveItem(int nFileUniqueID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djDelayedPlaybackItemGetDuration(int nFileUniqueID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemGetFadeTime(int nFileUniqueID, ref int nFadeInLength, ref int nFadeOutLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemGetLoopCount(int nFileUniqueID, ref int nLoopCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemGetRange(int nFileUniqueID, ref int nStartPos, ref int nEndPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemPlayNow(int nFileUniqueID, bool bRemoveFromList);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemResetDelay(int nFileUniqueID, int nDelay);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemSetFadeTime(int nFileUniqueID, int nFadeInLength, int nFadeOutLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemSetLoopCount(int nFileUniqueID, int nLoopCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemSetRange(int nFileUniqueID, int nStartPos, int nEndPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern bool djDelayedPlaybackAllowOverlappingGet();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djDelayedPlaybackAllowOverlappingSet(bool bAllowOverlapping);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern IntPtr djWaveformScrollerCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerMove(IntPtr hWndWaveformScroller, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerDestroy(IntPtr hWndWaveformScroller);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerGetViewLength(IntPtr hWndWaveformScroller, ref int nLengthInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerRefresh(IntPtr hWndWaveformScroller);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerSetBackPictureFromFile(IntPtr hWndWaveformScroller, string strPathname, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerSetBackPictureFromHandle(IntPtr hWndWaveformScroller, IntPtr hBitmap, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerSetCursor(IntPtr hWndWaveformScroller, IntPtr hCursor);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerSettingsGet(IntPtr hWndWaveformScroller, ref WSCROLLER_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerSettingsSet(IntPtr hWndWaveformScroller, ref WSCROLLER_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerSetViewLength(IntPtr hWndWaveformScroller, int nLengthInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerPlaybackOnScrollEnable(IntPtr hWndWaveformScroller, bool bEnable, int nScrollSensitivity);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerPlaybackOnScrollInfoGet(IntPtr hWndWaveformScroller, ref bool bEnable, ref int nScrollSensitivity);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerPlayerGet(IntPtr hWndWaveformScroller, ref short nPlayer);
     }
 }

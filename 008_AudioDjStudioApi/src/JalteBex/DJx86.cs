@@ -3441,6 +3441,235 @@ namespace JalteBex
             return djVideoWindowShow(nPlayer, nUniqueID, bShow);
         }
 
+        public short AsioAttachInputChannelToPlayer(short nPlayer, int nDeviceIndex, short nFirstChannel, short nTotalChannels)
+        {
+            return djAsioAttachInputChannelToPlayer(nPlayer, nDeviceIndex, nFirstChannel, nTotalChannels);
+        }
+        public short AsioControlPanelDisplay(int nDeviceIndex)
+        {
+            return djAsioControlPanelDisplay(nDeviceIndex);
+        }
+        public short AsioDeviceChannelVolumeGet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, short nScaleType, ref float fVolume)
+        {
+            return djAsioDeviceChannelVolumeGet(nDeviceIndex, nChannelIndex, bInputChannel, nScaleType, ref fVolume);
+        }
+        public short AsioDeviceChannelVolumeSet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, float fVolume, short nScaleType)
+        {
+            return djAsioDeviceChannelVolumeSet(nDeviceIndex, nChannelIndex, bInputChannel, fVolume, nScaleType);
+        }
+        public uint AsioDeviceGetChannelDescDotNet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, char[] pBuffer, int nLength)
+        {
+            return djAsioDeviceGetChannelDescDotNet(nDeviceIndex, nChannelIndex, bInputChannel, pBuffer, nLength);
+        }
+        public short AsioDeviceGetChannelsCount(int nDeviceIndex, bool bInputChannel)
+        {
+            return djAsioDeviceGetChannelsCount(nDeviceIndex, bInputChannel);
+        }
+        public short AsioDeviceGetCount()
+        {
+            return djAsioDeviceGetCount();
+        }
+        public uint AsioDeviceGetDescDotNet(int nDeviceIndex, char[] pBuffer, int nLength)
+        {
+            return djAsioDeviceGetDescDotNet(nDeviceIndex, pBuffer, nLength);
+        }
+        public uint AsioDeviceGetDriverPathnameDotNet(int nDeviceIndex, char[] pBuffer, int nLength)
+        {
+            return djAsioDeviceGetDriverPathnameDotNet(nDeviceIndex, pBuffer, nLength);
+        }
+        public short AsioDeviceGetIndexFromOutput(short nOutputIndex)
+        {
+            return djAsioDeviceGetIndexFromOutput(nOutputIndex);
+        }
+        public short AsioDeviceGetOutputIndex(int nDeviceIndex)
+        {
+            return djAsioDeviceGetOutputIndex(nDeviceIndex);
+        }
+        public bool AsioDeviceIsStarted(int nDeviceIndex)
+        {
+            return djAsioDeviceIsStarted(nDeviceIndex);
+        }
+        public int AsioDeviceLatencyGet(int nDeviceIndex, bool bInputChannel)
+        {
+            return djAsioDeviceLatencyGet(nDeviceIndex, bInputChannel);
+        }
+        public short AsioDeviceMasterVolumeGet(int nDeviceIndex, bool bInputChannel, short nScaleType, ref float fVolume)
+        {
+            return djAsioDeviceMasterVolumeGet(nDeviceIndex, bInputChannel, nScaleType, ref fVolume);
+        }
+        public short AsioDeviceMasterVolumeSet(int nDeviceIndex, bool bInputChannel, float fVolume, short nScaleType)
+        {
+            return djAsioDeviceMasterVolumeSet(nDeviceIndex, bInputChannel, fVolume, nScaleType);
+        }
+        public short AsioDeviceMonoToStereoSet(int nDeviceIndex, bool bMonoToStereo)
+        {
+            return djAsioDeviceMonoToStereoSet(nDeviceIndex, bMonoToStereo);
+        }
+        public short AsioDeviceSampleRateCurrentGet(int nDeviceIndex, ref int nRate)
+        {
+            return djAsioDeviceSampleRateCurrentGet(nDeviceIndex, ref nRate);
+        }
+        public short AsioDeviceSampleRateSupportedCountGet(int nDeviceIndex, ref int nCount)
+        {
+            return djAsioDeviceSampleRateSupportedCountGet(nDeviceIndex, ref nCount);
+        }
+        public short AsioDeviceSampleRateSupportedGet(int nDeviceIndex, int nSampleRateIndex, ref int nRate)
+        {
+            return djAsioDeviceSampleRateSupportedGet(nDeviceIndex, nSampleRateIndex, ref nRate);
+        }
+        public short AsioDeviceStart(int nDeviceIndex, int nSampleRate, short nChannelMode, short nOutputChannelFirst)
+        {
+            return djAsioDeviceStart(nDeviceIndex, nSampleRate, nChannelMode, nOutputChannelFirst);
+        }
+        public short AsioDeviceStop(int nDeviceIndex)
+        {
+            return djAsioDeviceStop(nDeviceIndex);
+        }
+        public short AsioPlayerOutputChannelGet(short nPlayer)
+        {
+            return djAsioPlayerOutputChannelGet(nPlayer);
+        }
+        public short AsioPlayerOutputChannelSet(short nPlayer, short nChannelIndex)
+        {
+            return djAsioPlayerOutputChannelSet(nPlayer, nChannelIndex);
+        }
+        public short AsioDeviceListenInputStart(int nDeviceIndex, int nInputChannelFirst, int nOutputChannelFirst, int nTotalChannels)
+        {
+            return djAsioDeviceListenInputStart(nDeviceIndex, nInputChannelFirst, nOutputChannelFirst, nTotalChannels);
+        }
+        public short AsioDeviceListenInputPause(int nDeviceIndex)
+        {
+            return djAsioDeviceListenInputPause(nDeviceIndex);
+        }
+        public short AsioDeviceListenInputResume(int nDeviceIndex)
+        {
+            return djAsioDeviceListenInputResume(nDeviceIndex);
+        }
+        public short AsioDeviceListenInputPlayerGet(int nDeviceIndex, ref short nPlayer)
+        {
+            return djAsioDeviceListenInputPlayerGet(nDeviceIndex, ref nPlayer);
+        }
+        public int DelayedPlaybackListAddItem(short nPlayer, string strPathname, int nDelay, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength)
+        {
+            return djDelayedPlaybackListAddItem(nPlayer, strPathname, nDelay, nStartPos, nEndPos, nLoopCount, nFadeInLength, nFadeOutLength);
+        }
+        public int DelayedPlaybackListAddItemByDate(short nPlayer, string strPathname, int nYear, int nMonth, int nDay, int nHour, int nMinute, int nSecond, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength)
+        {
+            return djDelayedPlaybackListAddItemByDate(nPlayer, strPathname, nYear, nMonth, nDay, nHour, nMinute, nSecond, nStartPos, nEndPos, nLoopCount, nFadeInLength, nFadeOutLength);
+        }
+        public int DelayedPlaybackListGetCount()
+        {
+            return djDelayedPlaybackListGetCount();
+        }
+        public void DelayedPlaybackListRemoveAll()
+        {
+            djDelayedPlaybackListRemoveAll();
+        }
+        public short DelayedPlaybackListRemoveItem(int nFileUniqueID)
+        {
+            return djDelayedPlaybackListRemoveItem(nFileUniqueID);
+        }
+        public int DelayedPlaybackItemGetDuration(int nFileUniqueID)
+        {
+            return djDelayedPlaybackItemGetDuration(nFileUniqueID);
+        }
+        public short DelayedPlaybackItemGetFadeTime(int nFileUniqueID, ref int nFadeInLength, ref int nFadeOutLength)
+        {
+            return djDelayedPlaybackItemGetFadeTime(nFileUniqueID, ref nFadeInLength, ref nFadeOutLength);
+        }
+        public short DelayedPlaybackItemGetLoopCount(int nFileUniqueID, ref int nLoopCount)
+        {
+            return djDelayedPlaybackItemGetLoopCount(nFileUniqueID, ref nLoopCount);
+        }
+        public short DelayedPlaybackItemGetRange(int nFileUniqueID, ref int nStartPos, ref int nEndPos)
+        {
+            return djDelayedPlaybackItemGetRange(nFileUniqueID, ref nStartPos, ref nEndPos);
+        }
+        public short DelayedPlaybackItemPlayNow(int nFileUniqueID, bool bRemoveFromList)
+        {
+            return djDelayedPlaybackItemPlayNow(nFileUniqueID, bRemoveFromList);
+        }
+        public short DelayedPlaybackItemResetDelay(int nFileUniqueID, int nDelay)
+        {
+            return djDelayedPlaybackItemResetDelay(nFileUniqueID, nDelay);
+        }
+        public short DelayedPlaybackItemSetFadeTime(int nFileUniqueID, int nFadeInLength, int nFadeOutLength)
+        {
+            return djDelayedPlaybackItemSetFadeTime(nFileUniqueID, nFadeInLength, nFadeOutLength);
+        }
+        public short DelayedPlaybackItemSetLoopCount(int nFileUniqueID, int nLoopCount)
+        {
+            return djDelayedPlaybackItemSetLoopCount(nFileUniqueID, nLoopCount);
+        }
+        public short DelayedPlaybackItemSetRange(int nFileUniqueID, int nStartPos, int nEndPos)
+        {
+            return djDelayedPlaybackItemSetRange(nFileUniqueID, nStartPos, nEndPos);
+        }
+        public bool DelayedPlaybackAllowOverlappingGet()
+        {
+            return djDelayedPlaybackAllowOverlappingGet();
+        }
+        public void DelayedPlaybackAllowOverlappingSet(bool bAllowOverlapping)
+        {
+            djDelayedPlaybackAllowOverlappingSet(bAllowOverlapping);
+        }
+        public IntPtr WaveformScrollerCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor)
+        {
+            return djWaveformScrollerCreate(nPlayer, hWndParent, nLeft, nTop, nWidth, nHeight, colorParentBackColor);
+        }
+        public short WaveformScrollerMove(IntPtr hWndWaveformScroller, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djWaveformScrollerMove(hWndWaveformScroller, nLeft, nTop, nWidth, nHeight);
+        }
+        public short WaveformScrollerDestroy(IntPtr hWndWaveformScroller)
+        {
+            return djWaveformScrollerDestroy(hWndWaveformScroller);
+        }
+        public short WaveformScrollerGetViewLength(IntPtr hWndWaveformScroller, ref int nLengthInMs)
+        {
+            return djWaveformScrollerGetViewLength(hWndWaveformScroller, ref nLengthInMs);
+        }
+        public short WaveformScrollerRefresh(IntPtr hWndWaveformScroller)
+        {
+            return djWaveformScrollerRefresh(hWndWaveformScroller);
+        }
+        public short WaveformScrollerSetBackPictureFromFile(IntPtr hWndWaveformScroller, string strPathname, short nMode)
+        {
+            return djWaveformScrollerSetBackPictureFromFile(hWndWaveformScroller, strPathname, nMode);
+        }
+        public short WaveformScrollerSetBackPictureFromHandle(IntPtr hWndWaveformScroller, IntPtr hBitmap, short nMode)
+        {
+            return djWaveformScrollerSetBackPictureFromHandle(hWndWaveformScroller, hBitmap, nMode);
+        }
+        public short WaveformScrollerSetCursor(IntPtr hWndWaveformScroller, IntPtr hCursor)
+        {
+            return djWaveformScrollerSetCursor(hWndWaveformScroller, hCursor);
+        }
+        public short WaveformScrollerSettingsGet(IntPtr hWndWaveformScroller, ref WSCROLLER_SETTINGS_DLL settings)
+        {
+            return djWaveformScrollerSettingsGet(hWndWaveformScroller, ref settings);
+        }
+        public short WaveformScrollerSettingsSet(IntPtr hWndWaveformScroller, ref WSCROLLER_SETTINGS_DLL settings)
+        {
+            return djWaveformScrollerSettingsSet(hWndWaveformScroller, ref settings);
+        }
+        public short WaveformScrollerSetViewLength(IntPtr hWndWaveformScroller, int nLengthInMs)
+        {
+            return djWaveformScrollerSetViewLength(hWndWaveformScroller, nLengthInMs);
+        }
+        public short WaveformScrollerPlaybackOnScrollEnable(IntPtr hWndWaveformScroller, bool bEnable, int nScrollSensitivity)
+        {
+            return djWaveformScrollerPlaybackOnScrollEnable(hWndWaveformScroller, bEnable, nScrollSensitivity);
+        }
+        public short WaveformScrollerPlaybackOnScrollInfoGet(IntPtr hWndWaveformScroller, ref bool bEnable, ref int nScrollSensitivity)
+        {
+            return djWaveformScrollerPlaybackOnScrollInfoGet(hWndWaveformScroller, ref bEnable, ref nScrollSensitivity);
+        }
+        public short WaveformScrollerPlayerGet(IntPtr hWndWaveformScroller, ref short nPlayer)
+        {
+            return djWaveformScrollerPlayerGet(hWndWaveformScroller, ref nPlayer);
+        }
+
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djTrackBoardVerticalLineSetParams(short nPlayer, int nUniqueId, ref WANALYZER_VERTICAL_LINE_DLL pSettings);
 
@@ -6861,5 +7090,176 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoMixerShow(int nMixerID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioAttachInputChannelToPlayer(short nPlayer, int nDeviceIndex, short nFirstChannel, short nTotalChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioControlPanelDisplay(int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceChannelVolumeGet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, short nScaleType, ref float fVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceChannelVolumeSet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, float fVolume, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djAsioDeviceGetChannelDescDotNet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, [In, Out] char[] pBuffer, int nLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceGetChannelsCount(int nDeviceIndex, bool bInputChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceGetCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djAsioDeviceGetDescDotNet(int nDeviceIndex, [In, Out] char[] pBuffer, int nLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern uint djAsioDeviceGetDriverPathnameDotNet(int nDeviceIndex, [In, Out] char[] pBuffer, int nLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceGetIndexFromOutput(short nOutputIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceGetOutputIndex(int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern bool djAsioDeviceIsStarted(int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djAsioDeviceLatencyGet(int nDeviceIndex, bool bInputChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceMasterVolumeGet(int nDeviceIndex, bool bInputChannel, short nScaleType, ref float fVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceMasterVolumeSet(int nDeviceIndex, bool bInputChannel, float fVolume, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceMonoToStereoSet(int nDeviceIndex, bool bMonoToStereo);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceSampleRateCurrentGet(int nDeviceIndex, ref int nRate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceSampleRateSupportedCountGet(int nDeviceIndex, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceSampleRateSupportedGet(int nDeviceIndex, int nSampleRateIndex, ref int nRate);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceStart(int nDeviceIndex, int nSampleRate, short nChannelMode, short nOutputChannelFirst);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceStop(int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioPlayerOutputChannelGet(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioPlayerOutputChannelSet(short nPlayer, short nChannelIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceListenInputStart(int nDeviceIndex, int nInputChannelFirst, int nOutputChannelFirst, int nTotalChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceListenInputPause(int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceListenInputResume(int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAsioDeviceListenInputPlayerGet(int nDeviceIndex, ref short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djDelayedPlaybackListAddItem(short nPlayer, string strPathname, int nDelay, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djDelayedPlaybackListAddItemByDate(short nPlayer, string strPathname, int nYear, int nMonth, int nDay, int nHour, int nMinute, int nSecond, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djDelayedPlaybackListGetCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djDelayedPlaybackListRemoveAll();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackListRemoveItem(int nFileUniqueID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djDelayedPlaybackItemGetDuration(int nFileUniqueID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemGetFadeTime(int nFileUniqueID, ref int nFadeInLength, ref int nFadeOutLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemGetLoopCount(int nFileUniqueID, ref int nLoopCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemGetRange(int nFileUniqueID, ref int nStartPos, ref int nEndPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemPlayNow(int nFileUniqueID, bool bRemoveFromList);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemResetDelay(int nFileUniqueID, int nDelay);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemSetFadeTime(int nFileUniqueID, int nFadeInLength, int nFadeOutLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemSetLoopCount(int nFileUniqueID, int nLoopCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDelayedPlaybackItemSetRange(int nFileUniqueID, int nStartPos, int nEndPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern bool djDelayedPlaybackAllowOverlappingGet();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern void djDelayedPlaybackAllowOverlappingSet(bool bAllowOverlapping);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern IntPtr djWaveformScrollerCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerMove(IntPtr hWndWaveformScroller, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerDestroy(IntPtr hWndWaveformScroller);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerGetViewLength(IntPtr hWndWaveformScroller, ref int nLengthInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerRefresh(IntPtr hWndWaveformScroller);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerSetBackPictureFromFile(IntPtr hWndWaveformScroller, string strPathname, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerSetBackPictureFromHandle(IntPtr hWndWaveformScroller, IntPtr hBitmap, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerSetCursor(IntPtr hWndWaveformScroller, IntPtr hCursor);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerSettingsGet(IntPtr hWndWaveformScroller, ref WSCROLLER_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerSettingsSet(IntPtr hWndWaveformScroller, ref WSCROLLER_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerSetViewLength(IntPtr hWndWaveformScroller, int nLengthInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerPlaybackOnScrollEnable(IntPtr hWndWaveformScroller, bool bEnable, int nScrollSensitivity);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerPlaybackOnScrollInfoGet(IntPtr hWndWaveformScroller, ref bool bEnable, ref int nScrollSensitivity);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformScrollerPlayerGet(IntPtr hWndWaveformScroller, ref short nPlayer);
     }
 }

@@ -37,6 +37,11 @@ namespace JalteBex
     [StructLayout(LayoutKind.Sequential)]
     public class OSCILL_PARAMS_DESC
     {
+        public int colorBackground;
+        public int colorLine;
+        public short nLineWidth;
+        public short nType;
+        public short nZoomPerc;
     }
 
     /// <summary>
@@ -289,6 +294,31 @@ namespace JalteBex
     [StructLayout(LayoutKind.Sequential)]
     public struct WSCROLLER_SETTINGS_DLL
     {
+        public int Size;
+        public int X;
+        public int Y;
+        public float fNormDataStartMin;
+        public float fNormDataStartMax;
+        public float fNormDataEndMin;
+        public float fNormDataEndMax;
+        public int RGBColorWaveBackground;
+        public int RGBColorWave;
+        public int RGBColorAreaCompletedDataBackground;
+        public int RGBColorAreaCompletedData;
+        public int RGBColorAreaCompletedDataBorders;
+        public int RGBColorAreaCompletedDataBordersDashed;
+        public int RGBColorAreaCompletedDataFlash;
+        public int RGBColorAreaCompletedDataPlayCursor;
+        public short nPlayCursorType;
+        public short nHighlightAreaHeightPerc;
+        public short nWaveHeightPerc;
+        public short nAreaRangeHeightPerc;
+        public short nAreaRangeInnerMarginHeight;
+        public short nDataAxesHeight;
+        public short nValueAxesWidth;
+        public short nSplitter;
+        public short nZoomFactorPerc;
+        public short nOscilloscopeWaveSensitivityPerc;
     }
 
     /// <summary>

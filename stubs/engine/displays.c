@@ -1,0 +1,254 @@
+/*
+ * Part of the stand-in for the native audio engine (see engine.h): the players' feedback windows
+ * (VU meter, spectrum, oscilloscope, waveform, fader display) and the waveform scrollers. Nothing
+ * is drawn. Each feedback keeps whether it was created, its target or parent window, position,
+ * size, visibility and back picture; the spectrum and the oscilloscope keep their settings. Each
+ * waveform scroller gets a window handle of its own at its creation and keeps its player,
+ * position, view length, settings, back picture, cursor and scrolling choices by that handle.
+ */
+#include "engine.h"
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+
+#define ERR_INVALID_WINDOW       -78
+#define ERR_FEEDBACK_NOT_CREATED -99
+#define FBK_OFF                    0
+#define FBK_OSCILLOSCOPE        2150
+#define FEEDBACK_SLOTS             9   /* enumFeedbacks 1..7, and the oscilloscope in the last */
+#define MAX_SCROLLERS             64
+
+typedef struct
+{
+    int  created, shown;
+    int  hwnd, parent;
+    int  left, top, width, height;
+    char picture[1024];
+} feedback_t;
+
+/* JalteBex.SPECTR_PARAMS_DESC and JalteBex.OSCILL_PARAMS_DESC: colors as 0x00BBGGRR */
+typedef struct { int colorBackground, colorPeaks, colorBands; int16_t nBandsWidth, bHasPeaks, nZoomPerc; } spectrum_desc_t;
+typedef struct { int colorBackground, colorLine; int16_t nLineWidth, nType, nZoomPerc; } oscill_desc_t;
+
+/* JalteBex.WSCROLLER_SETTINGS_DLL */
+typedef struct
+{
+    int     Size, X, Y;
+    float   fNormDataStartMin, fNormDataStartMax, fNormDataEndMin, fNormDataEndMax;
+    int     colors[8];
+    int16_t nPlayCursorType, nHighlightAreaHeightPerc, nWaveHeightPerc, nAreaRangeHeightPerc, nAreaRangeInnerMarginHeight;
+    int16_t nDataAxesHeight, nValueAxesWidth, nSplitter, nZoomFactorPerc, nOscilloscopeWaveSensitivityPerc;
+} wscroller_settings_t;
+
+typedef struct
+{
+    intptr_t hwnd;                 /* 0: free slot */
+    intptr_t parent, cursor, picture_handle;
+    int      player, left, top, width, height, back_color, view_ms, picture_mode;
+    int      scroll_playback, scroll_sensitivity;
+    char     picture[1024];
+    wscroller_settings_t settings;
+} scroller_t;
+
+static feedback_t g_feedbacks[MAX_PLAYERS][FEEDBACK_SLOTS];
+static spectrum_desc_t g_spectrum[MAX_PLAYERS];
+static oscill_desc_t g_oscill[MAX_PLAYERS];
+static int g_log_scale[MAX_PLAYERS], g_bands[MAX_PLAYERS];
+static scroller_t g_scrollers[MAX_SCROLLERS];
+static intptr_t g_next_scroller = 0x7800;
+
+static void __attribute__((constructor)) displays_init(void)
+{
+    for (int i = 0; i < MAX_PLAYERS; i++)
+    {
+        g_spectrum[i] = (spectrum_desc_t){ 0x000000, 0xFFFFFF, 0x00FF00, 4, 1, 100 };
+        g_oscill[i] = (oscill_desc_t){ 0x000000, 0x00FF00, 1, 0, 100 };
+        g_bands[i] = 32;
+    }
+}
+
+/* The feedback of that player (or fader) and type, or NULL when there is none. Call under g_lock. */
+static feedback_t *feedback(int nPlayer, int nType)
+{
+    int slot = nType == FBK_OSCILLOSCOPE ? FEEDBACK_SLOTS - 1 : nType;
+    if (nPlayer < 0 || nPlayer >= MAX_PLAYERS || slot <= FBK_OFF || slot >= FEEDBACK_SLOTS) return NULL;
+    return &g_feedbacks[nPlayer][slot];
+}
+
+static int16_t create(int16_t nPlayer, int nType, int hWnd, int hWndParent, int nLeft, int nTop, int nWidth, int nHeight)
+{
+    if (nType == FBK_OFF) return ERR_NOERROR;
+    pthread_mutex_lock(&g_lock);
+    feedback_t *f = feedback(nPlayer, nType);
+    if (f)
+    {
+        f->created = 1;
+        f->shown = 0;
+        f->hwnd = hWnd; f->parent = hWndParent;
+        f->left = nLeft; f->top = nTop; f->width = nWidth; f->height = nHeight;
+    }
+    pthread_mutex_unlock(&g_lock);
+    return f ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+}
+
+int16_t djCreateFeedback(int16_t nPlayer, int nType, int hWnd) { return create(nPlayer, nType, hWnd, 0, 0, 0, 0, 0); }
+
+int16_t djCreateFeedbackEx(int16_t nPlayer, int16_t nType, int hWndParent, int nLeft, int nTop, int nWidth, int nHeight)
+{
+    return create(nPlayer, nType, 0, hWndParent, nLeft, nTop, nWidth, nHeight);
+}
+
+/* A change to a feedback that exists: one of the fields below, by what. */
+enum { SHOW, RESIZE, HWND };
+
+static int16_t change(int16_t nPlayer, int nType, int what, int a, int b)
+{
+    pthread_mutex_lock(&g_lock);
+    feedback_t *f = feedback(nPlayer, nType);
+    int r = !f ? ERR_INDEX_ARGUMENT : !f->created ? ERR_FEEDBACK_NOT_CREATED : ERR_NOERROR;
+    if (r == ERR_NOERROR)
+    {
+        if (what == SHOW) f->shown = a;
+        else if (what == RESIZE) { f->width = a; f->height = b; }
+        else f->hwnd = a;
+    }
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
+int16_t djShowFeedback(int16_t nPlayer, int16_t nType, int bShow) { return change(nPlayer, nType, SHOW, bShow != 0, 0); }
+int16_t djResizeFeedback(int16_t nPlayer, int16_t nType, uint32_t nWidth, uint32_t nHeight) { return change(nPlayer, nType, RESIZE, (int)nWidth, (int)nHeight); }
+int16_t djSetFeedbackHwnd(int16_t nPlayer, int16_t nType, int hWnd) { return hWnd ? change(nPlayer, nType, HWND, hWnd, 0) : ERR_INVALID_WINDOW; }
+
+/* The picture must be a file that can be opened. */
+int16_t djSetFeedbackBackPictureFromFile(int16_t nPlayer, int16_t nType, const wchar16 *strPathname)
+{
+    char *path = w_to_utf8(strPathname);
+    FILE *file = fopen(path, "rb");
+    if (file) fclose(file);
+    pthread_mutex_lock(&g_lock);
+    feedback_t *f = feedback(nPlayer, nType);
+    int r = !f ? ERR_INDEX_ARGUMENT : !file ? ERR_CANNOT_LOAD_FILE : ERR_NOERROR;
+    if (r == ERR_NOERROR) snprintf(f->picture, sizeof f->picture, "%s", path);
+    pthread_mutex_unlock(&g_lock);
+    free(path);
+    return (int16_t)r;
+}
+
+/* ---- settings: each call copies one settings structure in or out under the lock ---- */
+
+static int16_t copy_config(int16_t nPlayer, void *to, const void *from, size_t size)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = nPlayer >= 0 && nPlayer < MAX_PLAYERS ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    if (r == ERR_NOERROR) memcpy(to, from, size);
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
+#define AT(table, p) table[(p) >= 0 && (p) < MAX_PLAYERS ? (p) : 0]
+
+void djGetConfigSpectrum(int16_t nPlayer, spectrum_desc_t *c) { copy_config(nPlayer, c, &AT(g_spectrum, nPlayer), sizeof *c); }
+int16_t djSetConfigSpectrum(int16_t nPlayer, const spectrum_desc_t *c) { return copy_config(nPlayer, &AT(g_spectrum, nPlayer), c, sizeof *c); }
+void djGetConfigOscilloscope(int16_t nPlayer, oscill_desc_t *c) { copy_config(nPlayer, c, &AT(g_oscill, nPlayer), sizeof *c); }
+int16_t djSetConfigOscilloscope(int16_t nPlayer, const oscill_desc_t *c) { return copy_config(nPlayer, &AT(g_oscill, nPlayer), c, sizeof *c); }
+void djSpectrumUseLogarithmicGet(int16_t nPlayer, int32_t *bLog) { copy_config(nPlayer, bLog, &AT(g_log_scale, nPlayer), sizeof *bLog); }
+void djSpectrumUseLogarithmicSet(int16_t nPlayer, int32_t bLog) { bLog = bLog != 0; copy_config(nPlayer, &AT(g_log_scale, nPlayer), &bLog, sizeof bLog); }
+
+int16_t djSetSpectrumNumberOfBands(int16_t nPlayer, int16_t nBands)
+{
+    if (nBands < 1) return ERR_VALUE_OUT_OF_RANGE;
+    int n = nBands;
+    return copy_config(nPlayer, &AT(g_bands, nPlayer), &n, sizeof n);
+}
+
+/* ---- waveform scrollers ---- */
+
+intptr_t djWaveformScrollerCreate(int16_t nPlayer, intptr_t hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor)
+{
+    intptr_t h = 0;
+    pthread_mutex_lock(&g_lock);
+    for (int i = 0; hWndParent && valid_player(nPlayer) && i < MAX_SCROLLERS; i++)
+        if (!g_scrollers[i].hwnd)
+        {
+            scroller_t *s = &g_scrollers[i];
+            memset(s, 0, sizeof *s);
+            s->hwnd = h = ++g_next_scroller;
+            s->parent = hWndParent;
+            s->player = nPlayer;
+            s->left = nLeft; s->top = nTop; s->width = nWidth; s->height = nHeight;
+            s->back_color = colorParentBackColor;
+            s->view_ms = 10000;
+            s->scroll_sensitivity = 100;
+            s->settings = (wscroller_settings_t){ sizeof(wscroller_settings_t), 0, 0, -1, 1, -1, 1,
+                                                  { 0x000000, 0x00FF00, 0x202020, 0x008000, 0x808080, 0x404040, 0xFFFFFF, 0x0000FF },
+                                                  0, 100, 80, 20, 2, 20, 40, 50, 100, 100 };
+            break;
+        }
+    pthread_mutex_unlock(&g_lock);
+    return h;
+}
+
+/* The scroller with that window handle, or NULL. Call under g_lock. */
+static scroller_t *scroller(intptr_t hWnd)
+{
+    for (int i = 0; hWnd && i < MAX_SCROLLERS; i++)
+        if (g_scrollers[i].hwnd == hWnd) return &g_scrollers[i];
+    return NULL;
+}
+
+/* Each call below takes the lock, finds the scroller (ERR_INVALID_WINDOW without one) and runs its body on s. */
+#define WITH_SCROLLER(hWnd, body) \
+    pthread_mutex_lock(&g_lock); \
+    scroller_t *s = scroller(hWnd); \
+    if (s) { body; } \
+    pthread_mutex_unlock(&g_lock); \
+    return s ? ERR_NOERROR : ERR_INVALID_WINDOW;
+
+int16_t djWaveformScrollerMove(intptr_t h, int nLeft, int nTop, int nWidth, int nHeight)
+{
+    WITH_SCROLLER(h, s->left = nLeft; s->top = nTop; s->width = nWidth; s->height = nHeight)
+}
+int16_t djWaveformScrollerDestroy(intptr_t h) { WITH_SCROLLER(h, s->hwnd = 0) }
+int16_t djWaveformScrollerRefresh(intptr_t h) { WITH_SCROLLER(h, (void)s) }
+int16_t djWaveformScrollerGetViewLength(intptr_t h, int32_t *nLengthInMs) { WITH_SCROLLER(h, *nLengthInMs = s->view_ms) }
+int16_t djWaveformScrollerSetCursor(intptr_t h, intptr_t hCursor) { WITH_SCROLLER(h, s->cursor = hCursor) }
+int16_t djWaveformScrollerSettingsGet(intptr_t h, wscroller_settings_t *settings) { WITH_SCROLLER(h, *settings = s->settings) }
+int16_t djWaveformScrollerSettingsSet(intptr_t h, const wscroller_settings_t *settings) { WITH_SCROLLER(h, s->settings = *settings) }
+int16_t djWaveformScrollerPlayerGet(intptr_t h, int16_t *nPlayer) { WITH_SCROLLER(h, *nPlayer = (int16_t)s->player) }
+int16_t djWaveformScrollerSetBackPictureFromHandle(intptr_t h, intptr_t hBitmap, int16_t nMode)
+{
+    WITH_SCROLLER(h, s->picture_handle = hBitmap; s->picture_mode = nMode)
+}
+int16_t djWaveformScrollerPlaybackOnScrollEnable(intptr_t h, int32_t bEnable, int nSensitivity)
+{
+    WITH_SCROLLER(h, s->scroll_playback = bEnable != 0; s->scroll_sensitivity = nSensitivity)
+}
+int16_t djWaveformScrollerPlaybackOnScrollInfoGet(intptr_t h, int32_t *bEnable, int32_t *nSensitivity)
+{
+    WITH_SCROLLER(h, *bEnable = s->scroll_playback; *nSensitivity = s->scroll_sensitivity)
+}
+
+int16_t djWaveformScrollerSetViewLength(intptr_t h, int nLengthInMs)
+{
+    if (nLengthInMs <= 0) return ERR_VALUE_OUT_OF_RANGE;
+    WITH_SCROLLER(h, s->view_ms = nLengthInMs)
+}
+
+int16_t djWaveformScrollerSetBackPictureFromFile(intptr_t h, const wchar16 *strPathname, int16_t nMode)
+{
+    char *path = w_to_utf8(strPathname);
+    FILE *file = fopen(path, "rb");
+    if (file) fclose(file);
+    int16_t r = ERR_CANNOT_LOAD_FILE;
+    if (file)
+    {
+        pthread_mutex_lock(&g_lock);
+        scroller_t *s = scroller(h);
+        if (s) { snprintf(s->picture, sizeof s->picture, "%s", path); s->picture_mode = nMode; }
+        pthread_mutex_unlock(&g_lock);
+        r = s ? ERR_NOERROR : ERR_INVALID_WINDOW;
+    }
+    free(path);
+    return r;
+}
