@@ -43,23 +43,30 @@ namespace AudioDjStudioApi
         public float DeviceChannelVolumeGet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, enumVolumeScales nScaleType)
         {
             float fVolume = 0;
-            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.AsioDeviceChannelVolumeGet(nDeviceIndex, nChannelIndex, bInputChannel, (short)nScaleType, ref fVolume);
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.AsioDeviceVolumeGet(nDeviceIndex, nChannelIndex, bInputChannel, (short)nScaleType, ref fVolume);
             return fVolume;
         }
 
         public enumErrorCodes DeviceChannelVolumeSet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, float fVolume, enumVolumeScales nScaleType)
         {
-            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.AsioDeviceChannelVolumeSet(nDeviceIndex, nChannelIndex, bInputChannel, fVolume, (short)nScaleType);
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.AsioDeviceVolumeSet(nDeviceIndex, nChannelIndex, bInputChannel, fVolume, (short)nScaleType);
             return m_djStudio.m_errorLast;
         }
 
-        public string DeviceGetChannelDesc(int nDeviceIndex, short nChannelIndex, bool bInputChannel)
+        /// <summary>
+        /// The text the engine wrote to the shared buffer, or "" when its result is an error.
+        /// </summary>
+        private string BufferResult(uint uRet)
         {
-            uint uRet = m_djStudio.DJ.AsioDeviceGetChannelDescDotNet(nDeviceIndex, nChannelIndex, bInputChannel, m_djStudio.szBuffer, m_djStudio.szBuffer.Length);
             m_djStudio.m_errorLast = (enumErrorCodes)uRet;
             if (uRet != 0)
                 return "";
             return AudioDjStudioApiObj.BufferToString(m_djStudio.szBuffer).Trim();
+        }
+
+        public string DeviceGetChannelDesc(int nDeviceIndex, short nChannelIndex, bool bInputChannel)
+        {
+            return BufferResult(m_djStudio.DJ.AsioDeviceGetChannelDescDotNet(nDeviceIndex, nChannelIndex, bInputChannel, m_djStudio.szBuffer, m_djStudio.szBuffer.Length));
         }
 
         public short DeviceGetChannelsCount(int nDeviceIndex, bool bInputChannel)
@@ -74,20 +81,12 @@ namespace AudioDjStudioApi
 
         public string DeviceGetDesc(int nDeviceIndex)
         {
-            uint uRet = m_djStudio.DJ.AsioDeviceGetDescDotNet(nDeviceIndex, m_djStudio.szBuffer, m_djStudio.szBuffer.Length);
-            m_djStudio.m_errorLast = (enumErrorCodes)uRet;
-            if (uRet != 0)
-                return "";
-            return AudioDjStudioApiObj.BufferToString(m_djStudio.szBuffer).Trim();
+            return BufferResult(m_djStudio.DJ.AsioDeviceGetDescDotNet(nDeviceIndex, m_djStudio.szBuffer, m_djStudio.szBuffer.Length));
         }
 
         public string DeviceGetDriverPathname(int nDeviceIndex)
         {
-            uint uRet = m_djStudio.DJ.AsioDeviceGetDriverPathnameDotNet(nDeviceIndex, m_djStudio.szBuffer, m_djStudio.szBuffer.Length);
-            m_djStudio.m_errorLast = (enumErrorCodes)uRet;
-            if (uRet != 0)
-                return "";
-            return AudioDjStudioApiObj.BufferToString(m_djStudio.szBuffer).Trim();
+            return BufferResult(m_djStudio.DJ.AsioDeviceGetDriverPathnameDotNet(nDeviceIndex, m_djStudio.szBuffer, m_djStudio.szBuffer.Length));
         }
 
         public short DeviceGetIndexFromOutput(short nOutputIndex)
@@ -110,17 +109,17 @@ namespace AudioDjStudioApi
             return m_djStudio.DJ.AsioDeviceLatencyGet(nDeviceIndex, bInputChannel);
         }
 
+        /// <summary>
+        /// The engine's channel index -1 stands for the whole device.
+        /// </summary>
         public float DeviceMasterVolumeGet(int nDeviceIndex, bool bInputChannel, enumVolumeScales nScaleType)
         {
-            float fVolume = 0;
-            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.AsioDeviceMasterVolumeGet(nDeviceIndex, bInputChannel, (short)nScaleType, ref fVolume);
-            return fVolume;
+            return DeviceChannelVolumeGet(nDeviceIndex, -1, bInputChannel, nScaleType);
         }
 
         public enumErrorCodes DeviceMasterVolumeSet(int nDeviceIndex, bool bInputChannel, float fVolume, enumVolumeScales nScaleType)
         {
-            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.AsioDeviceMasterVolumeSet(nDeviceIndex, bInputChannel, fVolume, (short)nScaleType);
-            return m_djStudio.m_errorLast;
+            return DeviceChannelVolumeSet(nDeviceIndex, -1, bInputChannel, fVolume, nScaleType);
         }
 
         public enumErrorCodes DeviceMonoToStereoSet(int nDeviceIndex, bool bMonoToStereo)

@@ -121,15 +121,23 @@ namespace AudioDjStudioApi
             return ListAddItemByDate(nPlayerIndex, null, nYear, nMonth, nDay, nHour, nMinute, nSecond, 0, 0, 0, 0, 0);
         }
 
+        /// <summary>
+        /// The date and time are local; one already gone plays at once, and one that is no date
+        /// gives ERR_VALUE_OUT_OF_RANGE.
+        /// </summary>
         public int ListAddItemByDate(Int16 nPlayerIndex, string strPathname, int nYear, int nMonth, int nDay, int nHour, int nMinute, int nSecond, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength)
         {
-            if (strPathname != null)
-                strPathname = m_djStudio.CheckUnicodePathname(strPathname, false);
-            int nUniqueID = m_djStudio.DJ.DelayedPlaybackListAddItemByDate(m_djStudio.GetInternalPlayerIndex(nPlayerIndex), strPathname,
-                                                                           nYear, nMonth, nDay, nHour, nMinute, nSecond,
-                                                                           nStartPos, nEndPos, nLoopCount, nFadeInLength, nFadeOutLength);
-            m_djStudio.m_errorLast = nUniqueID < 0 ? (enumErrorCodes)nUniqueID : enumErrorCodes.ERR_NOERROR;
-            return nUniqueID;
+            double fDelay;
+            try
+            {
+                fDelay = (new DateTime(nYear, nMonth, nDay, nHour, nMinute, nSecond) - DateTime.Now).TotalMilliseconds;
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                m_djStudio.m_errorLast = enumErrorCodes.ERR_VALUE_OUT_OF_RANGE;
+                return (int)m_djStudio.m_errorLast;
+            }
+            return ListAddItem(nPlayerIndex, strPathname, (int)Math.Max(0, Math.Min(fDelay, int.MaxValue)), nStartPos, nEndPos, nLoopCount, nFadeInLength, nFadeOutLength);
         }
 
         public int ListGetCount()

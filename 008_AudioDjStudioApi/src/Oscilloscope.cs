@@ -28,86 +28,45 @@ namespace AudioDjStudioApi
             this.m_djStudio = sender;
         }
 
-        public System.Drawing.Color get_ColorBackground(short nPlayerIndex)
+        /// <summary>
+        /// The player's settings as the engine holds them now.
+        /// </summary>
+        private JalteBex.OSCILL_PARAMS_DESC Config(short nPlayerIndex)
         {
             JalteBex.OSCILL_PARAMS_DESC tOscillStruct = new JalteBex.OSCILL_PARAMS_DESC();
             this.m_djStudio.GetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
+            return tOscillStruct;
+        }
+
+        /// <summary>
+        /// Read-modify-write, as in VUMeter: every other field keeps its value.
+        /// </summary>
+        private void Change(short nPlayerIndex, Action<JalteBex.OSCILL_PARAMS_DESC> change)
+        {
+            JalteBex.OSCILL_PARAMS_DESC tOscillStruct = Config(nPlayerIndex);
+            change(tOscillStruct);
+            this.m_djStudio.SetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
+        }
+
+        private System.Drawing.Color ToColor(int nColor)
+        {
             int nRed, nGreen, nBlue;
-            if (this.m_djStudio.GetRGB(tOscillStruct.colorBackground, out nRed, out nGreen, out nBlue) == false)
+            if (this.m_djStudio.GetRGB(nColor, out nRed, out nGreen, out nBlue) == false)
                 return System.Drawing.Color.Empty;
             return System.Drawing.Color.FromArgb(255, nRed, nGreen, nBlue);
         }
 
-        public void set_ColorBackground(short nPlayerIndex, System.Drawing.Color color)
-        {
-            JalteBex.OSCILL_PARAMS_DESC tOscillStruct = new JalteBex.OSCILL_PARAMS_DESC();
-            this.m_djStudio.GetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
-            tOscillStruct.colorBackground = this.m_djStudio.ColorToInt(color);
-            this.m_djStudio.SetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
-        }
+        public System.Drawing.Color get_ColorBackground(short nPlayerIndex) { return ToColor(Config(nPlayerIndex).colorBackground); }
+        public System.Drawing.Color get_ColorLine(short nPlayerIndex) { return ToColor(Config(nPlayerIndex).colorLine); }
+        public short get_LineWidth(short nPlayerIndex) { return Config(nPlayerIndex).nLineWidth; }
+        public enumOscillType get_Type(short nPlayerIndex) { return (enumOscillType)Config(nPlayerIndex).nType; }
+        public short get_ZoomPerc(short nPlayerIndex) { return Config(nPlayerIndex).nZoomPerc; }
 
-        public System.Drawing.Color get_ColorLine(short nPlayerIndex)
-        {
-            JalteBex.OSCILL_PARAMS_DESC tOscillStruct = new JalteBex.OSCILL_PARAMS_DESC();
-            this.m_djStudio.GetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
-            int nRed, nGreen, nBlue;
-            if (this.m_djStudio.GetRGB(tOscillStruct.colorLine, out nRed, out nGreen, out nBlue) == false)
-                return System.Drawing.Color.Empty;
-            return System.Drawing.Color.FromArgb(255, nRed, nGreen, nBlue);
-        }
-
-        public void set_ColorLine(short nPlayerIndex, System.Drawing.Color color)
-        {
-            JalteBex.OSCILL_PARAMS_DESC tOscillStruct = new JalteBex.OSCILL_PARAMS_DESC();
-            this.m_djStudio.GetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
-            tOscillStruct.colorLine = this.m_djStudio.ColorToInt(color);
-            this.m_djStudio.SetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
-        }
-
-        public short get_LineWidth(short nPlayerIndex)
-        {
-            JalteBex.OSCILL_PARAMS_DESC tOscillStruct = new JalteBex.OSCILL_PARAMS_DESC();
-            this.m_djStudio.GetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
-            return tOscillStruct.nLineWidth;
-        }
-
-        public void set_LineWidth(short nPlayerIndex, short nValue)
-        {
-            JalteBex.OSCILL_PARAMS_DESC tOscillStruct = new JalteBex.OSCILL_PARAMS_DESC();
-            this.m_djStudio.GetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
-            tOscillStruct.nLineWidth = nValue;
-            this.m_djStudio.SetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
-        }
-
-        public enumOscillType get_Type(short nPlayerIndex)
-        {
-            JalteBex.OSCILL_PARAMS_DESC tOscillStruct = new JalteBex.OSCILL_PARAMS_DESC();
-            this.m_djStudio.GetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
-            return (enumOscillType)tOscillStruct.nType;
-        }
-
-        public void set_Type(short nPlayerIndex, enumOscillType nValue)
-        {
-            JalteBex.OSCILL_PARAMS_DESC tOscillStruct = new JalteBex.OSCILL_PARAMS_DESC();
-            this.m_djStudio.GetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
-            tOscillStruct.nType = (short)nValue;
-            this.m_djStudio.SetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
-        }
-
-        public short get_ZoomPerc(short nPlayerIndex)
-        {
-            JalteBex.OSCILL_PARAMS_DESC tOscillStruct = new JalteBex.OSCILL_PARAMS_DESC();
-            this.m_djStudio.GetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
-            return tOscillStruct.nZoomPerc;
-        }
-
-        public void set_ZoomPerc(short nPlayerIndex, short nValue)
-        {
-            JalteBex.OSCILL_PARAMS_DESC tOscillStruct = new JalteBex.OSCILL_PARAMS_DESC();
-            this.m_djStudio.GetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
-            tOscillStruct.nZoomPerc = nValue;
-            this.m_djStudio.SetConfigFeedback(this.m_djStudio.GetInternalPlayerIndex(nPlayerIndex), ref tOscillStruct);
-        }
+        public void set_ColorBackground(short nPlayerIndex, System.Drawing.Color color) { Change(nPlayerIndex, t => t.colorBackground = this.m_djStudio.ColorToInt(color)); }
+        public void set_ColorLine(short nPlayerIndex, System.Drawing.Color color) { Change(nPlayerIndex, t => t.colorLine = this.m_djStudio.ColorToInt(color)); }
+        public void set_LineWidth(short nPlayerIndex, short nLineWidth) { Change(nPlayerIndex, t => t.nLineWidth = nLineWidth); }
+        public void set_Type(short nPlayerIndex, enumOscillType nType) { Change(nPlayerIndex, t => t.nType = (short)nType); }
+        public void set_ZoomPerc(short nPlayerIndex, short nZoomPerc) { Change(nPlayerIndex, t => t.nZoomPerc = nZoomPerc); }
 
         public enumErrorCodes Create(short nPlayerIndex, IntPtr hWndTarget)
         {

@@ -58,19 +58,16 @@ int16_t djAsioDeviceGetChannelsCount(int nDevice, int32_t bInput)
     return d ? (int16_t)channels(d, bInput) : ERR_INDEX_ARGUMENT;
 }
 
-uint32_t djAsioDeviceGetDescDotNet(int nDevice, wchar16 *pBuffer, int nLength)
+/* The device's name (0) or driver (1) to the buffer. */
+static uint32_t device_text(int nDevice, int which, wchar16 *pBuffer, int nLength)
 {
     if (!device(nDevice)) return (uint32_t)ERR_INDEX_ARGUMENT;
-    utf8_to_w(g_devices[nDevice].name, pBuffer, nLength);
+    utf8_to_w(which ? g_devices[nDevice].driver : g_devices[nDevice].name, pBuffer, nLength);
     return ERR_NOERROR;
 }
 
-uint32_t djAsioDeviceGetDriverPathnameDotNet(int nDevice, wchar16 *pBuffer, int nLength)
-{
-    if (!device(nDevice)) return (uint32_t)ERR_INDEX_ARGUMENT;
-    utf8_to_w(g_devices[nDevice].driver, pBuffer, nLength);
-    return ERR_NOERROR;
-}
+uint32_t djAsioDeviceGetDescDotNet(int nDevice, wchar16 *pBuffer, int nLength) { return device_text(nDevice, 0, pBuffer, nLength); }
+uint32_t djAsioDeviceGetDriverPathnameDotNet(int nDevice, wchar16 *pBuffer, int nLength) { return device_text(nDevice, 1, pBuffer, nLength); }
 
 uint32_t djAsioDeviceGetChannelDescDotNet(int nDevice, int16_t nChannel, int32_t bInput, wchar16 *pBuffer, int nLength)
 {
@@ -148,10 +145,8 @@ static int16_t volume(int nDevice, int nChannel, int32_t bInput, float *fGet, co
     return (int16_t)r;
 }
 
-int16_t djAsioDeviceChannelVolumeGet(int nDevice, int16_t nChannel, int32_t bInput, int16_t nScale, float *fVolume) { (void)nScale; return volume(nDevice, nChannel < 0 ? MAX_CHANNELS : nChannel, bInput, fVolume, NULL); }
-int16_t djAsioDeviceChannelVolumeSet(int nDevice, int16_t nChannel, int32_t bInput, float fVolume, int16_t nScale) { (void)nScale; return volume(nDevice, nChannel < 0 ? MAX_CHANNELS : nChannel, bInput, NULL, &fVolume); }
-int16_t djAsioDeviceMasterVolumeGet(int nDevice, int32_t bInput, int16_t nScale, float *fVolume) { (void)nScale; return volume(nDevice, -1, bInput, fVolume, NULL); }
-int16_t djAsioDeviceMasterVolumeSet(int nDevice, int32_t bInput, float fVolume, int16_t nScale) { (void)nScale; return volume(nDevice, -1, bInput, NULL, &fVolume); }
+int16_t djAsioDeviceVolumeGet(int nDevice, int16_t nChannel, int32_t bInput, int16_t nScale, float *fVolume) { (void)nScale; return volume(nDevice, nChannel, bInput, fVolume, NULL); }
+int16_t djAsioDeviceVolumeSet(int nDevice, int16_t nChannel, int32_t bInput, float fVolume, int16_t nScale) { (void)nScale; return volume(nDevice, nChannel, bInput, NULL, &fVolume); }
 
 int16_t djAsioDeviceMonoToStereoSet(int nDevice, int32_t bMonoToStereo)
 {

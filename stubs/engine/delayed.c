@@ -1,17 +1,16 @@
 /*
  * Part of the stand-in for the native audio engine (see engine.h): delayed and scheduled playback
- * (DelayedPlaybackMan). It keeps a list of items, each a player with a sound file (or the sound
- * already loaded in it), a delay or a date and time, a range, a loop count and fade times. When an
- * item's time has come by the clock, the event thread loads its file into the player and plays it
- * from the range's start (the player's own events tell of it) and stops it at the range's end;
- * while overlapping is not allowed, an item waits until its player no longer plays. The loop
- * count and the fade times are kept and read back, and change nothing that is heard.
+ * (DelayedPlaybackMan; the library turns a date and time into a delay). It keeps a list of items,
+ * each a player with a sound file (or the sound already loaded in it), a delay, a range, a loop
+ * count and fade times. When an item's time has come by the clock, the event thread loads its
+ * file into the player and plays it from the range's start (the player's own events tell of it)
+ * and stops it at the range's end; while overlapping is not allowed, an item waits until its
+ * player no longer plays. The loop count and the fade times are kept, and change nothing heard.
  */
 #include "engine.h"
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
-#include <time.h>
 
 #define ERR_DELAYED_PLAYBACK_INVALID_ITEM -226
 #define MAX_ITEMS 256
@@ -96,10 +95,11 @@ static int check_values(int nStartPos, int nEndPos, int nLoopCount, int nFadeIn,
     return ERR_NOERROR;
 }
 
-/* Adds an item due at that clock time: its unique ID, or an error code. */
-static int add_item(int16_t nPlayer, const wchar16 *strPathname, double due, int nStartPos, int nEndPos, int nLoopCount, int nFadeIn, int nFadeOut)
+/* Adds an item: its unique ID, or an error code. */
+int djDelayedPlaybackListAddItem(int16_t nPlayer, const wchar16 *strPathname, int nDelay, int nStartPos, int nEndPos,
+                                 int nLoopCount, int nFadeIn, int nFadeOut)
 {
-    int r = check_values(nStartPos, nEndPos, nLoopCount, nFadeIn, nFadeOut);
+    int r = nDelay < 0 ? ERR_VALUE_OUT_OF_RANGE : check_values(nStartPos, nEndPos, nLoopCount, nFadeIn, nFadeOut);
     char *path = strPathname && strPathname[0] ? w_to_utf8(strPathname) : NULL;
     FILE *file = r == ERR_NOERROR && path ? fopen(path, "rb") : NULL;
     if (file) fclose(file);
@@ -110,36 +110,13 @@ static int add_item(int16_t nPlayer, const wchar16 *strPathname, double due, int
     if (r == ERR_NOERROR && g_nitems == MAX_ITEMS) r = ERR_VALUE_OUT_OF_RANGE;
     if (r == ERR_NOERROR)
     {
-        g_items[g_nitems++] = (item_t){ ++g_next_id, nPlayer, path, due, nStartPos, nEndPos, nLoopCount, nFadeIn, nFadeOut };
+        g_items[g_nitems++] = (item_t){ ++g_next_id, nPlayer, path, now_ms() + nDelay, nStartPos, nEndPos, nLoopCount, nFadeIn, nFadeOut };
         r = g_next_id;
         path = NULL;
     }
     pthread_mutex_unlock(&g_lock);
     free(path);
     return r;
-}
-
-int djDelayedPlaybackListAddItem(int16_t nPlayer, const wchar16 *strPathname, int nDelay, int nStartPos, int nEndPos,
-                                 int nLoopCount, int nFadeIn, int nFadeOut)
-{
-    if (nDelay < 0) return ERR_VALUE_OUT_OF_RANGE;
-    return add_item(nPlayer, strPathname, now_ms() + nDelay, nStartPos, nEndPos, nLoopCount, nFadeIn, nFadeOut);
-}
-
-/* The date and time are local; a time already gone plays at once. */
-int djDelayedPlaybackListAddItemByDate(int16_t nPlayer, const wchar16 *strPathname, int nYear, int nMonth, int nDay,
-                                       int nHour, int nMinute, int nSecond, int nStartPos, int nEndPos,
-                                       int nLoopCount, int nFadeIn, int nFadeOut)
-{
-    struct tm tm = { 0 };
-    tm.tm_year = nYear - 1900; tm.tm_mon = nMonth - 1; tm.tm_mday = nDay;
-    tm.tm_hour = nHour; tm.tm_min = nMinute; tm.tm_sec = nSecond; tm.tm_isdst = -1;
-    time_t at = mktime(&tm);
-    if (at == (time_t)-1 || nMonth < 1 || nMonth > 12 || nDay < 1 || nDay > 31) return ERR_VALUE_OUT_OF_RANGE;
-    struct timespec ts;
-    clock_gettime(CLOCK_REALTIME, &ts);
-    double delay = ((double)at - ts.tv_sec) * 1000 - ts.tv_nsec / 1e6;
-    return add_item(nPlayer, strPathname, now_ms() + (delay > 0 ? delay : 0), nStartPos, nEndPos, nLoopCount, nFadeIn, nFadeOut);
 }
 
 int djDelayedPlaybackListGetCount(void)

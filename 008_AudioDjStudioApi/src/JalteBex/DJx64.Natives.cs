@@ -2963,10 +2963,10 @@ namespace JalteBex
         private static extern short djAsioControlPanelDisplay(int nDeviceIndex);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djAsioDeviceChannelVolumeGet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, short nScaleType, ref float fVolume);
+        private static extern short djAsioDeviceVolumeGet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, short nScaleType, ref float fVolume);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djAsioDeviceChannelVolumeSet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, float fVolume, short nScaleType);
+        private static extern short djAsioDeviceVolumeSet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, float fVolume, short nScaleType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern uint djAsioDeviceGetChannelDescDotNet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, [In, Out] char[] pBuffer, int nLength);
@@ -2994,12 +2994,6 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern int djAsioDeviceLatencyGet(int nDeviceIndex, bool bInputChannel);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djAsioDeviceMasterVolumeGet(int nDeviceIndex, bool bInputChannel, short nScaleType, ref float fVolume);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djAsioDeviceMasterVolumeSet(int nDeviceIndex, bool bInputChannel, float fVolume, short nScaleType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djAsioDeviceMonoToStereoSet(int nDeviceIndex, bool bMonoToStereo);
@@ -3039,9 +3033,6 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern int djDelayedPlaybackListAddItem(short nPlayer, string strPathname, int nDelay, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djDelayedPlaybackListAddItemByDate(short nPlayer, string strPathname, int nYear, int nMonth, int nDay, int nHour, int nMinute, int nSecond, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern int djDelayedPlaybackListGetCount();

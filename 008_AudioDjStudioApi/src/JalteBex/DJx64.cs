@@ -4025,13 +4025,13 @@ namespace JalteBex
         {
             return djAsioControlPanelDisplay(nDeviceIndex);
         }
-        public short AsioDeviceChannelVolumeGet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, short nScaleType, ref float fVolume)
+        public short AsioDeviceVolumeGet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, short nScaleType, ref float fVolume)
         {
-            return djAsioDeviceChannelVolumeGet(nDeviceIndex, nChannelIndex, bInputChannel, nScaleType, ref fVolume);
+            return djAsioDeviceVolumeGet(nDeviceIndex, nChannelIndex, bInputChannel, nScaleType, ref fVolume);
         }
-        public short AsioDeviceChannelVolumeSet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, float fVolume, short nScaleType)
+        public short AsioDeviceVolumeSet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, float fVolume, short nScaleType)
         {
-            return djAsioDeviceChannelVolumeSet(nDeviceIndex, nChannelIndex, bInputChannel, fVolume, nScaleType);
+            return djAsioDeviceVolumeSet(nDeviceIndex, nChannelIndex, bInputChannel, fVolume, nScaleType);
         }
         public uint AsioDeviceGetChannelDescDotNet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, char[] pBuffer, int nLength)
         {
@@ -4068,14 +4068,6 @@ namespace JalteBex
         public int AsioDeviceLatencyGet(int nDeviceIndex, bool bInputChannel)
         {
             return djAsioDeviceLatencyGet(nDeviceIndex, bInputChannel);
-        }
-        public short AsioDeviceMasterVolumeGet(int nDeviceIndex, bool bInputChannel, short nScaleType, ref float fVolume)
-        {
-            return djAsioDeviceMasterVolumeGet(nDeviceIndex, bInputChannel, nScaleType, ref fVolume);
-        }
-        public short AsioDeviceMasterVolumeSet(int nDeviceIndex, bool bInputChannel, float fVolume, short nScaleType)
-        {
-            return djAsioDeviceMasterVolumeSet(nDeviceIndex, bInputChannel, fVolume, nScaleType);
         }
         public short AsioDeviceMonoToStereoSet(int nDeviceIndex, bool bMonoToStereo)
         {
@@ -4128,10 +4120,6 @@ namespace JalteBex
         public int DelayedPlaybackListAddItem(short nPlayer, string strPathname, int nDelay, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength)
         {
             return djDelayedPlaybackListAddItem(nPlayer, strPathname, nDelay, nStartPos, nEndPos, nLoopCount, nFadeInLength, nFadeOutLength);
-        }
-        public int DelayedPlaybackListAddItemByDate(short nPlayer, string strPathname, int nYear, int nMonth, int nDay, int nHour, int nMinute, int nSecond, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength)
-        {
-            return djDelayedPlaybackListAddItemByDate(nPlayer, strPathname, nYear, nMonth, nDay, nHour, nMinute, nSecond, nStartPos, nEndPos, nLoopCount, nFadeInLength, nFadeOutLength);
         }
         public int DelayedPlaybackListGetCount()
         {

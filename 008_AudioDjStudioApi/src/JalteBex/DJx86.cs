@@ -3449,13 +3449,13 @@ namespace JalteBex
         {
             return djAsioControlPanelDisplay(nDeviceIndex);
         }
-        public short AsioDeviceChannelVolumeGet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, short nScaleType, ref float fVolume)
+        public short AsioDeviceVolumeGet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, short nScaleType, ref float fVolume)
         {
-            return djAsioDeviceChannelVolumeGet(nDeviceIndex, nChannelIndex, bInputChannel, nScaleType, ref fVolume);
+            return djAsioDeviceVolumeGet(nDeviceIndex, nChannelIndex, bInputChannel, nScaleType, ref fVolume);
         }
-        public short AsioDeviceChannelVolumeSet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, float fVolume, short nScaleType)
+        public short AsioDeviceVolumeSet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, float fVolume, short nScaleType)
         {
-            return djAsioDeviceChannelVolumeSet(nDeviceIndex, nChannelIndex, bInputChannel, fVolume, nScaleType);
+            return djAsioDeviceVolumeSet(nDeviceIndex, nChannelIndex, bInputChannel, fVolume, nScaleType);
         }
         public uint AsioDeviceGetChannelDescDotNet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, char[] pBuffer, int nLength)
         {
@@ -3492,14 +3492,6 @@ namespace JalteBex
         public int AsioDeviceLatencyGet(int nDeviceIndex, bool bInputChannel)
         {
             return djAsioDeviceLatencyGet(nDeviceIndex, bInputChannel);
-        }
-        public short AsioDeviceMasterVolumeGet(int nDeviceIndex, bool bInputChannel, short nScaleType, ref float fVolume)
-        {
-            return djAsioDeviceMasterVolumeGet(nDeviceIndex, bInputChannel, nScaleType, ref fVolume);
-        }
-        public short AsioDeviceMasterVolumeSet(int nDeviceIndex, bool bInputChannel, float fVolume, short nScaleType)
-        {
-            return djAsioDeviceMasterVolumeSet(nDeviceIndex, bInputChannel, fVolume, nScaleType);
         }
         public short AsioDeviceMonoToStereoSet(int nDeviceIndex, bool bMonoToStereo)
         {
@@ -3552,10 +3544,6 @@ namespace JalteBex
         public int DelayedPlaybackListAddItem(short nPlayer, string strPathname, int nDelay, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength)
         {
             return djDelayedPlaybackListAddItem(nPlayer, strPathname, nDelay, nStartPos, nEndPos, nLoopCount, nFadeInLength, nFadeOutLength);
-        }
-        public int DelayedPlaybackListAddItemByDate(short nPlayer, string strPathname, int nYear, int nMonth, int nDay, int nHour, int nMinute, int nSecond, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength)
-        {
-            return djDelayedPlaybackListAddItemByDate(nPlayer, strPathname, nYear, nMonth, nDay, nHour, nMinute, nSecond, nStartPos, nEndPos, nLoopCount, nFadeInLength, nFadeOutLength);
         }
         public int DelayedPlaybackListGetCount()
         {
@@ -7098,10 +7086,10 @@ namespace JalteBex
         private static extern short djAsioControlPanelDisplay(int nDeviceIndex);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djAsioDeviceChannelVolumeGet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, short nScaleType, ref float fVolume);
+        private static extern short djAsioDeviceVolumeGet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, short nScaleType, ref float fVolume);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djAsioDeviceChannelVolumeSet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, float fVolume, short nScaleType);
+        private static extern short djAsioDeviceVolumeSet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, float fVolume, short nScaleType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern uint djAsioDeviceGetChannelDescDotNet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, [In, Out] char[] pBuffer, int nLength);
@@ -7129,12 +7117,6 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern int djAsioDeviceLatencyGet(int nDeviceIndex, bool bInputChannel);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djAsioDeviceMasterVolumeGet(int nDeviceIndex, bool bInputChannel, short nScaleType, ref float fVolume);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djAsioDeviceMasterVolumeSet(int nDeviceIndex, bool bInputChannel, float fVolume, short nScaleType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djAsioDeviceMonoToStereoSet(int nDeviceIndex, bool bMonoToStereo);
@@ -7174,9 +7156,6 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern int djDelayedPlaybackListAddItem(short nPlayer, string strPathname, int nDelay, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djDelayedPlaybackListAddItemByDate(short nPlayer, string strPathname, int nYear, int nMonth, int nDay, int nHour, int nMinute, int nSecond, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern int djDelayedPlaybackListGetCount();

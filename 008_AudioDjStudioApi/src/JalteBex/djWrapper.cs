@@ -982,8 +982,8 @@ namespace JalteBex
         short VideoMixerShow(int nMixerID, bool bShow);
         short AsioAttachInputChannelToPlayer(short nPlayer, int nDeviceIndex, short nFirstChannel, short nTotalChannels);
         short AsioControlPanelDisplay(int nDeviceIndex);
-        short AsioDeviceChannelVolumeGet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, short nScaleType, ref float fVolume);
-        short AsioDeviceChannelVolumeSet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, float fVolume, short nScaleType);
+        short AsioDeviceVolumeGet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, short nScaleType, ref float fVolume);
+        short AsioDeviceVolumeSet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, float fVolume, short nScaleType);
         uint AsioDeviceGetChannelDescDotNet(int nDeviceIndex, short nChannelIndex, bool bInputChannel, char[] pBuffer, int nLength);
         short AsioDeviceGetChannelsCount(int nDeviceIndex, bool bInputChannel);
         short AsioDeviceGetCount();
@@ -993,8 +993,6 @@ namespace JalteBex
         short AsioDeviceGetOutputIndex(int nDeviceIndex);
         bool AsioDeviceIsStarted(int nDeviceIndex);
         int AsioDeviceLatencyGet(int nDeviceIndex, bool bInputChannel);
-        short AsioDeviceMasterVolumeGet(int nDeviceIndex, bool bInputChannel, short nScaleType, ref float fVolume);
-        short AsioDeviceMasterVolumeSet(int nDeviceIndex, bool bInputChannel, float fVolume, short nScaleType);
         short AsioDeviceMonoToStereoSet(int nDeviceIndex, bool bMonoToStereo);
         short AsioDeviceSampleRateCurrentGet(int nDeviceIndex, ref int nRate);
         short AsioDeviceSampleRateSupportedCountGet(int nDeviceIndex, ref int nCount);
@@ -1008,7 +1006,6 @@ namespace JalteBex
         short AsioDeviceListenInputResume(int nDeviceIndex);
         short AsioDeviceListenInputPlayerGet(int nDeviceIndex, ref short nPlayer);
         int DelayedPlaybackListAddItem(short nPlayer, string strPathname, int nDelay, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength);
-        int DelayedPlaybackListAddItemByDate(short nPlayer, string strPathname, int nYear, int nMonth, int nDay, int nHour, int nMinute, int nSecond, int nStartPos, int nEndPos, int nLoopCount, int nFadeInLength, int nFadeOutLength);
         int DelayedPlaybackListGetCount();
         void DelayedPlaybackListRemoveAll();
         short DelayedPlaybackListRemoveItem(int nFileUniqueID);
