@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using System.Threading;
 using AudioDjStudioApi;
 using AudioDjStudioApi.Tests;
 using Xunit;
@@ -38,19 +37,15 @@ namespace InternetRadio.Tests
             lock (m_events)
             {
                 m_events.Add(nEvent.ToString().Substring("PLAYER_EVENT_".Length) + " " + nData1 + text);
-                Monitor.PulseAll(m_events);
             }
         }
 
+        // The messages run while waiting: an event of a form test may still be on its way to that form.
         private string[] WaitForEvents(int count)
         {
-            DateTime end = DateTime.Now.AddMilliseconds(3000);
+            Forms.Pump(() => { lock (m_events) return m_events.Count >= count; });
             lock (m_events)
             {
-                while (m_events.Count < count && DateTime.Now < end)
-                {
-                    Monitor.Wait(m_events, 50);
-                }
                 string[] events = m_events.ToArray();
                 m_events.Clear();
                 return events;
