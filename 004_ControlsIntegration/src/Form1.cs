@@ -490,7 +490,7 @@ namespace ControlsIntegration
 
 			switch (nEvent)
 			{
-				case enumPlayerEvents.AUDIOPLAYER_EVENT_SOUNDEVENT_PLAY:
+				case enumPlayerEvents.PLAYER_EVENT_TRACK_STARTED:
 					// One timer serves both markers. A PLAY event from either player enables it,
 					// and a STOP from either disables it.
 					timerPlayback.Enabled = true;
@@ -510,7 +510,7 @@ namespace ControlsIntegration
 						m_audioEditorAPI.DisplayWaveformAnalyzer.GraphicItemShow(m_idEdtVertLine, false);
 					break;
 
-				case enumPlayerEvents.AUDIOPLAYER_EVENT_PEAKVALUE_LEVEL:
+				case enumPlayerEvents.enPlayerEvent_StreamVUMeterProgress:
 					// Peak levels from both players land on the same pair of bars. Those bars were
 					// made by the recorder's GraphicBarsManager with a 0 to 32767 range.
 					m_audioRecorderAPI.GraphicBarsManager.SetValue(m_hWndVuMeterLeftPlayer, nData1);
@@ -1127,7 +1127,7 @@ namespace ControlsIntegration
 			double currentPosInMs=0;
 
 			//Player #0 is in playing state ?
-			if(m_audioDjAPI.GetPlayerStatus(0) == AudioDjStudioApi.enumPlayerStatus.STATUS_PLAYING)
+			if(m_audioDjAPI.GetPlayerStatus(0) == AudioDjStudioApi.enumPlayerStatus.PLAYER_STATUS_PLAYING)
 			{
 				//Get the current position.
 				m_audioDjAPI.SoundPositionGet(0, 
@@ -1141,7 +1141,7 @@ namespace ControlsIntegration
 			}
 
 			//Player #1 is in playing state ?
-			if(m_audioDjAPI.GetPlayerStatus(1) == AudioDjStudioApi.enumPlayerStatus.STATUS_PLAYING)
+			if(m_audioDjAPI.GetPlayerStatus(1) == AudioDjStudioApi.enumPlayerStatus.PLAYER_STATUS_PLAYING)
 			{
 				//Get the current position.
 				m_audioDjAPI.SoundPositionGet(1, 
