@@ -173,6 +173,12 @@ namespace RecorderEditor
             return m_view.Width <= 0 ? m_displayBegin : m_displayBegin + (int)((long)(m_displayEnd - m_displayBegin) * x / m_view.Width);
         }
 
+        // The first frame that column x shows.
+        private int FrameAt(int x)
+        {
+            return (int)((m_displayBegin + (double)(m_displayEnd - m_displayBegin) * x / m_view.Width) * m_frequency / 1000);
+        }
+
         private int XAt(int ms)
         {
             return m_displayEnd <= m_displayBegin ? -1 : (int)((long)m_view.Width * (ms - m_displayBegin) / (m_displayEnd - m_displayBegin));
@@ -187,12 +193,14 @@ namespace RecorderEditor
             int mid = m_view.Height / 2, frames = m_samples.Length / m_channels;
             for (int x = 0; x < m_view.Width; x++)
             {
-                int first = (int)Math.Min(frames, (long)MsAt(x) * m_frequency / 1000), last = (int)Math.Min(frames, (long)MsAt(x + 1) * m_frequency / 1000);
+                int first = FrameAt(x), last = Math.Max(first + 1, FrameAt(x + 1));
+                if (first >= frames)
+                    break;
                 int peak = 0;
-                for (int i = first * m_channels; i < last * m_channels; i++)
+                for (int i = first * m_channels; i < Math.Min(frames, last) * m_channels; i++)
                     peak = Math.Max(peak, Math.Abs((int)m_samples[i]));
                 int h = (int)((long)peak * mid / 32768);
-                g.DrawLine(Pens.DarkGreen, x, mid - h, x, mid + h);
+                g.FillRectangle(Brushes.DarkGreen, x, mid - h, 1, 2 * h + 1);
             }
             foreach (Line line in m_lines)
             {
