@@ -194,7 +194,8 @@ namespace AudioSoundRecorderApi
                 return ERR_INVALID_DEVICE;
             m_capture = new CancellationTokenSource();
             CancellationToken stop = m_capture.Token;
-            new Thread(() => Capture(stop, strOutputPathname)) { IsBackground = true }.Start();
+            SynchronizationContext notify = new System.Windows.Forms.WindowsFormsSynchronizationContext();
+            new Thread(() => Capture(stop, notify, strOutputPathname)) { IsBackground = true }.Start();
             return ERR_NOERROR;
         }
 
@@ -207,8 +208,9 @@ namespace AudioSoundRecorderApi
             return ERR_NOERROR;
         }
 
-        // The capture device: samples come as the clock advances, in 50 ms blocks.
-        private void Capture(CancellationToken stop, string strOutputPathname)
+        // The capture device: samples come as the clock advances, in 50 ms blocks. The callbacks
+        // run on the thread that started the recording, through its message loop.
+        private void Capture(CancellationToken stop, SynchronizationContext notify, string strOutputPathname)
         {
             List<short> samples = new List<short>();
             DateTime start = DateTime.Now;
@@ -228,14 +230,14 @@ namespace AudioSoundRecorderApi
                     peakLeft = Math.Max(peakLeft, Math.Abs(left));
                     peakRight = Math.Max(peakRight, Math.Abs(right));
                 }
-                m_vuCallback?.Invoke(peakLeft, peakRight);
+                notify.Post(_ => m_vuCallback?.Invoke(peakLeft, peakRight), null);
             }
             m_session.Samples = samples.ToArray();
             m_session.Save();
             if (strOutputPathname != "")
                 File.Copy(m_session.PathName, strOutputPathname, true);
-            m_vuCallback?.Invoke(0, 0);
-            m_recorderCallback?.Invoke(enumRecorderEvents.AUDIORECORDER_EVENT_FLUSH, 0, 0, 0, 0, 0, 0);
+            notify.Post(_ => m_vuCallback?.Invoke(0, 0), null);
+            notify.Post(_ => m_recorderCallback?.Invoke(enumRecorderEvents.AUDIORECORDER_EVENT_FLUSH, 0, 0, 0, 0, 0, 0), null);
         }
     }
 }
