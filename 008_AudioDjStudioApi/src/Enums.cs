@@ -52,10 +52,15 @@ namespace AudioDjStudioApi
 
     public enum enumCastEncodeModes
     {
+        kCastEncodeModeCBR = 1,
+        kCastEncodeModeVBR = 2
     }
 
     public enum enumCastingEvents
     {
+        kCastingEventStarted = 0,
+        kCastingEventStopped = 1,
+        kCastingEventClientConnected = 2
     }
 
     public enum enumCdActions
@@ -66,7 +71,8 @@ namespace AudioDjStudioApi
 
     public enum enumCdCoverSizes
     {
-        CDPICTURE_SIZE_SMALL = 0
+        CDPICTURE_SIZE_SMALL = 0,
+        CD_COVER_MEDIUM_SIZE = 1100
     }
 
     public enum enumCdDrivesEvents
@@ -74,7 +80,8 @@ namespace AudioDjStudioApi
         CDDRIVES_EVENT_STATUS_CHANGED = 0,
         CDDRIVES_EVENT_SERVERS_LIST_AVAILABLE = 1,
         CDDRIVES_EVENT_INFO_AVAILABLE = 2,
-        CDDRIVES_EVENT_COVER_AVAILABLE = 3
+        CDDRIVES_EVENT_COVER_AVAILABLE = 3,
+        CD_DRIVE_MEDIA_EVENT_WAS_INSERTED = 1100
     }
 
     public enum enumCdIdCodes
@@ -124,14 +131,21 @@ namespace AudioDjStudioApi
 
     public enum enumCoreAudioDataFlows
     {
+        COREAUDIO_DATAFLOW_RENDER = 0,
+        COREAUDIO_DATAFLOW_CAPTURE = 1
     }
 
     public enum enumCoreAudioDeviceNames
     {
+        COREAUDIO_ENDPOINT_FRIENDLY_NAME = 0
     }
 
     public enum enumCoreAudioDeviceStates
     {
+        COREAUDIO_STATE_ACTIVE = 1,
+        COREAUDIO_STATE_DISABLED = 2,
+        COREAUDIO_STATE_NOTPRESENT = 4,
+        COREAUDIO_STATE_UNPLUGGED = 8
     }
 
     public enum enumCoreAudioDeviceTypes
@@ -140,6 +154,13 @@ namespace AudioDjStudioApi
 
     public enum enumCoreAudioEvents
     {
+        COREAUDIO_EVENT_DEVICE_STATUS_CHANGED = 500,
+        COREAUDIO_EVENT_DEFAULT_DEVICE_CHANGED = 501,
+        COREAUDIO_EVENT_DEVICE_ADDED = 502,
+        COREAUDIO_EVENT_DEVICE_REMOVED = 503,
+        COREAUDIO_EVENT_DEVICE_DATA_CHANGED = 504,
+        COREAUDIO_EVENT_DEVICE_VUMETER = 505,
+        COREAUDIO_EVENT_DEVICE_MUTE_CHANGED = 506
     }
 
     public enum enumCoreAudioRenderParts
@@ -148,6 +169,9 @@ namespace AudioDjStudioApi
 
     public enum enumCoreAudioRoles
     {
+        COREAUDIO_ROLE_CONSOLE = 0,
+        COREAUDIO_ROLE_MULTIMEDIA = 1,
+        COREAUDIO_ROLE_COMMUNICATION = 2
     }
 
     public enum enumDataTypes
@@ -168,6 +192,7 @@ namespace AudioDjStudioApi
 
     public enum enumDriverTypes
     {
+        DRIVERTYPE_WIN_WASAPI = 200
     }
 
     public enum enumDspExternalFunctions
@@ -180,6 +205,8 @@ namespace AudioDjStudioApi
 
     public enum enumEncodingFormats
     {
+        kEncodingFormatMp3 = 0,
+        kEncodingFormatM4aAAC = 1
     }
 
     public enum enumEncodingFormatsTracksBoard
@@ -193,6 +220,10 @@ namespace AudioDjStudioApi
 
     public enum enumErrorCodes
     {
+        ERR_RUN_ONLY_ON_VISTA_HIGHER_OS_VERSION = -120,
+        ERR_SOUND_RECOG_INVALID_CLOUD_ACCOUNT = -140,
+        ERR_INVALID_DECRYPTION_KEY = -210,
+        ERR_WASAPI_EXCLUSIVE_CONFLICT = -100,
         ERR_INVALID_WINDOW = -78,
         TAPISTDERR_CDDRIVE_BUSY = -21,
         TAPISTDERR_CDDRIVE_NOTREADY = -20,
@@ -359,6 +390,15 @@ namespace AudioDjStudioApi
 
     public enum enumLrcFileIdTags
     {
+        LRC_ID_TAG_TITLE = 0,
+        LRC_ID_TAG_ARTIST = 1,
+        LRC_ID_TAG_ALBUM = 2,
+        LRC_ID_TAG_AUTHOR = 3,
+        LRC_ID_TAG_CREATOR = 4,
+        LRC_ID_TAG_LENGTH = 5,
+        LRC_ID_TAG_OFFSET = 6,
+        LRC_ID_TAG_PROGRAM = 7,
+        LRC_ID_TAG_VERSION = 8
     }
 
     public enum enumMediaTypes
@@ -484,7 +524,15 @@ namespace AudioDjStudioApi
         PLAYER_EVENT_STREAM_BUFFERING = 24,
         PLAYER_EVENT_STREAM_TAG_CONTENT = 25,
         PLAYER_EVENT_STREAM_DOWNLOAD_COMPLETED = 26,
-        enPlayerEvent_StreamVUMeterProgress = 40
+        enPlayerEvent_StreamVUMeterProgress = 40,
+        PLAYER_EVENT_TRIGGER_REACHED = 230,
+        PLAYER_EVENT_CUE_POINT_REACHED = 231,
+        PLAYER_EVENT_LRC_LINE_REACHED = 232,
+        PLAYER_EVENT_BPM_AVAILABLE = 233,
+        PLAYER_EVENT_SILENCE_DETECTED = 234,
+        PLAYER_EVENT_PEAK_DETECTED = 235,
+        PLAYER_EVENT_BEATS_DETECTED = 236,
+        PLAYER_EVENT_EXPORT_WAV_DONE = 237
     }
 
     public enum enumPlayerSoundComposerTypes
@@ -502,14 +550,24 @@ namespace AudioDjStudioApi
 
     public enum enumRAWEncodeModes
     {
+        RAW_ENCODE_PCM_S16 = 1200
     }
 
     public enum enumRecognizeSoundArtistInfo
     {
+        SOUND_RECOG_ARTIST_INFO_NAME = 0
     }
 
     public enum enumRecognizeSoundInfo
     {
+        SOUND_RECOG_INFO_TITLE = 0,
+        SOUND_RECOG_INFO_ALBUM = 1,
+        SOUND_RECOG_INFO_DATE = 2,
+        SOUND_RECOG_INFO_DURATION = 3,
+        SOUND_RECOG_INFO_LABEL = 4,
+        SOUND_RECOG_INFO_ISRC = 5,
+        SOUND_RECOG_INFO_UPC = 6,
+        SOUND_RECOG_INFO_YOUTUBE_VIDEO_ID = 7
     }
 
     public enum enumRectAlignment
@@ -548,6 +606,8 @@ namespace AudioDjStudioApi
 
     public enum enumSoundRecognizerEvents
     {
+        SOUND_RECOGNIZE_CONNECTING_EVENT = 0,
+        SOUND_RECOGNIZE_CALLBACK_EVENT = 1
     }
 
     public enum enumSpeakers
@@ -628,7 +688,8 @@ namespace AudioDjStudioApi
     public enum enumVolumeScales
     {
         VOLUME_SCALE_LINEAR = 0,
-        VOLUME_SCALE_PERCENTAGE = 1
+        VOLUME_SCALE_PERCENTAGE = 1,
+        DECIBELS = 500
     }
 
     public enum enumVstInfo
@@ -653,10 +714,15 @@ namespace AudioDjStudioApi
 
     public enum enumWasapiChannelModes
     {
+        kWasapiStereoToMono = 200,
+        WASAPI_CHANNEL_MODE_STEREO = 201
     }
 
     public enum enumWasapiDeviceTypes
     {
+        kWasapiDeviceRender = 200,
+        WASAPI_ENDPOINT_CAPTURE = 201,
+        WASAPI_ENDPOINT_LOOPBACK = 202
     }
 
     public enum enumWavChunkBinaryInfo
@@ -669,6 +735,17 @@ namespace AudioDjStudioApi
 
     public enum enumWavChunkStringInfo
     {
+        WAV_CHUNK_INFO_TITLE = 0,
+        WAV_CHUNK_INFO_ARTIST = 1,
+        WAV_CHUNK_INFO_PRODUCT = 2,
+        WAV_CHUNK_INFO_COMMENT = 3,
+        WAV_CHUNK_INFO_CREATION_DATE = 4,
+        WAV_CHUNK_INFO_GENRE = 5,
+        WAV_CHUNK_INFO_COPYRIGHT = 6,
+        WAV_CHUNK_INFO_ENGINEER = 7,
+        WAV_CHUNK_INFO_SOFTWARE = 8,
+        WAV_CHUNK_INFO_SUBJECT = 9,
+        WAV_CHUNK_INFO_TRACK = 10
     }
 
     public enum enumWavEncodeModes
