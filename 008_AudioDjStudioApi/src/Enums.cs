@@ -229,6 +229,8 @@ namespace AudioDjStudioApi
         TAPISTDERR_CDDRIVE_NOTREADY = -20,
         ERR_VALUE_OUT_OF_RANGE = -5,
         ERR_ALREADY_INITIALIZED = -4,
+        ERR_SOUND_COMPOSER_INVALID_SESSION_FILE = -150,
+        ERR_SOUND_COMPOSER_INVALID_ITEM = -151,
         ERR_NOERROR = 0
     }
 
@@ -419,10 +421,16 @@ namespace AudioDjStudioApi
 
     public enum enumMidiMarkerNotifications
     {
+        enMidiMarker_LyricEventDetected = 0,
+        enMidiMarker_TextEventDetected = 1,
+        enMidiMarker_SysExEventDetected = 2
     }
 
     public enum enumMidiPositionUnits
     {
+        enMidiSeekPositionInMilliseconds = 0,
+        enMidiSeekPositionInTicks = 1,
+        enMidiSeekPositionInPercentage = 2
     }
 
     public enum enumMidiSoundFontNumInfo
@@ -431,10 +439,12 @@ namespace AudioDjStudioApi
 
     public enum enumMidiSoundFontStringInfo
     {
+        enSoundFontString_Name = 0
     }
 
     public enum enumMidiStreamEvents
     {
+        enMidiStream_IsNotePlayed = 0
     }
 
     public enum enumMouseActions
@@ -525,6 +535,10 @@ namespace AudioDjStudioApi
         PLAYER_EVENT_STREAM_TAG_CONTENT = 25,
         PLAYER_EVENT_STREAM_DOWNLOAD_COMPLETED = 26,
         enPlayerEvent_StreamVUMeterProgress = 40,
+        enPlayerEvent_StreamConnected = 80,
+        enPlayerEvent_StreamDisplayRemainingTime = 81,
+        PLAYER_SOUND_COMPOSER_ITEM_PLAYBACK_STARTED = 100,
+        PLAYER_SOUND_COMPOSER_ITEM_PLAYBACK_COMPLETED = 101,
         PLAYER_EVENT_TRIGGER_REACHED = 230,
         PLAYER_EVENT_CUE_POINT_REACHED = 231,
         PLAYER_EVENT_LRC_LINE_REACHED = 232,
@@ -537,6 +551,10 @@ namespace AudioDjStudioApi
 
     public enum enumPlayerSoundComposerTypes
     {
+        PLAYER_SOUND_COMPOSER_ITEM_TYPE_SOUND_FILE = 0,
+        PLAYER_SOUND_COMPOSER_ITEM_TYPE_SOUND_FILE_RAW = 1,
+        PLAYER_SOUND_COMPOSER_ITEM_TYPE_SPEECH = 2,
+        PLAYER_SOUND_COMPOSER_ITEM_TYPE_SPEECH_STRING = 3
     }
 
     public enum enumPlayerStatus
@@ -576,6 +594,11 @@ namespace AudioDjStudioApi
 
     public enum enumSapiVoiceAttributes
     {
+        SAPI_VA_Description = 1200,
+        RfsapiAttribName = 1201,
+        RfsapiAttribVendor = 1202,
+        RfsapiAttribAge = 1203,
+        RfsapiAttribLanguage = 1204
     }
 
     public enum enumScaleUnits

@@ -34,12 +34,7 @@ namespace SpectrumEnhanced.Tests
         // "Load sound...": the path is typed into the file dialog and opened.
         private void LoadFile(string path, params Action<Form>[] after)
         {
-            Action<Form> choose = dialog =>
-            {
-                Forms.All(dialog).OfType<ComboBox>().Single(c => c.Text == "openFileDialog1").Text = path;
-                Forms.All(dialog).OfType<Button>().Single(b => b.Text.Replace("&", "") == "Open").PerformClick();
-            };
-            Forms.ClickWithModals(m_form, m_form.CommandLoad, new[] { choose }.Concat(after).ToArray());
+            Forms.ClickWithModals(m_form, m_form.CommandLoad, new[] { Forms.ChooseFile(path) }.Concat(after).ToArray());
         }
 
         private double PositionMs()
