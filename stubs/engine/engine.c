@@ -32,7 +32,8 @@ static pthread_cond_t g_wake = PTHREAD_COND_INITIALIZER;
 static event_t *g_head, *g_tail;
 static players_reg_t g_regs[16];
 static int g_nregs;
-static tick_hook_t g_hooks[16];
+#define MAX_HOOKS 64
+static tick_hook_t g_hooks[MAX_HOOKS];
 static int g_nhooks;
 static pthread_t g_thread;
 static int g_running, g_stop;
@@ -190,7 +191,7 @@ void post_player_event(int nPlayer, int nEvent, int nData1, int nData2, float fD
 void add_tick_hook(tick_hook_t hook)
 {
     pthread_mutex_lock(&g_lock);
-    g_hooks[g_nhooks++] = hook;
+    if (g_nhooks < MAX_HOOKS) g_hooks[g_nhooks++] = hook;
     pthread_mutex_unlock(&g_lock);
 }
 
@@ -226,6 +227,11 @@ static void *deliver(void *arg)
         e->run(e->arg);
         return NULL;
     }
+    /* The registrations as they are now: a program that has just gone gets no more events. */
+    pthread_mutex_lock(&g_lock);
+    memcpy(d->regs, g_regs, sizeof g_regs);
+    d->nregs = g_nregs;
+    pthread_mutex_unlock(&g_lock);
     for (int i = 0; i < d->nregs; i++)
         if (d->regs[i].fn && e->player >= d->regs[i].first && e->player < d->regs[i].first + d->regs[i].total)
             d->regs[i].fn(e->event, (int16_t)(e->player - d->regs[i].first), e->data1, e->data2, e->data3, e->text, e->length);
@@ -251,7 +257,7 @@ static void *event_thread(void *arg)
         if (e) { g_head = e->next; if (!g_head) g_tail = NULL; }
         players_reg_t regs[16];
         int nregs = g_nregs, nhooks = g_nhooks;
-        tick_hook_t hooks[16];
+        tick_hook_t hooks[MAX_HOOKS];
         memcpy(regs, g_regs, sizeof regs);
         memcpy(hooks, g_hooks, sizeof hooks);
         pthread_mutex_unlock(&g_lock);
