@@ -623,6 +623,11 @@ namespace AudioDjStudioApi
 
     public enum enumVolumeCurves
     {
+        enumVolumeCurves_Linear = 1300,
+        enumVolumeCurves_Exponential = 1301,
+        enumVolumeCurves_Cosine = 1302,
+        enumVolumeCurves_Smooth = 1303,
+        enumVolumeCurves_Custom = 1304
     }
 
     public enum enumVolumeScales

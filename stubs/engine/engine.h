@@ -78,5 +78,7 @@ char   *w_to_utf8(const wchar16 *s);          /* malloc'd */
 int     utf8_to_w(const char *s, wchar16 *buf, int len);
 int     wav_read_header(const char *path, player_t *p);
 void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len);
+/* A curve designer's handles as read back (curves.c); ERR_NOERROR or an error code. */
+int16_t curve_designer_points(int id, int16_t pts[4]);
 
 #endif

@@ -155,6 +155,90 @@ namespace JalteBex
         private static extern short djVolumeCurveDesignerResetBezierPoints(int dwUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVolumeCurveDesignerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerDestroy(int dwUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerDisplayCurveTypeSet(int dwUniqueId, short nCurveType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerSettingsGet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerSettingsSet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBezierPointsGet(int dwUniqueId, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBezierPointsSet(int dwUniqueId, short nLeftX, short nLeftY, short nRightX, short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerMove(int dwUniqueId, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerRefresh(int dwUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBackPictureFromFile(int dwUniqueId, string strPathname, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBackPictureFromHandle(int dwUniqueId, IntPtr hBitmap, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerShow(int dwUniqueId, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointAdd(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointModify(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointParamsGet(short nPlayer, string strName, short nPositionUnit, ref float fPosition, short nVolumeScaleType, ref float fVolumeLevel, ref short nCurveType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointRemove(short nPlayer, string strName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointEnable(short nPlayer, string strName, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointIsEnabled(short nPlayer, string strName, ref bool bEnabled);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointGetNext(short nPlayer, ref int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointNameGet(short nPlayer, int nIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationSave(short nPlayer, string strPathname, short nPositionUnit, short nVolumeScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationSaveToBufferGetLength(short nPlayer, short nPositionUnit, short nVolumeScaleType, ref int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationSaveToBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationIsSliding(short nPlayer, ref bool bSliding);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationReset(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djvPartsCountGet(short nDataFlow, int nDeviceIndex, ref int nCount);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]

@@ -266,6 +266,118 @@ namespace JalteBex
 	    {
 		    return djVolumeCurveDesignerResetBezierPoints(dwUniqueId);
 	    }
+	    public int VolumeCurveDesignerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor)
+	    {
+		    return djVolumeCurveDesignerCreate(hWndParent, nLeft, nTop, nWidth, nHeight, colorParentBackColor);
+	    }
+	    public short VolumeCurveDesignerDestroy(int dwUniqueId)
+	    {
+		    return djVolumeCurveDesignerDestroy(dwUniqueId);
+	    }
+	    public short VolumeCurveDesignerDisplayCurveTypeSet(int dwUniqueId, short nCurveType)
+	    {
+		    return djVolumeCurveDesignerDisplayCurveTypeSet(dwUniqueId, nCurveType);
+	    }
+	    public short VolumeCurveDesignerSettingsGet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings)
+	    {
+		    return djVolumeCurveDesignerSettingsGet(dwUniqueId, ref settings);
+	    }
+	    public short VolumeCurveDesignerSettingsSet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings)
+	    {
+		    return djVolumeCurveDesignerSettingsSet(dwUniqueId, ref settings);
+	    }
+	    public short VolumeCurveDesignerBezierPointsGet(int dwUniqueId, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY)
+	    {
+		    return djVolumeCurveDesignerBezierPointsGet(dwUniqueId, ref nLeftX, ref nLeftY, ref nRightX, ref nRightY);
+	    }
+	    public short VolumeCurveDesignerBezierPointsSet(int dwUniqueId, short nLeftX, short nLeftY, short nRightX, short nRightY)
+	    {
+		    return djVolumeCurveDesignerBezierPointsSet(dwUniqueId, nLeftX, nLeftY, nRightX, nRightY);
+	    }
+	    public short VolumeCurveDesignerMove(int dwUniqueId, int nLeft, int nTop, int nWidth, int nHeight)
+	    {
+		    return djVolumeCurveDesignerMove(dwUniqueId, nLeft, nTop, nWidth, nHeight);
+	    }
+	    public short VolumeCurveDesignerRefresh(int dwUniqueId)
+	    {
+		    return djVolumeCurveDesignerRefresh(dwUniqueId);
+	    }
+	    public short VolumeCurveDesignerBackPictureFromFile(int dwUniqueId, string strPathname, short nMode)
+	    {
+		    return djVolumeCurveDesignerBackPictureFromFile(dwUniqueId, strPathname, nMode);
+	    }
+	    public short VolumeCurveDesignerBackPictureFromHandle(int dwUniqueId, IntPtr hBitmap, short nMode)
+	    {
+		    return djVolumeCurveDesignerBackPictureFromHandle(dwUniqueId, hBitmap, nMode);
+	    }
+	    public short VolumeCurveDesignerShow(int dwUniqueId, bool bShow)
+	    {
+		    return djVolumeCurveDesignerShow(dwUniqueId, bShow);
+	    }
+	    public short VolumeAutomationPointAdd(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId)
+	    {
+		    return djVolumeAutomationPointAdd(nPlayer, strName, nPositionUnit, fPosition, nVolumeScaleType, fVolumeLevel, nCurveType, nDesignerUniqueId);
+	    }
+	    public short VolumeAutomationPointModify(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId)
+	    {
+		    return djVolumeAutomationPointModify(nPlayer, strName, nPositionUnit, fPosition, nVolumeScaleType, fVolumeLevel, nCurveType, nDesignerUniqueId);
+	    }
+	    public short VolumeAutomationPointParamsGet(short nPlayer, string strName, short nPositionUnit, ref float fPosition, short nVolumeScaleType, ref float fVolumeLevel, ref short nCurveType)
+	    {
+		    return djVolumeAutomationPointParamsGet(nPlayer, strName, nPositionUnit, ref fPosition, nVolumeScaleType, ref fVolumeLevel, ref nCurveType);
+	    }
+	    public short VolumeAutomationPointRemove(short nPlayer, string strName)
+	    {
+		    return djVolumeAutomationPointRemove(nPlayer, strName);
+	    }
+	    public short VolumeAutomationPointEnable(short nPlayer, string strName, bool bEnable)
+	    {
+		    return djVolumeAutomationPointEnable(nPlayer, strName, bEnable);
+	    }
+	    public short VolumeAutomationPointIsEnabled(short nPlayer, string strName, ref bool bEnabled)
+	    {
+		    return djVolumeAutomationPointIsEnabled(nPlayer, strName, ref bEnabled);
+	    }
+	    public short VolumeAutomationPointCountGet(short nPlayer, ref int nCount)
+	    {
+		    return djVolumeAutomationPointCountGet(nPlayer, ref nCount);
+	    }
+	    public short VolumeAutomationPointGetNext(short nPlayer, ref int nIndex)
+	    {
+		    return djVolumeAutomationPointGetNext(nPlayer, ref nIndex);
+	    }
+	    public short VolumeAutomationPointNameGet(short nPlayer, int nIndex, char[] pBuffer, ref int lenBuffer)
+	    {
+		    return djVolumeAutomationPointNameGet(nPlayer, nIndex, pBuffer, ref lenBuffer);
+	    }
+	    public short VolumeAutomationLoad(short nPlayer, string strPathname)
+	    {
+		    return djVolumeAutomationLoad(nPlayer, strPathname);
+	    }
+	    public short VolumeAutomationSave(short nPlayer, string strPathname, short nPositionUnit, short nVolumeScaleType)
+	    {
+		    return djVolumeAutomationSave(nPlayer, strPathname, nPositionUnit, nVolumeScaleType);
+	    }
+	    public short VolumeAutomationSaveToBufferGetLength(short nPlayer, short nPositionUnit, short nVolumeScaleType, ref int nBufferLength)
+	    {
+		    return djVolumeAutomationSaveToBufferGetLength(nPlayer, nPositionUnit, nVolumeScaleType, ref nBufferLength);
+	    }
+	    public short VolumeAutomationSaveToBuffer(short nPlayer, byte[] pBuffer, int nBufferLength)
+	    {
+		    return djVolumeAutomationSaveToBuffer(nPlayer, pBuffer, nBufferLength);
+	    }
+	    public short VolumeAutomationLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength)
+	    {
+		    return djVolumeAutomationLoadFromBuffer(nPlayer, pBuffer, nBufferLength);
+	    }
+	    public short VolumeAutomationIsSliding(short nPlayer, ref bool bSliding)
+	    {
+		    return djVolumeAutomationIsSliding(nPlayer, ref bSliding);
+	    }
+	    public short VolumeAutomationReset(short nPlayer)
+	    {
+		    return djVolumeAutomationReset(nPlayer);
+	    }
         /// <summary>
         /// nDataFlow and nDeviceIndex pick the device for every Vista parts call below. Pass the
         /// same pair to each call when working with one device's parts.

@@ -203,6 +203,118 @@ namespace JalteBex
         {
             return djVolumeCurveDesignerResetBezierPoints(dwUniqueId);
         }
+        public int VolumeCurveDesignerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor)
+        {
+            return djVolumeCurveDesignerCreate(hWndParent, nLeft, nTop, nWidth, nHeight, colorParentBackColor);
+        }
+        public short VolumeCurveDesignerDestroy(int dwUniqueId)
+        {
+            return djVolumeCurveDesignerDestroy(dwUniqueId);
+        }
+        public short VolumeCurveDesignerDisplayCurveTypeSet(int dwUniqueId, short nCurveType)
+        {
+            return djVolumeCurveDesignerDisplayCurveTypeSet(dwUniqueId, nCurveType);
+        }
+        public short VolumeCurveDesignerSettingsGet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings)
+        {
+            return djVolumeCurveDesignerSettingsGet(dwUniqueId, ref settings);
+        }
+        public short VolumeCurveDesignerSettingsSet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings)
+        {
+            return djVolumeCurveDesignerSettingsSet(dwUniqueId, ref settings);
+        }
+        public short VolumeCurveDesignerBezierPointsGet(int dwUniqueId, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY)
+        {
+            return djVolumeCurveDesignerBezierPointsGet(dwUniqueId, ref nLeftX, ref nLeftY, ref nRightX, ref nRightY);
+        }
+        public short VolumeCurveDesignerBezierPointsSet(int dwUniqueId, short nLeftX, short nLeftY, short nRightX, short nRightY)
+        {
+            return djVolumeCurveDesignerBezierPointsSet(dwUniqueId, nLeftX, nLeftY, nRightX, nRightY);
+        }
+        public short VolumeCurveDesignerMove(int dwUniqueId, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djVolumeCurveDesignerMove(dwUniqueId, nLeft, nTop, nWidth, nHeight);
+        }
+        public short VolumeCurveDesignerRefresh(int dwUniqueId)
+        {
+            return djVolumeCurveDesignerRefresh(dwUniqueId);
+        }
+        public short VolumeCurveDesignerBackPictureFromFile(int dwUniqueId, string strPathname, short nMode)
+        {
+            return djVolumeCurveDesignerBackPictureFromFile(dwUniqueId, strPathname, nMode);
+        }
+        public short VolumeCurveDesignerBackPictureFromHandle(int dwUniqueId, IntPtr hBitmap, short nMode)
+        {
+            return djVolumeCurveDesignerBackPictureFromHandle(dwUniqueId, hBitmap, nMode);
+        }
+        public short VolumeCurveDesignerShow(int dwUniqueId, bool bShow)
+        {
+            return djVolumeCurveDesignerShow(dwUniqueId, bShow);
+        }
+        public short VolumeAutomationPointAdd(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId)
+        {
+            return djVolumeAutomationPointAdd(nPlayer, strName, nPositionUnit, fPosition, nVolumeScaleType, fVolumeLevel, nCurveType, nDesignerUniqueId);
+        }
+        public short VolumeAutomationPointModify(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId)
+        {
+            return djVolumeAutomationPointModify(nPlayer, strName, nPositionUnit, fPosition, nVolumeScaleType, fVolumeLevel, nCurveType, nDesignerUniqueId);
+        }
+        public short VolumeAutomationPointParamsGet(short nPlayer, string strName, short nPositionUnit, ref float fPosition, short nVolumeScaleType, ref float fVolumeLevel, ref short nCurveType)
+        {
+            return djVolumeAutomationPointParamsGet(nPlayer, strName, nPositionUnit, ref fPosition, nVolumeScaleType, ref fVolumeLevel, ref nCurveType);
+        }
+        public short VolumeAutomationPointRemove(short nPlayer, string strName)
+        {
+            return djVolumeAutomationPointRemove(nPlayer, strName);
+        }
+        public short VolumeAutomationPointEnable(short nPlayer, string strName, bool bEnable)
+        {
+            return djVolumeAutomationPointEnable(nPlayer, strName, bEnable);
+        }
+        public short VolumeAutomationPointIsEnabled(short nPlayer, string strName, ref bool bEnabled)
+        {
+            return djVolumeAutomationPointIsEnabled(nPlayer, strName, ref bEnabled);
+        }
+        public short VolumeAutomationPointCountGet(short nPlayer, ref int nCount)
+        {
+            return djVolumeAutomationPointCountGet(nPlayer, ref nCount);
+        }
+        public short VolumeAutomationPointGetNext(short nPlayer, ref int nIndex)
+        {
+            return djVolumeAutomationPointGetNext(nPlayer, ref nIndex);
+        }
+        public short VolumeAutomationPointNameGet(short nPlayer, int nIndex, char[] pBuffer, ref int lenBuffer)
+        {
+            return djVolumeAutomationPointNameGet(nPlayer, nIndex, pBuffer, ref lenBuffer);
+        }
+        public short VolumeAutomationLoad(short nPlayer, string strPathname)
+        {
+            return djVolumeAutomationLoad(nPlayer, strPathname);
+        }
+        public short VolumeAutomationSave(short nPlayer, string strPathname, short nPositionUnit, short nVolumeScaleType)
+        {
+            return djVolumeAutomationSave(nPlayer, strPathname, nPositionUnit, nVolumeScaleType);
+        }
+        public short VolumeAutomationSaveToBufferGetLength(short nPlayer, short nPositionUnit, short nVolumeScaleType, ref int nBufferLength)
+        {
+            return djVolumeAutomationSaveToBufferGetLength(nPlayer, nPositionUnit, nVolumeScaleType, ref nBufferLength);
+        }
+        public short VolumeAutomationSaveToBuffer(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djVolumeAutomationSaveToBuffer(nPlayer, pBuffer, nBufferLength);
+        }
+        public short VolumeAutomationLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djVolumeAutomationLoadFromBuffer(nPlayer, pBuffer, nBufferLength);
+        }
+        public short VolumeAutomationIsSliding(short nPlayer, ref bool bSliding)
+        {
+            return djVolumeAutomationIsSliding(nPlayer, ref bSliding);
+        }
+        public short VolumeAutomationReset(short nPlayer)
+        {
+            return djVolumeAutomationReset(nPlayer);
+        }
         public short VistaPartsCountGet(short nDataFlow, int nDeviceIndex, ref int nCount)
         {
             return djvPartsCountGet(nDataFlow, nDeviceIndex, ref nCount);
@@ -2474,6 +2586,90 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVolumeCurveDesignerResetBezierPoints(int dwUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVolumeCurveDesignerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerDestroy(int dwUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerDisplayCurveTypeSet(int dwUniqueId, short nCurveType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerSettingsGet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerSettingsSet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBezierPointsGet(int dwUniqueId, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBezierPointsSet(int dwUniqueId, short nLeftX, short nLeftY, short nRightX, short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerMove(int dwUniqueId, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerRefresh(int dwUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBackPictureFromFile(int dwUniqueId, string strPathname, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBackPictureFromHandle(int dwUniqueId, IntPtr hBitmap, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerShow(int dwUniqueId, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointAdd(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointModify(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointParamsGet(short nPlayer, string strName, short nPositionUnit, ref float fPosition, short nVolumeScaleType, ref float fVolumeLevel, ref short nCurveType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointRemove(short nPlayer, string strName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointEnable(short nPlayer, string strName, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointIsEnabled(short nPlayer, string strName, ref bool bEnabled);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointGetNext(short nPlayer, ref int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointNameGet(short nPlayer, int nIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationSave(short nPlayer, string strPathname, short nPositionUnit, short nVolumeScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationSaveToBufferGetLength(short nPlayer, short nPositionUnit, short nVolumeScaleType, ref int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationSaveToBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationIsSliding(short nPlayer, ref bool bSliding);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationReset(short nPlayer);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djvPartsCountGet(short nDataFlow, int nDeviceIndex, ref int nCount);

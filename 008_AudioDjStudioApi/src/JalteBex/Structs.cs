@@ -321,6 +321,16 @@ namespace JalteBex
     [StructLayout(LayoutKind.Sequential)]
     public struct CURVE_DESIGNER_SETTINGS_DLL
     {
+        public short bAppearance3d;
+        public short bFadeIn;
+        public int colorCurveLine;
+        public int colorBackground;
+        public int colorHandles;
+        public int colorHandlesBorder;
+        public int colorHandleLines;
+        public int colorBorder;
+        public short nCurveLineWidth;
+        public short bHandleLinesVisible;
     }
 
     /// <summary>
