@@ -81,4 +81,9 @@ void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len
 /* A curve designer's handles as read back (curves.c); ERR_NOERROR or an error code. */
 int16_t curve_designer_points(int id, int16_t pts[4]);
 
+/* speech.c: the voices, and the time a voice takes to say a text (UTF-16) or a text file (-1: no file) */
+int     speech_voices(void);
+int     speech_duration_ms(const wchar16 *text);
+int     speech_file_duration_ms(const char *path);
+
 #endif
