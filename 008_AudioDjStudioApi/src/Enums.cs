@@ -7,7 +7,8 @@ namespace AudioDjStudioApi
 
     public enum enumAacPlusEncodeModes
     {
-        AACPLUS_ENCODE_MPEG4_HE = 0
+        AACPLUS_ENCODE_MPEG4_HE = 0,
+        CBR_BIT_RATE_ENCODING = 1300
     }
 
     public enum enumAmazonStoreInfo
@@ -184,7 +185,15 @@ namespace AudioDjStudioApi
 
     public enum enumEncodingFormatsTracksBoard
     {
-        ENCODING_FORMAT_DJ_WAV = 0
+        ENCODING_FORMAT_DJ_WAV = 0,
+        EF_TRACKSBOARD_SAMENATIVE = 1300,
+        EF_TRACKSBOARD_MP3 = 1301,
+        EF_TRACKSBOARD_WMA = 1302,
+        EF_TRACKSBOARD_OGG = 1303,
+        EF_TRACKSBOARD_OPUS = 1304,
+        EF_TRACKSBOARD_FLAC = 1305,
+        EF_TRACKSBOARD_AAC = 1306,
+        EF_TRACKSBOARD_AACPLUS = 1307
     }
 
     public enum enumEqualizerPresets
@@ -193,6 +202,7 @@ namespace AudioDjStudioApi
 
     public enum enumErrorCodes
     {
+        cErrorDisplayTracksBoardOffsetInvalid = -180,
         ERR_INVALID_WINDOW = -78,
         TAPISTDERR_CDDRIVE_BUSY = -21,
         TAPISTDERR_CDDRIVE_NOTREADY = -20,
@@ -237,7 +247,8 @@ namespace AudioDjStudioApi
 
     public enum enumFLACEncodeModes
     {
-        FLAC_ENCODE_PCM_S16 = 0
+        FLAC_ENCODE_PCM_S16 = 0,
+        COMPRESSION_LEVEL_8_WITH_EXHAUSTIVE_APODIZATION_ENCODING = 1300
     }
 
     public enum enumFadeOutModes
@@ -411,12 +422,14 @@ namespace AudioDjStudioApi
 
     public enum enumMp3EncodeModes
     {
-        MP3_ENCODE_PRESETS = 0
+        MP3_ENCODE_PRESETS = 0,
+        VBR_BIT_RATE_ENCODING = 1300
     }
 
     public enum enumMp3EncodePresets
     {
-        MP3_PRESET_STANDARD = 0
+        MP3_PRESET_STANDARD = 0,
+        NATIVE_AUDIO_HIGH = 1300
     }
 
     public enum enumMp4Frames
@@ -429,7 +442,8 @@ namespace AudioDjStudioApi
 
     public enum enumOggEncodeModes
     {
-        OGG_ENCODE_BITRATE = 0
+        OGG_ENCODE_BITRATE = 0,
+        VBR_QUALITY_ENCODING = 1300
     }
 
     public enum enumOggFrames
@@ -442,6 +456,7 @@ namespace AudioDjStudioApi
 
     public enum enumOpusEncodeModes
     {
+        CBR_BIT_RATE_ENCODING = 0
     }
 
     public enum enumOscillType
@@ -557,6 +572,15 @@ namespace AudioDjStudioApi
 
     public enum enumSpeakers
     {
+        SPEAKER_DEFAULT = 0,
+        SPEAKER_FRONT_LEFT = 0x1,
+        SPEAKER_FRONT_RIGHT = 0x2,
+        SPEAKER_FRONT_CENTER = 0x4,
+        SPEAKER_LOW_FREQUENCY = 0x8,
+        SPEAKER_BACK_LEFT = 0x10,
+        SPEAKER_BACK_RIGHT = 0x20,
+        SPEAKER_SIDE_LEFT = 0x200,
+        SPEAKER_SIDE_RIGHT = 0x400
     }
 
     public enum enumSpeakersConfig
@@ -683,7 +707,8 @@ namespace AudioDjStudioApi
 
     public enum enumWavEncodeModes
     {
-        WAV_ENCODE_PCM_S16 = 0
+        WAV_ENCODE_PCM_S16 = 0,
+        NO_WAV_ENCODING = 1300
     }
 
     public enum enumWaveformLineModes
@@ -712,6 +737,7 @@ namespace AudioDjStudioApi
 
     public enum enumWmaEncodeModes
     {
+        CBR_BIT_RATE_ENCODING = 0
     }
 
     public enum enumYoutubeChannelItemsSearchInfo

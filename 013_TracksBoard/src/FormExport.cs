@@ -159,7 +159,7 @@ namespace TracksBoard
 			// handles, so the path gets no extension.
 			switch (ComboFormats.SelectedIndex)
 			{
-				case 0:	byEncodingFormat = enumEncodingFormatsTracksBoard.EF_TRACKSBOARD_WAV; break;
+				case 0:	byEncodingFormat = enumEncodingFormatsTracksBoard.ENCODING_FORMAT_DJ_WAV; break;
 				case 1:	byEncodingFormat = enumEncodingFormatsTracksBoard.EF_TRACKSBOARD_MP3; break;
 				case 2:	byEncodingFormat = enumEncodingFormatsTracksBoard.EF_TRACKSBOARD_WMA; break;
 				case 3:	byEncodingFormat = enumEncodingFormatsTracksBoard.EF_TRACKSBOARD_OGG; break;
@@ -175,7 +175,7 @@ namespace TracksBoard
 			// example "<Documents>\TracksBoard.ogg".
 			switch (byEncodingFormat)
 			{
-				case enumEncodingFormatsTracksBoard.EF_TRACKSBOARD_WAV:
+				case enumEncodingFormatsTracksBoard.ENCODING_FORMAT_DJ_WAV:
 					// Use WAV encoding
 					m_audioApi.EncodeFormats.FormatToUse = byEncodingFormat;
 
@@ -194,12 +194,13 @@ namespace TracksBoard
 						// previous FormatToUse stays in effect.
 						if (dr == DialogResult.No)
 						{
-							// Exit
+							// Exit, keeping the dialog open
+							this.DialogResult = DialogResult.None;
 							return;
 						}
 
 						// Downmix to stereo 
-						nSpeakers = 2;
+						m_nResampleChannels = 2;
 					}
 
 					// Use MP3 encoding
@@ -270,12 +271,13 @@ namespace TracksBoard
 						DialogResult dr = System.Windows.Forms.MessageBox.Show("AAC/MP4 format doesn't come with multichannel support: do you want to downmix the session to stereo during the exporting phase?", "Export", MessageBoxButtons.YesNo);
 						if (dr == DialogResult.No)
 						{
-							// Exit
+							// Exit, keeping the dialog open
+							this.DialogResult = DialogResult.None;
 							return;
 						}
 
 						// Downmix to stereo 
-						nSpeakers = 2;
+						m_nResampleChannels = 2;
 					}
 
 					// Together with the suffix appended below, this yields "TracksBoard.aac.mp4".
@@ -285,7 +287,7 @@ namespace TracksBoard
 					m_audioApi.EncodeFormats.FormatToUse = byEncodingFormat;
 	
 					// Set AAC options
-					m_audioApi.EncodeFormats.AAC.EncodeMode = enumAacEncodeModes.QUALITY_ENCODING;
+					m_audioApi.EncodeFormats.AAC.EncodeMode = enumAacEncodeModes.AAC_ENCODE_VBR_QUALITY;
 					m_audioApi.EncodeFormats.AAC.Quality = 100;
 					// The AAC stream is written into an MP4 container, which matches the ".mp4"
 					// suffix.
@@ -302,12 +304,13 @@ namespace TracksBoard
 						DialogResult dr = System.Windows.Forms.MessageBox.Show("AAC+ format doesn't come with multichannel support: do you want to downmix the session to stereo during the exporting phase?", "Export", MessageBoxButtons.YesNo);
 						if (dr == DialogResult.No)
 						{
-							// Exit
+							// Exit, keeping the dialog open
+							this.DialogResult = DialogResult.None;
 							return;
 						}
 
 						// Downmix to stereo 
-						nSpeakers = 2;
+						m_nResampleChannels = 2;
 					}
 
 					// Use AAC+ encoding

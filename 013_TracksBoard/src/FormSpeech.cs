@@ -241,7 +241,7 @@ namespace TracksBoard
 
 				// Mute state and speaker mask can only be applied once the add call has returned a
 				// valid id.
-				if(AudioDjStudioApi.enumErrorCodes.NOERROR == nError)
+				if(AudioDjStudioApi.enumErrorCodes.ERR_NOERROR == nError)
 				{
 					m_nUniqueId = nUniqueId;
 

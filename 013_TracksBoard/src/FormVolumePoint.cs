@@ -151,7 +151,7 @@ namespace TracksBoard
 
             // -------------------------------
             // messy work - convert the volume curve from DAME into the DAME designer settings
-            AudioDjStudioApi.enumVolumeCurves enumCurveInitial = AudioDjStudioApi.enumVolumeCurves.cCurveLinear;
+            AudioDjStudioApi.enumVolumeCurves enumCurveInitial = AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Linear;
             short nLeftXInitial = 0;
             short nLeftYInitial = 0;
             short nRightXInitial = 0;
@@ -168,19 +168,19 @@ namespace TracksBoard
             {
                 // Overrides the designer default, which has Custom checked with its control point
                 // frame hidden.
-                case AudioDjStudioApi.enumVolumeCurves.cCurveLinear:
+                case AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Linear:
                     this.OptionFadeLinear.Checked = true;
                     break;
-                case AudioDjStudioApi.enumVolumeCurves.cCurveExp:
+                case AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Exponential:
                     this.OptionFadeExp.Checked = true;
                     break;
-                case AudioDjStudioApi.enumVolumeCurves.cCurveCosine:
+                case AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Cosine:
                     this.OptionFadeCosine.Checked = true;
                     break;
-                case AudioDjStudioApi.enumVolumeCurves.cCurveSmooth:
+                case AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Smooth:
                     this.OptionFadeSmooth.Checked = true;
                     break;
-                case AudioDjStudioApi.enumVolumeCurves.cCurveCustom:
+                case AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Custom:
                     {
                         // Only a custom curve carries handle positions worth restoring, so the
                         // stored points are applied to the designer and the labels are shown in
@@ -249,27 +249,27 @@ namespace TracksBoard
             // set the curve
             int nCurveDesignerId = 0;
             // Linear stays the result if no option is checked.
-            AudioDjStudioApi.enumVolumeCurves enumNewCurve = AudioDjStudioApi.enumVolumeCurves.cCurveLinear;
+            AudioDjStudioApi.enumVolumeCurves enumNewCurve = AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Linear;
 
             if (OptionFadeLinear.Checked)
             {
-                enumNewCurve = AudioDjStudioApi.enumVolumeCurves.cCurveLinear;
+                enumNewCurve = AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Linear;
             }
             else if (OptionFadeExp.Checked)
             {
-                enumNewCurve = AudioDjStudioApi.enumVolumeCurves.cCurveExp;
+                enumNewCurve = AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Exponential;
             }
             else if (OptionFadeCosine.Checked)
             {
-                enumNewCurve = AudioDjStudioApi.enumVolumeCurves.cCurveCosine;
+                enumNewCurve = AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Cosine;
             }
             else if (OptionFadeSmooth.Checked)
             {
-                enumNewCurve = AudioDjStudioApi.enumVolumeCurves.cCurveSmooth;
+                enumNewCurve = AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Smooth;
             }
             else if (OptionFadeCustom.Checked)
             {
-                enumNewCurve = AudioDjStudioApi.enumVolumeCurves.cCurveCustom;
+                enumNewCurve = AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Custom;
                 // The designer id is passed only for a custom curve. For every other curve it
                 // stays 0.
                 nCurveDesignerId = m_nCurveDesignerId;
@@ -360,7 +360,7 @@ namespace TracksBoard
         private void OptionFadeLinear_Click(object sender, EventArgs e)
         {
             // on curve change, make sure we update the curve designer
-            m_audioApiUtil.VolumeAutomation.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, AudioDjStudioApi.enumVolumeCurves.cCurveLinear);
+            m_audioApiUtil.VolumeAutomation.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Linear);
             FrameControlPointsOut.Visible = false;
 
         }
@@ -368,28 +368,28 @@ namespace TracksBoard
         private void OptionFadeExp_Click(object sender, EventArgs e)
         {
             // on curve change, make sure we update the curve designer
-            m_audioApiUtil.VolumeAutomation.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, AudioDjStudioApi.enumVolumeCurves.cCurveExp);
+            m_audioApiUtil.VolumeAutomation.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Exponential);
             FrameControlPointsOut.Visible = false;
         }
 
         private void OptionFadeCosine_Click(object sender, EventArgs e)
         {
             // on curve change, make sure we update the curve designer
-            m_audioApiUtil.VolumeAutomation.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, AudioDjStudioApi.enumVolumeCurves.cCurveCosine);
+            m_audioApiUtil.VolumeAutomation.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Cosine);
             FrameControlPointsOut.Visible = false;
         }
 
         private void OptionFadeSmooth_Click(object sender, EventArgs e)
         {
             // on curve change, make sure we update the curve designer
-            m_audioApiUtil.VolumeAutomation.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, AudioDjStudioApi.enumVolumeCurves.cCurveSmooth);
+            m_audioApiUtil.VolumeAutomation.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Smooth);
             FrameControlPointsOut.Visible = false;
         }
 
         private void OptionFadeCustom_Click(object sender, EventArgs e)
         {
             // on curve change, make sure we update the curve designer
-            m_audioApiUtil.VolumeAutomation.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, AudioDjStudioApi.enumVolumeCurves.cCurveCustom);
+            m_audioApiUtil.VolumeAutomation.CurveDesigner.DisplayCurveType(m_nCurveDesignerId, AudioDjStudioApi.enumVolumeCurves.enumVolumeCurves_Custom);
 
             // show the labels in this case only
             FrameControlPointsOut.Visible = true;

@@ -155,6 +155,405 @@ namespace JalteBex
         private static extern short djVolumeCurveDesignerResetBezierPoints(int dwUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaBitrate(short nInputDevice, short nFormatIndex, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaBitratesCount(short nInputDevice, short nFormatIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaCBR(int nFrequency, short nChannels, short nEncodeMode, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaCBRCount(int nFrequency, short nChannels, short nEncodeMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref int nInfo, ref short nEncodeMode, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileProCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileProInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref short nBitsPerSample, ref int nInfo, ref short nEncodeMode, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaVBRQualitiesCount(short nInputDevice, short nFormatIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaVBRQualitiesCountEx(int nFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaVBRQuality(short nInputDevice, short nFormatIndex, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaVBRQualityEx(int nFrequency, short nChannels, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int nInitialDurationMs, int nTracks, int colorParentBackColor);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardCurrentDurationGet(short nPlayer, ref int nDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDestroy(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDisplayRangeGet(short nPlayer, ref int nBeginPosInMs, ref int nEndPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDisplayRangeSet(short nPlayer, int nBeginPosInMs, int nEndPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDisplayWidthGet(short nPlayer, ref int nWidthInMs, ref int nWidthInPixels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardFreeMemory(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRectangleGet(short nPlayer, short nIdRectangle, int nFirstId, int nSecondId, ref int nLeft, ref int nTop, ref int nWidth, ref int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAttachAllInTrack(short nPlayer, int nTrack);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAttachToPrevious(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAttachToNext(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemClone(short nPlayer, int nUniqueId, int nTotalClones, bool bSameVolumePoints, bool bSameAmplitude, bool bSameFading);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemCompose(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemDurationStretch(short nPlayer, int nUniqueId, int nNewDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemDurationGet(short nPlayer, int nUniqueId, ref int nLoadedDurationMs, ref int nOriginalDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemFriendlyNameGet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemIndexGet(short nPlayer, int nUniqueId, ref int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemsCountGet(short nPlayer, ref int nItems);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSelect(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileLoadRangeSet(short nPlayer, int nUniqueId, int nStartPositionMs, int nEndPositionMs, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileTempPathGet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nTrack, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechTextGet(short nPlayer, int nUniqueId, ref bool bIsFile, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSplit(short nPlayer, int nUniqueId, int nPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemTrackGet(short nPlayer, int nUniqueId, ref int nTrack);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemTrackSet(short nPlayer, int nUniqueId, int nTrack);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemTypeGet(short nPlayer, int nUniqueId, ref short nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemUniqueIdGet(short nPlayer, int nItem, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingGet(short nPlayer, int nUniqueId, bool bFadeIn, ref int nFadeLengthMs, ref short nCurveType, ref int nLeftX, ref int nLeftY, ref int nRightX, ref int nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingRemove(short nPlayer, int nUniqueId, bool bFadeIn, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingSet(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingSetEx(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nLeftX, int nLeftY, int nRightX, int nRightY, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointAdd(short nPlayer, int nUniqueId, int nPositionMs, float fAmplitude, string strFriendlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointAmplitudeGet(short nPlayer, int nUniqueId, int nIndex, ref float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointAmplitudeSet(short nPlayer, int nUniqueId, int nIndex, float fAmplitude, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCountGet(short nPlayer, int nUniqueId, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointFriendlyNameGet(short nPlayer, int nUniqueId, int nIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointFriendlyNameSet(short nPlayer, int nUniqueId, int nIndex, string strFriendlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointPositionGet(short nPlayer, int nUniqueId, int nIndex, ref int nPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointPositionSet(short nPlayer, int nUniqueId, int nIndex, int nPositionMs, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointRemove(short nPlayer, int nUniqueId, int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointsApply(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointSelectedGet(short nPlayer, int nUniqueId, ref int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardMouseActionRectangleGet(short nPlayer, int xPos, int yPos, ref short nRectangle, ref int nTrack, ref int nItemUniqueId, ref int nItemVolumePointIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardMove(short nPlayer, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardPlayHeadLineWidthSet(short nPlayer, int nWidthInPixels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardPlayHeadPositionGet(short nPlayer, ref bool bPlayHeadAvailable, ref int nPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardPlayHeadPositionSet(short nPlayer, bool bPlayHeadAvailable, int nPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRefresh(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRemoveInitialEmptySpace(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRemoveFinalUnusedSpace(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSave(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardScroll(short nPlayer, bool bHorizontal, int nAmount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSetBackPictureFromFile(short nPlayer, string strPathname, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSetBackPictureFromHandle(short nPlayer, IntPtr hBitmap, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsGeneralGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsGeneralSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsRulersGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, [In, Out] char[] strLogFontName, ref int nLogFontNameLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsRulersSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsRulersTimeFormatSet(short nPlayer, bool bShowHour, int nNumberOfMsDigits, string strHourSeparator, string strMsSeparator, bool bRemoveZeroes);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsSave(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsScrollbarsGet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsScrollbarsSet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsWaveGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsWaveSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsItemGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, [In, Out] char[] strLogFontName, ref int nLogFontNameLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsItemSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSetTrackerCursors(short nPlayer, short nCursorMode, IntPtr hCursorResize, IntPtr hCursorPan);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardShow(short nPlayer, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackAdd(short nPlayer, int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackDurationGet(short nPlayer, int nTrack, ref int nDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackRemove(short nPlayer, int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTracksCountGet(short nPlayer, ref int nTracks);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardViewModeGet(short nPlayer, ref short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardViewModeSet(short nPlayer, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardZoomIn(short nPlayer, bool bHorizontal);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardZoomOut(short nPlayer, bool bHorizontal);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardZoomToFullSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemMuteStateGet(short nPlayer, int nUniqueId, ref bool bIsMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemMuteStateSet(short nPlayer, int nUniqueId, bool bMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackMuteStateGet(short nPlayer, int nTrack, ref bool bIsMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackMuteStateSet(short nPlayer, int nTrack, bool bMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackLockStateGet(short nPlayer, int nTrack, ref bool bIsLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackLockStateSet(short nPlayer, int nTrack, bool bLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemLockStateSet(short nPlayer, int nUniqueId, bool bLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeakerGet(short nPlayer, int nUniqueId, ref short nSpeaker);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeakerSet(short nPlayer, int nUniqueId, short nSpeaker);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSpeakersNumGet(short nPlayer, ref int nSpeakers);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSpeakersNumSet(short nPlayer, int nSpeakers);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCurveGet(short nPlayer, int nUniqueId, int nIndex, ref short nCurveType, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCurveSet(short nPlayer, int nUniqueId, int nIndex, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCurveSetEx(short nPlayer, int nUniqueId, int nIndex, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemWaveColorsGet(short nPlayer, int nUniqueId, ref int colorWaveLineCenter, ref int colorWaveLinePeak, ref int colorVolumePointsLine, ref int colorVolumePoints, ref int colorVolumePointsSelected, ref int colorAmplitudeLine);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemWaveColorsSet(short nPlayer, int nUniqueId, int colorWaveLineCenter, int colorWaveLinePeak, int colorVolumePointsLine, int colorVolumePoints, int colorVolumePointsSelected, int colorAmplitudeLine);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardClipboardDataAvailable(short nPlayer, ref bool bDataAvailable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileFromClipboardPaste(short nPlayer, int nTrack, int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemPositionLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemPositionLockStateSet(short nPlayer, int nUniqueId, bool bLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconAdd(short nPlayer, ref int nUniqueId, IntPtr hIconStatus1, string strTextStatus1, IntPtr hIconStatus2, string strTextStatus2, int nReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconAddFromMemory(short nPlayer, ref int nUniqueId, byte[] pBufferStatus1, int nBufferLenStatus1, string strTextStatus1, byte[] pBufferStatus2, int nBufferLenStatus2, string strTextStatus2, int nReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconAddFromFile(short nPlayer, ref int nUniqueId, string strFileStatus1, string strTextStatus1, string strFileStatus2, string strTextStatus2, int nReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconsAlignmentSet(short nPlayer, bool bCenterHorizontally, bool bCenterVertically);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineAdd(short nPlayer, string strFriendlyName, string strDescription, int nPositionInMs, ref WANALYZER_VERTICAL_LINE_DLL pSettings, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern int djVolumeCurveDesignerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]

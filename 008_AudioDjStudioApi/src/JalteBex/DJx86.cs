@@ -203,6 +203,538 @@ namespace JalteBex
         {
             return djVolumeCurveDesignerResetBezierPoints(dwUniqueId);
         }
+        public int GetEncodingWmaBitrate(short nInputDevice, short nFormatIndex, short nBitrateIndex)
+        {
+            return djGetEncodingWmaBitrate(nInputDevice, nFormatIndex, nBitrateIndex);
+        }
+        public short GetEncodingWmaBitratesCount(short nInputDevice, short nFormatIndex)
+        {
+            return djGetEncodingWmaBitratesCount(nInputDevice, nFormatIndex);
+        }
+        public int GetEncodingWmaCBR(int nFrequency, short nChannels, short nEncodeMode, short nBitrateIndex)
+        {
+            return djGetEncodingWmaCBR(nFrequency, nChannels, nEncodeMode, nBitrateIndex);
+        }
+        public short GetEncodingWmaCBRCount(int nFrequency, short nChannels, short nEncodeMode)
+        {
+            return djGetEncodingWmaCBRCount(nFrequency, nChannels, nEncodeMode);
+        }
+        public short GetEncodingWmaProfileCount()
+        {
+            return djGetEncodingWmaProfileCount();
+        }
+        public short GetEncodingWmaProfileInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref int nInfo, ref short nEncodeMode, char[] pBuffer, int nBufferLength)
+        {
+            return djGetEncodingWmaProfileInfoDotNet(nIndexProfile, ref nFrequency, ref nChannels, ref nInfo, ref nEncodeMode, pBuffer, nBufferLength);
+        }
+        public short GetEncodingWmaProfileProCount()
+        {
+            return djGetEncodingWmaProfileProCount();
+        }
+        public short GetEncodingWmaProfileProInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref short nBitsPerSample, ref int nInfo, ref short nEncodeMode, char[] pBuffer, int nBufferLength)
+        {
+            return djGetEncodingWmaProfileProInfoDotNet(nIndexProfile, ref nFrequency, ref nChannels, ref nBitsPerSample, ref nInfo, ref nEncodeMode, pBuffer, nBufferLength);
+        }
+        public short GetEncodingWmaVBRQualitiesCount(short nInputDevice, short nFormatIndex)
+        {
+            return djGetEncodingWmaVBRQualitiesCount(nInputDevice, nFormatIndex);
+        }
+        public short GetEncodingWmaVBRQualitiesCountEx(int nFrequency, short nChannels)
+        {
+            return djGetEncodingWmaVBRQualitiesCountEx(nFrequency, nChannels);
+        }
+        public int GetEncodingWmaVBRQuality(short nInputDevice, short nFormatIndex, short nBitrateIndex)
+        {
+            return djGetEncodingWmaVBRQuality(nInputDevice, nFormatIndex, nBitrateIndex);
+        }
+        public int GetEncodingWmaVBRQualityEx(int nFrequency, short nChannels, short nBitrateIndex)
+        {
+            return djGetEncodingWmaVBRQualityEx(nFrequency, nChannels, nBitrateIndex);
+        }
+        public short TrackBoardCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int nInitialDurationMs, int nTracks, int colorParentBackColor)
+        {
+            return djTrackBoardCreate(nPlayer, hWndParent, nLeft, nTop, nWidth, nHeight, nInitialDurationMs, nTracks, colorParentBackColor);
+        }
+        public short TrackBoardCurrentDurationGet(short nPlayer, ref int nDurationMs)
+        {
+            return djTrackBoardCurrentDurationGet(nPlayer, ref nDurationMs);
+        }
+        public short TrackBoardDestroy(short nPlayer)
+        {
+            return djTrackBoardDestroy(nPlayer);
+        }
+        public short TrackBoardDisplayRangeGet(short nPlayer, ref int nBeginPosInMs, ref int nEndPosInMs)
+        {
+            return djTrackBoardDisplayRangeGet(nPlayer, ref nBeginPosInMs, ref nEndPosInMs);
+        }
+        public short TrackBoardDisplayRangeSet(short nPlayer, int nBeginPosInMs, int nEndPosInMs)
+        {
+            return djTrackBoardDisplayRangeSet(nPlayer, nBeginPosInMs, nEndPosInMs);
+        }
+        public short TrackBoardDisplayWidthGet(short nPlayer, ref int nWidthInMs, ref int nWidthInPixels)
+        {
+            return djTrackBoardDisplayWidthGet(nPlayer, ref nWidthInMs, ref nWidthInPixels);
+        }
+        public short TrackBoardFreeMemory(short nPlayer)
+        {
+            return djTrackBoardFreeMemory(nPlayer);
+        }
+        public short TrackBoardRectangleGet(short nPlayer, short nIdRectangle, int nFirstId, int nSecondId, ref int nLeft, ref int nTop, ref int nWidth, ref int nHeight)
+        {
+            return djTrackBoardRectangleGet(nPlayer, nIdRectangle, nFirstId, nSecondId, ref nLeft, ref nTop, ref nWidth, ref nHeight);
+        }
+        public short TrackBoardItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude)
+        {
+            return djTrackBoardItemAmplitudeGet(nPlayer, nUniqueId, ref fAmplitude);
+        }
+        public short TrackBoardItemAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude, bool bAutoRefresh)
+        {
+            return djTrackBoardItemAmplitudeSet(nPlayer, nUniqueId, fAmplitude, bAutoRefresh);
+        }
+        public short TrackBoardItemAttachAllInTrack(short nPlayer, int nTrack)
+        {
+            return djTrackBoardItemAttachAllInTrack(nPlayer, nTrack);
+        }
+        public short TrackBoardItemAttachToPrevious(short nPlayer, int nUniqueId)
+        {
+            return djTrackBoardItemAttachToPrevious(nPlayer, nUniqueId);
+        }
+        public short TrackBoardItemAttachToNext(short nPlayer, int nUniqueId)
+        {
+            return djTrackBoardItemAttachToNext(nPlayer, nUniqueId);
+        }
+        public short TrackBoardItemClone(short nPlayer, int nUniqueId, int nTotalClones, bool bSameVolumePoints, bool bSameAmplitude, bool bSameFading)
+        {
+            return djTrackBoardItemClone(nPlayer, nUniqueId, nTotalClones, bSameVolumePoints, bSameAmplitude, bSameFading);
+        }
+        public short TrackBoardItemCompose(short nPlayer, int nUniqueId)
+        {
+            return djTrackBoardItemCompose(nPlayer, nUniqueId);
+        }
+        public short TrackBoardItemDurationStretch(short nPlayer, int nUniqueId, int nNewDurationMs)
+        {
+            return djTrackBoardItemDurationStretch(nPlayer, nUniqueId, nNewDurationMs);
+        }
+        public short TrackBoardItemDurationGet(short nPlayer, int nUniqueId, ref int nLoadedDurationMs, ref int nOriginalDurationMs)
+        {
+            return djTrackBoardItemDurationGet(nPlayer, nUniqueId, ref nLoadedDurationMs, ref nOriginalDurationMs);
+        }
+        public short TrackBoardItemFriendlyNameGet(short nPlayer, int nUniqueId, char[] pBuffer, ref int lenBuffer)
+        {
+            return djTrackBoardItemFriendlyNameGet(nPlayer, nUniqueId, pBuffer, ref lenBuffer);
+        }
+        public short TrackBoardItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName)
+        {
+            return djTrackBoardItemFriendlyNameSet(nPlayer, nUniqueId, strFriendlyName);
+        }
+        public short TrackBoardItemIndexGet(short nPlayer, int nUniqueId, ref int nIndex)
+        {
+            return djTrackBoardItemIndexGet(nPlayer, nUniqueId, ref nIndex);
+        }
+        public short TrackBoardItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs)
+        {
+            return djTrackBoardItemOffsetGet(nPlayer, nUniqueId, ref nOffsetMs);
+        }
+        public short TrackBoardItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs)
+        {
+            return djTrackBoardItemOffsetSet(nPlayer, nUniqueId, nOffsetMs);
+        }
+        public short TrackBoardItemRemove(short nPlayer, int nUniqueId)
+        {
+            return djTrackBoardItemRemove(nPlayer, nUniqueId);
+        }
+        public short TrackBoardItemsCountGet(short nPlayer, ref int nItems)
+        {
+            return djTrackBoardItemsCountGet(nPlayer, ref nItems);
+        }
+        public short TrackBoardItemSelect(short nPlayer, int nUniqueId)
+        {
+            return djTrackBoardItemSelect(nPlayer, nUniqueId);
+        }
+        public short TrackBoardItemSoundFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djTrackBoardItemSoundFileAdd(nPlayer, strFriendlyName, nTrack, strPathname, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short TrackBoardItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs)
+        {
+            return djTrackBoardItemSoundFileLoadRangeGet(nPlayer, nUniqueId, ref nStartPositionMs, ref nEndPositionMs);
+        }
+        public short TrackBoardItemSoundFileLoadRangeSet(short nPlayer, int nUniqueId, int nStartPositionMs, int nEndPositionMs, bool bAutoRefresh)
+        {
+            return djTrackBoardItemSoundFileLoadRangeSet(nPlayer, nUniqueId, nStartPositionMs, nEndPositionMs, bAutoRefresh);
+        }
+        public short TrackBoardItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djTrackBoardItemSoundFileRawAdd(nPlayer, strFriendlyName, nTrack, strPathname, nEncodeMode, bIsBigEndian, nFrequency, nChannels, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short TrackBoardItemSoundFileTempPathGet(short nPlayer, int nUniqueId, char[] pBuffer, ref int lenBuffer)
+        {
+            return djTrackBoardItemSoundFileTempPathGet(nPlayer, nUniqueId, pBuffer, ref lenBuffer);
+        }
+        public short TrackBoardItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname)
+        {
+            return djTrackBoardItemSpeechFileSet(nPlayer, nUniqueId, strPathname);
+        }
+        public short TrackBoardItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId)
+        {
+            return djTrackBoardItemSpeechFromFileAdd(nPlayer, strFriendlyName, nTrack, strPathname, nVoice, bRemoveFinalSilence, nOffsetMs, ref nUniqueId);
+        }
+        public short TrackBoardItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nTrack, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId)
+        {
+            return djTrackBoardItemSpeechFromStringAdd(nPlayer, strFriendlyName, nTrack, strTextToSpeech, nVoice, bRemoveFinalSilence, nOffsetMs, ref nUniqueId);
+        }
+        public short TrackBoardItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech)
+        {
+            return djTrackBoardItemSpeechStringSet(nPlayer, nUniqueId, strTextToSpeech);
+        }
+        public short TrackBoardItemSpeechTextGet(short nPlayer, int nUniqueId, ref bool bIsFile, char[] pBuffer, ref int lenBuffer)
+        {
+            return djTrackBoardItemSpeechTextGet(nPlayer, nUniqueId, ref bIsFile, pBuffer, ref lenBuffer);
+        }
+        public short TrackBoardItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice)
+        {
+            return djTrackBoardItemSpeechVoiceGet(nPlayer, nUniqueId, ref nVoice);
+        }
+        public short TrackBoardItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice)
+        {
+            return djTrackBoardItemSpeechVoiceSet(nPlayer, nUniqueId, nVoice);
+        }
+        public short TrackBoardItemSplit(short nPlayer, int nUniqueId, int nPositionMs)
+        {
+            return djTrackBoardItemSplit(nPlayer, nUniqueId, nPositionMs);
+        }
+        public short TrackBoardItemTrackGet(short nPlayer, int nUniqueId, ref int nTrack)
+        {
+            return djTrackBoardItemTrackGet(nPlayer, nUniqueId, ref nTrack);
+        }
+        public short TrackBoardItemTrackSet(short nPlayer, int nUniqueId, int nTrack)
+        {
+            return djTrackBoardItemTrackSet(nPlayer, nUniqueId, nTrack);
+        }
+        public short TrackBoardItemTypeGet(short nPlayer, int nUniqueId, ref short nType)
+        {
+            return djTrackBoardItemTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short TrackBoardItemUniqueIdGet(short nPlayer, int nItem, ref int nUniqueId)
+        {
+            return djTrackBoardItemUniqueIdGet(nPlayer, nItem, ref nUniqueId);
+        }
+        public short TrackBoardItemVolumeFadingGet(short nPlayer, int nUniqueId, bool bFadeIn, ref int nFadeLengthMs, ref short nCurveType, ref int nLeftX, ref int nLeftY, ref int nRightX, ref int nRightY)
+        {
+            return djTrackBoardItemVolumeFadingGet(nPlayer, nUniqueId, bFadeIn, ref nFadeLengthMs, ref nCurveType, ref nLeftX, ref nLeftY, ref nRightX, ref nRightY);
+        }
+        public short TrackBoardItemVolumeFadingRemove(short nPlayer, int nUniqueId, bool bFadeIn, bool bAutoRefresh)
+        {
+            return djTrackBoardItemVolumeFadingRemove(nPlayer, nUniqueId, bFadeIn, bAutoRefresh);
+        }
+        public short TrackBoardItemVolumeFadingSet(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh)
+        {
+            return djTrackBoardItemVolumeFadingSet(nPlayer, nUniqueId, bFadeIn, nFadeLengthMs, nCurveType, nDesignerUniqueId, bAutoRefresh);
+        }
+        public short TrackBoardItemVolumeFadingSetEx(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nLeftX, int nLeftY, int nRightX, int nRightY, bool bAutoRefresh)
+        {
+            return djTrackBoardItemVolumeFadingSetEx(nPlayer, nUniqueId, bFadeIn, nFadeLengthMs, nCurveType, nLeftX, nLeftY, nRightX, nRightY, bAutoRefresh);
+        }
+        public short TrackBoardItemVolumePointAdd(short nPlayer, int nUniqueId, int nPositionMs, float fAmplitude, string strFriendlyName)
+        {
+            return djTrackBoardItemVolumePointAdd(nPlayer, nUniqueId, nPositionMs, fAmplitude, strFriendlyName);
+        }
+        public short TrackBoardItemVolumePointAmplitudeGet(short nPlayer, int nUniqueId, int nIndex, ref float fAmplitude)
+        {
+            return djTrackBoardItemVolumePointAmplitudeGet(nPlayer, nUniqueId, nIndex, ref fAmplitude);
+        }
+        public short TrackBoardItemVolumePointAmplitudeSet(short nPlayer, int nUniqueId, int nIndex, float fAmplitude, bool bAutoRefresh)
+        {
+            return djTrackBoardItemVolumePointAmplitudeSet(nPlayer, nUniqueId, nIndex, fAmplitude, bAutoRefresh);
+        }
+        public short TrackBoardItemVolumePointCountGet(short nPlayer, int nUniqueId, ref int nCount)
+        {
+            return djTrackBoardItemVolumePointCountGet(nPlayer, nUniqueId, ref nCount);
+        }
+        public short TrackBoardItemVolumePointFriendlyNameGet(short nPlayer, int nUniqueId, int nIndex, char[] pBuffer, ref int lenBuffer)
+        {
+            return djTrackBoardItemVolumePointFriendlyNameGet(nPlayer, nUniqueId, nIndex, pBuffer, ref lenBuffer);
+        }
+        public short TrackBoardItemVolumePointFriendlyNameSet(short nPlayer, int nUniqueId, int nIndex, string strFriendlyName)
+        {
+            return djTrackBoardItemVolumePointFriendlyNameSet(nPlayer, nUniqueId, nIndex, strFriendlyName);
+        }
+        public short TrackBoardItemVolumePointPositionGet(short nPlayer, int nUniqueId, int nIndex, ref int nPositionMs)
+        {
+            return djTrackBoardItemVolumePointPositionGet(nPlayer, nUniqueId, nIndex, ref nPositionMs);
+        }
+        public short TrackBoardItemVolumePointPositionSet(short nPlayer, int nUniqueId, int nIndex, int nPositionMs, bool bAutoRefresh)
+        {
+            return djTrackBoardItemVolumePointPositionSet(nPlayer, nUniqueId, nIndex, nPositionMs, bAutoRefresh);
+        }
+        public short TrackBoardItemVolumePointRemove(short nPlayer, int nUniqueId, int nIndex)
+        {
+            return djTrackBoardItemVolumePointRemove(nPlayer, nUniqueId, nIndex);
+        }
+        public short TrackBoardItemVolumePointsApply(short nPlayer, int nUniqueId)
+        {
+            return djTrackBoardItemVolumePointsApply(nPlayer, nUniqueId);
+        }
+        public short TrackBoardItemVolumePointSelectedGet(short nPlayer, int nUniqueId, ref int nIndex)
+        {
+            return djTrackBoardItemVolumePointSelectedGet(nPlayer, nUniqueId, ref nIndex);
+        }
+        public short TrackBoardLoad(short nPlayer, string strPathname)
+        {
+            return djTrackBoardLoad(nPlayer, strPathname);
+        }
+        public short TrackBoardMouseActionRectangleGet(short nPlayer, int xPos, int yPos, ref short nRectangle, ref int nTrack, ref int nItemUniqueId, ref int nItemVolumePointIndex)
+        {
+            return djTrackBoardMouseActionRectangleGet(nPlayer, xPos, yPos, ref nRectangle, ref nTrack, ref nItemUniqueId, ref nItemVolumePointIndex);
+        }
+        public short TrackBoardMove(short nPlayer, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djTrackBoardMove(nPlayer, nLeft, nTop, nWidth, nHeight);
+        }
+        public short TrackBoardPlayHeadLineWidthSet(short nPlayer, int nWidthInPixels)
+        {
+            return djTrackBoardPlayHeadLineWidthSet(nPlayer, nWidthInPixels);
+        }
+        public short TrackBoardPlayHeadPositionGet(short nPlayer, ref bool bPlayHeadAvailable, ref int nPosInMs)
+        {
+            return djTrackBoardPlayHeadPositionGet(nPlayer, ref bPlayHeadAvailable, ref nPosInMs);
+        }
+        public short TrackBoardPlayHeadPositionSet(short nPlayer, bool bPlayHeadAvailable, int nPosInMs)
+        {
+            return djTrackBoardPlayHeadPositionSet(nPlayer, bPlayHeadAvailable, nPosInMs);
+        }
+        public short TrackBoardRefresh(short nPlayer)
+        {
+            return djTrackBoardRefresh(nPlayer);
+        }
+        public short TrackBoardRemoveInitialEmptySpace(short nPlayer)
+        {
+            return djTrackBoardRemoveInitialEmptySpace(nPlayer);
+        }
+        public short TrackBoardRemoveFinalUnusedSpace(short nPlayer)
+        {
+            return djTrackBoardRemoveFinalUnusedSpace(nPlayer);
+        }
+        public short TrackBoardSave(short nPlayer, string strPathname)
+        {
+            return djTrackBoardSave(nPlayer, strPathname);
+        }
+        public short TrackBoardScroll(short nPlayer, bool bHorizontal, int nAmount)
+        {
+            return djTrackBoardScroll(nPlayer, bHorizontal, nAmount);
+        }
+        public short TrackBoardSetBackPictureFromFile(short nPlayer, string strPathname, short nMode)
+        {
+            return djTrackBoardSetBackPictureFromFile(nPlayer, strPathname, nMode);
+        }
+        public short TrackBoardSetBackPictureFromHandle(short nPlayer, IntPtr hBitmap, short nMode)
+        {
+            return djTrackBoardSetBackPictureFromHandle(nPlayer, hBitmap, nMode);
+        }
+        public short TrackBoardSettingsGeneralGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings)
+        {
+            return djTrackBoardSettingsGeneralGet(nPlayer, ref settings);
+        }
+        public short TrackBoardSettingsGeneralSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings)
+        {
+            return djTrackBoardSettingsGeneralSet(nPlayer, ref settings);
+        }
+        public short TrackBoardSettingsLoad(short nPlayer, string strPathname)
+        {
+            return djTrackBoardSettingsLoad(nPlayer, strPathname);
+        }
+        public short TrackBoardSettingsLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djTrackBoardSettingsLoadFromBuffer(nPlayer, pBuffer, nBufferLength);
+        }
+        public short TrackBoardSettingsRulersGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, char[] strLogFontName, ref int nLogFontNameLength)
+        {
+            return djTrackBoardSettingsRulersGet(nPlayer, ref settings, ref logFont, strLogFontName, ref nLogFontNameLength);
+        }
+        public short TrackBoardSettingsRulersSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName)
+        {
+            return djTrackBoardSettingsRulersSet(nPlayer, ref settings, ref logFont, strLogFontName);
+        }
+        public short TrackBoardSettingsRulersTimeFormatSet(short nPlayer, bool bShowHour, int nNumberOfMsDigits, string strHourSeparator, string strMsSeparator, bool bRemoveZeroes)
+        {
+            return djTrackBoardSettingsRulersTimeFormatSet(nPlayer, bShowHour, nNumberOfMsDigits, strHourSeparator, strMsSeparator, bRemoveZeroes);
+        }
+        public short TrackBoardSettingsSave(short nPlayer, string strPathname)
+        {
+            return djTrackBoardSettingsSave(nPlayer, strPathname);
+        }
+        public short TrackBoardSettingsScrollbarsGet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings)
+        {
+            return djTrackBoardSettingsScrollbarsGet(nPlayer, ref settings);
+        }
+        public short TrackBoardSettingsScrollbarsSet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings)
+        {
+            return djTrackBoardSettingsScrollbarsSet(nPlayer, ref settings);
+        }
+        public short TrackBoardSettingsWaveGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings)
+        {
+            return djTrackBoardSettingsWaveGet(nPlayer, ref settings);
+        }
+        public short TrackBoardSettingsWaveSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings)
+        {
+            return djTrackBoardSettingsWaveSet(nPlayer, ref settings);
+        }
+        public short TrackBoardSettingsItemGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, char[] strLogFontName, ref int nLogFontNameLength)
+        {
+            return djTrackBoardSettingsItemGet(nPlayer, ref settings, ref logFont, strLogFontName, ref nLogFontNameLength);
+        }
+        public short TrackBoardSettingsItemSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName)
+        {
+            return djTrackBoardSettingsItemSet(nPlayer, ref settings, ref logFont, strLogFontName);
+        }
+        public short TrackBoardSetTrackerCursors(short nPlayer, short nCursorMode, IntPtr hCursorResize, IntPtr hCursorPan)
+        {
+            return djTrackBoardSetTrackerCursors(nPlayer, nCursorMode, hCursorResize, hCursorPan);
+        }
+        public short TrackBoardShow(short nPlayer, bool bShow)
+        {
+            return djTrackBoardShow(nPlayer, bShow);
+        }
+        public short TrackBoardTrackAdd(short nPlayer, int nIndex)
+        {
+            return djTrackBoardTrackAdd(nPlayer, nIndex);
+        }
+        public short TrackBoardTrackDurationGet(short nPlayer, int nTrack, ref int nDurationMs)
+        {
+            return djTrackBoardTrackDurationGet(nPlayer, nTrack, ref nDurationMs);
+        }
+        public short TrackBoardTrackRemove(short nPlayer, int nIndex)
+        {
+            return djTrackBoardTrackRemove(nPlayer, nIndex);
+        }
+        public short TrackBoardTracksCountGet(short nPlayer, ref int nTracks)
+        {
+            return djTrackBoardTracksCountGet(nPlayer, ref nTracks);
+        }
+        public short TrackBoardViewModeGet(short nPlayer, ref short nMode)
+        {
+            return djTrackBoardViewModeGet(nPlayer, ref nMode);
+        }
+        public short TrackBoardViewModeSet(short nPlayer, short nMode)
+        {
+            return djTrackBoardViewModeSet(nPlayer, nMode);
+        }
+        public short TrackBoardZoomIn(short nPlayer, bool bHorizontal)
+        {
+            return djTrackBoardZoomIn(nPlayer, bHorizontal);
+        }
+        public short TrackBoardZoomOut(short nPlayer, bool bHorizontal)
+        {
+            return djTrackBoardZoomOut(nPlayer, bHorizontal);
+        }
+        public short TrackBoardZoomToFullSound(short nPlayer)
+        {
+            return djTrackBoardZoomToFullSound(nPlayer);
+        }
+        public short TrackBoardItemMuteStateGet(short nPlayer, int nUniqueId, ref bool bIsMuted)
+        {
+            return djTrackBoardItemMuteStateGet(nPlayer, nUniqueId, ref bIsMuted);
+        }
+        public short TrackBoardItemMuteStateSet(short nPlayer, int nUniqueId, bool bMuted)
+        {
+            return djTrackBoardItemMuteStateSet(nPlayer, nUniqueId, bMuted);
+        }
+        public short TrackBoardTrackMuteStateGet(short nPlayer, int nTrack, ref bool bIsMuted)
+        {
+            return djTrackBoardTrackMuteStateGet(nPlayer, nTrack, ref bIsMuted);
+        }
+        public short TrackBoardTrackMuteStateSet(short nPlayer, int nTrack, bool bMuted)
+        {
+            return djTrackBoardTrackMuteStateSet(nPlayer, nTrack, bMuted);
+        }
+        public short TrackBoardTrackLockStateGet(short nPlayer, int nTrack, ref bool bIsLocked)
+        {
+            return djTrackBoardTrackLockStateGet(nPlayer, nTrack, ref bIsLocked);
+        }
+        public short TrackBoardTrackLockStateSet(short nPlayer, int nTrack, bool bLocked)
+        {
+            return djTrackBoardTrackLockStateSet(nPlayer, nTrack, bLocked);
+        }
+        public short TrackBoardItemLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked)
+        {
+            return djTrackBoardItemLockStateGet(nPlayer, nUniqueId, ref bIsLocked);
+        }
+        public short TrackBoardItemLockStateSet(short nPlayer, int nUniqueId, bool bLocked)
+        {
+            return djTrackBoardItemLockStateSet(nPlayer, nUniqueId, bLocked);
+        }
+        public short TrackBoardItemSpeakerGet(short nPlayer, int nUniqueId, ref short nSpeaker)
+        {
+            return djTrackBoardItemSpeakerGet(nPlayer, nUniqueId, ref nSpeaker);
+        }
+        public short TrackBoardItemSpeakerSet(short nPlayer, int nUniqueId, short nSpeaker)
+        {
+            return djTrackBoardItemSpeakerSet(nPlayer, nUniqueId, nSpeaker);
+        }
+        public short TrackBoardSpeakersNumGet(short nPlayer, ref int nSpeakers)
+        {
+            return djTrackBoardSpeakersNumGet(nPlayer, ref nSpeakers);
+        }
+        public short TrackBoardSpeakersNumSet(short nPlayer, int nSpeakers)
+        {
+            return djTrackBoardSpeakersNumSet(nPlayer, nSpeakers);
+        }
+        public short TrackBoardItemVolumePointCurveGet(short nPlayer, int nUniqueId, int nIndex, ref short nCurveType, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY)
+        {
+            return djTrackBoardItemVolumePointCurveGet(nPlayer, nUniqueId, nIndex, ref nCurveType, ref nLeftX, ref nLeftY, ref nRightX, ref nRightY);
+        }
+        public short TrackBoardItemVolumePointCurveSet(short nPlayer, int nUniqueId, int nIndex, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh)
+        {
+            return djTrackBoardItemVolumePointCurveSet(nPlayer, nUniqueId, nIndex, nCurveType, nDesignerUniqueId, bAutoRefresh);
+        }
+        public short TrackBoardItemVolumePointCurveSetEx(short nPlayer, int nUniqueId, int nIndex, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY, bool bAutoRefresh)
+        {
+            return djTrackBoardItemVolumePointCurveSetEx(nPlayer, nUniqueId, nIndex, nCurveType, nLeftX, nLeftY, nRightX, nRightY, bAutoRefresh);
+        }
+        public short TrackBoardItemWaveColorsGet(short nPlayer, int nUniqueId, ref int colorWaveLineCenter, ref int colorWaveLinePeak, ref int colorVolumePointsLine, ref int colorVolumePoints, ref int colorVolumePointsSelected, ref int colorAmplitudeLine)
+        {
+            return djTrackBoardItemWaveColorsGet(nPlayer, nUniqueId, ref colorWaveLineCenter, ref colorWaveLinePeak, ref colorVolumePointsLine, ref colorVolumePoints, ref colorVolumePointsSelected, ref colorAmplitudeLine);
+        }
+        public short TrackBoardItemWaveColorsSet(short nPlayer, int nUniqueId, int colorWaveLineCenter, int colorWaveLinePeak, int colorVolumePointsLine, int colorVolumePoints, int colorVolumePointsSelected, int colorAmplitudeLine)
+        {
+            return djTrackBoardItemWaveColorsSet(nPlayer, nUniqueId, colorWaveLineCenter, colorWaveLinePeak, colorVolumePointsLine, colorVolumePoints, colorVolumePointsSelected, colorAmplitudeLine);
+        }
+        public short TrackBoardClipboardDataAvailable(short nPlayer, ref bool bDataAvailable)
+        {
+            return djTrackBoardClipboardDataAvailable(nPlayer, ref bDataAvailable);
+        }
+        public short TrackBoardItemSoundFileFromClipboardPaste(short nPlayer, int nTrack, int nOffsetMs)
+        {
+            return djTrackBoardItemSoundFileFromClipboardPaste(nPlayer, nTrack, nOffsetMs);
+        }
+        public short TrackBoardItemPositionLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked)
+        {
+            return djTrackBoardItemPositionLockStateGet(nPlayer, nUniqueId, ref bIsLocked);
+        }
+        public short TrackBoardItemPositionLockStateSet(short nPlayer, int nUniqueId, bool bLocked)
+        {
+            return djTrackBoardItemPositionLockStateSet(nPlayer, nUniqueId, bLocked);
+        }
+        public short TrackBoardControlIconAdd(short nPlayer, ref int nUniqueId, IntPtr hIconStatus1, string strTextStatus1, IntPtr hIconStatus2, string strTextStatus2, int nReserved)
+        {
+            return djTrackBoardControlIconAdd(nPlayer, ref nUniqueId, hIconStatus1, strTextStatus1, hIconStatus2, strTextStatus2, nReserved);
+        }
+        public short TrackBoardControlIconAddFromMemory(short nPlayer, ref int nUniqueId, byte[] pBufferStatus1, int nBufferLenStatus1, string strTextStatus1, byte[] pBufferStatus2, int nBufferLenStatus2, string strTextStatus2, int nReserved)
+        {
+            return djTrackBoardControlIconAddFromMemory(nPlayer, ref nUniqueId, pBufferStatus1, nBufferLenStatus1, strTextStatus1, pBufferStatus2, nBufferLenStatus2, strTextStatus2, nReserved);
+        }
+        public short TrackBoardControlIconAddFromFile(short nPlayer, ref int nUniqueId, string strFileStatus1, string strTextStatus1, string strFileStatus2, string strTextStatus2, int nReserved)
+        {
+            return djTrackBoardControlIconAddFromFile(nPlayer, ref nUniqueId, strFileStatus1, strTextStatus1, strFileStatus2, strTextStatus2, nReserved);
+        }
+        public short TrackBoardControlIconsAlignmentSet(short nPlayer, bool bCenterHorizontally, bool bCenterVertically)
+        {
+            return djTrackBoardControlIconsAlignmentSet(nPlayer, bCenterHorizontally, bCenterVertically);
+        }
+        public short TrackBoardVerticalLineAdd(short nPlayer, string strFriendlyName, string strDescription, int nPositionInMs, ref WANALYZER_VERTICAL_LINE_DLL pSettings, ref int nUniqueId)
+        {
+            return djTrackBoardVerticalLineAdd(nPlayer, strFriendlyName, strDescription, nPositionInMs, ref pSettings, ref nUniqueId);
+        }
         public int VolumeCurveDesignerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor)
         {
             return djVolumeCurveDesignerCreate(hWndParent, nLeft, nTop, nWidth, nHeight, colorParentBackColor);
@@ -2586,6 +3118,405 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVolumeCurveDesignerResetBezierPoints(int dwUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaBitrate(short nInputDevice, short nFormatIndex, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaBitratesCount(short nInputDevice, short nFormatIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaCBR(int nFrequency, short nChannels, short nEncodeMode, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaCBRCount(int nFrequency, short nChannels, short nEncodeMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref int nInfo, ref short nEncodeMode, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileProCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileProInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref short nBitsPerSample, ref int nInfo, ref short nEncodeMode, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaVBRQualitiesCount(short nInputDevice, short nFormatIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaVBRQualitiesCountEx(int nFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaVBRQuality(short nInputDevice, short nFormatIndex, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaVBRQualityEx(int nFrequency, short nChannels, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int nInitialDurationMs, int nTracks, int colorParentBackColor);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardCurrentDurationGet(short nPlayer, ref int nDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDestroy(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDisplayRangeGet(short nPlayer, ref int nBeginPosInMs, ref int nEndPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDisplayRangeSet(short nPlayer, int nBeginPosInMs, int nEndPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDisplayWidthGet(short nPlayer, ref int nWidthInMs, ref int nWidthInPixels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardFreeMemory(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRectangleGet(short nPlayer, short nIdRectangle, int nFirstId, int nSecondId, ref int nLeft, ref int nTop, ref int nWidth, ref int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAttachAllInTrack(short nPlayer, int nTrack);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAttachToPrevious(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAttachToNext(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemClone(short nPlayer, int nUniqueId, int nTotalClones, bool bSameVolumePoints, bool bSameAmplitude, bool bSameFading);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemCompose(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemDurationStretch(short nPlayer, int nUniqueId, int nNewDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemDurationGet(short nPlayer, int nUniqueId, ref int nLoadedDurationMs, ref int nOriginalDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemFriendlyNameGet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemIndexGet(short nPlayer, int nUniqueId, ref int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemsCountGet(short nPlayer, ref int nItems);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSelect(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileLoadRangeSet(short nPlayer, int nUniqueId, int nStartPositionMs, int nEndPositionMs, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileTempPathGet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nTrack, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechTextGet(short nPlayer, int nUniqueId, ref bool bIsFile, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSplit(short nPlayer, int nUniqueId, int nPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemTrackGet(short nPlayer, int nUniqueId, ref int nTrack);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemTrackSet(short nPlayer, int nUniqueId, int nTrack);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemTypeGet(short nPlayer, int nUniqueId, ref short nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemUniqueIdGet(short nPlayer, int nItem, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingGet(short nPlayer, int nUniqueId, bool bFadeIn, ref int nFadeLengthMs, ref short nCurveType, ref int nLeftX, ref int nLeftY, ref int nRightX, ref int nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingRemove(short nPlayer, int nUniqueId, bool bFadeIn, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingSet(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingSetEx(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nLeftX, int nLeftY, int nRightX, int nRightY, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointAdd(short nPlayer, int nUniqueId, int nPositionMs, float fAmplitude, string strFriendlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointAmplitudeGet(short nPlayer, int nUniqueId, int nIndex, ref float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointAmplitudeSet(short nPlayer, int nUniqueId, int nIndex, float fAmplitude, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCountGet(short nPlayer, int nUniqueId, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointFriendlyNameGet(short nPlayer, int nUniqueId, int nIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointFriendlyNameSet(short nPlayer, int nUniqueId, int nIndex, string strFriendlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointPositionGet(short nPlayer, int nUniqueId, int nIndex, ref int nPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointPositionSet(short nPlayer, int nUniqueId, int nIndex, int nPositionMs, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointRemove(short nPlayer, int nUniqueId, int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointsApply(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointSelectedGet(short nPlayer, int nUniqueId, ref int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardMouseActionRectangleGet(short nPlayer, int xPos, int yPos, ref short nRectangle, ref int nTrack, ref int nItemUniqueId, ref int nItemVolumePointIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardMove(short nPlayer, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardPlayHeadLineWidthSet(short nPlayer, int nWidthInPixels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardPlayHeadPositionGet(short nPlayer, ref bool bPlayHeadAvailable, ref int nPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardPlayHeadPositionSet(short nPlayer, bool bPlayHeadAvailable, int nPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRefresh(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRemoveInitialEmptySpace(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRemoveFinalUnusedSpace(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSave(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardScroll(short nPlayer, bool bHorizontal, int nAmount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSetBackPictureFromFile(short nPlayer, string strPathname, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSetBackPictureFromHandle(short nPlayer, IntPtr hBitmap, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsGeneralGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsGeneralSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsRulersGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, [In, Out] char[] strLogFontName, ref int nLogFontNameLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsRulersSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsRulersTimeFormatSet(short nPlayer, bool bShowHour, int nNumberOfMsDigits, string strHourSeparator, string strMsSeparator, bool bRemoveZeroes);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsSave(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsScrollbarsGet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsScrollbarsSet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsWaveGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsWaveSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsItemGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, [In, Out] char[] strLogFontName, ref int nLogFontNameLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsItemSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSetTrackerCursors(short nPlayer, short nCursorMode, IntPtr hCursorResize, IntPtr hCursorPan);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardShow(short nPlayer, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackAdd(short nPlayer, int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackDurationGet(short nPlayer, int nTrack, ref int nDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackRemove(short nPlayer, int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTracksCountGet(short nPlayer, ref int nTracks);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardViewModeGet(short nPlayer, ref short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardViewModeSet(short nPlayer, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardZoomIn(short nPlayer, bool bHorizontal);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardZoomOut(short nPlayer, bool bHorizontal);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardZoomToFullSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemMuteStateGet(short nPlayer, int nUniqueId, ref bool bIsMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemMuteStateSet(short nPlayer, int nUniqueId, bool bMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackMuteStateGet(short nPlayer, int nTrack, ref bool bIsMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackMuteStateSet(short nPlayer, int nTrack, bool bMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackLockStateGet(short nPlayer, int nTrack, ref bool bIsLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackLockStateSet(short nPlayer, int nTrack, bool bLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemLockStateSet(short nPlayer, int nUniqueId, bool bLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeakerGet(short nPlayer, int nUniqueId, ref short nSpeaker);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeakerSet(short nPlayer, int nUniqueId, short nSpeaker);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSpeakersNumGet(short nPlayer, ref int nSpeakers);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSpeakersNumSet(short nPlayer, int nSpeakers);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCurveGet(short nPlayer, int nUniqueId, int nIndex, ref short nCurveType, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCurveSet(short nPlayer, int nUniqueId, int nIndex, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCurveSetEx(short nPlayer, int nUniqueId, int nIndex, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemWaveColorsGet(short nPlayer, int nUniqueId, ref int colorWaveLineCenter, ref int colorWaveLinePeak, ref int colorVolumePointsLine, ref int colorVolumePoints, ref int colorVolumePointsSelected, ref int colorAmplitudeLine);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemWaveColorsSet(short nPlayer, int nUniqueId, int colorWaveLineCenter, int colorWaveLinePeak, int colorVolumePointsLine, int colorVolumePoints, int colorVolumePointsSelected, int colorAmplitudeLine);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardClipboardDataAvailable(short nPlayer, ref bool bDataAvailable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileFromClipboardPaste(short nPlayer, int nTrack, int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemPositionLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemPositionLockStateSet(short nPlayer, int nUniqueId, bool bLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconAdd(short nPlayer, ref int nUniqueId, IntPtr hIconStatus1, string strTextStatus1, IntPtr hIconStatus2, string strTextStatus2, int nReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconAddFromMemory(short nPlayer, ref int nUniqueId, byte[] pBufferStatus1, int nBufferLenStatus1, string strTextStatus1, byte[] pBufferStatus2, int nBufferLenStatus2, string strTextStatus2, int nReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconAddFromFile(short nPlayer, ref int nUniqueId, string strFileStatus1, string strTextStatus1, string strFileStatus2, string strTextStatus2, int nReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconsAlignmentSet(short nPlayer, bool bCenterHorizontally, bool bCenterVertically);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineAdd(short nPlayer, string strFriendlyName, string strDescription, int nPositionInMs, ref WANALYZER_VERTICAL_LINE_DLL pSettings, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern int djVolumeCurveDesignerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor);

@@ -334,6 +334,19 @@ namespace JalteBex
     }
 
     /// <summary>
+    /// Engine form of AudioDjStudioApi.TRACKSBOARD_SCROLLBARS_SETTINGS
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TRACKSBOARD_SCROLLBARS_SETTINGS_DLL
+    {
+        public int colorBackground;
+        public int colorThumb;
+        public short bVisibleTop;
+        public short bVisibleBottom;
+        public short nSizeInPixels;
+    }
+
+    /// <summary>
     /// Engine form of AudioDjStudioApi.KSJACK_DESCRIPTION
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
