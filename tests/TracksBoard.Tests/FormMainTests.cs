@@ -1,0 +1,323 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AudioDjStudioApi;
+using AudioDjStudioApi.Tests;
+using TracksBoard;
+using Xunit;
+
+namespace TracksBoard.Tests
+{
+    // Drives FormMain as Main creates it; each dialog is worked while it is open, as a user would.
+    public class FormMainTests : IDisposable
+    {
+        // Where the export dialog puts its files (Mono reads it once, from HOME).
+        private static readonly string Home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+        private FormMain m_form;
+
+        public FormMainTests()
+        {
+            m_form = new FormMain();
+            m_form.Show();
+            Forms.Pump(() => m_form.Visible);
+        }
+
+        public void Dispose()
+        {
+            m_form.Close();
+            Environment.SetEnvironmentVariable("ADJ_SPEAKERS", null);
+        }
+
+        private T Get<T>(string name) => (T)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_form);
+        private AudioDjStudioApiObj Api => Get<AudioDjStudioApiObj>("m_audioApi");
+        private string[] Lines(string list) => Get<ListBox>(list).Items.Cast<object>().Select(o => o.ToString()).ToArray();
+
+        // Runs act on the first shown form that matches, once, from the modal loop it runs in.
+        private static void WhenOpen(Func<Form, bool> match, Action<Form> act)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
+                if (form == null) return;
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        private static void WhenOpen<T>(Action<T> act) where T : Form => WhenOpen(f => f is T, f => act((T)f));
+
+        // Answers the next message box with the button of that text, noting its message.
+        private static void Answer(string button, List<string> messages)
+        {
+            WhenOpen(f => f.GetType().Name == "MessageBoxForm", f =>
+            {
+                messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
+            });
+        }
+
+        private void Click(string button) => Get<Button>(button).PerformClick();
+
+        private int AddSpeech(string text, enumSpeakers speaker = enumSpeakers.SPEAKER_DEFAULT)
+        {
+            WhenOpen<FormSpeech>(f =>
+            {
+                f.TextSpeechString.Text = text;
+                WhenOpen<FormSpeakers>(s => { ((ComboBox)s.Controls.Find("comboBoxSpeakers", true)[0]).SelectedItem = speaker; s.AcceptButton.PerformClick(); });
+                ((Button)f.Controls.Find("buttonSpeakers", true)[0]).PerformClick();
+                f.CommandOK.PerformClick();
+            });
+            Click("buttonAddSpeech");
+            int id = 0;
+            Api.DisplayTracksBoard.ItemUniqueIdGet(Get<ListBox>("listItems").SelectedIndex, ref id);
+            return id;
+        }
+
+        // An item of 2000 ms (five words) with points at 0, 1000 and 1500 ms; point 1 selected.
+        private int ItemWithPoints()
+        {
+            int id = AddSpeech("one two three four five");
+            for (int i = 0; i < 3; i++) Click("buttonAddPoint");
+            Get<ListBox>("listPoints").SelectedIndex = 1;
+            return id;
+        }
+
+        [Fact]
+        public void AddSpeechFromText_ListsTheItemWithItsSpeaker()
+        {
+            int id = AddSpeech("Hello board world", enumSpeakers.SPEAKER_BACK_LEFT);
+            enumSpeakers speaker = enumSpeakers.SPEAKER_DEFAULT;
+            int duration = 0, original = 0;
+            Api.DisplayTracksBoard.ItemSpeakerGet(id, ref speaker);
+            Api.DisplayTracksBoard.ItemDurationGet(id, ref duration, ref original);
+            Assert.Equal(new[] { "Hello board world  (track 0, at 0 ms)" }, Lines("listItems"));
+            Assert.Equal(enumSpeakers.SPEAKER_BACK_LEFT, speaker);
+            Assert.Equal(1200, duration);
+        }
+
+        [Fact]
+        public void AddSpeechFromTextFile_KeepsThePath()
+        {
+            string path = Path.Combine(Home, "speech.txt");
+            File.WriteAllText(path, "a text file to say");
+            WhenOpen<FormSpeech>(f => { f.TextSpeechString.Text = ""; f.TextPathname.Text = path; f.TextFriendlyName.Text = "From file"; f.CommandOK.PerformClick(); });
+            Click("buttonAddSpeech");
+            int id = 0;
+            bool isFile = false;
+            Api.DisplayTracksBoard.ItemUniqueIdGet(0, ref id);
+            Assert.Equal(new[] { "From file  (track 0, at 0 ms)" }, Lines("listItems"));
+            Assert.Equal(path, Api.DisplayTracksBoard.ItemSpeechTextGet(id, ref isFile));
+            Assert.True(isFile);
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void AddSpeechOfAMissingFile_SaysSoAndStaysOpen()
+        {
+            List<string> messages = new List<string>();
+            bool stayed = false;
+            WhenOpen<FormSpeech>(f =>
+            {
+                f.TextSpeechString.Text = "";
+                f.TextPathname.Text = Path.Combine(Home, "missing.txt");
+                Answer("OK", messages);
+                f.CommandOK.PerformClick();
+                stayed = f.Visible;
+                f.CommandCancel.PerformClick();
+            });
+            Click("buttonAddSpeech");
+            Assert.True(stayed);
+            Assert.Equal(new[] { "Cannot create the stream due to error -10" }, messages);
+            Assert.Empty(Lines("listItems"));
+        }
+
+        [Fact]
+        public void EditItem_ShowsItsNewPlaceAndSettings()
+        {
+            int id = AddSpeech("first words");
+            string shownText = null;
+            WhenOpen<FormSpeech>(f =>
+            {
+                shownText = f.TextSpeechString.Text;
+                f.TextSpeechString.Text = "other words here";
+                f.TextAmplitude.Text = "50";
+                f.ComboTrack.SelectedIndex = 2;
+                f.TextOffset.Text = "1500";
+                f.CommandOK.PerformClick();
+            });
+            Click("buttonEditItem");
+            float amplitude = 0;
+            Api.DisplayTracksBoard.ItemAmplitudeGet(id, ref amplitude);
+            Assert.Equal("first words", shownText);
+            Assert.Equal(new[] { "first words  (track 2, at 1500 ms)" }, Lines("listItems"));
+            Assert.Equal(0.5f, amplitude);
+        }
+
+        [Fact]
+        public void AddAndEditVolumePoint_StoresCurveAmplitudeNameAndOffset()
+        {
+            int id = ItemWithPoints();
+            WhenOpen<FormVolumePoint>(f =>
+            {
+                f.OptionFadeCustom.PerformClick();
+                f.TextName.Text = "Dip";
+                f.TextAmplitude.Text = "40";
+                f.TextOffset.Text = "1200";
+                f.CommandOK.PerformClick();
+            });
+            Click("buttonEditPoint");
+            enumVolumeCurves curve = enumVolumeCurves.enumVolumeCurves_Linear;
+            short lx = 0, ly = 0, rx = 0, ry = 0;
+            Api.DisplayTracksBoard.ItemVolumePointCurveGet(id, 1, ref curve, ref lx, ref ly, ref rx, ref ry);
+            Assert.Equal(new[] { "Point 1: 0 ms, 100%, Linear", "Dip: 1200 ms, 40%, Custom", "Point 3: 1500 ms, 100%, Linear" }, Lines("listPoints"));
+            // 100% to 100% is a fade out: the straight curve's handles, read falling.
+            Assert.Equal(new short[] { 33, 33, 67, 67 }, new[] { lx, ly, rx, ry });
+        }
+
+        [Fact]
+        public void VerifyAmplitude_TurnsTheDesignerToAFadeIn()
+        {
+            ItemWithPoints();
+            string[] shown = null;
+            WhenOpen<FormVolumePoint>(f =>
+            {
+                f.TextAmplitude.Text = "50";
+                f.CommandVerify.PerformClick();
+                shown = new[] { f.labelLeftX.Text, f.labelLeftY.Text, f.labelRightX.Text, f.labelRightY.Text };
+                f.CommandCancel.PerformClick();
+            });
+            Click("buttonEditPoint");
+            Assert.Equal(new[] { "Left X: 33", "Left Y: 67", "Right X: 67", "Right Y: 33" }, shown);
+        }
+
+        [Fact]
+        public void InvalidOffset_NoKeepsTheDialogYesStoresTheRest()
+        {
+            ItemWithPoints();
+            List<string> messages = new List<string>();
+            bool stayed = false;
+            WhenOpen<FormVolumePoint>(f =>
+            {
+                f.TextOffset.Text = "1800";
+                Answer("No", messages);
+                f.CommandOK.PerformClick();
+                stayed = f.Visible;
+                f.TextAmplitude.Text = "70";
+                Answer("Yes", messages);
+                f.CommandOK.PerformClick();
+            });
+            Click("buttonEditPoint");
+            Assert.True(stayed);
+            Assert.Equal(2, messages.Count(m => m == "The chosen offset is invalid: do you want to ignore its setting and go ahead?"));
+            Assert.Equal("Point 2: 1000 ms, 70%, Linear", Lines("listPoints")[1]);
+        }
+
+        [Fact]
+        public void VolumePointOutsideTheItem_IsAnInvalidOffset()
+        {
+            int id = AddSpeech("two words");
+            Assert.Equal(enumErrorCodes.cErrorDisplayTracksBoardOffsetInvalid, Api.DisplayTracksBoard.ItemVolumePointAdd(id, 801, 1, "late"));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, Api.DisplayTracksBoard.ItemVolumePointAdd(id, 800, 1, "end"));
+        }
+
+        [Fact]
+        public void Scrollbars_SettingsAreKept()
+        {
+            WhenOpen<FormScrollbarsSettings>(f =>
+            {
+                ((CheckBox)f.Controls.Find("CheckScrollbarTop", true)[0]).Checked = true;
+                ((CheckBox)f.Controls.Find("CheckScrollbarBottom", true)[0]).Checked = false;
+                f.Controls.Find("TextScrollbarHeight", true)[0].Text = "24";
+                ((Button)f.Controls.Find("CommandOK", true)[0]).PerformClick();
+            });
+            Click("buttonScrollbars");
+            TRACKSBOARD_SCROLLBARS_SETTINGS settings = new TRACKSBOARD_SCROLLBARS_SETTINGS();
+            Api.DisplayTracksBoard.SettingsScrollbarsGet(ref settings);
+            Assert.True(settings.bVisibleTop);
+            Assert.False(settings.bVisibleBottom);
+            Assert.Equal(24, settings.nSizeInPixels);
+        }
+
+        [Fact]
+        public void OutputDevice_IsKeptForStreamZero()
+        {
+            WhenOpen<FormOutputDevice>(f => ((Button)f.Controls.Find("buttonOK", true)[0]).PerformClick());
+            Click("buttonOutputDevice");
+            Assert.Equal(0, Api.StreamOutputDeviceGet(0));
+            Assert.Equal("Output device: " + Api.GetOutputDeviceDesc(0), Get<Label>("labelStatus").Text);
+        }
+
+        private string Export(int format, List<string> messages = null, string answer = null)
+        {
+            WhenOpen<FormExport>(f =>
+            {
+                f.ComboFormats.SelectedIndex = format;
+                if (answer != null) Answer(answer, messages);
+                f.CommandOK.PerformClick();
+                if (f.Visible) f.CommandCancel.PerformClick();
+            });
+            Click("buttonExport");
+            return Get<Label>("labelStatus").Text;
+        }
+
+        [Theory]
+        [InlineData(1, "TracksBoard.mp3", "MP3")]
+        [InlineData(2, "TracksBoard.wma", "WMA")]
+        [InlineData(3, "TracksBoard.ogg", "OGG Vorbis")]
+        [InlineData(4, "TracksBoard.opus", "Opus")]
+        [InlineData(5, "TracksBoard.flac", "FLAC")]
+        [InlineData(6, "TracksBoard.aac.mp4", "AAC")]
+        [InlineData(7, "TracksBoard.m4a", "AAC+")]
+        public void Export_WritesTheChosenFormat(int format, string file, string name)
+        {
+            string path = Path.Combine(Home, file);
+            Assert.Equal("Exported to " + Home + "\\" + file, Export(format));
+            Assert.StartsWith(name + " audio written by the engine stand-in", File.ReadAllText(path));
+            File.Delete(path);
+        }
+
+        [Fact]
+        public void ExportWav_IsTheBoardsLength()
+        {
+            AddSpeech(string.Join(" ", Enumerable.Repeat("word", 30)));
+            Export(0);
+            byte[] wav = File.ReadAllBytes(Path.Combine(Home, "TracksBoard.wav"));
+            Assert.Equal("RIFF", System.Text.Encoding.ASCII.GetString(wav, 0, 4));
+            Assert.Equal(12000 * 44100 / 1000 * 4, BitConverter.ToInt32(wav, 40));
+        }
+
+        [Fact]
+        public void ExportMp3OnSixSpeakers_AsksToDownmix()
+        {
+            m_form.Close();
+            Environment.SetEnvironmentVariable("ADJ_SPEAKERS", "6");
+            m_form = new FormMain();
+            m_form.Show();
+            {
+                string path = Path.Combine(Home, "TracksBoard.mp3");
+                File.Delete(path);
+                List<string> messages = new List<string>();
+                Assert.Equal("", Export(1, messages, "No"));
+                Assert.False(File.Exists(path));
+                Export(1, messages, "Yes");
+                Assert.Contains("channels: 2", File.ReadAllText(path));
+                Assert.Equal(2, messages.Count(m => m.StartsWith("MP3 format doesn't come with multichannel support")));
+            }
+        }
+
+        [Fact]
+        public void PlayAndStop_TheBoard()
+        {
+            AddSpeech("a few words to play");
+            Click("buttonPlay");
+            Assert.True(Forms.Pump(() => Get<Label>("labelPlayer").Text.StartsWith("Status: playing, position ") && Api.GetCurrentPos(0) > 0));
+            Click("buttonStop");
+            Assert.True(Forms.Pump(() => Get<Label>("labelPlayer").Text.StartsWith("Status: stopped")));
+        }
+    }
+}
