@@ -35,44 +35,29 @@ namespace TracksBoard.Tests
         private AudioDjStudioApiObj Api => Get<AudioDjStudioApiObj>("m_audioApi");
         private string[] Lines(string list) => Get<ListBox>(list).Items.Cast<object>().Select(o => o.ToString()).ToArray();
 
-        // Runs act on the first shown form that matches, once, from the modal loop it runs in.
-        private static void WhenOpen(Func<Form, bool> match, Action<Form> act)
+        // The act that answers a message box with the button of that text, noting its message.
+        private static Action<Form> Answer(string button, List<string> messages)
         {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && match(f));
-                if (form == null) return;
-                timer.Dispose();
-                act(form);
-            };
-            timer.Start();
-        }
-
-        private static void WhenOpen<T>(Action<T> act) where T : Form => WhenOpen(f => f is T, f => act((T)f));
-
-        // Answers the next message box with the button of that text, noting its message.
-        private static void Answer(string button, List<string> messages)
-        {
-            WhenOpen(f => f.GetType().Name == "MessageBoxForm", f =>
+            return f =>
             {
                 messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                 f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick();
-            });
+            };
         }
 
-        private void Click(string button) => Get<Button>(button).PerformClick();
+        // Clicks the main form's button, working the windows it opens in turn.
+        private void Click(string button, params Action<Form>[] acts) => Forms.ClickWithModals(m_form, Get<Button>(button), acts);
 
         private int AddSpeech(string text, enumSpeakers speaker = enumSpeakers.SPEAKER_DEFAULT)
         {
-            WhenOpen<FormSpeech>(f =>
+            Click("buttonAddSpeech", f =>
             {
-                f.TextSpeechString.Text = text;
-                WhenOpen<FormSpeakers>(s => { ((ComboBox)s.Controls.Find("comboBoxSpeakers", true)[0]).SelectedItem = speaker; s.AcceptButton.PerformClick(); });
-                ((Button)f.Controls.Find("buttonSpeakers", true)[0]).PerformClick();
-                f.CommandOK.PerformClick();
+                FormSpeech speech = (FormSpeech)f;
+                speech.TextSpeechString.Text = text;
+                Forms.ClickWithModals(f, (Button)f.Controls.Find("buttonSpeakers", true)[0],
+                    s => { ((ComboBox)s.Controls.Find("comboBoxSpeakers", true)[0]).SelectedItem = speaker; s.AcceptButton.PerformClick(); });
+                speech.CommandOK.PerformClick();
             });
-            Click("buttonAddSpeech");
             int id = 0;
             Api.DisplayTracksBoard.ItemUniqueIdGet(Get<ListBox>("listItems").SelectedIndex, ref id);
             return id;
@@ -105,8 +90,14 @@ namespace TracksBoard.Tests
         {
             string path = Path.Combine(Home, "speech.txt");
             File.WriteAllText(path, "a text file to say");
-            WhenOpen<FormSpeech>(f => { f.TextSpeechString.Text = ""; f.TextPathname.Text = path; f.TextFriendlyName.Text = "From file"; f.CommandOK.PerformClick(); });
-            Click("buttonAddSpeech");
+            Click("buttonAddSpeech", f =>
+            {
+                FormSpeech speech = (FormSpeech)f;
+                speech.TextSpeechString.Text = "";
+                speech.TextPathname.Text = path;
+                speech.TextFriendlyName.Text = "From file";
+                speech.CommandOK.PerformClick();
+            });
             int id = 0;
             bool isFile = false;
             Api.DisplayTracksBoard.ItemUniqueIdGet(0, ref id);
@@ -121,16 +112,14 @@ namespace TracksBoard.Tests
         {
             List<string> messages = new List<string>();
             bool stayed = false;
-            WhenOpen<FormSpeech>(f =>
+            Click("buttonAddSpeech", f =>
             {
-                f.TextSpeechString.Text = "";
-                f.TextPathname.Text = Path.Combine(Home, "missing.txt");
-                Answer("OK", messages);
-                f.CommandOK.PerformClick();
+                FormSpeech speech = (FormSpeech)f;
+                speech.TextSpeechString.Text = "";
+                speech.TextPathname.Text = Path.Combine(Home, "missing.txt");
+                Forms.ClickWithModals(f, speech.CommandOK, Answer("OK", messages));
                 stayed = f.Visible;
-                f.CommandCancel.PerformClick();
             });
-            Click("buttonAddSpeech");
             Assert.True(stayed);
             Assert.Equal(new[] { "Cannot create the stream due to error -10" }, messages);
             Assert.Empty(Lines("listItems"));
@@ -141,16 +130,16 @@ namespace TracksBoard.Tests
         {
             int id = AddSpeech("first words");
             string shownText = null;
-            WhenOpen<FormSpeech>(f =>
+            Click("buttonEditItem", f =>
             {
-                shownText = f.TextSpeechString.Text;
-                f.TextSpeechString.Text = "other words here";
-                f.TextAmplitude.Text = "50";
-                f.ComboTrack.SelectedIndex = 2;
-                f.TextOffset.Text = "1500";
-                f.CommandOK.PerformClick();
+                FormSpeech speech = (FormSpeech)f;
+                shownText = speech.TextSpeechString.Text;
+                speech.TextSpeechString.Text = "other words here";
+                speech.TextAmplitude.Text = "50";
+                speech.ComboTrack.SelectedIndex = 2;
+                speech.TextOffset.Text = "1500";
+                speech.CommandOK.PerformClick();
             });
-            Click("buttonEditItem");
             float amplitude = 0;
             Api.DisplayTracksBoard.ItemAmplitudeGet(id, ref amplitude);
             Assert.Equal("first words", shownText);
@@ -162,15 +151,15 @@ namespace TracksBoard.Tests
         public void AddAndEditVolumePoint_StoresCurveAmplitudeNameAndOffset()
         {
             int id = ItemWithPoints();
-            WhenOpen<FormVolumePoint>(f =>
+            Click("buttonEditPoint", f =>
             {
-                f.OptionFadeCustom.PerformClick();
-                f.TextName.Text = "Dip";
-                f.TextAmplitude.Text = "40";
-                f.TextOffset.Text = "1200";
-                f.CommandOK.PerformClick();
+                FormVolumePoint point = (FormVolumePoint)f;
+                point.OptionFadeCustom.PerformClick();
+                point.TextName.Text = "Dip";
+                point.TextAmplitude.Text = "40";
+                point.TextOffset.Text = "1200";
+                point.CommandOK.PerformClick();
             });
-            Click("buttonEditPoint");
             enumVolumeCurves curve = enumVolumeCurves.enumVolumeCurves_Linear;
             short lx = 0, ly = 0, rx = 0, ry = 0;
             Api.DisplayTracksBoard.ItemVolumePointCurveGet(id, 1, ref curve, ref lx, ref ly, ref rx, ref ry);
@@ -184,14 +173,13 @@ namespace TracksBoard.Tests
         {
             ItemWithPoints();
             string[] shown = null;
-            WhenOpen<FormVolumePoint>(f =>
+            Click("buttonEditPoint", f =>
             {
-                f.TextAmplitude.Text = "50";
-                f.CommandVerify.PerformClick();
-                shown = new[] { f.labelLeftX.Text, f.labelLeftY.Text, f.labelRightX.Text, f.labelRightY.Text };
-                f.CommandCancel.PerformClick();
+                FormVolumePoint point = (FormVolumePoint)f;
+                point.TextAmplitude.Text = "50";
+                point.CommandVerify.PerformClick();
+                shown = new[] { point.labelLeftX.Text, point.labelLeftY.Text, point.labelRightX.Text, point.labelRightY.Text };
             });
-            Click("buttonEditPoint");
             Assert.Equal(new[] { "Left X: 33", "Left Y: 67", "Right X: 67", "Right Y: 33" }, shown);
         }
 
@@ -201,17 +189,15 @@ namespace TracksBoard.Tests
             ItemWithPoints();
             List<string> messages = new List<string>();
             bool stayed = false;
-            WhenOpen<FormVolumePoint>(f =>
+            Click("buttonEditPoint", f =>
             {
-                f.TextOffset.Text = "1800";
-                Answer("No", messages);
-                f.CommandOK.PerformClick();
+                FormVolumePoint point = (FormVolumePoint)f;
+                point.TextOffset.Text = "1800";
+                Forms.ClickWithModals(f, point.CommandOK, Answer("No", messages));
                 stayed = f.Visible;
-                f.TextAmplitude.Text = "70";
-                Answer("Yes", messages);
-                f.CommandOK.PerformClick();
+                point.TextAmplitude.Text = "70";
+                Forms.ClickWithModals(f, point.CommandOK, Answer("Yes", messages));
             });
-            Click("buttonEditPoint");
             Assert.True(stayed);
             Assert.Equal(2, messages.Count(m => m == "The chosen offset is invalid: do you want to ignore its setting and go ahead?"));
             Assert.Equal("Point 2: 1000 ms, 70%, Linear", Lines("listPoints")[1]);
@@ -228,14 +214,13 @@ namespace TracksBoard.Tests
         [Fact]
         public void Scrollbars_SettingsAreKept()
         {
-            WhenOpen<FormScrollbarsSettings>(f =>
+            Click("buttonScrollbars", f =>
             {
                 ((CheckBox)f.Controls.Find("CheckScrollbarTop", true)[0]).Checked = true;
                 ((CheckBox)f.Controls.Find("CheckScrollbarBottom", true)[0]).Checked = false;
                 f.Controls.Find("TextScrollbarHeight", true)[0].Text = "24";
                 ((Button)f.Controls.Find("CommandOK", true)[0]).PerformClick();
             });
-            Click("buttonScrollbars");
             TRACKSBOARD_SCROLLBARS_SETTINGS settings = new TRACKSBOARD_SCROLLBARS_SETTINGS();
             Api.DisplayTracksBoard.SettingsScrollbarsGet(ref settings);
             Assert.True(settings.bVisibleTop);
@@ -246,22 +231,20 @@ namespace TracksBoard.Tests
         [Fact]
         public void OutputDevice_IsKeptForStreamZero()
         {
-            WhenOpen<FormOutputDevice>(f => ((Button)f.Controls.Find("buttonOK", true)[0]).PerformClick());
-            Click("buttonOutputDevice");
+            Click("buttonOutputDevice", f => ((Button)f.Controls.Find("buttonOK", true)[0]).PerformClick());
             Assert.Equal(0, Api.StreamOutputDeviceGet(0));
             Assert.Equal("Output device: " + Api.GetOutputDeviceDesc(0), Get<Label>("labelStatus").Text);
         }
 
-        private string Export(int format, List<string> messages = null, string answer = null)
+        // Exports in the format of that index, answering the downmix question if one is given.
+        private string Export(int format, params Action<Form>[] answer)
         {
-            WhenOpen<FormExport>(f =>
+            Click("buttonExport", f =>
             {
-                f.ComboFormats.SelectedIndex = format;
-                if (answer != null) Answer(answer, messages);
-                f.CommandOK.PerformClick();
-                if (f.Visible) f.CommandCancel.PerformClick();
+                FormExport export = (FormExport)f;
+                export.ComboFormats.SelectedIndex = format;
+                Forms.ClickWithModals(f, export.CommandOK, answer);
             });
-            Click("buttonExport");
             return Get<Label>("labelStatus").Text;
         }
 
@@ -302,9 +285,9 @@ namespace TracksBoard.Tests
                 string path = Path.Combine(Home, "TracksBoard.mp3");
                 File.Delete(path);
                 List<string> messages = new List<string>();
-                Assert.Equal("", Export(1, messages, "No"));
+                Assert.Equal("", Export(1, Answer("No", messages)));
                 Assert.False(File.Exists(path));
-                Export(1, messages, "Yes");
+                Export(1, Answer("Yes", messages));
                 Assert.Contains("channels: 2", File.ReadAllText(path));
                 Assert.Equal(2, messages.Count(m => m.StartsWith("MP3 format doesn't come with multichannel support")));
             }

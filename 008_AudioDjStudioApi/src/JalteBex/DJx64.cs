@@ -3320,6 +3320,7 @@ namespace JalteBex
         public short SoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId)
         {
             return djSoundGenStreamChannelAddSpeechFromFile(nPlayer, nChannel, strPathname, nVoice, fAmplitude, nOffsetMs, bRemoveFinalSilence, ref nUniqueId);
+        }
         public short WasapiDeviceGetCount(short nDeviceType, ref int nDevicesCount)
         {
             return djWasapiDeviceGetCount(nDeviceType, ref nDevicesCount);
