@@ -25,10 +25,13 @@ namespace TracksBoard.Tests
             Forms.Pump(() => m_form.Visible);
         }
 
+        // The home folder is everyone's: what a test exported or wrote there goes with it.
         public void Dispose()
         {
             m_form.Close();
             Environment.SetEnvironmentVariable("ADJ_SPEAKERS", null);
+            foreach (string file in Directory.GetFiles(Home, "TracksBoard.*").Concat(Directory.GetFiles(Home, "speech.txt")))
+                File.Delete(file);
         }
 
         private T Get<T>(string name) => (T)typeof(FormMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_form);
@@ -104,7 +107,6 @@ namespace TracksBoard.Tests
             Assert.Equal(new[] { "From file  (track 0, at 0 ms)" }, Lines("listItems"));
             Assert.Equal(path, Api.DisplayTracksBoard.ItemSpeechTextGet(id, ref isFile));
             Assert.True(isFile);
-            File.Delete(path);
         }
 
         [Fact]
@@ -261,7 +263,6 @@ namespace TracksBoard.Tests
             string path = Path.Combine(Home, file);
             Assert.Equal("Exported to " + Home + "\\" + file, Export(format));
             Assert.StartsWith(name + " audio written by the engine stand-in", File.ReadAllText(path));
-            File.Delete(path);
         }
 
         [Fact]
@@ -283,7 +284,6 @@ namespace TracksBoard.Tests
             m_form.Show();
             {
                 string path = Path.Combine(Home, "TracksBoard.mp3");
-                File.Delete(path);
                 List<string> messages = new List<string>();
                 Assert.Equal("", Export(1, Answer("No", messages)));
                 Assert.False(File.Exists(path));

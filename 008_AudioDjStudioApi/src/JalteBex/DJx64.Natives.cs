@@ -2423,6 +2423,8 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djSoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djWasapiDeviceGetCount(short nDeviceType, ref int nDevicesCount);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
