@@ -377,6 +377,22 @@ namespace AudioDjStudioApi.Tests
         }
 
         [Fact]
+        public void APlayerIsRoutedToAnOutputASpeakerAndClones()
+        {
+            Assert.Equal(0, m_audioDj.StreamOutputDeviceGet(0));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamOutputSpeakerSet(0, enumSpeakers.SPEAKER_FRONT_LEFT));
+            Assert.Equal(enumSpeakers.SPEAKER_FRONT_LEFT, m_audioDj.StreamOutputSpeakerGet(0));
+            Assert.Equal(2, m_audioDj.GetOutputSpeakersCount(0));
+            int nClone = m_audioDj.StreamCloneAdd(0, 0);
+            Assert.True(nClone > 0);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamCloneOutputSpeakerSet(0, enumSpeakers.SPEAKER_FRONT_RIGHT, nClone));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamCloneRemove(0, nClone));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamCloneRemove(0, nClone));
+            Assert.Equal(0, m_audioDj.StreamCloneAdd(0, 3));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamOutputDeviceSet(0, 3));
+        }
+
+        [Fact]
         public void ConsoleWaitWaits()
         {
             DateTime start = DateTime.Now;
