@@ -20,6 +20,7 @@ namespace AudioDjStudioApi
 
     public enum enumAudioRendererModes
     {
+        AUDIO_RENDERER_MODE_NODEVICE = 1700
     }
 
     public enum enumBassModules
@@ -347,7 +348,8 @@ namespace AudioDjStudioApi
     public enum enumGraphicBarOrientations
     {
         enum_gb_orientation_vBottomUp = 2,
-        GRAPHIC_BAR_ORIENTATION_VERTICAL_FROM_TOP_TO_BOTTOM = 1400
+        GRAPHIC_BAR_ORIENTATION_VERTICAL_FROM_TOP_TO_BOTTOM = 1400,
+        GRAPHIC_BAR_ORIENT_HORIZONTAL = 1700
     }
 
     public enum enumGraphicBarShapes
@@ -718,6 +720,10 @@ namespace AudioDjStudioApi
 
     public enum enumVideoImageAdjustProps
     {
+        VIDEO_IMAGE_ADJUST_BRIGHTNESS,
+        VIDEO_IMAGE_ADJUST_CONTRAST,
+        VIDEO_IMAGE_ADJUST_HUE,
+        VIDEO_IMAGE_ADJUST_SATURATION
     }
 
     public enum enumVolumeAutomationPosUnits

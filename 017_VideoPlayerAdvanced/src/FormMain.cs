@@ -84,7 +84,7 @@ namespace VideoPlayerAdvanced
                     // Start the player
                     m_audioAPI.DisplayVideoPlayer.Play(0);
                     break;               
-                case enumPlayerEvents.EVENT_PLAYER_VU_METER:
+                case enumPlayerEvents.enPlayerEvent_StreamVUMeterProgress:
                     m_audioAPI.GraphicBarsManager.SetValue(m_hWndVuMeterLeft, (int)nData1);
                     m_audioAPI.GraphicBarsManager.SetValue(m_hWndVuMeterRight, (int)nData2);
                     break;
@@ -237,7 +237,7 @@ namespace VideoPlayerAdvanced
             {               	 
             	 // On success, playback starts from the EVENT_PLAYER_LOADED handler, not here.
             	 enumErrorCodes lRetVal = m_audioAPI.DisplayVideoPlayer.Load(0, openFileDialog1.FileName);
-				 if (lRetVal != enumErrorCodes.ERROR_CODE_SUCCESS)
+				 if (lRetVal != enumErrorCodes.ERR_NOERROR)
 					  MessageBox.Show("Cannot load file "+  openFileDialog1.FileName  + ".\r\nThe related codec is probably missing inside the system", "Video player sample");
                 
 			}
@@ -252,7 +252,7 @@ namespace VideoPlayerAdvanced
         {
             // Determines the player status
 		    enumPlayerStatus	nStatus = m_audioAPI.GetPlayerStatus(0);
-		    if (nStatus == enumPlayerStatus.PLAYER_STATUS_NONE)
+		    if (nStatus == enumPlayerStatus.PLAYER_STATUS_NOT_LOADED)
 		    {
 		        toolStripStatusStatus.Text = "Status: No video loaded";
                 this.toolStripStatusPosition.Text = "Position: ";              
@@ -467,7 +467,7 @@ namespace VideoPlayerAdvanced
         {
             // An existing media might cause troubles during the monitor selection since our example
             // is enumerating a limited number of monitors: we will close it first
-            if (m_audioAPI.GetPlayerStatus(0) != AudioDjStudioApi.enumPlayerStatus.PLAYER_STATUS_NONE)
+            if (m_audioAPI.GetPlayerStatus(0) != AudioDjStudioApi.enumPlayerStatus.PLAYER_STATUS_NOT_LOADED)
             {
                 DialogResult result = MessageBox.Show("Before changing the video configuration you should close the current video clip: do you want to close it now?", "Question", MessageBoxButtons.YesNo);
                 if (result == System.Windows.Forms.DialogResult.No)

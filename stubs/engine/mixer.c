@@ -123,6 +123,24 @@ int djVideoMixerCreate(intptr_t hWndParent, int nLeft, int nTop, int nWidth, int
     return id;
 }
 
+/* The on-screen display of player nPlayer's own video (fullscreen.c): a mixer made on first use,
+   whose id (-1 - nPlayer) no created mixer has. Returns 0 for no player. */
+int player_osd_mixer(int nPlayer)
+{
+    pthread_mutex_lock(&g_lock);
+    mixer_t *m = valid_player(nPlayer) ? find_mixer(-1 - nPlayer) : NULL;
+    for (int i = 0; valid_player(nPlayer) && i < MAX_MIXERS && !m; i++)
+        if (!g_mixers[i].id)
+        {
+            m = &g_mixers[i];
+            memset(m, 0, sizeof *m);
+            m->id = -1 - nPlayer;
+            m->osd = (nrect_t){ 0, 0, 100, 100 };
+        }
+    pthread_mutex_unlock(&g_lock);
+    return m ? -1 - nPlayer : 0;
+}
+
 int16_t djVideoMixerDestroy(int id)
 {
     MIXER_CALL(id, for (int i = 0; i < MAX_ITEMS; i++) if (m->items[i].id) free_item(&m->items[i]); m->id = 0)

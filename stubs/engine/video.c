@@ -2,7 +2,9 @@
  * Part of the stand-in for the native audio engine (see engine.h): the video player. No video is
  * decoded, played or drawn. A video file's header (an AVI file's avih, strh and strf chunks) gives
  * its duration, frame rate, frame size, codec and streams; a file whose header this cannot read is
- * refused. The loaded clip sits in the engine's player (engine.c): its position advances with the
+ * refused. A URL (http, https or ftp) loads as an internet stream does (radio.c), with nothing
+ * downloaded: it has no duration and can't be sought, its video codec is the path's extension and
+ * its frame size the query's width and height values. The loaded clip sits in the engine's player (engine.c): its position advances with the
  * clock, and play, pause, resume, stop and seek are the player's. The load is told by the loaded
  * event. Video windows are kept by their unique id. While a clip with a PCM audio stream plays, its
  * level (the peak of the last 50 ms of that stream's samples, 0..32767 per channel) is posted as
@@ -17,6 +19,7 @@
 #include <stdlib.h>
 #include <string.h>
 #include <dlfcn.h>
+#include <ctype.h>
 
 #define AVIF_HASINDEX 0x10
 #define MAX_WINDOWS   8
@@ -166,24 +169,47 @@ static int avi_read_header(const char *path, video_t *v, double *duration_ms)
     return *duration_ms > 0 ? 0 : -1;
 }
 
+/* A URL's stream: its video's codec is the path's extension, its frame size the query's width and
+   height values (no video without them). Nothing is downloaded; the stream can't be sought. */
+static void url_read_info(const char *url, video_t *v)
+{
+    const char *query = strchr(url, '?'), *end = query ? query : url + strlen(url), *dot = NULL;
+    for (const char *c = strstr(url, "://") + 3; c < end; c++)
+        dot = *c == '.' ? c : *c == '/' ? NULL : dot;
+    for (int i = 0; dot && i < 4 && dot + 1 + i < end; i++) v->codec[i] = toupper((unsigned char)dot[1 + i]);
+    const char *w = query ? strstr(query, "width=") : NULL, *h = query ? strstr(query, "height=") : NULL;
+    v->width = w ? atoi(w + 6) : 0;
+    v->height = h ? atoi(h + 7) : 0;
+    v->has_video = v->width > 0 && v->height > 0;
+}
+
+int16_t djLoadInternetStream(int16_t nPlayer, const wchar16 *strURL);   /* radio.c */
+
 int16_t djVideoLoad(int16_t nPlayer, const wchar16 *strFilename)
 {
     video_t v;
     double duration_ms;
     memset(&v, 0, sizeof v);
     char *path = w_to_utf8(strFilename);
-    int r = avi_read_header(path, &v, &duration_ms);
+    /* A URL loads as an internet stream does. */
+    int url = strstr(path, "://") != NULL;
+    if (url) url_read_info(path, &v);
+    int r = url ? djLoadInternetStream(nPlayer, strFilename) : avi_read_header(path, &v, &duration_ms);
     pthread_mutex_lock(&g_lock);
     if (!valid_player(nPlayer)) { pthread_mutex_unlock(&g_lock); free(path); return ERR_INDEX_ARGUMENT; }
+    if (url && !g_players[nPlayer].loaded) r = -1;
     if (r == 0)
     {
-        player_t *p = &g_players[nPlayer];
         video_t *pv = &g_video[nPlayer];
         memcpy(v.windows, pv->windows, sizeof v.windows);
         v.nwindows = pv->nwindows;
         v.grab_type = pv->grab_type; v.ngrabbed = pv->ngrabbed; v.bitmaps = pv->bitmaps; v.files = pv->files;
         free(pv->audio_chunks);
         *pv = v;
+    }
+    if (r == 0 && !url)
+    {
+        player_t *p = &g_players[nPlayer];
         snprintf(p->path, sizeof p->path, "%s", path);
         /* No sound format: the player's samples are not a WAV file's. */
         p->format_tag = p->channels = p->frequency = p->bits = p->block_align = p->byte_rate = 0;
@@ -324,7 +350,8 @@ static void __attribute__((constructor)) video_init(void)
     if (r == ERR_NOERROR) { player_t *p = &g_players[nPlayer]; video_t *v = &g_video[nPlayer]; (void)p; (void)v; get; } \
     pthread_mutex_unlock(&g_lock);
 
-int16_t djVideoDurationGet(int16_t nPlayer, double *fDuration, int bKeepCountOfRateChange) { CLIP_CALL(nPlayer, *fDuration = p->duration_ms) return r; }
+/* A stream has no duration. */
+int16_t djVideoDurationGet(int16_t nPlayer, double *fDuration, int bKeepCountOfRateChange) { CLIP_CALL(nPlayer, *fDuration = p->stream ? 0 : p->duration_ms) return r; }
 int16_t djVideoPositionGet(int16_t nPlayer, double *fPosition, int bKeepCountOfRateChange) { CLIP_CALL(nPlayer, *fPosition = player_pos(p)) return r; }
 int16_t djVideoFramesNumberGet(int16_t nPlayer, int32_t *nFrames) { CLIP_CALL(nPlayer, *nFrames = v->frames) return r; }
 int16_t djVideoFramesAverageRateGet(int16_t nPlayer, float *fAverageRate) { CLIP_CALL(nPlayer, *fAverageRate = v->fps) return r; }
@@ -333,13 +360,20 @@ int djVideoIsSeekable(int16_t nPlayer) { int b = 0; CLIP_CALL(nPlayer, b = v->se
 int djVideoIsVideoStreamAvailable(int16_t nPlayer) { int b = 0; CLIP_CALL(nPlayer, b = v->has_video) return b; }
 int djVideoIsAudioStreamAvailable(int16_t nPlayer) { int b = 0; CLIP_CALL(nPlayer, b = v->has_audio) return b; }
 
-int16_t djVideoCodecVideoDescGetDotNet(int16_t nPlayer, wchar16 *pBuffer, int nSize)
+/* The clip's video codec (its FourCC) or audio codec (PCM, else its format tag), when it has that stream. */
+static int16_t codec_desc(int16_t nPlayer, int audio, wchar16 *pBuffer, int nSize)
 {
-    char codec[5] = "";
-    CLIP_CALL(nPlayer, memcpy(codec, v->codec, sizeof codec))
+    char codec[16] = "";
+    CLIP_CALL(nPlayer,
+              if (!audio) memcpy(codec, v->codec, sizeof v->codec);
+              else if (v->has_audio && v->audio_tag == 1) strcpy(codec, "PCM");
+              else if (v->has_audio) snprintf(codec, sizeof codec, "format 0x%04X", v->audio_tag))
     if (r == ERR_NOERROR) utf8_to_w(codec, pBuffer, nSize);
     return r;
 }
+
+int16_t djVideoCodecVideoDescGetDotNet(int16_t nPlayer, wchar16 *pBuffer, int nSize) { return codec_desc(nPlayer, 0, pBuffer, nSize); }
+int16_t djVideoCodecAudioDescGetDotNet(int16_t nPlayer, wchar16 *pBuffer, int nSize) { return codec_desc(nPlayer, 1, pBuffer, nSize); }
 
 /* ---- video windows, by unique id ---- */
 
