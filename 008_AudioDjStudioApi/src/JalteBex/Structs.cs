@@ -360,6 +360,29 @@ namespace JalteBex
     [StructLayout(LayoutKind.Sequential)]
     public struct CURVE_DESIGNER_SETTINGS_DLL
     {
+        public short bAppearance3d;
+        public short bFadeIn;
+        public int colorCurveLine;
+        public int colorBackground;
+        public int colorHandles;
+        public int colorHandlesBorder;
+        public int colorHandleLines;
+        public int colorBorder;
+        public short nCurveLineWidth;
+        public short bHandleLinesVisible;
+    }
+
+    /// <summary>
+    /// Engine form of AudioDjStudioApi.TRACKSBOARD_SCROLLBARS_SETTINGS
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TRACKSBOARD_SCROLLBARS_SETTINGS_DLL
+    {
+        public int colorBackground;
+        public int colorThumb;
+        public short bVisibleTop;
+        public short bVisibleBottom;
+        public short nSizeInPixels;
     }
 
     /// <summary>
