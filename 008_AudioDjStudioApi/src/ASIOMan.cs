@@ -192,12 +192,13 @@ namespace AudioDjStudioApi
             return m_djStudio.m_errorLast;
         }
 
+        /// <summary>
+        /// The listening plays through a direct output player (3000-3999), whose index the other
+        /// members take as it is.
+        /// </summary>
         public enumErrorCodes DeviceListenInputPlayerGet(int nDeviceIndex, ref short nPlayer)
         {
-            short nEnginePlayer = 0;
-            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.AsioDeviceListenInputPlayerGet(nDeviceIndex, ref nEnginePlayer);
-            if (m_djStudio.m_errorLast == enumErrorCodes.ERR_NOERROR)
-                nPlayer = (short)(nEnginePlayer - m_djStudio.m_nFirstPlayerID);
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.AsioDeviceListenInputPlayerGet(nDeviceIndex, ref nPlayer);
             return m_djStudio.m_errorLast;
         }
     }

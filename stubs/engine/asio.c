@@ -4,13 +4,14 @@
  * output and input channels and supported sample rates, numbered as outputs after the engine's
  * own outputs, and keeps what it is told: started or not with its rate, channel mode and first
  * output channel, master and channel volumes, mono to stereo, the input channels attached to a
- * player, each player's output channel and the listening to a device's input through a player.
+ * player, each player's output channel and the listening to a device's input.
  */
 #include "engine.h"
 #include <stdio.h>
 
 #define ERR_ASIO_DEVICE_NOT_STARTED -225
 #define MAX_CHANNELS                  8
+#define DIRECT_PLAYERS             3000   /* the first direct output player */
 
 typedef struct
 {
@@ -18,7 +19,7 @@ typedef struct
     int  outputs, inputs;
     int  started, rate, channel_mode, output_first, mono_to_stereo;
     float master[2], volume[2][MAX_CHANNELS];           /* [0] outputs, [1] inputs */
-    int  listening, listen_paused, listen_player;
+    int  listening, listen_paused;
 } asio_device_t;
 
 static asio_device_t g_devices[] =
@@ -236,7 +237,7 @@ int16_t djAsioPlayerOutputChannelSet(int16_t nPlayer, int16_t nChannel)
     return (int16_t)r;
 }
 
-/* The input is heard through the first allocated player that no other device listens through. */
+/* The input is heard through a direct output player of the device's own, 3000 + its index. */
 int16_t djAsioDeviceListenInputStart(int nDevice, int nInputFirst, int nOutputFirst, int nTotal)
 {
     int r;
@@ -244,20 +245,10 @@ int16_t djAsioDeviceListenInputStart(int nDevice, int nInputFirst, int nOutputFi
     asio_device_t *d = started(nDevice, &r);
     if (r == ERR_NOERROR && (nTotal < 1 || nInputFirst < 0 || nInputFirst + nTotal > d->inputs ||
                              nOutputFirst < 0 || nOutputFirst + nTotal > d->outputs)) r = ERR_VALUE_OUT_OF_RANGE;
-    int player = -1;
-    for (int i = 0; r == ERR_NOERROR && player < 0 && i < MAX_PLAYERS; i++)
-    {
-        int taken = 0;
-        for (int k = 0; k < DEVICES; k++)
-            taken |= k != nDevice && g_devices[k].listening && g_devices[k].listen_player == i;
-        if (g_players[i].allocated && !taken) player = i;
-    }
-    if (r == ERR_NOERROR && player < 0) r = ERR_INDEX_ARGUMENT;
     if (r == ERR_NOERROR)
     {
         d->listening = 1;
         d->listen_paused = 0;
-        d->listen_player = player;
     }
     pthread_mutex_unlock(&g_lock);
     return (int16_t)r;
@@ -271,7 +262,7 @@ static int16_t listen(int nDevice, int paused, int16_t *nPlayer)
     asio_device_t *d = started(nDevice, &r);
     if (r == ERR_NOERROR && !d->listening) r = ERR_ASIO_DEVICE_NOT_STARTED;
     if (r == ERR_NOERROR && paused >= 0) d->listen_paused = paused;
-    if (r == ERR_NOERROR && nPlayer) *nPlayer = (int16_t)d->listen_player;
+    if (r == ERR_NOERROR && nPlayer) *nPlayer = (int16_t)(DIRECT_PLAYERS + nDevice);
     pthread_mutex_unlock(&g_lock);
     return (int16_t)r;
 }

@@ -5,6 +5,7 @@
  * size, visibility and back picture; the spectrum and the oscilloscope keep their settings. Each
  * waveform scroller gets a window handle of its own at its creation and keeps its player,
  * position, view length, settings, back picture, cursor and scrolling choices by that handle.
+ * A removed player's feedbacks, settings and scrollers go with it.
  */
 #include "engine.h"
 #include <stdio.h>
@@ -14,16 +15,18 @@
 #define ERR_INVALID_WINDOW       -78
 #define ERR_FEEDBACK_NOT_CREATED -99
 #define FBK_OFF                    0
+#define FBK_FADERDISPLAY           5
 #define FBK_OSCILLOSCOPE        2150
 #define FEEDBACK_SLOTS             9   /* enumFeedbacks 1..7, and the oscilloscope in the last */
 #define MAX_SCROLLERS             64
+#define MAX_OWNERS               256   /* players, or faders for the fader display */
 
 typedef struct
 {
     int  created, shown;
     int  hwnd, parent;
     int  left, top, width, height;
-    char picture[1024];
+    char picture[512];
 } feedback_t;
 
 /* JalteBex.SPECTR_PARAMS_DESC and JalteBex.OSCILL_PARAMS_DESC: colors as 0x00BBGGRR */
@@ -50,7 +53,7 @@ typedef struct
     wscroller_settings_t settings;
 } scroller_t;
 
-static feedback_t g_feedbacks[MAX_PLAYERS][FEEDBACK_SLOTS];
+static feedback_t g_feedbacks[MAX_OWNERS][FEEDBACK_SLOTS];
 static spectrum_desc_t g_spectrum[MAX_PLAYERS];
 static oscill_desc_t g_oscill[MAX_PLAYERS];
 static int g_log_scale[MAX_PLAYERS], g_bands[MAX_PLAYERS];
@@ -60,18 +63,28 @@ static intptr_t g_next_scroller = 0x7800;
 static void __attribute__((constructor)) displays_init(void)
 {
     for (int i = 0; i < MAX_PLAYERS; i++)
-    {
-        g_spectrum[i] = (spectrum_desc_t){ 0x000000, 0xFFFFFF, 0x00FF00, 4, 1, 100 };
-        g_oscill[i] = (oscill_desc_t){ 0x000000, 0x00FF00, 1, 0, 100 };
-        g_bands[i] = 32;
-    }
+        displays_remove_player(i);
+}
+
+/* The fader display, kept by fader index, stays. */
+void displays_remove_player(int nPlayer)
+{
+    feedback_t fader = g_feedbacks[nPlayer][FBK_FADERDISPLAY];
+    memset(g_feedbacks[nPlayer], 0, sizeof g_feedbacks[nPlayer]);
+    g_feedbacks[nPlayer][FBK_FADERDISPLAY] = fader;
+    for (int i = 0; i < MAX_SCROLLERS; i++)
+        if (g_scrollers[i].player == nPlayer) g_scrollers[i].hwnd = 0;
+    g_spectrum[nPlayer] = (spectrum_desc_t){ 0x000000, 0xFFFFFF, 0x00FF00, 4, 1, 100 };
+    g_oscill[nPlayer] = (oscill_desc_t){ 0x000000, 0x00FF00, 1, 0, 100 };
+    g_log_scale[nPlayer] = 0;
+    g_bands[nPlayer] = 32;
 }
 
 /* The feedback of that player (or fader) and type, or NULL when there is none. Call under g_lock. */
 static feedback_t *feedback(int nPlayer, int nType)
 {
     int slot = nType == FBK_OSCILLOSCOPE ? FEEDBACK_SLOTS - 1 : nType;
-    if (nPlayer < 0 || nPlayer >= MAX_PLAYERS || slot <= FBK_OFF || slot >= FEEDBACK_SLOTS) return NULL;
+    if (nPlayer < 0 || nPlayer >= MAX_OWNERS || slot <= FBK_OFF || slot >= FEEDBACK_SLOTS) return NULL;
     return &g_feedbacks[nPlayer][slot];
 }
 

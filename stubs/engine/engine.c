@@ -385,7 +385,10 @@ void djRemoveAllocatedPlayers(int16_t nFirst, int16_t nCount)
 {
     pthread_mutex_lock(&g_lock);
     for (int i = nFirst; i >= 0 && i < nFirst + nCount && i < MAX_PLAYERS; i++)
+    {
         g_players[i].allocated = 0;
+        displays_remove_player(i);
+    }
     for (int i = 0; i < g_nregs; i++)
         if (g_regs[i].first == nFirst) g_regs[i].fn = NULL;
     pthread_mutex_unlock(&g_lock);

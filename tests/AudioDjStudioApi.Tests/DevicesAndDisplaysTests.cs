@@ -90,7 +90,7 @@ namespace AudioDjStudioApi.Tests
         }
 
         [Fact]
-        public void AsioKeepsVolumesAndListensThroughACallersPlayer()
+        public void AsioKeepsVolumesAndListensThroughADirectOutputPlayer()
         {
             ASIOMan asio = m_audioDj.ASIO;
             asio.DeviceMasterVolumeSet(1, false, 40, enumVolumeScales.VOLUME_SCALE_PERCENTAGE);
@@ -108,7 +108,7 @@ namespace AudioDjStudioApi.Tests
                 Assert.Equal(enumErrorCodes.ERR_ASIO_DEVICE_NOT_STARTED, asio.DeviceListenInputPlayerGet(1, ref nPlayer));
                 Assert.Equal(enumErrorCodes.ERR_NOERROR, asio.DeviceListenInputStart(1, 0, 0, 2));
                 Assert.Equal(enumErrorCodes.ERR_NOERROR, asio.DeviceListenInputPlayerGet(1, ref nPlayer));
-                Assert.True(nPlayer >= 0);
+                Assert.InRange(nPlayer, (short)3000, (short)3999);
             }
             finally
             {
