@@ -83,5 +83,7 @@ void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len
 /* Peak of each channel over the 50 ms of samples before pos_ms, 0..32767 (spectrum.c). */
 void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
+/* mixer.c: a player attached to (bAttach 1) or detached from a video mixer */
+int16_t mixer_attach_player(int nMixerID, int nPlayer, int bAttach);
 
 #endif
