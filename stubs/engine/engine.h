@@ -85,5 +85,12 @@ void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 /* mixer.c: a player attached to (bAttach 1) or detached from a video mixer */
 int16_t mixer_attach_player(int nMixerID, int nPlayer, int bAttach);
+/* A curve designer's handles as read back (curves.c); ERR_NOERROR or an error code. */
+int16_t curve_designer_points(int id, int16_t pts[4]);
+
+/* speech.c: the voices, and the time a voice takes to say a text (UTF-16) or a text file (-1: no file) */
+int     speech_voices(void);
+int     speech_duration_ms(const wchar16 *text);
+int     speech_file_duration_ms(const char *path);
 
 #endif
