@@ -3260,6 +3260,7 @@ namespace JalteBex
         public short WasapiInputDeviceAttachedToPlayerIndexGet(short nPlayer, ref int nDeviceIndex)
         {
             return djWasapiInputDeviceAttachedToPlayerIndexGet(nPlayer, ref nDeviceIndex);
+        }
         public short VideoMixerBackgroundColorSet(int nMixerID, int colorBackground)
         {
             return djVideoMixerBackgroundColorSet(nMixerID, colorBackground);
@@ -3451,6 +3452,7 @@ namespace JalteBex
         public short VideoMixerShow(int nMixerID, bool bShow)
         {
             return djVideoMixerShow(nMixerID, bShow);
+        }
         public short VideoForceWideScreen(short nPlayer)
         {
             return djVideoForceWideScreen(nPlayer);
@@ -4006,6 +4008,7 @@ namespace JalteBex
         public short VideoWindowShow(short nPlayer, int nUniqueID, bool bShow)
         {
             return djVideoWindowShow(nPlayer, nUniqueID, bShow);
+        }
         public short SoundGenSpeechVoicesNumGet(ref int nVoices)
         {
             return djSoundGenSpeechVoicesNumGet(ref nVoices);

@@ -3154,6 +3154,7 @@ namespace JalteBex
         public short WasapiInputDeviceAttachedToPlayerIndexGet(short nPlayer, ref int nDeviceIndex)
         {
             return djWasapiInputDeviceAttachedToPlayerIndexGet(nPlayer, ref nDeviceIndex);
+        }
         public short VideoMixerBackgroundColorSet(int nMixerID, int colorBackground)
         {
             return djVideoMixerBackgroundColorSet(nMixerID, colorBackground);
