@@ -21,6 +21,7 @@ namespace AudioDjStudioApi
 
     public enum enumAudioRendererModes
     {
+        AudioRendererModeOneMixerNoRendering = 1600
     }
 
     public enum enumBassModules
@@ -285,6 +286,7 @@ namespace AudioDjStudioApi
 
     public enum enumFadeTypes
     {
+        FadeTypeChainedTrigger = 0
     }
 
     public enum enumFeedbacks
@@ -292,6 +294,7 @@ namespace AudioDjStudioApi
         FBK_OFF = 0,
         FBK_VUMETER = 1,
         FBK_SPECTRUM = 2,
+        FBK_WAVEFORM = 4,
         FBK_FADERDISPLAY = 5,
         FBK_SPECTR_ENH = 7
     }
@@ -515,10 +518,15 @@ namespace AudioDjStudioApi
 
     public enum enumPlayListModes
     {
+        PlayListModeNoAutomation = 0,
+        PlayListModeAutomationDefault = 1
     }
 
     public enum enumPlayListStrings
     {
+        StringPlayListItemFileName = 0,
+        StringPlayListItemDuration = 1,
+        StringPlayListItemArtistSongName = 2
     }
 
     public enum enumPlayerEvents
@@ -549,7 +557,69 @@ namespace AudioDjStudioApi
         PLAYER_EVENT_SILENCE_DETECTED = 234,
         PLAYER_EVENT_PEAK_DETECTED = 235,
         PLAYER_EVENT_BEATS_DETECTED = 236,
-        PLAYER_EVENT_EXPORT_WAV_DONE = 237
+        PLAYER_EVENT_EXPORT_WAV_DONE = 237,
+        PlayerEventAddFingerPrintsCompleted = 140,
+        PlayerEventAddFingerPrintsInvalidAudioDataFound = 141,
+        PlayerEventAddFingerPrintsProgress = 142,
+        PlayerEventAddFingerPrintsStarted = 143,
+        PlayerEventChangingFormat = 144,
+        PlayerEventCreated = 145,
+        PlayerEventDataAccessEnded = 146,
+        PlayerEventDataAccessStarted = 147,
+        PlayerEventDestroyed = 148,
+        PlayerEventFadeInCompleted = 149,
+        PlayerEventFadeInStarted = 150,
+        PlayerEventFadeOutCompleted = 151,
+        PlayerEventFadeOutStarted = 152,
+        PlayerEventFadingPointReached = 153,
+        PlayerEventHardwareVolumeScratching = 154,
+        PlayerEventJumpCompleted = 155,
+        PlayerEventKeyLockOnOff = 156,
+        PlayerEventLoadedItemFromPlayListSync = 157,
+        PlayerEventLoadingFilesListCompleted = 158,
+        PlayerEventLoadingFilesListProgress = 159,
+        PlayerEventLoadingFilesListStarted = 160,
+        PlayerEventLoopChanged = 161,
+        PlayerEventMasterVolumeLevelChanged = 162,
+        PlayerEventMaximumBarsPerMinuteExceeded = 163,
+        PlayerEventNeedleOnLabelChanged = 164,
+        PlayerEventOutputDevicesInfoRefreshed = 165,
+        PlayerEventPlayedItemFromPlayListSync = 166,
+        PlayerEventPlayerStatusModified = 167,
+        PlayerEventPlayListModified = 168,
+        PlayerEventPlayListPlayingItemReorder = 169,
+        PlayerEventPlayListReady = 170,
+        PlayerEventPlayListSetName = 171,
+        PlayerEventRecentFilesRefreshed = 172,
+        PlayerEventReleasePauseCompleted = 173,
+        PlayerEventResamplingQualityTooLow = 174,
+        PlayerEventStartCompleted = 175,
+        PlayerEventStatsRefreshed = 176,
+        PlayerEventStopCompleted = 177,
+        PlayerEventStreamVolumeLevelChanged = 178,
+        PlayerEventSynchronizerQualityChanged = 179,
+        PlayerEventSynchronizerWarningBarsLengthDifferent = 180,
+        PlayerEventSynchronizerWarningBeatsMissingInBar = 181,
+        PlayerEventSynchronizerWarningFirstBarLengthDifferentThanTheSong = 182,
+        PlayerEventSynchronizerWarningGridIsInconsistent = 183,
+        PlayerEventSynchronizerWarningGridPeriodicityIsInconsistent = 184,
+        PlayerEventSynchronizerWarningImpossibleToSynchSongs = 185,
+        PlayerEventSynchronizerWarningMasterStoppedBeforeSlave = 186,
+        PlayerEventSynchronizerWarningOverMaximumMasterPitch = 187,
+        PlayerEventSynchronizerWarningOverMaximumSlavePitch = 188,
+        PlayerEventVarispeedRangeChanged = 189,
+        PlayerEventWMPExportCompleted = 190,
+        PlayerEventWMPExportProgress = 191,
+        PlayerEventZeroVolumeLevelReached = 192,
+        PlayerEventPluginDataRetrieved = 193,
+        PlayerEventStreamEnabledStateReached = 194,
+        PlayerEventFingerPrintingCompleted = 195,
+        PlayerEventEditingPreviewCompleted = 196,
+        PlayerEventPlayListItemLoadingProgress = 197,
+        PlayerEventPlayListItemLoaded = 198,
+        PlayerEventPlayListLoaded = 199,
+        PlayerEventPlayListItemDurationCalculated = 200,
+        PlayerEventPlayListItemReady = 201
     }
 
     public enum enumPlayerSoundComposerTypes

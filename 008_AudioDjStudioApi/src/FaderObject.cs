@@ -9,7 +9,7 @@ namespace AudioDjStudioApi
     [ComVisible(true)]
     [Guid("A257174A-0B4E-4493-8A59-6964264B86A5")]
     [ProgId("AudioDjStudioApi.FaderObject.4")]
-    public class FaderObject
+    public class FaderObject : IFaderObject
     {
         /// <summary>
         /// Set only by Init(). Every member dereferences it.
@@ -24,7 +24,7 @@ namespace AudioDjStudioApi
         /// <summary>
         /// The display of this fader. Created here, so it is never null; it gets its owner in Init.
         /// </summary>
-        internal FaderDisplay Display;
+        public FaderDisplay Display;
 
         /// <summary>
         /// The fader settings as the engine holds them. A field, because the owning object fills
@@ -110,6 +110,104 @@ namespace AudioDjStudioApi
         {
             get { return (enumFadeOutModes)this.m_config.nFadeOutMode; }
             set { this.m_config.nFadeOutMode = (int)value; }
+        }
+
+        public bool CheckItemsDurationOnStart
+        {
+            get { return this.m_config.bCheckItemsDurationOnStart; }
+            set { this.m_config.bCheckItemsDurationOnStart = value; }
+        }
+
+        /// <summary>
+        /// The time from the start of the mix to the end of the later of the two enabled fades.
+        /// </summary>
+        public int TotalMixingTime
+        {
+            get
+            {
+                int nOut = this.m_config.bFadeOutEnabled ? this.m_config.nFadeOutDelayFromMixStart + this.m_config.nFadeOutLength : 0;
+                int nIn = this.m_config.bFadeInEnabled ? this.m_config.nFadeInDelayFromMixStart + this.m_config.nFadeInLength : 0;
+                return Math.Max(nOut, nIn);
+            }
+        }
+
+        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
+        public FaderDisplay DisplayGet() { return Display; }
+
+        /// <summary>
+        /// Joins the two players in the fader. The settings made so far are handed to the engine
+        /// first.
+        /// </summary>
+        public enumErrorCodes Init(enumFadeTypes nFadeType, short nIndexPlayerA, short nIndexPlayerB)
+        {
+            this.SendConfigToEngine();
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.FaderInit(this.m_nFaderID, (short)nFadeType,
+                                         m_djStudio.GetInternalPlayerIndex(nIndexPlayerA), m_djStudio.GetInternalPlayerIndex(nIndexPlayerB));
+            return m_djStudio.m_errorLast;
+        }
+
+        public void Exit()
+        {
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.FaderExit(this.m_nFaderID);
+        }
+
+        public enumErrorCodes Stop()
+        {
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.FaderStop(this.m_nFaderID);
+            return m_djStudio.m_errorLast;
+        }
+
+        public enumErrorCodes PlayListUseSingle(short nPlayer)
+        {
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.FaderPlayListUseSingle(this.m_nFaderID, m_djStudio.GetInternalPlayerIndex(nPlayer));
+            return m_djStudio.m_errorLast;
+        }
+
+        /// <summary>
+        /// Starts the mix to the next playlist item now, with the settings made so far.
+        /// </summary>
+        public enumErrorCodes StartManualFading()
+        {
+            this.SendConfigToEngine();
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.FaderStartManualFading(this.m_nFaderID);
+            return m_djStudio.m_errorLast;
+        }
+
+        public float FadeInTargetVolumeGet(enumVolumeScales nScaleType)
+        {
+            float fTargetVolume = 0;
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.FaderFadeInTargetVolumeGet(this.m_nFaderID, ref fTargetVolume, (short)nScaleType);
+            return fTargetVolume;
+        }
+
+        public enumErrorCodes FadeInTargetVolumeSet(float fTargetVolume, enumVolumeScales nScaleType)
+        {
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.FaderFadeInTargetVolumeSet(this.m_nFaderID, fTargetVolume, (short)nScaleType);
+            return m_djStudio.m_errorLast;
+        }
+
+        public enumErrorCodes FadeInVolumeCurveSet(enumVolumeCurves nCurveType, int nDesignerUniqueId)
+        {
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.FaderVolumeCurveSet(this.m_nFaderID, true, (short)nCurveType, nDesignerUniqueId);
+            return m_djStudio.m_errorLast;
+        }
+
+        public enumErrorCodes FadeOutVolumeCurveSet(enumVolumeCurves nCurveType, int nDesignerUniqueId)
+        {
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.FaderVolumeCurveSet(this.m_nFaderID, false, (short)nCurveType, nDesignerUniqueId);
+            return m_djStudio.m_errorLast;
+        }
+
+        public enumErrorCodes FadeInVolumeCurveSetEx(enumVolumeCurves nCurveType, int nLeftX, int nLeftY, int nRightX, int nRightY)
+        {
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.FaderVolumeCurveSetEx(this.m_nFaderID, true, (short)nCurveType, (short)nLeftX, (short)nLeftY, (short)nRightX, (short)nRightY);
+            return m_djStudio.m_errorLast;
+        }
+
+        public enumErrorCodes FadeOutVolumeCurveSetEx(enumVolumeCurves nCurveType, int nLeftX, int nLeftY, int nRightX, int nRightY)
+        {
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.FaderVolumeCurveSetEx(this.m_nFaderID, false, (short)nCurveType, (short)nLeftX, (short)nLeftY, (short)nRightX, (short)nRightY);
+            return m_djStudio.m_errorLast;
         }
     }
 }

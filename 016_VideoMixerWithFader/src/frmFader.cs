@@ -585,7 +585,7 @@ namespace VideoMixerWithFader
                         // The alpha is driven only while this player is playing and is the one
                         // flagged as fading out. Volume changes from the trackbars or on other
                         // players leave the mixer alpha alone.
-                        bool z = (m_audioAPI.GetPlayerStatus(nPlayer) == enumPlayerStatus.PlayerStatusPlaying) && (m_nPlayerFadingOut == nPlayer);
+                        bool z = (m_audioAPI.GetPlayerStatus(nPlayer) == enumPlayerStatus.PLAYER_STATUS_PLAYING) && (m_nPlayerFadingOut == nPlayer);
 
                         // Alpha is the inverse of the stream volume. For example, a volume of 30
                         // gives an alpha of 70, and a volume of 100 gives 0.
@@ -871,7 +871,7 @@ namespace VideoMixerWithFader
             m_logfontText.lfHeight = 24;
             m_logfontText.lfWeight = 700;
             m_strFacename = "Arial";
-            m_nTextAlignment = enumTextAlignment.TextAlignTopLeft;
+            m_nTextAlignment = enumTextAlignment.TEXTALIGN_LEFT;
 
             // Add an OSD Outline Text
             // Please note the string is empty. We'll get it from Player1
@@ -918,7 +918,7 @@ namespace VideoMixerWithFader
         private void buttonStart_Click(object sender, EventArgs e)
         {
             enumErrorCodes _nError = m_audioAPI.Fader.StartManualFading();
-            if (_nError != enumErrorCodes.noError)
+            if (_nError != enumErrorCodes.ERR_NOERROR)
             {
                 MessageBox.Show("Cannot start manual fading due to error " + _nError.ToString());
             }
@@ -938,7 +938,7 @@ namespace VideoMixerWithFader
             }
 
             var ret = m_audioAPI.PlayListLoadSync(Player_1, openFileDialog1.FileName, enumPlayListModes.PlayListModeNoAutomation);
-            if (ret != enumErrorCodes.noError)
+            if (ret != enumErrorCodes.ERR_NOERROR)
             {
                 MessageBox.Show("Error loading playlist");
             }
@@ -961,7 +961,7 @@ namespace VideoMixerWithFader
             }
 
             var ret = m_audioAPI.PlayListLoadSync(Player_1, openFileDialog1.FileName, enumPlayListModes.PlayListModeAutomationDefault);
-            if (ret != enumErrorCodes.noError)
+            if (ret != enumErrorCodes.ERR_NOERROR)
             {
                 MessageBox.Show("Error loading playlist");
             }
@@ -994,12 +994,12 @@ namespace VideoMixerWithFader
         }
         private void trackBarVolume1_Scroll(object sender, EventArgs e)
         {
-            m_audioAPI.StreamVolumeLevelSet(Player_1, (short)trackBarVolume1.Value, enumVolumeScales.VolumeScaleLinear);
+            m_audioAPI.StreamVolumeLevelSet(Player_1, (short)trackBarVolume1.Value, enumVolumeScales.VOLUME_SCALE_LINEAR);
         }
 
         private void trackBarVolume2_Scroll(object sender, EventArgs e)
         {
-            m_audioAPI.StreamVolumeLevelSet(Player_2, (short)trackBarVolume2.Value, enumVolumeScales.VolumeScaleLinear);
+            m_audioAPI.StreamVolumeLevelSet(Player_2, (short)trackBarVolume2.Value, enumVolumeScales.VOLUME_SCALE_LINEAR);
         }
         /// <summary>
         /// timer1 fires every 500 ms, and SynchronizingObject marshals each Elapsed call onto the
@@ -1030,13 +1030,13 @@ namespace VideoMixerWithFader
             // Statuses other than these three leave the label text as it was.
             switch (_status)
             {
-                case enumPlayerStatus.PlayerStatusPlaying:
+                case enumPlayerStatus.PLAYER_STATUS_PLAYING:
                     labelPlayer1.Text = "Player 1: Playing " + m_audioAPI.GetCurrentPosString(Player_1, false, true);
                     break;
-                case enumPlayerStatus.PlayerStatusStopped:
+                case enumPlayerStatus.PLAYER_STATUS_STOPPED:
                     labelPlayer1.Text = "Player 1: Stopped";
                     break;
-                case enumPlayerStatus.PlayerStatusNoSound:
+                case enumPlayerStatus.PLAYER_STATUS_NOT_LOADED:
                     labelPlayer1.Text = "Player 1: No sound";
                     break;
             }
@@ -1045,13 +1045,13 @@ namespace VideoMixerWithFader
 
             switch (_status)
             {
-                case enumPlayerStatus.PlayerStatusPlaying:
+                case enumPlayerStatus.PLAYER_STATUS_PLAYING:
                     labelPlayer2.Text = "Player 2: Playing " + m_audioAPI.GetCurrentPosString(Player_2, false, true);
                     break;
-                case enumPlayerStatus.PlayerStatusStopped:
+                case enumPlayerStatus.PLAYER_STATUS_STOPPED:
                     labelPlayer2.Text = "Player 2: Stopped";
                     break;
-                case enumPlayerStatus.PlayerStatusNoSound:
+                case enumPlayerStatus.PLAYER_STATUS_NOT_LOADED:
                     labelPlayer2.Text = "Player 2: No sound";
                     break;
             }

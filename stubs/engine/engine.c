@@ -635,7 +635,6 @@ int16_t djGetPlayerVolumeEx(int16_t nPlayer, float *fValue, int16_t nScaleType)
 
 /* ---- faders: a fader joins two players; its settings (JalteBex.FADER_DESC) are kept as given ---- */
 
-typedef struct { int bFadeInEnabled, bFadeOutEnabled; int values[7]; } fader_desc_t;
 static fader_desc_t g_faders[16];
 static int g_nfaders;
 
@@ -645,8 +644,19 @@ void djAddFader(int16_t nFader, int16_t nFirstPlayer)
 {
     (void)nFirstPlayer;
     pthread_mutex_lock(&g_lock);
-    if (nFader >= 0 && nFader < 16 && nFader >= g_nfaders) g_nfaders = nFader + 1;
+    if (nFader >= 0 && nFader < 16 && nFader >= g_nfaders)
+    {
+        g_nfaders = nFader + 1;
+        g_faders[nFader] = (fader_desc_t){ 1, 1, 4000, 4000, 4000, 0, 0, 0, 0, 1 };
+    }
     pthread_mutex_unlock(&g_lock);
+}
+
+int fader_config(int nFader, fader_desc_t *config)
+{
+    if (nFader < 0 || nFader >= g_nfaders) return ERR_INDEX_ARGUMENT;
+    *config = g_faders[nFader];
+    return 0;
 }
 
 void djGetFaderConfigDotNet(int16_t nFader, fader_desc_t *config)

@@ -85,6 +85,15 @@ void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 /* mixer.c: a player attached to (bAttach 1) or detached from a video mixer */
 int16_t mixer_attach_player(int nMixerID, int nPlayer, int bAttach);
+/* engine.c: a fader's settings as JalteBex.FADER_DESC hands them; fader_config copies them (under g_lock), 0 if the fader exists */
+typedef struct
+{
+    int bFadeInEnabled, bFadeOutEnabled, nFadeStartFromEnd, nFadeOutLength, nFadeInLength, nFadeInSeekPos;
+    int nFadeInDelayFromMixStart, nFadeOutDelayFromMixStart, nFadeOutMode, bCheckItemsDurationOnStart;
+} fader_desc_t;
+int     fader_config(int nFader, fader_desc_t *config);
+/* video.c: the duration of a video file from its header, -1 when it is not one */
+double  video_file_duration_ms(const char *path);
 /* A curve designer's handles as read back (curves.c); ERR_NOERROR or an error code. */
 int16_t curve_designer_points(int id, int16_t pts[4]);
 

@@ -137,6 +137,13 @@ int16_t djVideoMixerMove(int id, int nLeft, int nTop, int nWidth, int nHeight)
     MIXER_CALL(id, m->left = nLeft; m->top = nTop; m->width = nWidth; m->height = nHeight)
 }
 
+static void reset_player(mixer_t *m, int nPlayer)
+{
+    m->player_rect[nPlayer] = (nrect_t){ 0, 0, 100, 100 };
+    m->player_alpha[nPlayer] = 100;
+    m->player_zorder[nPlayer] = 0;
+}
+
 /* Called by the video player's attach and detach. */
 int16_t mixer_attach_player(int id, int nPlayer, int bAttach)
 {
@@ -145,10 +152,14 @@ int16_t mixer_attach_player(int id, int nPlayer, int bAttach)
         else
         {
             m->attached[nPlayer] = bAttach;
-            m->player_rect[nPlayer] = (nrect_t){ 0, 0, 100, 100 };
-            m->player_alpha[nPlayer] = 100;
-            m->player_zorder[nPlayer] = 0;
+            reset_player(m, nPlayer);
         })
+}
+
+/* Back to the start: each attached player's picture fills the mixer, opaque, at the bottom. */
+int16_t djVideoMixerReset(int id)
+{
+    MIXER_CALL(id, for (int i = 0; i < MAX_PLAYERS; i++) if (m->attached[i]) reset_player(m, i))
 }
 
 int16_t djVideoMixerPlayerAlphaGet(int id, int16_t nPlayer, int *nAlpha) { PLAYER_CALL(id, nPlayer, *nAlpha = m->player_alpha[nPlayer]) }

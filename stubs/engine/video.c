@@ -248,3 +248,28 @@ int16_t djVideoWindowMove(int16_t nPlayer, int nUniqueID, int nLeft, int nTop, i
 int16_t djVideoWindowShow(int16_t nPlayer, int nUniqueID, int bShow) { WINDOW_CALL(nPlayer, nUniqueID, w->shown = bShow) }
 int16_t djVideoWindowGetHWND(int16_t nPlayer, int nUniqueID, intptr_t *hWnd) { WINDOW_CALL(nPlayer, nUniqueID, *hWnd = w->hwnd) }
 int16_t djVideoWindowChangeTarget(int16_t nPlayer, int nUniqueID, intptr_t hWndTarget) { WINDOW_CALL(nPlayer, nUniqueID, w->hwnd = hWndTarget) }
+
+/* ---- the players' video on a mixer ---- */
+
+static int g_renderer_mode[MAX_PLAYERS], g_keep_aspect[MAX_PLAYERS];
+
+double video_file_duration_ms(const char *path)
+{
+    video_t v;
+    double duration_ms;
+    memset(&v, 0, sizeof v);
+    return avi_read_header(path, &v, &duration_ms) == 0 ? duration_ms : -1;
+}
+
+int16_t djVideoAttachToVideoMixer(int16_t nPlayer, int nMixerUniqueId) { return mixer_attach_player(nMixerUniqueId, nPlayer, 1); }
+
+/* Runs set on the player's video settings under g_lock. */
+#define SETTING_CALL(nPlayer, set) \
+    pthread_mutex_lock(&g_lock); \
+    int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT; \
+    if (r == ERR_NOERROR) { set; } \
+    pthread_mutex_unlock(&g_lock); \
+    return r;
+
+int16_t djVideoAudioRendererModeSet(int16_t nPlayer, int16_t nMode) { SETTING_CALL(nPlayer, g_renderer_mode[nPlayer] = nMode) }
+int16_t djVideoStreamKeepAspectRatio(int16_t nPlayer, int bKeepAspectRatio) { SETTING_CALL(nPlayer, g_keep_aspect[nPlayer] = bKeepAspectRatio) }

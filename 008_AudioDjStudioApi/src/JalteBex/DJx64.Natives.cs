@@ -2378,6 +2378,8 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djWasapiInputDeviceAttachedToPlayerIndexGet(short nPlayer, ref int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoMixerBackgroundColorSet(int nMixerID, int colorBackground);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
@@ -2520,6 +2522,8 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoMixerShow(int nMixerID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoForceWideScreen(short nPlayer);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
@@ -2945,6 +2949,8 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoWindowShow(short nPlayer, int nUniqueID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djSoundGenSpeechVoicesNumGet(ref int nVoices);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
@@ -3045,5 +3051,74 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djSoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderInit(short nFader, short nFadeType, short nPlayerA, short nPlayerB);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderExit(short nFader);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderStop(short nFader);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderStartManualFading(short nFader);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderPlayListUseSingle(short nFader, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderFadeInTargetVolumeSet(short nFader, float fTargetVolume, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderFadeInTargetVolumeGet(short nFader, ref float fTargetVolume, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderVolumeCurveSet(short nFader, bool bFadeIn, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderVolumeCurveSetEx(short nFader, bool bFadeIn, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djWaveformBitmapViewGetWidth(short nPlayer, int nStartPos, int nEndPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformBitmapViewVerticalLineAdd(short nPlayer, int nUniqueId, int nPosition, int color, short nMode, int nWidth);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformBitmapViewVerticalLineRemove(short nPlayer, short nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformPeaksLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformPeaksLoadFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformPeaksSave(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformAnalyzeAbort(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformAnalyzeFullSound(short nPlayer, short nResolution);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern IntPtr djWaveformBitmapViewSaveToMemory(short nPlayer, int nStartPos, int nEndPos, int nWidth, int nHeight, short nWaveformType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformBitmapViewCreateFile(short nPlayer, int nStartPos, int nEndPos, int nWidth, int nHeight, short nWaveformType, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformBitmapViewSaveToFile(short nPlayer, int nStartPos, int nEndPos, int nWidth, int nHeight, short nWaveformType, string strPathname, short nFormat, int nFormatParameter);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformBitmapViewDrawToHdc(short nPlayer, IntPtr hDC, int nLeft, int nTop, int nWidth, int nHeight, short nStereoMode, bool bUseHalfColorsForPeaks, bool bShowGraphicItems, int nStartPos, int nEndPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformPeaksBufferLengthGet(short nPlayer, int nStartPos, int nEndPos, ref int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformPeaksBufferGet(short nPlayer, short nChannel, int nStartPos, int nEndPos, bool bValueInPerc, IntPtr pBufferMin, IntPtr pBufferMax, int nBufferLength);
     }
 }

@@ -4145,5 +4145,97 @@ namespace JalteBex
         {
             return djSoundGenStreamChannelAddSpeechFromFile(nPlayer, nChannel, strPathname, nVoice, fAmplitude, nOffsetMs, bRemoveFinalSilence, ref nUniqueId);
         }
+        public short FaderInit(short nFader, short nFadeType, short nPlayerA, short nPlayerB)
+        {
+            return djFaderInit(nFader, nFadeType, nPlayerA, nPlayerB);
+        }
+        public short FaderExit(short nFader)
+        {
+            return djFaderExit(nFader);
+        }
+        public short FaderStop(short nFader)
+        {
+            return djFaderStop(nFader);
+        }
+        public short FaderStartManualFading(short nFader)
+        {
+            return djFaderStartManualFading(nFader);
+        }
+        public short FaderPlayListUseSingle(short nFader, short nPlayer)
+        {
+            return djFaderPlayListUseSingle(nFader, nPlayer);
+        }
+        public short FaderFadeInTargetVolumeSet(short nFader, float fTargetVolume, short nScaleType)
+        {
+            return djFaderFadeInTargetVolumeSet(nFader, fTargetVolume, nScaleType);
+        }
+        public short FaderFadeInTargetVolumeGet(short nFader, ref float fTargetVolume, short nScaleType)
+        {
+            return djFaderFadeInTargetVolumeGet(nFader, ref fTargetVolume, nScaleType);
+        }
+        public short FaderVolumeCurveSet(short nFader, bool bFadeIn, short nCurveType, int nDesignerUniqueId)
+        {
+            return djFaderVolumeCurveSet(nFader, bFadeIn, nCurveType, nDesignerUniqueId);
+        }
+        public short FaderVolumeCurveSetEx(short nFader, bool bFadeIn, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY)
+        {
+            return djFaderVolumeCurveSetEx(nFader, bFadeIn, nCurveType, nLeftX, nLeftY, nRightX, nRightY);
+        }
+        public int WaveformBitmapViewGetWidth(short nPlayer, int nStartPos, int nEndPos)
+        {
+            return djWaveformBitmapViewGetWidth(nPlayer, nStartPos, nEndPos);
+        }
+        public short WaveformBitmapViewVerticalLineAdd(short nPlayer, int nUniqueId, int nPosition, int color, short nMode, int nWidth)
+        {
+            return djWaveformBitmapViewVerticalLineAdd(nPlayer, nUniqueId, nPosition, color, nMode, nWidth);
+        }
+        public short WaveformBitmapViewVerticalLineRemove(short nPlayer, short nUniqueId)
+        {
+            return djWaveformBitmapViewVerticalLineRemove(nPlayer, nUniqueId);
+        }
+        public short WaveformPeaksLoad(short nPlayer, string strPathname)
+        {
+            return djWaveformPeaksLoad(nPlayer, strPathname);
+        }
+        public short WaveformPeaksLoadFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djWaveformPeaksLoadFromMemory(nPlayer, pBuffer, nBufferLength);
+        }
+        public short WaveformPeaksSave(short nPlayer, string strPathname)
+        {
+            return djWaveformPeaksSave(nPlayer, strPathname);
+        }
+        public short WaveformAnalyzeAbort(short nPlayer)
+        {
+            return djWaveformAnalyzeAbort(nPlayer);
+        }
+        public short WaveformAnalyzeFullSound(short nPlayer, short nResolution)
+        {
+            return djWaveformAnalyzeFullSound(nPlayer, nResolution);
+        }
+        public IntPtr WaveformBitmapViewSaveToMemory(short nPlayer, int nStartPos, int nEndPos, int nWidth, int nHeight, short nWaveformType)
+        {
+            return djWaveformBitmapViewSaveToMemory(nPlayer, nStartPos, nEndPos, nWidth, nHeight, nWaveformType);
+        }
+        public short WaveformBitmapViewCreateFile(short nPlayer, int nStartPos, int nEndPos, int nWidth, int nHeight, short nWaveformType, string strPathname)
+        {
+            return djWaveformBitmapViewCreateFile(nPlayer, nStartPos, nEndPos, nWidth, nHeight, nWaveformType, strPathname);
+        }
+        public short WaveformBitmapViewSaveToFile(short nPlayer, int nStartPos, int nEndPos, int nWidth, int nHeight, short nWaveformType, string strPathname, short nFormat, int nFormatParameter)
+        {
+            return djWaveformBitmapViewSaveToFile(nPlayer, nStartPos, nEndPos, nWidth, nHeight, nWaveformType, strPathname, nFormat, nFormatParameter);
+        }
+        public short WaveformBitmapViewDrawToHdc(short nPlayer, IntPtr hDC, int nLeft, int nTop, int nWidth, int nHeight, short nStereoMode, bool bUseHalfColorsForPeaks, bool bShowGraphicItems, int nStartPos, int nEndPos)
+        {
+            return djWaveformBitmapViewDrawToHdc(nPlayer, hDC, nLeft, nTop, nWidth, nHeight, nStereoMode, bUseHalfColorsForPeaks, bShowGraphicItems, nStartPos, nEndPos);
+        }
+        public short WaveformPeaksBufferLengthGet(short nPlayer, int nStartPos, int nEndPos, ref int nBufferLength)
+        {
+            return djWaveformPeaksBufferLengthGet(nPlayer, nStartPos, nEndPos, ref nBufferLength);
+        }
+        public short WaveformPeaksBufferGet(short nPlayer, short nChannel, int nStartPos, int nEndPos, bool bValueInPerc, IntPtr pBufferMin, IntPtr pBufferMax, int nBufferLength)
+        {
+            return djWaveformPeaksBufferGet(nPlayer, nChannel, nStartPos, nEndPos, bValueInPerc, pBufferMin, pBufferMax, nBufferLength);
+        }
     }
 }

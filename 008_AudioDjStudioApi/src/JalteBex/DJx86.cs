@@ -3904,6 +3904,98 @@ namespace JalteBex
         {
             return djVideoWindowShow(nPlayer, nUniqueID, bShow);
         }
+        public short FaderInit(short nFader, short nFadeType, short nPlayerA, short nPlayerB)
+        {
+            return djFaderInit(nFader, nFadeType, nPlayerA, nPlayerB);
+        }
+        public short FaderExit(short nFader)
+        {
+            return djFaderExit(nFader);
+        }
+        public short FaderStop(short nFader)
+        {
+            return djFaderStop(nFader);
+        }
+        public short FaderStartManualFading(short nFader)
+        {
+            return djFaderStartManualFading(nFader);
+        }
+        public short FaderPlayListUseSingle(short nFader, short nPlayer)
+        {
+            return djFaderPlayListUseSingle(nFader, nPlayer);
+        }
+        public short FaderFadeInTargetVolumeSet(short nFader, float fTargetVolume, short nScaleType)
+        {
+            return djFaderFadeInTargetVolumeSet(nFader, fTargetVolume, nScaleType);
+        }
+        public short FaderFadeInTargetVolumeGet(short nFader, ref float fTargetVolume, short nScaleType)
+        {
+            return djFaderFadeInTargetVolumeGet(nFader, ref fTargetVolume, nScaleType);
+        }
+        public short FaderVolumeCurveSet(short nFader, bool bFadeIn, short nCurveType, int nDesignerUniqueId)
+        {
+            return djFaderVolumeCurveSet(nFader, bFadeIn, nCurveType, nDesignerUniqueId);
+        }
+        public short FaderVolumeCurveSetEx(short nFader, bool bFadeIn, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY)
+        {
+            return djFaderVolumeCurveSetEx(nFader, bFadeIn, nCurveType, nLeftX, nLeftY, nRightX, nRightY);
+        }
+        public int WaveformBitmapViewGetWidth(short nPlayer, int nStartPos, int nEndPos)
+        {
+            return djWaveformBitmapViewGetWidth(nPlayer, nStartPos, nEndPos);
+        }
+        public short WaveformBitmapViewVerticalLineAdd(short nPlayer, int nUniqueId, int nPosition, int color, short nMode, int nWidth)
+        {
+            return djWaveformBitmapViewVerticalLineAdd(nPlayer, nUniqueId, nPosition, color, nMode, nWidth);
+        }
+        public short WaveformBitmapViewVerticalLineRemove(short nPlayer, short nUniqueId)
+        {
+            return djWaveformBitmapViewVerticalLineRemove(nPlayer, nUniqueId);
+        }
+        public short WaveformPeaksLoad(short nPlayer, string strPathname)
+        {
+            return djWaveformPeaksLoad(nPlayer, strPathname);
+        }
+        public short WaveformPeaksLoadFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength)
+        {
+            return djWaveformPeaksLoadFromMemory(nPlayer, pBuffer, nBufferLength);
+        }
+        public short WaveformPeaksSave(short nPlayer, string strPathname)
+        {
+            return djWaveformPeaksSave(nPlayer, strPathname);
+        }
+        public short WaveformAnalyzeAbort(short nPlayer)
+        {
+            return djWaveformAnalyzeAbort(nPlayer);
+        }
+        public short WaveformAnalyzeFullSound(short nPlayer, short nResolution)
+        {
+            return djWaveformAnalyzeFullSound(nPlayer, nResolution);
+        }
+        public IntPtr WaveformBitmapViewSaveToMemory(short nPlayer, int nStartPos, int nEndPos, int nWidth, int nHeight, short nWaveformType)
+        {
+            return djWaveformBitmapViewSaveToMemory(nPlayer, nStartPos, nEndPos, nWidth, nHeight, nWaveformType);
+        }
+        public short WaveformBitmapViewCreateFile(short nPlayer, int nStartPos, int nEndPos, int nWidth, int nHeight, short nWaveformType, string strPathname)
+        {
+            return djWaveformBitmapViewCreateFile(nPlayer, nStartPos, nEndPos, nWidth, nHeight, nWaveformType, strPathname);
+        }
+        public short WaveformBitmapViewSaveToFile(short nPlayer, int nStartPos, int nEndPos, int nWidth, int nHeight, short nWaveformType, string strPathname, short nFormat, int nFormatParameter)
+        {
+            return djWaveformBitmapViewSaveToFile(nPlayer, nStartPos, nEndPos, nWidth, nHeight, nWaveformType, strPathname, nFormat, nFormatParameter);
+        }
+        public short WaveformBitmapViewDrawToHdc(short nPlayer, IntPtr hDC, int nLeft, int nTop, int nWidth, int nHeight, short nStereoMode, bool bUseHalfColorsForPeaks, bool bShowGraphicItems, int nStartPos, int nEndPos)
+        {
+            return djWaveformBitmapViewDrawToHdc(nPlayer, hDC, nLeft, nTop, nWidth, nHeight, nStereoMode, bUseHalfColorsForPeaks, bShowGraphicItems, nStartPos, nEndPos);
+        }
+        public short WaveformPeaksBufferLengthGet(short nPlayer, int nStartPos, int nEndPos, ref int nBufferLength)
+        {
+            return djWaveformPeaksBufferLengthGet(nPlayer, nStartPos, nEndPos, ref nBufferLength);
+        }
+        public short WaveformPeaksBufferGet(short nPlayer, short nChannel, int nStartPos, int nEndPos, bool bValueInPerc, IntPtr pBufferMin, IntPtr pBufferMax, int nBufferLength)
+        {
+            return djWaveformPeaksBufferGet(nPlayer, nChannel, nStartPos, nEndPos, bValueInPerc, pBufferMin, pBufferMax, nBufferLength);
+        }
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djTrackBoardVerticalLineSetParams(short nPlayer, int nUniqueId, ref WANALYZER_VERTICAL_LINE_DLL pSettings);
 
@@ -6275,6 +6367,8 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djWasapiInputDeviceAttachedToPlayerIndexGet(short nPlayer, ref int nDeviceIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoMixerBackgroundColorSet(int nMixerID, int colorBackground);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
@@ -6417,6 +6511,8 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoMixerShow(int nMixerID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoForceWideScreen(short nPlayer);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
@@ -7080,5 +7176,74 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djSoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderInit(short nFader, short nFadeType, short nPlayerA, short nPlayerB);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderExit(short nFader);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderStop(short nFader);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderStartManualFading(short nFader);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderPlayListUseSingle(short nFader, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderFadeInTargetVolumeSet(short nFader, float fTargetVolume, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderFadeInTargetVolumeGet(short nFader, ref float fTargetVolume, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderVolumeCurveSet(short nFader, bool bFadeIn, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFaderVolumeCurveSetEx(short nFader, bool bFadeIn, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djWaveformBitmapViewGetWidth(short nPlayer, int nStartPos, int nEndPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformBitmapViewVerticalLineAdd(short nPlayer, int nUniqueId, int nPosition, int color, short nMode, int nWidth);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformBitmapViewVerticalLineRemove(short nPlayer, short nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformPeaksLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformPeaksLoadFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformPeaksSave(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformAnalyzeAbort(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformAnalyzeFullSound(short nPlayer, short nResolution);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern IntPtr djWaveformBitmapViewSaveToMemory(short nPlayer, int nStartPos, int nEndPos, int nWidth, int nHeight, short nWaveformType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformBitmapViewCreateFile(short nPlayer, int nStartPos, int nEndPos, int nWidth, int nHeight, short nWaveformType, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformBitmapViewSaveToFile(short nPlayer, int nStartPos, int nEndPos, int nWidth, int nHeight, short nWaveformType, string strPathname, short nFormat, int nFormatParameter);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformBitmapViewDrawToHdc(short nPlayer, IntPtr hDC, int nLeft, int nTop, int nWidth, int nHeight, short nStereoMode, bool bUseHalfColorsForPeaks, bool bShowGraphicItems, int nStartPos, int nEndPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformPeaksBufferLengthGet(short nPlayer, int nStartPos, int nEndPos, ref int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djWaveformPeaksBufferGet(short nPlayer, short nChannel, int nStartPos, int nEndPos, bool bValueInPerc, IntPtr pBufferMin, IntPtr pBufferMax, int nBufferLength);
     }
 }

@@ -45,6 +45,12 @@ namespace JalteBex
     [StructLayout(LayoutKind.Sequential)]
     public class WAVEFORM_DISPLAY_DESC
     {
+        public int colorBackground;
+        public int colorLine;
+        public short nResolution;
+        public short nUpdateResolution;
+        public short bUseHalfColorForPeaks;
+        public short nZoomPerc;
     }
 
     /// <summary>
@@ -53,6 +59,13 @@ namespace JalteBex
     [StructLayout(LayoutKind.Sequential)]
     public class FADER_DISPLAY_DESC
     {
+        public int colorBackground;
+        public int colorLineMixPoint;
+        public int colorLineSongEnd;
+        public int colorSongFadingIn;
+        public int colorSongFadingOut;
+        public short nWidthReferenceLines;
+        public short nWidthSongLines;
     }
 
     /// <summary>
@@ -70,6 +83,7 @@ namespace JalteBex
         public int nFadeInDelayFromMixStart;
         public int nFadeOutDelayFromMixStart;
         public int nFadeOutMode;
+        public bool bCheckItemsDurationOnStart;
     }
 
     /// <summary>

@@ -1012,5 +1012,28 @@ namespace JalteBex
         short SoundGenStreamChannelAddSlidingTone(short nPlayer, int nChannel, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, ref int nUniqueId);
         short SoundGenStreamChannelAddSpeechFromString(short nPlayer, int nChannel, string strTextToSpeech, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
         short SoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
+        short FaderInit(short nFader, short nFadeType, short nPlayerA, short nPlayerB);
+        short FaderExit(short nFader);
+        short FaderStop(short nFader);
+        short FaderStartManualFading(short nFader);
+        short FaderPlayListUseSingle(short nFader, short nPlayer);
+        short FaderFadeInTargetVolumeSet(short nFader, float fTargetVolume, short nScaleType);
+        short FaderFadeInTargetVolumeGet(short nFader, ref float fTargetVolume, short nScaleType);
+        short FaderVolumeCurveSet(short nFader, bool bFadeIn, short nCurveType, int nDesignerUniqueId);
+        short FaderVolumeCurveSetEx(short nFader, bool bFadeIn, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY);
+        int WaveformBitmapViewGetWidth(short nPlayer, int nStartPos, int nEndPos);
+        short WaveformBitmapViewVerticalLineAdd(short nPlayer, int nUniqueId, int nPosition, int color, short nMode, int nWidth);
+        short WaveformBitmapViewVerticalLineRemove(short nPlayer, short nUniqueId);
+        short WaveformPeaksLoad(short nPlayer, string strPathname);
+        short WaveformPeaksLoadFromMemory(short nPlayer, IntPtr pBuffer, int nBufferLength);
+        short WaveformPeaksSave(short nPlayer, string strPathname);
+        short WaveformAnalyzeAbort(short nPlayer);
+        short WaveformAnalyzeFullSound(short nPlayer, short nResolution);
+        IntPtr WaveformBitmapViewSaveToMemory(short nPlayer, int nStartPos, int nEndPos, int nWidth, int nHeight, short nWaveformType);
+        short WaveformBitmapViewCreateFile(short nPlayer, int nStartPos, int nEndPos, int nWidth, int nHeight, short nWaveformType, string strPathname);
+        short WaveformBitmapViewSaveToFile(short nPlayer, int nStartPos, int nEndPos, int nWidth, int nHeight, short nWaveformType, string strPathname, short nFormat, int nFormatParameter);
+        short WaveformBitmapViewDrawToHdc(short nPlayer, IntPtr hDC, int nLeft, int nTop, int nWidth, int nHeight, short nStereoMode, bool bUseHalfColorsForPeaks, bool bShowGraphicItems, int nStartPos, int nEndPos);
+        short WaveformPeaksBufferLengthGet(short nPlayer, int nStartPos, int nEndPos, ref int nBufferLength);
+        short WaveformPeaksBufferGet(short nPlayer, short nChannel, int nStartPos, int nEndPos, bool bValueInPerc, IntPtr pBufferMin, IntPtr pBufferMax, int nBufferLength);
     }
 }

@@ -1,0 +1,465 @@
+/*
+ * Part of the stand-in for the native audio engine (see engine.h): playlists and the fader.
+ * A playlist is read from an m3u, pls or wpl file, whose entries are paths of sound (WAV) or video
+ * (AVI) files, or from a pdj file, the stand-in's own plain format: a first line "#PDJ" and then
+ * one path a line (PlayListSaveAutomation writes it). Relative paths are taken from the playlist's
+ * folder; an entry whose file gives no duration is left out. An item's title is its file name
+ * without folder and extension. The fader joins two players over one playlist: when a mix starts
+ * (StartManualFading, or in chained mode the fading point, FadeStartFromEnd before the end of the
+ * playing item), the other player loads the next item and both play while the first fades out
+ * and the second fades in, by the clock and on a straight line, over the fader's lengths and
+ * delays. Nothing is mixed or heard: the players' volumes move and the events tell of it.
+ */
+#define _GNU_SOURCE
+#include "engine.h"
+#include <ctype.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <strings.h>
+
+/* enumPlayerEvents */
+#define EV_FADE_IN_COMPLETED      149
+#define EV_FADE_IN_STARTED        150
+#define EV_FADE_OUT_COMPLETED     151
+#define EV_FADE_OUT_STARTED       152
+#define EV_FADING_POINT_REACHED   153
+#define EV_LOADED_ITEM_SYNC       157
+#define EV_VOLUME_CHANGED         178
+#define EV_ITEM_LOADED            198
+#define EV_PLAYLIST_LOADED        199
+
+/* enumPlayListStrings */
+#define STRING_FILENAME           0
+#define STRING_DURATION           1
+#define STRING_TITLE              2
+
+#define MAX_FADERS                16
+
+typedef struct { char *path; int duration_ms; } item_t;
+typedef struct { item_t *items; int count; int loop; } playlist_t;
+
+typedef struct
+{
+    int    used, a, b, owner, owner_set;
+    int    cur;                  /* the player that plays the current item, -1 when none */
+    int    next;                 /* the playlist index that is loaded next */
+    int    request;              /* StartManualFading asked for a mix */
+    int    mixing, out, in, out_done, in_done, stop;
+    double mix_start;
+    float  out_vol, in_vol;      /* the volumes last told */
+    int    curve[2], designer[2];
+} fader_t;
+
+typedef struct
+{
+    int     colors[5];
+    int16_t widths[2];
+} fader_display_t;
+
+int16_t djLoadSound(int16_t nPlayer, const wchar16 *strPathname);
+int16_t djVideoLoad(int16_t nPlayer, const wchar16 *strFilename);
+int16_t djPlaySound(int16_t nPlayer, int bLoop);
+int16_t djStopSound(int16_t nPlayer);
+int16_t djSeekSound(int16_t nPlayer, uint32_t nOffset);
+
+static playlist_t g_pl[MAX_PLAYERS];
+static fader_t g_fd[MAX_FADERS];
+static fader_display_t g_fdisplay[MAX_FADERS];
+
+static int valid_fader(int nFader) { return nFader >= 0 && nFader < MAX_FADERS; }
+
+/* The duration of a sound or video file in ms, -1 when it is neither. */
+static int file_duration(const char *path)
+{
+    player_t info;
+    memset(&info, 0, sizeof info);
+    if (wav_read_header(path, &info) == 0) return (int)info.duration_ms;
+    double d = video_file_duration_ms(path);
+    return d < 0 ? -1 : (int)d;
+}
+
+/* Inserts the file at nIndex (clamped to the list) when it gives a duration. Under g_lock. */
+static int insert_item(playlist_t *pl, const char *path, int nIndex)
+{
+    int d = file_duration(path);
+    if (d < 0) return ERR_CANNOT_LOAD_FILE;
+    if (nIndex < 0 || nIndex > pl->count) nIndex = pl->count;
+    pl->items = realloc(pl->items, (pl->count + 1) * sizeof *pl->items);
+    memmove(pl->items + nIndex + 1, pl->items + nIndex, (pl->count - nIndex) * sizeof *pl->items);
+    pl->items[nIndex] = (item_t){ strdup(path), d };
+    pl->count++;
+    return ERR_NOERROR;
+}
+
+static void clear(playlist_t *pl)
+{
+    for (int i = 0; i < pl->count; i++) free(pl->items[i].path);
+    free(pl->items);
+    pl->items = NULL;
+    pl->count = 0;
+}
+
+/* An entry of the playlist file at list_path: trimmed, with forward slashes, made absolute. */
+static void add_entry(playlist_t *pl, const char *list_path, char *entry)
+{
+    char *end = entry + strlen(entry);
+    while (*entry && isspace((unsigned char)*entry)) entry++;
+    while (end > entry && isspace((unsigned char)end[-1])) *--end = 0;
+    if (!*entry) return;
+    for (char *c = entry; *c; c++) if (*c == '\\') *c = '/';
+    char full[8192];
+    const char *slash = strrchr(list_path, '/');
+    if (entry[0] == '/' || !slash) snprintf(full, sizeof full, "%s", entry);
+    else snprintf(full, sizeof full, "%.*s/%s", (int)(slash - list_path), list_path, entry);
+    insert_item(pl, full, -1);
+}
+
+/* Reads the playlist file into pl by its extension; -1 when the format is not known. */
+static int read_playlist(playlist_t *pl, const char *path)
+{
+    const char *ext = strrchr(path, '.');
+    FILE *f = fopen(path, "r");
+    if (!f || !ext) { if (f) fclose(f); return -1; }
+    char line[8192];
+    int pdj = !strcasecmp(ext, ".pdj"), ok = 1, first = 1;
+    while (ok && fgets(line, sizeof line, f))
+    {
+        if (pdj && first) ok = !strncmp(line, "#PDJ", 4);
+        else if (!strcasecmp(ext, ".m3u") || !strcasecmp(ext, ".m3u8") || pdj)
+        {
+            if (line[0] != '#') add_entry(pl, path, line);
+        }
+        else if (!strcasecmp(ext, ".pls"))
+        {
+            char *eq = strchr(line, '=');
+            if (!strncasecmp(line, "File", 4) && eq) add_entry(pl, path, eq + 1);
+        }
+        else if (!strcasecmp(ext, ".wpl"))
+        {
+            for (char *m = strstr(line, "<media src=\""); m; m = strstr(m, "<media src=\""))
+            {
+                m += 12;
+                char *q = strchr(m, '"');
+                if (!q) break;
+                *q = 0;
+                for (char *amp; (amp = strstr(m, "&amp;")); ) memmove(amp + 1, amp + 5, strlen(amp + 5) + 1);
+                add_entry(pl, path, m);
+                m = q + 1;
+            }
+        }
+        else
+            ok = 0;
+        first = 0;
+    }
+    fclose(f);
+    return ok ? 0 : -1;
+}
+
+static int16_t load(int16_t nPlayer, const wchar16 *strPathname)
+{
+    if (!valid_player(nPlayer)) return ERR_INDEX_ARGUMENT;
+    playlist_t pl = { NULL, 0, 0 };
+    char *path = w_to_utf8(strPathname);
+    int r = read_playlist(&pl, path);
+    free(path);
+    if (r != 0 || pl.count == 0) { clear(&pl); return ERR_CANNOT_LOAD_FILE; }
+    pthread_mutex_lock(&g_lock);
+    clear(&g_pl[nPlayer]);
+    g_pl[nPlayer].items = pl.items;
+    g_pl[nPlayer].count = pl.count;
+    for (int i = 0; i < MAX_FADERS; i++)
+        if (g_fd[i].used && g_fd[i].owner == nPlayer) g_fd[i].next = 0;
+    pthread_mutex_unlock(&g_lock);
+    for (int i = 0; i < pl.count; i++)
+        post_player_event(nPlayer, EV_ITEM_LOADED, (i + 1) * 100 / pl.count, 0, 0, NULL);
+    post_player_event(nPlayer, EV_PLAYLIST_LOADED, pl.count, 0, 0, NULL);
+    return ERR_NOERROR;
+}
+
+int16_t djPlayListLoadSync(int16_t nPlayer, const wchar16 *strPathname, int16_t nMode) { (void)nMode; return load(nPlayer, strPathname); }
+int16_t djPlayListLoad(int16_t nPlayer, const wchar16 *strPathname, int16_t nMode) { (void)nMode; return load(nPlayer, strPathname); }
+void djPlayListSetForMixing(int16_t nPlayer, int bForMixing) { (void)nPlayer; (void)bForMixing; }
+
+/* Runs body on the player's playlist under g_lock. */
+#define PLAYLIST_CALL(nPlayer, body) \
+    pthread_mutex_lock(&g_lock); \
+    int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT; \
+    playlist_t *pl = &g_pl[valid_player(nPlayer) ? nPlayer : 0]; (void)pl; \
+    if (r == ERR_NOERROR) { body; } \
+    pthread_mutex_unlock(&g_lock); \
+    return r;
+
+int16_t djPlayListGetCount(int16_t nPlayer) { PLAYLIST_CALL(nPlayer, r = pl->count) }
+int16_t djPlayListSetLoop(int16_t nPlayer, int bLoop) { PLAYLIST_CALL(nPlayer, pl->loop = bLoop) }
+
+int16_t djPlayListAddItem(int16_t nPlayer, const wchar16 *strPathname, int16_t nIndex)
+{
+    char *path = w_to_utf8(strPathname);
+    pthread_mutex_lock(&g_lock);
+    int r = valid_player(nPlayer) ? insert_item(&g_pl[nPlayer], path, nIndex) : ERR_INDEX_ARGUMENT;
+    pthread_mutex_unlock(&g_lock);
+    free(path);
+    return r;
+}
+
+int16_t djPlayListRemoveItem(int16_t nPlayer, int16_t nIndex)
+{
+    PLAYLIST_CALL(nPlayer,
+        if (nIndex < 0 || nIndex >= pl->count) r = ERR_INDEX_ARGUMENT;
+        else
+        {
+            free(pl->items[nIndex].path);
+            memmove(pl->items + nIndex, pl->items + nIndex + 1, (pl->count - nIndex - 1) * sizeof *pl->items);
+            pl->count--;
+        })
+}
+
+int16_t djPlayListMoveItem(int16_t nPlayer, int16_t nOldIndex, int16_t nNewIndex)
+{
+    PLAYLIST_CALL(nPlayer,
+        if (nOldIndex < 0 || nOldIndex >= pl->count || nNewIndex < 0 || nNewIndex >= pl->count) r = ERR_INDEX_ARGUMENT;
+        else
+        {
+            item_t it = pl->items[nOldIndex];
+            int step = nNewIndex > nOldIndex ? 1 : -1;
+            for (int i = nOldIndex; i != nNewIndex; i += step) pl->items[i] = pl->items[i + step];
+            pl->items[nNewIndex] = it;
+        })
+}
+
+int16_t djPlayListGetItemStringDotNetW(int16_t nPlayer, int16_t nIndex, int16_t nString, wchar16 *pBuffer, uint32_t nLength)
+{
+    char s[8192] = "";
+    pthread_mutex_lock(&g_lock);
+    int r = !valid_player(nPlayer) || nIndex < 0 || nIndex >= g_pl[nPlayer].count ? ERR_INDEX_ARGUMENT : ERR_NOERROR;
+    if (r == ERR_NOERROR)
+    {
+        item_t *it = &g_pl[nPlayer].items[nIndex];
+        const char *name = strrchr(it->path, '/') ? strrchr(it->path, '/') + 1 : it->path;
+        const char *dot = strrchr(name, '.');
+        if (nString == STRING_FILENAME) snprintf(s, sizeof s, "%s", it->path);
+        else if (nString == STRING_DURATION) snprintf(s, sizeof s, "%d", it->duration_ms / 1000);
+        else if (nString == STRING_TITLE) snprintf(s, sizeof s, "%.*s", dot ? (int)(dot - name) : (int)strlen(name), name);
+        else r = ERR_VALUE_OUT_OF_RANGE;
+    }
+    pthread_mutex_unlock(&g_lock);
+    if (r == ERR_NOERROR) utf8_to_w(s, pBuffer, nLength);
+    return r;
+}
+
+int16_t djPlayListSaveAutomation(int16_t nPlayer, const wchar16 *strPathname, int16_t nPosUnit, int16_t nScaleType)
+{
+    (void)nPosUnit; (void)nScaleType;
+    char *path = w_to_utf8(strPathname);
+    FILE *f = valid_player(nPlayer) ? fopen(path, "w") : NULL;
+    free(path);
+    if (!f) return valid_player(nPlayer) ? ERR_CANNOT_LOAD_FILE : ERR_INDEX_ARGUMENT;
+    pthread_mutex_lock(&g_lock);
+    fprintf(f, "#PDJ\n");
+    for (int i = 0; i < g_pl[nPlayer].count; i++) fprintf(f, "%s\n", g_pl[nPlayer].items[i].path);
+    pthread_mutex_unlock(&g_lock);
+    fclose(f);
+    return ERR_NOERROR;
+}
+
+/* ---- the fader ---- */
+
+/* Ends the fader's mix and stops its players when asked. Under g_lock; the players are stopped after. */
+static void halt(fader_t *f)
+{
+    f->mixing = f->request = 0;
+    f->cur = f->stop = -1;
+}
+
+int16_t djPlayListStop(int16_t nPlayer, int16_t bStopCurrSound)
+{
+    int stop[2 * MAX_FADERS], n = 0;
+    pthread_mutex_lock(&g_lock);
+    int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    for (int i = 0; r == ERR_NOERROR && i < MAX_FADERS; i++)
+        if (g_fd[i].used && g_fd[i].owner == nPlayer)
+        {
+            halt(&g_fd[i]);
+            stop[n++] = g_fd[i].a;
+            stop[n++] = g_fd[i].b;
+        }
+    pthread_mutex_unlock(&g_lock);
+    for (int i = 0; bStopCurrSound && i < n; i++) djStopSound(stop[i]);
+    return r;
+}
+
+/* Runs body on the fader under g_lock. */
+#define FADER_CALL(nFader, body) \
+    pthread_mutex_lock(&g_lock); \
+    int r = valid_fader(nFader) ? ERR_NOERROR : ERR_INDEX_ARGUMENT; \
+    fader_t *f = &g_fd[valid_fader(nFader) ? nFader : 0]; (void)f; \
+    if (r == ERR_NOERROR) { body; } \
+    pthread_mutex_unlock(&g_lock); \
+    return r;
+
+int16_t djFaderInit(int16_t nFader, int16_t nFadeType, int16_t nPlayerA, int16_t nPlayerB)
+{
+    (void)nFadeType;
+    FADER_CALL(nFader,
+        if (!valid_player(nPlayerA) || !valid_player(nPlayerB)) r = ERR_INDEX_ARGUMENT;
+        else
+        {
+            f->used = 1; f->a = nPlayerA; f->b = nPlayerB; f->next = 0;
+            if (!f->owner_set) f->owner = nPlayerA;
+            halt(f);
+        })
+}
+
+int16_t djFaderPlayListUseSingle(int16_t nFader, int16_t nPlayer)
+{
+    FADER_CALL(nFader, if (!valid_player(nPlayer)) r = ERR_INDEX_ARGUMENT; else { f->owner = nPlayer; f->owner_set = 1; })
+}
+
+int16_t djFaderExit(int16_t nFader) { FADER_CALL(nFader, halt(f); f->used = 0) }
+int16_t djFaderStop(int16_t nFader) { FADER_CALL(nFader, halt(f)) }
+
+/* The mix starts from the event thread; an empty playlist has nothing to mix. */
+int16_t djFaderStartManualFading(int16_t nFader)
+{
+    FADER_CALL(nFader,
+        if (!f->used) r = ERR_INDEX_ARGUMENT;
+        else if (g_pl[f->owner].count == 0) r = ERR_NO_SOUND_LOADED;
+        else f->request = 1)
+}
+
+int16_t djFaderVolumeCurveSet(int16_t nFader, int bFadeIn, int16_t nCurveType, int nDesignerUniqueId)
+{
+    FADER_CALL(nFader, f->curve[bFadeIn != 0] = nCurveType; f->designer[bFadeIn != 0] = nDesignerUniqueId)
+}
+
+void djGetConfigFaderDisplay(int16_t nFader, fader_display_t *config)
+{
+    pthread_mutex_lock(&g_lock);
+    if (valid_fader(nFader)) *config = g_fdisplay[nFader];
+    pthread_mutex_unlock(&g_lock);
+}
+
+int16_t djSetConfigFaderDisplay(int16_t nFader, const fader_display_t *config)
+{
+    FADER_CALL(nFader, g_fdisplay[nFader] = *config)
+}
+
+/* Loads the fader's next item into nPlayer and tells which one; -1 when the playlist has no next item. */
+static int load_next(int nFader, int nPlayer)
+{
+    fader_t *f = &g_fd[nFader];
+    pthread_mutex_lock(&g_lock);
+    playlist_t *pl = &g_pl[f->owner];
+    int idx = f->next >= pl->count && pl->loop ? 0 : f->next;
+    char *path = idx < pl->count ? strdup(pl->items[idx].path) : NULL;
+    pthread_mutex_unlock(&g_lock);
+    if (!path) return -1;
+    wchar16 w[8192];
+    utf8_to_w(path, w, 8192);
+    free(path);
+    if (djLoadSound(nPlayer, w) != ERR_NOERROR && djVideoLoad(nPlayer, w) != ERR_NOERROR) return -1;
+    pthread_mutex_lock(&g_lock);
+    f->next = idx + 1;
+    pthread_mutex_unlock(&g_lock);
+    post_player_event(nPlayer, EV_LOADED_ITEM_SYNC, idx, 0, 0, NULL);
+    return 0;
+}
+
+static void set_volume(int nPlayer, float fVolume)
+{
+    pthread_mutex_lock(&g_lock);
+    g_players[nPlayer].volume = fVolume;
+    pthread_mutex_unlock(&g_lock);
+}
+
+/* Starts a mix: when nothing plays the first player starts the next item at full volume; then the
+   other player loads the item after it and fades in while the playing one fades out. */
+static void start_mix(int nFader, const fader_desc_t *c)
+{
+    fader_t *f = &g_fd[nFader];
+    pthread_mutex_lock(&g_lock);
+    int out = f->cur >= 0 && g_players[f->cur].status == STATUS_PLAYING ? f->cur : -1;
+    pthread_mutex_unlock(&g_lock);
+    if (out < 0)
+    {
+        if (load_next(nFader, f->a) != 0) return;
+        set_volume(f->a, 100);
+        djPlaySound(f->a, 0);
+        out = f->a;
+    }
+    int in = out == f->a ? f->b : f->a;
+    if (load_next(nFader, in) != 0) return;
+    djSeekSound(in, c->nFadeInSeekPos > 0 ? c->nFadeInSeekPos : 0);
+    set_volume(in, c->bFadeInEnabled ? 0 : 100);
+    djPlaySound(in, 0);
+    post_player_event(out, EV_FADE_OUT_STARTED, 0, 0, 0, NULL);
+    post_player_event(in, EV_FADE_IN_STARTED, 0, 0, 0, NULL);
+    pthread_mutex_lock(&g_lock);
+    f->mixing = 1; f->out = out; f->in = in; f->cur = in;
+    f->out_done = f->in_done = 0;
+    f->out_vol = 100; f->in_vol = c->bFadeInEnabled ? 0 : 100;
+    f->mix_start = now_ms();
+    pthread_mutex_unlock(&g_lock);
+}
+
+/* Where a fade of nLength ms that starts nDelay ms into the mix is, from 0 to 1. */
+static double progress(double t, int nDelay, int nLength)
+{
+    double x = nLength > 0 ? (t - nDelay) / nLength : t >= nDelay;
+    return x < 0 ? 0 : x > 1 ? 1 : x;
+}
+
+/* Moves one side of the mix by the clock and tells of each step of at least one percent and of its end. */
+static void fade_step(int nPlayer, float *told, float fVolume, int *done, int bDone, int nDoneEvent)
+{
+    if (*done) return;
+    set_volume(nPlayer, fVolume);
+    if (bDone || (*told - fVolume) * (*told - fVolume) >= 1)
+    {
+        post_player_event(nPlayer, EV_VOLUME_CHANGED, 0, 0, fVolume, NULL);
+        *told = fVolume;
+    }
+    if (bDone)
+    {
+        *done = 1;
+        post_player_event(nPlayer, nDoneEvent, 0, 0, 0, NULL);
+    }
+}
+
+static void fader_tick(void)
+{
+    for (int i = 0; i < MAX_FADERS; i++)
+    {
+        fader_t *f = &g_fd[i];
+        fader_desc_t c;
+        pthread_mutex_lock(&g_lock);
+        int stop = f->stop, used = f->used && fader_config(i, &c) == 0, reached = 0;
+        f->stop = -1;
+        player_t *p = f->cur >= 0 ? &g_players[f->cur] : NULL;
+        if (used && !f->mixing && !f->request && p && p->status == STATUS_PLAYING && p->duration_ms > 0)
+            reached = player_pos(p) >= p->duration_ms - c.nFadeStartFromEnd;
+        int start = used && !f->mixing && (f->request || reached), cur = f->cur;
+        if (start) f->request = 0;
+        pthread_mutex_unlock(&g_lock);
+        /* The faded-out player stops once the events of its fade have been told. */
+        if (stop >= 0) djStopSound(stop);
+        if (reached) post_player_event(cur, EV_FADING_POINT_REACHED, 0, 0, 0, NULL);
+        if (start) start_mix(i, &c);
+        if (!used || !f->mixing) continue;
+        double t = now_ms() - f->mix_start;
+        double x = c.bFadeOutEnabled ? progress(t, c.nFadeOutDelayFromMixStart, c.nFadeOutLength) : t >= c.nFadeOutDelayFromMixStart;
+        int was_done = f->out_done;
+        fade_step(f->out, &f->out_vol, (float)(100 * (1 - x)), &f->out_done, x >= 1, EV_FADE_OUT_COMPLETED);
+        if (f->out_done && !was_done) f->stop = f->out;
+        x = c.bFadeInEnabled ? progress(t, c.nFadeInDelayFromMixStart, c.nFadeInLength) : 1;
+        fade_step(f->in, &f->in_vol, (float)(100 * x), &f->in_done, x >= 1, EV_FADE_IN_COMPLETED);
+        if (f->out_done && f->in_done) f->mixing = 0;
+    }
+}
+
+__attribute__((constructor)) static void playlist_init(void)
+{
+    for (int i = 0; i < MAX_FADERS; i++) g_fd[i].cur = g_fd[i].stop = -1;
+    add_tick_hook(fader_tick);
+}
