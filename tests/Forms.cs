@@ -44,6 +44,12 @@ namespace AudioDjStudioApi.Tests
             return boxCloser;
         }
 
+        // The control and every control inside it.
+        internal static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
         // Clicks the button and runs acts[i] on the i-th window it opens modally over owner; a
         // window that an act leaves open is closed.
         internal static void ClickWithModals(Form owner, Button button, params Action<Form>[] acts)

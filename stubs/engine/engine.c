@@ -359,6 +359,7 @@ int16_t djAddPlayerEx(intptr_t hWnd, int16_t nOutput, int16_t nFirstPlayer)
             g_players[i].allocated = 1;
             g_players[i].output = nOutput;
             g_players[i].volume = 100;
+            playlist_clear(i);
             id = i;
             break;
         }
@@ -635,7 +636,7 @@ int16_t djGetPlayerVolumeEx(int16_t nPlayer, float *fValue, int16_t nScaleType)
 
 /* ---- faders: a fader joins two players; its settings (JalteBex.FADER_DESC) are kept as given ---- */
 
-static fader_desc_t g_faders[16];
+static fader_desc_t g_faders[MAX_FADERS];
 static int g_nfaders;
 
 int16_t djGetFadersCount(void) { return (int16_t)g_nfaders; }
@@ -644,7 +645,7 @@ void djAddFader(int16_t nFader, int16_t nFirstPlayer)
 {
     (void)nFirstPlayer;
     pthread_mutex_lock(&g_lock);
-    if (nFader >= 0 && nFader < 16 && nFader >= g_nfaders)
+    if (nFader >= 0 && nFader < MAX_FADERS && nFader >= g_nfaders)
     {
         g_nfaders = nFader + 1;
         g_faders[nFader] = (fader_desc_t){ 1, 1, 4000, 4000, 4000, 0, 0, 0, 0, 1 };

@@ -91,7 +91,10 @@ typedef struct
     int bFadeInEnabled, bFadeOutEnabled, nFadeStartFromEnd, nFadeOutLength, nFadeInLength, nFadeInSeekPos;
     int nFadeInDelayFromMixStart, nFadeOutDelayFromMixStart, nFadeOutMode, bCheckItemsDurationOnStart;
 } fader_desc_t;
+#define MAX_FADERS 256
 int     fader_config(int nFader, fader_desc_t *config);
+/* playlist.c: empties the player's playlist, as for a new player (under g_lock) */
+void    playlist_clear(int nPlayer);
 /* video.c: the duration of a video file from its header, -1 when it is not one */
 double  video_file_duration_ms(const char *path);
 /* A curve designer's handles as read back (curves.c); ERR_NOERROR or an error code. */

@@ -34,7 +34,6 @@
 #define STRING_DURATION           1
 #define STRING_TITLE              2
 
-#define MAX_FADERS                16
 
 typedef struct { char *path; int duration_ms; } item_t;
 typedef struct { item_t *items; int count; int loop; } playlist_t;
@@ -98,6 +97,12 @@ static void clear(playlist_t *pl)
     free(pl->items);
     pl->items = NULL;
     pl->count = 0;
+}
+
+void playlist_clear(int nPlayer)
+{
+    clear(&g_pl[nPlayer]);
+    g_pl[nPlayer].loop = 0;
 }
 
 /* An entry of the playlist file at list_path: trimmed, with forward slashes, made absolute. */
@@ -410,12 +415,13 @@ static double progress(double t, int nDelay, int nLength)
     return x < 0 ? 0 : x > 1 ? 1 : x;
 }
 
-/* Moves one side of the mix by the clock and tells of each step of at least one percent and of its end. */
+/* Moves one side of the mix by the clock, in whole percents, and tells of each step and of its end. */
 static void fade_step(int nPlayer, float *told, float fVolume, int *done, int bDone, int nDoneEvent)
 {
     if (*done) return;
+    fVolume = (float)(int)(fVolume + 0.5f);
     set_volume(nPlayer, fVolume);
-    if (bDone || (*told - fVolume) * (*told - fVolume) >= 1)
+    if (bDone || *told != fVolume)
     {
         post_player_event(nPlayer, EV_VOLUME_CHANGED, 0, 0, fVolume, NULL);
         *told = fVolume;

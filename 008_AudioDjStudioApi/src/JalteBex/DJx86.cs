@@ -3996,6 +3996,7 @@ namespace JalteBex
         {
             return djWaveformPeaksBufferGet(nPlayer, nChannel, nStartPos, nEndPos, bValueInPerc, pBufferMin, pBufferMax, nBufferLength);
         }
+
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djTrackBoardVerticalLineSetParams(short nPlayer, int nUniqueId, ref WANALYZER_VERTICAL_LINE_DLL pSettings);
 
