@@ -26,6 +26,7 @@
 #define EV_FADING_POINT_REACHED   153
 #define EV_LOADED_ITEM_SYNC       157
 #define EV_VOLUME_CHANGED         178
+#define EV_ITEM_LOADING           197
 #define EV_ITEM_LOADED            198
 #define EV_PLAYLIST_LOADED        199
 
@@ -176,6 +177,7 @@ static int16_t load(int16_t nPlayer, const wchar16 *strPathname)
     for (int i = 0; i < MAX_FADERS; i++)
         if (g_fd[i].used && g_fd[i].owner == nPlayer) g_fd[i].next = 0;
     pthread_mutex_unlock(&g_lock);
+    post_player_event(nPlayer, EV_ITEM_LOADING, 0, 0, 0, NULL);
     for (int i = 0; i < pl.count; i++)
         post_player_event(nPlayer, EV_ITEM_LOADED, (i + 1) * 100 / pl.count, 0, 0, NULL);
     post_player_event(nPlayer, EV_PLAYLIST_LOADED, pl.count, 0, 0, NULL);

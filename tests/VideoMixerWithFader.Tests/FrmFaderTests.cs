@@ -190,6 +190,20 @@ namespace VideoMixerWithFader.Tests
             Assert.Equal(-1, Get<short>("m_nPlayerFadingOut"));
         }
 
+        // In chained mode each item mixes into the next FadeStartFromEnd before its end, and the
+        // looped playlist starts over after its last item.
+        [Fact]
+        public void TheFaderChainsTheItemsAndLoopsThePlaylist()
+        {
+            string[] clips = Enumerable.Range(0, 3).Select(i => InFolder(Avi.Write("fader-short" + i, 64, 48, 10, 30))).ToArray();
+            Open("buttonLoad1", Playlist("fader-short.m3u", string.Join("\n", clips) + "\n"));
+            Assert.True(Forms.Pump(() => List.Items.Count == 3));
+            Api.Fader.FadeStartFromEnd = 2500;
+            StartFade();
+            Assert.True(Forms.Pump(() => List.SelectedIndices.Cast<int>().SequenceEqual(new[] { 2 }), 4000));
+            Assert.True(Forms.Pump(() => List.SelectedIndices.Cast<int>().SequenceEqual(new[] { 0 }), 4000));
+        }
+
         [Fact]
         public void StopEndsThePlaylistAndResetsTheMixer()
         {
