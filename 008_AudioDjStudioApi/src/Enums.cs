@@ -73,7 +73,8 @@ namespace AudioDjStudioApi
 
     public enum enumCdCoverSizes
     {
-        CDPICTURE_SIZE_SMALL = 0
+        CDPICTURE_SIZE_SMALL = 0,
+        CD_COVER_MEDIUM_SIZE = 1100
     }
 
     public enum enumCdDrivesEvents
@@ -81,7 +82,8 @@ namespace AudioDjStudioApi
         CDDRIVES_EVENT_STATUS_CHANGED = 0,
         CDDRIVES_EVENT_SERVERS_LIST_AVAILABLE = 1,
         CDDRIVES_EVENT_INFO_AVAILABLE = 2,
-        CDDRIVES_EVENT_COVER_AVAILABLE = 3
+        CDDRIVES_EVENT_COVER_AVAILABLE = 3,
+        CD_DRIVE_MEDIA_EVENT_WAS_INSERTED = 1100
     }
 
     public enum enumCdIdCodes
@@ -228,15 +230,18 @@ namespace AudioDjStudioApi
 
     public enum enumErrorCodes
     {
-        ERR_WASAPI_EXCLUSIVE_CONFLICT = -100,
         ERR_RUN_ONLY_ON_VISTA_HIGHER_OS_VERSION = -120,
+        ERR_SOUND_RECOG_INVALID_CLOUD_ACCOUNT = -140,
         ERR_INVALID_DECRYPTION_KEY = -210,
         cErrorDisplayTracksBoardOffsetInvalid = -180,
+        ERR_WASAPI_EXCLUSIVE_CONFLICT = -100,
         ERR_INVALID_WINDOW = -78,
         TAPISTDERR_CDDRIVE_BUSY = -21,
         TAPISTDERR_CDDRIVE_NOTREADY = -20,
         ERR_VALUE_OUT_OF_RANGE = -5,
         ERR_ALREADY_INITIALIZED = -4,
+        ERR_SOUND_COMPOSER_INVALID_SESSION_FILE = -150,
+        ERR_SOUND_COMPOSER_INVALID_ITEM = -151,
         ERR_NOERROR = 0
     }
 
@@ -434,10 +439,16 @@ namespace AudioDjStudioApi
 
     public enum enumMidiMarkerNotifications
     {
+        enMidiMarker_LyricEventDetected = 0,
+        enMidiMarker_TextEventDetected = 1,
+        enMidiMarker_SysExEventDetected = 2
     }
 
     public enum enumMidiPositionUnits
     {
+        enMidiSeekPositionInMilliseconds = 0,
+        enMidiSeekPositionInTicks = 1,
+        enMidiSeekPositionInPercentage = 2
     }
 
     public enum enumMidiSoundFontNumInfo
@@ -446,10 +457,12 @@ namespace AudioDjStudioApi
 
     public enum enumMidiSoundFontStringInfo
     {
+        enSoundFontString_Name = 0
     }
 
     public enum enumMidiStreamEvents
     {
+        enMidiStream_IsNotePlayed = 0
     }
 
     public enum enumMouseActions
@@ -551,6 +564,10 @@ namespace AudioDjStudioApi
         PLAYER_EVENT_STREAM_TAG_CONTENT = 25,
         PLAYER_EVENT_STREAM_DOWNLOAD_COMPLETED = 26,
         enPlayerEvent_StreamVUMeterProgress = 40,
+        enPlayerEvent_StreamConnected = 80,
+        enPlayerEvent_StreamDisplayRemainingTime = 81,
+        PLAYER_SOUND_COMPOSER_ITEM_PLAYBACK_STARTED = 100,
+        PLAYER_SOUND_COMPOSER_ITEM_PLAYBACK_COMPLETED = 101,
         PLAYER_EVENT_TRIGGER_REACHED = 230,
         PLAYER_EVENT_CUE_POINT_REACHED = 231,
         PLAYER_EVENT_LRC_LINE_REACHED = 232,
@@ -625,6 +642,10 @@ namespace AudioDjStudioApi
 
     public enum enumPlayerSoundComposerTypes
     {
+        PLAYER_SOUND_COMPOSER_ITEM_TYPE_SOUND_FILE = 0,
+        PLAYER_SOUND_COMPOSER_ITEM_TYPE_SOUND_FILE_RAW = 1,
+        PLAYER_SOUND_COMPOSER_ITEM_TYPE_SPEECH = 2,
+        PLAYER_SOUND_COMPOSER_ITEM_TYPE_SPEECH_STRING = 3
     }
 
     public enum enumPlayerStatus
@@ -643,10 +664,19 @@ namespace AudioDjStudioApi
 
     public enum enumRecognizeSoundArtistInfo
     {
+        SOUND_RECOG_ARTIST_INFO_NAME = 0
     }
 
     public enum enumRecognizeSoundInfo
     {
+        SOUND_RECOG_INFO_TITLE = 0,
+        SOUND_RECOG_INFO_ALBUM = 1,
+        SOUND_RECOG_INFO_DATE = 2,
+        SOUND_RECOG_INFO_DURATION = 3,
+        SOUND_RECOG_INFO_LABEL = 4,
+        SOUND_RECOG_INFO_ISRC = 5,
+        SOUND_RECOG_INFO_UPC = 6,
+        SOUND_RECOG_INFO_YOUTUBE_VIDEO_ID = 7
     }
 
     public enum enumRectAlignment
@@ -699,6 +729,8 @@ namespace AudioDjStudioApi
 
     public enum enumSoundRecognizerEvents
     {
+        SOUND_RECOGNIZE_CONNECTING_EVENT = 0,
+        SOUND_RECOGNIZE_CALLBACK_EVENT = 1
     }
 
     public enum enumSpeakers

@@ -1007,7 +1007,7 @@ namespace VideoMixer
                     m_TextUniqueId,textBox1.Text,m_logfontText,m_strFacename,m_colorText,Color.Black,m_nTextAlignment,2);
 				// This is the only text update whose result is checked. A failure leaves the new
 				// font in the fields but not on the overlay.
-				if (nRetval != enumErrorCodes.ERROR_CODE_SUCCESS)
+				if (nRetval != enumErrorCodes.ERR_NOERROR)
 					MessageBox.Show("Cannot change font due to error " + nRetval.ToString());
 			}
 		}
@@ -1056,54 +1056,63 @@ namespace VideoMixer
 
 		private void radioButtonLT_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_LEFT_TOP;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_LEFT_TOP);
 		}
 
 		private void radioButtonCT_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_CENTER_TOP;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_CENTER_TOP);
 		}
 
 		private void radioButtonRT_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_RIGHT_TOP;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_RIGHT_TOP);
 		}
 
 		private void radioButtonLM_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_LEFT_MIDDLE;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_LEFT_MIDDLE);
 		}
 
 		private void radioButtonCM_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_CENTER_MIDDLE;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_CENTER_MIDDLE);
 		}
 
 		private void radioButtonRM_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_RIGHT_MIDDLE;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_RIGHT_MIDDLE);
 		}
 
 		private void radioButtonLB_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_LEFT_BOTTOM;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_LEFT_BOTTOM);
 		}
 
 		private void radioButtonCB_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_CENTER_BOTTOM;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_CENTER_BOTTOM);
 		}
 
 		private void radioButtonRB_CheckedChanged(object sender, System.EventArgs e)
 		{
+			m_nPictureAlignment = enumRectAlignment.RECTALIGN_RIGHT_BOTTOM;
 			formMain.m_audioAPI.DisplayVideoMixer.OSDItemChangeAlignment(formMain.m_nMixerUniqueID,
                 m_BitmapUniqueId,enumRectAlignment.RECTALIGN_RIGHT_BOTTOM);
 		}

@@ -323,6 +323,15 @@ wchar16 *djGetVersion(void)
     return v;
 }
 
+uint32_t djGetLoadedSoundFileDotNet(int16_t nPlayer, wchar16 *pBuffer, int nSize)
+{
+    pthread_mutex_lock(&g_lock);
+    uint32_t r = !valid_player(nPlayer) ? (uint32_t)ERR_INDEX_ARGUMENT : !g_players[nPlayer].loaded ? (uint32_t)ERR_NO_SOUND_LOADED : 0;
+    if (r == 0) utf8_to_w(g_players[nPlayer].path, pBuffer, nSize);
+    pthread_mutex_unlock(&g_lock);
+    return r;
+}
+
 int djGetOutputsCount(void) { return g_outputs; }
 int djCheckOutput(int16_t nOutput) { return nOutput >= 0 && nOutput < g_outputs; }
 
@@ -394,7 +403,13 @@ void djUseDspVolumePlayer(int16_t nPlayer, int bEnable) { (void)nPlayer; (void)b
 void djStopRealTimeClock(void) {}
 void djSetSoundsDir(int16_t nPlayer, const wchar16 *dir) { (void)nPlayer; (void)dir; }
 void djSetRwForwGranularityType(int16_t nPlayer, int16_t n) { (void)nPlayer; (void)n; }
-void djSetRwForwGranularity(int16_t nPlayer, int16_t n) { (void)nPlayer; (void)n; }
+/* The step in percent of the sound (the only granularity type). */
+void djSetRwForwGranularity(int16_t nPlayer, int16_t n)
+{
+    pthread_mutex_lock(&g_lock);
+    if (valid_player(nPlayer)) g_players[nPlayer].fwrew_perc = n;
+    pthread_mutex_unlock(&g_lock);
+}
 void djSetSmoothingTimeLength(int16_t nPlayer, int n) { (void)nPlayer; (void)n; }
 int16_t djCreateFeedback(int16_t nPlayer, int nType, int hWnd) { (void)nPlayer; (void)nType; (void)hWnd; return 0; }
 int16_t djShowFeedback(int16_t nPlayer, int16_t nType, int bShow) { (void)nPlayer; (void)nType; (void)bShow; return 0; }
@@ -445,6 +460,7 @@ static int16_t load_sound(int16_t nPlayer, const wchar16 *strPathname)
     memset(&info, 0, sizeof info);
     char *path = w_to_utf8(strPathname);
     int r = wav_read_header(path, &info);
+    if (r != 0) { int16_t m = midi_load_sound(nPlayer, path); free(path); return m; }
     pthread_mutex_lock(&g_lock);
     if (!valid_player(nPlayer)) { pthread_mutex_unlock(&g_lock); free(path); return ERR_INDEX_ARGUMENT; }
     player_t *p = &g_players[nPlayer];
@@ -456,6 +472,7 @@ static int16_t load_sound(int16_t nPlayer, const wchar16 *strPathname)
         p->duration_ms = info.duration_ms;
         p->data_offset = info.data_offset;
         p->stream = 0;
+        p->midi = 0;
         p->speed = 0;
         p->load_id = ++g_loads;
         p->loaded = 1;
@@ -532,7 +549,7 @@ static int16_t step_pos(int16_t nPlayer, int sign)
     if (!valid_player(nPlayer)) { pthread_mutex_unlock(&g_lock); return ERR_INDEX_ARGUMENT; }
     player_t *p = &g_players[nPlayer];
     if (!p->loaded) { pthread_mutex_unlock(&g_lock); return ERR_NO_SOUND_LOADED; }
-    double pos = player_pos(p) + sign * p->fwrew_ms;
+    double pos = player_pos(p) + sign * (p->fwrew_ms > 0 ? p->fwrew_ms : p->duration_ms * p->fwrew_perc / 100);
     p->pos_ms = pos < 0 ? 0 : pos > p->duration_ms ? p->duration_ms : pos;
     p->started_at = now_ms();
     pthread_mutex_unlock(&g_lock);

@@ -391,18 +391,6 @@ double video_file_duration_ms(const char *path)
     return avi_read_header(path, &v, &duration_ms) == 0 ? duration_ms : -1;
 }
 
-/* The frame size of the player's clip, for the mixer's ideal rectangle. */
-int video_native_size(int nPlayer, int *w, int *h)
-{
-    pthread_mutex_lock(&g_lock);
-    int r = g_video[nPlayer].has_video ? 0 : -1;
-    if (r == 0) { *w = g_video[nPlayer].width; *h = g_video[nPlayer].height; }
-    pthread_mutex_unlock(&g_lock);
-    return r;
-}
-
-int16_t djVideoAttachToVideoMixer(int16_t nPlayer, int nMixerUniqueId) { return mixer_attach_player(nMixerUniqueId, nPlayer, 1); }
-
 /* Runs set on the player's video settings under g_lock. */
 #define SETTING_CALL(nPlayer, set) \
     pthread_mutex_lock(&g_lock); \

@@ -155,489 +155,6 @@ namespace JalteBex
         private static extern short djVolumeCurveDesignerResetBezierPoints(int dwUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djGetEncodingWmaBitrate(short nInputDevice, short nFormatIndex, short nBitrateIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaBitratesCount(short nInputDevice, short nFormatIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djGetEncodingWmaCBR(int nFrequency, short nChannels, short nEncodeMode, short nBitrateIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaCBRCount(int nFrequency, short nChannels, short nEncodeMode);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaProfileCount();
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaProfileInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref int nInfo, ref short nEncodeMode, [In, Out] char[] pBuffer, int nBufferLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaProfileProCount();
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaProfileProInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref short nBitsPerSample, ref int nInfo, ref short nEncodeMode, [In, Out] char[] pBuffer, int nBufferLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaVBRQualitiesCount(short nInputDevice, short nFormatIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaVBRQualitiesCountEx(int nFrequency, short nChannels);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djGetEncodingWmaVBRQuality(short nInputDevice, short nFormatIndex, short nBitrateIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djGetEncodingWmaVBRQualityEx(int nFrequency, short nChannels, short nBitrateIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int nInitialDurationMs, int nTracks, int colorParentBackColor);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardCurrentDurationGet(short nPlayer, ref int nDurationMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardDestroy(short nPlayer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardDisplayRangeGet(short nPlayer, ref int nBeginPosInMs, ref int nEndPosInMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardDisplayRangeSet(short nPlayer, int nBeginPosInMs, int nEndPosInMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardDisplayWidthGet(short nPlayer, ref int nWidthInMs, ref int nWidthInPixels);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardFreeMemory(short nPlayer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardRectangleGet(short nPlayer, short nIdRectangle, int nFirstId, int nSecondId, ref int nLeft, ref int nTop, ref int nWidth, ref int nHeight);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemAttachAllInTrack(short nPlayer, int nTrack);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemAttachToPrevious(short nPlayer, int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemAttachToNext(short nPlayer, int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemClone(short nPlayer, int nUniqueId, int nTotalClones, bool bSameVolumePoints, bool bSameAmplitude, bool bSameFading);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemCompose(short nPlayer, int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemDurationStretch(short nPlayer, int nUniqueId, int nNewDurationMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemDurationGet(short nPlayer, int nUniqueId, ref int nLoadedDurationMs, ref int nOriginalDurationMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemFriendlyNameGet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemIndexGet(short nPlayer, int nUniqueId, ref int nIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemRemove(short nPlayer, int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemsCountGet(short nPlayer, ref int nItems);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSelect(short nPlayer, int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSoundFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSoundFileLoadRangeSet(short nPlayer, int nUniqueId, int nStartPositionMs, int nEndPositionMs, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSoundFileTempPathGet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nTrack, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeechTextGet(short nPlayer, int nUniqueId, ref bool bIsFile, [In, Out] char[] pBuffer, ref int lenBuffer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSplit(short nPlayer, int nUniqueId, int nPositionMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemTrackGet(short nPlayer, int nUniqueId, ref int nTrack);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemTrackSet(short nPlayer, int nUniqueId, int nTrack);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemTypeGet(short nPlayer, int nUniqueId, ref short nType);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemUniqueIdGet(short nPlayer, int nItem, ref int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumeFadingGet(short nPlayer, int nUniqueId, bool bFadeIn, ref int nFadeLengthMs, ref short nCurveType, ref int nLeftX, ref int nLeftY, ref int nRightX, ref int nRightY);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumeFadingRemove(short nPlayer, int nUniqueId, bool bFadeIn, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumeFadingSet(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumeFadingSetEx(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nLeftX, int nLeftY, int nRightX, int nRightY, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointAdd(short nPlayer, int nUniqueId, int nPositionMs, float fAmplitude, string strFriendlyName);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointAmplitudeGet(short nPlayer, int nUniqueId, int nIndex, ref float fAmplitude);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointAmplitudeSet(short nPlayer, int nUniqueId, int nIndex, float fAmplitude, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointCountGet(short nPlayer, int nUniqueId, ref int nCount);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointFriendlyNameGet(short nPlayer, int nUniqueId, int nIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointFriendlyNameSet(short nPlayer, int nUniqueId, int nIndex, string strFriendlyName);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointPositionGet(short nPlayer, int nUniqueId, int nIndex, ref int nPositionMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointPositionSet(short nPlayer, int nUniqueId, int nIndex, int nPositionMs, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointRemove(short nPlayer, int nUniqueId, int nIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointsApply(short nPlayer, int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointSelectedGet(short nPlayer, int nUniqueId, ref int nIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardLoad(short nPlayer, string strPathname);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardMouseActionRectangleGet(short nPlayer, int xPos, int yPos, ref short nRectangle, ref int nTrack, ref int nItemUniqueId, ref int nItemVolumePointIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardMove(short nPlayer, int nLeft, int nTop, int nWidth, int nHeight);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardPlayHeadLineWidthSet(short nPlayer, int nWidthInPixels);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardPlayHeadPositionGet(short nPlayer, ref bool bPlayHeadAvailable, ref int nPosInMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardPlayHeadPositionSet(short nPlayer, bool bPlayHeadAvailable, int nPosInMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardRefresh(short nPlayer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardRemoveInitialEmptySpace(short nPlayer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardRemoveFinalUnusedSpace(short nPlayer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSave(short nPlayer, string strPathname);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardScroll(short nPlayer, bool bHorizontal, int nAmount);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSetBackPictureFromFile(short nPlayer, string strPathname, short nMode);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSetBackPictureFromHandle(short nPlayer, IntPtr hBitmap, short nMode);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsGeneralGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsGeneralSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsLoad(short nPlayer, string strPathname);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsRulersGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, [In, Out] char[] strLogFontName, ref int nLogFontNameLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsRulersSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsRulersTimeFormatSet(short nPlayer, bool bShowHour, int nNumberOfMsDigits, string strHourSeparator, string strMsSeparator, bool bRemoveZeroes);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsSave(short nPlayer, string strPathname);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsScrollbarsGet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsScrollbarsSet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsWaveGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsWaveSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsItemGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, [In, Out] char[] strLogFontName, ref int nLogFontNameLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsItemSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSetTrackerCursors(short nPlayer, short nCursorMode, IntPtr hCursorResize, IntPtr hCursorPan);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardShow(short nPlayer, bool bShow);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTrackAdd(short nPlayer, int nIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTrackDurationGet(short nPlayer, int nTrack, ref int nDurationMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTrackRemove(short nPlayer, int nIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTracksCountGet(short nPlayer, ref int nTracks);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardViewModeGet(short nPlayer, ref short nMode);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardViewModeSet(short nPlayer, short nMode);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardZoomIn(short nPlayer, bool bHorizontal);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardZoomOut(short nPlayer, bool bHorizontal);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardZoomToFullSound(short nPlayer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemMuteStateGet(short nPlayer, int nUniqueId, ref bool bIsMuted);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemMuteStateSet(short nPlayer, int nUniqueId, bool bMuted);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTrackMuteStateGet(short nPlayer, int nTrack, ref bool bIsMuted);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTrackMuteStateSet(short nPlayer, int nTrack, bool bMuted);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTrackLockStateGet(short nPlayer, int nTrack, ref bool bIsLocked);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTrackLockStateSet(short nPlayer, int nTrack, bool bLocked);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemLockStateSet(short nPlayer, int nUniqueId, bool bLocked);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeakerGet(short nPlayer, int nUniqueId, ref short nSpeaker);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeakerSet(short nPlayer, int nUniqueId, short nSpeaker);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSpeakersNumGet(short nPlayer, ref int nSpeakers);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSpeakersNumSet(short nPlayer, int nSpeakers);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointCurveGet(short nPlayer, int nUniqueId, int nIndex, ref short nCurveType, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointCurveSet(short nPlayer, int nUniqueId, int nIndex, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointCurveSetEx(short nPlayer, int nUniqueId, int nIndex, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemWaveColorsGet(short nPlayer, int nUniqueId, ref int colorWaveLineCenter, ref int colorWaveLinePeak, ref int colorVolumePointsLine, ref int colorVolumePoints, ref int colorVolumePointsSelected, ref int colorAmplitudeLine);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemWaveColorsSet(short nPlayer, int nUniqueId, int colorWaveLineCenter, int colorWaveLinePeak, int colorVolumePointsLine, int colorVolumePoints, int colorVolumePointsSelected, int colorAmplitudeLine);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardClipboardDataAvailable(short nPlayer, ref bool bDataAvailable);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSoundFileFromClipboardPaste(short nPlayer, int nTrack, int nOffsetMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemPositionLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemPositionLockStateSet(short nPlayer, int nUniqueId, bool bLocked);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardControlIconAdd(short nPlayer, ref int nUniqueId, IntPtr hIconStatus1, string strTextStatus1, IntPtr hIconStatus2, string strTextStatus2, int nReserved);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardControlIconAddFromMemory(short nPlayer, ref int nUniqueId, byte[] pBufferStatus1, int nBufferLenStatus1, string strTextStatus1, byte[] pBufferStatus2, int nBufferLenStatus2, string strTextStatus2, int nReserved);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardControlIconAddFromFile(short nPlayer, ref int nUniqueId, string strFileStatus1, string strTextStatus1, string strFileStatus2, string strTextStatus2, int nReserved);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardControlIconsAlignmentSet(short nPlayer, bool bCenterHorizontally, bool bCenterVertically);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardVerticalLineAdd(short nPlayer, string strFriendlyName, string strDescription, int nPositionInMs, ref WANALYZER_VERTICAL_LINE_DLL pSettings, ref int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVolumeCurveDesignerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerDestroy(int dwUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerDisplayCurveTypeSet(int dwUniqueId, short nCurveType);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerSettingsGet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerSettingsSet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerBezierPointsGet(int dwUniqueId, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerBezierPointsSet(int dwUniqueId, short nLeftX, short nLeftY, short nRightX, short nRightY);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerMove(int dwUniqueId, int nLeft, int nTop, int nWidth, int nHeight);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerRefresh(int dwUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerBackPictureFromFile(int dwUniqueId, string strPathname, short nMode);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerBackPictureFromHandle(int dwUniqueId, IntPtr hBitmap, short nMode);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerShow(int dwUniqueId, bool bShow);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointAdd(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointModify(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointParamsGet(short nPlayer, string strName, short nPositionUnit, ref float fPosition, short nVolumeScaleType, ref float fVolumeLevel, ref short nCurveType);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointRemove(short nPlayer, string strName);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointEnable(short nPlayer, string strName, bool bEnable);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointIsEnabled(short nPlayer, string strName, ref bool bEnabled);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointCountGet(short nPlayer, ref int nCount);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointGetNext(short nPlayer, ref int nIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointNameGet(short nPlayer, int nIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationLoad(short nPlayer, string strPathname);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationSave(short nPlayer, string strPathname, short nPositionUnit, short nVolumeScaleType);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationSaveToBufferGetLength(short nPlayer, short nPositionUnit, short nVolumeScaleType, ref int nBufferLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationSaveToBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationIsSliding(short nPlayer, ref bool bSliding);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationReset(short nPlayer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djvPartsCountGet(short nDataFlow, int nDeviceIndex, ref int nCount);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
@@ -1759,6 +1276,285 @@ namespace JalteBex
         private static extern void djMediaFileDecoderRemove(short idMediaFileDecoder);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiBpmGet(short nPlayer, ref float fBpm);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiBpmSet(short nPlayer, float fBpm);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiChannelsGet(short nPlayer, ref short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiChannelsSet(short nPlayer, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiDecayModeSet(short nPlayer, bool bLetDecayOnEnd, bool bLetDecayOnSeek);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnableNotifications(short nPlayer, short nMidiEvent, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnum(short nPlayer, short nTrack, short nMidiEvent, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnumRange(short nPlayer, short nTrack, short nMidiEvent, double fStartPosition, double fEndPosition, short nPositionUnit, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnumItemGet(short nPlayer, int nEventIndex, ref int nMidiChannel, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListApply(short nPlayer, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemGet(short nPlayer, int nUniqueId, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemModify(short nPlayer, int nUniqueId, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventValueGet(short nPlayer, short nMidiEvent, short nOptionalKeyNoteValue, short nMidiChannel, ref int nCurrValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesCountGet(ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesEnum(ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiInputDevicesInfoGetDotNet(int nIndex, ref int nManufacturerId, ref int nProductId, ref bool bIsEnabled, ref bool bIsStarted, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesStart(int nIndex, IntPtr function, int nUserData);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesStartOnPlayer(int nIndex, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesStop(int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern IntPtr djMidiKeyboardCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, short nLowNote, short nHighNote, bool bSendEventNotif, short nOrientation);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardGraphicalSettingsGet(IntPtr hWndKeyboard, ref MIDI_KEYBOARD_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardGraphicalSettingsSet(IntPtr hWndKeyboard, ref MIDI_KEYBOARD_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardMove(IntPtr hWndKeyboard, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardNote(IntPtr hWndKeyboard, int nNote, int nVelocity, bool bSimulated);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardRangeSet(IntPtr hWndKeyboard, short nLowNote, short nHighNote);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardRefresh(IntPtr hWndKeyboard);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardShow(IntPtr hWndKeyboard, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiMarkersEnableNotifications(short nPlayer, short nMarkerType, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiMarkersEnum(short nPlayer, short nMarkerType, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiMarkersEnumItemGetDotNet(short nPlayer, short nMarkerType, int nMarkerIndex, ref double fPosition, short nPositionUnit, ref int nTrack, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiMidiEventsListItemAdd(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiPulsesPerQuarterNoteGet(short nPlayer, ref float fPPQN);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSeekToPosition(short nPlayer, double fPosition, short nPositionUnit, bool bPerformDecay);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundDurationGet(short nPlayer, ref double fDuration, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontApply(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontDefaultConfigGet(ref int nUniqueId, ref int nPreset, ref int nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontDefaultGetDotNet([In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontDefaultSet(string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontFree(int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontInfoNumGet(int nUniqueId, short nInfo, ref int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInfoStringGetDotNet(int nUniqueId, short nInfo, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInit(string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInitFromMemory(IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInitFromZip(string strZipPathname, string szPassword, string szEntryName, bool bReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListApply(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListApplyAsDefault(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemAdd(short nPlayer, int nUniqueId, short nPreset, short nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemCountGet(short nPlayer, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontLoad(int nUniqueId, int nPreset, int nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontPresetDescGetDotNet(int nUniqueId, int nPreset, int nBank, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontsInStreamEnum(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontsInStreamItemGet(short nPlayer, int nFontIndex, ref int nUniqueId, ref short nPreset, ref short nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontUnload(int nUniqueId, int nPreset, int nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontVolumeGet(int nUniqueId, ref float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontVolumeSet(int nUniqueId, float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundPositionGet(short nPlayer, ref double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnableNotifications(short nPlayer, short nMidiEvent, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnum(short nPlayer, short nTrack, short nMidiEvent, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnumRange(short nPlayer, short nTrack, short nMidiEvent, double fStartPosition, double fEndPosition, short nPositionUnit, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnumItemGet(short nPlayer, int nEventIndex, ref int nMidiChannel, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListApply(short nPlayer, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiStreamEventsListItemAdd(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemGet(short nPlayer, int nUniqueId, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemModify(short nPlayer, int nUniqueId, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventValueGet(short nPlayer, short nMidiEvent, short nOptionalKeyNoteValue, short nMidiChannel, ref int nCurrValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamPreloadSamples(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamStart(short nPlayer, int nFrequency, short nMidiChannels, bool bMono, short nBitsPerSample);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamStop(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTempoPercGet(short nPlayer, ref float fPercentage);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTempoPercSet(short nPlayer, float fPercentage);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackCountGet(short nPlayer, ref short nTracks);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackTagsEnum(short nPlayer, short nTrack, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiTrackTagsItemGetDotNet(short nPlayer, short nItemIndex, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackVolumeGet(short nPlayer, short nTrack, ref float fTrackVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackVolumeSet(short nPlayer, short nTrack, float fTrackVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTriggerAdd(short nPlayer, short nTriggerID, double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTriggerSetPos(short nPlayer, short nTriggerID, double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesDefaultGet(ref short nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesDefaultSet(short nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesGet(short nPlayer, ref short nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesSet(short nPlayer, short nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djMixerMuteGet(short nIndex, short nComponentType, ref bool bMute);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
@@ -2323,205 +2119,214 @@ namespace JalteBex
         private static extern short djVuMeterKeepCountOfVolume(short nPlayer, bool bKeepCountOfVolume);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceGetCount(short nDeviceType, ref int nDevicesCount);
+        private static extern short djSoundGenSpeechVoicesNumGet(ref int nVoices);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceCoreAudioIndexGet(int nDeviceIndex, short nDeviceType, ref int nIndexCoreAudio);
+        private static extern short djSoundGenSpeechVoiceAttributeGetDotNet(int nVoice, int nAttribute, [In, Out] char[] pBuffer, int nSize);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern uint djWasapiDeviceGetDescDotNet(int nDeviceIndex, short nDeviceType, [In, Out] char[] pBuffer, int nValue);
+        private static extern short djSoundGenStreamCreateTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern bool djWasapiDeviceIsFormatSupported(int nDeviceIndex, short nDeviceType, int nFrequency, short nChannels);
+        private static extern short djSoundGenStreamCreateDtmfString(short nPlayer, int nSampleRate, bool bMono, string strDtmf, int nToneDurationMs, int nSilenceMs, int nFadeInMs, int nFadeOutMs, float fAmplitude);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceSharedFormatGet(int nDeviceIndex, short nDeviceType, ref int nFrequency, ref short nChannels);
+        private static extern short djSoundGenStreamCreateNoise(short nPlayer, int nSampleRate, bool bMono, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceLatencyGet(int nDeviceIndex, short nDeviceType, ref int nLatencyMs);
+        private static extern short djSoundGenStreamCreateSlidingTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nFadeInMs, int nFadeOutMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceChannelsGet(int nDeviceIndex, short nDeviceType, ref int nChannelsCount);
+        private static extern short djSoundGenStreamCreateSpeechFromString(short nPlayer, int nSampleRate, bool bMono, string strTextToSpeech, int nVoice, float fAmplitude, bool bRemoveFinalSilence);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern bool djWasapiDeviceIsStarted(int nDeviceIndex, short nDeviceType);
+        private static extern short djSoundGenStreamCreateSpeechFromFile(short nPlayer, int nSampleRate, bool bMono, string strPathname, int nVoice, float fAmplitude, bool bRemoveFinalSilence);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceVolumeGet(int nDeviceIndex, short nDeviceType, short nScaleType, ref float fVolumeLevel);
+        private static extern short djSoundGenStreamCreateMultiChannelEmpty(short nPlayer, int nSampleRate, int nChannels);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceVolumeSet(int nDeviceIndex, short nDeviceType, short nScaleType, float fVolumeLevel);
+        private static extern short djSoundGenStreamChannelElementsCountGet(short nPlayer, int nChannel, ref int nElements);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceMuteGet(int nDeviceIndex, short nDeviceType, ref bool bMute);
+        private static extern short djSoundGenStreamChannelIsEmpty(short nPlayer, int nChannel);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceMuteSet(int nDeviceIndex, short nDeviceType, bool bMute);
+        private static extern short djSoundGenStreamChannelEmpty(short nPlayer, int nChannel);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceStartExclusive(int nDeviceIndex, short nDeviceType, int nSampleRate, short nChannels, int nBufferLengthMs, int nBufferUpdateTimeMs);
+        private static extern short djSoundGenStreamChannelElementUniqueIdGet(short nPlayer, int nChannel, int nElement, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceStartShared(int nDeviceIndex, short nDeviceType, short nChannelMode, int nBufferLengthMs, int nBufferUpdateTimeMs);
+        private static extern short djSoundGenStreamElementTypeGet(short nPlayer, int nUniqueId, ref int nType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceStop(int nDeviceIndex, short nDeviceType, bool bReset);
+        private static extern short djSoundGenStreamElementToneTypeGet(short nPlayer, int nUniqueId, ref int nType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiInputDeviceAttachToPlayer(short nPlayer, int nDeviceIndex, short nDeviceType);
+        private static extern short djSoundGenStreamElementToneFrequencyGet(short nPlayer, int nUniqueId, ref float fFrequency);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiInputDeviceIsAttachedToPlayer(short nPlayer, ref bool bIsAttached);
+        private static extern short djSoundGenStreamElementToneFrequencySet(short nPlayer, int nUniqueId, float fFrequency);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiInputDeviceAttachedToPlayerTypeGet(short nPlayer, ref short nDeviceType);
+        private static extern short djSoundGenStreamElementDtmfStringGetDotNet(short nPlayer, int nUniqueId, ref int nToneDurationMs, ref int nSilenceMs, ref int nFadeInMs, ref int nFadeOutMs, [In, Out] char[] pBuffer, int nSize);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiInputDeviceAttachedToPlayerIndexGet(short nPlayer, ref int nDeviceIndex);
+        private static extern short djSoundGenStreamElementNoiseTypeGet(short nPlayer, int nUniqueId, ref int nType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerBackgroundColorSet(int nMixerID, int colorBackground);
+        private static extern short djSoundGenStreamElementSlidingToneTypeGet(short nPlayer, int nUniqueId, ref int nType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorBackground);
+        private static extern short djSoundGenStreamElementSlidingToneLimitsGet(short nPlayer, int nUniqueId, ref float fFrequencyStart, ref float fFrequencyEnd, ref float fAmplitudeStart, ref float fAmplitudeEnd);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerDestroy(int nMixerID);
+        private static extern short djSoundGenStreamElementSpeechTextGetDotNet(short nPlayer, int nUniqueId, ref bool bIsFile, [In, Out] char[] pBuffer, int nSize);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerGetHWND(int nMixerID, ref IntPtr hWnd);
+        private static extern short djSoundGenStreamElementSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerMove(int nMixerID, int nLeft, int nTop, int nWidth, int nHeight);
+        private static extern short djSoundGenStreamElementAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDBackgroundBitmapSet(int nMixerID, IntPtr hBitmap, bool bKeepAspectRatio);
+        private static extern short djSoundGenStreamElementAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDBackgroundPictureFileSet(int nMixerID, string strPathname, bool bKeepAspectRatio);
+        private static extern short djSoundGenStreamElementDurationGet(short nPlayer, int nUniqueId, ref int nDurationMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDEnable(int nMixerID, bool bEnable, bool bZoomContentsOnResize);
+        private static extern short djSoundGenStreamElementOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDIsEnabled(int nMixerID, ref bool bEnabled);
+        private static extern short djSoundGenStreamElementRemove(short nPlayer, int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemAlphaGet(int nMixerID, int nItemID, ref short nAlpha);
+        private static extern short djSoundGenStreamChannelAddTone(short nPlayer, int nChannel, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemAlphaSet(int nMixerID, int nItemID, short nAlpha);
+        private static extern short djSoundGenStreamChannelAddDtmfString(short nPlayer, int nChannel, string strDtmf, int nToneDurationMs, int nSilenceMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, float fAmplitude, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerOSDItemBitmapAdd(int nMixerID, IntPtr hBitmap, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+        private static extern short djSoundGenStreamChannelAddNoise(short nPlayer, int nChannel, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemBitmapChange(int nMixerID, int nItemID, IntPtr hBitmap);
+        private static extern short djSoundGenStreamChannelAddSlidingTone(short nPlayer, int nChannel, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemBitmapGet(int nMixerID, int nItemID, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight);
+        private static extern short djSoundGenStreamChannelAddSpeechFromString(short nPlayer, int nChannel, string strTextToSpeech, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemChangeAlignment(int nMixerID, int nItemID, short nAlignment);
+        private static extern short djSoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemIsOnVisibleArea(int nMixerID, int nItemID, ref bool bIsVisible);
+        private static extern short djSoundComposerItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fVolumeAmplitude);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemMove(int nMixerID, int nItemID, float fLeftPos, float fTopPos);
+        private static extern short djSoundComposerItemAmplitudeSet(short nPlayer, int nUniqueId, float fVolumeAmplitude);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemMovementSet(int nMixerID, int nItemID, short nDirection, short nSpeedInPixPerSec);
+        private static extern short djSoundComposerItemChannelGet(short nPlayer, int nUniqueId, ref int nChannel, ref bool bDownMixToMono);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemNormalizedRectGet(int nMixerID, int nItemID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+        private static extern short djSoundComposerItemChannelSet(short nPlayer, int nUniqueId, int nChannel, bool bDownMixToMono);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerOSDItemOutlineTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth);
+        private static extern short djSoundComposerItemContentGetDotNet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, int nSize);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemOutlineTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth);
+        private static extern short djSoundComposerItemFriendlyNameGetDotNet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, int nSize);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerOSDItemPictureFileAdd(int nMixerID, string strPathname, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+        private static extern short djSoundComposerItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemPictureFileChange(int nMixerID, int nItemID, string strPathname);
+        private static extern short djSoundComposerItemInfoGet(short nPlayer, int nUniqueId, ref int nDurationMs, ref int nChannelsSource);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerOSDItemPictureMemoryAdd(int nMixerID, IntPtr pBuffer, int nBufferLength, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+        private static extern short djSoundComposerItemIsPlaying(short nPlayer, int nUniqueId, ref bool bIsPlaying);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemPictureMemoryChange(int nMixerID, int nItemID, IntPtr pBuffer, int nBufferLength);
+        private static extern short djSoundComposerItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerOSDItemRectangleAdd(int nMixerID, float fLeftPos, float fTopPos, float fWidth, float fHeight, short nAlpha, int nZOrder, bool bShow, int color);
+        private static extern short djSoundComposerItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemRectangleChange(int nMixerID, int nItemID, float fLeftPos, float fTopPos, float fWidth, float fHeight, int color);
+        private static extern short djSoundComposerItemPlaybackPositionGet(short nPlayer, int nUniqueId, ref int nPositionInMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemRemove(int nMixerID, int nItemID);
+        private static extern short djSoundComposerItemRemove(short nPlayer, int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemScrollByPixels(int nMixerID, int nItemID, int xOffset, int yOffset);
+        private static extern short djSoundComposerItemSoundFileAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemShow(int nMixerID, int nItemID, bool bShow);
+        private static extern short djSoundComposerItemAppendNext(short nPlayer, int nUniqueIdAppendTo, int nOffsetFromAppendPosInMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerOSDItemTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment);
+        private static extern short djSoundComposerItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment);
+        private static extern short djSoundComposerItemSoundFileMemoryAdd(short nPlayer, string strFriendlyName, int nChannel, byte[] pBuffer, int nBufferLength, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemZOrderGet(int nMixerID, int nItemID, ref int nZOrder);
+        private static extern short djSoundComposerItemSoundFileMemoryRawAdd(short nPlayer, string strFriendlyName, int nChannel, byte[] pBuffer, int nBufferLength, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemZOrderSet(int nMixerID, int nItemID, int nZOrder);
+        private static extern short djSoundComposerItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerOSDKeyColorGet(int nMixerID);
+        private static extern short djSoundComposerItemSoundFileRawInfoGet(short nPlayer, int nUniqueId, ref int nEncodeMode, ref bool bIsBigEndian, ref int nFrequency, ref int nChannels);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDKeyColorSet(int nMixerID, int colorKey);
+        private static extern short djSoundComposerItemSoundFileVolumeSmoothingGet(short nPlayer, int nUniqueId, ref int nSlideDurationStartMs, ref int nSlideDurationEndMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDNormalizedRectGet(int nMixerID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+        private static extern short djSoundComposerItemSoundFileVolumeSmoothingSet(short nPlayer, int nUniqueId, int nSlideDurationStartMs, int nSlideDurationEndMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDNormalizedRectSet(int nMixerID, float fLeft, float fTop, float fRight, float fBottom);
+        private static extern short djSoundComposerItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerPlayerAlphaGet(int nMixerID, short nPlayer, ref int nAlpha);
+        private static extern short djSoundComposerItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, int nVoice, bool bRemoveFinalSilence, bool bDownMixToMono, int nOffsetMs, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerPlayerAlphaSet(int nMixerID, short nPlayer, int nAlpha);
+        private static extern short djSoundComposerItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nChannel, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, bool bDownMixToMono, int nOffsetMs, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerPlayerNormalizedRectGet(int nMixerID, short nPlayer, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+        private static extern short djSoundComposerItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerPlayerNormalizedRectSet(int nMixerID, short nPlayer, float fLeft, float fTop, float fRight, float fBottom);
+        private static extern short djSoundComposerItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerPlayerNormalizedRectSetIdeal(int nMixerID, short nPlayer);
+        private static extern short djSoundComposerItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerPlayerZOrderGet(int nMixerID, short nPlayer, ref int nZOrder);
+        private static extern short djSoundComposerItemTypeGet(short nPlayer, int nUniqueId, ref int nType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerPlayerZOrderSet(int nMixerID, short nPlayer, int nZOrder);
+        private static extern short djSoundComposerItemUniqueIdGet(short nPlayer, int nIndex, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerReset(int nMixerID);
+        private static extern short djSoundComposerSessionAutomaticStopWhenDoneGet(short nPlayer, ref bool bAutomaticStop);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerScreenshotSaveToFile(int nMixerID, string strPathname, short nFormat, int nFormatParameter);
+        private static extern short djSoundComposerSessionAutomaticStopWhenDoneSet(short nPlayer, bool bAutomaticStop);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerShow(int nMixerID, bool bShow);
+        private static extern short djSoundComposerSessionCreate(short nPlayer, int nSampleRate, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionItemsCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionSave(short nPlayer, string strPathname);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoForceWideScreen(short nPlayer);
@@ -2951,106 +2756,688 @@ namespace JalteBex
         private static extern short djVideoWindowShow(short nPlayer, int nUniqueID, bool bShow);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenSpeechVoicesNumGet(ref int nVoices);
+        private static extern short djWasapiDeviceGetCount(short nDeviceType, ref int nDevicesCount);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenSpeechVoiceAttributeGetDotNet(int nVoice, int nAttribute, [In, Out] char[] pBuffer, int nSize);
+        private static extern short djWasapiDeviceCoreAudioIndexGet(int nDeviceIndex, short nDeviceType, ref int nIndexCoreAudio);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamCreateTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs);
+        private static extern uint djWasapiDeviceGetDescDotNet(int nDeviceIndex, short nDeviceType, [In, Out] char[] pBuffer, int nValue);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamCreateDtmfString(short nPlayer, int nSampleRate, bool bMono, string strDtmf, int nToneDurationMs, int nSilenceMs, int nFadeInMs, int nFadeOutMs, float fAmplitude);
+        private static extern bool djWasapiDeviceIsFormatSupported(int nDeviceIndex, short nDeviceType, int nFrequency, short nChannels);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamCreateNoise(short nPlayer, int nSampleRate, bool bMono, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs);
+        private static extern short djWasapiDeviceSharedFormatGet(int nDeviceIndex, short nDeviceType, ref int nFrequency, ref short nChannels);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamCreateSlidingTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nFadeInMs, int nFadeOutMs);
+        private static extern short djWasapiDeviceLatencyGet(int nDeviceIndex, short nDeviceType, ref int nLatencyMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamCreateSpeechFromString(short nPlayer, int nSampleRate, bool bMono, string strTextToSpeech, int nVoice, float fAmplitude, bool bRemoveFinalSilence);
+        private static extern short djWasapiDeviceChannelsGet(int nDeviceIndex, short nDeviceType, ref int nChannelsCount);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamCreateSpeechFromFile(short nPlayer, int nSampleRate, bool bMono, string strPathname, int nVoice, float fAmplitude, bool bRemoveFinalSilence);
+        private static extern bool djWasapiDeviceIsStarted(int nDeviceIndex, short nDeviceType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamCreateMultiChannelEmpty(short nPlayer, int nSampleRate, int nChannels);
+        private static extern short djWasapiDeviceVolumeGet(int nDeviceIndex, short nDeviceType, short nScaleType, ref float fVolumeLevel);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelElementsCountGet(short nPlayer, int nChannel, ref int nElements);
+        private static extern short djWasapiDeviceVolumeSet(int nDeviceIndex, short nDeviceType, short nScaleType, float fVolumeLevel);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelIsEmpty(short nPlayer, int nChannel);
+        private static extern short djWasapiDeviceMuteGet(int nDeviceIndex, short nDeviceType, ref bool bMute);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelEmpty(short nPlayer, int nChannel);
+        private static extern short djWasapiDeviceMuteSet(int nDeviceIndex, short nDeviceType, bool bMute);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelElementUniqueIdGet(short nPlayer, int nChannel, int nElement, ref int nUniqueId);
+        private static extern short djWasapiDeviceStartExclusive(int nDeviceIndex, short nDeviceType, int nSampleRate, short nChannels, int nBufferLengthMs, int nBufferUpdateTimeMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementTypeGet(short nPlayer, int nUniqueId, ref int nType);
+        private static extern short djWasapiDeviceStartShared(int nDeviceIndex, short nDeviceType, short nChannelMode, int nBufferLengthMs, int nBufferUpdateTimeMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementToneTypeGet(short nPlayer, int nUniqueId, ref int nType);
+        private static extern short djWasapiDeviceStop(int nDeviceIndex, short nDeviceType, bool bReset);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementToneFrequencyGet(short nPlayer, int nUniqueId, ref float fFrequency);
+        private static extern short djWasapiInputDeviceAttachToPlayer(short nPlayer, int nDeviceIndex, short nDeviceType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementToneFrequencySet(short nPlayer, int nUniqueId, float fFrequency);
+        private static extern short djWasapiInputDeviceIsAttachedToPlayer(short nPlayer, ref bool bIsAttached);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementDtmfStringGetDotNet(short nPlayer, int nUniqueId, ref int nToneDurationMs, ref int nSilenceMs, ref int nFadeInMs, ref int nFadeOutMs, [In, Out] char[] pBuffer, int nSize);
+        private static extern short djWasapiInputDeviceAttachedToPlayerTypeGet(short nPlayer, ref short nDeviceType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementNoiseTypeGet(short nPlayer, int nUniqueId, ref int nType);
+        private static extern short djWasapiInputDeviceAttachedToPlayerIndexGet(short nPlayer, ref int nDeviceIndex);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementSlidingToneTypeGet(short nPlayer, int nUniqueId, ref int nType);
+        private static extern short djVideoMixerBackgroundColorSet(int nMixerID, int colorBackground);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementSlidingToneLimitsGet(short nPlayer, int nUniqueId, ref float fFrequencyStart, ref float fFrequencyEnd, ref float fAmplitudeStart, ref float fAmplitudeEnd);
+        private static extern int djVideoMixerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorBackground);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementSpeechTextGetDotNet(short nPlayer, int nUniqueId, ref bool bIsFile, [In, Out] char[] pBuffer, int nSize);
+        private static extern short djVideoMixerDestroy(int nMixerID);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
+        private static extern short djVideoMixerGetHWND(int nMixerID, ref IntPtr hWnd);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude);
+        private static extern short djVideoMixerMove(int nMixerID, int nLeft, int nTop, int nWidth, int nHeight);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude);
+        private static extern short djVideoMixerOSDBackgroundBitmapSet(int nMixerID, IntPtr hBitmap, bool bKeepAspectRatio);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementDurationGet(short nPlayer, int nUniqueId, ref int nDurationMs);
+        private static extern short djVideoMixerOSDBackgroundPictureFileSet(int nMixerID, string strPathname, bool bKeepAspectRatio);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
+        private static extern short djVideoMixerOSDEnable(int nMixerID, bool bEnable, bool bZoomContentsOnResize);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementRemove(short nPlayer, int nUniqueId);
+        private static extern short djVideoMixerOSDIsEnabled(int nMixerID, ref bool bEnabled);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelAddTone(short nPlayer, int nChannel, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId);
+        private static extern short djVideoMixerOSDItemAlphaGet(int nMixerID, int nItemID, ref short nAlpha);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelAddDtmfString(short nPlayer, int nChannel, string strDtmf, int nToneDurationMs, int nSilenceMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, float fAmplitude, ref int nUniqueId);
+        private static extern short djVideoMixerOSDItemAlphaSet(int nMixerID, int nItemID, short nAlpha);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelAddNoise(short nPlayer, int nChannel, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId);
+        private static extern int djVideoMixerOSDItemBitmapAdd(int nMixerID, IntPtr hBitmap, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelAddSlidingTone(short nPlayer, int nChannel, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, ref int nUniqueId);
+        private static extern short djVideoMixerOSDItemBitmapChange(int nMixerID, int nItemID, IntPtr hBitmap);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelAddSpeechFromString(short nPlayer, int nChannel, string strTextToSpeech, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
+        private static extern short djVideoMixerOSDItemBitmapGet(int nMixerID, int nItemID, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
+        private static extern short djVideoMixerOSDItemChangeAlignment(int nMixerID, int nItemID, short nAlignment);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemIsOnVisibleArea(int nMixerID, int nItemID, ref bool bIsVisible);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemMove(int nMixerID, int nItemID, float fLeftPos, float fTopPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemMovementSet(int nMixerID, int nItemID, short nDirection, short nSpeedInPixPerSec);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemNormalizedRectGet(int nMixerID, int nItemID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemOutlineTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemOutlineTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemPictureFileAdd(int nMixerID, string strPathname, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemPictureFileChange(int nMixerID, int nItemID, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemPictureMemoryAdd(int nMixerID, IntPtr pBuffer, int nBufferLength, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemPictureMemoryChange(int nMixerID, int nItemID, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemRectangleAdd(int nMixerID, float fLeftPos, float fTopPos, float fWidth, float fHeight, short nAlpha, int nZOrder, bool bShow, int color);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemRectangleChange(int nMixerID, int nItemID, float fLeftPos, float fTopPos, float fWidth, float fHeight, int color);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemRemove(int nMixerID, int nItemID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemScrollByPixels(int nMixerID, int nItemID, int xOffset, int yOffset);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemShow(int nMixerID, int nItemID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemZOrderGet(int nMixerID, int nItemID, ref int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemZOrderSet(int nMixerID, int nItemID, int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDKeyColorGet(int nMixerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDKeyColorSet(int nMixerID, int colorKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDNormalizedRectGet(int nMixerID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDNormalizedRectSet(int nMixerID, float fLeft, float fTop, float fRight, float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerAlphaGet(int nMixerID, short nPlayer, ref int nAlpha);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerAlphaSet(int nMixerID, short nPlayer, int nAlpha);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerNormalizedRectGet(int nMixerID, short nPlayer, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerNormalizedRectSet(int nMixerID, short nPlayer, float fLeft, float fTop, float fRight, float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerNormalizedRectSetIdeal(int nMixerID, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerZOrderGet(int nMixerID, short nPlayer, ref int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerZOrderSet(int nMixerID, short nPlayer, int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerReset(int nMixerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerScreenshotSaveToFile(int nMixerID, string strPathname, short nFormat, int nFormatParameter);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerShow(int nMixerID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaBitrate(short nInputDevice, short nFormatIndex, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaBitratesCount(short nInputDevice, short nFormatIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaCBR(int nFrequency, short nChannels, short nEncodeMode, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaCBRCount(int nFrequency, short nChannels, short nEncodeMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref int nInfo, ref short nEncodeMode, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileProCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileProInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref short nBitsPerSample, ref int nInfo, ref short nEncodeMode, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaVBRQualitiesCount(short nInputDevice, short nFormatIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaVBRQualitiesCountEx(int nFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaVBRQuality(short nInputDevice, short nFormatIndex, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaVBRQualityEx(int nFrequency, short nChannels, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int nInitialDurationMs, int nTracks, int colorParentBackColor);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardCurrentDurationGet(short nPlayer, ref int nDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDestroy(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDisplayRangeGet(short nPlayer, ref int nBeginPosInMs, ref int nEndPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDisplayRangeSet(short nPlayer, int nBeginPosInMs, int nEndPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDisplayWidthGet(short nPlayer, ref int nWidthInMs, ref int nWidthInPixels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardFreeMemory(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRectangleGet(short nPlayer, short nIdRectangle, int nFirstId, int nSecondId, ref int nLeft, ref int nTop, ref int nWidth, ref int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAttachAllInTrack(short nPlayer, int nTrack);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAttachToPrevious(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAttachToNext(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemClone(short nPlayer, int nUniqueId, int nTotalClones, bool bSameVolumePoints, bool bSameAmplitude, bool bSameFading);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemCompose(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemDurationStretch(short nPlayer, int nUniqueId, int nNewDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemDurationGet(short nPlayer, int nUniqueId, ref int nLoadedDurationMs, ref int nOriginalDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemFriendlyNameGet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemIndexGet(short nPlayer, int nUniqueId, ref int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemsCountGet(short nPlayer, ref int nItems);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSelect(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileLoadRangeSet(short nPlayer, int nUniqueId, int nStartPositionMs, int nEndPositionMs, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileTempPathGet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nTrack, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechTextGet(short nPlayer, int nUniqueId, ref bool bIsFile, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSplit(short nPlayer, int nUniqueId, int nPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemTrackGet(short nPlayer, int nUniqueId, ref int nTrack);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemTrackSet(short nPlayer, int nUniqueId, int nTrack);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemTypeGet(short nPlayer, int nUniqueId, ref short nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemUniqueIdGet(short nPlayer, int nItem, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingGet(short nPlayer, int nUniqueId, bool bFadeIn, ref int nFadeLengthMs, ref short nCurveType, ref int nLeftX, ref int nLeftY, ref int nRightX, ref int nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingRemove(short nPlayer, int nUniqueId, bool bFadeIn, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingSet(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingSetEx(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nLeftX, int nLeftY, int nRightX, int nRightY, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointAdd(short nPlayer, int nUniqueId, int nPositionMs, float fAmplitude, string strFriendlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointAmplitudeGet(short nPlayer, int nUniqueId, int nIndex, ref float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointAmplitudeSet(short nPlayer, int nUniqueId, int nIndex, float fAmplitude, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCountGet(short nPlayer, int nUniqueId, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointFriendlyNameGet(short nPlayer, int nUniqueId, int nIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointFriendlyNameSet(short nPlayer, int nUniqueId, int nIndex, string strFriendlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointPositionGet(short nPlayer, int nUniqueId, int nIndex, ref int nPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointPositionSet(short nPlayer, int nUniqueId, int nIndex, int nPositionMs, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointRemove(short nPlayer, int nUniqueId, int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointsApply(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointSelectedGet(short nPlayer, int nUniqueId, ref int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardMouseActionRectangleGet(short nPlayer, int xPos, int yPos, ref short nRectangle, ref int nTrack, ref int nItemUniqueId, ref int nItemVolumePointIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardMove(short nPlayer, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardPlayHeadLineWidthSet(short nPlayer, int nWidthInPixels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardPlayHeadPositionGet(short nPlayer, ref bool bPlayHeadAvailable, ref int nPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardPlayHeadPositionSet(short nPlayer, bool bPlayHeadAvailable, int nPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRefresh(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRemoveInitialEmptySpace(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRemoveFinalUnusedSpace(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSave(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardScroll(short nPlayer, bool bHorizontal, int nAmount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSetBackPictureFromFile(short nPlayer, string strPathname, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSetBackPictureFromHandle(short nPlayer, IntPtr hBitmap, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsGeneralGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsGeneralSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsRulersGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, [In, Out] char[] strLogFontName, ref int nLogFontNameLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsRulersSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsRulersTimeFormatSet(short nPlayer, bool bShowHour, int nNumberOfMsDigits, string strHourSeparator, string strMsSeparator, bool bRemoveZeroes);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsSave(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsScrollbarsGet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsScrollbarsSet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsWaveGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsWaveSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsItemGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, [In, Out] char[] strLogFontName, ref int nLogFontNameLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsItemSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSetTrackerCursors(short nPlayer, short nCursorMode, IntPtr hCursorResize, IntPtr hCursorPan);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardShow(short nPlayer, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackAdd(short nPlayer, int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackDurationGet(short nPlayer, int nTrack, ref int nDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackRemove(short nPlayer, int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTracksCountGet(short nPlayer, ref int nTracks);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardViewModeGet(short nPlayer, ref short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardViewModeSet(short nPlayer, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardZoomIn(short nPlayer, bool bHorizontal);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardZoomOut(short nPlayer, bool bHorizontal);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardZoomToFullSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemMuteStateGet(short nPlayer, int nUniqueId, ref bool bIsMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemMuteStateSet(short nPlayer, int nUniqueId, bool bMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackMuteStateGet(short nPlayer, int nTrack, ref bool bIsMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackMuteStateSet(short nPlayer, int nTrack, bool bMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackLockStateGet(short nPlayer, int nTrack, ref bool bIsLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackLockStateSet(short nPlayer, int nTrack, bool bLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemLockStateSet(short nPlayer, int nUniqueId, bool bLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeakerGet(short nPlayer, int nUniqueId, ref short nSpeaker);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeakerSet(short nPlayer, int nUniqueId, short nSpeaker);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSpeakersNumGet(short nPlayer, ref int nSpeakers);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSpeakersNumSet(short nPlayer, int nSpeakers);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCurveGet(short nPlayer, int nUniqueId, int nIndex, ref short nCurveType, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCurveSet(short nPlayer, int nUniqueId, int nIndex, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCurveSetEx(short nPlayer, int nUniqueId, int nIndex, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemWaveColorsGet(short nPlayer, int nUniqueId, ref int colorWaveLineCenter, ref int colorWaveLinePeak, ref int colorVolumePointsLine, ref int colorVolumePoints, ref int colorVolumePointsSelected, ref int colorAmplitudeLine);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemWaveColorsSet(short nPlayer, int nUniqueId, int colorWaveLineCenter, int colorWaveLinePeak, int colorVolumePointsLine, int colorVolumePoints, int colorVolumePointsSelected, int colorAmplitudeLine);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardClipboardDataAvailable(short nPlayer, ref bool bDataAvailable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileFromClipboardPaste(short nPlayer, int nTrack, int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemPositionLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemPositionLockStateSet(short nPlayer, int nUniqueId, bool bLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconAdd(short nPlayer, ref int nUniqueId, IntPtr hIconStatus1, string strTextStatus1, IntPtr hIconStatus2, string strTextStatus2, int nReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconAddFromMemory(short nPlayer, ref int nUniqueId, byte[] pBufferStatus1, int nBufferLenStatus1, string strTextStatus1, byte[] pBufferStatus2, int nBufferLenStatus2, string strTextStatus2, int nReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconAddFromFile(short nPlayer, ref int nUniqueId, string strFileStatus1, string strTextStatus1, string strFileStatus2, string strTextStatus2, int nReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconsAlignmentSet(short nPlayer, bool bCenterHorizontally, bool bCenterVertically);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineAdd(short nPlayer, string strFriendlyName, string strDescription, int nPositionInMs, ref WANALYZER_VERTICAL_LINE_DLL pSettings, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVolumeCurveDesignerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerDestroy(int dwUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerDisplayCurveTypeSet(int dwUniqueId, short nCurveType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerSettingsGet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerSettingsSet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBezierPointsGet(int dwUniqueId, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBezierPointsSet(int dwUniqueId, short nLeftX, short nLeftY, short nRightX, short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerMove(int dwUniqueId, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerRefresh(int dwUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBackPictureFromFile(int dwUniqueId, string strPathname, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBackPictureFromHandle(int dwUniqueId, IntPtr hBitmap, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerShow(int dwUniqueId, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointAdd(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointModify(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointParamsGet(short nPlayer, string strName, short nPositionUnit, ref float fPosition, short nVolumeScaleType, ref float fVolumeLevel, ref short nCurveType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointRemove(short nPlayer, string strName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointEnable(short nPlayer, string strName, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointIsEnabled(short nPlayer, string strName, ref bool bEnabled);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointGetNext(short nPlayer, ref int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointNameGet(short nPlayer, int nIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationSave(short nPlayer, string strPathname, short nPositionUnit, short nVolumeScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationSaveToBufferGetLength(short nPlayer, short nPositionUnit, short nVolumeScaleType, ref int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationSaveToBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationIsSliding(short nPlayer, ref bool bSliding);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationReset(short nPlayer);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djFaderInit(short nFader, short nFadeType, short nPlayerA, short nPlayerB);

@@ -203,650 +203,6 @@ namespace JalteBex
         {
             return djVolumeCurveDesignerResetBezierPoints(dwUniqueId);
         }
-        public int GetEncodingWmaBitrate(short nInputDevice, short nFormatIndex, short nBitrateIndex)
-        {
-            return djGetEncodingWmaBitrate(nInputDevice, nFormatIndex, nBitrateIndex);
-        }
-        public short GetEncodingWmaBitratesCount(short nInputDevice, short nFormatIndex)
-        {
-            return djGetEncodingWmaBitratesCount(nInputDevice, nFormatIndex);
-        }
-        public int GetEncodingWmaCBR(int nFrequency, short nChannels, short nEncodeMode, short nBitrateIndex)
-        {
-            return djGetEncodingWmaCBR(nFrequency, nChannels, nEncodeMode, nBitrateIndex);
-        }
-        public short GetEncodingWmaCBRCount(int nFrequency, short nChannels, short nEncodeMode)
-        {
-            return djGetEncodingWmaCBRCount(nFrequency, nChannels, nEncodeMode);
-        }
-        public short GetEncodingWmaProfileCount()
-        {
-            return djGetEncodingWmaProfileCount();
-        }
-        public short GetEncodingWmaProfileInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref int nInfo, ref short nEncodeMode, char[] pBuffer, int nBufferLength)
-        {
-            return djGetEncodingWmaProfileInfoDotNet(nIndexProfile, ref nFrequency, ref nChannels, ref nInfo, ref nEncodeMode, pBuffer, nBufferLength);
-        }
-        public short GetEncodingWmaProfileProCount()
-        {
-            return djGetEncodingWmaProfileProCount();
-        }
-        public short GetEncodingWmaProfileProInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref short nBitsPerSample, ref int nInfo, ref short nEncodeMode, char[] pBuffer, int nBufferLength)
-        {
-            return djGetEncodingWmaProfileProInfoDotNet(nIndexProfile, ref nFrequency, ref nChannels, ref nBitsPerSample, ref nInfo, ref nEncodeMode, pBuffer, nBufferLength);
-        }
-        public short GetEncodingWmaVBRQualitiesCount(short nInputDevice, short nFormatIndex)
-        {
-            return djGetEncodingWmaVBRQualitiesCount(nInputDevice, nFormatIndex);
-        }
-        public short GetEncodingWmaVBRQualitiesCountEx(int nFrequency, short nChannels)
-        {
-            return djGetEncodingWmaVBRQualitiesCountEx(nFrequency, nChannels);
-        }
-        public int GetEncodingWmaVBRQuality(short nInputDevice, short nFormatIndex, short nBitrateIndex)
-        {
-            return djGetEncodingWmaVBRQuality(nInputDevice, nFormatIndex, nBitrateIndex);
-        }
-        public int GetEncodingWmaVBRQualityEx(int nFrequency, short nChannels, short nBitrateIndex)
-        {
-            return djGetEncodingWmaVBRQualityEx(nFrequency, nChannels, nBitrateIndex);
-        }
-        public short TrackBoardCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int nInitialDurationMs, int nTracks, int colorParentBackColor)
-        {
-            return djTrackBoardCreate(nPlayer, hWndParent, nLeft, nTop, nWidth, nHeight, nInitialDurationMs, nTracks, colorParentBackColor);
-        }
-        public short TrackBoardCurrentDurationGet(short nPlayer, ref int nDurationMs)
-        {
-            return djTrackBoardCurrentDurationGet(nPlayer, ref nDurationMs);
-        }
-        public short TrackBoardDestroy(short nPlayer)
-        {
-            return djTrackBoardDestroy(nPlayer);
-        }
-        public short TrackBoardDisplayRangeGet(short nPlayer, ref int nBeginPosInMs, ref int nEndPosInMs)
-        {
-            return djTrackBoardDisplayRangeGet(nPlayer, ref nBeginPosInMs, ref nEndPosInMs);
-        }
-        public short TrackBoardDisplayRangeSet(short nPlayer, int nBeginPosInMs, int nEndPosInMs)
-        {
-            return djTrackBoardDisplayRangeSet(nPlayer, nBeginPosInMs, nEndPosInMs);
-        }
-        public short TrackBoardDisplayWidthGet(short nPlayer, ref int nWidthInMs, ref int nWidthInPixels)
-        {
-            return djTrackBoardDisplayWidthGet(nPlayer, ref nWidthInMs, ref nWidthInPixels);
-        }
-        public short TrackBoardFreeMemory(short nPlayer)
-        {
-            return djTrackBoardFreeMemory(nPlayer);
-        }
-        public short TrackBoardRectangleGet(short nPlayer, short nIdRectangle, int nFirstId, int nSecondId, ref int nLeft, ref int nTop, ref int nWidth, ref int nHeight)
-        {
-            return djTrackBoardRectangleGet(nPlayer, nIdRectangle, nFirstId, nSecondId, ref nLeft, ref nTop, ref nWidth, ref nHeight);
-        }
-        public short TrackBoardItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude)
-        {
-            return djTrackBoardItemAmplitudeGet(nPlayer, nUniqueId, ref fAmplitude);
-        }
-        public short TrackBoardItemAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude, bool bAutoRefresh)
-        {
-            return djTrackBoardItemAmplitudeSet(nPlayer, nUniqueId, fAmplitude, bAutoRefresh);
-        }
-        public short TrackBoardItemAttachAllInTrack(short nPlayer, int nTrack)
-        {
-            return djTrackBoardItemAttachAllInTrack(nPlayer, nTrack);
-        }
-        public short TrackBoardItemAttachToPrevious(short nPlayer, int nUniqueId)
-        {
-            return djTrackBoardItemAttachToPrevious(nPlayer, nUniqueId);
-        }
-        public short TrackBoardItemAttachToNext(short nPlayer, int nUniqueId)
-        {
-            return djTrackBoardItemAttachToNext(nPlayer, nUniqueId);
-        }
-        public short TrackBoardItemClone(short nPlayer, int nUniqueId, int nTotalClones, bool bSameVolumePoints, bool bSameAmplitude, bool bSameFading)
-        {
-            return djTrackBoardItemClone(nPlayer, nUniqueId, nTotalClones, bSameVolumePoints, bSameAmplitude, bSameFading);
-        }
-        public short TrackBoardItemCompose(short nPlayer, int nUniqueId)
-        {
-            return djTrackBoardItemCompose(nPlayer, nUniqueId);
-        }
-        public short TrackBoardItemDurationStretch(short nPlayer, int nUniqueId, int nNewDurationMs)
-        {
-            return djTrackBoardItemDurationStretch(nPlayer, nUniqueId, nNewDurationMs);
-        }
-        public short TrackBoardItemDurationGet(short nPlayer, int nUniqueId, ref int nLoadedDurationMs, ref int nOriginalDurationMs)
-        {
-            return djTrackBoardItemDurationGet(nPlayer, nUniqueId, ref nLoadedDurationMs, ref nOriginalDurationMs);
-        }
-        public short TrackBoardItemFriendlyNameGet(short nPlayer, int nUniqueId, char[] pBuffer, ref int lenBuffer)
-        {
-            return djTrackBoardItemFriendlyNameGet(nPlayer, nUniqueId, pBuffer, ref lenBuffer);
-        }
-        public short TrackBoardItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName)
-        {
-            return djTrackBoardItemFriendlyNameSet(nPlayer, nUniqueId, strFriendlyName);
-        }
-        public short TrackBoardItemIndexGet(short nPlayer, int nUniqueId, ref int nIndex)
-        {
-            return djTrackBoardItemIndexGet(nPlayer, nUniqueId, ref nIndex);
-        }
-        public short TrackBoardItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs)
-        {
-            return djTrackBoardItemOffsetGet(nPlayer, nUniqueId, ref nOffsetMs);
-        }
-        public short TrackBoardItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs)
-        {
-            return djTrackBoardItemOffsetSet(nPlayer, nUniqueId, nOffsetMs);
-        }
-        public short TrackBoardItemRemove(short nPlayer, int nUniqueId)
-        {
-            return djTrackBoardItemRemove(nPlayer, nUniqueId);
-        }
-        public short TrackBoardItemsCountGet(short nPlayer, ref int nItems)
-        {
-            return djTrackBoardItemsCountGet(nPlayer, ref nItems);
-        }
-        public short TrackBoardItemSelect(short nPlayer, int nUniqueId)
-        {
-            return djTrackBoardItemSelect(nPlayer, nUniqueId);
-        }
-        public short TrackBoardItemSoundFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
-        {
-            return djTrackBoardItemSoundFileAdd(nPlayer, strFriendlyName, nTrack, strPathname, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
-        }
-        public short TrackBoardItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs)
-        {
-            return djTrackBoardItemSoundFileLoadRangeGet(nPlayer, nUniqueId, ref nStartPositionMs, ref nEndPositionMs);
-        }
-        public short TrackBoardItemSoundFileLoadRangeSet(short nPlayer, int nUniqueId, int nStartPositionMs, int nEndPositionMs, bool bAutoRefresh)
-        {
-            return djTrackBoardItemSoundFileLoadRangeSet(nPlayer, nUniqueId, nStartPositionMs, nEndPositionMs, bAutoRefresh);
-        }
-        public short TrackBoardItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
-        {
-            return djTrackBoardItemSoundFileRawAdd(nPlayer, strFriendlyName, nTrack, strPathname, nEncodeMode, bIsBigEndian, nFrequency, nChannels, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
-        }
-        public short TrackBoardItemSoundFileTempPathGet(short nPlayer, int nUniqueId, char[] pBuffer, ref int lenBuffer)
-        {
-            return djTrackBoardItemSoundFileTempPathGet(nPlayer, nUniqueId, pBuffer, ref lenBuffer);
-        }
-        public short TrackBoardItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname)
-        {
-            return djTrackBoardItemSpeechFileSet(nPlayer, nUniqueId, strPathname);
-        }
-        public short TrackBoardItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId)
-        {
-            return djTrackBoardItemSpeechFromFileAdd(nPlayer, strFriendlyName, nTrack, strPathname, nVoice, bRemoveFinalSilence, nOffsetMs, ref nUniqueId);
-        }
-        public short TrackBoardItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nTrack, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId)
-        {
-            return djTrackBoardItemSpeechFromStringAdd(nPlayer, strFriendlyName, nTrack, strTextToSpeech, nVoice, bRemoveFinalSilence, nOffsetMs, ref nUniqueId);
-        }
-        public short TrackBoardItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech)
-        {
-            return djTrackBoardItemSpeechStringSet(nPlayer, nUniqueId, strTextToSpeech);
-        }
-        public short TrackBoardItemSpeechTextGet(short nPlayer, int nUniqueId, ref bool bIsFile, char[] pBuffer, ref int lenBuffer)
-        {
-            return djTrackBoardItemSpeechTextGet(nPlayer, nUniqueId, ref bIsFile, pBuffer, ref lenBuffer);
-        }
-        public short TrackBoardItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice)
-        {
-            return djTrackBoardItemSpeechVoiceGet(nPlayer, nUniqueId, ref nVoice);
-        }
-        public short TrackBoardItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice)
-        {
-            return djTrackBoardItemSpeechVoiceSet(nPlayer, nUniqueId, nVoice);
-        }
-        public short TrackBoardItemSplit(short nPlayer, int nUniqueId, int nPositionMs)
-        {
-            return djTrackBoardItemSplit(nPlayer, nUniqueId, nPositionMs);
-        }
-        public short TrackBoardItemTrackGet(short nPlayer, int nUniqueId, ref int nTrack)
-        {
-            return djTrackBoardItemTrackGet(nPlayer, nUniqueId, ref nTrack);
-        }
-        public short TrackBoardItemTrackSet(short nPlayer, int nUniqueId, int nTrack)
-        {
-            return djTrackBoardItemTrackSet(nPlayer, nUniqueId, nTrack);
-        }
-        public short TrackBoardItemTypeGet(short nPlayer, int nUniqueId, ref short nType)
-        {
-            return djTrackBoardItemTypeGet(nPlayer, nUniqueId, ref nType);
-        }
-        public short TrackBoardItemUniqueIdGet(short nPlayer, int nItem, ref int nUniqueId)
-        {
-            return djTrackBoardItemUniqueIdGet(nPlayer, nItem, ref nUniqueId);
-        }
-        public short TrackBoardItemVolumeFadingGet(short nPlayer, int nUniqueId, bool bFadeIn, ref int nFadeLengthMs, ref short nCurveType, ref int nLeftX, ref int nLeftY, ref int nRightX, ref int nRightY)
-        {
-            return djTrackBoardItemVolumeFadingGet(nPlayer, nUniqueId, bFadeIn, ref nFadeLengthMs, ref nCurveType, ref nLeftX, ref nLeftY, ref nRightX, ref nRightY);
-        }
-        public short TrackBoardItemVolumeFadingRemove(short nPlayer, int nUniqueId, bool bFadeIn, bool bAutoRefresh)
-        {
-            return djTrackBoardItemVolumeFadingRemove(nPlayer, nUniqueId, bFadeIn, bAutoRefresh);
-        }
-        public short TrackBoardItemVolumeFadingSet(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh)
-        {
-            return djTrackBoardItemVolumeFadingSet(nPlayer, nUniqueId, bFadeIn, nFadeLengthMs, nCurveType, nDesignerUniqueId, bAutoRefresh);
-        }
-        public short TrackBoardItemVolumeFadingSetEx(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nLeftX, int nLeftY, int nRightX, int nRightY, bool bAutoRefresh)
-        {
-            return djTrackBoardItemVolumeFadingSetEx(nPlayer, nUniqueId, bFadeIn, nFadeLengthMs, nCurveType, nLeftX, nLeftY, nRightX, nRightY, bAutoRefresh);
-        }
-        public short TrackBoardItemVolumePointAdd(short nPlayer, int nUniqueId, int nPositionMs, float fAmplitude, string strFriendlyName)
-        {
-            return djTrackBoardItemVolumePointAdd(nPlayer, nUniqueId, nPositionMs, fAmplitude, strFriendlyName);
-        }
-        public short TrackBoardItemVolumePointAmplitudeGet(short nPlayer, int nUniqueId, int nIndex, ref float fAmplitude)
-        {
-            return djTrackBoardItemVolumePointAmplitudeGet(nPlayer, nUniqueId, nIndex, ref fAmplitude);
-        }
-        public short TrackBoardItemVolumePointAmplitudeSet(short nPlayer, int nUniqueId, int nIndex, float fAmplitude, bool bAutoRefresh)
-        {
-            return djTrackBoardItemVolumePointAmplitudeSet(nPlayer, nUniqueId, nIndex, fAmplitude, bAutoRefresh);
-        }
-        public short TrackBoardItemVolumePointCountGet(short nPlayer, int nUniqueId, ref int nCount)
-        {
-            return djTrackBoardItemVolumePointCountGet(nPlayer, nUniqueId, ref nCount);
-        }
-        public short TrackBoardItemVolumePointFriendlyNameGet(short nPlayer, int nUniqueId, int nIndex, char[] pBuffer, ref int lenBuffer)
-        {
-            return djTrackBoardItemVolumePointFriendlyNameGet(nPlayer, nUniqueId, nIndex, pBuffer, ref lenBuffer);
-        }
-        public short TrackBoardItemVolumePointFriendlyNameSet(short nPlayer, int nUniqueId, int nIndex, string strFriendlyName)
-        {
-            return djTrackBoardItemVolumePointFriendlyNameSet(nPlayer, nUniqueId, nIndex, strFriendlyName);
-        }
-        public short TrackBoardItemVolumePointPositionGet(short nPlayer, int nUniqueId, int nIndex, ref int nPositionMs)
-        {
-            return djTrackBoardItemVolumePointPositionGet(nPlayer, nUniqueId, nIndex, ref nPositionMs);
-        }
-        public short TrackBoardItemVolumePointPositionSet(short nPlayer, int nUniqueId, int nIndex, int nPositionMs, bool bAutoRefresh)
-        {
-            return djTrackBoardItemVolumePointPositionSet(nPlayer, nUniqueId, nIndex, nPositionMs, bAutoRefresh);
-        }
-        public short TrackBoardItemVolumePointRemove(short nPlayer, int nUniqueId, int nIndex)
-        {
-            return djTrackBoardItemVolumePointRemove(nPlayer, nUniqueId, nIndex);
-        }
-        public short TrackBoardItemVolumePointsApply(short nPlayer, int nUniqueId)
-        {
-            return djTrackBoardItemVolumePointsApply(nPlayer, nUniqueId);
-        }
-        public short TrackBoardItemVolumePointSelectedGet(short nPlayer, int nUniqueId, ref int nIndex)
-        {
-            return djTrackBoardItemVolumePointSelectedGet(nPlayer, nUniqueId, ref nIndex);
-        }
-        public short TrackBoardLoad(short nPlayer, string strPathname)
-        {
-            return djTrackBoardLoad(nPlayer, strPathname);
-        }
-        public short TrackBoardMouseActionRectangleGet(short nPlayer, int xPos, int yPos, ref short nRectangle, ref int nTrack, ref int nItemUniqueId, ref int nItemVolumePointIndex)
-        {
-            return djTrackBoardMouseActionRectangleGet(nPlayer, xPos, yPos, ref nRectangle, ref nTrack, ref nItemUniqueId, ref nItemVolumePointIndex);
-        }
-        public short TrackBoardMove(short nPlayer, int nLeft, int nTop, int nWidth, int nHeight)
-        {
-            return djTrackBoardMove(nPlayer, nLeft, nTop, nWidth, nHeight);
-        }
-        public short TrackBoardPlayHeadLineWidthSet(short nPlayer, int nWidthInPixels)
-        {
-            return djTrackBoardPlayHeadLineWidthSet(nPlayer, nWidthInPixels);
-        }
-        public short TrackBoardPlayHeadPositionGet(short nPlayer, ref bool bPlayHeadAvailable, ref int nPosInMs)
-        {
-            return djTrackBoardPlayHeadPositionGet(nPlayer, ref bPlayHeadAvailable, ref nPosInMs);
-        }
-        public short TrackBoardPlayHeadPositionSet(short nPlayer, bool bPlayHeadAvailable, int nPosInMs)
-        {
-            return djTrackBoardPlayHeadPositionSet(nPlayer, bPlayHeadAvailable, nPosInMs);
-        }
-        public short TrackBoardRefresh(short nPlayer)
-        {
-            return djTrackBoardRefresh(nPlayer);
-        }
-        public short TrackBoardRemoveInitialEmptySpace(short nPlayer)
-        {
-            return djTrackBoardRemoveInitialEmptySpace(nPlayer);
-        }
-        public short TrackBoardRemoveFinalUnusedSpace(short nPlayer)
-        {
-            return djTrackBoardRemoveFinalUnusedSpace(nPlayer);
-        }
-        public short TrackBoardSave(short nPlayer, string strPathname)
-        {
-            return djTrackBoardSave(nPlayer, strPathname);
-        }
-        public short TrackBoardScroll(short nPlayer, bool bHorizontal, int nAmount)
-        {
-            return djTrackBoardScroll(nPlayer, bHorizontal, nAmount);
-        }
-        public short TrackBoardSetBackPictureFromFile(short nPlayer, string strPathname, short nMode)
-        {
-            return djTrackBoardSetBackPictureFromFile(nPlayer, strPathname, nMode);
-        }
-        public short TrackBoardSetBackPictureFromHandle(short nPlayer, IntPtr hBitmap, short nMode)
-        {
-            return djTrackBoardSetBackPictureFromHandle(nPlayer, hBitmap, nMode);
-        }
-        public short TrackBoardSettingsGeneralGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings)
-        {
-            return djTrackBoardSettingsGeneralGet(nPlayer, ref settings);
-        }
-        public short TrackBoardSettingsGeneralSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings)
-        {
-            return djTrackBoardSettingsGeneralSet(nPlayer, ref settings);
-        }
-        public short TrackBoardSettingsLoad(short nPlayer, string strPathname)
-        {
-            return djTrackBoardSettingsLoad(nPlayer, strPathname);
-        }
-        public short TrackBoardSettingsLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength)
-        {
-            return djTrackBoardSettingsLoadFromBuffer(nPlayer, pBuffer, nBufferLength);
-        }
-        public short TrackBoardSettingsRulersGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, char[] strLogFontName, ref int nLogFontNameLength)
-        {
-            return djTrackBoardSettingsRulersGet(nPlayer, ref settings, ref logFont, strLogFontName, ref nLogFontNameLength);
-        }
-        public short TrackBoardSettingsRulersSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName)
-        {
-            return djTrackBoardSettingsRulersSet(nPlayer, ref settings, ref logFont, strLogFontName);
-        }
-        public short TrackBoardSettingsRulersTimeFormatSet(short nPlayer, bool bShowHour, int nNumberOfMsDigits, string strHourSeparator, string strMsSeparator, bool bRemoveZeroes)
-        {
-            return djTrackBoardSettingsRulersTimeFormatSet(nPlayer, bShowHour, nNumberOfMsDigits, strHourSeparator, strMsSeparator, bRemoveZeroes);
-        }
-        public short TrackBoardSettingsSave(short nPlayer, string strPathname)
-        {
-            return djTrackBoardSettingsSave(nPlayer, strPathname);
-        }
-        public short TrackBoardSettingsScrollbarsGet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings)
-        {
-            return djTrackBoardSettingsScrollbarsGet(nPlayer, ref settings);
-        }
-        public short TrackBoardSettingsScrollbarsSet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings)
-        {
-            return djTrackBoardSettingsScrollbarsSet(nPlayer, ref settings);
-        }
-        public short TrackBoardSettingsWaveGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings)
-        {
-            return djTrackBoardSettingsWaveGet(nPlayer, ref settings);
-        }
-        public short TrackBoardSettingsWaveSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings)
-        {
-            return djTrackBoardSettingsWaveSet(nPlayer, ref settings);
-        }
-        public short TrackBoardSettingsItemGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, char[] strLogFontName, ref int nLogFontNameLength)
-        {
-            return djTrackBoardSettingsItemGet(nPlayer, ref settings, ref logFont, strLogFontName, ref nLogFontNameLength);
-        }
-        public short TrackBoardSettingsItemSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName)
-        {
-            return djTrackBoardSettingsItemSet(nPlayer, ref settings, ref logFont, strLogFontName);
-        }
-        public short TrackBoardSetTrackerCursors(short nPlayer, short nCursorMode, IntPtr hCursorResize, IntPtr hCursorPan)
-        {
-            return djTrackBoardSetTrackerCursors(nPlayer, nCursorMode, hCursorResize, hCursorPan);
-        }
-        public short TrackBoardShow(short nPlayer, bool bShow)
-        {
-            return djTrackBoardShow(nPlayer, bShow);
-        }
-        public short TrackBoardTrackAdd(short nPlayer, int nIndex)
-        {
-            return djTrackBoardTrackAdd(nPlayer, nIndex);
-        }
-        public short TrackBoardTrackDurationGet(short nPlayer, int nTrack, ref int nDurationMs)
-        {
-            return djTrackBoardTrackDurationGet(nPlayer, nTrack, ref nDurationMs);
-        }
-        public short TrackBoardTrackRemove(short nPlayer, int nIndex)
-        {
-            return djTrackBoardTrackRemove(nPlayer, nIndex);
-        }
-        public short TrackBoardTracksCountGet(short nPlayer, ref int nTracks)
-        {
-            return djTrackBoardTracksCountGet(nPlayer, ref nTracks);
-        }
-        public short TrackBoardViewModeGet(short nPlayer, ref short nMode)
-        {
-            return djTrackBoardViewModeGet(nPlayer, ref nMode);
-        }
-        public short TrackBoardViewModeSet(short nPlayer, short nMode)
-        {
-            return djTrackBoardViewModeSet(nPlayer, nMode);
-        }
-        public short TrackBoardZoomIn(short nPlayer, bool bHorizontal)
-        {
-            return djTrackBoardZoomIn(nPlayer, bHorizontal);
-        }
-        public short TrackBoardZoomOut(short nPlayer, bool bHorizontal)
-        {
-            return djTrackBoardZoomOut(nPlayer, bHorizontal);
-        }
-        public short TrackBoardZoomToFullSound(short nPlayer)
-        {
-            return djTrackBoardZoomToFullSound(nPlayer);
-        }
-        public short TrackBoardItemMuteStateGet(short nPlayer, int nUniqueId, ref bool bIsMuted)
-        {
-            return djTrackBoardItemMuteStateGet(nPlayer, nUniqueId, ref bIsMuted);
-        }
-        public short TrackBoardItemMuteStateSet(short nPlayer, int nUniqueId, bool bMuted)
-        {
-            return djTrackBoardItemMuteStateSet(nPlayer, nUniqueId, bMuted);
-        }
-        public short TrackBoardTrackMuteStateGet(short nPlayer, int nTrack, ref bool bIsMuted)
-        {
-            return djTrackBoardTrackMuteStateGet(nPlayer, nTrack, ref bIsMuted);
-        }
-        public short TrackBoardTrackMuteStateSet(short nPlayer, int nTrack, bool bMuted)
-        {
-            return djTrackBoardTrackMuteStateSet(nPlayer, nTrack, bMuted);
-        }
-        public short TrackBoardTrackLockStateGet(short nPlayer, int nTrack, ref bool bIsLocked)
-        {
-            return djTrackBoardTrackLockStateGet(nPlayer, nTrack, ref bIsLocked);
-        }
-        public short TrackBoardTrackLockStateSet(short nPlayer, int nTrack, bool bLocked)
-        {
-            return djTrackBoardTrackLockStateSet(nPlayer, nTrack, bLocked);
-        }
-        public short TrackBoardItemLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked)
-        {
-            return djTrackBoardItemLockStateGet(nPlayer, nUniqueId, ref bIsLocked);
-        }
-        public short TrackBoardItemLockStateSet(short nPlayer, int nUniqueId, bool bLocked)
-        {
-            return djTrackBoardItemLockStateSet(nPlayer, nUniqueId, bLocked);
-        }
-        public short TrackBoardItemSpeakerGet(short nPlayer, int nUniqueId, ref short nSpeaker)
-        {
-            return djTrackBoardItemSpeakerGet(nPlayer, nUniqueId, ref nSpeaker);
-        }
-        public short TrackBoardItemSpeakerSet(short nPlayer, int nUniqueId, short nSpeaker)
-        {
-            return djTrackBoardItemSpeakerSet(nPlayer, nUniqueId, nSpeaker);
-        }
-        public short TrackBoardSpeakersNumGet(short nPlayer, ref int nSpeakers)
-        {
-            return djTrackBoardSpeakersNumGet(nPlayer, ref nSpeakers);
-        }
-        public short TrackBoardSpeakersNumSet(short nPlayer, int nSpeakers)
-        {
-            return djTrackBoardSpeakersNumSet(nPlayer, nSpeakers);
-        }
-        public short TrackBoardItemVolumePointCurveGet(short nPlayer, int nUniqueId, int nIndex, ref short nCurveType, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY)
-        {
-            return djTrackBoardItemVolumePointCurveGet(nPlayer, nUniqueId, nIndex, ref nCurveType, ref nLeftX, ref nLeftY, ref nRightX, ref nRightY);
-        }
-        public short TrackBoardItemVolumePointCurveSet(short nPlayer, int nUniqueId, int nIndex, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh)
-        {
-            return djTrackBoardItemVolumePointCurveSet(nPlayer, nUniqueId, nIndex, nCurveType, nDesignerUniqueId, bAutoRefresh);
-        }
-        public short TrackBoardItemVolumePointCurveSetEx(short nPlayer, int nUniqueId, int nIndex, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY, bool bAutoRefresh)
-        {
-            return djTrackBoardItemVolumePointCurveSetEx(nPlayer, nUniqueId, nIndex, nCurveType, nLeftX, nLeftY, nRightX, nRightY, bAutoRefresh);
-        }
-        public short TrackBoardItemWaveColorsGet(short nPlayer, int nUniqueId, ref int colorWaveLineCenter, ref int colorWaveLinePeak, ref int colorVolumePointsLine, ref int colorVolumePoints, ref int colorVolumePointsSelected, ref int colorAmplitudeLine)
-        {
-            return djTrackBoardItemWaveColorsGet(nPlayer, nUniqueId, ref colorWaveLineCenter, ref colorWaveLinePeak, ref colorVolumePointsLine, ref colorVolumePoints, ref colorVolumePointsSelected, ref colorAmplitudeLine);
-        }
-        public short TrackBoardItemWaveColorsSet(short nPlayer, int nUniqueId, int colorWaveLineCenter, int colorWaveLinePeak, int colorVolumePointsLine, int colorVolumePoints, int colorVolumePointsSelected, int colorAmplitudeLine)
-        {
-            return djTrackBoardItemWaveColorsSet(nPlayer, nUniqueId, colorWaveLineCenter, colorWaveLinePeak, colorVolumePointsLine, colorVolumePoints, colorVolumePointsSelected, colorAmplitudeLine);
-        }
-        public short TrackBoardClipboardDataAvailable(short nPlayer, ref bool bDataAvailable)
-        {
-            return djTrackBoardClipboardDataAvailable(nPlayer, ref bDataAvailable);
-        }
-        public short TrackBoardItemSoundFileFromClipboardPaste(short nPlayer, int nTrack, int nOffsetMs)
-        {
-            return djTrackBoardItemSoundFileFromClipboardPaste(nPlayer, nTrack, nOffsetMs);
-        }
-        public short TrackBoardItemPositionLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked)
-        {
-            return djTrackBoardItemPositionLockStateGet(nPlayer, nUniqueId, ref bIsLocked);
-        }
-        public short TrackBoardItemPositionLockStateSet(short nPlayer, int nUniqueId, bool bLocked)
-        {
-            return djTrackBoardItemPositionLockStateSet(nPlayer, nUniqueId, bLocked);
-        }
-        public short TrackBoardControlIconAdd(short nPlayer, ref int nUniqueId, IntPtr hIconStatus1, string strTextStatus1, IntPtr hIconStatus2, string strTextStatus2, int nReserved)
-        {
-            return djTrackBoardControlIconAdd(nPlayer, ref nUniqueId, hIconStatus1, strTextStatus1, hIconStatus2, strTextStatus2, nReserved);
-        }
-        public short TrackBoardControlIconAddFromMemory(short nPlayer, ref int nUniqueId, byte[] pBufferStatus1, int nBufferLenStatus1, string strTextStatus1, byte[] pBufferStatus2, int nBufferLenStatus2, string strTextStatus2, int nReserved)
-        {
-            return djTrackBoardControlIconAddFromMemory(nPlayer, ref nUniqueId, pBufferStatus1, nBufferLenStatus1, strTextStatus1, pBufferStatus2, nBufferLenStatus2, strTextStatus2, nReserved);
-        }
-        public short TrackBoardControlIconAddFromFile(short nPlayer, ref int nUniqueId, string strFileStatus1, string strTextStatus1, string strFileStatus2, string strTextStatus2, int nReserved)
-        {
-            return djTrackBoardControlIconAddFromFile(nPlayer, ref nUniqueId, strFileStatus1, strTextStatus1, strFileStatus2, strTextStatus2, nReserved);
-        }
-        public short TrackBoardControlIconsAlignmentSet(short nPlayer, bool bCenterHorizontally, bool bCenterVertically)
-        {
-            return djTrackBoardControlIconsAlignmentSet(nPlayer, bCenterHorizontally, bCenterVertically);
-        }
-        public short TrackBoardVerticalLineAdd(short nPlayer, string strFriendlyName, string strDescription, int nPositionInMs, ref WANALYZER_VERTICAL_LINE_DLL pSettings, ref int nUniqueId)
-        {
-            return djTrackBoardVerticalLineAdd(nPlayer, strFriendlyName, strDescription, nPositionInMs, ref pSettings, ref nUniqueId);
-        }
-        public int VolumeCurveDesignerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor)
-        {
-            return djVolumeCurveDesignerCreate(hWndParent, nLeft, nTop, nWidth, nHeight, colorParentBackColor);
-        }
-        public short VolumeCurveDesignerDestroy(int dwUniqueId)
-        {
-            return djVolumeCurveDesignerDestroy(dwUniqueId);
-        }
-        public short VolumeCurveDesignerDisplayCurveTypeSet(int dwUniqueId, short nCurveType)
-        {
-            return djVolumeCurveDesignerDisplayCurveTypeSet(dwUniqueId, nCurveType);
-        }
-        public short VolumeCurveDesignerSettingsGet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings)
-        {
-            return djVolumeCurveDesignerSettingsGet(dwUniqueId, ref settings);
-        }
-        public short VolumeCurveDesignerSettingsSet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings)
-        {
-            return djVolumeCurveDesignerSettingsSet(dwUniqueId, ref settings);
-        }
-        public short VolumeCurveDesignerBezierPointsGet(int dwUniqueId, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY)
-        {
-            return djVolumeCurveDesignerBezierPointsGet(dwUniqueId, ref nLeftX, ref nLeftY, ref nRightX, ref nRightY);
-        }
-        public short VolumeCurveDesignerBezierPointsSet(int dwUniqueId, short nLeftX, short nLeftY, short nRightX, short nRightY)
-        {
-            return djVolumeCurveDesignerBezierPointsSet(dwUniqueId, nLeftX, nLeftY, nRightX, nRightY);
-        }
-        public short VolumeCurveDesignerMove(int dwUniqueId, int nLeft, int nTop, int nWidth, int nHeight)
-        {
-            return djVolumeCurveDesignerMove(dwUniqueId, nLeft, nTop, nWidth, nHeight);
-        }
-        public short VolumeCurveDesignerRefresh(int dwUniqueId)
-        {
-            return djVolumeCurveDesignerRefresh(dwUniqueId);
-        }
-        public short VolumeCurveDesignerBackPictureFromFile(int dwUniqueId, string strPathname, short nMode)
-        {
-            return djVolumeCurveDesignerBackPictureFromFile(dwUniqueId, strPathname, nMode);
-        }
-        public short VolumeCurveDesignerBackPictureFromHandle(int dwUniqueId, IntPtr hBitmap, short nMode)
-        {
-            return djVolumeCurveDesignerBackPictureFromHandle(dwUniqueId, hBitmap, nMode);
-        }
-        public short VolumeCurveDesignerShow(int dwUniqueId, bool bShow)
-        {
-            return djVolumeCurveDesignerShow(dwUniqueId, bShow);
-        }
-        public short VolumeAutomationPointAdd(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId)
-        {
-            return djVolumeAutomationPointAdd(nPlayer, strName, nPositionUnit, fPosition, nVolumeScaleType, fVolumeLevel, nCurveType, nDesignerUniqueId);
-        }
-        public short VolumeAutomationPointModify(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId)
-        {
-            return djVolumeAutomationPointModify(nPlayer, strName, nPositionUnit, fPosition, nVolumeScaleType, fVolumeLevel, nCurveType, nDesignerUniqueId);
-        }
-        public short VolumeAutomationPointParamsGet(short nPlayer, string strName, short nPositionUnit, ref float fPosition, short nVolumeScaleType, ref float fVolumeLevel, ref short nCurveType)
-        {
-            return djVolumeAutomationPointParamsGet(nPlayer, strName, nPositionUnit, ref fPosition, nVolumeScaleType, ref fVolumeLevel, ref nCurveType);
-        }
-        public short VolumeAutomationPointRemove(short nPlayer, string strName)
-        {
-            return djVolumeAutomationPointRemove(nPlayer, strName);
-        }
-        public short VolumeAutomationPointEnable(short nPlayer, string strName, bool bEnable)
-        {
-            return djVolumeAutomationPointEnable(nPlayer, strName, bEnable);
-        }
-        public short VolumeAutomationPointIsEnabled(short nPlayer, string strName, ref bool bEnabled)
-        {
-            return djVolumeAutomationPointIsEnabled(nPlayer, strName, ref bEnabled);
-        }
-        public short VolumeAutomationPointCountGet(short nPlayer, ref int nCount)
-        {
-            return djVolumeAutomationPointCountGet(nPlayer, ref nCount);
-        }
-        public short VolumeAutomationPointGetNext(short nPlayer, ref int nIndex)
-        {
-            return djVolumeAutomationPointGetNext(nPlayer, ref nIndex);
-        }
-        public short VolumeAutomationPointNameGet(short nPlayer, int nIndex, char[] pBuffer, ref int lenBuffer)
-        {
-            return djVolumeAutomationPointNameGet(nPlayer, nIndex, pBuffer, ref lenBuffer);
-        }
-        public short VolumeAutomationLoad(short nPlayer, string strPathname)
-        {
-            return djVolumeAutomationLoad(nPlayer, strPathname);
-        }
-        public short VolumeAutomationSave(short nPlayer, string strPathname, short nPositionUnit, short nVolumeScaleType)
-        {
-            return djVolumeAutomationSave(nPlayer, strPathname, nPositionUnit, nVolumeScaleType);
-        }
-        public short VolumeAutomationSaveToBufferGetLength(short nPlayer, short nPositionUnit, short nVolumeScaleType, ref int nBufferLength)
-        {
-            return djVolumeAutomationSaveToBufferGetLength(nPlayer, nPositionUnit, nVolumeScaleType, ref nBufferLength);
-        }
-        public short VolumeAutomationSaveToBuffer(short nPlayer, byte[] pBuffer, int nBufferLength)
-        {
-            return djVolumeAutomationSaveToBuffer(nPlayer, pBuffer, nBufferLength);
-        }
-        public short VolumeAutomationLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength)
-        {
-            return djVolumeAutomationLoadFromBuffer(nPlayer, pBuffer, nBufferLength);
-        }
-        public short VolumeAutomationIsSliding(short nPlayer, ref bool bSliding)
-        {
-            return djVolumeAutomationIsSliding(nPlayer, ref bSliding);
-        }
-        public short VolumeAutomationReset(short nPlayer)
-        {
-            return djVolumeAutomationReset(nPlayer);
-        }
         public short VistaPartsCountGet(short nDataFlow, int nDeviceIndex, ref int nCount)
         {
             return djvPartsCountGet(nDataFlow, nDeviceIndex, ref nCount);
@@ -2327,6 +1683,378 @@ namespace JalteBex
         {
             djMediaFileDecoderRemove(idMediaFileDecoder);
         }
+        public short MidiBpmGet(short nPlayer, ref float fBpm)
+        {
+            return djMidiBpmGet(nPlayer, ref fBpm);
+        }
+        public short MidiBpmSet(short nPlayer, float fBpm)
+        {
+            return djMidiBpmSet(nPlayer, fBpm);
+        }
+        public short MidiChannelsGet(short nPlayer, ref short nChannels)
+        {
+            return djMidiChannelsGet(nPlayer, ref nChannels);
+        }
+        public short MidiChannelsSet(short nPlayer, short nChannels)
+        {
+            return djMidiChannelsSet(nPlayer, nChannels);
+        }
+        public short MidiDecayModeSet(short nPlayer, bool bLetDecayOnEnd, bool bLetDecayOnSeek)
+        {
+            return djMidiDecayModeSet(nPlayer, bLetDecayOnEnd, bLetDecayOnSeek);
+        }
+        public short MidiEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel, bool bSendEventNotif)
+        {
+            return djMidiEventApply(nPlayer, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel, bSendEventNotif);
+        }
+        public short MidiEventsEnableNotifications(short nPlayer, short nMidiEvent, bool bEnable)
+        {
+            return djMidiEventsEnableNotifications(nPlayer, nMidiEvent, bEnable);
+        }
+        public short MidiEventsEnum(short nPlayer, short nTrack, short nMidiEvent, ref int nCount)
+        {
+            return djMidiEventsEnum(nPlayer, nTrack, nMidiEvent, ref nCount);
+        }
+        public short MidiEventsEnumRange(short nPlayer, short nTrack, short nMidiEvent, double fStartPosition, double fEndPosition, short nPositionUnit, ref int nCount)
+        {
+            return djMidiEventsEnumRange(nPlayer, nTrack, nMidiEvent, fStartPosition, fEndPosition, nPositionUnit, ref nCount);
+        }
+        public short MidiEventsEnumItemGet(short nPlayer, int nEventIndex, ref int nMidiChannel, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref double fPosition, short nPositionUnit)
+        {
+            return djMidiEventsEnumItemGet(nPlayer, nEventIndex, ref nMidiChannel, ref nMidiEvent, ref nMidiParam1, ref nMidiParam2, ref fPosition, nPositionUnit);
+        }
+        public short MidiEventsListApply(short nPlayer, bool bSendEventNotif)
+        {
+            return djMidiEventsListApply(nPlayer, bSendEventNotif);
+        }
+        public short MidiEventsListItemCountGet(short nPlayer, ref int nCount)
+        {
+            return djMidiEventsListItemCountGet(nPlayer, ref nCount);
+        }
+        public short MidiEventsListItemGet(short nPlayer, int nUniqueId, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref short nMidiChannel)
+        {
+            return djMidiEventsListItemGet(nPlayer, nUniqueId, ref nMidiEvent, ref nMidiParam1, ref nMidiParam2, ref nMidiChannel);
+        }
+        public short MidiEventsListItemModify(short nPlayer, int nUniqueId, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel)
+        {
+            return djMidiEventsListItemModify(nPlayer, nUniqueId, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel);
+        }
+        public short MidiEventsListItemRemove(short nPlayer, int nUniqueId)
+        {
+            return djMidiEventsListItemRemove(nPlayer, nUniqueId);
+        }
+        public short MidiEventsListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId)
+        {
+            return djMidiEventsListItemUniqueIdGet(nPlayer, nIndex, ref nUniqueId);
+        }
+        public short MidiEventsRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bSendEventNotif)
+        {
+            return djMidiEventsRawApply(nPlayer, pBuffer, nBufferLength, bSendEventNotif);
+        }
+        public short MidiEventValueGet(short nPlayer, short nMidiEvent, short nOptionalKeyNoteValue, short nMidiChannel, ref int nCurrValue)
+        {
+            return djMidiEventValueGet(nPlayer, nMidiEvent, nOptionalKeyNoteValue, nMidiChannel, ref nCurrValue);
+        }
+        public short MidiInputDevicesCountGet(ref int nCount)
+        {
+            return djMidiInputDevicesCountGet(ref nCount);
+        }
+        public short MidiInputDevicesEnum(ref int nCount)
+        {
+            return djMidiInputDevicesEnum(ref nCount);
+        }
+        public int MidiInputDevicesInfoGetDotNet(int nIndex, ref int nManufacturerId, ref int nProductId, ref bool bIsEnabled, ref bool bIsStarted, char[] pBuffer, int nBufferLength)
+        {
+            return djMidiInputDevicesInfoGetDotNet(nIndex, ref nManufacturerId, ref nProductId, ref bIsEnabled, ref bIsStarted, pBuffer, nBufferLength);
+        }
+        public short MidiInputDevicesStart(int nIndex, IntPtr function, int nUserData)
+        {
+            return djMidiInputDevicesStart(nIndex, function, nUserData);
+        }
+        public short MidiInputDevicesStartOnPlayer(int nIndex, short nPlayer)
+        {
+            return djMidiInputDevicesStartOnPlayer(nIndex, nPlayer);
+        }
+        public short MidiInputDevicesStop(int nIndex)
+        {
+            return djMidiInputDevicesStop(nIndex);
+        }
+        public IntPtr MidiKeyboardCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, short nLowNote, short nHighNote, bool bSendEventNotif, short nOrientation)
+        {
+            return djMidiKeyboardCreate(nPlayer, hWndParent, nLeft, nTop, nWidth, nHeight, nLowNote, nHighNote, bSendEventNotif, nOrientation);
+        }
+        public short MidiKeyboardGraphicalSettingsGet(IntPtr hWndKeyboard, ref MIDI_KEYBOARD_SETTINGS_DLL settings)
+        {
+            return djMidiKeyboardGraphicalSettingsGet(hWndKeyboard, ref settings);
+        }
+        public short MidiKeyboardGraphicalSettingsSet(IntPtr hWndKeyboard, ref MIDI_KEYBOARD_SETTINGS_DLL settings)
+        {
+            return djMidiKeyboardGraphicalSettingsSet(hWndKeyboard, ref settings);
+        }
+        public short MidiKeyboardMove(IntPtr hWndKeyboard, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djMidiKeyboardMove(hWndKeyboard, nLeft, nTop, nWidth, nHeight);
+        }
+        public short MidiKeyboardNote(IntPtr hWndKeyboard, int nNote, int nVelocity, bool bSimulated)
+        {
+            return djMidiKeyboardNote(hWndKeyboard, nNote, nVelocity, bSimulated);
+        }
+        public short MidiKeyboardRangeSet(IntPtr hWndKeyboard, short nLowNote, short nHighNote)
+        {
+            return djMidiKeyboardRangeSet(hWndKeyboard, nLowNote, nHighNote);
+        }
+        public short MidiKeyboardRefresh(IntPtr hWndKeyboard)
+        {
+            return djMidiKeyboardRefresh(hWndKeyboard);
+        }
+        public short MidiKeyboardShow(IntPtr hWndKeyboard, bool bShow)
+        {
+            return djMidiKeyboardShow(hWndKeyboard, bShow);
+        }
+        public short MidiMarkersEnableNotifications(short nPlayer, short nMarkerType, bool bEnable)
+        {
+            return djMidiMarkersEnableNotifications(nPlayer, nMarkerType, bEnable);
+        }
+        public short MidiMarkersEnum(short nPlayer, short nMarkerType, ref int nCount)
+        {
+            return djMidiMarkersEnum(nPlayer, nMarkerType, ref nCount);
+        }
+        public int MidiMarkersEnumItemGetDotNet(short nPlayer, short nMarkerType, int nMarkerIndex, ref double fPosition, short nPositionUnit, ref int nTrack, char[] pBuffer, int nBufferLength)
+        {
+            return djMidiMarkersEnumItemGetDotNet(nPlayer, nMarkerType, nMarkerIndex, ref fPosition, nPositionUnit, ref nTrack, pBuffer, nBufferLength);
+        }
+        public int MidiMidiEventsListItemAdd(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel)
+        {
+            return djMidiMidiEventsListItemAdd(nPlayer, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel);
+        }
+        public short MidiPulsesPerQuarterNoteGet(short nPlayer, ref float fPPQN)
+        {
+            return djMidiPulsesPerQuarterNoteGet(nPlayer, ref fPPQN);
+        }
+        public short MidiSeekToPosition(short nPlayer, double fPosition, short nPositionUnit, bool bPerformDecay)
+        {
+            return djMidiSeekToPosition(nPlayer, fPosition, nPositionUnit, bPerformDecay);
+        }
+        public short MidiSoundDurationGet(short nPlayer, ref double fDuration, short nPositionUnit)
+        {
+            return djMidiSoundDurationGet(nPlayer, ref fDuration, nPositionUnit);
+        }
+        public short MidiSoundFontApply(short nPlayer, int nUniqueId)
+        {
+            return djMidiSoundFontApply(nPlayer, nUniqueId);
+        }
+        public short MidiSoundFontDefaultConfigGet(ref int nUniqueId, ref int nPreset, ref int nBank)
+        {
+            return djMidiSoundFontDefaultConfigGet(ref nUniqueId, ref nPreset, ref nBank);
+        }
+        public int MidiSoundFontDefaultGetDotNet(char[] pBuffer, int nBufferLength)
+        {
+            return djMidiSoundFontDefaultGetDotNet(pBuffer, nBufferLength);
+        }
+        public short MidiSoundFontDefaultSet(string strPathname)
+        {
+            return djMidiSoundFontDefaultSet(strPathname);
+        }
+        public short MidiSoundFontFree(int nUniqueId)
+        {
+            return djMidiSoundFontFree(nUniqueId);
+        }
+        public short MidiSoundFontInfoNumGet(int nUniqueId, short nInfo, ref int nValue)
+        {
+            return djMidiSoundFontInfoNumGet(nUniqueId, nInfo, ref nValue);
+        }
+        public int MidiSoundFontInfoStringGetDotNet(int nUniqueId, short nInfo, char[] pBuffer, int nBufferLength)
+        {
+            return djMidiSoundFontInfoStringGetDotNet(nUniqueId, nInfo, pBuffer, nBufferLength);
+        }
+        public int MidiSoundFontInit(string strPathname)
+        {
+            return djMidiSoundFontInit(strPathname);
+        }
+        public int MidiSoundFontInitFromMemory(IntPtr pBuffer, int nBufferLength)
+        {
+            return djMidiSoundFontInitFromMemory(pBuffer, nBufferLength);
+        }
+        public int MidiSoundFontInitFromZip(string strZipPathname, string szPassword, string szEntryName, bool bReserved)
+        {
+            return djMidiSoundFontInitFromZip(strZipPathname, szPassword, szEntryName, bReserved);
+        }
+        public short MidiSoundFontListApply(short nPlayer)
+        {
+            return djMidiSoundFontListApply(nPlayer);
+        }
+        public short MidiSoundFontListApplyAsDefault(short nPlayer)
+        {
+            return djMidiSoundFontListApplyAsDefault(nPlayer);
+        }
+        public short MidiSoundFontListItemAdd(short nPlayer, int nUniqueId, short nPreset, short nBank)
+        {
+            return djMidiSoundFontListItemAdd(nPlayer, nUniqueId, nPreset, nBank);
+        }
+        public short MidiSoundFontListItemCountGet(short nPlayer, ref short nCount)
+        {
+            return djMidiSoundFontListItemCountGet(nPlayer, ref nCount);
+        }
+        public short MidiSoundFontListItemRemove(short nPlayer, int nUniqueId)
+        {
+            return djMidiSoundFontListItemRemove(nPlayer, nUniqueId);
+        }
+        public short MidiSoundFontListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId)
+        {
+            return djMidiSoundFontListItemUniqueIdGet(nPlayer, nIndex, ref nUniqueId);
+        }
+        public short MidiSoundFontLoad(int nUniqueId, int nPreset, int nBank)
+        {
+            return djMidiSoundFontLoad(nUniqueId, nPreset, nBank);
+        }
+        public int MidiSoundFontPresetDescGetDotNet(int nUniqueId, int nPreset, int nBank, char[] pBuffer, int nBufferLength)
+        {
+            return djMidiSoundFontPresetDescGetDotNet(nUniqueId, nPreset, nBank, pBuffer, nBufferLength);
+        }
+        public short MidiSoundFontsInStreamEnum(short nPlayer, ref int nCount)
+        {
+            return djMidiSoundFontsInStreamEnum(nPlayer, ref nCount);
+        }
+        public short MidiSoundFontsInStreamItemGet(short nPlayer, int nFontIndex, ref int nUniqueId, ref short nPreset, ref short nBank)
+        {
+            return djMidiSoundFontsInStreamItemGet(nPlayer, nFontIndex, ref nUniqueId, ref nPreset, ref nBank);
+        }
+        public short MidiSoundFontUnload(int nUniqueId, int nPreset, int nBank)
+        {
+            return djMidiSoundFontUnload(nUniqueId, nPreset, nBank);
+        }
+        public short MidiSoundFontVolumeGet(int nUniqueId, ref float fValue)
+        {
+            return djMidiSoundFontVolumeGet(nUniqueId, ref fValue);
+        }
+        public short MidiSoundFontVolumeSet(int nUniqueId, float fValue)
+        {
+            return djMidiSoundFontVolumeSet(nUniqueId, fValue);
+        }
+        public short MidiSoundPositionGet(short nPlayer, ref double fPosition, short nPositionUnit)
+        {
+            return djMidiSoundPositionGet(nPlayer, ref fPosition, nPositionUnit);
+        }
+        public short MidiStreamEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel, bool bSendEventNotif)
+        {
+            return djMidiStreamEventApply(nPlayer, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel, bSendEventNotif);
+        }
+        public short MidiStreamEventsEnableNotifications(short nPlayer, short nMidiEvent, bool bEnable)
+        {
+            return djMidiStreamEventsEnableNotifications(nPlayer, nMidiEvent, bEnable);
+        }
+        public short MidiStreamEventsEnum(short nPlayer, short nTrack, short nMidiEvent, ref int nCount)
+        {
+            return djMidiStreamEventsEnum(nPlayer, nTrack, nMidiEvent, ref nCount);
+        }
+        public short MidiStreamEventsEnumRange(short nPlayer, short nTrack, short nMidiEvent, double fStartPosition, double fEndPosition, short nPositionUnit, ref int nCount)
+        {
+            return djMidiStreamEventsEnumRange(nPlayer, nTrack, nMidiEvent, fStartPosition, fEndPosition, nPositionUnit, ref nCount);
+        }
+        public short MidiStreamEventsEnumItemGet(short nPlayer, int nEventIndex, ref int nMidiChannel, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref double fPosition, short nPositionUnit)
+        {
+            return djMidiStreamEventsEnumItemGet(nPlayer, nEventIndex, ref nMidiChannel, ref nMidiEvent, ref nMidiParam1, ref nMidiParam2, ref fPosition, nPositionUnit);
+        }
+        public short MidiStreamEventsListApply(short nPlayer, bool bSendEventNotif)
+        {
+            return djMidiStreamEventsListApply(nPlayer, bSendEventNotif);
+        }
+        public int MidiStreamEventsListItemAdd(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel)
+        {
+            return djMidiStreamEventsListItemAdd(nPlayer, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel);
+        }
+        public short MidiStreamEventsListItemCountGet(short nPlayer, ref int nCount)
+        {
+            return djMidiStreamEventsListItemCountGet(nPlayer, ref nCount);
+        }
+        public short MidiStreamEventsListItemGet(short nPlayer, int nUniqueId, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref short nMidiChannel)
+        {
+            return djMidiStreamEventsListItemGet(nPlayer, nUniqueId, ref nMidiEvent, ref nMidiParam1, ref nMidiParam2, ref nMidiChannel);
+        }
+        public short MidiStreamEventsListItemModify(short nPlayer, int nUniqueId, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel)
+        {
+            return djMidiStreamEventsListItemModify(nPlayer, nUniqueId, nMidiEvent, nMidiParam1, nMidiParam2, nMidiChannel);
+        }
+        public short MidiStreamEventsListItemRemove(short nPlayer, int nUniqueId)
+        {
+            return djMidiStreamEventsListItemRemove(nPlayer, nUniqueId);
+        }
+        public short MidiStreamEventsListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId)
+        {
+            return djMidiStreamEventsListItemUniqueIdGet(nPlayer, nIndex, ref nUniqueId);
+        }
+        public short MidiStreamEventsRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bSendEventNotif)
+        {
+            return djMidiStreamEventsRawApply(nPlayer, pBuffer, nBufferLength, bSendEventNotif);
+        }
+        public short MidiStreamEventValueGet(short nPlayer, short nMidiEvent, short nOptionalKeyNoteValue, short nMidiChannel, ref int nCurrValue)
+        {
+            return djMidiStreamEventValueGet(nPlayer, nMidiEvent, nOptionalKeyNoteValue, nMidiChannel, ref nCurrValue);
+        }
+        public short MidiStreamPreloadSamples(short nPlayer)
+        {
+            return djMidiStreamPreloadSamples(nPlayer);
+        }
+        public short MidiStreamStart(short nPlayer, int nFrequency, short nMidiChannels, bool bMono, short nBitsPerSample)
+        {
+            return djMidiStreamStart(nPlayer, nFrequency, nMidiChannels, bMono, nBitsPerSample);
+        }
+        public short MidiStreamStop(short nPlayer)
+        {
+            return djMidiStreamStop(nPlayer);
+        }
+        public short MidiTempoPercGet(short nPlayer, ref float fPercentage)
+        {
+            return djMidiTempoPercGet(nPlayer, ref fPercentage);
+        }
+        public short MidiTempoPercSet(short nPlayer, float fPercentage)
+        {
+            return djMidiTempoPercSet(nPlayer, fPercentage);
+        }
+        public short MidiTrackCountGet(short nPlayer, ref short nTracks)
+        {
+            return djMidiTrackCountGet(nPlayer, ref nTracks);
+        }
+        public short MidiTrackTagsEnum(short nPlayer, short nTrack, ref short nCount)
+        {
+            return djMidiTrackTagsEnum(nPlayer, nTrack, ref nCount);
+        }
+        public int MidiTrackTagsItemGetDotNet(short nPlayer, short nItemIndex, char[] pBuffer, int nBufferLength)
+        {
+            return djMidiTrackTagsItemGetDotNet(nPlayer, nItemIndex, pBuffer, nBufferLength);
+        }
+        public short MidiTrackVolumeGet(short nPlayer, short nTrack, ref float fTrackVolume)
+        {
+            return djMidiTrackVolumeGet(nPlayer, nTrack, ref fTrackVolume);
+        }
+        public short MidiTrackVolumeSet(short nPlayer, short nTrack, float fTrackVolume)
+        {
+            return djMidiTrackVolumeSet(nPlayer, nTrack, fTrackVolume);
+        }
+        public short MidiTriggerAdd(short nPlayer, short nTriggerID, double fPosition, short nPositionUnit)
+        {
+            return djMidiTriggerAdd(nPlayer, nTriggerID, fPosition, nPositionUnit);
+        }
+        public short MidiTriggerSetPos(short nPlayer, short nTriggerID, double fPosition, short nPositionUnit)
+        {
+            return djMidiTriggerSetPos(nPlayer, nTriggerID, fPosition, nPositionUnit);
+        }
+        public short MidiVoicesDefaultGet(ref short nVoices)
+        {
+            return djMidiVoicesDefaultGet(ref nVoices);
+        }
+        public short MidiVoicesDefaultSet(short nVoices)
+        {
+            return djMidiVoicesDefaultSet(nVoices);
+        }
+        public short MidiVoicesGet(short nPlayer, ref short nVoices)
+        {
+            return djMidiVoicesGet(nPlayer, ref nVoices);
+        }
+        public short MidiVoicesSet(short nPlayer, short nVoices)
+        {
+            return djMidiVoicesSet(nPlayer, nVoices);
+        }
         public short MixerMuteGet(short nIndex, short nComponentType, ref bool bMute)
         {
             return djMixerMuteGet(nIndex, nComponentType, ref bMute);
@@ -3155,198 +2883,6 @@ namespace JalteBex
         {
             return djWasapiInputDeviceAttachedToPlayerIndexGet(nPlayer, ref nDeviceIndex);
         }
-        public short VideoMixerBackgroundColorSet(int nMixerID, int colorBackground)
-        {
-            return djVideoMixerBackgroundColorSet(nMixerID, colorBackground);
-        }
-        public int VideoMixerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorBackground)
-        {
-            return djVideoMixerCreate(hWndParent, nLeft, nTop, nWidth, nHeight, colorBackground);
-        }
-        public short VideoMixerDestroy(int nMixerID)
-        {
-            return djVideoMixerDestroy(nMixerID);
-        }
-        public short VideoMixerGetHWND(int nMixerID, ref IntPtr hWnd)
-        {
-            return djVideoMixerGetHWND(nMixerID, ref hWnd);
-        }
-        public short VideoMixerMove(int nMixerID, int nLeft, int nTop, int nWidth, int nHeight)
-        {
-            return djVideoMixerMove(nMixerID, nLeft, nTop, nWidth, nHeight);
-        }
-        public short VideoMixerOSDBackgroundBitmapSet(int nMixerID, IntPtr hBitmap, bool bKeepAspectRatio)
-        {
-            return djVideoMixerOSDBackgroundBitmapSet(nMixerID, hBitmap, bKeepAspectRatio);
-        }
-        public short VideoMixerOSDBackgroundPictureFileSet(int nMixerID, string strPathname, bool bKeepAspectRatio)
-        {
-            return djVideoMixerOSDBackgroundPictureFileSet(nMixerID, strPathname, bKeepAspectRatio);
-        }
-        public short VideoMixerOSDEnable(int nMixerID, bool bEnable, bool bZoomContentsOnResize)
-        {
-            return djVideoMixerOSDEnable(nMixerID, bEnable, bZoomContentsOnResize);
-        }
-        public short VideoMixerOSDIsEnabled(int nMixerID, ref bool bEnabled)
-        {
-            return djVideoMixerOSDIsEnabled(nMixerID, ref bEnabled);
-        }
-        public short VideoMixerOSDItemAlphaGet(int nMixerID, int nItemID, ref short nAlpha)
-        {
-            return djVideoMixerOSDItemAlphaGet(nMixerID, nItemID, ref nAlpha);
-        }
-        public short VideoMixerOSDItemAlphaSet(int nMixerID, int nItemID, short nAlpha)
-        {
-            return djVideoMixerOSDItemAlphaSet(nMixerID, nItemID, nAlpha);
-        }
-        public int VideoMixerOSDItemBitmapAdd(int nMixerID, IntPtr hBitmap, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow)
-        {
-            return djVideoMixerOSDItemBitmapAdd(nMixerID, hBitmap, fLeftPos, fTopPos, nAlpha, nZOrder, bShow);
-        }
-        public short VideoMixerOSDItemBitmapChange(int nMixerID, int nItemID, IntPtr hBitmap)
-        {
-            return djVideoMixerOSDItemBitmapChange(nMixerID, nItemID, hBitmap);
-        }
-        public short VideoMixerOSDItemBitmapGet(int nMixerID, int nItemID, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight)
-        {
-            return djVideoMixerOSDItemBitmapGet(nMixerID, nItemID, ref hBitmap, ref nOriginalWidth, ref nOriginalHeight, nResizeWidth, nResizeHeight);
-        }
-        public short VideoMixerOSDItemChangeAlignment(int nMixerID, int nItemID, short nAlignment)
-        {
-            return djVideoMixerOSDItemChangeAlignment(nMixerID, nItemID, nAlignment);
-        }
-        public short VideoMixerOSDItemIsOnVisibleArea(int nMixerID, int nItemID, ref bool bIsVisible)
-        {
-            return djVideoMixerOSDItemIsOnVisibleArea(nMixerID, nItemID, ref bIsVisible);
-        }
-        public short VideoMixerOSDItemMove(int nMixerID, int nItemID, float fLeftPos, float fTopPos)
-        {
-            return djVideoMixerOSDItemMove(nMixerID, nItemID, fLeftPos, fTopPos);
-        }
-        public short VideoMixerOSDItemMovementSet(int nMixerID, int nItemID, short nDirection, short nSpeedInPixPerSec)
-        {
-            return djVideoMixerOSDItemMovementSet(nMixerID, nItemID, nDirection, nSpeedInPixPerSec);
-        }
-        public short VideoMixerOSDItemNormalizedRectGet(int nMixerID, int nItemID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom)
-        {
-            return djVideoMixerOSDItemNormalizedRectGet(nMixerID, nItemID, ref fLeft, ref fTop, ref fRight, ref fBottom);
-        }
-        public int VideoMixerOSDItemOutlineTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth)
-        {
-            return djVideoMixerOSDItemOutlineTextAdd(nMixerID, strText, fLeftPos, fTopPos, nAlpha, nZOrder, bShow, ref logFont, strFacename, colorText, colorOutline, nAlignment, nOutlineWidth);
-        }
-        public short VideoMixerOSDItemOutlineTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth)
-        {
-            return djVideoMixerOSDItemOutlineTextChange(nMixerID, nItemID, strText, ref logFont, strFacename, colorText, colorOutline, nAlignment, nOutlineWidth);
-        }
-        public int VideoMixerOSDItemPictureFileAdd(int nMixerID, string strPathname, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow)
-        {
-            return djVideoMixerOSDItemPictureFileAdd(nMixerID, strPathname, fLeftPos, fTopPos, nAlpha, nZOrder, bShow);
-        }
-        public short VideoMixerOSDItemPictureFileChange(int nMixerID, int nItemID, string strPathname)
-        {
-            return djVideoMixerOSDItemPictureFileChange(nMixerID, nItemID, strPathname);
-        }
-        public int VideoMixerOSDItemPictureMemoryAdd(int nMixerID, IntPtr pBuffer, int nBufferLength, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow)
-        {
-            return djVideoMixerOSDItemPictureMemoryAdd(nMixerID, pBuffer, nBufferLength, fLeftPos, fTopPos, nAlpha, nZOrder, bShow);
-        }
-        public short VideoMixerOSDItemPictureMemoryChange(int nMixerID, int nItemID, IntPtr pBuffer, int nBufferLength)
-        {
-            return djVideoMixerOSDItemPictureMemoryChange(nMixerID, nItemID, pBuffer, nBufferLength);
-        }
-        public int VideoMixerOSDItemRectangleAdd(int nMixerID, float fLeftPos, float fTopPos, float fWidth, float fHeight, short nAlpha, int nZOrder, bool bShow, int color)
-        {
-            return djVideoMixerOSDItemRectangleAdd(nMixerID, fLeftPos, fTopPos, fWidth, fHeight, nAlpha, nZOrder, bShow, color);
-        }
-        public short VideoMixerOSDItemRectangleChange(int nMixerID, int nItemID, float fLeftPos, float fTopPos, float fWidth, float fHeight, int color)
-        {
-            return djVideoMixerOSDItemRectangleChange(nMixerID, nItemID, fLeftPos, fTopPos, fWidth, fHeight, color);
-        }
-        public short VideoMixerOSDItemRemove(int nMixerID, int nItemID)
-        {
-            return djVideoMixerOSDItemRemove(nMixerID, nItemID);
-        }
-        public short VideoMixerOSDItemScrollByPixels(int nMixerID, int nItemID, int xOffset, int yOffset)
-        {
-            return djVideoMixerOSDItemScrollByPixels(nMixerID, nItemID, xOffset, yOffset);
-        }
-        public short VideoMixerOSDItemShow(int nMixerID, int nItemID, bool bShow)
-        {
-            return djVideoMixerOSDItemShow(nMixerID, nItemID, bShow);
-        }
-        public int VideoMixerOSDItemTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment)
-        {
-            return djVideoMixerOSDItemTextAdd(nMixerID, strText, fLeftPos, fTopPos, nAlpha, nZOrder, bShow, ref logFont, strFacename, color, nAlignment);
-        }
-        public short VideoMixerOSDItemTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment)
-        {
-            return djVideoMixerOSDItemTextChange(nMixerID, nItemID, strText, ref logFont, strFacename, color, nAlignment);
-        }
-        public short VideoMixerOSDItemZOrderGet(int nMixerID, int nItemID, ref int nZOrder)
-        {
-            return djVideoMixerOSDItemZOrderGet(nMixerID, nItemID, ref nZOrder);
-        }
-        public short VideoMixerOSDItemZOrderSet(int nMixerID, int nItemID, int nZOrder)
-        {
-            return djVideoMixerOSDItemZOrderSet(nMixerID, nItemID, nZOrder);
-        }
-        public int VideoMixerOSDKeyColorGet(int nMixerID)
-        {
-            return djVideoMixerOSDKeyColorGet(nMixerID);
-        }
-        public short VideoMixerOSDKeyColorSet(int nMixerID, int colorKey)
-        {
-            return djVideoMixerOSDKeyColorSet(nMixerID, colorKey);
-        }
-        public short VideoMixerOSDNormalizedRectGet(int nMixerID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom)
-        {
-            return djVideoMixerOSDNormalizedRectGet(nMixerID, ref fLeft, ref fTop, ref fRight, ref fBottom);
-        }
-        public short VideoMixerOSDNormalizedRectSet(int nMixerID, float fLeft, float fTop, float fRight, float fBottom)
-        {
-            return djVideoMixerOSDNormalizedRectSet(nMixerID, fLeft, fTop, fRight, fBottom);
-        }
-        public short VideoMixerPlayerAlphaGet(int nMixerID, short nPlayer, ref int nAlpha)
-        {
-            return djVideoMixerPlayerAlphaGet(nMixerID, nPlayer, ref nAlpha);
-        }
-        public short VideoMixerPlayerAlphaSet(int nMixerID, short nPlayer, int nAlpha)
-        {
-            return djVideoMixerPlayerAlphaSet(nMixerID, nPlayer, nAlpha);
-        }
-        public short VideoMixerPlayerNormalizedRectGet(int nMixerID, short nPlayer, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom)
-        {
-            return djVideoMixerPlayerNormalizedRectGet(nMixerID, nPlayer, ref fLeft, ref fTop, ref fRight, ref fBottom);
-        }
-        public short VideoMixerPlayerNormalizedRectSet(int nMixerID, short nPlayer, float fLeft, float fTop, float fRight, float fBottom)
-        {
-            return djVideoMixerPlayerNormalizedRectSet(nMixerID, nPlayer, fLeft, fTop, fRight, fBottom);
-        }
-        public short VideoMixerPlayerNormalizedRectSetIdeal(int nMixerID, short nPlayer)
-        {
-            return djVideoMixerPlayerNormalizedRectSetIdeal(nMixerID, nPlayer);
-        }
-        public short VideoMixerPlayerZOrderGet(int nMixerID, short nPlayer, ref int nZOrder)
-        {
-            return djVideoMixerPlayerZOrderGet(nMixerID, nPlayer, ref nZOrder);
-        }
-        public short VideoMixerPlayerZOrderSet(int nMixerID, short nPlayer, int nZOrder)
-        {
-            return djVideoMixerPlayerZOrderSet(nMixerID, nPlayer, nZOrder);
-        }
-        public short VideoMixerReset(int nMixerID)
-        {
-            return djVideoMixerReset(nMixerID);
-        }
-        public short VideoMixerScreenshotSaveToFile(int nMixerID, string strPathname, short nFormat, int nFormatParameter)
-        {
-            return djVideoMixerScreenshotSaveToFile(nMixerID, strPathname, nFormat, nFormatParameter);
-        }
-        public short VideoMixerShow(int nMixerID, bool bShow)
-        {
-            return djVideoMixerShow(nMixerID, bShow);
-        }
 
         public short VideoForceWideScreen(short nPlayer)
         {
@@ -3904,6 +3440,650 @@ namespace JalteBex
         {
             return djVideoWindowShow(nPlayer, nUniqueID, bShow);
         }
+        public int GetEncodingWmaBitrate(short nInputDevice, short nFormatIndex, short nBitrateIndex)
+        {
+            return djGetEncodingWmaBitrate(nInputDevice, nFormatIndex, nBitrateIndex);
+        }
+        public short GetEncodingWmaBitratesCount(short nInputDevice, short nFormatIndex)
+        {
+            return djGetEncodingWmaBitratesCount(nInputDevice, nFormatIndex);
+        }
+        public int GetEncodingWmaCBR(int nFrequency, short nChannels, short nEncodeMode, short nBitrateIndex)
+        {
+            return djGetEncodingWmaCBR(nFrequency, nChannels, nEncodeMode, nBitrateIndex);
+        }
+        public short GetEncodingWmaCBRCount(int nFrequency, short nChannels, short nEncodeMode)
+        {
+            return djGetEncodingWmaCBRCount(nFrequency, nChannels, nEncodeMode);
+        }
+        public short GetEncodingWmaProfileCount()
+        {
+            return djGetEncodingWmaProfileCount();
+        }
+        public short GetEncodingWmaProfileInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref int nInfo, ref short nEncodeMode, char[] pBuffer, int nBufferLength)
+        {
+            return djGetEncodingWmaProfileInfoDotNet(nIndexProfile, ref nFrequency, ref nChannels, ref nInfo, ref nEncodeMode, pBuffer, nBufferLength);
+        }
+        public short GetEncodingWmaProfileProCount()
+        {
+            return djGetEncodingWmaProfileProCount();
+        }
+        public short GetEncodingWmaProfileProInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref short nBitsPerSample, ref int nInfo, ref short nEncodeMode, char[] pBuffer, int nBufferLength)
+        {
+            return djGetEncodingWmaProfileProInfoDotNet(nIndexProfile, ref nFrequency, ref nChannels, ref nBitsPerSample, ref nInfo, ref nEncodeMode, pBuffer, nBufferLength);
+        }
+        public short GetEncodingWmaVBRQualitiesCount(short nInputDevice, short nFormatIndex)
+        {
+            return djGetEncodingWmaVBRQualitiesCount(nInputDevice, nFormatIndex);
+        }
+        public short GetEncodingWmaVBRQualitiesCountEx(int nFrequency, short nChannels)
+        {
+            return djGetEncodingWmaVBRQualitiesCountEx(nFrequency, nChannels);
+        }
+        public int GetEncodingWmaVBRQuality(short nInputDevice, short nFormatIndex, short nBitrateIndex)
+        {
+            return djGetEncodingWmaVBRQuality(nInputDevice, nFormatIndex, nBitrateIndex);
+        }
+        public int GetEncodingWmaVBRQualityEx(int nFrequency, short nChannels, short nBitrateIndex)
+        {
+            return djGetEncodingWmaVBRQualityEx(nFrequency, nChannels, nBitrateIndex);
+        }
+        public short TrackBoardCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int nInitialDurationMs, int nTracks, int colorParentBackColor)
+        {
+            return djTrackBoardCreate(nPlayer, hWndParent, nLeft, nTop, nWidth, nHeight, nInitialDurationMs, nTracks, colorParentBackColor);
+        }
+        public short TrackBoardCurrentDurationGet(short nPlayer, ref int nDurationMs)
+        {
+            return djTrackBoardCurrentDurationGet(nPlayer, ref nDurationMs);
+        }
+        public short TrackBoardDestroy(short nPlayer)
+        {
+            return djTrackBoardDestroy(nPlayer);
+        }
+        public short TrackBoardDisplayRangeGet(short nPlayer, ref int nBeginPosInMs, ref int nEndPosInMs)
+        {
+            return djTrackBoardDisplayRangeGet(nPlayer, ref nBeginPosInMs, ref nEndPosInMs);
+        }
+        public short TrackBoardDisplayRangeSet(short nPlayer, int nBeginPosInMs, int nEndPosInMs)
+        {
+            return djTrackBoardDisplayRangeSet(nPlayer, nBeginPosInMs, nEndPosInMs);
+        }
+        public short TrackBoardDisplayWidthGet(short nPlayer, ref int nWidthInMs, ref int nWidthInPixels)
+        {
+            return djTrackBoardDisplayWidthGet(nPlayer, ref nWidthInMs, ref nWidthInPixels);
+        }
+        public short TrackBoardFreeMemory(short nPlayer)
+        {
+            return djTrackBoardFreeMemory(nPlayer);
+        }
+        public short TrackBoardRectangleGet(short nPlayer, short nIdRectangle, int nFirstId, int nSecondId, ref int nLeft, ref int nTop, ref int nWidth, ref int nHeight)
+        {
+            return djTrackBoardRectangleGet(nPlayer, nIdRectangle, nFirstId, nSecondId, ref nLeft, ref nTop, ref nWidth, ref nHeight);
+        }
+        public short TrackBoardItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude)
+        {
+            return djTrackBoardItemAmplitudeGet(nPlayer, nUniqueId, ref fAmplitude);
+        }
+        public short TrackBoardItemAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude, bool bAutoRefresh)
+        {
+            return djTrackBoardItemAmplitudeSet(nPlayer, nUniqueId, fAmplitude, bAutoRefresh);
+        }
+        public short TrackBoardItemAttachAllInTrack(short nPlayer, int nTrack)
+        {
+            return djTrackBoardItemAttachAllInTrack(nPlayer, nTrack);
+        }
+        public short TrackBoardItemAttachToPrevious(short nPlayer, int nUniqueId)
+        {
+            return djTrackBoardItemAttachToPrevious(nPlayer, nUniqueId);
+        }
+        public short TrackBoardItemAttachToNext(short nPlayer, int nUniqueId)
+        {
+            return djTrackBoardItemAttachToNext(nPlayer, nUniqueId);
+        }
+        public short TrackBoardItemClone(short nPlayer, int nUniqueId, int nTotalClones, bool bSameVolumePoints, bool bSameAmplitude, bool bSameFading)
+        {
+            return djTrackBoardItemClone(nPlayer, nUniqueId, nTotalClones, bSameVolumePoints, bSameAmplitude, bSameFading);
+        }
+        public short TrackBoardItemCompose(short nPlayer, int nUniqueId)
+        {
+            return djTrackBoardItemCompose(nPlayer, nUniqueId);
+        }
+        public short TrackBoardItemDurationStretch(short nPlayer, int nUniqueId, int nNewDurationMs)
+        {
+            return djTrackBoardItemDurationStretch(nPlayer, nUniqueId, nNewDurationMs);
+        }
+        public short TrackBoardItemDurationGet(short nPlayer, int nUniqueId, ref int nLoadedDurationMs, ref int nOriginalDurationMs)
+        {
+            return djTrackBoardItemDurationGet(nPlayer, nUniqueId, ref nLoadedDurationMs, ref nOriginalDurationMs);
+        }
+        public short TrackBoardItemFriendlyNameGet(short nPlayer, int nUniqueId, char[] pBuffer, ref int lenBuffer)
+        {
+            return djTrackBoardItemFriendlyNameGet(nPlayer, nUniqueId, pBuffer, ref lenBuffer);
+        }
+        public short TrackBoardItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName)
+        {
+            return djTrackBoardItemFriendlyNameSet(nPlayer, nUniqueId, strFriendlyName);
+        }
+        public short TrackBoardItemIndexGet(short nPlayer, int nUniqueId, ref int nIndex)
+        {
+            return djTrackBoardItemIndexGet(nPlayer, nUniqueId, ref nIndex);
+        }
+        public short TrackBoardItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs)
+        {
+            return djTrackBoardItemOffsetGet(nPlayer, nUniqueId, ref nOffsetMs);
+        }
+        public short TrackBoardItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs)
+        {
+            return djTrackBoardItemOffsetSet(nPlayer, nUniqueId, nOffsetMs);
+        }
+        public short TrackBoardItemRemove(short nPlayer, int nUniqueId)
+        {
+            return djTrackBoardItemRemove(nPlayer, nUniqueId);
+        }
+        public short TrackBoardItemsCountGet(short nPlayer, ref int nItems)
+        {
+            return djTrackBoardItemsCountGet(nPlayer, ref nItems);
+        }
+        public short TrackBoardItemSelect(short nPlayer, int nUniqueId)
+        {
+            return djTrackBoardItemSelect(nPlayer, nUniqueId);
+        }
+        public short TrackBoardItemSoundFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djTrackBoardItemSoundFileAdd(nPlayer, strFriendlyName, nTrack, strPathname, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short TrackBoardItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs)
+        {
+            return djTrackBoardItemSoundFileLoadRangeGet(nPlayer, nUniqueId, ref nStartPositionMs, ref nEndPositionMs);
+        }
+        public short TrackBoardItemSoundFileLoadRangeSet(short nPlayer, int nUniqueId, int nStartPositionMs, int nEndPositionMs, bool bAutoRefresh)
+        {
+            return djTrackBoardItemSoundFileLoadRangeSet(nPlayer, nUniqueId, nStartPositionMs, nEndPositionMs, bAutoRefresh);
+        }
+        public short TrackBoardItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djTrackBoardItemSoundFileRawAdd(nPlayer, strFriendlyName, nTrack, strPathname, nEncodeMode, bIsBigEndian, nFrequency, nChannels, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short TrackBoardItemSoundFileTempPathGet(short nPlayer, int nUniqueId, char[] pBuffer, ref int lenBuffer)
+        {
+            return djTrackBoardItemSoundFileTempPathGet(nPlayer, nUniqueId, pBuffer, ref lenBuffer);
+        }
+        public short TrackBoardItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname)
+        {
+            return djTrackBoardItemSpeechFileSet(nPlayer, nUniqueId, strPathname);
+        }
+        public short TrackBoardItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId)
+        {
+            return djTrackBoardItemSpeechFromFileAdd(nPlayer, strFriendlyName, nTrack, strPathname, nVoice, bRemoveFinalSilence, nOffsetMs, ref nUniqueId);
+        }
+        public short TrackBoardItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nTrack, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId)
+        {
+            return djTrackBoardItemSpeechFromStringAdd(nPlayer, strFriendlyName, nTrack, strTextToSpeech, nVoice, bRemoveFinalSilence, nOffsetMs, ref nUniqueId);
+        }
+        public short TrackBoardItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech)
+        {
+            return djTrackBoardItemSpeechStringSet(nPlayer, nUniqueId, strTextToSpeech);
+        }
+        public short TrackBoardItemSpeechTextGet(short nPlayer, int nUniqueId, ref bool bIsFile, char[] pBuffer, ref int lenBuffer)
+        {
+            return djTrackBoardItemSpeechTextGet(nPlayer, nUniqueId, ref bIsFile, pBuffer, ref lenBuffer);
+        }
+        public short TrackBoardItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice)
+        {
+            return djTrackBoardItemSpeechVoiceGet(nPlayer, nUniqueId, ref nVoice);
+        }
+        public short TrackBoardItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice)
+        {
+            return djTrackBoardItemSpeechVoiceSet(nPlayer, nUniqueId, nVoice);
+        }
+        public short TrackBoardItemSplit(short nPlayer, int nUniqueId, int nPositionMs)
+        {
+            return djTrackBoardItemSplit(nPlayer, nUniqueId, nPositionMs);
+        }
+        public short TrackBoardItemTrackGet(short nPlayer, int nUniqueId, ref int nTrack)
+        {
+            return djTrackBoardItemTrackGet(nPlayer, nUniqueId, ref nTrack);
+        }
+        public short TrackBoardItemTrackSet(short nPlayer, int nUniqueId, int nTrack)
+        {
+            return djTrackBoardItemTrackSet(nPlayer, nUniqueId, nTrack);
+        }
+        public short TrackBoardItemTypeGet(short nPlayer, int nUniqueId, ref short nType)
+        {
+            return djTrackBoardItemTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short TrackBoardItemUniqueIdGet(short nPlayer, int nItem, ref int nUniqueId)
+        {
+            return djTrackBoardItemUniqueIdGet(nPlayer, nItem, ref nUniqueId);
+        }
+        public short TrackBoardItemVolumeFadingGet(short nPlayer, int nUniqueId, bool bFadeIn, ref int nFadeLengthMs, ref short nCurveType, ref int nLeftX, ref int nLeftY, ref int nRightX, ref int nRightY)
+        {
+            return djTrackBoardItemVolumeFadingGet(nPlayer, nUniqueId, bFadeIn, ref nFadeLengthMs, ref nCurveType, ref nLeftX, ref nLeftY, ref nRightX, ref nRightY);
+        }
+        public short TrackBoardItemVolumeFadingRemove(short nPlayer, int nUniqueId, bool bFadeIn, bool bAutoRefresh)
+        {
+            return djTrackBoardItemVolumeFadingRemove(nPlayer, nUniqueId, bFadeIn, bAutoRefresh);
+        }
+        public short TrackBoardItemVolumeFadingSet(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh)
+        {
+            return djTrackBoardItemVolumeFadingSet(nPlayer, nUniqueId, bFadeIn, nFadeLengthMs, nCurveType, nDesignerUniqueId, bAutoRefresh);
+        }
+        public short TrackBoardItemVolumeFadingSetEx(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nLeftX, int nLeftY, int nRightX, int nRightY, bool bAutoRefresh)
+        {
+            return djTrackBoardItemVolumeFadingSetEx(nPlayer, nUniqueId, bFadeIn, nFadeLengthMs, nCurveType, nLeftX, nLeftY, nRightX, nRightY, bAutoRefresh);
+        }
+        public short TrackBoardItemVolumePointAdd(short nPlayer, int nUniqueId, int nPositionMs, float fAmplitude, string strFriendlyName)
+        {
+            return djTrackBoardItemVolumePointAdd(nPlayer, nUniqueId, nPositionMs, fAmplitude, strFriendlyName);
+        }
+        public short TrackBoardItemVolumePointAmplitudeGet(short nPlayer, int nUniqueId, int nIndex, ref float fAmplitude)
+        {
+            return djTrackBoardItemVolumePointAmplitudeGet(nPlayer, nUniqueId, nIndex, ref fAmplitude);
+        }
+        public short TrackBoardItemVolumePointAmplitudeSet(short nPlayer, int nUniqueId, int nIndex, float fAmplitude, bool bAutoRefresh)
+        {
+            return djTrackBoardItemVolumePointAmplitudeSet(nPlayer, nUniqueId, nIndex, fAmplitude, bAutoRefresh);
+        }
+        public short TrackBoardItemVolumePointCountGet(short nPlayer, int nUniqueId, ref int nCount)
+        {
+            return djTrackBoardItemVolumePointCountGet(nPlayer, nUniqueId, ref nCount);
+        }
+        public short TrackBoardItemVolumePointFriendlyNameGet(short nPlayer, int nUniqueId, int nIndex, char[] pBuffer, ref int lenBuffer)
+        {
+            return djTrackBoardItemVolumePointFriendlyNameGet(nPlayer, nUniqueId, nIndex, pBuffer, ref lenBuffer);
+        }
+        public short TrackBoardItemVolumePointFriendlyNameSet(short nPlayer, int nUniqueId, int nIndex, string strFriendlyName)
+        {
+            return djTrackBoardItemVolumePointFriendlyNameSet(nPlayer, nUniqueId, nIndex, strFriendlyName);
+        }
+        public short TrackBoardItemVolumePointPositionGet(short nPlayer, int nUniqueId, int nIndex, ref int nPositionMs)
+        {
+            return djTrackBoardItemVolumePointPositionGet(nPlayer, nUniqueId, nIndex, ref nPositionMs);
+        }
+        public short TrackBoardItemVolumePointPositionSet(short nPlayer, int nUniqueId, int nIndex, int nPositionMs, bool bAutoRefresh)
+        {
+            return djTrackBoardItemVolumePointPositionSet(nPlayer, nUniqueId, nIndex, nPositionMs, bAutoRefresh);
+        }
+        public short TrackBoardItemVolumePointRemove(short nPlayer, int nUniqueId, int nIndex)
+        {
+            return djTrackBoardItemVolumePointRemove(nPlayer, nUniqueId, nIndex);
+        }
+        public short TrackBoardItemVolumePointsApply(short nPlayer, int nUniqueId)
+        {
+            return djTrackBoardItemVolumePointsApply(nPlayer, nUniqueId);
+        }
+        public short TrackBoardItemVolumePointSelectedGet(short nPlayer, int nUniqueId, ref int nIndex)
+        {
+            return djTrackBoardItemVolumePointSelectedGet(nPlayer, nUniqueId, ref nIndex);
+        }
+        public short TrackBoardLoad(short nPlayer, string strPathname)
+        {
+            return djTrackBoardLoad(nPlayer, strPathname);
+        }
+        public short TrackBoardMouseActionRectangleGet(short nPlayer, int xPos, int yPos, ref short nRectangle, ref int nTrack, ref int nItemUniqueId, ref int nItemVolumePointIndex)
+        {
+            return djTrackBoardMouseActionRectangleGet(nPlayer, xPos, yPos, ref nRectangle, ref nTrack, ref nItemUniqueId, ref nItemVolumePointIndex);
+        }
+        public short TrackBoardMove(short nPlayer, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djTrackBoardMove(nPlayer, nLeft, nTop, nWidth, nHeight);
+        }
+        public short TrackBoardPlayHeadLineWidthSet(short nPlayer, int nWidthInPixels)
+        {
+            return djTrackBoardPlayHeadLineWidthSet(nPlayer, nWidthInPixels);
+        }
+        public short TrackBoardPlayHeadPositionGet(short nPlayer, ref bool bPlayHeadAvailable, ref int nPosInMs)
+        {
+            return djTrackBoardPlayHeadPositionGet(nPlayer, ref bPlayHeadAvailable, ref nPosInMs);
+        }
+        public short TrackBoardPlayHeadPositionSet(short nPlayer, bool bPlayHeadAvailable, int nPosInMs)
+        {
+            return djTrackBoardPlayHeadPositionSet(nPlayer, bPlayHeadAvailable, nPosInMs);
+        }
+        public short TrackBoardRefresh(short nPlayer)
+        {
+            return djTrackBoardRefresh(nPlayer);
+        }
+        public short TrackBoardRemoveInitialEmptySpace(short nPlayer)
+        {
+            return djTrackBoardRemoveInitialEmptySpace(nPlayer);
+        }
+        public short TrackBoardRemoveFinalUnusedSpace(short nPlayer)
+        {
+            return djTrackBoardRemoveFinalUnusedSpace(nPlayer);
+        }
+        public short TrackBoardSave(short nPlayer, string strPathname)
+        {
+            return djTrackBoardSave(nPlayer, strPathname);
+        }
+        public short TrackBoardScroll(short nPlayer, bool bHorizontal, int nAmount)
+        {
+            return djTrackBoardScroll(nPlayer, bHorizontal, nAmount);
+        }
+        public short TrackBoardSetBackPictureFromFile(short nPlayer, string strPathname, short nMode)
+        {
+            return djTrackBoardSetBackPictureFromFile(nPlayer, strPathname, nMode);
+        }
+        public short TrackBoardSetBackPictureFromHandle(short nPlayer, IntPtr hBitmap, short nMode)
+        {
+            return djTrackBoardSetBackPictureFromHandle(nPlayer, hBitmap, nMode);
+        }
+        public short TrackBoardSettingsGeneralGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings)
+        {
+            return djTrackBoardSettingsGeneralGet(nPlayer, ref settings);
+        }
+        public short TrackBoardSettingsGeneralSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings)
+        {
+            return djTrackBoardSettingsGeneralSet(nPlayer, ref settings);
+        }
+        public short TrackBoardSettingsLoad(short nPlayer, string strPathname)
+        {
+            return djTrackBoardSettingsLoad(nPlayer, strPathname);
+        }
+        public short TrackBoardSettingsLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djTrackBoardSettingsLoadFromBuffer(nPlayer, pBuffer, nBufferLength);
+        }
+        public short TrackBoardSettingsRulersGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, char[] strLogFontName, ref int nLogFontNameLength)
+        {
+            return djTrackBoardSettingsRulersGet(nPlayer, ref settings, ref logFont, strLogFontName, ref nLogFontNameLength);
+        }
+        public short TrackBoardSettingsRulersSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName)
+        {
+            return djTrackBoardSettingsRulersSet(nPlayer, ref settings, ref logFont, strLogFontName);
+        }
+        public short TrackBoardSettingsRulersTimeFormatSet(short nPlayer, bool bShowHour, int nNumberOfMsDigits, string strHourSeparator, string strMsSeparator, bool bRemoveZeroes)
+        {
+            return djTrackBoardSettingsRulersTimeFormatSet(nPlayer, bShowHour, nNumberOfMsDigits, strHourSeparator, strMsSeparator, bRemoveZeroes);
+        }
+        public short TrackBoardSettingsSave(short nPlayer, string strPathname)
+        {
+            return djTrackBoardSettingsSave(nPlayer, strPathname);
+        }
+        public short TrackBoardSettingsScrollbarsGet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings)
+        {
+            return djTrackBoardSettingsScrollbarsGet(nPlayer, ref settings);
+        }
+        public short TrackBoardSettingsScrollbarsSet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings)
+        {
+            return djTrackBoardSettingsScrollbarsSet(nPlayer, ref settings);
+        }
+        public short TrackBoardSettingsWaveGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings)
+        {
+            return djTrackBoardSettingsWaveGet(nPlayer, ref settings);
+        }
+        public short TrackBoardSettingsWaveSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings)
+        {
+            return djTrackBoardSettingsWaveSet(nPlayer, ref settings);
+        }
+        public short TrackBoardSettingsItemGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, char[] strLogFontName, ref int nLogFontNameLength)
+        {
+            return djTrackBoardSettingsItemGet(nPlayer, ref settings, ref logFont, strLogFontName, ref nLogFontNameLength);
+        }
+        public short TrackBoardSettingsItemSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName)
+        {
+            return djTrackBoardSettingsItemSet(nPlayer, ref settings, ref logFont, strLogFontName);
+        }
+        public short TrackBoardSetTrackerCursors(short nPlayer, short nCursorMode, IntPtr hCursorResize, IntPtr hCursorPan)
+        {
+            return djTrackBoardSetTrackerCursors(nPlayer, nCursorMode, hCursorResize, hCursorPan);
+        }
+        public short TrackBoardShow(short nPlayer, bool bShow)
+        {
+            return djTrackBoardShow(nPlayer, bShow);
+        }
+        public short TrackBoardTrackAdd(short nPlayer, int nIndex)
+        {
+            return djTrackBoardTrackAdd(nPlayer, nIndex);
+        }
+        public short TrackBoardTrackDurationGet(short nPlayer, int nTrack, ref int nDurationMs)
+        {
+            return djTrackBoardTrackDurationGet(nPlayer, nTrack, ref nDurationMs);
+        }
+        public short TrackBoardTrackRemove(short nPlayer, int nIndex)
+        {
+            return djTrackBoardTrackRemove(nPlayer, nIndex);
+        }
+        public short TrackBoardTracksCountGet(short nPlayer, ref int nTracks)
+        {
+            return djTrackBoardTracksCountGet(nPlayer, ref nTracks);
+        }
+        public short TrackBoardViewModeGet(short nPlayer, ref short nMode)
+        {
+            return djTrackBoardViewModeGet(nPlayer, ref nMode);
+        }
+        public short TrackBoardViewModeSet(short nPlayer, short nMode)
+        {
+            return djTrackBoardViewModeSet(nPlayer, nMode);
+        }
+        public short TrackBoardZoomIn(short nPlayer, bool bHorizontal)
+        {
+            return djTrackBoardZoomIn(nPlayer, bHorizontal);
+        }
+        public short TrackBoardZoomOut(short nPlayer, bool bHorizontal)
+        {
+            return djTrackBoardZoomOut(nPlayer, bHorizontal);
+        }
+        public short TrackBoardZoomToFullSound(short nPlayer)
+        {
+            return djTrackBoardZoomToFullSound(nPlayer);
+        }
+        public short TrackBoardItemMuteStateGet(short nPlayer, int nUniqueId, ref bool bIsMuted)
+        {
+            return djTrackBoardItemMuteStateGet(nPlayer, nUniqueId, ref bIsMuted);
+        }
+        public short TrackBoardItemMuteStateSet(short nPlayer, int nUniqueId, bool bMuted)
+        {
+            return djTrackBoardItemMuteStateSet(nPlayer, nUniqueId, bMuted);
+        }
+        public short TrackBoardTrackMuteStateGet(short nPlayer, int nTrack, ref bool bIsMuted)
+        {
+            return djTrackBoardTrackMuteStateGet(nPlayer, nTrack, ref bIsMuted);
+        }
+        public short TrackBoardTrackMuteStateSet(short nPlayer, int nTrack, bool bMuted)
+        {
+            return djTrackBoardTrackMuteStateSet(nPlayer, nTrack, bMuted);
+        }
+        public short TrackBoardTrackLockStateGet(short nPlayer, int nTrack, ref bool bIsLocked)
+        {
+            return djTrackBoardTrackLockStateGet(nPlayer, nTrack, ref bIsLocked);
+        }
+        public short TrackBoardTrackLockStateSet(short nPlayer, int nTrack, bool bLocked)
+        {
+            return djTrackBoardTrackLockStateSet(nPlayer, nTrack, bLocked);
+        }
+        public short TrackBoardItemLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked)
+        {
+            return djTrackBoardItemLockStateGet(nPlayer, nUniqueId, ref bIsLocked);
+        }
+        public short TrackBoardItemLockStateSet(short nPlayer, int nUniqueId, bool bLocked)
+        {
+            return djTrackBoardItemLockStateSet(nPlayer, nUniqueId, bLocked);
+        }
+        public short TrackBoardItemSpeakerGet(short nPlayer, int nUniqueId, ref short nSpeaker)
+        {
+            return djTrackBoardItemSpeakerGet(nPlayer, nUniqueId, ref nSpeaker);
+        }
+        public short TrackBoardItemSpeakerSet(short nPlayer, int nUniqueId, short nSpeaker)
+        {
+            return djTrackBoardItemSpeakerSet(nPlayer, nUniqueId, nSpeaker);
+        }
+        public short TrackBoardSpeakersNumGet(short nPlayer, ref int nSpeakers)
+        {
+            return djTrackBoardSpeakersNumGet(nPlayer, ref nSpeakers);
+        }
+        public short TrackBoardSpeakersNumSet(short nPlayer, int nSpeakers)
+        {
+            return djTrackBoardSpeakersNumSet(nPlayer, nSpeakers);
+        }
+        public short TrackBoardItemVolumePointCurveGet(short nPlayer, int nUniqueId, int nIndex, ref short nCurveType, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY)
+        {
+            return djTrackBoardItemVolumePointCurveGet(nPlayer, nUniqueId, nIndex, ref nCurveType, ref nLeftX, ref nLeftY, ref nRightX, ref nRightY);
+        }
+        public short TrackBoardItemVolumePointCurveSet(short nPlayer, int nUniqueId, int nIndex, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh)
+        {
+            return djTrackBoardItemVolumePointCurveSet(nPlayer, nUniqueId, nIndex, nCurveType, nDesignerUniqueId, bAutoRefresh);
+        }
+        public short TrackBoardItemVolumePointCurveSetEx(short nPlayer, int nUniqueId, int nIndex, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY, bool bAutoRefresh)
+        {
+            return djTrackBoardItemVolumePointCurveSetEx(nPlayer, nUniqueId, nIndex, nCurveType, nLeftX, nLeftY, nRightX, nRightY, bAutoRefresh);
+        }
+        public short TrackBoardItemWaveColorsGet(short nPlayer, int nUniqueId, ref int colorWaveLineCenter, ref int colorWaveLinePeak, ref int colorVolumePointsLine, ref int colorVolumePoints, ref int colorVolumePointsSelected, ref int colorAmplitudeLine)
+        {
+            return djTrackBoardItemWaveColorsGet(nPlayer, nUniqueId, ref colorWaveLineCenter, ref colorWaveLinePeak, ref colorVolumePointsLine, ref colorVolumePoints, ref colorVolumePointsSelected, ref colorAmplitudeLine);
+        }
+        public short TrackBoardItemWaveColorsSet(short nPlayer, int nUniqueId, int colorWaveLineCenter, int colorWaveLinePeak, int colorVolumePointsLine, int colorVolumePoints, int colorVolumePointsSelected, int colorAmplitudeLine)
+        {
+            return djTrackBoardItemWaveColorsSet(nPlayer, nUniqueId, colorWaveLineCenter, colorWaveLinePeak, colorVolumePointsLine, colorVolumePoints, colorVolumePointsSelected, colorAmplitudeLine);
+        }
+        public short TrackBoardClipboardDataAvailable(short nPlayer, ref bool bDataAvailable)
+        {
+            return djTrackBoardClipboardDataAvailable(nPlayer, ref bDataAvailable);
+        }
+        public short TrackBoardItemSoundFileFromClipboardPaste(short nPlayer, int nTrack, int nOffsetMs)
+        {
+            return djTrackBoardItemSoundFileFromClipboardPaste(nPlayer, nTrack, nOffsetMs);
+        }
+        public short TrackBoardItemPositionLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked)
+        {
+            return djTrackBoardItemPositionLockStateGet(nPlayer, nUniqueId, ref bIsLocked);
+        }
+        public short TrackBoardItemPositionLockStateSet(short nPlayer, int nUniqueId, bool bLocked)
+        {
+            return djTrackBoardItemPositionLockStateSet(nPlayer, nUniqueId, bLocked);
+        }
+        public short TrackBoardControlIconAdd(short nPlayer, ref int nUniqueId, IntPtr hIconStatus1, string strTextStatus1, IntPtr hIconStatus2, string strTextStatus2, int nReserved)
+        {
+            return djTrackBoardControlIconAdd(nPlayer, ref nUniqueId, hIconStatus1, strTextStatus1, hIconStatus2, strTextStatus2, nReserved);
+        }
+        public short TrackBoardControlIconAddFromMemory(short nPlayer, ref int nUniqueId, byte[] pBufferStatus1, int nBufferLenStatus1, string strTextStatus1, byte[] pBufferStatus2, int nBufferLenStatus2, string strTextStatus2, int nReserved)
+        {
+            return djTrackBoardControlIconAddFromMemory(nPlayer, ref nUniqueId, pBufferStatus1, nBufferLenStatus1, strTextStatus1, pBufferStatus2, nBufferLenStatus2, strTextStatus2, nReserved);
+        }
+        public short TrackBoardControlIconAddFromFile(short nPlayer, ref int nUniqueId, string strFileStatus1, string strTextStatus1, string strFileStatus2, string strTextStatus2, int nReserved)
+        {
+            return djTrackBoardControlIconAddFromFile(nPlayer, ref nUniqueId, strFileStatus1, strTextStatus1, strFileStatus2, strTextStatus2, nReserved);
+        }
+        public short TrackBoardControlIconsAlignmentSet(short nPlayer, bool bCenterHorizontally, bool bCenterVertically)
+        {
+            return djTrackBoardControlIconsAlignmentSet(nPlayer, bCenterHorizontally, bCenterVertically);
+        }
+        public short TrackBoardVerticalLineAdd(short nPlayer, string strFriendlyName, string strDescription, int nPositionInMs, ref WANALYZER_VERTICAL_LINE_DLL pSettings, ref int nUniqueId)
+        {
+            return djTrackBoardVerticalLineAdd(nPlayer, strFriendlyName, strDescription, nPositionInMs, ref pSettings, ref nUniqueId);
+        }
+        public int VolumeCurveDesignerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor)
+        {
+            return djVolumeCurveDesignerCreate(hWndParent, nLeft, nTop, nWidth, nHeight, colorParentBackColor);
+        }
+        public short VolumeCurveDesignerDestroy(int dwUniqueId)
+        {
+            return djVolumeCurveDesignerDestroy(dwUniqueId);
+        }
+        public short VolumeCurveDesignerDisplayCurveTypeSet(int dwUniqueId, short nCurveType)
+        {
+            return djVolumeCurveDesignerDisplayCurveTypeSet(dwUniqueId, nCurveType);
+        }
+        public short VolumeCurveDesignerSettingsGet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings)
+        {
+            return djVolumeCurveDesignerSettingsGet(dwUniqueId, ref settings);
+        }
+        public short VolumeCurveDesignerSettingsSet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings)
+        {
+            return djVolumeCurveDesignerSettingsSet(dwUniqueId, ref settings);
+        }
+        public short VolumeCurveDesignerBezierPointsGet(int dwUniqueId, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY)
+        {
+            return djVolumeCurveDesignerBezierPointsGet(dwUniqueId, ref nLeftX, ref nLeftY, ref nRightX, ref nRightY);
+        }
+        public short VolumeCurveDesignerBezierPointsSet(int dwUniqueId, short nLeftX, short nLeftY, short nRightX, short nRightY)
+        {
+            return djVolumeCurveDesignerBezierPointsSet(dwUniqueId, nLeftX, nLeftY, nRightX, nRightY);
+        }
+        public short VolumeCurveDesignerMove(int dwUniqueId, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djVolumeCurveDesignerMove(dwUniqueId, nLeft, nTop, nWidth, nHeight);
+        }
+        public short VolumeCurveDesignerRefresh(int dwUniqueId)
+        {
+            return djVolumeCurveDesignerRefresh(dwUniqueId);
+        }
+        public short VolumeCurveDesignerBackPictureFromFile(int dwUniqueId, string strPathname, short nMode)
+        {
+            return djVolumeCurveDesignerBackPictureFromFile(dwUniqueId, strPathname, nMode);
+        }
+        public short VolumeCurveDesignerBackPictureFromHandle(int dwUniqueId, IntPtr hBitmap, short nMode)
+        {
+            return djVolumeCurveDesignerBackPictureFromHandle(dwUniqueId, hBitmap, nMode);
+        }
+        public short VolumeCurveDesignerShow(int dwUniqueId, bool bShow)
+        {
+            return djVolumeCurveDesignerShow(dwUniqueId, bShow);
+        }
+        public short VolumeAutomationPointAdd(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId)
+        {
+            return djVolumeAutomationPointAdd(nPlayer, strName, nPositionUnit, fPosition, nVolumeScaleType, fVolumeLevel, nCurveType, nDesignerUniqueId);
+        }
+        public short VolumeAutomationPointModify(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId)
+        {
+            return djVolumeAutomationPointModify(nPlayer, strName, nPositionUnit, fPosition, nVolumeScaleType, fVolumeLevel, nCurveType, nDesignerUniqueId);
+        }
+        public short VolumeAutomationPointParamsGet(short nPlayer, string strName, short nPositionUnit, ref float fPosition, short nVolumeScaleType, ref float fVolumeLevel, ref short nCurveType)
+        {
+            return djVolumeAutomationPointParamsGet(nPlayer, strName, nPositionUnit, ref fPosition, nVolumeScaleType, ref fVolumeLevel, ref nCurveType);
+        }
+        public short VolumeAutomationPointRemove(short nPlayer, string strName)
+        {
+            return djVolumeAutomationPointRemove(nPlayer, strName);
+        }
+        public short VolumeAutomationPointEnable(short nPlayer, string strName, bool bEnable)
+        {
+            return djVolumeAutomationPointEnable(nPlayer, strName, bEnable);
+        }
+        public short VolumeAutomationPointIsEnabled(short nPlayer, string strName, ref bool bEnabled)
+        {
+            return djVolumeAutomationPointIsEnabled(nPlayer, strName, ref bEnabled);
+        }
+        public short VolumeAutomationPointCountGet(short nPlayer, ref int nCount)
+        {
+            return djVolumeAutomationPointCountGet(nPlayer, ref nCount);
+        }
+        public short VolumeAutomationPointGetNext(short nPlayer, ref int nIndex)
+        {
+            return djVolumeAutomationPointGetNext(nPlayer, ref nIndex);
+        }
+        public short VolumeAutomationPointNameGet(short nPlayer, int nIndex, char[] pBuffer, ref int lenBuffer)
+        {
+            return djVolumeAutomationPointNameGet(nPlayer, nIndex, pBuffer, ref lenBuffer);
+        }
+        public short VolumeAutomationLoad(short nPlayer, string strPathname)
+        {
+            return djVolumeAutomationLoad(nPlayer, strPathname);
+        }
+        public short VolumeAutomationSave(short nPlayer, string strPathname, short nPositionUnit, short nVolumeScaleType)
+        {
+            return djVolumeAutomationSave(nPlayer, strPathname, nPositionUnit, nVolumeScaleType);
+        }
+        public short VolumeAutomationSaveToBufferGetLength(short nPlayer, short nPositionUnit, short nVolumeScaleType, ref int nBufferLength)
+        {
+            return djVolumeAutomationSaveToBufferGetLength(nPlayer, nPositionUnit, nVolumeScaleType, ref nBufferLength);
+        }
+        public short VolumeAutomationSaveToBuffer(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djVolumeAutomationSaveToBuffer(nPlayer, pBuffer, nBufferLength);
+        }
+        public short VolumeAutomationLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djVolumeAutomationLoadFromBuffer(nPlayer, pBuffer, nBufferLength);
+        }
+        public short VolumeAutomationIsSliding(short nPlayer, ref bool bSliding)
+        {
+            return djVolumeAutomationIsSliding(nPlayer, ref bSliding);
+        }
+        public short VolumeAutomationReset(short nPlayer)
+        {
+            return djVolumeAutomationReset(nPlayer);
+        }
         public short FaderInit(short nFader, short nFadeType, short nPlayerA, short nPlayerB)
         {
             return djFaderInit(nFader, nFadeType, nPlayerA, nPlayerB);
@@ -4143,489 +4323,6 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVolumeCurveDesignerResetBezierPoints(int dwUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djGetEncodingWmaBitrate(short nInputDevice, short nFormatIndex, short nBitrateIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaBitratesCount(short nInputDevice, short nFormatIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djGetEncodingWmaCBR(int nFrequency, short nChannels, short nEncodeMode, short nBitrateIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaCBRCount(int nFrequency, short nChannels, short nEncodeMode);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaProfileCount();
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaProfileInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref int nInfo, ref short nEncodeMode, [In, Out] char[] pBuffer, int nBufferLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaProfileProCount();
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaProfileProInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref short nBitsPerSample, ref int nInfo, ref short nEncodeMode, [In, Out] char[] pBuffer, int nBufferLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaVBRQualitiesCount(short nInputDevice, short nFormatIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djGetEncodingWmaVBRQualitiesCountEx(int nFrequency, short nChannels);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djGetEncodingWmaVBRQuality(short nInputDevice, short nFormatIndex, short nBitrateIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djGetEncodingWmaVBRQualityEx(int nFrequency, short nChannels, short nBitrateIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int nInitialDurationMs, int nTracks, int colorParentBackColor);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardCurrentDurationGet(short nPlayer, ref int nDurationMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardDestroy(short nPlayer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardDisplayRangeGet(short nPlayer, ref int nBeginPosInMs, ref int nEndPosInMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardDisplayRangeSet(short nPlayer, int nBeginPosInMs, int nEndPosInMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardDisplayWidthGet(short nPlayer, ref int nWidthInMs, ref int nWidthInPixels);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardFreeMemory(short nPlayer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardRectangleGet(short nPlayer, short nIdRectangle, int nFirstId, int nSecondId, ref int nLeft, ref int nTop, ref int nWidth, ref int nHeight);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemAttachAllInTrack(short nPlayer, int nTrack);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemAttachToPrevious(short nPlayer, int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemAttachToNext(short nPlayer, int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemClone(short nPlayer, int nUniqueId, int nTotalClones, bool bSameVolumePoints, bool bSameAmplitude, bool bSameFading);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemCompose(short nPlayer, int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemDurationStretch(short nPlayer, int nUniqueId, int nNewDurationMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemDurationGet(short nPlayer, int nUniqueId, ref int nLoadedDurationMs, ref int nOriginalDurationMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemFriendlyNameGet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemIndexGet(short nPlayer, int nUniqueId, ref int nIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemRemove(short nPlayer, int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemsCountGet(short nPlayer, ref int nItems);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSelect(short nPlayer, int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSoundFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSoundFileLoadRangeSet(short nPlayer, int nUniqueId, int nStartPositionMs, int nEndPositionMs, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSoundFileTempPathGet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nTrack, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeechTextGet(short nPlayer, int nUniqueId, ref bool bIsFile, [In, Out] char[] pBuffer, ref int lenBuffer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSplit(short nPlayer, int nUniqueId, int nPositionMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemTrackGet(short nPlayer, int nUniqueId, ref int nTrack);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemTrackSet(short nPlayer, int nUniqueId, int nTrack);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemTypeGet(short nPlayer, int nUniqueId, ref short nType);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemUniqueIdGet(short nPlayer, int nItem, ref int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumeFadingGet(short nPlayer, int nUniqueId, bool bFadeIn, ref int nFadeLengthMs, ref short nCurveType, ref int nLeftX, ref int nLeftY, ref int nRightX, ref int nRightY);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumeFadingRemove(short nPlayer, int nUniqueId, bool bFadeIn, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumeFadingSet(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumeFadingSetEx(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nLeftX, int nLeftY, int nRightX, int nRightY, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointAdd(short nPlayer, int nUniqueId, int nPositionMs, float fAmplitude, string strFriendlyName);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointAmplitudeGet(short nPlayer, int nUniqueId, int nIndex, ref float fAmplitude);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointAmplitudeSet(short nPlayer, int nUniqueId, int nIndex, float fAmplitude, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointCountGet(short nPlayer, int nUniqueId, ref int nCount);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointFriendlyNameGet(short nPlayer, int nUniqueId, int nIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointFriendlyNameSet(short nPlayer, int nUniqueId, int nIndex, string strFriendlyName);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointPositionGet(short nPlayer, int nUniqueId, int nIndex, ref int nPositionMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointPositionSet(short nPlayer, int nUniqueId, int nIndex, int nPositionMs, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointRemove(short nPlayer, int nUniqueId, int nIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointsApply(short nPlayer, int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointSelectedGet(short nPlayer, int nUniqueId, ref int nIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardLoad(short nPlayer, string strPathname);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardMouseActionRectangleGet(short nPlayer, int xPos, int yPos, ref short nRectangle, ref int nTrack, ref int nItemUniqueId, ref int nItemVolumePointIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardMove(short nPlayer, int nLeft, int nTop, int nWidth, int nHeight);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardPlayHeadLineWidthSet(short nPlayer, int nWidthInPixels);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardPlayHeadPositionGet(short nPlayer, ref bool bPlayHeadAvailable, ref int nPosInMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardPlayHeadPositionSet(short nPlayer, bool bPlayHeadAvailable, int nPosInMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardRefresh(short nPlayer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardRemoveInitialEmptySpace(short nPlayer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardRemoveFinalUnusedSpace(short nPlayer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSave(short nPlayer, string strPathname);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardScroll(short nPlayer, bool bHorizontal, int nAmount);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSetBackPictureFromFile(short nPlayer, string strPathname, short nMode);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSetBackPictureFromHandle(short nPlayer, IntPtr hBitmap, short nMode);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsGeneralGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsGeneralSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsLoad(short nPlayer, string strPathname);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsRulersGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, [In, Out] char[] strLogFontName, ref int nLogFontNameLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsRulersSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsRulersTimeFormatSet(short nPlayer, bool bShowHour, int nNumberOfMsDigits, string strHourSeparator, string strMsSeparator, bool bRemoveZeroes);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsSave(short nPlayer, string strPathname);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsScrollbarsGet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsScrollbarsSet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsWaveGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsWaveSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsItemGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, [In, Out] char[] strLogFontName, ref int nLogFontNameLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSettingsItemSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSetTrackerCursors(short nPlayer, short nCursorMode, IntPtr hCursorResize, IntPtr hCursorPan);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardShow(short nPlayer, bool bShow);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTrackAdd(short nPlayer, int nIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTrackDurationGet(short nPlayer, int nTrack, ref int nDurationMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTrackRemove(short nPlayer, int nIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTracksCountGet(short nPlayer, ref int nTracks);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardViewModeGet(short nPlayer, ref short nMode);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardViewModeSet(short nPlayer, short nMode);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardZoomIn(short nPlayer, bool bHorizontal);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardZoomOut(short nPlayer, bool bHorizontal);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardZoomToFullSound(short nPlayer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemMuteStateGet(short nPlayer, int nUniqueId, ref bool bIsMuted);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemMuteStateSet(short nPlayer, int nUniqueId, bool bMuted);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTrackMuteStateGet(short nPlayer, int nTrack, ref bool bIsMuted);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTrackMuteStateSet(short nPlayer, int nTrack, bool bMuted);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTrackLockStateGet(short nPlayer, int nTrack, ref bool bIsLocked);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardTrackLockStateSet(short nPlayer, int nTrack, bool bLocked);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemLockStateSet(short nPlayer, int nUniqueId, bool bLocked);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeakerGet(short nPlayer, int nUniqueId, ref short nSpeaker);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSpeakerSet(short nPlayer, int nUniqueId, short nSpeaker);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSpeakersNumGet(short nPlayer, ref int nSpeakers);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardSpeakersNumSet(short nPlayer, int nSpeakers);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointCurveGet(short nPlayer, int nUniqueId, int nIndex, ref short nCurveType, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointCurveSet(short nPlayer, int nUniqueId, int nIndex, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemVolumePointCurveSetEx(short nPlayer, int nUniqueId, int nIndex, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY, bool bAutoRefresh);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemWaveColorsGet(short nPlayer, int nUniqueId, ref int colorWaveLineCenter, ref int colorWaveLinePeak, ref int colorVolumePointsLine, ref int colorVolumePoints, ref int colorVolumePointsSelected, ref int colorAmplitudeLine);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemWaveColorsSet(short nPlayer, int nUniqueId, int colorWaveLineCenter, int colorWaveLinePeak, int colorVolumePointsLine, int colorVolumePoints, int colorVolumePointsSelected, int colorAmplitudeLine);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardClipboardDataAvailable(short nPlayer, ref bool bDataAvailable);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemSoundFileFromClipboardPaste(short nPlayer, int nTrack, int nOffsetMs);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemPositionLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardItemPositionLockStateSet(short nPlayer, int nUniqueId, bool bLocked);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardControlIconAdd(short nPlayer, ref int nUniqueId, IntPtr hIconStatus1, string strTextStatus1, IntPtr hIconStatus2, string strTextStatus2, int nReserved);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardControlIconAddFromMemory(short nPlayer, ref int nUniqueId, byte[] pBufferStatus1, int nBufferLenStatus1, string strTextStatus1, byte[] pBufferStatus2, int nBufferLenStatus2, string strTextStatus2, int nReserved);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardControlIconAddFromFile(short nPlayer, ref int nUniqueId, string strFileStatus1, string strTextStatus1, string strFileStatus2, string strTextStatus2, int nReserved);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardControlIconsAlignmentSet(short nPlayer, bool bCenterHorizontally, bool bCenterVertically);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djTrackBoardVerticalLineAdd(short nPlayer, string strFriendlyName, string strDescription, int nPositionInMs, ref WANALYZER_VERTICAL_LINE_DLL pSettings, ref int nUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVolumeCurveDesignerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerDestroy(int dwUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerDisplayCurveTypeSet(int dwUniqueId, short nCurveType);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerSettingsGet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerSettingsSet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerBezierPointsGet(int dwUniqueId, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerBezierPointsSet(int dwUniqueId, short nLeftX, short nLeftY, short nRightX, short nRightY);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerMove(int dwUniqueId, int nLeft, int nTop, int nWidth, int nHeight);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerRefresh(int dwUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerBackPictureFromFile(int dwUniqueId, string strPathname, short nMode);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerBackPictureFromHandle(int dwUniqueId, IntPtr hBitmap, short nMode);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeCurveDesignerShow(int dwUniqueId, bool bShow);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointAdd(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointModify(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointParamsGet(short nPlayer, string strName, short nPositionUnit, ref float fPosition, short nVolumeScaleType, ref float fVolumeLevel, ref short nCurveType);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointRemove(short nPlayer, string strName);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointEnable(short nPlayer, string strName, bool bEnable);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointIsEnabled(short nPlayer, string strName, ref bool bEnabled);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointCountGet(short nPlayer, ref int nCount);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointGetNext(short nPlayer, ref int nIndex);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationPointNameGet(short nPlayer, int nIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationLoad(short nPlayer, string strPathname);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationSave(short nPlayer, string strPathname, short nPositionUnit, short nVolumeScaleType);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationSaveToBufferGetLength(short nPlayer, short nPositionUnit, short nVolumeScaleType, ref int nBufferLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationSaveToBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationIsSliding(short nPlayer, ref bool bSliding);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVolumeAutomationReset(short nPlayer);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djvPartsCountGet(short nDataFlow, int nDeviceIndex, ref int nCount);
@@ -5749,6 +5446,285 @@ namespace JalteBex
         private static extern void djMediaFileDecoderRemove(short idMediaFileDecoder);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiBpmGet(short nPlayer, ref float fBpm);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiBpmSet(short nPlayer, float fBpm);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiChannelsGet(short nPlayer, ref short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiChannelsSet(short nPlayer, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiDecayModeSet(short nPlayer, bool bLetDecayOnEnd, bool bLetDecayOnSeek);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnableNotifications(short nPlayer, short nMidiEvent, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnum(short nPlayer, short nTrack, short nMidiEvent, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnumRange(short nPlayer, short nTrack, short nMidiEvent, double fStartPosition, double fEndPosition, short nPositionUnit, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsEnumItemGet(short nPlayer, int nEventIndex, ref int nMidiChannel, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListApply(short nPlayer, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemGet(short nPlayer, int nUniqueId, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemModify(short nPlayer, int nUniqueId, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventsRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiEventValueGet(short nPlayer, short nMidiEvent, short nOptionalKeyNoteValue, short nMidiChannel, ref int nCurrValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesCountGet(ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesEnum(ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiInputDevicesInfoGetDotNet(int nIndex, ref int nManufacturerId, ref int nProductId, ref bool bIsEnabled, ref bool bIsStarted, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesStart(int nIndex, IntPtr function, int nUserData);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesStartOnPlayer(int nIndex, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiInputDevicesStop(int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern IntPtr djMidiKeyboardCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, short nLowNote, short nHighNote, bool bSendEventNotif, short nOrientation);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardGraphicalSettingsGet(IntPtr hWndKeyboard, ref MIDI_KEYBOARD_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardGraphicalSettingsSet(IntPtr hWndKeyboard, ref MIDI_KEYBOARD_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardMove(IntPtr hWndKeyboard, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardNote(IntPtr hWndKeyboard, int nNote, int nVelocity, bool bSimulated);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardRangeSet(IntPtr hWndKeyboard, short nLowNote, short nHighNote);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardRefresh(IntPtr hWndKeyboard);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiKeyboardShow(IntPtr hWndKeyboard, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiMarkersEnableNotifications(short nPlayer, short nMarkerType, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiMarkersEnum(short nPlayer, short nMarkerType, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiMarkersEnumItemGetDotNet(short nPlayer, short nMarkerType, int nMarkerIndex, ref double fPosition, short nPositionUnit, ref int nTrack, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiMidiEventsListItemAdd(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiPulsesPerQuarterNoteGet(short nPlayer, ref float fPPQN);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSeekToPosition(short nPlayer, double fPosition, short nPositionUnit, bool bPerformDecay);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundDurationGet(short nPlayer, ref double fDuration, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontApply(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontDefaultConfigGet(ref int nUniqueId, ref int nPreset, ref int nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontDefaultGetDotNet([In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontDefaultSet(string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontFree(int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontInfoNumGet(int nUniqueId, short nInfo, ref int nValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInfoStringGetDotNet(int nUniqueId, short nInfo, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInit(string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInitFromMemory(IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontInitFromZip(string strZipPathname, string szPassword, string szEntryName, bool bReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListApply(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListApplyAsDefault(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemAdd(short nPlayer, int nUniqueId, short nPreset, short nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemCountGet(short nPlayer, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontLoad(int nUniqueId, int nPreset, int nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiSoundFontPresetDescGetDotNet(int nUniqueId, int nPreset, int nBank, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontsInStreamEnum(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontsInStreamItemGet(short nPlayer, int nFontIndex, ref int nUniqueId, ref short nPreset, ref short nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontUnload(int nUniqueId, int nPreset, int nBank);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontVolumeGet(int nUniqueId, ref float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundFontVolumeSet(int nUniqueId, float fValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiSoundPositionGet(short nPlayer, ref double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventApply(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnableNotifications(short nPlayer, short nMidiEvent, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnum(short nPlayer, short nTrack, short nMidiEvent, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnumRange(short nPlayer, short nTrack, short nMidiEvent, double fStartPosition, double fEndPosition, short nPositionUnit, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsEnumItemGet(short nPlayer, int nEventIndex, ref int nMidiChannel, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListApply(short nPlayer, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiStreamEventsListItemAdd(short nPlayer, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemGet(short nPlayer, int nUniqueId, ref short nMidiEvent, ref int nMidiParam1, ref int nMidiParam2, ref short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemModify(short nPlayer, int nUniqueId, short nMidiEvent, int nMidiParam1, int nMidiParam2, short nMidiChannel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsListItemUniqueIdGet(short nPlayer, short nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventsRawApply(short nPlayer, IntPtr pBuffer, int nBufferLength, bool bSendEventNotif);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamEventValueGet(short nPlayer, short nMidiEvent, short nOptionalKeyNoteValue, short nMidiChannel, ref int nCurrValue);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamPreloadSamples(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamStart(short nPlayer, int nFrequency, short nMidiChannels, bool bMono, short nBitsPerSample);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiStreamStop(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTempoPercGet(short nPlayer, ref float fPercentage);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTempoPercSet(short nPlayer, float fPercentage);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackCountGet(short nPlayer, ref short nTracks);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackTagsEnum(short nPlayer, short nTrack, ref short nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djMidiTrackTagsItemGetDotNet(short nPlayer, short nItemIndex, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackVolumeGet(short nPlayer, short nTrack, ref float fTrackVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTrackVolumeSet(short nPlayer, short nTrack, float fTrackVolume);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTriggerAdd(short nPlayer, short nTriggerID, double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiTriggerSetPos(short nPlayer, short nTriggerID, double fPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesDefaultGet(ref short nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesDefaultSet(short nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesGet(short nPlayer, ref short nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMidiVoicesSet(short nPlayer, short nVoices);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djMixerMuteGet(short nIndex, short nComponentType, ref bool bMute);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
@@ -6311,207 +6287,688 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVuMeterKeepCountOfVolume(short nPlayer, bool bKeepCountOfVolume);
+        public short SoundGenSpeechVoicesNumGet(ref int nVoices)
+        {
+            return djSoundGenSpeechVoicesNumGet(ref nVoices);
+        }
+        public short SoundGenSpeechVoiceAttributeGetDotNet(int nVoice, int nAttribute, char[] pBuffer, int nSize)
+        {
+            return djSoundGenSpeechVoiceAttributeGetDotNet(nVoice, nAttribute, pBuffer, nSize);
+        }
+        public short SoundGenStreamCreateTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs)
+        {
+            return djSoundGenStreamCreateTone(nPlayer, nSampleRate, bMono, nWaveType, fFrequency, fAmplitude, nDurationMs, nFadeInMs, nFadeOutMs);
+        }
+        public short SoundGenStreamCreateDtmfString(short nPlayer, int nSampleRate, bool bMono, string strDtmf, int nToneDurationMs, int nSilenceMs, int nFadeInMs, int nFadeOutMs, float fAmplitude)
+        {
+            return djSoundGenStreamCreateDtmfString(nPlayer, nSampleRate, bMono, strDtmf, nToneDurationMs, nSilenceMs, nFadeInMs, nFadeOutMs, fAmplitude);
+        }
+        public short SoundGenStreamCreateNoise(short nPlayer, int nSampleRate, bool bMono, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs)
+        {
+            return djSoundGenStreamCreateNoise(nPlayer, nSampleRate, bMono, nNoiseType, fReserved, fAmplitude, nDurationMs, nFadeInMs, nFadeOutMs);
+        }
+        public short SoundGenStreamCreateSlidingTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nFadeInMs, int nFadeOutMs)
+        {
+            return djSoundGenStreamCreateSlidingTone(nPlayer, nSampleRate, bMono, nWaveType, fFrequencyStart, fFrequencyEnd, fAmplitudeStart, fAmplitudeEnd, bLogInterpolation, nDurationMs, nFadeInMs, nFadeOutMs);
+        }
+        public short SoundGenStreamCreateSpeechFromString(short nPlayer, int nSampleRate, bool bMono, string strTextToSpeech, int nVoice, float fAmplitude, bool bRemoveFinalSilence)
+        {
+            return djSoundGenStreamCreateSpeechFromString(nPlayer, nSampleRate, bMono, strTextToSpeech, nVoice, fAmplitude, bRemoveFinalSilence);
+        }
+        public short SoundGenStreamCreateSpeechFromFile(short nPlayer, int nSampleRate, bool bMono, string strPathname, int nVoice, float fAmplitude, bool bRemoveFinalSilence)
+        {
+            return djSoundGenStreamCreateSpeechFromFile(nPlayer, nSampleRate, bMono, strPathname, nVoice, fAmplitude, bRemoveFinalSilence);
+        }
+        public short SoundGenStreamCreateMultiChannelEmpty(short nPlayer, int nSampleRate, int nChannels)
+        {
+            return djSoundGenStreamCreateMultiChannelEmpty(nPlayer, nSampleRate, nChannels);
+        }
+        public short SoundGenStreamChannelElementsCountGet(short nPlayer, int nChannel, ref int nElements)
+        {
+            return djSoundGenStreamChannelElementsCountGet(nPlayer, nChannel, ref nElements);
+        }
+        public short SoundGenStreamChannelIsEmpty(short nPlayer, int nChannel)
+        {
+            return djSoundGenStreamChannelIsEmpty(nPlayer, nChannel);
+        }
+        public short SoundGenStreamChannelEmpty(short nPlayer, int nChannel)
+        {
+            return djSoundGenStreamChannelEmpty(nPlayer, nChannel);
+        }
+        public short SoundGenStreamChannelElementUniqueIdGet(short nPlayer, int nChannel, int nElement, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelElementUniqueIdGet(nPlayer, nChannel, nElement, ref nUniqueId);
+        }
+        public short SoundGenStreamElementTypeGet(short nPlayer, int nUniqueId, ref int nType)
+        {
+            return djSoundGenStreamElementTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short SoundGenStreamElementToneTypeGet(short nPlayer, int nUniqueId, ref int nType)
+        {
+            return djSoundGenStreamElementToneTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short SoundGenStreamElementToneFrequencyGet(short nPlayer, int nUniqueId, ref float fFrequency)
+        {
+            return djSoundGenStreamElementToneFrequencyGet(nPlayer, nUniqueId, ref fFrequency);
+        }
+        public short SoundGenStreamElementToneFrequencySet(short nPlayer, int nUniqueId, float fFrequency)
+        {
+            return djSoundGenStreamElementToneFrequencySet(nPlayer, nUniqueId, fFrequency);
+        }
+        public short SoundGenStreamElementDtmfStringGetDotNet(short nPlayer, int nUniqueId, ref int nToneDurationMs, ref int nSilenceMs, ref int nFadeInMs, ref int nFadeOutMs, char[] pBuffer, int nSize)
+        {
+            return djSoundGenStreamElementDtmfStringGetDotNet(nPlayer, nUniqueId, ref nToneDurationMs, ref nSilenceMs, ref nFadeInMs, ref nFadeOutMs, pBuffer, nSize);
+        }
+        public short SoundGenStreamElementNoiseTypeGet(short nPlayer, int nUniqueId, ref int nType)
+        {
+            return djSoundGenStreamElementNoiseTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short SoundGenStreamElementSlidingToneTypeGet(short nPlayer, int nUniqueId, ref int nType)
+        {
+            return djSoundGenStreamElementSlidingToneTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short SoundGenStreamElementSlidingToneLimitsGet(short nPlayer, int nUniqueId, ref float fFrequencyStart, ref float fFrequencyEnd, ref float fAmplitudeStart, ref float fAmplitudeEnd)
+        {
+            return djSoundGenStreamElementSlidingToneLimitsGet(nPlayer, nUniqueId, ref fFrequencyStart, ref fFrequencyEnd, ref fAmplitudeStart, ref fAmplitudeEnd);
+        }
+        public short SoundGenStreamElementSpeechTextGetDotNet(short nPlayer, int nUniqueId, ref bool bIsFile, char[] pBuffer, int nSize)
+        {
+            return djSoundGenStreamElementSpeechTextGetDotNet(nPlayer, nUniqueId, ref bIsFile, pBuffer, nSize);
+        }
+        public short SoundGenStreamElementSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice)
+        {
+            return djSoundGenStreamElementSpeechVoiceGet(nPlayer, nUniqueId, ref nVoice);
+        }
+        public short SoundGenStreamElementAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude)
+        {
+            return djSoundGenStreamElementAmplitudeGet(nPlayer, nUniqueId, ref fAmplitude);
+        }
+        public short SoundGenStreamElementAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude)
+        {
+            return djSoundGenStreamElementAmplitudeSet(nPlayer, nUniqueId, fAmplitude);
+        }
+        public short SoundGenStreamElementDurationGet(short nPlayer, int nUniqueId, ref int nDurationMs)
+        {
+            return djSoundGenStreamElementDurationGet(nPlayer, nUniqueId, ref nDurationMs);
+        }
+        public short SoundGenStreamElementOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs)
+        {
+            return djSoundGenStreamElementOffsetGet(nPlayer, nUniqueId, ref nOffsetMs);
+        }
+        public short SoundGenStreamElementRemove(short nPlayer, int nUniqueId)
+        {
+            return djSoundGenStreamElementRemove(nPlayer, nUniqueId);
+        }
+        public short SoundGenStreamChannelAddTone(short nPlayer, int nChannel, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddTone(nPlayer, nChannel, nWaveType, fFrequency, fAmplitude, nDurationMs, nOffsetMs, ref nUniqueId);
+        }
+        public short SoundGenStreamChannelAddDtmfString(short nPlayer, int nChannel, string strDtmf, int nToneDurationMs, int nSilenceMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, float fAmplitude, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddDtmfString(nPlayer, nChannel, strDtmf, nToneDurationMs, nSilenceMs, nOffsetMs, nFadeInMs, nFadeOutMs, fAmplitude, ref nUniqueId);
+        }
+        public short SoundGenStreamChannelAddNoise(short nPlayer, int nChannel, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddNoise(nPlayer, nChannel, nNoiseType, fReserved, fAmplitude, nDurationMs, nOffsetMs, ref nUniqueId);
+        }
+        public short SoundGenStreamChannelAddSlidingTone(short nPlayer, int nChannel, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddSlidingTone(nPlayer, nChannel, nWaveType, fFrequencyStart, fFrequencyEnd, fAmplitudeStart, fAmplitudeEnd, bLogInterpolation, nDurationMs, nOffsetMs, nFadeInMs, nFadeOutMs, ref nUniqueId);
+        }
+        public short SoundGenStreamChannelAddSpeechFromString(short nPlayer, int nChannel, string strTextToSpeech, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddSpeechFromString(nPlayer, nChannel, strTextToSpeech, nVoice, fAmplitude, nOffsetMs, bRemoveFinalSilence, ref nUniqueId);
+        }
+        public short SoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId)
+        {
+            return djSoundGenStreamChannelAddSpeechFromFile(nPlayer, nChannel, strPathname, nVoice, fAmplitude, nOffsetMs, bRemoveFinalSilence, ref nUniqueId);
+        }
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceGetCount(short nDeviceType, ref int nDevicesCount);
+        private static extern short djSoundGenSpeechVoicesNumGet(ref int nVoices);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceCoreAudioIndexGet(int nDeviceIndex, short nDeviceType, ref int nIndexCoreAudio);
+        private static extern short djSoundGenSpeechVoiceAttributeGetDotNet(int nVoice, int nAttribute, [In, Out] char[] pBuffer, int nSize);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern uint djWasapiDeviceGetDescDotNet(int nDeviceIndex, short nDeviceType, [In, Out] char[] pBuffer, int nValue);
+        private static extern short djSoundGenStreamCreateTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern bool djWasapiDeviceIsFormatSupported(int nDeviceIndex, short nDeviceType, int nFrequency, short nChannels);
+        private static extern short djSoundGenStreamCreateDtmfString(short nPlayer, int nSampleRate, bool bMono, string strDtmf, int nToneDurationMs, int nSilenceMs, int nFadeInMs, int nFadeOutMs, float fAmplitude);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceSharedFormatGet(int nDeviceIndex, short nDeviceType, ref int nFrequency, ref short nChannels);
+        private static extern short djSoundGenStreamCreateNoise(short nPlayer, int nSampleRate, bool bMono, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceLatencyGet(int nDeviceIndex, short nDeviceType, ref int nLatencyMs);
+        private static extern short djSoundGenStreamCreateSlidingTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nFadeInMs, int nFadeOutMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceChannelsGet(int nDeviceIndex, short nDeviceType, ref int nChannelsCount);
+        private static extern short djSoundGenStreamCreateSpeechFromString(short nPlayer, int nSampleRate, bool bMono, string strTextToSpeech, int nVoice, float fAmplitude, bool bRemoveFinalSilence);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern bool djWasapiDeviceIsStarted(int nDeviceIndex, short nDeviceType);
+        private static extern short djSoundGenStreamCreateSpeechFromFile(short nPlayer, int nSampleRate, bool bMono, string strPathname, int nVoice, float fAmplitude, bool bRemoveFinalSilence);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceVolumeGet(int nDeviceIndex, short nDeviceType, short nScaleType, ref float fVolumeLevel);
+        private static extern short djSoundGenStreamCreateMultiChannelEmpty(short nPlayer, int nSampleRate, int nChannels);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceVolumeSet(int nDeviceIndex, short nDeviceType, short nScaleType, float fVolumeLevel);
+        private static extern short djSoundGenStreamChannelElementsCountGet(short nPlayer, int nChannel, ref int nElements);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceMuteGet(int nDeviceIndex, short nDeviceType, ref bool bMute);
+        private static extern short djSoundGenStreamChannelIsEmpty(short nPlayer, int nChannel);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceMuteSet(int nDeviceIndex, short nDeviceType, bool bMute);
+        private static extern short djSoundGenStreamChannelEmpty(short nPlayer, int nChannel);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceStartExclusive(int nDeviceIndex, short nDeviceType, int nSampleRate, short nChannels, int nBufferLengthMs, int nBufferUpdateTimeMs);
+        private static extern short djSoundGenStreamChannelElementUniqueIdGet(short nPlayer, int nChannel, int nElement, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceStartShared(int nDeviceIndex, short nDeviceType, short nChannelMode, int nBufferLengthMs, int nBufferUpdateTimeMs);
+        private static extern short djSoundGenStreamElementTypeGet(short nPlayer, int nUniqueId, ref int nType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiDeviceStop(int nDeviceIndex, short nDeviceType, bool bReset);
+        private static extern short djSoundGenStreamElementToneTypeGet(short nPlayer, int nUniqueId, ref int nType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiInputDeviceAttachToPlayer(short nPlayer, int nDeviceIndex, short nDeviceType);
+        private static extern short djSoundGenStreamElementToneFrequencyGet(short nPlayer, int nUniqueId, ref float fFrequency);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiInputDeviceIsAttachedToPlayer(short nPlayer, ref bool bIsAttached);
+        private static extern short djSoundGenStreamElementToneFrequencySet(short nPlayer, int nUniqueId, float fFrequency);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiInputDeviceAttachedToPlayerTypeGet(short nPlayer, ref short nDeviceType);
+        private static extern short djSoundGenStreamElementDtmfStringGetDotNet(short nPlayer, int nUniqueId, ref int nToneDurationMs, ref int nSilenceMs, ref int nFadeInMs, ref int nFadeOutMs, [In, Out] char[] pBuffer, int nSize);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djWasapiInputDeviceAttachedToPlayerIndexGet(short nPlayer, ref int nDeviceIndex);
+        private static extern short djSoundGenStreamElementNoiseTypeGet(short nPlayer, int nUniqueId, ref int nType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerBackgroundColorSet(int nMixerID, int colorBackground);
+        private static extern short djSoundGenStreamElementSlidingToneTypeGet(short nPlayer, int nUniqueId, ref int nType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorBackground);
+        private static extern short djSoundGenStreamElementSlidingToneLimitsGet(short nPlayer, int nUniqueId, ref float fFrequencyStart, ref float fFrequencyEnd, ref float fAmplitudeStart, ref float fAmplitudeEnd);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerDestroy(int nMixerID);
+        private static extern short djSoundGenStreamElementSpeechTextGetDotNet(short nPlayer, int nUniqueId, ref bool bIsFile, [In, Out] char[] pBuffer, int nSize);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerGetHWND(int nMixerID, ref IntPtr hWnd);
+        private static extern short djSoundGenStreamElementSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerMove(int nMixerID, int nLeft, int nTop, int nWidth, int nHeight);
+        private static extern short djSoundGenStreamElementAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDBackgroundBitmapSet(int nMixerID, IntPtr hBitmap, bool bKeepAspectRatio);
+        private static extern short djSoundGenStreamElementAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDBackgroundPictureFileSet(int nMixerID, string strPathname, bool bKeepAspectRatio);
+        private static extern short djSoundGenStreamElementDurationGet(short nPlayer, int nUniqueId, ref int nDurationMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDEnable(int nMixerID, bool bEnable, bool bZoomContentsOnResize);
+        private static extern short djSoundGenStreamElementOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDIsEnabled(int nMixerID, ref bool bEnabled);
+        private static extern short djSoundGenStreamElementRemove(short nPlayer, int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemAlphaGet(int nMixerID, int nItemID, ref short nAlpha);
+        private static extern short djSoundGenStreamChannelAddTone(short nPlayer, int nChannel, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemAlphaSet(int nMixerID, int nItemID, short nAlpha);
+        private static extern short djSoundGenStreamChannelAddDtmfString(short nPlayer, int nChannel, string strDtmf, int nToneDurationMs, int nSilenceMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, float fAmplitude, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerOSDItemBitmapAdd(int nMixerID, IntPtr hBitmap, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+        private static extern short djSoundGenStreamChannelAddNoise(short nPlayer, int nChannel, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemBitmapChange(int nMixerID, int nItemID, IntPtr hBitmap);
+        private static extern short djSoundGenStreamChannelAddSlidingTone(short nPlayer, int nChannel, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemBitmapGet(int nMixerID, int nItemID, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight);
+        private static extern short djSoundGenStreamChannelAddSpeechFromString(short nPlayer, int nChannel, string strTextToSpeech, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemChangeAlignment(int nMixerID, int nItemID, short nAlignment);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemIsOnVisibleArea(int nMixerID, int nItemID, ref bool bIsVisible);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemMove(int nMixerID, int nItemID, float fLeftPos, float fTopPos);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemMovementSet(int nMixerID, int nItemID, short nDirection, short nSpeedInPixPerSec);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemNormalizedRectGet(int nMixerID, int nItemID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerOSDItemOutlineTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemOutlineTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerOSDItemPictureFileAdd(int nMixerID, string strPathname, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemPictureFileChange(int nMixerID, int nItemID, string strPathname);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerOSDItemPictureMemoryAdd(int nMixerID, IntPtr pBuffer, int nBufferLength, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemPictureMemoryChange(int nMixerID, int nItemID, IntPtr pBuffer, int nBufferLength);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerOSDItemRectangleAdd(int nMixerID, float fLeftPos, float fTopPos, float fWidth, float fHeight, short nAlpha, int nZOrder, bool bShow, int color);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemRectangleChange(int nMixerID, int nItemID, float fLeftPos, float fTopPos, float fWidth, float fHeight, int color);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemRemove(int nMixerID, int nItemID);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemScrollByPixels(int nMixerID, int nItemID, int xOffset, int yOffset);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemShow(int nMixerID, int nItemID, bool bShow);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerOSDItemTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemZOrderGet(int nMixerID, int nItemID, ref int nZOrder);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDItemZOrderSet(int nMixerID, int nItemID, int nZOrder);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern int djVideoMixerOSDKeyColorGet(int nMixerID);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDKeyColorSet(int nMixerID, int colorKey);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDNormalizedRectGet(int nMixerID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerOSDNormalizedRectSet(int nMixerID, float fLeft, float fTop, float fRight, float fBottom);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerPlayerAlphaGet(int nMixerID, short nPlayer, ref int nAlpha);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerPlayerAlphaSet(int nMixerID, short nPlayer, int nAlpha);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerPlayerNormalizedRectGet(int nMixerID, short nPlayer, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerPlayerNormalizedRectSet(int nMixerID, short nPlayer, float fLeft, float fTop, float fRight, float fBottom);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerPlayerNormalizedRectSetIdeal(int nMixerID, short nPlayer);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerPlayerZOrderGet(int nMixerID, short nPlayer, ref int nZOrder);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerPlayerZOrderSet(int nMixerID, short nPlayer, int nZOrder);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerReset(int nMixerID);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerScreenshotSaveToFile(int nMixerID, string strPathname, short nFormat, int nFormatParameter);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djVideoMixerShow(int nMixerID, bool bShow);
+        private static extern short djSoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
+        public short SoundComposerItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fVolumeAmplitude)
+        {
+            return djSoundComposerItemAmplitudeGet(nPlayer, nUniqueId, ref fVolumeAmplitude);
+        }
+        public short SoundComposerItemAmplitudeSet(short nPlayer, int nUniqueId, float fVolumeAmplitude)
+        {
+            return djSoundComposerItemAmplitudeSet(nPlayer, nUniqueId, fVolumeAmplitude);
+        }
+        public short SoundComposerItemChannelGet(short nPlayer, int nUniqueId, ref int nChannel, ref bool bDownMixToMono)
+        {
+            return djSoundComposerItemChannelGet(nPlayer, nUniqueId, ref nChannel, ref bDownMixToMono);
+        }
+        public short SoundComposerItemChannelSet(short nPlayer, int nUniqueId, int nChannel, bool bDownMixToMono)
+        {
+            return djSoundComposerItemChannelSet(nPlayer, nUniqueId, nChannel, bDownMixToMono);
+        }
+        public short SoundComposerItemContentGetDotNet(short nPlayer, int nUniqueId, char[] pBuffer, int nSize)
+        {
+            return djSoundComposerItemContentGetDotNet(nPlayer, nUniqueId, pBuffer, nSize);
+        }
+        public short SoundComposerItemFriendlyNameGetDotNet(short nPlayer, int nUniqueId, char[] pBuffer, int nSize)
+        {
+            return djSoundComposerItemFriendlyNameGetDotNet(nPlayer, nUniqueId, pBuffer, nSize);
+        }
+        public short SoundComposerItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName)
+        {
+            return djSoundComposerItemFriendlyNameSet(nPlayer, nUniqueId, strFriendlyName);
+        }
+        public short SoundComposerItemInfoGet(short nPlayer, int nUniqueId, ref int nDurationMs, ref int nChannelsSource)
+        {
+            return djSoundComposerItemInfoGet(nPlayer, nUniqueId, ref nDurationMs, ref nChannelsSource);
+        }
+        public short SoundComposerItemIsPlaying(short nPlayer, int nUniqueId, ref bool bIsPlaying)
+        {
+            return djSoundComposerItemIsPlaying(nPlayer, nUniqueId, ref bIsPlaying);
+        }
+        public short SoundComposerItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs)
+        {
+            return djSoundComposerItemOffsetGet(nPlayer, nUniqueId, ref nOffsetMs);
+        }
+        public short SoundComposerItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs)
+        {
+            return djSoundComposerItemOffsetSet(nPlayer, nUniqueId, nOffsetMs);
+        }
+        public short SoundComposerItemPlaybackPositionGet(short nPlayer, int nUniqueId, ref int nPositionInMs)
+        {
+            return djSoundComposerItemPlaybackPositionGet(nPlayer, nUniqueId, ref nPositionInMs);
+        }
+        public short SoundComposerItemRemove(short nPlayer, int nUniqueId)
+        {
+            return djSoundComposerItemRemove(nPlayer, nUniqueId);
+        }
+        public short SoundComposerItemSoundFileAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSoundFileAdd(nPlayer, strFriendlyName, nChannel, strPathname, bDownMixToMono, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short SoundComposerItemAppendNext(short nPlayer, int nUniqueIdAppendTo, int nOffsetFromAppendPosInMs)
+        {
+            return djSoundComposerItemAppendNext(nPlayer, nUniqueIdAppendTo, nOffsetFromAppendPosInMs);
+        }
+        public short SoundComposerItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs)
+        {
+            return djSoundComposerItemSoundFileLoadRangeGet(nPlayer, nUniqueId, ref nStartPositionMs, ref nEndPositionMs);
+        }
+        public short SoundComposerItemSoundFileMemoryAdd(short nPlayer, string strFriendlyName, int nChannel, byte[] pBuffer, int nBufferLength, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSoundFileMemoryAdd(nPlayer, strFriendlyName, nChannel, pBuffer, nBufferLength, bDownMixToMono, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short SoundComposerItemSoundFileMemoryRawAdd(short nPlayer, string strFriendlyName, int nChannel, byte[] pBuffer, int nBufferLength, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSoundFileMemoryRawAdd(nPlayer, strFriendlyName, nChannel, pBuffer, nBufferLength, nEncodeMode, bIsBigEndian, nFrequency, nChannels, bDownMixToMono, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short SoundComposerItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSoundFileRawAdd(nPlayer, strFriendlyName, nChannel, strPathname, nEncodeMode, bIsBigEndian, nFrequency, nChannels, bDownMixToMono, nOffsetMs, nStartPositionMs, nEndPositionMs, ref nUniqueId);
+        }
+        public short SoundComposerItemSoundFileRawInfoGet(short nPlayer, int nUniqueId, ref int nEncodeMode, ref bool bIsBigEndian, ref int nFrequency, ref int nChannels)
+        {
+            return djSoundComposerItemSoundFileRawInfoGet(nPlayer, nUniqueId, ref nEncodeMode, ref bIsBigEndian, ref nFrequency, ref nChannels);
+        }
+        public short SoundComposerItemSoundFileVolumeSmoothingGet(short nPlayer, int nUniqueId, ref int nSlideDurationStartMs, ref int nSlideDurationEndMs)
+        {
+            return djSoundComposerItemSoundFileVolumeSmoothingGet(nPlayer, nUniqueId, ref nSlideDurationStartMs, ref nSlideDurationEndMs);
+        }
+        public short SoundComposerItemSoundFileVolumeSmoothingSet(short nPlayer, int nUniqueId, int nSlideDurationStartMs, int nSlideDurationEndMs)
+        {
+            return djSoundComposerItemSoundFileVolumeSmoothingSet(nPlayer, nUniqueId, nSlideDurationStartMs, nSlideDurationEndMs);
+        }
+        public short SoundComposerItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname)
+        {
+            return djSoundComposerItemSpeechFileSet(nPlayer, nUniqueId, strPathname);
+        }
+        public short SoundComposerItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, int nVoice, bool bRemoveFinalSilence, bool bDownMixToMono, int nOffsetMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSpeechFromFileAdd(nPlayer, strFriendlyName, nChannel, strPathname, nVoice, bRemoveFinalSilence, bDownMixToMono, nOffsetMs, ref nUniqueId);
+        }
+        public short SoundComposerItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nChannel, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, bool bDownMixToMono, int nOffsetMs, ref int nUniqueId)
+        {
+            return djSoundComposerItemSpeechFromStringAdd(nPlayer, strFriendlyName, nChannel, strTextToSpeech, nVoice, bRemoveFinalSilence, bDownMixToMono, nOffsetMs, ref nUniqueId);
+        }
+        public short SoundComposerItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech)
+        {
+            return djSoundComposerItemSpeechStringSet(nPlayer, nUniqueId, strTextToSpeech);
+        }
+        public short SoundComposerItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice)
+        {
+            return djSoundComposerItemSpeechVoiceGet(nPlayer, nUniqueId, ref nVoice);
+        }
+        public short SoundComposerItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice)
+        {
+            return djSoundComposerItemSpeechVoiceSet(nPlayer, nUniqueId, nVoice);
+        }
+        public short SoundComposerItemTypeGet(short nPlayer, int nUniqueId, ref int nType)
+        {
+            return djSoundComposerItemTypeGet(nPlayer, nUniqueId, ref nType);
+        }
+        public short SoundComposerItemUniqueIdGet(short nPlayer, int nIndex, ref int nUniqueId)
+        {
+            return djSoundComposerItemUniqueIdGet(nPlayer, nIndex, ref nUniqueId);
+        }
+        public short SoundComposerSessionAutomaticStopWhenDoneGet(short nPlayer, ref bool bAutomaticStop)
+        {
+            return djSoundComposerSessionAutomaticStopWhenDoneGet(nPlayer, ref bAutomaticStop);
+        }
+        public short SoundComposerSessionAutomaticStopWhenDoneSet(short nPlayer, bool bAutomaticStop)
+        {
+            return djSoundComposerSessionAutomaticStopWhenDoneSet(nPlayer, bAutomaticStop);
+        }
+        public short SoundComposerSessionCreate(short nPlayer, int nSampleRate, int nChannels)
+        {
+            return djSoundComposerSessionCreate(nPlayer, nSampleRate, nChannels);
+        }
+        public short SoundComposerSessionItemsCountGet(short nPlayer, ref int nCount)
+        {
+            return djSoundComposerSessionItemsCountGet(nPlayer, ref nCount);
+        }
+        public short SoundComposerSessionLoad(short nPlayer, string strPathname)
+        {
+            return djSoundComposerSessionLoad(nPlayer, strPathname);
+        }
+        public short SoundComposerSessionSave(short nPlayer, string strPathname)
+        {
+            return djSoundComposerSessionSave(nPlayer, strPathname);
+        }
+        public short VideoMixerBackgroundColorSet(int nMixerID, int colorBackground)
+        {
+            return djVideoMixerBackgroundColorSet(nMixerID, colorBackground);
+        }
+        public int VideoMixerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorBackground)
+        {
+            return djVideoMixerCreate(hWndParent, nLeft, nTop, nWidth, nHeight, colorBackground);
+        }
+        public short VideoMixerDestroy(int nMixerID)
+        {
+            return djVideoMixerDestroy(nMixerID);
+        }
+        public short VideoMixerGetHWND(int nMixerID, ref IntPtr hWnd)
+        {
+            return djVideoMixerGetHWND(nMixerID, ref hWnd);
+        }
+        public short VideoMixerMove(int nMixerID, int nLeft, int nTop, int nWidth, int nHeight)
+        {
+            return djVideoMixerMove(nMixerID, nLeft, nTop, nWidth, nHeight);
+        }
+        public short VideoMixerOSDBackgroundBitmapSet(int nMixerID, IntPtr hBitmap, bool bKeepAspectRatio)
+        {
+            return djVideoMixerOSDBackgroundBitmapSet(nMixerID, hBitmap, bKeepAspectRatio);
+        }
+        public short VideoMixerOSDBackgroundPictureFileSet(int nMixerID, string strPathname, bool bKeepAspectRatio)
+        {
+            return djVideoMixerOSDBackgroundPictureFileSet(nMixerID, strPathname, bKeepAspectRatio);
+        }
+        public short VideoMixerOSDEnable(int nMixerID, bool bEnable, bool bZoomContentsOnResize)
+        {
+            return djVideoMixerOSDEnable(nMixerID, bEnable, bZoomContentsOnResize);
+        }
+        public short VideoMixerOSDIsEnabled(int nMixerID, ref bool bEnabled)
+        {
+            return djVideoMixerOSDIsEnabled(nMixerID, ref bEnabled);
+        }
+        public short VideoMixerOSDItemAlphaGet(int nMixerID, int nItemID, ref short nAlpha)
+        {
+            return djVideoMixerOSDItemAlphaGet(nMixerID, nItemID, ref nAlpha);
+        }
+        public short VideoMixerOSDItemAlphaSet(int nMixerID, int nItemID, short nAlpha)
+        {
+            return djVideoMixerOSDItemAlphaSet(nMixerID, nItemID, nAlpha);
+        }
+        public int VideoMixerOSDItemBitmapAdd(int nMixerID, IntPtr hBitmap, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow)
+        {
+            return djVideoMixerOSDItemBitmapAdd(nMixerID, hBitmap, fLeftPos, fTopPos, nAlpha, nZOrder, bShow);
+        }
+        public short VideoMixerOSDItemBitmapChange(int nMixerID, int nItemID, IntPtr hBitmap)
+        {
+            return djVideoMixerOSDItemBitmapChange(nMixerID, nItemID, hBitmap);
+        }
+        public short VideoMixerOSDItemBitmapGet(int nMixerID, int nItemID, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight)
+        {
+            return djVideoMixerOSDItemBitmapGet(nMixerID, nItemID, ref hBitmap, ref nOriginalWidth, ref nOriginalHeight, nResizeWidth, nResizeHeight);
+        }
+        public short VideoMixerOSDItemChangeAlignment(int nMixerID, int nItemID, short nAlignment)
+        {
+            return djVideoMixerOSDItemChangeAlignment(nMixerID, nItemID, nAlignment);
+        }
+        public short VideoMixerOSDItemIsOnVisibleArea(int nMixerID, int nItemID, ref bool bIsVisible)
+        {
+            return djVideoMixerOSDItemIsOnVisibleArea(nMixerID, nItemID, ref bIsVisible);
+        }
+        public short VideoMixerOSDItemMove(int nMixerID, int nItemID, float fLeftPos, float fTopPos)
+        {
+            return djVideoMixerOSDItemMove(nMixerID, nItemID, fLeftPos, fTopPos);
+        }
+        public short VideoMixerOSDItemMovementSet(int nMixerID, int nItemID, short nDirection, short nSpeedInPixPerSec)
+        {
+            return djVideoMixerOSDItemMovementSet(nMixerID, nItemID, nDirection, nSpeedInPixPerSec);
+        }
+        public short VideoMixerOSDItemNormalizedRectGet(int nMixerID, int nItemID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom)
+        {
+            return djVideoMixerOSDItemNormalizedRectGet(nMixerID, nItemID, ref fLeft, ref fTop, ref fRight, ref fBottom);
+        }
+        public int VideoMixerOSDItemOutlineTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth)
+        {
+            return djVideoMixerOSDItemOutlineTextAdd(nMixerID, strText, fLeftPos, fTopPos, nAlpha, nZOrder, bShow, ref logFont, strFacename, colorText, colorOutline, nAlignment, nOutlineWidth);
+        }
+        public short VideoMixerOSDItemOutlineTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth)
+        {
+            return djVideoMixerOSDItemOutlineTextChange(nMixerID, nItemID, strText, ref logFont, strFacename, colorText, colorOutline, nAlignment, nOutlineWidth);
+        }
+        public int VideoMixerOSDItemPictureFileAdd(int nMixerID, string strPathname, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow)
+        {
+            return djVideoMixerOSDItemPictureFileAdd(nMixerID, strPathname, fLeftPos, fTopPos, nAlpha, nZOrder, bShow);
+        }
+        public short VideoMixerOSDItemPictureFileChange(int nMixerID, int nItemID, string strPathname)
+        {
+            return djVideoMixerOSDItemPictureFileChange(nMixerID, nItemID, strPathname);
+        }
+        public int VideoMixerOSDItemPictureMemoryAdd(int nMixerID, IntPtr pBuffer, int nBufferLength, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow)
+        {
+            return djVideoMixerOSDItemPictureMemoryAdd(nMixerID, pBuffer, nBufferLength, fLeftPos, fTopPos, nAlpha, nZOrder, bShow);
+        }
+        public short VideoMixerOSDItemPictureMemoryChange(int nMixerID, int nItemID, IntPtr pBuffer, int nBufferLength)
+        {
+            return djVideoMixerOSDItemPictureMemoryChange(nMixerID, nItemID, pBuffer, nBufferLength);
+        }
+        public int VideoMixerOSDItemRectangleAdd(int nMixerID, float fLeftPos, float fTopPos, float fWidth, float fHeight, short nAlpha, int nZOrder, bool bShow, int color)
+        {
+            return djVideoMixerOSDItemRectangleAdd(nMixerID, fLeftPos, fTopPos, fWidth, fHeight, nAlpha, nZOrder, bShow, color);
+        }
+        public short VideoMixerOSDItemRectangleChange(int nMixerID, int nItemID, float fLeftPos, float fTopPos, float fWidth, float fHeight, int color)
+        {
+            return djVideoMixerOSDItemRectangleChange(nMixerID, nItemID, fLeftPos, fTopPos, fWidth, fHeight, color);
+        }
+        public short VideoMixerOSDItemRemove(int nMixerID, int nItemID)
+        {
+            return djVideoMixerOSDItemRemove(nMixerID, nItemID);
+        }
+        public short VideoMixerOSDItemScrollByPixels(int nMixerID, int nItemID, int xOffset, int yOffset)
+        {
+            return djVideoMixerOSDItemScrollByPixels(nMixerID, nItemID, xOffset, yOffset);
+        }
+        public short VideoMixerOSDItemShow(int nMixerID, int nItemID, bool bShow)
+        {
+            return djVideoMixerOSDItemShow(nMixerID, nItemID, bShow);
+        }
+        public int VideoMixerOSDItemTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment)
+        {
+            return djVideoMixerOSDItemTextAdd(nMixerID, strText, fLeftPos, fTopPos, nAlpha, nZOrder, bShow, ref logFont, strFacename, color, nAlignment);
+        }
+        public short VideoMixerOSDItemTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment)
+        {
+            return djVideoMixerOSDItemTextChange(nMixerID, nItemID, strText, ref logFont, strFacename, color, nAlignment);
+        }
+        public short VideoMixerOSDItemZOrderGet(int nMixerID, int nItemID, ref int nZOrder)
+        {
+            return djVideoMixerOSDItemZOrderGet(nMixerID, nItemID, ref nZOrder);
+        }
+        public short VideoMixerOSDItemZOrderSet(int nMixerID, int nItemID, int nZOrder)
+        {
+            return djVideoMixerOSDItemZOrderSet(nMixerID, nItemID, nZOrder);
+        }
+        public int VideoMixerOSDKeyColorGet(int nMixerID)
+        {
+            return djVideoMixerOSDKeyColorGet(nMixerID);
+        }
+        public short VideoMixerOSDKeyColorSet(int nMixerID, int colorKey)
+        {
+            return djVideoMixerOSDKeyColorSet(nMixerID, colorKey);
+        }
+        public short VideoMixerOSDNormalizedRectGet(int nMixerID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom)
+        {
+            return djVideoMixerOSDNormalizedRectGet(nMixerID, ref fLeft, ref fTop, ref fRight, ref fBottom);
+        }
+        public short VideoMixerOSDNormalizedRectSet(int nMixerID, float fLeft, float fTop, float fRight, float fBottom)
+        {
+            return djVideoMixerOSDNormalizedRectSet(nMixerID, fLeft, fTop, fRight, fBottom);
+        }
+        public short VideoMixerPlayerAlphaGet(int nMixerID, short nPlayer, ref int nAlpha)
+        {
+            return djVideoMixerPlayerAlphaGet(nMixerID, nPlayer, ref nAlpha);
+        }
+        public short VideoMixerPlayerAlphaSet(int nMixerID, short nPlayer, int nAlpha)
+        {
+            return djVideoMixerPlayerAlphaSet(nMixerID, nPlayer, nAlpha);
+        }
+        public short VideoMixerPlayerNormalizedRectGet(int nMixerID, short nPlayer, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom)
+        {
+            return djVideoMixerPlayerNormalizedRectGet(nMixerID, nPlayer, ref fLeft, ref fTop, ref fRight, ref fBottom);
+        }
+        public short VideoMixerPlayerNormalizedRectSet(int nMixerID, short nPlayer, float fLeft, float fTop, float fRight, float fBottom)
+        {
+            return djVideoMixerPlayerNormalizedRectSet(nMixerID, nPlayer, fLeft, fTop, fRight, fBottom);
+        }
+        public short VideoMixerPlayerNormalizedRectSetIdeal(int nMixerID, short nPlayer)
+        {
+            return djVideoMixerPlayerNormalizedRectSetIdeal(nMixerID, nPlayer);
+        }
+        public short VideoMixerPlayerZOrderGet(int nMixerID, short nPlayer, ref int nZOrder)
+        {
+            return djVideoMixerPlayerZOrderGet(nMixerID, nPlayer, ref nZOrder);
+        }
+        public short VideoMixerPlayerZOrderSet(int nMixerID, short nPlayer, int nZOrder)
+        {
+            return djVideoMixerPlayerZOrderSet(nMixerID, nPlayer, nZOrder);
+        }
+        public short VideoMixerReset(int nMixerID)
+        {
+            return djVideoMixerReset(nMixerID);
+        }
+        public short VideoMixerScreenshotSaveToFile(int nMixerID, string strPathname, short nFormat, int nFormatParameter)
+        {
+            return djVideoMixerScreenshotSaveToFile(nMixerID, strPathname, nFormat, nFormatParameter);
+        }
+        public short VideoMixerShow(int nMixerID, bool bShow)
+        {
+            return djVideoMixerShow(nMixerID, bShow);
+        }
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fVolumeAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemAmplitudeSet(short nPlayer, int nUniqueId, float fVolumeAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemChannelGet(short nPlayer, int nUniqueId, ref int nChannel, ref bool bDownMixToMono);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemChannelSet(short nPlayer, int nUniqueId, int nChannel, bool bDownMixToMono);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemContentGetDotNet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemFriendlyNameGetDotNet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemInfoGet(short nPlayer, int nUniqueId, ref int nDurationMs, ref int nChannelsSource);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemIsPlaying(short nPlayer, int nUniqueId, ref bool bIsPlaying);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemPlaybackPositionGet(short nPlayer, int nUniqueId, ref int nPositionInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemAppendNext(short nPlayer, int nUniqueIdAppendTo, int nOffsetFromAppendPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileMemoryAdd(short nPlayer, string strFriendlyName, int nChannel, byte[] pBuffer, int nBufferLength, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileMemoryRawAdd(short nPlayer, string strFriendlyName, int nChannel, byte[] pBuffer, int nBufferLength, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, bool bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileRawInfoGet(short nPlayer, int nUniqueId, ref int nEncodeMode, ref bool bIsBigEndian, ref int nFrequency, ref int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileVolumeSmoothingGet(short nPlayer, int nUniqueId, ref int nSlideDurationStartMs, ref int nSlideDurationEndMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSoundFileVolumeSmoothingSet(short nPlayer, int nUniqueId, int nSlideDurationStartMs, int nSlideDurationEndMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nChannel, string strPathname, int nVoice, bool bRemoveFinalSilence, bool bDownMixToMono, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nChannel, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, bool bDownMixToMono, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemTypeGet(short nPlayer, int nUniqueId, ref int nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerItemUniqueIdGet(short nPlayer, int nIndex, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionAutomaticStopWhenDoneGet(short nPlayer, ref bool bAutomaticStop);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionAutomaticStopWhenDoneSet(short nPlayer, bool bAutomaticStop);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionCreate(short nPlayer, int nSampleRate, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionItemsCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundComposerSessionSave(short nPlayer, string strPathname);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoForceWideScreen(short nPlayer);
@@ -6939,244 +7396,690 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoWindowShow(short nPlayer, int nUniqueID, bool bShow);
-        public short SoundGenSpeechVoicesNumGet(ref int nVoices)
-        {
-            return djSoundGenSpeechVoicesNumGet(ref nVoices);
-        }
-        public short SoundGenSpeechVoiceAttributeGetDotNet(int nVoice, int nAttribute, char[] pBuffer, int nSize)
-        {
-            return djSoundGenSpeechVoiceAttributeGetDotNet(nVoice, nAttribute, pBuffer, nSize);
-        }
-        public short SoundGenStreamCreateTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs)
-        {
-            return djSoundGenStreamCreateTone(nPlayer, nSampleRate, bMono, nWaveType, fFrequency, fAmplitude, nDurationMs, nFadeInMs, nFadeOutMs);
-        }
-        public short SoundGenStreamCreateDtmfString(short nPlayer, int nSampleRate, bool bMono, string strDtmf, int nToneDurationMs, int nSilenceMs, int nFadeInMs, int nFadeOutMs, float fAmplitude)
-        {
-            return djSoundGenStreamCreateDtmfString(nPlayer, nSampleRate, bMono, strDtmf, nToneDurationMs, nSilenceMs, nFadeInMs, nFadeOutMs, fAmplitude);
-        }
-        public short SoundGenStreamCreateNoise(short nPlayer, int nSampleRate, bool bMono, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs)
-        {
-            return djSoundGenStreamCreateNoise(nPlayer, nSampleRate, bMono, nNoiseType, fReserved, fAmplitude, nDurationMs, nFadeInMs, nFadeOutMs);
-        }
-        public short SoundGenStreamCreateSlidingTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nFadeInMs, int nFadeOutMs)
-        {
-            return djSoundGenStreamCreateSlidingTone(nPlayer, nSampleRate, bMono, nWaveType, fFrequencyStart, fFrequencyEnd, fAmplitudeStart, fAmplitudeEnd, bLogInterpolation, nDurationMs, nFadeInMs, nFadeOutMs);
-        }
-        public short SoundGenStreamCreateSpeechFromString(short nPlayer, int nSampleRate, bool bMono, string strTextToSpeech, int nVoice, float fAmplitude, bool bRemoveFinalSilence)
-        {
-            return djSoundGenStreamCreateSpeechFromString(nPlayer, nSampleRate, bMono, strTextToSpeech, nVoice, fAmplitude, bRemoveFinalSilence);
-        }
-        public short SoundGenStreamCreateSpeechFromFile(short nPlayer, int nSampleRate, bool bMono, string strPathname, int nVoice, float fAmplitude, bool bRemoveFinalSilence)
-        {
-            return djSoundGenStreamCreateSpeechFromFile(nPlayer, nSampleRate, bMono, strPathname, nVoice, fAmplitude, bRemoveFinalSilence);
-        }
-        public short SoundGenStreamCreateMultiChannelEmpty(short nPlayer, int nSampleRate, int nChannels)
-        {
-            return djSoundGenStreamCreateMultiChannelEmpty(nPlayer, nSampleRate, nChannels);
-        }
-        public short SoundGenStreamChannelElementsCountGet(short nPlayer, int nChannel, ref int nElements)
-        {
-            return djSoundGenStreamChannelElementsCountGet(nPlayer, nChannel, ref nElements);
-        }
-        public short SoundGenStreamChannelIsEmpty(short nPlayer, int nChannel)
-        {
-            return djSoundGenStreamChannelIsEmpty(nPlayer, nChannel);
-        }
-        public short SoundGenStreamChannelEmpty(short nPlayer, int nChannel)
-        {
-            return djSoundGenStreamChannelEmpty(nPlayer, nChannel);
-        }
-        public short SoundGenStreamChannelElementUniqueIdGet(short nPlayer, int nChannel, int nElement, ref int nUniqueId)
-        {
-            return djSoundGenStreamChannelElementUniqueIdGet(nPlayer, nChannel, nElement, ref nUniqueId);
-        }
-        public short SoundGenStreamElementTypeGet(short nPlayer, int nUniqueId, ref int nType)
-        {
-            return djSoundGenStreamElementTypeGet(nPlayer, nUniqueId, ref nType);
-        }
-        public short SoundGenStreamElementToneTypeGet(short nPlayer, int nUniqueId, ref int nType)
-        {
-            return djSoundGenStreamElementToneTypeGet(nPlayer, nUniqueId, ref nType);
-        }
-        public short SoundGenStreamElementToneFrequencyGet(short nPlayer, int nUniqueId, ref float fFrequency)
-        {
-            return djSoundGenStreamElementToneFrequencyGet(nPlayer, nUniqueId, ref fFrequency);
-        }
-        public short SoundGenStreamElementToneFrequencySet(short nPlayer, int nUniqueId, float fFrequency)
-        {
-            return djSoundGenStreamElementToneFrequencySet(nPlayer, nUniqueId, fFrequency);
-        }
-        public short SoundGenStreamElementDtmfStringGetDotNet(short nPlayer, int nUniqueId, ref int nToneDurationMs, ref int nSilenceMs, ref int nFadeInMs, ref int nFadeOutMs, char[] pBuffer, int nSize)
-        {
-            return djSoundGenStreamElementDtmfStringGetDotNet(nPlayer, nUniqueId, ref nToneDurationMs, ref nSilenceMs, ref nFadeInMs, ref nFadeOutMs, pBuffer, nSize);
-        }
-        public short SoundGenStreamElementNoiseTypeGet(short nPlayer, int nUniqueId, ref int nType)
-        {
-            return djSoundGenStreamElementNoiseTypeGet(nPlayer, nUniqueId, ref nType);
-        }
-        public short SoundGenStreamElementSlidingToneTypeGet(short nPlayer, int nUniqueId, ref int nType)
-        {
-            return djSoundGenStreamElementSlidingToneTypeGet(nPlayer, nUniqueId, ref nType);
-        }
-        public short SoundGenStreamElementSlidingToneLimitsGet(short nPlayer, int nUniqueId, ref float fFrequencyStart, ref float fFrequencyEnd, ref float fAmplitudeStart, ref float fAmplitudeEnd)
-        {
-            return djSoundGenStreamElementSlidingToneLimitsGet(nPlayer, nUniqueId, ref fFrequencyStart, ref fFrequencyEnd, ref fAmplitudeStart, ref fAmplitudeEnd);
-        }
-        public short SoundGenStreamElementSpeechTextGetDotNet(short nPlayer, int nUniqueId, ref bool bIsFile, char[] pBuffer, int nSize)
-        {
-            return djSoundGenStreamElementSpeechTextGetDotNet(nPlayer, nUniqueId, ref bIsFile, pBuffer, nSize);
-        }
-        public short SoundGenStreamElementSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice)
-        {
-            return djSoundGenStreamElementSpeechVoiceGet(nPlayer, nUniqueId, ref nVoice);
-        }
-        public short SoundGenStreamElementAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude)
-        {
-            return djSoundGenStreamElementAmplitudeGet(nPlayer, nUniqueId, ref fAmplitude);
-        }
-        public short SoundGenStreamElementAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude)
-        {
-            return djSoundGenStreamElementAmplitudeSet(nPlayer, nUniqueId, fAmplitude);
-        }
-        public short SoundGenStreamElementDurationGet(short nPlayer, int nUniqueId, ref int nDurationMs)
-        {
-            return djSoundGenStreamElementDurationGet(nPlayer, nUniqueId, ref nDurationMs);
-        }
-        public short SoundGenStreamElementOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs)
-        {
-            return djSoundGenStreamElementOffsetGet(nPlayer, nUniqueId, ref nOffsetMs);
-        }
-        public short SoundGenStreamElementRemove(short nPlayer, int nUniqueId)
-        {
-            return djSoundGenStreamElementRemove(nPlayer, nUniqueId);
-        }
-        public short SoundGenStreamChannelAddTone(short nPlayer, int nChannel, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId)
-        {
-            return djSoundGenStreamChannelAddTone(nPlayer, nChannel, nWaveType, fFrequency, fAmplitude, nDurationMs, nOffsetMs, ref nUniqueId);
-        }
-        public short SoundGenStreamChannelAddDtmfString(short nPlayer, int nChannel, string strDtmf, int nToneDurationMs, int nSilenceMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, float fAmplitude, ref int nUniqueId)
-        {
-            return djSoundGenStreamChannelAddDtmfString(nPlayer, nChannel, strDtmf, nToneDurationMs, nSilenceMs, nOffsetMs, nFadeInMs, nFadeOutMs, fAmplitude, ref nUniqueId);
-        }
-        public short SoundGenStreamChannelAddNoise(short nPlayer, int nChannel, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId)
-        {
-            return djSoundGenStreamChannelAddNoise(nPlayer, nChannel, nNoiseType, fReserved, fAmplitude, nDurationMs, nOffsetMs, ref nUniqueId);
-        }
-        public short SoundGenStreamChannelAddSlidingTone(short nPlayer, int nChannel, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, ref int nUniqueId)
-        {
-            return djSoundGenStreamChannelAddSlidingTone(nPlayer, nChannel, nWaveType, fFrequencyStart, fFrequencyEnd, fAmplitudeStart, fAmplitudeEnd, bLogInterpolation, nDurationMs, nOffsetMs, nFadeInMs, nFadeOutMs, ref nUniqueId);
-        }
-        public short SoundGenStreamChannelAddSpeechFromString(short nPlayer, int nChannel, string strTextToSpeech, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId)
-        {
-            return djSoundGenStreamChannelAddSpeechFromString(nPlayer, nChannel, strTextToSpeech, nVoice, fAmplitude, nOffsetMs, bRemoveFinalSilence, ref nUniqueId);
-        }
-        public short SoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId)
-        {
-            return djSoundGenStreamChannelAddSpeechFromFile(nPlayer, nChannel, strPathname, nVoice, fAmplitude, nOffsetMs, bRemoveFinalSilence, ref nUniqueId);
-        }
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenSpeechVoicesNumGet(ref int nVoices);
+        private static extern short djWasapiDeviceGetCount(short nDeviceType, ref int nDevicesCount);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenSpeechVoiceAttributeGetDotNet(int nVoice, int nAttribute, [In, Out] char[] pBuffer, int nSize);
+        private static extern short djWasapiDeviceCoreAudioIndexGet(int nDeviceIndex, short nDeviceType, ref int nIndexCoreAudio);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamCreateTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs);
+        private static extern uint djWasapiDeviceGetDescDotNet(int nDeviceIndex, short nDeviceType, [In, Out] char[] pBuffer, int nValue);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamCreateDtmfString(short nPlayer, int nSampleRate, bool bMono, string strDtmf, int nToneDurationMs, int nSilenceMs, int nFadeInMs, int nFadeOutMs, float fAmplitude);
+        private static extern bool djWasapiDeviceIsFormatSupported(int nDeviceIndex, short nDeviceType, int nFrequency, short nChannels);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamCreateNoise(short nPlayer, int nSampleRate, bool bMono, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nFadeInMs, int nFadeOutMs);
+        private static extern short djWasapiDeviceSharedFormatGet(int nDeviceIndex, short nDeviceType, ref int nFrequency, ref short nChannels);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamCreateSlidingTone(short nPlayer, int nSampleRate, bool bMono, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nFadeInMs, int nFadeOutMs);
+        private static extern short djWasapiDeviceLatencyGet(int nDeviceIndex, short nDeviceType, ref int nLatencyMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamCreateSpeechFromString(short nPlayer, int nSampleRate, bool bMono, string strTextToSpeech, int nVoice, float fAmplitude, bool bRemoveFinalSilence);
+        private static extern short djWasapiDeviceChannelsGet(int nDeviceIndex, short nDeviceType, ref int nChannelsCount);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamCreateSpeechFromFile(short nPlayer, int nSampleRate, bool bMono, string strPathname, int nVoice, float fAmplitude, bool bRemoveFinalSilence);
+        private static extern bool djWasapiDeviceIsStarted(int nDeviceIndex, short nDeviceType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamCreateMultiChannelEmpty(short nPlayer, int nSampleRate, int nChannels);
+        private static extern short djWasapiDeviceVolumeGet(int nDeviceIndex, short nDeviceType, short nScaleType, ref float fVolumeLevel);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelElementsCountGet(short nPlayer, int nChannel, ref int nElements);
+        private static extern short djWasapiDeviceVolumeSet(int nDeviceIndex, short nDeviceType, short nScaleType, float fVolumeLevel);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelIsEmpty(short nPlayer, int nChannel);
+        private static extern short djWasapiDeviceMuteGet(int nDeviceIndex, short nDeviceType, ref bool bMute);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelEmpty(short nPlayer, int nChannel);
+        private static extern short djWasapiDeviceMuteSet(int nDeviceIndex, short nDeviceType, bool bMute);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelElementUniqueIdGet(short nPlayer, int nChannel, int nElement, ref int nUniqueId);
+        private static extern short djWasapiDeviceStartExclusive(int nDeviceIndex, short nDeviceType, int nSampleRate, short nChannels, int nBufferLengthMs, int nBufferUpdateTimeMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementTypeGet(short nPlayer, int nUniqueId, ref int nType);
+        private static extern short djWasapiDeviceStartShared(int nDeviceIndex, short nDeviceType, short nChannelMode, int nBufferLengthMs, int nBufferUpdateTimeMs);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementToneTypeGet(short nPlayer, int nUniqueId, ref int nType);
+        private static extern short djWasapiDeviceStop(int nDeviceIndex, short nDeviceType, bool bReset);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementToneFrequencyGet(short nPlayer, int nUniqueId, ref float fFrequency);
+        private static extern short djWasapiInputDeviceAttachToPlayer(short nPlayer, int nDeviceIndex, short nDeviceType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementToneFrequencySet(short nPlayer, int nUniqueId, float fFrequency);
+        private static extern short djWasapiInputDeviceIsAttachedToPlayer(short nPlayer, ref bool bIsAttached);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementDtmfStringGetDotNet(short nPlayer, int nUniqueId, ref int nToneDurationMs, ref int nSilenceMs, ref int nFadeInMs, ref int nFadeOutMs, [In, Out] char[] pBuffer, int nSize);
+        private static extern short djWasapiInputDeviceAttachedToPlayerTypeGet(short nPlayer, ref short nDeviceType);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementNoiseTypeGet(short nPlayer, int nUniqueId, ref int nType);
+        private static extern short djWasapiInputDeviceAttachedToPlayerIndexGet(short nPlayer, ref int nDeviceIndex);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementSlidingToneTypeGet(short nPlayer, int nUniqueId, ref int nType);
+        private static extern short djVideoMixerBackgroundColorSet(int nMixerID, int colorBackground);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementSlidingToneLimitsGet(short nPlayer, int nUniqueId, ref float fFrequencyStart, ref float fFrequencyEnd, ref float fAmplitudeStart, ref float fAmplitudeEnd);
+        private static extern int djVideoMixerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorBackground);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementSpeechTextGetDotNet(short nPlayer, int nUniqueId, ref bool bIsFile, [In, Out] char[] pBuffer, int nSize);
+        private static extern short djVideoMixerDestroy(int nMixerID);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
+        private static extern short djVideoMixerGetHWND(int nMixerID, ref IntPtr hWnd);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude);
+        private static extern short djVideoMixerMove(int nMixerID, int nLeft, int nTop, int nWidth, int nHeight);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude);
+        private static extern short djVideoMixerOSDBackgroundBitmapSet(int nMixerID, IntPtr hBitmap, bool bKeepAspectRatio);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementDurationGet(short nPlayer, int nUniqueId, ref int nDurationMs);
+        private static extern short djVideoMixerOSDBackgroundPictureFileSet(int nMixerID, string strPathname, bool bKeepAspectRatio);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
+        private static extern short djVideoMixerOSDEnable(int nMixerID, bool bEnable, bool bZoomContentsOnResize);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamElementRemove(short nPlayer, int nUniqueId);
+        private static extern short djVideoMixerOSDIsEnabled(int nMixerID, ref bool bEnabled);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelAddTone(short nPlayer, int nChannel, int nWaveType, float fFrequency, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId);
+        private static extern short djVideoMixerOSDItemAlphaGet(int nMixerID, int nItemID, ref short nAlpha);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelAddDtmfString(short nPlayer, int nChannel, string strDtmf, int nToneDurationMs, int nSilenceMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, float fAmplitude, ref int nUniqueId);
+        private static extern short djVideoMixerOSDItemAlphaSet(int nMixerID, int nItemID, short nAlpha);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelAddNoise(short nPlayer, int nChannel, int nNoiseType, float fReserved, float fAmplitude, int nDurationMs, int nOffsetMs, ref int nUniqueId);
+        private static extern int djVideoMixerOSDItemBitmapAdd(int nMixerID, IntPtr hBitmap, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelAddSlidingTone(short nPlayer, int nChannel, int nWaveType, float fFrequencyStart, float fFrequencyEnd, float fAmplitudeStart, float fAmplitudeEnd, bool bLogInterpolation, int nDurationMs, int nOffsetMs, int nFadeInMs, int nFadeOutMs, ref int nUniqueId);
+        private static extern short djVideoMixerOSDItemBitmapChange(int nMixerID, int nItemID, IntPtr hBitmap);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelAddSpeechFromString(short nPlayer, int nChannel, string strTextToSpeech, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
+        private static extern short djVideoMixerOSDItemBitmapGet(int nMixerID, int nItemID, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djSoundGenStreamChannelAddSpeechFromFile(short nPlayer, int nChannel, string strPathname, int nVoice, float fAmplitude, int nOffsetMs, bool bRemoveFinalSilence, ref int nUniqueId);
+        private static extern short djVideoMixerOSDItemChangeAlignment(int nMixerID, int nItemID, short nAlignment);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemIsOnVisibleArea(int nMixerID, int nItemID, ref bool bIsVisible);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemMove(int nMixerID, int nItemID, float fLeftPos, float fTopPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemMovementSet(int nMixerID, int nItemID, short nDirection, short nSpeedInPixPerSec);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemNormalizedRectGet(int nMixerID, int nItemID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemOutlineTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemOutlineTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int colorText, int colorOutline, short nAlignment, short nOutlineWidth);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemPictureFileAdd(int nMixerID, string strPathname, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemPictureFileChange(int nMixerID, int nItemID, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemPictureMemoryAdd(int nMixerID, IntPtr pBuffer, int nBufferLength, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemPictureMemoryChange(int nMixerID, int nItemID, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemRectangleAdd(int nMixerID, float fLeftPos, float fTopPos, float fWidth, float fHeight, short nAlpha, int nZOrder, bool bShow, int color);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemRectangleChange(int nMixerID, int nItemID, float fLeftPos, float fTopPos, float fWidth, float fHeight, int color);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemRemove(int nMixerID, int nItemID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemScrollByPixels(int nMixerID, int nItemID, int xOffset, int yOffset);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemShow(int nMixerID, int nItemID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDItemTextAdd(int nMixerID, string strText, float fLeftPos, float fTopPos, short nAlpha, int nZOrder, bool bShow, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemTextChange(int nMixerID, int nItemID, string strText, ref ADJ_LOGFONT_DLL logFont, string strFacename, int color, short nAlignment);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemZOrderGet(int nMixerID, int nItemID, ref int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDItemZOrderSet(int nMixerID, int nItemID, int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVideoMixerOSDKeyColorGet(int nMixerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDKeyColorSet(int nMixerID, int colorKey);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDNormalizedRectGet(int nMixerID, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerOSDNormalizedRectSet(int nMixerID, float fLeft, float fTop, float fRight, float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerAlphaGet(int nMixerID, short nPlayer, ref int nAlpha);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerAlphaSet(int nMixerID, short nPlayer, int nAlpha);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerNormalizedRectGet(int nMixerID, short nPlayer, ref float fLeft, ref float fTop, ref float fRight, ref float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerNormalizedRectSet(int nMixerID, short nPlayer, float fLeft, float fTop, float fRight, float fBottom);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerNormalizedRectSetIdeal(int nMixerID, short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerZOrderGet(int nMixerID, short nPlayer, ref int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerPlayerZOrderSet(int nMixerID, short nPlayer, int nZOrder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerReset(int nMixerID);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerScreenshotSaveToFile(int nMixerID, string strPathname, short nFormat, int nFormatParameter);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVideoMixerShow(int nMixerID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaBitrate(short nInputDevice, short nFormatIndex, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaBitratesCount(short nInputDevice, short nFormatIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaCBR(int nFrequency, short nChannels, short nEncodeMode, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaCBRCount(int nFrequency, short nChannels, short nEncodeMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref int nInfo, ref short nEncodeMode, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileProCount();
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaProfileProInfoDotNet(short nIndexProfile, ref int nFrequency, ref short nChannels, ref short nBitsPerSample, ref int nInfo, ref short nEncodeMode, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaVBRQualitiesCount(short nInputDevice, short nFormatIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djGetEncodingWmaVBRQualitiesCountEx(int nFrequency, short nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaVBRQuality(short nInputDevice, short nFormatIndex, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djGetEncodingWmaVBRQualityEx(int nFrequency, short nChannels, short nBitrateIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardCreate(short nPlayer, IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int nInitialDurationMs, int nTracks, int colorParentBackColor);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardCurrentDurationGet(short nPlayer, ref int nDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDestroy(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDisplayRangeGet(short nPlayer, ref int nBeginPosInMs, ref int nEndPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDisplayRangeSet(short nPlayer, int nBeginPosInMs, int nEndPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardDisplayWidthGet(short nPlayer, ref int nWidthInMs, ref int nWidthInPixels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardFreeMemory(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRectangleGet(short nPlayer, short nIdRectangle, int nFirstId, int nSecondId, ref int nLeft, ref int nTop, ref int nWidth, ref int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAmplitudeSet(short nPlayer, int nUniqueId, float fAmplitude, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAttachAllInTrack(short nPlayer, int nTrack);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAttachToPrevious(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemAttachToNext(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemClone(short nPlayer, int nUniqueId, int nTotalClones, bool bSameVolumePoints, bool bSameAmplitude, bool bSameFading);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemCompose(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemDurationStretch(short nPlayer, int nUniqueId, int nNewDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemDurationGet(short nPlayer, int nUniqueId, ref int nLoadedDurationMs, ref int nOriginalDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemFriendlyNameGet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemFriendlyNameSet(short nPlayer, int nUniqueId, string strFriendlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemIndexGet(short nPlayer, int nUniqueId, ref int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemOffsetGet(short nPlayer, int nUniqueId, ref int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemOffsetSet(short nPlayer, int nUniqueId, int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemRemove(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemsCountGet(short nPlayer, ref int nItems);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSelect(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileLoadRangeGet(short nPlayer, int nUniqueId, ref int nStartPositionMs, ref int nEndPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileLoadRangeSet(short nPlayer, int nUniqueId, int nStartPositionMs, int nEndPositionMs, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileRawAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, short nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileTempPathGet(short nPlayer, int nUniqueId, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechFileSet(short nPlayer, int nUniqueId, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechFromFileAdd(short nPlayer, string strFriendlyName, int nTrack, string strPathname, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechFromStringAdd(short nPlayer, string strFriendlyName, int nTrack, string strTextToSpeech, int nVoice, bool bRemoveFinalSilence, int nOffsetMs, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechStringSet(short nPlayer, int nUniqueId, string strTextToSpeech);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechTextGet(short nPlayer, int nUniqueId, ref bool bIsFile, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechVoiceGet(short nPlayer, int nUniqueId, ref int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeechVoiceSet(short nPlayer, int nUniqueId, int nVoice);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSplit(short nPlayer, int nUniqueId, int nPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemTrackGet(short nPlayer, int nUniqueId, ref int nTrack);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemTrackSet(short nPlayer, int nUniqueId, int nTrack);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemTypeGet(short nPlayer, int nUniqueId, ref short nType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemUniqueIdGet(short nPlayer, int nItem, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingGet(short nPlayer, int nUniqueId, bool bFadeIn, ref int nFadeLengthMs, ref short nCurveType, ref int nLeftX, ref int nLeftY, ref int nRightX, ref int nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingRemove(short nPlayer, int nUniqueId, bool bFadeIn, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingSet(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumeFadingSetEx(short nPlayer, int nUniqueId, bool bFadeIn, int nFadeLengthMs, short nCurveType, int nLeftX, int nLeftY, int nRightX, int nRightY, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointAdd(short nPlayer, int nUniqueId, int nPositionMs, float fAmplitude, string strFriendlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointAmplitudeGet(short nPlayer, int nUniqueId, int nIndex, ref float fAmplitude);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointAmplitudeSet(short nPlayer, int nUniqueId, int nIndex, float fAmplitude, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCountGet(short nPlayer, int nUniqueId, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointFriendlyNameGet(short nPlayer, int nUniqueId, int nIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointFriendlyNameSet(short nPlayer, int nUniqueId, int nIndex, string strFriendlyName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointPositionGet(short nPlayer, int nUniqueId, int nIndex, ref int nPositionMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointPositionSet(short nPlayer, int nUniqueId, int nIndex, int nPositionMs, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointRemove(short nPlayer, int nUniqueId, int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointsApply(short nPlayer, int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointSelectedGet(short nPlayer, int nUniqueId, ref int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardMouseActionRectangleGet(short nPlayer, int xPos, int yPos, ref short nRectangle, ref int nTrack, ref int nItemUniqueId, ref int nItemVolumePointIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardMove(short nPlayer, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardPlayHeadLineWidthSet(short nPlayer, int nWidthInPixels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardPlayHeadPositionGet(short nPlayer, ref bool bPlayHeadAvailable, ref int nPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardPlayHeadPositionSet(short nPlayer, bool bPlayHeadAvailable, int nPosInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRefresh(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRemoveInitialEmptySpace(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardRemoveFinalUnusedSpace(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSave(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardScroll(short nPlayer, bool bHorizontal, int nAmount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSetBackPictureFromFile(short nPlayer, string strPathname, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSetBackPictureFromHandle(short nPlayer, IntPtr hBitmap, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsGeneralGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsGeneralSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_GENERAL_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsRulersGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, [In, Out] char[] strLogFontName, ref int nLogFontNameLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsRulersSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_RULERS_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsRulersTimeFormatSet(short nPlayer, bool bShowHour, int nNumberOfMsDigits, string strHourSeparator, string strMsSeparator, bool bRemoveZeroes);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsSave(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsScrollbarsGet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsScrollbarsSet(short nPlayer, ref TRACKSBOARD_SCROLLBARS_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsWaveGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsWaveSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_WAVEFORM_SETTINGS settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsItemGet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, [In, Out] char[] strLogFontName, ref int nLogFontNameLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSettingsItemSet(short nPlayer, ref AudioDjStudioApi.TRACKSBOARD_ITEM_SETTINGS settings, ref ADJ_LOGFONT_DLL logFont, string strLogFontName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSetTrackerCursors(short nPlayer, short nCursorMode, IntPtr hCursorResize, IntPtr hCursorPan);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardShow(short nPlayer, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackAdd(short nPlayer, int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackDurationGet(short nPlayer, int nTrack, ref int nDurationMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackRemove(short nPlayer, int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTracksCountGet(short nPlayer, ref int nTracks);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardViewModeGet(short nPlayer, ref short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardViewModeSet(short nPlayer, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardZoomIn(short nPlayer, bool bHorizontal);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardZoomOut(short nPlayer, bool bHorizontal);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardZoomToFullSound(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemMuteStateGet(short nPlayer, int nUniqueId, ref bool bIsMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemMuteStateSet(short nPlayer, int nUniqueId, bool bMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackMuteStateGet(short nPlayer, int nTrack, ref bool bIsMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackMuteStateSet(short nPlayer, int nTrack, bool bMuted);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackLockStateGet(short nPlayer, int nTrack, ref bool bIsLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardTrackLockStateSet(short nPlayer, int nTrack, bool bLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemLockStateSet(short nPlayer, int nUniqueId, bool bLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeakerGet(short nPlayer, int nUniqueId, ref short nSpeaker);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSpeakerSet(short nPlayer, int nUniqueId, short nSpeaker);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSpeakersNumGet(short nPlayer, ref int nSpeakers);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardSpeakersNumSet(short nPlayer, int nSpeakers);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCurveGet(short nPlayer, int nUniqueId, int nIndex, ref short nCurveType, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCurveSet(short nPlayer, int nUniqueId, int nIndex, short nCurveType, int nDesignerUniqueId, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemVolumePointCurveSetEx(short nPlayer, int nUniqueId, int nIndex, short nCurveType, short nLeftX, short nLeftY, short nRightX, short nRightY, bool bAutoRefresh);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemWaveColorsGet(short nPlayer, int nUniqueId, ref int colorWaveLineCenter, ref int colorWaveLinePeak, ref int colorVolumePointsLine, ref int colorVolumePoints, ref int colorVolumePointsSelected, ref int colorAmplitudeLine);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemWaveColorsSet(short nPlayer, int nUniqueId, int colorWaveLineCenter, int colorWaveLinePeak, int colorVolumePointsLine, int colorVolumePoints, int colorVolumePointsSelected, int colorAmplitudeLine);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardClipboardDataAvailable(short nPlayer, ref bool bDataAvailable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemSoundFileFromClipboardPaste(short nPlayer, int nTrack, int nOffsetMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemPositionLockStateGet(short nPlayer, int nUniqueId, ref bool bIsLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardItemPositionLockStateSet(short nPlayer, int nUniqueId, bool bLocked);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconAdd(short nPlayer, ref int nUniqueId, IntPtr hIconStatus1, string strTextStatus1, IntPtr hIconStatus2, string strTextStatus2, int nReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconAddFromMemory(short nPlayer, ref int nUniqueId, byte[] pBufferStatus1, int nBufferLenStatus1, string strTextStatus1, byte[] pBufferStatus2, int nBufferLenStatus2, string strTextStatus2, int nReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconAddFromFile(short nPlayer, ref int nUniqueId, string strFileStatus1, string strTextStatus1, string strFileStatus2, string strTextStatus2, int nReserved);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardControlIconsAlignmentSet(short nPlayer, bool bCenterHorizontally, bool bCenterVertically);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTrackBoardVerticalLineAdd(short nPlayer, string strFriendlyName, string strDescription, int nPositionInMs, ref WANALYZER_VERTICAL_LINE_DLL pSettings, ref int nUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djVolumeCurveDesignerCreate(IntPtr hWndParent, int nLeft, int nTop, int nWidth, int nHeight, int colorParentBackColor);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerDestroy(int dwUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerDisplayCurveTypeSet(int dwUniqueId, short nCurveType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerSettingsGet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerSettingsSet(int dwUniqueId, ref CURVE_DESIGNER_SETTINGS_DLL settings);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBezierPointsGet(int dwUniqueId, ref short nLeftX, ref short nLeftY, ref short nRightX, ref short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBezierPointsSet(int dwUniqueId, short nLeftX, short nLeftY, short nRightX, short nRightY);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerMove(int dwUniqueId, int nLeft, int nTop, int nWidth, int nHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerRefresh(int dwUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBackPictureFromFile(int dwUniqueId, string strPathname, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerBackPictureFromHandle(int dwUniqueId, IntPtr hBitmap, short nMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeCurveDesignerShow(int dwUniqueId, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointAdd(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointModify(short nPlayer, string strName, short nPositionUnit, float fPosition, short nVolumeScaleType, float fVolumeLevel, short nCurveType, int nDesignerUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointParamsGet(short nPlayer, string strName, short nPositionUnit, ref float fPosition, short nVolumeScaleType, ref float fVolumeLevel, ref short nCurveType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointRemove(short nPlayer, string strName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointEnable(short nPlayer, string strName, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointIsEnabled(short nPlayer, string strName, ref bool bEnabled);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointGetNext(short nPlayer, ref int nIndex);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationPointNameGet(short nPlayer, int nIndex, [In, Out] char[] pBuffer, ref int lenBuffer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationSave(short nPlayer, string strPathname, short nPositionUnit, short nVolumeScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationSaveToBufferGetLength(short nPlayer, short nPositionUnit, short nVolumeScaleType, ref int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationSaveToBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationLoadFromBuffer(short nPlayer, byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationIsSliding(short nPlayer, ref bool bSliding);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djVolumeAutomationReset(short nPlayer);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djFaderInit(short nFader, short nFadeType, short nPlayerA, short nPlayerB);
