@@ -21,7 +21,8 @@ namespace AudioDjStudioApi
 
     public enum enumAudioRendererModes
     {
-        AudioRendererModeOneMixerNoRendering = 1600
+        AudioRendererModeOneMixerNoRendering = 1600,
+        AUDIO_RENDERER_MODE_NODEVICE = 1700
     }
 
     public enum enumBassModules
@@ -230,10 +231,10 @@ namespace AudioDjStudioApi
 
     public enum enumErrorCodes
     {
+        cErrorDisplayTracksBoardOffsetInvalid = -180,
         ERR_RUN_ONLY_ON_VISTA_HIGHER_OS_VERSION = -120,
         ERR_SOUND_RECOG_INVALID_CLOUD_ACCOUNT = -140,
         ERR_INVALID_DECRYPTION_KEY = -210,
-        cErrorDisplayTracksBoardOffsetInvalid = -180,
         ERR_WASAPI_EXCLUSIVE_CONFLICT = -100,
         ERR_INVALID_WINDOW = -78,
         TAPISTDERR_CDDRIVE_BUSY = -21,
@@ -361,7 +362,8 @@ namespace AudioDjStudioApi
     public enum enumGraphicBarOrientations
     {
         enum_gb_orientation_vBottomUp = 2,
-        GRAPHIC_BAR_ORIENTATION_VERTICAL_FROM_TOP_TO_BOTTOM = 1400
+        GRAPHIC_BAR_ORIENTATION_VERTICAL_FROM_TOP_TO_BOTTOM = 1400,
+        GRAPHIC_BAR_ORIENT_HORIZONTAL = 1700
     }
 
     public enum enumGraphicBarShapes
@@ -812,6 +814,10 @@ namespace AudioDjStudioApi
 
     public enum enumVideoImageAdjustProps
     {
+        VIDEO_IMAGE_ADJUST_BRIGHTNESS,
+        VIDEO_IMAGE_ADJUST_CONTRAST,
+        VIDEO_IMAGE_ADJUST_HUE,
+        VIDEO_IMAGE_ADJUST_SATURATION
     }
 
     public enum enumVolumeAutomationPosUnits
