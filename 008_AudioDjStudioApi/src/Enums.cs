@@ -526,6 +526,9 @@ namespace AudioDjStudioApi
 
     public enum enumPlayListFormats
     {
+        PLAYLIST_FORMAT_M3U = 0,
+        PLAYLIST_FORMAT_PLS = 1,
+        PLAYLIST_FORMAT_WPL = 2
     }
 
     public enum enumPlayListItemType
@@ -822,6 +825,8 @@ namespace AudioDjStudioApi
 
     public enum enumVolumeAutomationPosUnits
     {
+        VOLUME_AUTOMATION_POS_UNIT_MS = 0,
+        VOLUME_AUTOMATION_POS_UNIT_PERCENTAGE = 1
     }
 
     public enum enumVolumeCurves

@@ -207,7 +207,7 @@ static void check_ends(void)
         {
             p->started_at = now_ms();
             p->pos_ms = 0;
-            if (!p->loop) p->status = STATUS_STOPPED;
+            if (!p->loop) { p->status = STATUS_STOPPED; p->ended = 1; }
             ended[n++] = i;
         }
     }
@@ -503,6 +503,7 @@ int16_t djPlaySound(int16_t nPlayer, int bLoop)
     if (!p->loaded) { pthread_mutex_unlock(&g_lock); return ERR_NO_SOUND_LOADED; }
     if (p->pos_ms >= p->duration_ms) p->pos_ms = 0;
     p->loop = bLoop;
+    p->ended = 0;
     p->status = STATUS_PLAYING;
     p->started_at = now_ms();
     pthread_mutex_unlock(&g_lock);

@@ -62,6 +62,7 @@ typedef struct
     int     stream;          /* an internet stream (radio.c): it has no end; stopping it ends its download */
     int     midi;            /* a MIDI song (midi.c) */
     int     load_id;         /* different for each sound loaded in the process */
+    int     ended;           /* it played to its end and stopped there (not looping) */
     double  speed;           /* how fast the position moves (a changed sample rate, a MIDI tempo); 0 is 1 */
 } player_t;
 

@@ -36,8 +36,9 @@
 #define STRING_TITLE              2
 
 
-typedef struct { char *path; int duration_ms; } item_t;
-typedef struct { item_t *items; int count; int loop; } playlist_t;
+typedef struct { char name[128]; float pos_ms, volume; int scale, curve, designer; } point_t;
+typedef struct { char *path; int duration_ms; point_t *points, *cues; int npoints, ncues; float mix[3]; } item_t;
+typedef struct { item_t *items; int count; int loop; int shuffle, cur, next, executing, norder; short *order; } playlist_t;
 
 typedef struct
 {
@@ -94,7 +95,7 @@ static int insert_item(playlist_t *pl, const char *path, int nIndex)
 
 static void clear(playlist_t *pl)
 {
-    for (int i = 0; i < pl->count; i++) free(pl->items[i].path);
+    for (int i = 0; i < pl->count; i++) { free(pl->items[i].path); free(pl->items[i].points); free(pl->items[i].cues); }
     free(pl->items);
     pl->items = NULL;
     pl->count = 0;
@@ -174,6 +175,8 @@ static int16_t load(int16_t nPlayer, const wchar16 *strPathname)
     clear(&g_pl[nPlayer]);
     g_pl[nPlayer].items = pl.items;
     g_pl[nPlayer].count = pl.count;
+    g_pl[nPlayer].cur = -1;
+    g_pl[nPlayer].next = 0;
     for (int i = 0; i < MAX_FADERS; i++)
         if (g_fd[i].used && g_fd[i].owner == nPlayer) g_fd[i].next = 0;
     pthread_mutex_unlock(&g_lock);
@@ -216,7 +219,7 @@ int16_t djPlayListRemoveItem(int16_t nPlayer, int16_t nIndex)
         if (nIndex < 0 || nIndex >= pl->count) r = ERR_INDEX_ARGUMENT;
         else
         {
-            free(pl->items[nIndex].path);
+            free(pl->items[nIndex].path); free(pl->items[nIndex].points); free(pl->items[nIndex].cues);
             memmove(pl->items + nIndex, pl->items + nIndex + 1, (pl->count - nIndex - 1) * sizeof *pl->items);
             pl->count--;
         })
@@ -284,6 +287,7 @@ int16_t djPlayListStop(int16_t nPlayer, int16_t bStopCurrSound)
     int stop[2 * MAX_FADERS], n = 0;
     pthread_mutex_lock(&g_lock);
     int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    if (r == ERR_NOERROR) g_pl[nPlayer].executing = 0;
     for (int i = 0; r == ERR_NOERROR && i < MAX_FADERS; i++)
         if (g_fd[i].used && g_fd[i].owner == nPlayer)
         {
@@ -471,3 +475,206 @@ __attribute__((constructor)) static void playlist_init(void)
     for (int i = 0; i < MAX_FADERS; i++) g_fd[i].cur = g_fd[i].stop = -1;
     add_tick_hook(fader_tick);
 }
+
+/* ---- a playlist played on its own player: items one after the other, in order or shuffled ---- */
+
+/* enumPlayListFormats */
+#define FORMAT_M3U 0
+#define FORMAT_PLS 1
+#define FORMAT_WPL 2
+/* enumVolumeAutomationPosUnits */
+#define POS_UNIT_PERCENTAGE 1
+
+/* The playlist index of the k-th item played. Under g_lock. */
+static int exec_index(playlist_t *pl, int k)
+{
+    if (!pl->shuffle || k < 0 || k >= pl->count) return k;
+    if (pl->norder != pl->count)
+    {
+        pl->order = realloc(pl->order, pl->count * sizeof *pl->order);
+        for (int i = 0; i < pl->count; i++) pl->order[i] = (short)i;
+        for (int i = pl->count - 1; i > 0; i--) { int j = rand() % (i + 1); short t = pl->order[i]; pl->order[i] = pl->order[j]; pl->order[j] = t; }
+        pl->norder = pl->count;
+    }
+    return pl->order[k];
+}
+
+/* Loads and plays the k-th item of the playing order (past the end: the first when looping). */
+static int16_t exec_at(int16_t nPlayer, int k)
+{
+    pthread_mutex_lock(&g_lock);
+    playlist_t *pl = &g_pl[valid_player(nPlayer) ? nPlayer : 0];
+    int r = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : pl->count == 0 ? ERR_NO_SOUND_LOADED : ERR_NOERROR;
+    if (r == ERR_NOERROR && k >= pl->count && pl->loop) k = 0;
+    if (r == ERR_NOERROR && (k < 0 || k >= pl->count)) r = ERR_INDEX_ARGUMENT;
+    char *path = r == ERR_NOERROR ? strdup(pl->items[exec_index(pl, k)].path) : NULL;
+    pthread_mutex_unlock(&g_lock);
+    if (!path) return (int16_t)r;
+    wchar16 w[8192];
+    utf8_to_w(path, w, 8192);
+    free(path);
+    if (djLoadSound(nPlayer, w) != ERR_NOERROR && djVideoLoad(nPlayer, w) != ERR_NOERROR) return ERR_CANNOT_LOAD_FILE;
+    pthread_mutex_lock(&g_lock);
+    pl->cur = k;
+    pl->next = k + 1;
+    pl->executing = 1;
+    pthread_mutex_unlock(&g_lock);
+    return djPlaySound(nPlayer, 0);
+}
+
+int16_t djPlayListExecute(int16_t nPlayer, int16_t bFromBegin)
+{
+    int k = 0;
+    pthread_mutex_lock(&g_lock);
+    if (valid_player(nPlayer) && !bFromBegin && g_pl[nPlayer].cur >= 0) k = g_pl[nPlayer].cur;
+    pthread_mutex_unlock(&g_lock);
+    return exec_at(nPlayer, k);
+}
+
+int16_t djPlayListExecNext(int16_t nPlayer) { return exec_at(nPlayer, valid_player(nPlayer) ? g_pl[nPlayer].next : 0); }
+int16_t djPlayListExecPrev(int16_t nPlayer) { return exec_at(nPlayer, valid_player(nPlayer) ? g_pl[nPlayer].cur - 1 : 0); }
+int16_t djPlayListExecAt(int16_t nPlayer, int16_t nIndex) { return exec_at(nPlayer, nIndex); }
+
+int16_t djPlayListCurrIndexGet(int16_t nPlayer, int16_t *nIndex) { PLAYLIST_CALL(nPlayer, *nIndex = (int16_t)exec_index(pl, pl->cur)) }
+int16_t djPlayListGetNextIndex(int16_t nPlayer, int16_t *nIndex) { PLAYLIST_CALL(nPlayer, *nIndex = (int16_t)(pl->next < pl->count ? exec_index(pl, pl->next) : -1)) }
+int16_t djPlayListSetNextIndex(int16_t nPlayer, int16_t nIndex)
+{
+    PLAYLIST_CALL(nPlayer, if (nIndex < 0 || nIndex >= pl->count) r = ERR_INDEX_ARGUMENT; else { for (int k = 0; k < pl->count; k++) if (exec_index(pl, k) == nIndex) pl->next = k; })
+}
+int16_t djPlayListSetShuffle(int16_t nPlayer, int bShuffle) { PLAYLIST_CALL(nPlayer, pl->shuffle = bShuffle; pl->norder = 0) }
+void djPlayListSetMode(int16_t nPlayer, int nValue) { (void)nPlayer; (void)nValue; }
+
+int16_t djPlayListExecOrderTableGet(int16_t nPlayer, int16_t *table, int16_t nLength)
+{
+    PLAYLIST_CALL(nPlayer, if (nLength < pl->count) r = ERR_VALUE_OUT_OF_RANGE; else for (int k = 0; k < pl->count; k++) table[k] = (int16_t)exec_index(pl, k))
+}
+
+/* An executing playlist goes on with its next item when the playing one has ended. */
+static void exec_tick(void)
+{
+    for (int i = 0; i < MAX_PLAYERS; i++)
+    {
+        pthread_mutex_lock(&g_lock);
+        player_t *p = &g_players[i];
+        int go = g_pl[i].executing && p->allocated && p->ended, next = g_pl[i].next;
+        if (go) { p->ended = 0; g_pl[i].executing = next < g_pl[i].count || g_pl[i].loop; }
+        go = go && g_pl[i].executing;
+        pthread_mutex_unlock(&g_lock);
+        if (go) exec_at(i, next);
+    }
+}
+
+__attribute__((constructor)) static void exec_init(void) { add_tick_hook(exec_tick); }
+
+int16_t djPlayListSave(int16_t nPlayer, const wchar16 *strPathname, int16_t nFormat)
+{
+    if (nFormat < FORMAT_M3U || nFormat > FORMAT_WPL) return ERR_VALUE_OUT_OF_RANGE;
+    char *path = w_to_utf8(strPathname);
+    FILE *f = valid_player(nPlayer) ? fopen(path, "w") : NULL;
+    free(path);
+    if (!f) return valid_player(nPlayer) ? ERR_CANNOT_LOAD_FILE : ERR_INDEX_ARGUMENT;
+    pthread_mutex_lock(&g_lock);
+    playlist_t *pl = &g_pl[nPlayer];
+    fprintf(f, nFormat == FORMAT_M3U ? "#EXTM3U\n" : nFormat == FORMAT_PLS ? "[playlist]\n" : "<?wpl version=\"1.0\"?>\n<smil><body><seq>\n");
+    for (int i = 0; i < pl->count; i++)
+    {
+        if (nFormat == FORMAT_M3U) fprintf(f, "%s\n", pl->items[i].path);
+        else if (nFormat == FORMAT_PLS) fprintf(f, "File%d=%s\n", i + 1, pl->items[i].path);
+        else fprintf(f, "<media src=\"%s\"/>\n", pl->items[i].path);
+    }
+    if (nFormat == FORMAT_PLS) fprintf(f, "NumberOfEntries=%d\nVersion=2\n", pl->count);
+    if (nFormat == FORMAT_WPL) fprintf(f, "</seq></body></smil>\n");
+    pthread_mutex_unlock(&g_lock);
+    fclose(f);
+    return ERR_NOERROR;
+}
+
+/* ---- an item's cue points, volume points and mixing positions, in ms or in percent of the item ---- */
+
+/* The item under g_lock, or NULL. */
+static item_t *pl_item(int16_t nPlayer, int16_t nItem)
+{
+    return valid_player(nPlayer) && nItem >= 0 && nItem < g_pl[nPlayer].count ? &g_pl[nPlayer].items[nItem] : NULL;
+}
+
+static float to_ms(item_t *it, int16_t nUnit, float v) { return nUnit == POS_UNIT_PERCENTAGE ? v * it->duration_ms / 100 : v; }
+static float from_ms(item_t *it, int16_t nUnit, float v) { return nUnit == POS_UNIT_PERCENTAGE ? (it->duration_ms > 0 ? v * 100 / it->duration_ms : 0) : v; }
+
+static point_t *find_point(point_t *list, int n, const char *name)
+{
+    for (int i = 0; i < n; i++) if (!strcmp(list[i].name, name)) return &list[i];
+    return NULL;
+}
+
+/* Adds (add), changes (!add) or removes (remove) the named point of the item's list. */
+static int16_t point_call(int16_t nPlayer, int16_t nItem, int cues, const wchar16 *strName, int add, int remove,
+                          int16_t nUnit, float fPos, int16_t nScale, float fVolume, int16_t nCurve, int nDesigner)
+{
+    char *name = w_to_utf8(strName);
+    pthread_mutex_lock(&g_lock);
+    item_t *it = pl_item(nPlayer, nItem);
+    int r = it ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    point_t **list = it ? (cues ? &it->cues : &it->points) : NULL;
+    int *n = it ? (cues ? &it->ncues : &it->npoints) : NULL;
+    point_t *pt = it ? find_point(*list, *n, name) : NULL;
+    if (r == ERR_NOERROR && (add ? pt != NULL : pt == NULL)) r = add ? ERR_VALUE_OUT_OF_RANGE : ERR_INDEX_ARGUMENT;
+    else if (r == ERR_NOERROR && remove) { memmove(pt, pt + 1, (*list + --*n - pt) * sizeof *pt); }
+    else if (r == ERR_NOERROR && (to_ms(it, nUnit, fPos) < 0 || to_ms(it, nUnit, fPos) > it->duration_ms)) r = ERR_VALUE_OUT_OF_RANGE;
+    else if (r == ERR_NOERROR)
+    {
+        if (add) { *list = realloc(*list, (*n + 1) * sizeof **list); pt = &(*list)[(*n)++]; memset(pt, 0, sizeof *pt); }
+        snprintf(pt->name, sizeof pt->name, "%s", name);
+        pt->pos_ms = to_ms(it, nUnit, fPos); pt->scale = nScale; pt->volume = fVolume; pt->curve = nCurve; pt->designer = nDesigner;
+    }
+    pthread_mutex_unlock(&g_lock);
+    free(name);
+    return (int16_t)r;
+}
+
+int16_t djPlayListItemVolAutomPointAdd(int16_t nPlayer, int16_t nItem, const wchar16 *s, int16_t nUnit, float fPos, int16_t nScale, float fVolume, int16_t nCurve, int nDesigner)
+{
+    return point_call(nPlayer, nItem, 0, s, 1, 0, nUnit, fPos, nScale, fVolume, nCurve, nDesigner);
+}
+int16_t djPlayListItemVolAutomPointModify(int16_t nPlayer, int16_t nItem, const wchar16 *s, int16_t nUnit, float fPos, int16_t nScale, float fVolume, int16_t nCurve, int nDesigner)
+{
+    return point_call(nPlayer, nItem, 0, s, 0, 0, nUnit, fPos, nScale, fVolume, nCurve, nDesigner);
+}
+int16_t djPlayListItemVolAutomPointRemove(int16_t nPlayer, int16_t nItem, const wchar16 *s) { return point_call(nPlayer, nItem, 0, s, 0, 1, 0, 0, 0, 0, 0, 0); }
+int16_t djPlayListItemCuePointAdd(int16_t nPlayer, int16_t nItem, const wchar16 *s, int16_t nUnit, float fPos) { return point_call(nPlayer, nItem, 1, s, 1, 0, nUnit, fPos, 0, 0, 0, 0); }
+int16_t djPlayListItemCuePointRemove(int16_t nPlayer, int16_t nItem, const wchar16 *s) { return point_call(nPlayer, nItem, 1, s, 0, 1, 0, 0, 0, 0, 0, 0); }
+
+#define ITEM_CALL(body) { pthread_mutex_lock(&g_lock); item_t *it = pl_item(nPlayer, nItem); int r = it ? ERR_NOERROR : ERR_INDEX_ARGUMENT; \
+    if (it) { body; } pthread_mutex_unlock(&g_lock); return r; }
+
+int16_t djPlayListItemVolAutomPointCountGet(int16_t nPlayer, int16_t nItem, int16_t *nCount) ITEM_CALL(*nCount = (int16_t)it->npoints)
+int16_t djPlayListItemCuePointCountGet(int16_t nPlayer, int16_t nItem, int16_t *nCount) ITEM_CALL(*nCount = (int16_t)it->ncues)
+
+int djPlayListItemVolAutomPointNameGet(int16_t nPlayer, int16_t nItem, int16_t nPoint, wchar16 *pBuffer, int *nLength)
+    ITEM_CALL(if (nPoint < 0 || nPoint >= it->npoints) r = ERR_INDEX_ARGUMENT; else utf8_to_w(it->points[nPoint].name, pBuffer, *nLength / 2))
+
+int16_t djPlayListItemCuePointGet(int16_t nPlayer, int16_t nItem, int16_t nCue, wchar16 *pBuffer, int *nLength, int16_t nUnit, float *fPos)
+    ITEM_CALL(if (nCue < 0 || nCue >= it->ncues) r = ERR_INDEX_ARGUMENT; else { utf8_to_w(it->cues[nCue].name, pBuffer, *nLength / 2); *fPos = from_ms(it, nUnit, it->cues[nCue].pos_ms); })
+
+int16_t djPlayListItemVolAutomPointParamsGet(int16_t nPlayer, int16_t nItem, const wchar16 *strName, int16_t nUnit, float *fPos, int16_t nScale,
+                                              float *fVolume, int16_t *nCurve, int16_t *nLeftX, int16_t *nLeftY, int16_t *nRightX, int16_t *nRightY)
+{
+    (void)nScale;
+    char *name = w_to_utf8(strName);
+    pthread_mutex_lock(&g_lock);
+    item_t *it = pl_item(nPlayer, nItem);
+    point_t *pt = it ? find_point(it->points, it->npoints, name) : NULL;
+    if (pt)
+    {
+        *fPos = from_ms(it, nUnit, pt->pos_ms); *fVolume = pt->volume; *nCurve = (int16_t)pt->curve;
+        *nLeftX = *nLeftY = *nRightX = *nRightY = 0;
+    }
+    pthread_mutex_unlock(&g_lock);
+    free(name);
+    return pt ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+}
+
+int16_t djPlayListItemVolAutomSetMixPos(int16_t nPlayer, int16_t nItem, int16_t nUnit, float fStart, float fMix, float fEnd)
+    ITEM_CALL(if (fStart < 0 || fMix < fStart || fEnd < fMix || to_ms(it, nUnit, fEnd) > it->duration_ms) r = ERR_VALUE_OUT_OF_RANGE;
+              else { it->mix[0] = to_ms(it, nUnit, fStart); it->mix[1] = to_ms(it, nUnit, fMix); it->mix[2] = to_ms(it, nUnit, fEnd); })
+int16_t djPlayListItemVolAutomGetMixPos(int16_t nPlayer, int16_t nItem, int16_t nUnit, float *fStart, float *fMix, float *fEnd)
+    ITEM_CALL(*fStart = from_ms(it, nUnit, it->mix[0]); *fMix = from_ms(it, nUnit, it->mix[1]); *fEnd = from_ms(it, nUnit, it->mix[2] > 0 ? it->mix[2] : it->duration_ms))

@@ -393,6 +393,60 @@ namespace AudioDjStudioApi.Tests
         }
 
         [Fact]
+        public void APlaylistPlaysItsItemsInTurnIsSavedAndKeepsItsItemsPoints()
+        {
+            string[] songs = { Wav.Write("song1", 300), Wav.Write("song2", 300), Wav.Write("song3", 300) };
+            string m3u = Path.Combine(Path.GetTempPath(), "adj-jobs-list.m3u");
+            File.WriteAllLines(m3u, songs);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListLoadSync(0, m3u, enumPlayListModes.PlayListModeNoAutomation));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListExecute(0, true));
+            int nIndex = -1;
+            DateTime end = DateTime.Now.AddSeconds(4);
+            while (DateTime.Now < end && (nIndex != 2 || m_audioDj.GetPlayerStatus(0) == enumPlayerStatus.PLAYER_STATUS_PLAYING))
+            {
+                m_audioDj.PlayListCurrIndexGet(0, ref nIndex);
+                Thread.Sleep(20);
+            }
+            Assert.Equal(2, nIndex);
+            Assert.Equal(3, WaitFor(enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED).Count(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListExecPrev(0));
+            m_audioDj.PlayListCurrIndexGet(0, ref nIndex);
+            Assert.Equal(1, nIndex);
+            m_audioDj.PlayListStop(0, true);
+
+            m_audioDj.PlayListSetShuffle(0, true);
+            short[] order = new short[3];
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListExecOrderTableGet(0, order, 3));
+            Assert.Equal(new short[] { 0, 1, 2 }, order.OrderBy(i => i));
+
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListItemCuePointAdd(0, 1, "drop", enumVolumeAutomationPosUnits.VOLUME_AUTOMATION_POS_UNIT_PERCENTAGE, 50));
+            float fPosition = 0;
+            Assert.Equal("drop", m_audioDj.PlayListItemCuePointGet(0, 1, 0, enumVolumeAutomationPosUnits.VOLUME_AUTOMATION_POS_UNIT_MS, ref fPosition));
+            Assert.Equal(150, fPosition);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListItemVolAutomPointAdd(0, 1, "low", enumVolumeAutomationPosUnits.VOLUME_AUTOMATION_POS_UNIT_MS, 100,
+                enumVolumeScales.VOLUME_SCALE_LINEAR, 30, enumVolumeCurves.enumVolumeCurves_Linear, 0));
+            Assert.Equal("low", m_audioDj.PlayListItemVolAutomPointNameGet(0, 1, 0));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListItemVolAutomPointAdd(0, 1, "late", enumVolumeAutomationPosUnits.VOLUME_AUTOMATION_POS_UNIT_MS, 900,
+                enumVolumeScales.VOLUME_SCALE_LINEAR, 30, enumVolumeCurves.enumVolumeCurves_Linear, 0));
+
+            string pls = Path.Combine(Path.GetTempPath(), "adj-jobs-list.pls");
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListSave(0, pls, enumPlayListFormats.PLAYLIST_FORMAT_PLS));
+            m_audioDj.PlayListRemoveItem(0, 0);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListLoadSync(0, pls, enumPlayListModes.PlayListModeNoAutomation));
+            Assert.Equal(3, m_audioDj.PlayListGetCount(0));
+        }
+
+        [Fact]
+        public void AnEmptyOrShortPlaylistRefusesWhatItHasNot()
+        {
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListExecute(0, true));
+            m_audioDj.PlayListAddItem(0, Wav.Write("only", 200), 0);
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListExecAt(0, 1));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListItemCuePointRemove(0, 0, "none"));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListSave(0, "/nonexistent/list.m3u", enumPlayListFormats.PLAYLIST_FORMAT_M3U));
+        }
+
+        [Fact]
         public void ConsoleWaitWaits()
         {
             DateTime start = DateTime.Now;
