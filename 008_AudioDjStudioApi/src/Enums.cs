@@ -228,6 +228,9 @@ namespace AudioDjStudioApi
         TAPISTDERR_CDDRIVE_BUSY = -21,
         TAPISTDERR_CDDRIVE_NOTREADY = -20,
         ERR_VALUE_OUT_OF_RANGE = -5,
+        ERR_CANNOT_LOAD_FILE = -10,
+        ERR_TAGS_NOT_ANALYZED = -230,
+        ERR_TAG_FRAME_NOT_FOUND = -231,
         ERR_ALREADY_INITIALIZED = -4,
         ERR_SOUND_COMPOSER_INVALID_SESSION_FILE = -150,
         ERR_SOUND_COMPOSER_INVALID_ITEM = -151,
@@ -368,6 +371,10 @@ namespace AudioDjStudioApi
 
     public enum enumId3v2FrameInfo
     {
+        ID3V2_FRAME_INFO_DESCRIPTION = 0,
+        ID3V2_FRAME_INFO_LANGUAGE = 1,
+        ID3V2_FRAME_INFO_MIME_TYPE = 2,
+        ID3V2_FRAME_INFO_FILENAME = 3
     }
 
     public enum enumId3v2OwnershipInfo
@@ -667,12 +674,29 @@ namespace AudioDjStudioApi
 
     public enum enumTagAvailable
     {
+        TAG_AVAILABLE_ID3V1 = 1,
+        TAG_AVAILABLE_ID3V2 = 2,
+        TAG_AVAILABLE_APE = 4,
+        TAG_AVAILABLE_LYRICS3 = 8,
+        TAG_AVAILABLE_MP4 = 16,
+        TAG_AVAILABLE_FLAC = 32,
+        TAG_AVAILABLE_OGG = 64,
+        TAG_AVAILABLE_WMA = 128,
+        TAG_AVAILABLE_WAV_LIST_INFO = 256,
+        TAG_AVAILABLE_WAV_BEXT = 512,
+        TAG_AVAILABLE_WAV_CART = 1024,
+        TAG_AVAILABLE_WAV_DISPLAY = 2048
     }
 
     public enum enumTagFields
     {
         FILETAG_FIELD_TITLE = 0,
-        FILETAG_FIELD_ARTIST = 1
+        FILETAG_FIELD_ARTIST = 1,
+        FILETAG_FIELD_ALBUM = 2200,
+        FILETAG_FIELD_YEAR = 2201,
+        FILETAG_FIELD_COMMENT = 2202,
+        FILETAG_FIELD_GENRE = 2203,
+        FILETAG_FIELD_TRACK = 2204
     }
 
     public enum enumTagId3Versions

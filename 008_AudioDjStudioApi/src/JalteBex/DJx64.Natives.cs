@@ -1984,6 +1984,39 @@ namespace JalteBex
         private static extern short djSwapSpeakersRearAndCenter(short nPlayer);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djTagsAnalyzeFile(string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djTagsAnalyzePlayer(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djTagsFieldGetDotNet(short nFormat, short nField, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTagsFrameBitmapGet(short nFormat, string strFrameId, int nIndex, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTagsFrameDataFileGet(short nFormat, string strFrameId, int nIndex, string strPathname, short nGraphicFormat, int nFormatParameter);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTagsFrameDataGet(short nFormat, string strFrameId, int nIndex, IntPtr pBuffer, ref int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTagsFrameDataSizeGet(short nFormat, string strFrameId, int nIndex, ref int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djTagsFrameIdGetDotNet(short nFormat, int nFrameIndex, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTagsFrameNumberGet(short nFormat, string strFrameId, int nIndex, short nInfo, ref int nValue1, ref int nValue2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djTagsFrameTextGetDotNet(short nFormat, string strFrameId, int nIndex, short nInfo, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTagsFramesCountGet(short nFormat, string strFrameId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djTriggersAdd(short nPlayer, int nTriggerID, int nTriggerPos);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]

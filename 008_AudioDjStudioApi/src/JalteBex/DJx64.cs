@@ -2733,6 +2733,50 @@ namespace JalteBex
         {
             return djSwapSpeakersRearAndCenter(nPlayer);
         }
+        public int TagsAnalyzeFile(string strPathname)
+        {
+            return djTagsAnalyzeFile(strPathname);
+        }
+        public int TagsAnalyzePlayer(short nPlayer)
+        {
+            return djTagsAnalyzePlayer(nPlayer);
+        }
+        public int TagsFieldGetDotNet(short nFormat, short nField, char[] pBuffer, int nBufferLength)
+        {
+            return djTagsFieldGetDotNet(nFormat, nField, pBuffer, nBufferLength);
+        }
+        public short TagsFrameBitmapGet(short nFormat, string strFrameId, int nIndex, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight)
+        {
+            return djTagsFrameBitmapGet(nFormat, strFrameId, nIndex, ref hBitmap, ref nOriginalWidth, ref nOriginalHeight, nResizeWidth, nResizeHeight);
+        }
+        public short TagsFrameDataFileGet(short nFormat, string strFrameId, int nIndex, string strPathname, short nGraphicFormat, int nFormatParameter)
+        {
+            return djTagsFrameDataFileGet(nFormat, strFrameId, nIndex, strPathname, nGraphicFormat, nFormatParameter);
+        }
+        public short TagsFrameDataGet(short nFormat, string strFrameId, int nIndex, IntPtr pBuffer, ref int nBufferLength)
+        {
+            return djTagsFrameDataGet(nFormat, strFrameId, nIndex, pBuffer, ref nBufferLength);
+        }
+        public short TagsFrameDataSizeGet(short nFormat, string strFrameId, int nIndex, ref int nSize)
+        {
+            return djTagsFrameDataSizeGet(nFormat, strFrameId, nIndex, ref nSize);
+        }
+        public int TagsFrameIdGetDotNet(short nFormat, int nFrameIndex, char[] pBuffer, int nBufferLength)
+        {
+            return djTagsFrameIdGetDotNet(nFormat, nFrameIndex, pBuffer, nBufferLength);
+        }
+        public short TagsFrameNumberGet(short nFormat, string strFrameId, int nIndex, short nInfo, ref int nValue1, ref int nValue2)
+        {
+            return djTagsFrameNumberGet(nFormat, strFrameId, nIndex, nInfo, ref nValue1, ref nValue2);
+        }
+        public int TagsFrameTextGetDotNet(short nFormat, string strFrameId, int nIndex, short nInfo, char[] pBuffer, int nBufferLength)
+        {
+            return djTagsFrameTextGetDotNet(nFormat, strFrameId, nIndex, nInfo, pBuffer, nBufferLength);
+        }
+        public short TagsFramesCountGet(short nFormat, string strFrameId)
+        {
+            return djTagsFramesCountGet(nFormat, strFrameId);
+        }
         public short TriggersAdd(short nPlayer, int nTriggerID, int nTriggerPos)
         {
             return djTriggersAdd(nPlayer, nTriggerID, nTriggerPos);

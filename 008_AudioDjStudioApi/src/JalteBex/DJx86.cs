@@ -2627,6 +2627,50 @@ namespace JalteBex
         {
             return djSwapSpeakersRearAndCenter(nPlayer);
         }
+        public int TagsAnalyzeFile(string strPathname)
+        {
+            return djTagsAnalyzeFile(strPathname);
+        }
+        public int TagsAnalyzePlayer(short nPlayer)
+        {
+            return djTagsAnalyzePlayer(nPlayer);
+        }
+        public int TagsFieldGetDotNet(short nFormat, short nField, char[] pBuffer, int nBufferLength)
+        {
+            return djTagsFieldGetDotNet(nFormat, nField, pBuffer, nBufferLength);
+        }
+        public short TagsFrameBitmapGet(short nFormat, string strFrameId, int nIndex, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight)
+        {
+            return djTagsFrameBitmapGet(nFormat, strFrameId, nIndex, ref hBitmap, ref nOriginalWidth, ref nOriginalHeight, nResizeWidth, nResizeHeight);
+        }
+        public short TagsFrameDataFileGet(short nFormat, string strFrameId, int nIndex, string strPathname, short nGraphicFormat, int nFormatParameter)
+        {
+            return djTagsFrameDataFileGet(nFormat, strFrameId, nIndex, strPathname, nGraphicFormat, nFormatParameter);
+        }
+        public short TagsFrameDataGet(short nFormat, string strFrameId, int nIndex, IntPtr pBuffer, ref int nBufferLength)
+        {
+            return djTagsFrameDataGet(nFormat, strFrameId, nIndex, pBuffer, ref nBufferLength);
+        }
+        public short TagsFrameDataSizeGet(short nFormat, string strFrameId, int nIndex, ref int nSize)
+        {
+            return djTagsFrameDataSizeGet(nFormat, strFrameId, nIndex, ref nSize);
+        }
+        public int TagsFrameIdGetDotNet(short nFormat, int nFrameIndex, char[] pBuffer, int nBufferLength)
+        {
+            return djTagsFrameIdGetDotNet(nFormat, nFrameIndex, pBuffer, nBufferLength);
+        }
+        public short TagsFrameNumberGet(short nFormat, string strFrameId, int nIndex, short nInfo, ref int nValue1, ref int nValue2)
+        {
+            return djTagsFrameNumberGet(nFormat, strFrameId, nIndex, nInfo, ref nValue1, ref nValue2);
+        }
+        public int TagsFrameTextGetDotNet(short nFormat, string strFrameId, int nIndex, short nInfo, char[] pBuffer, int nBufferLength)
+        {
+            return djTagsFrameTextGetDotNet(nFormat, strFrameId, nIndex, nInfo, pBuffer, nBufferLength);
+        }
+        public short TagsFramesCountGet(short nFormat, string strFrameId)
+        {
+            return djTagsFramesCountGet(nFormat, strFrameId);
+        }
         public short TriggersAdd(short nPlayer, int nTriggerID, int nTriggerPos)
         {
             return djTriggersAdd(nPlayer, nTriggerID, nTriggerPos);
@@ -5416,6 +5460,39 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djSwapSpeakersRearAndCenter(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djTagsAnalyzeFile(string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djTagsAnalyzePlayer(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djTagsFieldGetDotNet(short nFormat, short nField, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTagsFrameBitmapGet(short nFormat, string strFrameId, int nIndex, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTagsFrameDataFileGet(short nFormat, string strFrameId, int nIndex, string strPathname, short nGraphicFormat, int nFormatParameter);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTagsFrameDataGet(short nFormat, string strFrameId, int nIndex, IntPtr pBuffer, ref int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTagsFrameDataSizeGet(short nFormat, string strFrameId, int nIndex, ref int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djTagsFrameIdGetDotNet(short nFormat, int nFrameIndex, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTagsFrameNumberGet(short nFormat, string strFrameId, int nIndex, short nInfo, ref int nValue1, ref int nValue2);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djTagsFrameTextGetDotNet(short nFormat, string strFrameId, int nIndex, short nInfo, [In, Out] char[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djTagsFramesCountGet(short nFormat, string strFrameId);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djTriggersAdd(short nPlayer, int nTriggerID, int nTriggerPos);

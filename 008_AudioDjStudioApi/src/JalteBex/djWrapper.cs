@@ -659,6 +659,17 @@ namespace JalteBex
         short StreamQueuePushData(short nPlayer, IntPtr pBuffer, int nBufferLength);
         short SwapOutputSpeakers(short nPlayer, short nPlayer2);
         short SwapSpeakersRearAndCenter(short nPlayer);
+        int TagsAnalyzeFile(string strPathname);
+        int TagsAnalyzePlayer(short nPlayer);
+        int TagsFieldGetDotNet(short nFormat, short nField, char[] pBuffer, int nBufferLength);
+        short TagsFrameBitmapGet(short nFormat, string strFrameId, int nIndex, ref IntPtr hBitmap, ref int nOriginalWidth, ref int nOriginalHeight, int nResizeWidth, int nResizeHeight);
+        short TagsFrameDataFileGet(short nFormat, string strFrameId, int nIndex, string strPathname, short nGraphicFormat, int nFormatParameter);
+        short TagsFrameDataGet(short nFormat, string strFrameId, int nIndex, IntPtr pBuffer, ref int nBufferLength);
+        short TagsFrameDataSizeGet(short nFormat, string strFrameId, int nIndex, ref int nSize);
+        int TagsFrameIdGetDotNet(short nFormat, int nFrameIndex, char[] pBuffer, int nBufferLength);
+        short TagsFrameNumberGet(short nFormat, string strFrameId, int nIndex, short nInfo, ref int nValue1, ref int nValue2);
+        int TagsFrameTextGetDotNet(short nFormat, string strFrameId, int nIndex, short nInfo, char[] pBuffer, int nBufferLength);
+        short TagsFramesCountGet(short nFormat, string strFrameId);
         short TriggersAdd(short nPlayer, int nTriggerID, int nTriggerPos);
         short TriggersAddPerc(short nPlayer, int nTriggerID, float fTriggerPosPerc);
         short TriggersEnable(short nPlayer, int nTriggerID, bool bEnable);
