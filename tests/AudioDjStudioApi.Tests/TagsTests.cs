@@ -7,16 +7,12 @@ using Xunit;
 
 namespace AudioDjStudioApi.Tests
 {
-    // Reading the tags of a file through TagsReader, as a caller uses it.
+    // Reading the tags of a file through TagsReader, as a caller uses it. Only the test that
+    // needs a player starts the sound system.
     public class TagsTests : IDisposable
     {
         private readonly AudioDjStudioApiObj m_audioDj = new AudioDjStudioApiObj();
         private readonly byte[] m_picture = { 0x89, 0x50, 0x4E, 0x47, 1, 2, 3, 0, 4, 5 };
-
-        public TagsTests()
-        {
-            m_audioDj.InitSoundSystem(1, 0, 0, 0, 0);
-        }
 
         public void Dispose()
         {
@@ -51,11 +47,11 @@ namespace AudioDjStudioApi.Tests
             return path;
         }
 
-        // A WAV file with a LIST/INFO chunk after its samples.
+        // A WAV file with a LIST/INFO chunk after its samples; its items have odd lengths, so each is padded.
         private static string WriteWavWithInfo()
         {
             string path = Wav.Write("tags", 200);
-            byte[] items = Latin1("INAM").Concat(BitConverter.GetBytes(6)).Concat(Latin1("Waves\0"))
+            byte[] items = Latin1("INAM").Concat(BitConverter.GetBytes(5)).Concat(Latin1("Wave\0\0"))
                 .Concat(Latin1("IART")).Concat(BitConverter.GetBytes(5)).Concat(Latin1("Bobo\0\0")).ToArray();
             byte[] list = Latin1("LIST").Concat(BitConverter.GetBytes(4 + items.Length)).Concat(Latin1("INFO")).Concat(items).ToArray();
             using (FileStream f = new FileStream(path, FileMode.Append)) f.Write(list, 0, list.Length);
@@ -126,11 +122,12 @@ namespace AudioDjStudioApi.Tests
         {
             TagsReaderMan tags = m_audioDj.TagsReader;
             tags.ALL_AnalyzeSoundFile(WriteMp3());
+            m_audioDj.InitSoundSystem(1, 0, 0, 0, 0);
             m_audioDj.LoadSound(0, WriteWavWithInfo());
             Assert.Equal(enumTagAvailable.TAG_AVAILABLE_WAV_LIST_INFO, tags.ALL_AnalyzeSoundOnPlayer(0));
             Assert.Equal(2, tags.WAV_ListInfoChunkUniqueFramesCountGet());
             Assert.Equal("IART", tags.WAV_ListInfoChunkUniqueFramesIdGet(1));
-            Assert.Equal("Waves", tags.WAV_ListInfoChunkFrameGet("INAM"));
+            Assert.Equal("Wave", tags.WAV_ListInfoChunkFrameGet("INAM"));
             Assert.Equal("Bobo", tags.ALL_CommonFrameGet(enumTagFields.FILETAG_FIELD_ARTIST));
             // The analysis of this file replaced the one of the MP3 file.
             Assert.Equal("", tags.ID3V2_TextFrameGet("TIT2"));
