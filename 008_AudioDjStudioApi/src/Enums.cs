@@ -7,7 +7,8 @@ namespace AudioDjStudioApi
 
     public enum enumAacPlusEncodeModes
     {
-        AACPLUS_ENCODE_MPEG4_HE = 0
+        AACPLUS_ENCODE_MPEG4_HE = 0,
+        CBR_BIT_RATE_ENCODING = 1300
     }
 
     public enum enumAmazonStoreInfo
@@ -20,6 +21,7 @@ namespace AudioDjStudioApi
 
     public enum enumAudioRendererModes
     {
+        AUDIO_RENDERER_MODE_NODEVICE = 1700
     }
 
     public enum enumBassModules
@@ -211,7 +213,15 @@ namespace AudioDjStudioApi
 
     public enum enumEncodingFormatsTracksBoard
     {
-        ENCODING_FORMAT_DJ_WAV = 0
+        ENCODING_FORMAT_DJ_WAV = 0,
+        EF_TRACKSBOARD_SAMENATIVE = 1300,
+        EF_TRACKSBOARD_MP3 = 1301,
+        EF_TRACKSBOARD_WMA = 1302,
+        EF_TRACKSBOARD_OGG = 1303,
+        EF_TRACKSBOARD_OPUS = 1304,
+        EF_TRACKSBOARD_FLAC = 1305,
+        EF_TRACKSBOARD_AAC = 1306,
+        EF_TRACKSBOARD_AACPLUS = 1307
     }
 
     public enum enumEqualizerPresets
@@ -220,6 +230,7 @@ namespace AudioDjStudioApi
 
     public enum enumErrorCodes
     {
+        cErrorDisplayTracksBoardOffsetInvalid = -180,
         ERR_RUN_ONLY_ON_VISTA_HIGHER_OS_VERSION = -120,
         ERR_SOUND_RECOG_INVALID_CLOUD_ACCOUNT = -140,
         ERR_INVALID_DECRYPTION_KEY = -210,
@@ -273,7 +284,8 @@ namespace AudioDjStudioApi
 
     public enum enumFLACEncodeModes
     {
-        FLAC_ENCODE_PCM_S16 = 0
+        FLAC_ENCODE_PCM_S16 = 0,
+        COMPRESSION_LEVEL_8_WITH_EXHAUSTIVE_APODIZATION_ENCODING = 1300
     }
 
     public enum enumFadeOutModes
@@ -350,7 +362,8 @@ namespace AudioDjStudioApi
     public enum enumGraphicBarOrientations
     {
         enum_gb_orientation_vBottomUp = 2,
-        GRAPHIC_BAR_ORIENTATION_VERTICAL_FROM_TOP_TO_BOTTOM = 1400
+        GRAPHIC_BAR_ORIENTATION_VERTICAL_FROM_TOP_TO_BOTTOM = 1400,
+        GRAPHIC_BAR_ORIENT_HORIZONTAL = 1700
     }
 
     public enum enumGraphicBarShapes
@@ -472,12 +485,14 @@ namespace AudioDjStudioApi
 
     public enum enumMp3EncodeModes
     {
-        MP3_ENCODE_PRESETS = 0
+        MP3_ENCODE_PRESETS = 0,
+        VBR_BIT_RATE_ENCODING = 1300
     }
 
     public enum enumMp3EncodePresets
     {
-        MP3_PRESET_STANDARD = 0
+        MP3_PRESET_STANDARD = 0,
+        NATIVE_AUDIO_HIGH = 1300
     }
 
     public enum enumMp4Frames
@@ -492,7 +507,8 @@ namespace AudioDjStudioApi
 
     public enum enumOggEncodeModes
     {
-        OGG_ENCODE_BITRATE = 0
+        OGG_ENCODE_BITRATE = 0,
+        VBR_QUALITY_ENCODING = 1300
     }
 
     public enum enumOggFrames
@@ -505,6 +521,7 @@ namespace AudioDjStudioApi
 
     public enum enumOpusEncodeModes
     {
+        CBR_BIT_RATE_ENCODING = 0
     }
 
     public enum enumOscillType
@@ -657,6 +674,15 @@ namespace AudioDjStudioApi
 
     public enum enumSpeakers
     {
+        SPEAKER_DEFAULT = 0,
+        SPEAKER_FRONT_LEFT = 0x1,
+        SPEAKER_FRONT_RIGHT = 0x2,
+        SPEAKER_FRONT_CENTER = 0x4,
+        SPEAKER_LOW_FREQUENCY = 0x8,
+        SPEAKER_BACK_LEFT = 0x10,
+        SPEAKER_BACK_RIGHT = 0x20,
+        SPEAKER_SIDE_LEFT = 0x200,
+        SPEAKER_SIDE_RIGHT = 0x400
     }
 
     public enum enumSpeakersConfig
@@ -742,6 +768,10 @@ namespace AudioDjStudioApi
 
     public enum enumVideoImageAdjustProps
     {
+        VIDEO_IMAGE_ADJUST_BRIGHTNESS,
+        VIDEO_IMAGE_ADJUST_CONTRAST,
+        VIDEO_IMAGE_ADJUST_HUE,
+        VIDEO_IMAGE_ADJUST_SATURATION
     }
 
     public enum enumVolumeAutomationPosUnits
@@ -750,6 +780,11 @@ namespace AudioDjStudioApi
 
     public enum enumVolumeCurves
     {
+        enumVolumeCurves_Linear = 1300,
+        enumVolumeCurves_Exponential = 1301,
+        enumVolumeCurves_Cosine = 1302,
+        enumVolumeCurves_Smooth = 1303,
+        enumVolumeCurves_Custom = 1304
     }
 
     public enum enumVolumeScales
@@ -817,7 +852,8 @@ namespace AudioDjStudioApi
 
     public enum enumWavEncodeModes
     {
-        WAV_ENCODE_PCM_S16 = 0
+        WAV_ENCODE_PCM_S16 = 0,
+        NO_WAV_ENCODING = 1300
     }
 
     public enum enumWaveformLineModes
@@ -846,6 +882,7 @@ namespace AudioDjStudioApi
 
     public enum enumWmaEncodeModes
     {
+        CBR_BIT_RATE_ENCODING = 0
     }
 
     public enum enumYoutubeChannelItemsSearchInfo
