@@ -123,7 +123,7 @@ namespace TracksBoard.Tests
                 stayed = f.Visible;
             });
             Assert.True(stayed);
-            Assert.Equal(new[] { "Cannot create the stream due to error -10" }, messages);
+            Assert.Equal(new[] { "Cannot create the stream due to error ERR_CANNOT_LOAD_FILE" }, messages);
             Assert.Empty(Lines("listItems"));
         }
 
