@@ -181,6 +181,8 @@ int16_t djEnableNormalizationOnPlayer(int16_t nPlayer, int bEnable, float fTarge
     return (int16_t)r;
 }
 
+int normalization_enabled(int nPlayer) { return g_an[nPlayer].normalization; }  /* under g_lock */
+
 int16_t djSilenceDetectionEnable(int16_t nPlayer, int bEnable)
 {
     pthread_mutex_lock(&g_lock);

@@ -50,6 +50,8 @@ int16_t djGetLastError(void)
     return (int16_t)g_last_error;
 }
 
+void set_last_error(int nError) { g_last_error = nError; }
+
 int16_t djCallbackForCastingEventsSet(casting_cb_t fn)
 {
     pthread_mutex_lock(&g_lock);

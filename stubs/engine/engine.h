@@ -88,6 +88,8 @@ int16_t midi_load_sound(int16_t nPlayer, const char *path);  /* a file that is n
 void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len);
 /* Peak of each channel over the 50 ms of samples before pos_ms, 0..32767 (spectrum.c). */
 void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
+/* The level change (1 is none) of the player's effects (effects.c). */
+float   effects_gain(int nPlayer);
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 
 /* speech.c: the voices, and the time a voice takes to say a text (UTF-16) or a text file (-1: no file) */

@@ -258,6 +258,8 @@ static void vu_tick(void)
 
         int peak[2];
         wav_peaks(&p, pos, peak);
+        for (int c = 0; c < 2; c++)
+            if ((peak[c] = (int)(peak[c] * effects_gain(i))) > 32767) peak[c] = 32767;
         if (peak[0] == g_level[i][0] && peak[1] == g_level[i][1]) continue;
         g_level[i][0] = peak[0];
         g_level[i][1] = peak[1];

@@ -2955,5 +2955,293 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoMixerShow(int nMixerID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAutoWahApply(short nPlayer, short nAffectedChannel, float fDryMix, float fWetMix, float fFeedback, float fRate, float fRange, float fFrequency, int nPriority);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAutoWahIsApplied(short nPlayer, ref bool bApplied);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djAutoWahReset(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBassBoostApply(short nPlayer, int nFrequencyInHz, float fBoostLevelIndB, int nPriority);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBassBoostIsApplied(short nPlayer, ref bool bApplied);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djBassBoostReset(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djChannelsRemapApply(short nPlayer, IntPtr mapChans, short nChannelsToMap);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djChannelsRemapIsApplied(short nPlayer, ref bool bApplied);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djChannelsRemapReset(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djChorusApply(short nPlayer, short nAffectedChannel, float fDryMix, float fWetMix, float fFeedback, float fMinSweep, float fMaxSweep, float fRate, int nPriority);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djChorusIsApplied(short nPlayer, ref bool bApplied);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djChorusReset(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCompressorApply(short nPlayer, short nAffectedChannel, float fGain, float fThreshold, float fRatio, float fAttack, float fRelease, int nPriority);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCompressorIsApplied(short nPlayer, ref bool bApplied);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCompressorReset(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDcOffsetRemovalIsEnabled(short nPlayer, ref bool bEnabled);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectApply(short nPlayer, short nEffect, int nPriority);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectIsApplied(short nPlayer, short nEffect, ref bool bApplied);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectReset(short nPlayer, short nEffect);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsGetChorus(short nPlayer, ref EffectsChorus_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsGetCompressor(short nPlayer, ref EffectsCompressor_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsGetDistortion(short nPlayer, ref EffectsDistortion_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsGetEcho(short nPlayer, ref EffectsEcho_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsGetFlanger(short nPlayer, ref EffectsFlanger_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsGetGargle(short nPlayer, ref EffectsGargle_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsGetL2Reverb(short nPlayer, ref EffectsInteractive3DLevel2Reverb_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsGetWavesReverb(short nPlayer, ref EffectsWavesReverb_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsSetChorus(short nPlayer, ref EffectsChorus_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsSetCompressor(short nPlayer, ref EffectsCompressor_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsSetDistortion(short nPlayer, ref EffectsDistortion_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsSetEcho(short nPlayer, ref EffectsEcho_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsSetFlanger(short nPlayer, ref EffectsFlanger_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsSetGargle(short nPlayer, ref EffectsGargle_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsSetL2Reverb(short nPlayer, ref EffectsInteractive3DLevel2Reverb_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDirectXEffectParamsSetWavesReverb(short nPlayer, ref EffectsWavesReverb_DLL fx);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDistortionApply(short nPlayer, short nAffectedChannel, float fDrive, float fDryMix, float fWetMix, float fFeedback, float fVolume, int nPriority);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDistortionIsApplied(short nPlayer, ref bool bApplied);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDistortionReset(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEchoApply(short nPlayer, short nAffectedChannel, float fDryMix, float fWetMix, float fFeedback, float fDelay, bool bStereo, int nPriority);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEchoIsApplied(short nPlayer, ref bool bApplied);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEchoReset(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEqualizerBandAdd(short nPlayer, float fFrequency, float fBandwidth, float fGain);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEqualizerBandCountGet(short nPlayer, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEqualizerBandFrequencyGet(short nPlayer, int nIndex, ref float fFrequency);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEqualizerBandGainSet(short nPlayer, float fFrequency, float fGainDecibel);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEqualizerBandParamsGet(short nPlayer, float fFrequency, ref float fBandwidth, ref float fGain);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEqualizerBandParamsSet(short nPlayer, float fFrequency, float fBandwidth, float fGain);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEqualizerBandRemove(short nPlayer, float fFrequency);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEqualizerEnable(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEqualizerIsEnabled(short nPlayer, ref bool bEnabled);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEqualizerLoadFromFile(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEqualizerLoadFromMemory(short nPlayer, byte[] pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEqualizerLoadPresets(short nPlayer, short nPreset);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEqualizerReset(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEqualizerSaveToFile(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djEqualizerSaveToMemory(short nPlayer, byte[] pBuffer, ref int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFilterIsApplied(short nPlayer, ref bool bApplied);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFilterVocalRemoverIsApplied(short nPlayer, ref bool bApplied);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFreeverbApply(short nPlayer, short nAffectedChannel, float fDryMix, float fWetMix, float fRoomSize, float fDamp, float fWidth, int nReserved, int nPriority);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFreeverbIsApplied(short nPlayer, ref bool bApplied);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djFreeverbReset(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMPXEnable(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMPXInvertChannels(short nPlayer, bool bInvertChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMPXIsEnabled(short nPlayer, ref bool bEnabled);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMPXSetVocalAttenuation(short nPlayer, short nAttenuation);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djNormalizationIsEnabled(short nPlayer, ref bool bEnabled);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djNormalizationPeakSet(short nPlayer, float fPeak);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPhaserApply(short nPlayer, short nAffectedChannel, float fDryMix, float fWetMix, float fFeedback, float fRate, float fRange, float fFrequency, int nPriority);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPhaserIsApplied(short nPlayer, ref bool bApplied);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPhaserReset(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlaybackPitchGet(short nPlayer, ref float fPitch);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlaybackPitchSet(short nPlayer, float fPitch);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlaybackRateGet(short nPlayer, ref float fRatePerc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlaybackRateSet(short nPlayer, float fRatePerc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlaybackRateRatioGet(short nPlayer, ref float fRatio);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlaybackTempoGet(short nPlayer, ref float fTempoPerc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPlaybackTempoSet(short nPlayer, float fTempoPerc);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPreAmplifierEnable(short nPlayer, bool bEnable);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPreAmplifierIsEnabled(short nPlayer, ref bool bEnabled);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPreAmplifierSpeakerValueGet(short nPlayer, short nSpeaker, ref float fValue, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPreAmplifierSpeakerValueSet(short nPlayer, short nSpeaker, float fValue, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPreAmplifierValueGet(short nPlayer, ref float fValue, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djPreAmplifierValueSet(short nPlayer, float fValue, short nScaleType);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djSoundDirectionIsEnabled(short nPlayer, ref bool bEnabled);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCustomDspEnable(short nPlayer, int nIdDsp, bool bEnable, int nUserData, int nPriority);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCustomDspExternalEditorGetInfo(short nPlayer, int nIdDsp, IntPtr pInfo);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCustomDspExternalEditorShow(short nPlayer, int nIdDsp, bool bShow, IntPtr hWndParent, int leftPos, int topPos);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCustomDspExternalGetParameters(short nPlayer, int nIdDsp, IntPtr pParameters);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCustomDspExternalLoad(short nPlayer, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCustomDspExternalSendCommand(short nPlayer, int nIdDsp, IntPtr hWndParent, string strCommand);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCustomDspExternalSetFunction(short nPlayer, int nIdDsp, short nFunctionType, string strFunctionName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCustomDspExternalSetParameters(short nPlayer, int nIdDsp, IntPtr pParameters);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCustomDspFree(int nIdDsp);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djCustomDspInternalLoad(short nPlayer);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCustomDspInternalSetFunction(short nPlayer, int nIdDsp, IntPtr function);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djCustomDspUseFloatSamples(bool bUseFloatSamples);
     }
 }

@@ -4017,5 +4017,389 @@ namespace JalteBex
         {
             return djVideoMixerShow(nMixerID, bShow);
         }
+        public short AutoWahApply(short nPlayer, short nAffectedChannel, float fDryMix, float fWetMix, float fFeedback, float fRate, float fRange, float fFrequency, int nPriority)
+        {
+            return djAutoWahApply(nPlayer, nAffectedChannel, fDryMix, fWetMix, fFeedback, fRate, fRange, fFrequency, nPriority);
+        }
+        public short AutoWahIsApplied(short nPlayer, ref bool bApplied)
+        {
+            return djAutoWahIsApplied(nPlayer, ref bApplied);
+        }
+        public short AutoWahReset(short nPlayer)
+        {
+            return djAutoWahReset(nPlayer);
+        }
+        public short BassBoostApply(short nPlayer, int nFrequencyInHz, float fBoostLevelIndB, int nPriority)
+        {
+            return djBassBoostApply(nPlayer, nFrequencyInHz, fBoostLevelIndB, nPriority);
+        }
+        public short BassBoostIsApplied(short nPlayer, ref bool bApplied)
+        {
+            return djBassBoostIsApplied(nPlayer, ref bApplied);
+        }
+        public short BassBoostReset(short nPlayer)
+        {
+            return djBassBoostReset(nPlayer);
+        }
+        public short ChannelsRemapApply(short nPlayer, IntPtr mapChans, short nChannelsToMap)
+        {
+            return djChannelsRemapApply(nPlayer, mapChans, nChannelsToMap);
+        }
+        public short ChannelsRemapIsApplied(short nPlayer, ref bool bApplied)
+        {
+            return djChannelsRemapIsApplied(nPlayer, ref bApplied);
+        }
+        public short ChannelsRemapReset(short nPlayer)
+        {
+            return djChannelsRemapReset(nPlayer);
+        }
+        public short ChorusApply(short nPlayer, short nAffectedChannel, float fDryMix, float fWetMix, float fFeedback, float fMinSweep, float fMaxSweep, float fRate, int nPriority)
+        {
+            return djChorusApply(nPlayer, nAffectedChannel, fDryMix, fWetMix, fFeedback, fMinSweep, fMaxSweep, fRate, nPriority);
+        }
+        public short ChorusIsApplied(short nPlayer, ref bool bApplied)
+        {
+            return djChorusIsApplied(nPlayer, ref bApplied);
+        }
+        public short ChorusReset(short nPlayer)
+        {
+            return djChorusReset(nPlayer);
+        }
+        public short CompressorApply(short nPlayer, short nAffectedChannel, float fGain, float fThreshold, float fRatio, float fAttack, float fRelease, int nPriority)
+        {
+            return djCompressorApply(nPlayer, nAffectedChannel, fGain, fThreshold, fRatio, fAttack, fRelease, nPriority);
+        }
+        public short CompressorIsApplied(short nPlayer, ref bool bApplied)
+        {
+            return djCompressorIsApplied(nPlayer, ref bApplied);
+        }
+        public short CompressorReset(short nPlayer)
+        {
+            return djCompressorReset(nPlayer);
+        }
+        public short DcOffsetRemovalIsEnabled(short nPlayer, ref bool bEnabled)
+        {
+            return djDcOffsetRemovalIsEnabled(nPlayer, ref bEnabled);
+        }
+        public short DirectXEffectApply(short nPlayer, short nEffect, int nPriority)
+        {
+            return djDirectXEffectApply(nPlayer, nEffect, nPriority);
+        }
+        public short DirectXEffectIsApplied(short nPlayer, short nEffect, ref bool bApplied)
+        {
+            return djDirectXEffectIsApplied(nPlayer, nEffect, ref bApplied);
+        }
+        public short DirectXEffectReset(short nPlayer, short nEffect)
+        {
+            return djDirectXEffectReset(nPlayer, nEffect);
+        }
+        public short DirectXEffectParamsGetChorus(short nPlayer, ref EffectsChorus_DLL fx)
+        {
+            return djDirectXEffectParamsGetChorus(nPlayer, ref fx);
+        }
+        public short DirectXEffectParamsGetCompressor(short nPlayer, ref EffectsCompressor_DLL fx)
+        {
+            return djDirectXEffectParamsGetCompressor(nPlayer, ref fx);
+        }
+        public short DirectXEffectParamsGetDistortion(short nPlayer, ref EffectsDistortion_DLL fx)
+        {
+            return djDirectXEffectParamsGetDistortion(nPlayer, ref fx);
+        }
+        public short DirectXEffectParamsGetEcho(short nPlayer, ref EffectsEcho_DLL fx)
+        {
+            return djDirectXEffectParamsGetEcho(nPlayer, ref fx);
+        }
+        public short DirectXEffectParamsGetFlanger(short nPlayer, ref EffectsFlanger_DLL fx)
+        {
+            return djDirectXEffectParamsGetFlanger(nPlayer, ref fx);
+        }
+        public short DirectXEffectParamsGetGargle(short nPlayer, ref EffectsGargle_DLL fx)
+        {
+            return djDirectXEffectParamsGetGargle(nPlayer, ref fx);
+        }
+        public short DirectXEffectParamsGetL2Reverb(short nPlayer, ref EffectsInteractive3DLevel2Reverb_DLL fx)
+        {
+            return djDirectXEffectParamsGetL2Reverb(nPlayer, ref fx);
+        }
+        public short DirectXEffectParamsGetWavesReverb(short nPlayer, ref EffectsWavesReverb_DLL fx)
+        {
+            return djDirectXEffectParamsGetWavesReverb(nPlayer, ref fx);
+        }
+        public short DirectXEffectParamsSetChorus(short nPlayer, ref EffectsChorus_DLL fx)
+        {
+            return djDirectXEffectParamsSetChorus(nPlayer, ref fx);
+        }
+        public short DirectXEffectParamsSetCompressor(short nPlayer, ref EffectsCompressor_DLL fx)
+        {
+            return djDirectXEffectParamsSetCompressor(nPlayer, ref fx);
+        }
+        public short DirectXEffectParamsSetDistortion(short nPlayer, ref EffectsDistortion_DLL fx)
+        {
+            return djDirectXEffectParamsSetDistortion(nPlayer, ref fx);
+        }
+        public short DirectXEffectParamsSetEcho(short nPlayer, ref EffectsEcho_DLL fx)
+        {
+            return djDirectXEffectParamsSetEcho(nPlayer, ref fx);
+        }
+        public short DirectXEffectParamsSetFlanger(short nPlayer, ref EffectsFlanger_DLL fx)
+        {
+            return djDirectXEffectParamsSetFlanger(nPlayer, ref fx);
+        }
+        public short DirectXEffectParamsSetGargle(short nPlayer, ref EffectsGargle_DLL fx)
+        {
+            return djDirectXEffectParamsSetGargle(nPlayer, ref fx);
+        }
+        public short DirectXEffectParamsSetL2Reverb(short nPlayer, ref EffectsInteractive3DLevel2Reverb_DLL fx)
+        {
+            return djDirectXEffectParamsSetL2Reverb(nPlayer, ref fx);
+        }
+        public short DirectXEffectParamsSetWavesReverb(short nPlayer, ref EffectsWavesReverb_DLL fx)
+        {
+            return djDirectXEffectParamsSetWavesReverb(nPlayer, ref fx);
+        }
+        public short DistortionApply(short nPlayer, short nAffectedChannel, float fDrive, float fDryMix, float fWetMix, float fFeedback, float fVolume, int nPriority)
+        {
+            return djDistortionApply(nPlayer, nAffectedChannel, fDrive, fDryMix, fWetMix, fFeedback, fVolume, nPriority);
+        }
+        public short DistortionIsApplied(short nPlayer, ref bool bApplied)
+        {
+            return djDistortionIsApplied(nPlayer, ref bApplied);
+        }
+        public short DistortionReset(short nPlayer)
+        {
+            return djDistortionReset(nPlayer);
+        }
+        public short EchoApply(short nPlayer, short nAffectedChannel, float fDryMix, float fWetMix, float fFeedback, float fDelay, bool bStereo, int nPriority)
+        {
+            return djEchoApply(nPlayer, nAffectedChannel, fDryMix, fWetMix, fFeedback, fDelay, bStereo, nPriority);
+        }
+        public short EchoIsApplied(short nPlayer, ref bool bApplied)
+        {
+            return djEchoIsApplied(nPlayer, ref bApplied);
+        }
+        public short EchoReset(short nPlayer)
+        {
+            return djEchoReset(nPlayer);
+        }
+        public short EqualizerBandAdd(short nPlayer, float fFrequency, float fBandwidth, float fGain)
+        {
+            return djEqualizerBandAdd(nPlayer, fFrequency, fBandwidth, fGain);
+        }
+        public short EqualizerBandCountGet(short nPlayer, ref int nCount)
+        {
+            return djEqualizerBandCountGet(nPlayer, ref nCount);
+        }
+        public short EqualizerBandFrequencyGet(short nPlayer, int nIndex, ref float fFrequency)
+        {
+            return djEqualizerBandFrequencyGet(nPlayer, nIndex, ref fFrequency);
+        }
+        public short EqualizerBandGainSet(short nPlayer, float fFrequency, float fGainDecibel)
+        {
+            return djEqualizerBandGainSet(nPlayer, fFrequency, fGainDecibel);
+        }
+        public short EqualizerBandParamsGet(short nPlayer, float fFrequency, ref float fBandwidth, ref float fGain)
+        {
+            return djEqualizerBandParamsGet(nPlayer, fFrequency, ref fBandwidth, ref fGain);
+        }
+        public short EqualizerBandParamsSet(short nPlayer, float fFrequency, float fBandwidth, float fGain)
+        {
+            return djEqualizerBandParamsSet(nPlayer, fFrequency, fBandwidth, fGain);
+        }
+        public short EqualizerBandRemove(short nPlayer, float fFrequency)
+        {
+            return djEqualizerBandRemove(nPlayer, fFrequency);
+        }
+        public short EqualizerEnable(short nPlayer, bool bEnable)
+        {
+            return djEqualizerEnable(nPlayer, bEnable);
+        }
+        public short EqualizerIsEnabled(short nPlayer, ref bool bEnabled)
+        {
+            return djEqualizerIsEnabled(nPlayer, ref bEnabled);
+        }
+        public short EqualizerLoadFromFile(short nPlayer, string strPathname)
+        {
+            return djEqualizerLoadFromFile(nPlayer, strPathname);
+        }
+        public short EqualizerLoadFromMemory(short nPlayer, byte[] pBuffer, int nBufferLength)
+        {
+            return djEqualizerLoadFromMemory(nPlayer, pBuffer, nBufferLength);
+        }
+        public short EqualizerLoadPresets(short nPlayer, short nPreset)
+        {
+            return djEqualizerLoadPresets(nPlayer, nPreset);
+        }
+        public short EqualizerReset(short nPlayer)
+        {
+            return djEqualizerReset(nPlayer);
+        }
+        public short EqualizerSaveToFile(short nPlayer, string strPathname)
+        {
+            return djEqualizerSaveToFile(nPlayer, strPathname);
+        }
+        public short EqualizerSaveToMemory(short nPlayer, byte[] pBuffer, ref int nBufferLength)
+        {
+            return djEqualizerSaveToMemory(nPlayer, pBuffer, ref nBufferLength);
+        }
+        public short FilterIsApplied(short nPlayer, ref bool bApplied)
+        {
+            return djFilterIsApplied(nPlayer, ref bApplied);
+        }
+        public short FilterVocalRemoverIsApplied(short nPlayer, ref bool bApplied)
+        {
+            return djFilterVocalRemoverIsApplied(nPlayer, ref bApplied);
+        }
+        public short FreeverbApply(short nPlayer, short nAffectedChannel, float fDryMix, float fWetMix, float fRoomSize, float fDamp, float fWidth, int nReserved, int nPriority)
+        {
+            return djFreeverbApply(nPlayer, nAffectedChannel, fDryMix, fWetMix, fRoomSize, fDamp, fWidth, nReserved, nPriority);
+        }
+        public short FreeverbIsApplied(short nPlayer, ref bool bApplied)
+        {
+            return djFreeverbIsApplied(nPlayer, ref bApplied);
+        }
+        public short FreeverbReset(short nPlayer)
+        {
+            return djFreeverbReset(nPlayer);
+        }
+        public short MPXEnable(short nPlayer, bool bEnable)
+        {
+            return djMPXEnable(nPlayer, bEnable);
+        }
+        public short MPXInvertChannels(short nPlayer, bool bInvertChannels)
+        {
+            return djMPXInvertChannels(nPlayer, bInvertChannels);
+        }
+        public short MPXIsEnabled(short nPlayer, ref bool bEnabled)
+        {
+            return djMPXIsEnabled(nPlayer, ref bEnabled);
+        }
+        public short MPXSetVocalAttenuation(short nPlayer, short nAttenuation)
+        {
+            return djMPXSetVocalAttenuation(nPlayer, nAttenuation);
+        }
+        public short NormalizationIsEnabled(short nPlayer, ref bool bEnabled)
+        {
+            return djNormalizationIsEnabled(nPlayer, ref bEnabled);
+        }
+        public short NormalizationPeakSet(short nPlayer, float fPeak)
+        {
+            return djNormalizationPeakSet(nPlayer, fPeak);
+        }
+        public short PhaserApply(short nPlayer, short nAffectedChannel, float fDryMix, float fWetMix, float fFeedback, float fRate, float fRange, float fFrequency, int nPriority)
+        {
+            return djPhaserApply(nPlayer, nAffectedChannel, fDryMix, fWetMix, fFeedback, fRate, fRange, fFrequency, nPriority);
+        }
+        public short PhaserIsApplied(short nPlayer, ref bool bApplied)
+        {
+            return djPhaserIsApplied(nPlayer, ref bApplied);
+        }
+        public short PhaserReset(short nPlayer)
+        {
+            return djPhaserReset(nPlayer);
+        }
+        public short PlaybackPitchGet(short nPlayer, ref float fPitch)
+        {
+            return djPlaybackPitchGet(nPlayer, ref fPitch);
+        }
+        public short PlaybackPitchSet(short nPlayer, float fPitch)
+        {
+            return djPlaybackPitchSet(nPlayer, fPitch);
+        }
+        public short PlaybackRateGet(short nPlayer, ref float fRatePerc)
+        {
+            return djPlaybackRateGet(nPlayer, ref fRatePerc);
+        }
+        public short PlaybackRateSet(short nPlayer, float fRatePerc)
+        {
+            return djPlaybackRateSet(nPlayer, fRatePerc);
+        }
+        public short PlaybackRateRatioGet(short nPlayer, ref float fRatio)
+        {
+            return djPlaybackRateRatioGet(nPlayer, ref fRatio);
+        }
+        public short PlaybackTempoGet(short nPlayer, ref float fTempoPerc)
+        {
+            return djPlaybackTempoGet(nPlayer, ref fTempoPerc);
+        }
+        public short PlaybackTempoSet(short nPlayer, float fTempoPerc)
+        {
+            return djPlaybackTempoSet(nPlayer, fTempoPerc);
+        }
+        public short PreAmplifierEnable(short nPlayer, bool bEnable)
+        {
+            return djPreAmplifierEnable(nPlayer, bEnable);
+        }
+        public short PreAmplifierIsEnabled(short nPlayer, ref bool bEnabled)
+        {
+            return djPreAmplifierIsEnabled(nPlayer, ref bEnabled);
+        }
+        public short PreAmplifierSpeakerValueGet(short nPlayer, short nSpeaker, ref float fValue, short nScaleType)
+        {
+            return djPreAmplifierSpeakerValueGet(nPlayer, nSpeaker, ref fValue, nScaleType);
+        }
+        public short PreAmplifierSpeakerValueSet(short nPlayer, short nSpeaker, float fValue, short nScaleType)
+        {
+            return djPreAmplifierSpeakerValueSet(nPlayer, nSpeaker, fValue, nScaleType);
+        }
+        public short PreAmplifierValueGet(short nPlayer, ref float fValue, short nScaleType)
+        {
+            return djPreAmplifierValueGet(nPlayer, ref fValue, nScaleType);
+        }
+        public short PreAmplifierValueSet(short nPlayer, float fValue, short nScaleType)
+        {
+            return djPreAmplifierValueSet(nPlayer, fValue, nScaleType);
+        }
+        public short SoundDirectionIsEnabled(short nPlayer, ref bool bEnabled)
+        {
+            return djSoundDirectionIsEnabled(nPlayer, ref bEnabled);
+        }
+        public short CustomDspEnable(short nPlayer, int nIdDsp, bool bEnable, int nUserData, int nPriority)
+        {
+            return djCustomDspEnable(nPlayer, nIdDsp, bEnable, nUserData, nPriority);
+        }
+        public short CustomDspExternalEditorGetInfo(short nPlayer, int nIdDsp, IntPtr pInfo)
+        {
+            return djCustomDspExternalEditorGetInfo(nPlayer, nIdDsp, pInfo);
+        }
+        public short CustomDspExternalEditorShow(short nPlayer, int nIdDsp, bool bShow, IntPtr hWndParent, int leftPos, int topPos)
+        {
+            return djCustomDspExternalEditorShow(nPlayer, nIdDsp, bShow, hWndParent, leftPos, topPos);
+        }
+        public short CustomDspExternalGetParameters(short nPlayer, int nIdDsp, IntPtr pParameters)
+        {
+            return djCustomDspExternalGetParameters(nPlayer, nIdDsp, pParameters);
+        }
+        public int CustomDspExternalLoad(short nPlayer, string strPathname)
+        {
+            return djCustomDspExternalLoad(nPlayer, strPathname);
+        }
+        public int CustomDspExternalSendCommand(short nPlayer, int nIdDsp, IntPtr hWndParent, string strCommand)
+        {
+            return djCustomDspExternalSendCommand(nPlayer, nIdDsp, hWndParent, strCommand);
+        }
+        public short CustomDspExternalSetFunction(short nPlayer, int nIdDsp, short nFunctionType, string strFunctionName)
+        {
+            return djCustomDspExternalSetFunction(nPlayer, nIdDsp, nFunctionType, strFunctionName);
+        }
+        public short CustomDspExternalSetParameters(short nPlayer, int nIdDsp, IntPtr pParameters)
+        {
+            return djCustomDspExternalSetParameters(nPlayer, nIdDsp, pParameters);
+        }
+        public short CustomDspFree(int nIdDsp)
+        {
+            return djCustomDspFree(nIdDsp);
+        }
+        public int CustomDspInternalLoad(short nPlayer)
+        {
+            return djCustomDspInternalLoad(nPlayer);
+        }
+        public short CustomDspInternalSetFunction(short nPlayer, int nIdDsp, IntPtr function)
+        {
+            return djCustomDspInternalSetFunction(nPlayer, nIdDsp, function);
+        }
+        public short CustomDspUseFloatSamples(bool bUseFloatSamples)
+        {
+            return djCustomDspUseFloatSamples(bUseFloatSamples);
+        }
     }
 }
