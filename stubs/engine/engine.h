@@ -86,15 +86,17 @@ int     wav_read_header(const char *path, player_t *p);
 unsigned char *riff_find_chunk(const char *path, const char *id, uint32_t *size);
 int16_t midi_load_sound(int16_t nPlayer, const char *path);  /* a file that is not a WAV file */
 void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len);
-/* Peak of each channel over the 50 ms of samples before pos_ms, 0..32767 (spectrum.c). */
-void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
-/* The level change (1 is none) of the player's effects (effects.c). */
-float   effects_gain(int nPlayer);
-void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
+/* A curve designer's handles as read back (curves.c); ERR_NOERROR or an error code. */
+int16_t curve_designer_points(int id, int16_t pts[4]);
 
 /* speech.c: the voices, and the time a voice takes to say a text (UTF-16) or a text file (-1: no file) */
 int     speech_voices(void);
 int     speech_duration_ms(const wchar16 *text);
 int     speech_file_duration_ms(const char *path);
+/* Peak of each channel over the 50 ms of samples before pos_ms, 0..32767 (spectrum.c). */
+void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
+/* The level change (1 is none) of the player's effects (effects.c). */
+float   effects_gain(int nPlayer);
+void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 
 #endif
