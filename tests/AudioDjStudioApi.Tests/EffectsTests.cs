@@ -6,10 +6,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Xunit;
 
-// The engine stand-in's players are one set for the whole process: test classes that each create
-// a library object must not start, load and free players at the same time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace AudioDjStudioApi.Tests
 {
     // Effects, tempo and rate, custom DSPs and VST plug-ins, through the managers as a caller uses them.

@@ -7,6 +7,9 @@ using System.Text;
 using System.Threading;
 using Xunit;
 
+// The tests of this assembly share one engine: the library objects they make start one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace AudioDjStudioApi.Tests
 {
     // The library's jobs that no program reaches, as a caller uses them.
