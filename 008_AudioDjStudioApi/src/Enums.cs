@@ -23,6 +23,7 @@ namespace AudioDjStudioApi
 
     public enum enumAudioRendererModes
     {
+        AudioRendererModeOneMixerNoRendering = 1600,
         AUDIO_RENDERER_MODE_NODEVICE = 1700
     }
 
@@ -244,6 +245,9 @@ namespace AudioDjStudioApi
         TAPISTDERR_CDDRIVE_BUSY = -21,
         TAPISTDERR_CDDRIVE_NOTREADY = -20,
         ERR_VALUE_OUT_OF_RANGE = -5,
+        ERR_CANNOT_LOAD_FILE = -10,
+        ERR_TAGS_NOT_ANALYZED = -230,
+        ERR_TAG_FRAME_NOT_FOUND = -231,
         ERR_ALREADY_INITIALIZED = -4,
         ERR_SOUND_COMPOSER_INVALID_SESSION_FILE = -150,
         ERR_SOUND_COMPOSER_INVALID_ITEM = -151,
@@ -296,6 +300,7 @@ namespace AudioDjStudioApi
 
     public enum enumFadeTypes
     {
+        FadeTypeChainedTrigger = 0
     }
 
     public enum enumFeedbacks
@@ -304,6 +309,7 @@ namespace AudioDjStudioApi
         FBK_VUMETER = 1,
         FBK_SPECTRUM = 2,
         FBK_OSCILLOSCOPE = 2150,
+        FBK_WAVEFORM = 4,
         FBK_FADERDISPLAY = 5,
         FBK_SPECTR_ENH = 7
     }
@@ -387,6 +393,10 @@ namespace AudioDjStudioApi
 
     public enum enumId3v2FrameInfo
     {
+        ID3V2_FRAME_INFO_DESCRIPTION = 0,
+        ID3V2_FRAME_INFO_LANGUAGE = 1,
+        ID3V2_FRAME_INFO_MIME_TYPE = 2,
+        ID3V2_FRAME_INFO_FILENAME = 3
     }
 
     public enum enumId3v2OwnershipInfo
@@ -531,6 +541,9 @@ namespace AudioDjStudioApi
 
     public enum enumPlayListFormats
     {
+        PLAYLIST_FORMAT_M3U = 0,
+        PLAYLIST_FORMAT_PLS = 1,
+        PLAYLIST_FORMAT_WPL = 2
     }
 
     public enum enumPlayListItemType
@@ -539,10 +552,15 @@ namespace AudioDjStudioApi
 
     public enum enumPlayListModes
     {
+        PlayListModeNoAutomation = 0,
+        PlayListModeAutomationDefault = 1
     }
 
     public enum enumPlayListStrings
     {
+        StringPlayListItemFileName = 0,
+        StringPlayListItemDuration = 1,
+        StringPlayListItemArtistSongName = 2
     }
 
     public enum enumPlayerEvents
@@ -577,7 +595,69 @@ namespace AudioDjStudioApi
         PLAYER_EVENT_SILENCE_DETECTED = 234,
         PLAYER_EVENT_PEAK_DETECTED = 235,
         PLAYER_EVENT_BEATS_DETECTED = 236,
-        PLAYER_EVENT_EXPORT_WAV_DONE = 237
+        PLAYER_EVENT_EXPORT_WAV_DONE = 237,
+        PlayerEventAddFingerPrintsCompleted = 140,
+        PlayerEventAddFingerPrintsInvalidAudioDataFound = 141,
+        PlayerEventAddFingerPrintsProgress = 142,
+        PlayerEventAddFingerPrintsStarted = 143,
+        PlayerEventChangingFormat = 144,
+        PlayerEventCreated = 145,
+        PlayerEventDataAccessEnded = 146,
+        PlayerEventDataAccessStarted = 147,
+        PlayerEventDestroyed = 148,
+        PlayerEventFadeInCompleted = 149,
+        PlayerEventFadeInStarted = 150,
+        PlayerEventFadeOutCompleted = 151,
+        PlayerEventFadeOutStarted = 152,
+        PlayerEventFadingPointReached = 153,
+        PlayerEventHardwareVolumeScratching = 154,
+        PlayerEventJumpCompleted = 155,
+        PlayerEventKeyLockOnOff = 156,
+        PlayerEventLoadedItemFromPlayListSync = 157,
+        PlayerEventLoadingFilesListCompleted = 158,
+        PlayerEventLoadingFilesListProgress = 159,
+        PlayerEventLoadingFilesListStarted = 160,
+        PlayerEventLoopChanged = 161,
+        PlayerEventMasterVolumeLevelChanged = 162,
+        PlayerEventMaximumBarsPerMinuteExceeded = 163,
+        PlayerEventNeedleOnLabelChanged = 164,
+        PlayerEventOutputDevicesInfoRefreshed = 165,
+        PlayerEventPlayedItemFromPlayListSync = 166,
+        PlayerEventPlayerStatusModified = 167,
+        PlayerEventPlayListModified = 168,
+        PlayerEventPlayListPlayingItemReorder = 169,
+        PlayerEventPlayListReady = 170,
+        PlayerEventPlayListSetName = 171,
+        PlayerEventRecentFilesRefreshed = 172,
+        PlayerEventReleasePauseCompleted = 173,
+        PlayerEventResamplingQualityTooLow = 174,
+        PlayerEventStartCompleted = 175,
+        PlayerEventStatsRefreshed = 176,
+        PlayerEventStopCompleted = 177,
+        PlayerEventStreamVolumeLevelChanged = 178,
+        PlayerEventSynchronizerQualityChanged = 179,
+        PlayerEventSynchronizerWarningBarsLengthDifferent = 180,
+        PlayerEventSynchronizerWarningBeatsMissingInBar = 181,
+        PlayerEventSynchronizerWarningFirstBarLengthDifferentThanTheSong = 182,
+        PlayerEventSynchronizerWarningGridIsInconsistent = 183,
+        PlayerEventSynchronizerWarningGridPeriodicityIsInconsistent = 184,
+        PlayerEventSynchronizerWarningImpossibleToSynchSongs = 185,
+        PlayerEventSynchronizerWarningMasterStoppedBeforeSlave = 186,
+        PlayerEventSynchronizerWarningOverMaximumMasterPitch = 187,
+        PlayerEventSynchronizerWarningOverMaximumSlavePitch = 188,
+        PlayerEventVarispeedRangeChanged = 189,
+        PlayerEventWMPExportCompleted = 190,
+        PlayerEventWMPExportProgress = 191,
+        PlayerEventZeroVolumeLevelReached = 192,
+        PlayerEventPluginDataRetrieved = 193,
+        PlayerEventStreamEnabledStateReached = 194,
+        PlayerEventFingerPrintingCompleted = 195,
+        PlayerEventEditingPreviewCompleted = 196,
+        PlayerEventPlayListItemLoadingProgress = 197,
+        PlayerEventPlayListItemLoaded = 198,
+        PlayerEventPlayListLoaded = 199,
+        PlayerEventPlayListItemDurationCalculated = 200,
+        PlayerEventPlayListItemReady = 201
     }
 
     public enum enumPlayerSoundComposerTypes
@@ -701,12 +781,29 @@ namespace AudioDjStudioApi
 
     public enum enumTagAvailable
     {
+        TAG_AVAILABLE_ID3V1 = 1,
+        TAG_AVAILABLE_ID3V2 = 2,
+        TAG_AVAILABLE_APE = 4,
+        TAG_AVAILABLE_LYRICS3 = 8,
+        TAG_AVAILABLE_MP4 = 16,
+        TAG_AVAILABLE_FLAC = 32,
+        TAG_AVAILABLE_OGG = 64,
+        TAG_AVAILABLE_WMA = 128,
+        TAG_AVAILABLE_WAV_LIST_INFO = 256,
+        TAG_AVAILABLE_WAV_BEXT = 512,
+        TAG_AVAILABLE_WAV_CART = 1024,
+        TAG_AVAILABLE_WAV_DISPLAY = 2048
     }
 
     public enum enumTagFields
     {
         FILETAG_FIELD_TITLE = 0,
-        FILETAG_FIELD_ARTIST = 1
+        FILETAG_FIELD_ARTIST = 1,
+        FILETAG_FIELD_ALBUM = 2200,
+        FILETAG_FIELD_YEAR = 2201,
+        FILETAG_FIELD_COMMENT = 2202,
+        FILETAG_FIELD_GENRE = 2203,
+        FILETAG_FIELD_TRACK = 2204
     }
 
     public enum enumTagId3Versions
@@ -760,6 +857,8 @@ namespace AudioDjStudioApi
 
     public enum enumVolumeAutomationPosUnits
     {
+        VOLUME_AUTOMATION_POS_UNIT_MS = 0,
+        VOLUME_AUTOMATION_POS_UNIT_PERCENTAGE = 1
     }
 
     public enum enumVolumeCurves

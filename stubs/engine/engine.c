@@ -207,7 +207,7 @@ static void check_ends(void)
         {
             p->started_at = now_ms();
             p->pos_ms = 0;
-            if (!p->loop) p->status = STATUS_STOPPED;
+            if (!p->loop) { p->status = STATUS_STOPPED; p->ended = 1; }
             ended[n++] = i;
         }
     }
@@ -374,6 +374,7 @@ int16_t djAddPlayerEx(intptr_t hWnd, int16_t nOutput, int16_t nFirstPlayer)
             g_players[i].allocated = 1;
             g_players[i].output = nOutput;
             g_players[i].volume = 100;
+            playlist_clear(i);
             id = i;
             break;
         }
@@ -503,6 +504,7 @@ int16_t djPlaySound(int16_t nPlayer, int bLoop)
     if (!p->loaded) { pthread_mutex_unlock(&g_lock); return ERR_NO_SOUND_LOADED; }
     if (p->pos_ms >= p->duration_ms) p->pos_ms = 0;
     p->loop = bLoop;
+    p->ended = 0;
     p->status = STATUS_PLAYING;
     p->started_at = now_ms();
     pthread_mutex_unlock(&g_lock);
@@ -659,8 +661,7 @@ int16_t djGetPlayerVolumeEx(int16_t nPlayer, float *fValue, int16_t nScaleType)
 
 /* ---- faders: a fader joins two players; its settings (JalteBex.FADER_DESC) are kept as given ---- */
 
-typedef struct { int bFadeInEnabled, bFadeOutEnabled; int values[7]; } fader_desc_t;
-static fader_desc_t g_faders[16];
+static fader_desc_t g_faders[MAX_FADERS];
 static int g_nfaders;
 
 int16_t djGetFadersCount(void) { return (int16_t)g_nfaders; }
@@ -669,8 +670,19 @@ void djAddFader(int16_t nFader, int16_t nFirstPlayer)
 {
     (void)nFirstPlayer;
     pthread_mutex_lock(&g_lock);
-    if (nFader >= 0 && nFader < 16 && nFader >= g_nfaders) g_nfaders = nFader + 1;
+    if (nFader >= 0 && nFader < MAX_FADERS && nFader >= g_nfaders)
+    {
+        g_nfaders = nFader + 1;
+        g_faders[nFader] = (fader_desc_t){ 1, 1, 4000, 4000, 4000, 0, 0, 0, 0, 1 };
+    }
     pthread_mutex_unlock(&g_lock);
+}
+
+int fader_config(int nFader, fader_desc_t *config)
+{
+    if (nFader < 0 || nFader >= g_nfaders) return ERR_INDEX_ARGUMENT;
+    *config = g_faders[nFader];
+    return 0;
 }
 
 void djGetFaderConfigDotNet(int16_t nFader, fader_desc_t *config)

@@ -172,6 +172,19 @@ static int16_t attach_player(int id, int nPlayer, int bAttach)
 int16_t djVideoAttachToVideoMixer(int16_t nPlayer, int id) { return attach_player(id, nPlayer, 1); }
 int16_t djVideoDetachFromVideoMixer(int16_t nPlayer, int id) { return attach_player(id, nPlayer, 0); }
 
+/* Back to the start: each attached player's picture fills the mixer, opaque, at the bottom. */
+int16_t djVideoMixerReset(int id)
+{
+    MIXER_CALL(id,
+        for (int i = 0; i < MAX_PLAYERS; i++)
+            if (m->attached[i])
+            {
+                m->player_rect[i] = (nrect_t){ 0, 0, 100, 100 };
+                m->player_alpha[i] = 100;
+                m->player_zorder[i] = 0;
+            })
+}
+
 int16_t djVideoMixerPlayerAlphaGet(int id, int16_t nPlayer, int *nAlpha) { PLAYER_CALL(id, nPlayer, *nAlpha = m->player_alpha[nPlayer]) }
 int16_t djVideoMixerPlayerZOrderGet(int id, int16_t nPlayer, int *nZOrder) { PLAYER_CALL(id, nPlayer, *nZOrder = m->player_zorder[nPlayer]) }
 int16_t djVideoMixerPlayerZOrderSet(int id, int16_t nPlayer, int nZOrder) { PLAYER_CALL(id, nPlayer, m->player_zorder[nPlayer] = nZOrder) }
