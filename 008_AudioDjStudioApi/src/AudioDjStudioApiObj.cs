@@ -77,6 +77,18 @@ namespace AudioDjStudioApi
             return new string(buffer, 0, nLength < 0 ? buffer.Length : nLength);
         }
 
+        /// <summary>
+        /// Sets m_errorLast from the engine's answer and gives the text it wrote into szBuffer, or
+        /// "" on an error.
+        /// </summary>
+        internal String BufferText(short nError)
+        {
+            m_errorLast = (enumErrorCodes)nError;
+            if (nError != 0)
+                return "";
+            return BufferToString(szBuffer);
+        }
+
         #region Imports
 
         [DllImport("user32.Dll")]

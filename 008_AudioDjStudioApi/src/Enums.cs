@@ -176,10 +176,14 @@ namespace AudioDjStudioApi
 
     public enum enumDataTypes
     {
+        DATA_TYPE_PCM_S16 = 0,
+        DATA_TYPE_PCM_FLOAT = 1
     }
 
     public enum enumDecodePositionUnit
     {
+        DECODE_POS_UNIT_MS = 0,
+        DECODE_POS_UNIT_BYTES = 1
     }
 
     public enum enumDirectXEffects
@@ -188,6 +192,10 @@ namespace AudioDjStudioApi
 
     public enum enumDownloaderEvents
     {
+        DOWNLOADER_EVENT_START = 0,
+        DOWNLOADER_EVENT_PROGRESS = 1,
+        DOWNLOADER_EVENT_DONE = 2,
+        DOWNLOADER_EVENT_FAILED = 3
     }
 
     public enum enumDriverTypes
@@ -231,6 +239,11 @@ namespace AudioDjStudioApi
         ERR_ALREADY_INITIALIZED = -4,
         ERR_SOUND_COMPOSER_INVALID_SESSION_FILE = -150,
         ERR_SOUND_COMPOSER_INVALID_ITEM = -151,
+        ERR_ZIP_ENTRY_NOT_FOUND = -235,
+        ERR_ZIP_INVALID_PASSWORD = -236,
+        ERR_DOWNLOAD_INVALID_URL = -237,
+        ERR_ZIP_INVALID_ARCHIVE = -238,
+        ERR_DOWNLOAD_FAILED = -239,
         ERR_NOERROR = 0
     }
 
@@ -409,6 +422,8 @@ namespace AudioDjStudioApi
 
     public enum enumMediaTypes
     {
+        MEDIA_TYPE_AUDIO = 0,
+        MEDIA_TYPE_VIDEO = 1
     }
 
     public enum enumMemoryMediaFormats
@@ -826,33 +841,58 @@ namespace AudioDjStudioApi
 
     public enum enumYoutubeChannelItemsSearchInfo
     {
+        YOUTUBE_CHANNEL_ITEM_ID = 0,
+        YOUTUBE_CHANNEL_ITEM_TITLE = 1
     }
 
     public enum enumYoutubeChannelsSearchInfo
     {
+        YOUTUBE_CHANNEL_ID = 0,
+        YOUTUBE_CHANNEL_TITLE = 1
     }
 
     public enum enumYoutubeEvents
     {
+        YOUTUBE_EVENT_VIDEO_LIST_SEARCH_DONE = 0,
+        YOUTUBE_EVENT_VIDEO_SEARCH_BY_ID_DONE = 1,
+        YOUTUBE_EVENT_CHANNELS_LIST_SEARCH_DONE = 2,
+        YOUTUBE_EVENT_CHANNEL_VIDEO_LIST_SEARCH_DONE = 3,
+        YOUTUBE_EVENT_DOWNLOAD_PROGRESS = 4,
+        YOUTUBE_EVENT_DOWNLOAD_DONE = 5
     }
 
     public enum enumYoutubeStreamInfo
     {
+        YOUTUBE_STREAM_INFO_MIME_TYPE = 0,
+        YOUTUBE_STREAM_INFO_FREQUENCY = 1,
+        YOUTUBE_STREAM_INFO_CHANNELS = 2,
+        YOUTUBE_STREAM_INFO_SIZE = 3
     }
 
     public enum enumYoutubeStreamType
     {
+        YOUTUBE_STREAM_AUDIO = 0,
+        YOUTUBE_STREAM_VIDEO = 1
     }
 
     public enum enumYoutubeVideoSearchByIdInfo
     {
+        YOUTUBE_VIDEO_INFO_ID = 0,
+        YOUTUBE_VIDEO_INFO_TITLE = 1,
+        YOUTUBE_VIDEO_INFO_URL = 2,
+        YOUTUBE_VIDEO_INFO_DURATION = 3,
+        YOUTUBE_VIDEO_THUMBNAIL_DEFAULT = 4
     }
 
     public enum enumYoutubeVideosSearchInfo
     {
+        YOUTUBE_VIDEOS_ITEM_ID = 0,
+        YOUTUBE_VIDEOS_ITEM_TITLE = 1
     }
 
     public enum enumZipEncryptionTypes
     {
+        ZIP_ENCRYPTION_NONE = 0,
+        ZIP_ENCRYPTION_STANDARD = 1
     }
 }

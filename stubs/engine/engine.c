@@ -383,6 +383,7 @@ void djRemoveAllocatedPlayers(int16_t nFirst, int16_t nCount)
     for (int i = 0; i < g_nregs; i++)
         if (g_regs[i].first == nFirst) g_regs[i].fn = NULL;
     pthread_mutex_unlock(&g_lock);
+    zip_players_removed(nFirst);
 }
 
 void djRequestUniqueIdInPlaceOfHwndCtrl(int16_t nPlayer, intptr_t *hCtrl)

@@ -89,6 +89,7 @@ void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len
 /* Peak of each channel over the 50 ms of samples before pos_ms, 0..32767 (spectrum.c). */
 void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
+void    zip_players_removed(int16_t nFirst); /* zip.c: the removed players' object gets no more progress */
 
 /* speech.c: the voices, and the time a voice takes to say a text (UTF-16) or a text file (-1: no file) */
 int     speech_voices(void);

@@ -2955,5 +2955,170 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoMixerShow(int nMixerID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipOpen(short nOwner, string strZipPathname, string strPassword);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipCreate(short nOwner, string strZipPathname, short nEncryptionType, string strPassword, bool bReplaceExisting);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipClose(short nOwner);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntryAdd(short nOwner, string strSourcePath, bool bRecurseDirs, bool bAddExtraPath);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntryAddFromMemory(short nOwner, string strEntryName, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntriesCountGet(short nOwner, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntryNameGetDotNet(short nOwner, int nEntryIndex, ref bool bIsDirectory, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntryUncompressedSizeGet(short nOwner, string strEntryName, ref int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntryRemove(short nOwner, string strEntryName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntryExtractToFile(short nOwner, string strEntryName, string strPassword, string strDestPath, bool bAddRelativePathToDest);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntryExtractToMemory(short nOwner, string strEntryName, string strPassword, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipIsProtected(short nOwner, ref bool bHasPassword, ref bool bHasEncryption);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipSave(short nOwner);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderCreate(ref short idMediaFileDecoder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileOpen(short idMediaFileDecoder, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileOpenRaw(short idMediaFileDecoder, string strPathname, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileOpenCancel(short idMediaFileDecoder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileClose(short idMediaFileDecoder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileInfoGet(short idMediaFileDecoder, ref int nFrequency, ref int nChannels, ref int nEncodeMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileDurationGet(short idMediaFileDecoder, ref long nDuration);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileLengthGet(short idMediaFileDecoder, ref long nLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileChunkLengthGet(short idMediaFileDecoder, long nStartPosition, long nEndPosition, ref long nLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileDataGet(short idMediaFileDecoder, IntPtr pBuffer, int nBufferLength, short nDataType, ref int nBytesRead);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFilePositionGet(short idMediaFileDecoder, ref long nPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFilePositionSet(short idMediaFileDecoder, long nPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDownloaderCreate(IntPtr hHWndCtrl, int nTimeoutConnectionInMs, int nTimeoutDataInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDownloaderDestroy(IntPtr hHWndCtrl);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDownloaderLastFileExceptionGet(IntPtr hHWndCtrl);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDownloaderSessionDataSizeGetDotNet(IntPtr hHWndCtrl, string strURL, string strUsername, string strPassword, ref int nDataSize, ref int nSdkError, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djDownloaderSessionStartToFile(IntPtr hHWndCtrl, string strURL, string strUsername, string strPassword, string strDestinationPath, bool bDisableCache);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djDownloaderSessionStartToMemory(IntPtr hHWndCtrl, string strURL, string strUsername, string strPassword, IntPtr pBuffer, int nBufferLength, bool bDisableCache);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djDownloaderSessionStartToPlayer(IntPtr hHWndCtrl, short nPlayer, string strURL, string strUsername, string strPassword, short nMediaType, string strDecryptionKey, bool bDisableCache);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDownloaderSessionStop(IntPtr hHWndCtrl, int nDllSessionUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDownloaderSetTimeouts(IntPtr hHWndCtrl, int nTimeoutConnectionInMs, int nTimeoutDataInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDownloaderSessionPathnameGetDotNet(IntPtr hHWndCtrl, int nDllSessionUniqueId, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByID(IntPtr hCtrlHandle, string strVideoId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByIDInfoGetDotNet(IntPtr hCtrlHandle, short nInfo, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByIDThumbnailGetDotNet(IntPtr hCtrlHandle, short nThumbSize, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByIDStreamCountGet(IntPtr hCtrlHandle, short nType, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByIDStreamInfoGetDotNet(IntPtr hCtrlHandle, short nType, int nIndex, short nInfo, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByIDDownloadStreamToFile(IntPtr hCtrlHandle, short nType, int nIndex, string strDestinationPath, string strDestinationFilename, ref int nDownloadUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByIDDownloadStreamToPlayer(IntPtr hCtrlHandle, short nPlayer, short nMediaType, short nType, int nIndex, ref int nDownloadUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByIDDownloadStop(IntPtr hCtrlHandle, int nDownloadUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelsListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelsListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelsListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelsListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelVideoListSearch(IntPtr hCtrlHandle, string strChannelID, int nMaxItems);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, [In, Out] char[] pBuffer, int nSize);
     }
 }

@@ -4017,5 +4017,225 @@ namespace JalteBex
         {
             return djVideoMixerShow(nMixerID, bShow);
         }
+        public short ZipOpen(short nOwner, string strZipPathname, string strPassword)
+        {
+            return djZipOpen(nOwner, strZipPathname, strPassword);
+        }
+        public short ZipCreate(short nOwner, string strZipPathname, short nEncryptionType, string strPassword, bool bReplaceExisting)
+        {
+            return djZipCreate(nOwner, strZipPathname, nEncryptionType, strPassword, bReplaceExisting);
+        }
+        public short ZipClose(short nOwner)
+        {
+            return djZipClose(nOwner);
+        }
+        public short ZipEntryAdd(short nOwner, string strSourcePath, bool bRecurseDirs, bool bAddExtraPath)
+        {
+            return djZipEntryAdd(nOwner, strSourcePath, bRecurseDirs, bAddExtraPath);
+        }
+        public short ZipEntryAddFromMemory(short nOwner, string strEntryName, IntPtr pBuffer, int nBufferLength)
+        {
+            return djZipEntryAddFromMemory(nOwner, strEntryName, pBuffer, nBufferLength);
+        }
+        public short ZipEntriesCountGet(short nOwner, ref int nCount)
+        {
+            return djZipEntriesCountGet(nOwner, ref nCount);
+        }
+        public short ZipEntryNameGetDotNet(short nOwner, int nEntryIndex, ref bool bIsDirectory, char[] pBuffer, int nSize)
+        {
+            return djZipEntryNameGetDotNet(nOwner, nEntryIndex, ref bIsDirectory, pBuffer, nSize);
+        }
+        public short ZipEntryUncompressedSizeGet(short nOwner, string strEntryName, ref int nSize)
+        {
+            return djZipEntryUncompressedSizeGet(nOwner, strEntryName, ref nSize);
+        }
+        public short ZipEntryRemove(short nOwner, string strEntryName)
+        {
+            return djZipEntryRemove(nOwner, strEntryName);
+        }
+        public short ZipEntryExtractToFile(short nOwner, string strEntryName, string strPassword, string strDestPath, bool bAddRelativePathToDest)
+        {
+            return djZipEntryExtractToFile(nOwner, strEntryName, strPassword, strDestPath, bAddRelativePathToDest);
+        }
+        public short ZipEntryExtractToMemory(short nOwner, string strEntryName, string strPassword, IntPtr pBuffer, int nBufferLength)
+        {
+            return djZipEntryExtractToMemory(nOwner, strEntryName, strPassword, pBuffer, nBufferLength);
+        }
+        public short ZipIsProtected(short nOwner, ref bool bHasPassword, ref bool bHasEncryption)
+        {
+            return djZipIsProtected(nOwner, ref bHasPassword, ref bHasEncryption);
+        }
+        public short ZipSave(short nOwner)
+        {
+            return djZipSave(nOwner);
+        }
+        public short MediaFileDecoderCreate(ref short idMediaFileDecoder)
+        {
+            return djMediaFileDecoderCreate(ref idMediaFileDecoder);
+        }
+        public short MediaFileDecoderFileOpen(short idMediaFileDecoder, string strPathname)
+        {
+            return djMediaFileDecoderFileOpen(idMediaFileDecoder, strPathname);
+        }
+        public short MediaFileDecoderFileOpenRaw(short idMediaFileDecoder, string strPathname, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels)
+        {
+            return djMediaFileDecoderFileOpenRaw(idMediaFileDecoder, strPathname, nEncodeMode, bIsBigEndian, nFrequency, nChannels);
+        }
+        public short MediaFileDecoderFileOpenCancel(short idMediaFileDecoder)
+        {
+            return djMediaFileDecoderFileOpenCancel(idMediaFileDecoder);
+        }
+        public short MediaFileDecoderFileClose(short idMediaFileDecoder)
+        {
+            return djMediaFileDecoderFileClose(idMediaFileDecoder);
+        }
+        public short MediaFileDecoderFileInfoGet(short idMediaFileDecoder, ref int nFrequency, ref int nChannels, ref int nEncodeMode)
+        {
+            return djMediaFileDecoderFileInfoGet(idMediaFileDecoder, ref nFrequency, ref nChannels, ref nEncodeMode);
+        }
+        public short MediaFileDecoderFileDurationGet(short idMediaFileDecoder, ref long nDuration)
+        {
+            return djMediaFileDecoderFileDurationGet(idMediaFileDecoder, ref nDuration);
+        }
+        public short MediaFileDecoderFileLengthGet(short idMediaFileDecoder, ref long nLength)
+        {
+            return djMediaFileDecoderFileLengthGet(idMediaFileDecoder, ref nLength);
+        }
+        public short MediaFileDecoderFileChunkLengthGet(short idMediaFileDecoder, long nStartPosition, long nEndPosition, ref long nLength)
+        {
+            return djMediaFileDecoderFileChunkLengthGet(idMediaFileDecoder, nStartPosition, nEndPosition, ref nLength);
+        }
+        public short MediaFileDecoderFileDataGet(short idMediaFileDecoder, IntPtr pBuffer, int nBufferLength, short nDataType, ref int nBytesRead)
+        {
+            return djMediaFileDecoderFileDataGet(idMediaFileDecoder, pBuffer, nBufferLength, nDataType, ref nBytesRead);
+        }
+        public short MediaFileDecoderFilePositionGet(short idMediaFileDecoder, ref long nPosition, short nPositionUnit)
+        {
+            return djMediaFileDecoderFilePositionGet(idMediaFileDecoder, ref nPosition, nPositionUnit);
+        }
+        public short MediaFileDecoderFilePositionSet(short idMediaFileDecoder, long nPosition, short nPositionUnit)
+        {
+            return djMediaFileDecoderFilePositionSet(idMediaFileDecoder, nPosition, nPositionUnit);
+        }
+        public short DownloaderCreate(IntPtr hHWndCtrl, int nTimeoutConnectionInMs, int nTimeoutDataInMs)
+        {
+            return djDownloaderCreate(hHWndCtrl, nTimeoutConnectionInMs, nTimeoutDataInMs);
+        }
+        public short DownloaderDestroy(IntPtr hHWndCtrl)
+        {
+            return djDownloaderDestroy(hHWndCtrl);
+        }
+        public short DownloaderLastFileExceptionGet(IntPtr hHWndCtrl)
+        {
+            return djDownloaderLastFileExceptionGet(hHWndCtrl);
+        }
+        public short DownloaderSessionDataSizeGetDotNet(IntPtr hHWndCtrl, string strURL, string strUsername, string strPassword, ref int nDataSize, ref int nSdkError, char[] pBuffer, int nSize)
+        {
+            return djDownloaderSessionDataSizeGetDotNet(hHWndCtrl, strURL, strUsername, strPassword, ref nDataSize, ref nSdkError, pBuffer, nSize);
+        }
+        public int DownloaderSessionStartToFile(IntPtr hHWndCtrl, string strURL, string strUsername, string strPassword, string strDestinationPath, bool bDisableCache)
+        {
+            return djDownloaderSessionStartToFile(hHWndCtrl, strURL, strUsername, strPassword, strDestinationPath, bDisableCache);
+        }
+        public int DownloaderSessionStartToMemory(IntPtr hHWndCtrl, string strURL, string strUsername, string strPassword, IntPtr pBuffer, int nBufferLength, bool bDisableCache)
+        {
+            return djDownloaderSessionStartToMemory(hHWndCtrl, strURL, strUsername, strPassword, pBuffer, nBufferLength, bDisableCache);
+        }
+        public int DownloaderSessionStartToPlayer(IntPtr hHWndCtrl, short nPlayer, string strURL, string strUsername, string strPassword, short nMediaType, string strDecryptionKey, bool bDisableCache)
+        {
+            return djDownloaderSessionStartToPlayer(hHWndCtrl, nPlayer, strURL, strUsername, strPassword, nMediaType, strDecryptionKey, bDisableCache);
+        }
+        public short DownloaderSessionStop(IntPtr hHWndCtrl, int nDllSessionUniqueId)
+        {
+            return djDownloaderSessionStop(hHWndCtrl, nDllSessionUniqueId);
+        }
+        public short DownloaderSetTimeouts(IntPtr hHWndCtrl, int nTimeoutConnectionInMs, int nTimeoutDataInMs)
+        {
+            return djDownloaderSetTimeouts(hHWndCtrl, nTimeoutConnectionInMs, nTimeoutDataInMs);
+        }
+        public short DownloaderSessionPathnameGetDotNet(IntPtr hHWndCtrl, int nDllSessionUniqueId, char[] pBuffer, int nSize)
+        {
+            return djDownloaderSessionPathnameGetDotNet(hHWndCtrl, nDllSessionUniqueId, pBuffer, nSize);
+        }
+        public short YoutubeVideoListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages)
+        {
+            return djYoutubeVideoListSearch(hCtrlHandle, strSearchString, nMaxPages);
+        }
+        public short YoutubeVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount)
+        {
+            return djYoutubeVideoListSearchItemsCountGet(hCtrlHandle, ref nCount);
+        }
+        public short YoutubeVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, char[] pBuffer, int nSize)
+        {
+            return djYoutubeVideoListSearchItemInfoGetDotNet(hCtrlHandle, nIndexItem, nInfo, pBuffer, nSize);
+        }
+        public short YoutubeVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, char[] pBuffer, int nSize)
+        {
+            return djYoutubeVideoListSearchItemThumbnailGetDotNet(hCtrlHandle, nIndexItem, pBuffer, nSize);
+        }
+        public short YoutubeVideoSearchByID(IntPtr hCtrlHandle, string strVideoId)
+        {
+            return djYoutubeVideoSearchByID(hCtrlHandle, strVideoId);
+        }
+        public short YoutubeVideoSearchByIDInfoGetDotNet(IntPtr hCtrlHandle, short nInfo, char[] pBuffer, int nSize)
+        {
+            return djYoutubeVideoSearchByIDInfoGetDotNet(hCtrlHandle, nInfo, pBuffer, nSize);
+        }
+        public short YoutubeVideoSearchByIDThumbnailGetDotNet(IntPtr hCtrlHandle, short nThumbSize, char[] pBuffer, int nSize)
+        {
+            return djYoutubeVideoSearchByIDThumbnailGetDotNet(hCtrlHandle, nThumbSize, pBuffer, nSize);
+        }
+        public short YoutubeVideoSearchByIDStreamCountGet(IntPtr hCtrlHandle, short nType, ref int nCount)
+        {
+            return djYoutubeVideoSearchByIDStreamCountGet(hCtrlHandle, nType, ref nCount);
+        }
+        public short YoutubeVideoSearchByIDStreamInfoGetDotNet(IntPtr hCtrlHandle, short nType, int nIndex, short nInfo, char[] pBuffer, int nSize)
+        {
+            return djYoutubeVideoSearchByIDStreamInfoGetDotNet(hCtrlHandle, nType, nIndex, nInfo, pBuffer, nSize);
+        }
+        public short YoutubeVideoSearchByIDDownloadStreamToFile(IntPtr hCtrlHandle, short nType, int nIndex, string strDestinationPath, string strDestinationFilename, ref int nDownloadUniqueId)
+        {
+            return djYoutubeVideoSearchByIDDownloadStreamToFile(hCtrlHandle, nType, nIndex, strDestinationPath, strDestinationFilename, ref nDownloadUniqueId);
+        }
+        public short YoutubeVideoSearchByIDDownloadStreamToPlayer(IntPtr hCtrlHandle, short nPlayer, short nMediaType, short nType, int nIndex, ref int nDownloadUniqueId)
+        {
+            return djYoutubeVideoSearchByIDDownloadStreamToPlayer(hCtrlHandle, nPlayer, nMediaType, nType, nIndex, ref nDownloadUniqueId);
+        }
+        public short YoutubeVideoSearchByIDDownloadStop(IntPtr hCtrlHandle, int nDownloadUniqueId)
+        {
+            return djYoutubeVideoSearchByIDDownloadStop(hCtrlHandle, nDownloadUniqueId);
+        }
+        public short YoutubeChannelsListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages)
+        {
+            return djYoutubeChannelsListSearch(hCtrlHandle, strSearchString, nMaxPages);
+        }
+        public short YoutubeChannelsListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount)
+        {
+            return djYoutubeChannelsListSearchItemsCountGet(hCtrlHandle, ref nCount);
+        }
+        public short YoutubeChannelsListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, char[] pBuffer, int nSize)
+        {
+            return djYoutubeChannelsListSearchItemInfoGetDotNet(hCtrlHandle, nIndexItem, nInfo, pBuffer, nSize);
+        }
+        public short YoutubeChannelsListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, char[] pBuffer, int nSize)
+        {
+            return djYoutubeChannelsListSearchItemThumbnailGetDotNet(hCtrlHandle, nIndexItem, pBuffer, nSize);
+        }
+        public short YoutubeChannelVideoListSearch(IntPtr hCtrlHandle, string strChannelID, int nMaxItems)
+        {
+            return djYoutubeChannelVideoListSearch(hCtrlHandle, strChannelID, nMaxItems);
+        }
+        public short YoutubeChannelVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount)
+        {
+            return djYoutubeChannelVideoListSearchItemsCountGet(hCtrlHandle, ref nCount);
+        }
+        public short YoutubeChannelVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, char[] pBuffer, int nSize)
+        {
+            return djYoutubeChannelVideoListSearchItemInfoGetDotNet(hCtrlHandle, nIndexItem, nInfo, pBuffer, nSize);
+        }
+        public short YoutubeChannelVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, char[] pBuffer, int nSize)
+        {
+            return djYoutubeChannelVideoListSearchItemThumbnailGetDotNet(hCtrlHandle, nIndexItem, pBuffer, nSize);
+        }
     }
 }

@@ -6125,6 +6125,226 @@ namespace JalteBex
         {
             return djVideoMixerShow(nMixerID, bShow);
         }
+        public short ZipOpen(short nOwner, string strZipPathname, string strPassword)
+        {
+            return djZipOpen(nOwner, strZipPathname, strPassword);
+        }
+        public short ZipCreate(short nOwner, string strZipPathname, short nEncryptionType, string strPassword, bool bReplaceExisting)
+        {
+            return djZipCreate(nOwner, strZipPathname, nEncryptionType, strPassword, bReplaceExisting);
+        }
+        public short ZipClose(short nOwner)
+        {
+            return djZipClose(nOwner);
+        }
+        public short ZipEntryAdd(short nOwner, string strSourcePath, bool bRecurseDirs, bool bAddExtraPath)
+        {
+            return djZipEntryAdd(nOwner, strSourcePath, bRecurseDirs, bAddExtraPath);
+        }
+        public short ZipEntryAddFromMemory(short nOwner, string strEntryName, IntPtr pBuffer, int nBufferLength)
+        {
+            return djZipEntryAddFromMemory(nOwner, strEntryName, pBuffer, nBufferLength);
+        }
+        public short ZipEntriesCountGet(short nOwner, ref int nCount)
+        {
+            return djZipEntriesCountGet(nOwner, ref nCount);
+        }
+        public short ZipEntryNameGetDotNet(short nOwner, int nEntryIndex, ref bool bIsDirectory, char[] pBuffer, int nSize)
+        {
+            return djZipEntryNameGetDotNet(nOwner, nEntryIndex, ref bIsDirectory, pBuffer, nSize);
+        }
+        public short ZipEntryUncompressedSizeGet(short nOwner, string strEntryName, ref int nSize)
+        {
+            return djZipEntryUncompressedSizeGet(nOwner, strEntryName, ref nSize);
+        }
+        public short ZipEntryRemove(short nOwner, string strEntryName)
+        {
+            return djZipEntryRemove(nOwner, strEntryName);
+        }
+        public short ZipEntryExtractToFile(short nOwner, string strEntryName, string strPassword, string strDestPath, bool bAddRelativePathToDest)
+        {
+            return djZipEntryExtractToFile(nOwner, strEntryName, strPassword, strDestPath, bAddRelativePathToDest);
+        }
+        public short ZipEntryExtractToMemory(short nOwner, string strEntryName, string strPassword, IntPtr pBuffer, int nBufferLength)
+        {
+            return djZipEntryExtractToMemory(nOwner, strEntryName, strPassword, pBuffer, nBufferLength);
+        }
+        public short ZipIsProtected(short nOwner, ref bool bHasPassword, ref bool bHasEncryption)
+        {
+            return djZipIsProtected(nOwner, ref bHasPassword, ref bHasEncryption);
+        }
+        public short ZipSave(short nOwner)
+        {
+            return djZipSave(nOwner);
+        }
+        public short MediaFileDecoderCreate(ref short idMediaFileDecoder)
+        {
+            return djMediaFileDecoderCreate(ref idMediaFileDecoder);
+        }
+        public short MediaFileDecoderFileOpen(short idMediaFileDecoder, string strPathname)
+        {
+            return djMediaFileDecoderFileOpen(idMediaFileDecoder, strPathname);
+        }
+        public short MediaFileDecoderFileOpenRaw(short idMediaFileDecoder, string strPathname, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels)
+        {
+            return djMediaFileDecoderFileOpenRaw(idMediaFileDecoder, strPathname, nEncodeMode, bIsBigEndian, nFrequency, nChannels);
+        }
+        public short MediaFileDecoderFileOpenCancel(short idMediaFileDecoder)
+        {
+            return djMediaFileDecoderFileOpenCancel(idMediaFileDecoder);
+        }
+        public short MediaFileDecoderFileClose(short idMediaFileDecoder)
+        {
+            return djMediaFileDecoderFileClose(idMediaFileDecoder);
+        }
+        public short MediaFileDecoderFileInfoGet(short idMediaFileDecoder, ref int nFrequency, ref int nChannels, ref int nEncodeMode)
+        {
+            return djMediaFileDecoderFileInfoGet(idMediaFileDecoder, ref nFrequency, ref nChannels, ref nEncodeMode);
+        }
+        public short MediaFileDecoderFileDurationGet(short idMediaFileDecoder, ref long nDuration)
+        {
+            return djMediaFileDecoderFileDurationGet(idMediaFileDecoder, ref nDuration);
+        }
+        public short MediaFileDecoderFileLengthGet(short idMediaFileDecoder, ref long nLength)
+        {
+            return djMediaFileDecoderFileLengthGet(idMediaFileDecoder, ref nLength);
+        }
+        public short MediaFileDecoderFileChunkLengthGet(short idMediaFileDecoder, long nStartPosition, long nEndPosition, ref long nLength)
+        {
+            return djMediaFileDecoderFileChunkLengthGet(idMediaFileDecoder, nStartPosition, nEndPosition, ref nLength);
+        }
+        public short MediaFileDecoderFileDataGet(short idMediaFileDecoder, IntPtr pBuffer, int nBufferLength, short nDataType, ref int nBytesRead)
+        {
+            return djMediaFileDecoderFileDataGet(idMediaFileDecoder, pBuffer, nBufferLength, nDataType, ref nBytesRead);
+        }
+        public short MediaFileDecoderFilePositionGet(short idMediaFileDecoder, ref long nPosition, short nPositionUnit)
+        {
+            return djMediaFileDecoderFilePositionGet(idMediaFileDecoder, ref nPosition, nPositionUnit);
+        }
+        public short MediaFileDecoderFilePositionSet(short idMediaFileDecoder, long nPosition, short nPositionUnit)
+        {
+            return djMediaFileDecoderFilePositionSet(idMediaFileDecoder, nPosition, nPositionUnit);
+        }
+        public short DownloaderCreate(IntPtr hHWndCtrl, int nTimeoutConnectionInMs, int nTimeoutDataInMs)
+        {
+            return djDownloaderCreate(hHWndCtrl, nTimeoutConnectionInMs, nTimeoutDataInMs);
+        }
+        public short DownloaderDestroy(IntPtr hHWndCtrl)
+        {
+            return djDownloaderDestroy(hHWndCtrl);
+        }
+        public short DownloaderLastFileExceptionGet(IntPtr hHWndCtrl)
+        {
+            return djDownloaderLastFileExceptionGet(hHWndCtrl);
+        }
+        public short DownloaderSessionDataSizeGetDotNet(IntPtr hHWndCtrl, string strURL, string strUsername, string strPassword, ref int nDataSize, ref int nSdkError, char[] pBuffer, int nSize)
+        {
+            return djDownloaderSessionDataSizeGetDotNet(hHWndCtrl, strURL, strUsername, strPassword, ref nDataSize, ref nSdkError, pBuffer, nSize);
+        }
+        public int DownloaderSessionStartToFile(IntPtr hHWndCtrl, string strURL, string strUsername, string strPassword, string strDestinationPath, bool bDisableCache)
+        {
+            return djDownloaderSessionStartToFile(hHWndCtrl, strURL, strUsername, strPassword, strDestinationPath, bDisableCache);
+        }
+        public int DownloaderSessionStartToMemory(IntPtr hHWndCtrl, string strURL, string strUsername, string strPassword, IntPtr pBuffer, int nBufferLength, bool bDisableCache)
+        {
+            return djDownloaderSessionStartToMemory(hHWndCtrl, strURL, strUsername, strPassword, pBuffer, nBufferLength, bDisableCache);
+        }
+        public int DownloaderSessionStartToPlayer(IntPtr hHWndCtrl, short nPlayer, string strURL, string strUsername, string strPassword, short nMediaType, string strDecryptionKey, bool bDisableCache)
+        {
+            return djDownloaderSessionStartToPlayer(hHWndCtrl, nPlayer, strURL, strUsername, strPassword, nMediaType, strDecryptionKey, bDisableCache);
+        }
+        public short DownloaderSessionStop(IntPtr hHWndCtrl, int nDllSessionUniqueId)
+        {
+            return djDownloaderSessionStop(hHWndCtrl, nDllSessionUniqueId);
+        }
+        public short DownloaderSetTimeouts(IntPtr hHWndCtrl, int nTimeoutConnectionInMs, int nTimeoutDataInMs)
+        {
+            return djDownloaderSetTimeouts(hHWndCtrl, nTimeoutConnectionInMs, nTimeoutDataInMs);
+        }
+        public short DownloaderSessionPathnameGetDotNet(IntPtr hHWndCtrl, int nDllSessionUniqueId, char[] pBuffer, int nSize)
+        {
+            return djDownloaderSessionPathnameGetDotNet(hHWndCtrl, nDllSessionUniqueId, pBuffer, nSize);
+        }
+        public short YoutubeVideoListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages)
+        {
+            return djYoutubeVideoListSearch(hCtrlHandle, strSearchString, nMaxPages);
+        }
+        public short YoutubeVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount)
+        {
+            return djYoutubeVideoListSearchItemsCountGet(hCtrlHandle, ref nCount);
+        }
+        public short YoutubeVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, char[] pBuffer, int nSize)
+        {
+            return djYoutubeVideoListSearchItemInfoGetDotNet(hCtrlHandle, nIndexItem, nInfo, pBuffer, nSize);
+        }
+        public short YoutubeVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, char[] pBuffer, int nSize)
+        {
+            return djYoutubeVideoListSearchItemThumbnailGetDotNet(hCtrlHandle, nIndexItem, pBuffer, nSize);
+        }
+        public short YoutubeVideoSearchByID(IntPtr hCtrlHandle, string strVideoId)
+        {
+            return djYoutubeVideoSearchByID(hCtrlHandle, strVideoId);
+        }
+        public short YoutubeVideoSearchByIDInfoGetDotNet(IntPtr hCtrlHandle, short nInfo, char[] pBuffer, int nSize)
+        {
+            return djYoutubeVideoSearchByIDInfoGetDotNet(hCtrlHandle, nInfo, pBuffer, nSize);
+        }
+        public short YoutubeVideoSearchByIDThumbnailGetDotNet(IntPtr hCtrlHandle, short nThumbSize, char[] pBuffer, int nSize)
+        {
+            return djYoutubeVideoSearchByIDThumbnailGetDotNet(hCtrlHandle, nThumbSize, pBuffer, nSize);
+        }
+        public short YoutubeVideoSearchByIDStreamCountGet(IntPtr hCtrlHandle, short nType, ref int nCount)
+        {
+            return djYoutubeVideoSearchByIDStreamCountGet(hCtrlHandle, nType, ref nCount);
+        }
+        public short YoutubeVideoSearchByIDStreamInfoGetDotNet(IntPtr hCtrlHandle, short nType, int nIndex, short nInfo, char[] pBuffer, int nSize)
+        {
+            return djYoutubeVideoSearchByIDStreamInfoGetDotNet(hCtrlHandle, nType, nIndex, nInfo, pBuffer, nSize);
+        }
+        public short YoutubeVideoSearchByIDDownloadStreamToFile(IntPtr hCtrlHandle, short nType, int nIndex, string strDestinationPath, string strDestinationFilename, ref int nDownloadUniqueId)
+        {
+            return djYoutubeVideoSearchByIDDownloadStreamToFile(hCtrlHandle, nType, nIndex, strDestinationPath, strDestinationFilename, ref nDownloadUniqueId);
+        }
+        public short YoutubeVideoSearchByIDDownloadStreamToPlayer(IntPtr hCtrlHandle, short nPlayer, short nMediaType, short nType, int nIndex, ref int nDownloadUniqueId)
+        {
+            return djYoutubeVideoSearchByIDDownloadStreamToPlayer(hCtrlHandle, nPlayer, nMediaType, nType, nIndex, ref nDownloadUniqueId);
+        }
+        public short YoutubeVideoSearchByIDDownloadStop(IntPtr hCtrlHandle, int nDownloadUniqueId)
+        {
+            return djYoutubeVideoSearchByIDDownloadStop(hCtrlHandle, nDownloadUniqueId);
+        }
+        public short YoutubeChannelsListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages)
+        {
+            return djYoutubeChannelsListSearch(hCtrlHandle, strSearchString, nMaxPages);
+        }
+        public short YoutubeChannelsListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount)
+        {
+            return djYoutubeChannelsListSearchItemsCountGet(hCtrlHandle, ref nCount);
+        }
+        public short YoutubeChannelsListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, char[] pBuffer, int nSize)
+        {
+            return djYoutubeChannelsListSearchItemInfoGetDotNet(hCtrlHandle, nIndexItem, nInfo, pBuffer, nSize);
+        }
+        public short YoutubeChannelsListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, char[] pBuffer, int nSize)
+        {
+            return djYoutubeChannelsListSearchItemThumbnailGetDotNet(hCtrlHandle, nIndexItem, pBuffer, nSize);
+        }
+        public short YoutubeChannelVideoListSearch(IntPtr hCtrlHandle, string strChannelID, int nMaxItems)
+        {
+            return djYoutubeChannelVideoListSearch(hCtrlHandle, strChannelID, nMaxItems);
+        }
+        public short YoutubeChannelVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount)
+        {
+            return djYoutubeChannelVideoListSearchItemsCountGet(hCtrlHandle, ref nCount);
+        }
+        public short YoutubeChannelVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, char[] pBuffer, int nSize)
+        {
+            return djYoutubeChannelVideoListSearchItemInfoGetDotNet(hCtrlHandle, nIndexItem, nInfo, pBuffer, nSize);
+        }
+        public short YoutubeChannelVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, char[] pBuffer, int nSize)
+        {
+            return djYoutubeChannelVideoListSearchItemThumbnailGetDotNet(hCtrlHandle, nIndexItem, pBuffer, nSize);
+        }
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djSoundComposerItemAmplitudeGet(short nPlayer, int nUniqueId, ref float fVolumeAmplitude);
@@ -6861,5 +7081,170 @@ namespace JalteBex
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djVideoMixerShow(int nMixerID, bool bShow);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipOpen(short nOwner, string strZipPathname, string strPassword);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipCreate(short nOwner, string strZipPathname, short nEncryptionType, string strPassword, bool bReplaceExisting);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipClose(short nOwner);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntryAdd(short nOwner, string strSourcePath, bool bRecurseDirs, bool bAddExtraPath);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntryAddFromMemory(short nOwner, string strEntryName, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntriesCountGet(short nOwner, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntryNameGetDotNet(short nOwner, int nEntryIndex, ref bool bIsDirectory, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntryUncompressedSizeGet(short nOwner, string strEntryName, ref int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntryRemove(short nOwner, string strEntryName);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntryExtractToFile(short nOwner, string strEntryName, string strPassword, string strDestPath, bool bAddRelativePathToDest);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipEntryExtractToMemory(short nOwner, string strEntryName, string strPassword, IntPtr pBuffer, int nBufferLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipIsProtected(short nOwner, ref bool bHasPassword, ref bool bHasEncryption);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djZipSave(short nOwner);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderCreate(ref short idMediaFileDecoder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileOpen(short idMediaFileDecoder, string strPathname);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileOpenRaw(short idMediaFileDecoder, string strPathname, int nEncodeMode, bool bIsBigEndian, int nFrequency, int nChannels);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileOpenCancel(short idMediaFileDecoder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileClose(short idMediaFileDecoder);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileInfoGet(short idMediaFileDecoder, ref int nFrequency, ref int nChannels, ref int nEncodeMode);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileDurationGet(short idMediaFileDecoder, ref long nDuration);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileLengthGet(short idMediaFileDecoder, ref long nLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileChunkLengthGet(short idMediaFileDecoder, long nStartPosition, long nEndPosition, ref long nLength);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFileDataGet(short idMediaFileDecoder, IntPtr pBuffer, int nBufferLength, short nDataType, ref int nBytesRead);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFilePositionGet(short idMediaFileDecoder, ref long nPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djMediaFileDecoderFilePositionSet(short idMediaFileDecoder, long nPosition, short nPositionUnit);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDownloaderCreate(IntPtr hHWndCtrl, int nTimeoutConnectionInMs, int nTimeoutDataInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDownloaderDestroy(IntPtr hHWndCtrl);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDownloaderLastFileExceptionGet(IntPtr hHWndCtrl);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDownloaderSessionDataSizeGetDotNet(IntPtr hHWndCtrl, string strURL, string strUsername, string strPassword, ref int nDataSize, ref int nSdkError, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djDownloaderSessionStartToFile(IntPtr hHWndCtrl, string strURL, string strUsername, string strPassword, string strDestinationPath, bool bDisableCache);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djDownloaderSessionStartToMemory(IntPtr hHWndCtrl, string strURL, string strUsername, string strPassword, IntPtr pBuffer, int nBufferLength, bool bDisableCache);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern int djDownloaderSessionStartToPlayer(IntPtr hHWndCtrl, short nPlayer, string strURL, string strUsername, string strPassword, short nMediaType, string strDecryptionKey, bool bDisableCache);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDownloaderSessionStop(IntPtr hHWndCtrl, int nDllSessionUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDownloaderSetTimeouts(IntPtr hHWndCtrl, int nTimeoutConnectionInMs, int nTimeoutDataInMs);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djDownloaderSessionPathnameGetDotNet(IntPtr hHWndCtrl, int nDllSessionUniqueId, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByID(IntPtr hCtrlHandle, string strVideoId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByIDInfoGetDotNet(IntPtr hCtrlHandle, short nInfo, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByIDThumbnailGetDotNet(IntPtr hCtrlHandle, short nThumbSize, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByIDStreamCountGet(IntPtr hCtrlHandle, short nType, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByIDStreamInfoGetDotNet(IntPtr hCtrlHandle, short nType, int nIndex, short nInfo, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByIDDownloadStreamToFile(IntPtr hCtrlHandle, short nType, int nIndex, string strDestinationPath, string strDestinationFilename, ref int nDownloadUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByIDDownloadStreamToPlayer(IntPtr hCtrlHandle, short nPlayer, short nMediaType, short nType, int nIndex, ref int nDownloadUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeVideoSearchByIDDownloadStop(IntPtr hCtrlHandle, int nDownloadUniqueId);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelsListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelsListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelsListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelsListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelVideoListSearch(IntPtr hCtrlHandle, string strChannelID, int nMaxItems);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, [In, Out] char[] pBuffer, int nSize);
+
+        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
+        private static extern short djYoutubeChannelVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, [In, Out] char[] pBuffer, int nSize);
     }
 }
