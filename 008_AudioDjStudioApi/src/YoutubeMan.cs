@@ -30,24 +30,24 @@ namespace AudioDjStudioApi
 
         public enumErrorCodes VideoListSearch(String strSearchString, Int32 nMaxPages)
         {
-            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.YoutubeVideoListSearch((IntPtr)m_djStudio.Handle, strSearchString, nMaxPages);
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.YoutubeListSearch((IntPtr)m_djStudio.Handle, (short)enumYoutubeEvents.YOUTUBE_EVENT_VIDEO_LIST_SEARCH_DONE, strSearchString, nMaxPages);
             return m_djStudio.m_errorLast;
         }
 
         public string VideoListSearchItemInfoGet(Int32 nIndexItem, enumYoutubeVideosSearchInfo nInfo)
         {
-            return m_djStudio.BufferText(m_djStudio.DJ.YoutubeVideoListSearchItemInfoGetDotNet((IntPtr)m_djStudio.Handle, nIndexItem, (short)nInfo, m_djStudio.szBuffer, m_djStudio.szBuffer.Length));
+            return m_djStudio.BufferText(m_djStudio.DJ.YoutubeListSearchItemInfoGetDotNet((IntPtr)m_djStudio.Handle, (short)enumYoutubeEvents.YOUTUBE_EVENT_VIDEO_LIST_SEARCH_DONE, nIndexItem, (short)nInfo, m_djStudio.szBuffer, m_djStudio.szBuffer.Length));
         }
 
         public enumErrorCodes VideoListSearchItemsCountGet(ref Int32 nCount)
         {
-            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.YoutubeVideoListSearchItemsCountGet((IntPtr)m_djStudio.Handle, ref nCount);
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.YoutubeListSearchItemsCountGet((IntPtr)m_djStudio.Handle, (short)enumYoutubeEvents.YOUTUBE_EVENT_VIDEO_LIST_SEARCH_DONE, ref nCount);
             return m_djStudio.m_errorLast;
         }
 
         public string VideoListSearchItemThumbnailGet(Int32 nIndexItem)
         {
-            return m_djStudio.BufferText(m_djStudio.DJ.YoutubeVideoListSearchItemThumbnailGetDotNet((IntPtr)m_djStudio.Handle, nIndexItem, m_djStudio.szBuffer, m_djStudio.szBuffer.Length));
+            return m_djStudio.BufferText(m_djStudio.DJ.YoutubeListSearchItemThumbnailGetDotNet((IntPtr)m_djStudio.Handle, (short)enumYoutubeEvents.YOUTUBE_EVENT_VIDEO_LIST_SEARCH_DONE, nIndexItem, m_djStudio.szBuffer, m_djStudio.szBuffer.Length));
         }
 
         public enumErrorCodes VideoSearchByID(String strVideoId)
@@ -97,46 +97,46 @@ namespace AudioDjStudioApi
 
         public enumErrorCodes ChannelsListSearch(String strSearchString, Int32 nMaxPages)
         {
-            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.YoutubeChannelsListSearch((IntPtr)m_djStudio.Handle, strSearchString, nMaxPages);
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.YoutubeListSearch((IntPtr)m_djStudio.Handle, (short)enumYoutubeEvents.YOUTUBE_EVENT_CHANNELS_LIST_SEARCH_DONE, strSearchString, nMaxPages);
             return m_djStudio.m_errorLast;
         }
 
         public enumErrorCodes ChannelsListSearchItemsCountGet(ref Int32 nCount)
         {
-            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.YoutubeChannelsListSearchItemsCountGet((IntPtr)m_djStudio.Handle, ref nCount);
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.YoutubeListSearchItemsCountGet((IntPtr)m_djStudio.Handle, (short)enumYoutubeEvents.YOUTUBE_EVENT_CHANNELS_LIST_SEARCH_DONE, ref nCount);
             return m_djStudio.m_errorLast;
         }
 
         public string ChannelsListSearchItemInfoGet(Int32 nIndexItem, enumYoutubeChannelsSearchInfo nInfo)
         {
-            return m_djStudio.BufferText(m_djStudio.DJ.YoutubeChannelsListSearchItemInfoGetDotNet((IntPtr)m_djStudio.Handle, nIndexItem, (short)nInfo, m_djStudio.szBuffer, m_djStudio.szBuffer.Length));
+            return m_djStudio.BufferText(m_djStudio.DJ.YoutubeListSearchItemInfoGetDotNet((IntPtr)m_djStudio.Handle, (short)enumYoutubeEvents.YOUTUBE_EVENT_CHANNELS_LIST_SEARCH_DONE, nIndexItem, (short)nInfo, m_djStudio.szBuffer, m_djStudio.szBuffer.Length));
         }
 
         public string ChannelsListSearchItemThumbnailGet(Int32 nIndexItem)
         {
-            return m_djStudio.BufferText(m_djStudio.DJ.YoutubeChannelsListSearchItemThumbnailGetDotNet((IntPtr)m_djStudio.Handle, nIndexItem, m_djStudio.szBuffer, m_djStudio.szBuffer.Length));
+            return m_djStudio.BufferText(m_djStudio.DJ.YoutubeListSearchItemThumbnailGetDotNet((IntPtr)m_djStudio.Handle, (short)enumYoutubeEvents.YOUTUBE_EVENT_CHANNELS_LIST_SEARCH_DONE, nIndexItem, m_djStudio.szBuffer, m_djStudio.szBuffer.Length));
         }
 
         public enumErrorCodes ChannelVideoListSearch(String strChannelID, Int32 nMaxItems)
         {
-            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.YoutubeChannelVideoListSearch((IntPtr)m_djStudio.Handle, strChannelID, nMaxItems);
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.YoutubeListSearch((IntPtr)m_djStudio.Handle, (short)enumYoutubeEvents.YOUTUBE_EVENT_CHANNEL_VIDEO_LIST_SEARCH_DONE, strChannelID, nMaxItems);
             return m_djStudio.m_errorLast;
         }
 
         public enumErrorCodes ChannelVideoListSearchItemsCountGet(ref Int32 nCount)
         {
-            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.YoutubeChannelVideoListSearchItemsCountGet((IntPtr)m_djStudio.Handle, ref nCount);
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.YoutubeListSearchItemsCountGet((IntPtr)m_djStudio.Handle, (short)enumYoutubeEvents.YOUTUBE_EVENT_CHANNEL_VIDEO_LIST_SEARCH_DONE, ref nCount);
             return m_djStudio.m_errorLast;
         }
 
         public string ChannelVideoListSearchItemInfoGet(Int32 nIndexItem, enumYoutubeChannelItemsSearchInfo nInfo)
         {
-            return m_djStudio.BufferText(m_djStudio.DJ.YoutubeChannelVideoListSearchItemInfoGetDotNet((IntPtr)m_djStudio.Handle, nIndexItem, (short)nInfo, m_djStudio.szBuffer, m_djStudio.szBuffer.Length));
+            return m_djStudio.BufferText(m_djStudio.DJ.YoutubeListSearchItemInfoGetDotNet((IntPtr)m_djStudio.Handle, (short)enumYoutubeEvents.YOUTUBE_EVENT_CHANNEL_VIDEO_LIST_SEARCH_DONE, nIndexItem, (short)nInfo, m_djStudio.szBuffer, m_djStudio.szBuffer.Length));
         }
 
         public string ChannelVideoListSearchItemThumbnailGet(Int32 nIndexItem)
         {
-            return m_djStudio.BufferText(m_djStudio.DJ.YoutubeChannelVideoListSearchItemThumbnailGetDotNet((IntPtr)m_djStudio.Handle, nIndexItem, m_djStudio.szBuffer, m_djStudio.szBuffer.Length));
+            return m_djStudio.BufferText(m_djStudio.DJ.YoutubeListSearchItemThumbnailGetDotNet((IntPtr)m_djStudio.Handle, (short)enumYoutubeEvents.YOUTUBE_EVENT_CHANNEL_VIDEO_LIST_SEARCH_DONE, nIndexItem, m_djStudio.szBuffer, m_djStudio.szBuffer.Length));
         }
 
         public void WaitForThreadsCompletion(bool bNewValue)

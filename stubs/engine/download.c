@@ -151,6 +151,15 @@ static void base64(const char *in, char *out)
     out[o] = 0;
 }
 
+/* A socket with a timeout is not restarted after a signal (the runtime's own signals): its
+   calls are made again until they end. */
+static long recv_all_signals(int fd, void *buf, long n)
+{
+    long r;
+    while ((r = recv(fd, buf, n, 0)) < 0 && errno == EINTR) {}
+    return r;
+}
+
 /* Opens the URL (a HEAD request when head is set); on an error, msg tells of it. */
 static int16_t source_open(const char *url, const char *user, const char *password, int head, int conn_ms, int data_ms, source_t *s, char *msg, int msglen)
 {
@@ -176,6 +185,8 @@ static int16_t source_open(const char *url, const char *user, const char *passwo
     setsockopt(s->fd, SOL_SOCKET, SO_SNDTIMEO, &tc, sizeof tc);
     setsockopt(s->fd, SOL_SOCKET, SO_RCVTIMEO, &td, sizeof td);
     int c = connect(s->fd, ai->ai_addr, ai->ai_addrlen);
+    while (c != 0 && (errno == EINTR || errno == EALREADY))
+        c = connect(s->fd, ai->ai_addr, ai->ai_addrlen) == 0 || errno == EISCONN ? 0 : -1;
     freeaddrinfo(ai);
     if (c != 0) { snprintf(msg, msglen, "%s:%s: %s", host, port, strerror(errno)); close(s->fd); s->fd = -1; return ERR_DOWNLOAD_FAILED; }
     char req[8192], auth[1024] = "", cred[600], enc[820];
@@ -186,12 +197,12 @@ static int16_t source_open(const char *url, const char *user, const char *passwo
         snprintf(auth, sizeof auth, "Authorization: Basic %s\r\n", enc);
     }
     int n = snprintf(req, sizeof req, "%s %s HTTP/1.0\r\nHost: %s\r\n%sConnection: close\r\n\r\n", head ? "HEAD" : "GET", path, host, auth);
-    send(s->fd, req, n, MSG_NOSIGNAL);
+    while (send(s->fd, req, n, MSG_NOSIGNAL) < 0 && errno == EINTR) {}
     /* The status line and headers, up to the empty line. */
     char line[4096], status_text[256] = "";
     int len = 0, first = 1;
     char ch;
-    while (recv(s->fd, &ch, 1, 0) == 1)
+    while (recv_all_signals(s->fd, &ch, 1) == 1)
     {
         if (ch != '\n') { if (len < (int)sizeof line - 1) line[len++] = ch; continue; }
         if (len && line[len - 1] == '\r') len--;
@@ -213,7 +224,7 @@ static int16_t source_open(const char *url, const char *user, const char *passwo
 
 static long source_read(source_t *s, unsigned char *buf, long n)
 {
-    return s->f ? (long)fread(buf, 1, n, s->f) : (long)recv(s->fd, buf, n, 0);
+    return s->f ? (long)fread(buf, 1, n, s->f) : recv_all_signals(s->fd, buf, n);
 }
 
 static void source_close(source_t *s)

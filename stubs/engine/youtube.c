@@ -16,8 +16,7 @@
 /* enumErrorCodes */
 #define ERR_DOWNLOAD_INVALID_URL  -237
 /* enumYoutubeEvents */
-enum { EV_VIDEO_LIST_SEARCH_DONE, EV_VIDEO_SEARCH_BY_ID_DONE, EV_CHANNELS_LIST_SEARCH_DONE, EV_CHANNEL_VIDEO_LIST_SEARCH_DONE,
-       EV_DOWNLOAD_PROGRESS, EV_DOWNLOAD_DONE };
+enum { EV_VIDEO_SEARCH_BY_ID_DONE = 1, EV_DOWNLOAD_PROGRESS = 4, EV_DOWNLOAD_DONE };
 /* enumYoutubeVideoSearchByIdInfo, enumYoutubeStreamType, enumYoutubeStreamInfo */
 enum { INFO_ID, INFO_TITLE, INFO_URL, INFO_DURATION };
 #define STREAM_AUDIO 0
@@ -81,21 +80,11 @@ static int16_t post_event(void *h, int event, int result, int data1, int data2)
 
 /* ---- searches: nothing is found ---- */
 
-int16_t djYoutubeVideoListSearch(void *h, const wchar16 *s, int n) { (void)s; (void)n; return post_event(h, EV_VIDEO_LIST_SEARCH_DONE, 0, 0, 0); }
-int16_t djYoutubeChannelsListSearch(void *h, const wchar16 *s, int n) { (void)s; (void)n; return post_event(h, EV_CHANNELS_LIST_SEARCH_DONE, 0, 0, 0); }
-int16_t djYoutubeChannelVideoListSearch(void *h, const wchar16 *s, int n) { (void)s; (void)n; return post_event(h, EV_CHANNEL_VIDEO_LIST_SEARCH_DONE, 0, 0, 0); }
-
-static int16_t no_items(int32_t *nCount) { *nCount = 0; return ERR_NOERROR; }
-int16_t djYoutubeVideoListSearchItemsCountGet(void *h, int32_t *n) { (void)h; return no_items(n); }
-int16_t djYoutubeChannelsListSearchItemsCountGet(void *h, int32_t *n) { (void)h; return no_items(n); }
-int16_t djYoutubeChannelVideoListSearchItemsCountGet(void *h, int32_t *n) { (void)h; return no_items(n); }
-
-int16_t djYoutubeVideoListSearchItemInfoGetDotNet(void *h, int i, int16_t n, wchar16 *b, int l) { (void)h; (void)i; (void)n; (void)b; (void)l; return ERR_INDEX_ARGUMENT; }
-int16_t djYoutubeChannelsListSearchItemInfoGetDotNet(void *h, int i, int16_t n, wchar16 *b, int l) { (void)h; (void)i; (void)n; (void)b; (void)l; return ERR_INDEX_ARGUMENT; }
-int16_t djYoutubeChannelVideoListSearchItemInfoGetDotNet(void *h, int i, int16_t n, wchar16 *b, int l) { (void)h; (void)i; (void)n; (void)b; (void)l; return ERR_INDEX_ARGUMENT; }
-int16_t djYoutubeVideoListSearchItemThumbnailGetDotNet(void *h, int i, wchar16 *b, int l) { (void)h; (void)i; (void)b; (void)l; return ERR_INDEX_ARGUMENT; }
-int16_t djYoutubeChannelsListSearchItemThumbnailGetDotNet(void *h, int i, wchar16 *b, int l) { (void)h; (void)i; (void)b; (void)l; return ERR_INDEX_ARGUMENT; }
-int16_t djYoutubeChannelVideoListSearchItemThumbnailGetDotNet(void *h, int i, wchar16 *b, int l) { (void)h; (void)i; (void)b; (void)l; return ERR_INDEX_ARGUMENT; }
+/* nList is the event that a search of its list (videos, channels, a channel's videos) raises. */
+int16_t djYoutubeListSearch(void *h, int16_t nList, const wchar16 *s, int n) { (void)s; (void)n; return post_event(h, nList, 0, 0, 0); }
+int16_t djYoutubeListSearchItemsCountGet(void *h, int16_t nList, int32_t *nCount) { (void)h; (void)nList; *nCount = 0; return ERR_NOERROR; }
+int16_t djYoutubeListSearchItemInfoGetDotNet(void *h, int16_t nList, int i, int16_t n, wchar16 *b, int l) { (void)h; (void)nList; (void)i; (void)n; (void)b; (void)l; return ERR_INDEX_ARGUMENT; }
+int16_t djYoutubeListSearchItemThumbnailGetDotNet(void *h, int16_t nList, int i, wchar16 *b, int l) { (void)h; (void)nList; (void)i; (void)b; (void)l; return ERR_INDEX_ARGUMENT; }
 
 /* ---- a video by its id or URL ---- */
 

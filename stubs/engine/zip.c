@@ -29,6 +29,7 @@ typedef struct
     uint32_t       raw_size, size, crc;
     int            method;       /* 0 stored; others can be listed but not extracted */
     int            encrypted;
+    unsigned char  check;        /* the last byte of an encrypted entry's header, for the password */
 } entry_t;
 
 typedef struct
@@ -74,9 +75,9 @@ typedef struct { uint32_t k0, k1, k2; } keys_t;
 
 static void keys_update(keys_t *k, unsigned char c)
 {
-    k->k0 = ~crc_byte(~k->k0, c);
+    k->k0 = crc_byte(k->k0, c);
     k->k1 = (k->k1 + (k->k0 & 0xFF)) * 134775813u + 1;
-    k->k2 = ~crc_byte(~k->k2, k->k1 >> 24);
+    k->k2 = crc_byte(k->k2, k->k1 >> 24);
 }
 
 static keys_t keys_init(const char *password)
@@ -139,6 +140,7 @@ static int16_t read_archive(const char *path, archive_t *a)
         int nlen = get16(d + c + 28);
         long local = get32(d + c + 42);
         en->encrypted = get16(d + c + 8) & 1;
+        en->check = get16(d + c + 8) & 8 ? d[c + 13] : d[c + 19];   /* the time's or the CRC's high byte */
         en->method = get16(d + c + 10);
         en->crc = get32(d + c + 16);
         en->raw_size = get32(d + c + 20);
@@ -172,7 +174,7 @@ static int16_t entry_content(const entry_t *en, const char *password, unsigned c
         plain[i] = en->raw[i] ^ keys_byte(&k);
         keys_update(&k, plain[i]);
     }
-    if (plain[11] != (unsigned char)(en->crc >> 24) || crc32_of(plain + 12, en->raw_size - 12) != en->crc)
+    if (plain[11] != en->check || crc32_of(plain + 12, en->raw_size - 12) != en->crc)
     {
         free(plain);
         return ERR_ZIP_INVALID_PASSWORD;
@@ -197,6 +199,7 @@ static void add_entry(archive_t *a, const char *name, const unsigned char *data,
     en->size = len;
     en->crc = crc32_of(data, len);
     en->method = 0;
+    en->check = (unsigned char)(en->crc >> 24);
     en->encrypted = a->encryption == ZIP_ENCRYPTION_STANDARD && a->password[0] && name[strlen(name) - 1] != '/';
     en->raw_size = len + (en->encrypted ? 12 : 0);
     en->raw = malloc(en->raw_size + 1);

@@ -8,6 +8,9 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Xunit;
 
+// The library objects of two classes running at once could be given the same players.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace AudioDjStudioApi.Tests
 {
     // ZIP archives, the media file decoder, downloads and the video site, as a caller uses them.

@@ -3061,17 +3061,9 @@ namespace JalteBex
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djDownloaderSessionPathnameGetDotNet(IntPtr hHWndCtrl, int nDllSessionUniqueId, [In, Out] char[] pBuffer, int nSize);
 
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeVideoListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages);
 
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount);
 
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, [In, Out] char[] pBuffer, int nSize);
 
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, [In, Out] char[] pBuffer, int nSize);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djYoutubeVideoSearchByID(IntPtr hCtrlHandle, string strVideoId);
@@ -3097,28 +3089,24 @@ namespace JalteBex
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djYoutubeVideoSearchByIDDownloadStop(IntPtr hCtrlHandle, int nDownloadUniqueId);
 
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelsListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages);
+
+
+
+
+
+
+
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelsListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount);
+        private static extern short djYoutubeListSearch(IntPtr hCtrlHandle, short nList, string strSearchString, int nMaxItems);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelsListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, [In, Out] char[] pBuffer, int nSize);
+        private static extern short djYoutubeListSearchItemsCountGet(IntPtr hCtrlHandle, short nList, ref int nCount);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelsListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, [In, Out] char[] pBuffer, int nSize);
+        private static extern short djYoutubeListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, short nList, int nIndexItem, short nInfo, [In, Out] char[] pBuffer, int nSize);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelVideoListSearch(IntPtr hCtrlHandle, string strChannelID, int nMaxItems);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, [In, Out] char[] pBuffer, int nSize);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, [In, Out] char[] pBuffer, int nSize);
+        private static extern short djYoutubeListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, short nList, int nIndexItem, [In, Out] char[] pBuffer, int nSize);
     }
 }

@@ -4157,22 +4157,6 @@ namespace JalteBex
         {
             return djDownloaderSessionPathnameGetDotNet(hHWndCtrl, nDllSessionUniqueId, pBuffer, nSize);
         }
-        public short YoutubeVideoListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages)
-        {
-            return djYoutubeVideoListSearch(hCtrlHandle, strSearchString, nMaxPages);
-        }
-        public short YoutubeVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount)
-        {
-            return djYoutubeVideoListSearchItemsCountGet(hCtrlHandle, ref nCount);
-        }
-        public short YoutubeVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, char[] pBuffer, int nSize)
-        {
-            return djYoutubeVideoListSearchItemInfoGetDotNet(hCtrlHandle, nIndexItem, nInfo, pBuffer, nSize);
-        }
-        public short YoutubeVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, char[] pBuffer, int nSize)
-        {
-            return djYoutubeVideoListSearchItemThumbnailGetDotNet(hCtrlHandle, nIndexItem, pBuffer, nSize);
-        }
         public short YoutubeVideoSearchByID(IntPtr hCtrlHandle, string strVideoId)
         {
             return djYoutubeVideoSearchByID(hCtrlHandle, strVideoId);
@@ -4205,37 +4189,21 @@ namespace JalteBex
         {
             return djYoutubeVideoSearchByIDDownloadStop(hCtrlHandle, nDownloadUniqueId);
         }
-        public short YoutubeChannelsListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages)
+        public short YoutubeListSearch(IntPtr hCtrlHandle, short nList, string strSearchString, int nMaxItems)
         {
-            return djYoutubeChannelsListSearch(hCtrlHandle, strSearchString, nMaxPages);
+            return djYoutubeListSearch(hCtrlHandle, nList, strSearchString, nMaxItems);
         }
-        public short YoutubeChannelsListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount)
+        public short YoutubeListSearchItemsCountGet(IntPtr hCtrlHandle, short nList, ref int nCount)
         {
-            return djYoutubeChannelsListSearchItemsCountGet(hCtrlHandle, ref nCount);
+            return djYoutubeListSearchItemsCountGet(hCtrlHandle, nList, ref nCount);
         }
-        public short YoutubeChannelsListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, char[] pBuffer, int nSize)
+        public short YoutubeListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, short nList, int nIndexItem, short nInfo, char[] pBuffer, int nSize)
         {
-            return djYoutubeChannelsListSearchItemInfoGetDotNet(hCtrlHandle, nIndexItem, nInfo, pBuffer, nSize);
+            return djYoutubeListSearchItemInfoGetDotNet(hCtrlHandle, nList, nIndexItem, nInfo, pBuffer, nSize);
         }
-        public short YoutubeChannelsListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, char[] pBuffer, int nSize)
+        public short YoutubeListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, short nList, int nIndexItem, char[] pBuffer, int nSize)
         {
-            return djYoutubeChannelsListSearchItemThumbnailGetDotNet(hCtrlHandle, nIndexItem, pBuffer, nSize);
-        }
-        public short YoutubeChannelVideoListSearch(IntPtr hCtrlHandle, string strChannelID, int nMaxItems)
-        {
-            return djYoutubeChannelVideoListSearch(hCtrlHandle, strChannelID, nMaxItems);
-        }
-        public short YoutubeChannelVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount)
-        {
-            return djYoutubeChannelVideoListSearchItemsCountGet(hCtrlHandle, ref nCount);
-        }
-        public short YoutubeChannelVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, char[] pBuffer, int nSize)
-        {
-            return djYoutubeChannelVideoListSearchItemInfoGetDotNet(hCtrlHandle, nIndexItem, nInfo, pBuffer, nSize);
-        }
-        public short YoutubeChannelVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, char[] pBuffer, int nSize)
-        {
-            return djYoutubeChannelVideoListSearchItemThumbnailGetDotNet(hCtrlHandle, nIndexItem, pBuffer, nSize);
+            return djYoutubeListSearchItemThumbnailGetDotNet(hCtrlHandle, nList, nIndexItem, pBuffer, nSize);
         }
     }
 }

@@ -6265,22 +6265,6 @@ namespace JalteBex
         {
             return djDownloaderSessionPathnameGetDotNet(hHWndCtrl, nDllSessionUniqueId, pBuffer, nSize);
         }
-        public short YoutubeVideoListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages)
-        {
-            return djYoutubeVideoListSearch(hCtrlHandle, strSearchString, nMaxPages);
-        }
-        public short YoutubeVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount)
-        {
-            return djYoutubeVideoListSearchItemsCountGet(hCtrlHandle, ref nCount);
-        }
-        public short YoutubeVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, char[] pBuffer, int nSize)
-        {
-            return djYoutubeVideoListSearchItemInfoGetDotNet(hCtrlHandle, nIndexItem, nInfo, pBuffer, nSize);
-        }
-        public short YoutubeVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, char[] pBuffer, int nSize)
-        {
-            return djYoutubeVideoListSearchItemThumbnailGetDotNet(hCtrlHandle, nIndexItem, pBuffer, nSize);
-        }
         public short YoutubeVideoSearchByID(IntPtr hCtrlHandle, string strVideoId)
         {
             return djYoutubeVideoSearchByID(hCtrlHandle, strVideoId);
@@ -6313,37 +6297,21 @@ namespace JalteBex
         {
             return djYoutubeVideoSearchByIDDownloadStop(hCtrlHandle, nDownloadUniqueId);
         }
-        public short YoutubeChannelsListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages)
+        public short YoutubeListSearch(IntPtr hCtrlHandle, short nList, string strSearchString, int nMaxItems)
         {
-            return djYoutubeChannelsListSearch(hCtrlHandle, strSearchString, nMaxPages);
+            return djYoutubeListSearch(hCtrlHandle, nList, strSearchString, nMaxItems);
         }
-        public short YoutubeChannelsListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount)
+        public short YoutubeListSearchItemsCountGet(IntPtr hCtrlHandle, short nList, ref int nCount)
         {
-            return djYoutubeChannelsListSearchItemsCountGet(hCtrlHandle, ref nCount);
+            return djYoutubeListSearchItemsCountGet(hCtrlHandle, nList, ref nCount);
         }
-        public short YoutubeChannelsListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, char[] pBuffer, int nSize)
+        public short YoutubeListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, short nList, int nIndexItem, short nInfo, char[] pBuffer, int nSize)
         {
-            return djYoutubeChannelsListSearchItemInfoGetDotNet(hCtrlHandle, nIndexItem, nInfo, pBuffer, nSize);
+            return djYoutubeListSearchItemInfoGetDotNet(hCtrlHandle, nList, nIndexItem, nInfo, pBuffer, nSize);
         }
-        public short YoutubeChannelsListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, char[] pBuffer, int nSize)
+        public short YoutubeListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, short nList, int nIndexItem, char[] pBuffer, int nSize)
         {
-            return djYoutubeChannelsListSearchItemThumbnailGetDotNet(hCtrlHandle, nIndexItem, pBuffer, nSize);
-        }
-        public short YoutubeChannelVideoListSearch(IntPtr hCtrlHandle, string strChannelID, int nMaxItems)
-        {
-            return djYoutubeChannelVideoListSearch(hCtrlHandle, strChannelID, nMaxItems);
-        }
-        public short YoutubeChannelVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount)
-        {
-            return djYoutubeChannelVideoListSearchItemsCountGet(hCtrlHandle, ref nCount);
-        }
-        public short YoutubeChannelVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, char[] pBuffer, int nSize)
-        {
-            return djYoutubeChannelVideoListSearchItemInfoGetDotNet(hCtrlHandle, nIndexItem, nInfo, pBuffer, nSize);
-        }
-        public short YoutubeChannelVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, char[] pBuffer, int nSize)
-        {
-            return djYoutubeChannelVideoListSearchItemThumbnailGetDotNet(hCtrlHandle, nIndexItem, pBuffer, nSize);
+            return djYoutubeListSearchItemThumbnailGetDotNet(hCtrlHandle, nList, nIndexItem, pBuffer, nSize);
         }
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
@@ -7187,17 +7155,9 @@ namespace JalteBex
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djDownloaderSessionPathnameGetDotNet(IntPtr hHWndCtrl, int nDllSessionUniqueId, [In, Out] char[] pBuffer, int nSize);
 
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeVideoListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages);
 
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount);
 
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, [In, Out] char[] pBuffer, int nSize);
 
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, [In, Out] char[] pBuffer, int nSize);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djYoutubeVideoSearchByID(IntPtr hCtrlHandle, string strVideoId);
@@ -7223,28 +7183,24 @@ namespace JalteBex
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
         private static extern short djYoutubeVideoSearchByIDDownloadStop(IntPtr hCtrlHandle, int nDownloadUniqueId);
 
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelsListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages);
+
+
+
+
+
+
+
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelsListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount);
+        private static extern short djYoutubeListSearch(IntPtr hCtrlHandle, short nList, string strSearchString, int nMaxItems);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelsListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, [In, Out] char[] pBuffer, int nSize);
+        private static extern short djYoutubeListSearchItemsCountGet(IntPtr hCtrlHandle, short nList, ref int nCount);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelsListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, [In, Out] char[] pBuffer, int nSize);
+        private static extern short djYoutubeListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, short nList, int nIndexItem, short nInfo, [In, Out] char[] pBuffer, int nSize);
 
         [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelVideoListSearch(IntPtr hCtrlHandle, string strChannelID, int nMaxItems);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, [In, Out] char[] pBuffer, int nSize);
-
-        [DllImport(EngineLibrary, CharSet = CharSet.Unicode)]
-        private static extern short djYoutubeChannelVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, [In, Out] char[] pBuffer, int nSize);
+        private static extern short djYoutubeListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, short nList, int nIndexItem, [In, Out] char[] pBuffer, int nSize);
     }
 }

@@ -1015,10 +1015,6 @@ namespace JalteBex
         short DownloaderSessionStop(IntPtr hHWndCtrl, int nDllSessionUniqueId);
         short DownloaderSetTimeouts(IntPtr hHWndCtrl, int nTimeoutConnectionInMs, int nTimeoutDataInMs);
         short DownloaderSessionPathnameGetDotNet(IntPtr hHWndCtrl, int nDllSessionUniqueId, char[] pBuffer, int nSize);
-        short YoutubeVideoListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages);
-        short YoutubeVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount);
-        short YoutubeVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, char[] pBuffer, int nSize);
-        short YoutubeVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, char[] pBuffer, int nSize);
         short YoutubeVideoSearchByID(IntPtr hCtrlHandle, string strVideoId);
         short YoutubeVideoSearchByIDInfoGetDotNet(IntPtr hCtrlHandle, short nInfo, char[] pBuffer, int nSize);
         short YoutubeVideoSearchByIDThumbnailGetDotNet(IntPtr hCtrlHandle, short nThumbSize, char[] pBuffer, int nSize);
@@ -1027,13 +1023,9 @@ namespace JalteBex
         short YoutubeVideoSearchByIDDownloadStreamToFile(IntPtr hCtrlHandle, short nType, int nIndex, string strDestinationPath, string strDestinationFilename, ref int nDownloadUniqueId);
         short YoutubeVideoSearchByIDDownloadStreamToPlayer(IntPtr hCtrlHandle, short nPlayer, short nMediaType, short nType, int nIndex, ref int nDownloadUniqueId);
         short YoutubeVideoSearchByIDDownloadStop(IntPtr hCtrlHandle, int nDownloadUniqueId);
-        short YoutubeChannelsListSearch(IntPtr hCtrlHandle, string strSearchString, int nMaxPages);
-        short YoutubeChannelsListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount);
-        short YoutubeChannelsListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, char[] pBuffer, int nSize);
-        short YoutubeChannelsListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, char[] pBuffer, int nSize);
-        short YoutubeChannelVideoListSearch(IntPtr hCtrlHandle, string strChannelID, int nMaxItems);
-        short YoutubeChannelVideoListSearchItemsCountGet(IntPtr hCtrlHandle, ref int nCount);
-        short YoutubeChannelVideoListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, int nIndexItem, short nInfo, char[] pBuffer, int nSize);
-        short YoutubeChannelVideoListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, int nIndexItem, char[] pBuffer, int nSize);
+        short YoutubeListSearch(IntPtr hCtrlHandle, short nList, string strSearchString, int nMaxItems);
+        short YoutubeListSearchItemsCountGet(IntPtr hCtrlHandle, short nList, ref int nCount);
+        short YoutubeListSearchItemInfoGetDotNet(IntPtr hCtrlHandle, short nList, int nIndexItem, short nInfo, char[] pBuffer, int nSize);
+        short YoutubeListSearchItemThumbnailGetDotNet(IntPtr hCtrlHandle, short nList, int nIndexItem, char[] pBuffer, int nSize);
     }
 }
