@@ -7,7 +7,8 @@ namespace AudioDjStudioApi
 
     public enum enumAacPlusEncodeModes
     {
-        AACPLUS_ENCODE_MPEG4_HE = 0
+        AACPLUS_ENCODE_MPEG4_HE = 0,
+        CBR_BIT_RATE_ENCODING = 1300
     }
 
     public enum enumAmazonStoreInfo
@@ -20,6 +21,8 @@ namespace AudioDjStudioApi
 
     public enum enumAudioRendererModes
     {
+        AudioRendererModeOneMixerNoRendering = 1600,
+        AUDIO_RENDERER_MODE_NODEVICE = 1700
     }
 
     public enum enumBassModules
@@ -219,7 +222,15 @@ namespace AudioDjStudioApi
 
     public enum enumEncodingFormatsTracksBoard
     {
-        ENCODING_FORMAT_DJ_WAV = 0
+        ENCODING_FORMAT_DJ_WAV = 0,
+        EF_TRACKSBOARD_SAMENATIVE = 1300,
+        EF_TRACKSBOARD_MP3 = 1301,
+        EF_TRACKSBOARD_WMA = 1302,
+        EF_TRACKSBOARD_OGG = 1303,
+        EF_TRACKSBOARD_OPUS = 1304,
+        EF_TRACKSBOARD_FLAC = 1305,
+        EF_TRACKSBOARD_AAC = 1306,
+        EF_TRACKSBOARD_AACPLUS = 1307
     }
 
     public enum enumEqualizerPresets
@@ -228,6 +239,7 @@ namespace AudioDjStudioApi
 
     public enum enumErrorCodes
     {
+        cErrorDisplayTracksBoardOffsetInvalid = -180,
         ERR_RUN_ONLY_ON_VISTA_HIGHER_OS_VERSION = -120,
         ERR_SOUND_RECOG_INVALID_CLOUD_ACCOUNT = -140,
         ERR_INVALID_DECRYPTION_KEY = -210,
@@ -236,6 +248,9 @@ namespace AudioDjStudioApi
         TAPISTDERR_CDDRIVE_BUSY = -21,
         TAPISTDERR_CDDRIVE_NOTREADY = -20,
         ERR_VALUE_OUT_OF_RANGE = -5,
+        ERR_CANNOT_LOAD_FILE = -10,
+        ERR_TAGS_NOT_ANALYZED = -230,
+        ERR_TAG_FRAME_NOT_FOUND = -231,
         ERR_ALREADY_INITIALIZED = -4,
         ERR_SOUND_COMPOSER_INVALID_SESSION_FILE = -150,
         ERR_SOUND_COMPOSER_INVALID_ITEM = -151,
@@ -283,7 +298,8 @@ namespace AudioDjStudioApi
 
     public enum enumFLACEncodeModes
     {
-        FLAC_ENCODE_PCM_S16 = 0
+        FLAC_ENCODE_PCM_S16 = 0,
+        COMPRESSION_LEVEL_8_WITH_EXHAUSTIVE_APODIZATION_ENCODING = 1300
     }
 
     public enum enumFadeOutModes
@@ -292,6 +308,7 @@ namespace AudioDjStudioApi
 
     public enum enumFadeTypes
     {
+        FadeTypeChainedTrigger = 0
     }
 
     public enum enumFeedbacks
@@ -299,6 +316,7 @@ namespace AudioDjStudioApi
         FBK_OFF = 0,
         FBK_VUMETER = 1,
         FBK_SPECTRUM = 2,
+        FBK_WAVEFORM = 4,
         FBK_FADERDISPLAY = 5,
         FBK_SPECTR_ENH = 7
     }
@@ -360,7 +378,8 @@ namespace AudioDjStudioApi
     public enum enumGraphicBarOrientations
     {
         enum_gb_orientation_vBottomUp = 2,
-        GRAPHIC_BAR_ORIENTATION_VERTICAL_FROM_TOP_TO_BOTTOM = 1400
+        GRAPHIC_BAR_ORIENTATION_VERTICAL_FROM_TOP_TO_BOTTOM = 1400,
+        GRAPHIC_BAR_ORIENT_HORIZONTAL = 1700
     }
 
     public enum enumGraphicBarShapes
@@ -381,6 +400,10 @@ namespace AudioDjStudioApi
 
     public enum enumId3v2FrameInfo
     {
+        ID3V2_FRAME_INFO_DESCRIPTION = 0,
+        ID3V2_FRAME_INFO_LANGUAGE = 1,
+        ID3V2_FRAME_INFO_MIME_TYPE = 2,
+        ID3V2_FRAME_INFO_FILENAME = 3
     }
 
     public enum enumId3v2OwnershipInfo
@@ -480,12 +503,14 @@ namespace AudioDjStudioApi
 
     public enum enumMp3EncodeModes
     {
-        MP3_ENCODE_PRESETS = 0
+        MP3_ENCODE_PRESETS = 0,
+        VBR_BIT_RATE_ENCODING = 1300
     }
 
     public enum enumMp3EncodePresets
     {
-        MP3_PRESET_STANDARD = 0
+        MP3_PRESET_STANDARD = 0,
+        NATIVE_AUDIO_HIGH = 1300
     }
 
     public enum enumMp4Frames
@@ -500,7 +525,8 @@ namespace AudioDjStudioApi
 
     public enum enumOggEncodeModes
     {
-        OGG_ENCODE_BITRATE = 0
+        OGG_ENCODE_BITRATE = 0,
+        VBR_QUALITY_ENCODING = 1300
     }
 
     public enum enumOggFrames
@@ -513,6 +539,7 @@ namespace AudioDjStudioApi
 
     public enum enumOpusEncodeModes
     {
+        CBR_BIT_RATE_ENCODING = 0
     }
 
     public enum enumOscillType
@@ -521,6 +548,9 @@ namespace AudioDjStudioApi
 
     public enum enumPlayListFormats
     {
+        PLAYLIST_FORMAT_M3U = 0,
+        PLAYLIST_FORMAT_PLS = 1,
+        PLAYLIST_FORMAT_WPL = 2
     }
 
     public enum enumPlayListItemType
@@ -529,10 +559,15 @@ namespace AudioDjStudioApi
 
     public enum enumPlayListModes
     {
+        PlayListModeNoAutomation = 0,
+        PlayListModeAutomationDefault = 1
     }
 
     public enum enumPlayListStrings
     {
+        StringPlayListItemFileName = 0,
+        StringPlayListItemDuration = 1,
+        StringPlayListItemArtistSongName = 2
     }
 
     public enum enumPlayerEvents
@@ -567,7 +602,69 @@ namespace AudioDjStudioApi
         PLAYER_EVENT_SILENCE_DETECTED = 234,
         PLAYER_EVENT_PEAK_DETECTED = 235,
         PLAYER_EVENT_BEATS_DETECTED = 236,
-        PLAYER_EVENT_EXPORT_WAV_DONE = 237
+        PLAYER_EVENT_EXPORT_WAV_DONE = 237,
+        PlayerEventAddFingerPrintsCompleted = 140,
+        PlayerEventAddFingerPrintsInvalidAudioDataFound = 141,
+        PlayerEventAddFingerPrintsProgress = 142,
+        PlayerEventAddFingerPrintsStarted = 143,
+        PlayerEventChangingFormat = 144,
+        PlayerEventCreated = 145,
+        PlayerEventDataAccessEnded = 146,
+        PlayerEventDataAccessStarted = 147,
+        PlayerEventDestroyed = 148,
+        PlayerEventFadeInCompleted = 149,
+        PlayerEventFadeInStarted = 150,
+        PlayerEventFadeOutCompleted = 151,
+        PlayerEventFadeOutStarted = 152,
+        PlayerEventFadingPointReached = 153,
+        PlayerEventHardwareVolumeScratching = 154,
+        PlayerEventJumpCompleted = 155,
+        PlayerEventKeyLockOnOff = 156,
+        PlayerEventLoadedItemFromPlayListSync = 157,
+        PlayerEventLoadingFilesListCompleted = 158,
+        PlayerEventLoadingFilesListProgress = 159,
+        PlayerEventLoadingFilesListStarted = 160,
+        PlayerEventLoopChanged = 161,
+        PlayerEventMasterVolumeLevelChanged = 162,
+        PlayerEventMaximumBarsPerMinuteExceeded = 163,
+        PlayerEventNeedleOnLabelChanged = 164,
+        PlayerEventOutputDevicesInfoRefreshed = 165,
+        PlayerEventPlayedItemFromPlayListSync = 166,
+        PlayerEventPlayerStatusModified = 167,
+        PlayerEventPlayListModified = 168,
+        PlayerEventPlayListPlayingItemReorder = 169,
+        PlayerEventPlayListReady = 170,
+        PlayerEventPlayListSetName = 171,
+        PlayerEventRecentFilesRefreshed = 172,
+        PlayerEventReleasePauseCompleted = 173,
+        PlayerEventResamplingQualityTooLow = 174,
+        PlayerEventStartCompleted = 175,
+        PlayerEventStatsRefreshed = 176,
+        PlayerEventStopCompleted = 177,
+        PlayerEventStreamVolumeLevelChanged = 178,
+        PlayerEventSynchronizerQualityChanged = 179,
+        PlayerEventSynchronizerWarningBarsLengthDifferent = 180,
+        PlayerEventSynchronizerWarningBeatsMissingInBar = 181,
+        PlayerEventSynchronizerWarningFirstBarLengthDifferentThanTheSong = 182,
+        PlayerEventSynchronizerWarningGridIsInconsistent = 183,
+        PlayerEventSynchronizerWarningGridPeriodicityIsInconsistent = 184,
+        PlayerEventSynchronizerWarningImpossibleToSynchSongs = 185,
+        PlayerEventSynchronizerWarningMasterStoppedBeforeSlave = 186,
+        PlayerEventSynchronizerWarningOverMaximumMasterPitch = 187,
+        PlayerEventSynchronizerWarningOverMaximumSlavePitch = 188,
+        PlayerEventVarispeedRangeChanged = 189,
+        PlayerEventWMPExportCompleted = 190,
+        PlayerEventWMPExportProgress = 191,
+        PlayerEventZeroVolumeLevelReached = 192,
+        PlayerEventPluginDataRetrieved = 193,
+        PlayerEventStreamEnabledStateReached = 194,
+        PlayerEventFingerPrintingCompleted = 195,
+        PlayerEventEditingPreviewCompleted = 196,
+        PlayerEventPlayListItemLoadingProgress = 197,
+        PlayerEventPlayListItemLoaded = 198,
+        PlayerEventPlayListLoaded = 199,
+        PlayerEventPlayListItemDurationCalculated = 200,
+        PlayerEventPlayListItemReady = 201
     }
 
     public enum enumPlayerSoundComposerTypes
@@ -665,6 +762,15 @@ namespace AudioDjStudioApi
 
     public enum enumSpeakers
     {
+        SPEAKER_DEFAULT = 0,
+        SPEAKER_FRONT_LEFT = 0x1,
+        SPEAKER_FRONT_RIGHT = 0x2,
+        SPEAKER_FRONT_CENTER = 0x4,
+        SPEAKER_LOW_FREQUENCY = 0x8,
+        SPEAKER_BACK_LEFT = 0x10,
+        SPEAKER_BACK_RIGHT = 0x20,
+        SPEAKER_SIDE_LEFT = 0x200,
+        SPEAKER_SIDE_RIGHT = 0x400
     }
 
     public enum enumSpeakersConfig
@@ -682,12 +788,29 @@ namespace AudioDjStudioApi
 
     public enum enumTagAvailable
     {
+        TAG_AVAILABLE_ID3V1 = 1,
+        TAG_AVAILABLE_ID3V2 = 2,
+        TAG_AVAILABLE_APE = 4,
+        TAG_AVAILABLE_LYRICS3 = 8,
+        TAG_AVAILABLE_MP4 = 16,
+        TAG_AVAILABLE_FLAC = 32,
+        TAG_AVAILABLE_OGG = 64,
+        TAG_AVAILABLE_WMA = 128,
+        TAG_AVAILABLE_WAV_LIST_INFO = 256,
+        TAG_AVAILABLE_WAV_BEXT = 512,
+        TAG_AVAILABLE_WAV_CART = 1024,
+        TAG_AVAILABLE_WAV_DISPLAY = 2048
     }
 
     public enum enumTagFields
     {
         FILETAG_FIELD_TITLE = 0,
-        FILETAG_FIELD_ARTIST = 1
+        FILETAG_FIELD_ARTIST = 1,
+        FILETAG_FIELD_ALBUM = 2200,
+        FILETAG_FIELD_YEAR = 2201,
+        FILETAG_FIELD_COMMENT = 2202,
+        FILETAG_FIELD_GENRE = 2203,
+        FILETAG_FIELD_TRACK = 2204
     }
 
     public enum enumTagId3Versions
@@ -733,14 +856,25 @@ namespace AudioDjStudioApi
 
     public enum enumVideoImageAdjustProps
     {
+        VIDEO_IMAGE_ADJUST_BRIGHTNESS,
+        VIDEO_IMAGE_ADJUST_CONTRAST,
+        VIDEO_IMAGE_ADJUST_HUE,
+        VIDEO_IMAGE_ADJUST_SATURATION
     }
 
     public enum enumVolumeAutomationPosUnits
     {
+        VOLUME_AUTOMATION_POS_UNIT_MS = 0,
+        VOLUME_AUTOMATION_POS_UNIT_PERCENTAGE = 1
     }
 
     public enum enumVolumeCurves
     {
+        enumVolumeCurves_Linear = 1300,
+        enumVolumeCurves_Exponential = 1301,
+        enumVolumeCurves_Cosine = 1302,
+        enumVolumeCurves_Smooth = 1303,
+        enumVolumeCurves_Custom = 1304
     }
 
     public enum enumVolumeScales
@@ -808,7 +942,8 @@ namespace AudioDjStudioApi
 
     public enum enumWavEncodeModes
     {
-        WAV_ENCODE_PCM_S16 = 0
+        WAV_ENCODE_PCM_S16 = 0,
+        NO_WAV_ENCODING = 1300
     }
 
     public enum enumWaveformLineModes
@@ -837,6 +972,7 @@ namespace AudioDjStudioApi
 
     public enum enumWmaEncodeModes
     {
+        CBR_BIT_RATE_ENCODING = 0
     }
 
     public enum enumYoutubeChannelItemsSearchInfo

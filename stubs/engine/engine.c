@@ -32,7 +32,8 @@ static pthread_cond_t g_wake = PTHREAD_COND_INITIALIZER;
 static event_t *g_head, *g_tail;
 static players_reg_t g_regs[16];
 static int g_nregs;
-static tick_hook_t g_hooks[16];
+#define MAX_HOOKS 64
+static tick_hook_t g_hooks[MAX_HOOKS];
 static int g_nhooks;
 static pthread_t g_thread;
 static int g_running, g_stop;
@@ -190,7 +191,7 @@ void post_player_event(int nPlayer, int nEvent, int nData1, int nData2, float fD
 void add_tick_hook(tick_hook_t hook)
 {
     pthread_mutex_lock(&g_lock);
-    g_hooks[g_nhooks++] = hook;
+    if (g_nhooks < MAX_HOOKS) g_hooks[g_nhooks++] = hook;
     pthread_mutex_unlock(&g_lock);
 }
 
@@ -206,7 +207,7 @@ static void check_ends(void)
         {
             p->started_at = now_ms();
             p->pos_ms = 0;
-            if (!p->loop) p->status = STATUS_STOPPED;
+            if (!p->loop) { p->status = STATUS_STOPPED; p->ended = 1; }
             ended[n++] = i;
         }
     }
@@ -226,6 +227,11 @@ static void *deliver(void *arg)
         e->run(e->arg);
         return NULL;
     }
+    /* The registrations as they are now: a program that has just gone gets no more events. */
+    pthread_mutex_lock(&g_lock);
+    memcpy(d->regs, g_regs, sizeof g_regs);
+    d->nregs = g_nregs;
+    pthread_mutex_unlock(&g_lock);
     for (int i = 0; i < d->nregs; i++)
         if (d->regs[i].fn && e->player >= d->regs[i].first && e->player < d->regs[i].first + d->regs[i].total)
             d->regs[i].fn(e->event, (int16_t)(e->player - d->regs[i].first), e->data1, e->data2, e->data3, e->text, e->length);
@@ -251,7 +257,7 @@ static void *event_thread(void *arg)
         if (e) { g_head = e->next; if (!g_head) g_tail = NULL; }
         players_reg_t regs[16];
         int nregs = g_nregs, nhooks = g_nhooks;
-        tick_hook_t hooks[16];
+        tick_hook_t hooks[MAX_HOOKS];
         memcpy(regs, g_regs, sizeof regs);
         memcpy(hooks, g_hooks, sizeof hooks);
         pthread_mutex_unlock(&g_lock);
@@ -368,6 +374,7 @@ int16_t djAddPlayerEx(intptr_t hWnd, int16_t nOutput, int16_t nFirstPlayer)
             g_players[i].allocated = 1;
             g_players[i].output = nOutput;
             g_players[i].volume = 100;
+            playlist_clear(i);
             id = i;
             break;
         }
@@ -497,6 +504,7 @@ int16_t djPlaySound(int16_t nPlayer, int bLoop)
     if (!p->loaded) { pthread_mutex_unlock(&g_lock); return ERR_NO_SOUND_LOADED; }
     if (p->pos_ms >= p->duration_ms) p->pos_ms = 0;
     p->loop = bLoop;
+    p->ended = 0;
     p->status = STATUS_PLAYING;
     p->started_at = now_ms();
     pthread_mutex_unlock(&g_lock);
@@ -653,8 +661,7 @@ int16_t djGetPlayerVolumeEx(int16_t nPlayer, float *fValue, int16_t nScaleType)
 
 /* ---- faders: a fader joins two players; its settings (JalteBex.FADER_DESC) are kept as given ---- */
 
-typedef struct { int bFadeInEnabled, bFadeOutEnabled; int values[7]; } fader_desc_t;
-static fader_desc_t g_faders[16];
+static fader_desc_t g_faders[MAX_FADERS];
 static int g_nfaders;
 
 int16_t djGetFadersCount(void) { return (int16_t)g_nfaders; }
@@ -663,8 +670,19 @@ void djAddFader(int16_t nFader, int16_t nFirstPlayer)
 {
     (void)nFirstPlayer;
     pthread_mutex_lock(&g_lock);
-    if (nFader >= 0 && nFader < 16 && nFader >= g_nfaders) g_nfaders = nFader + 1;
+    if (nFader >= 0 && nFader < MAX_FADERS && nFader >= g_nfaders)
+    {
+        g_nfaders = nFader + 1;
+        g_faders[nFader] = (fader_desc_t){ 1, 1, 4000, 4000, 4000, 0, 0, 0, 0, 1 };
+    }
     pthread_mutex_unlock(&g_lock);
+}
+
+int fader_config(int nFader, fader_desc_t *config)
+{
+    if (nFader < 0 || nFader >= g_nfaders) return ERR_INDEX_ARGUMENT;
+    *config = g_faders[nFader];
+    return 0;
 }
 
 void djGetFaderConfigDotNet(int16_t nFader, fader_desc_t *config)

@@ -62,6 +62,7 @@ typedef struct
     int     stream;          /* an internet stream (radio.c): it has no end; stopping it ends its download */
     int     midi;            /* a MIDI song (midi.c) */
     int     load_id;         /* different for each sound loaded in the process */
+    int     ended;           /* it played to its end and stopped there (not looping) */
     double  speed;           /* how fast the position moves (a changed sample rate, a MIDI tempo); 0 is 1 */
 } player_t;
 
@@ -86,14 +87,28 @@ int     wav_read_header(const char *path, player_t *p);
 unsigned char *riff_find_chunk(const char *path, const char *id, uint32_t *size);
 int16_t midi_load_sound(int16_t nPlayer, const char *path);  /* a file that is not a WAV file */
 void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len);
-/* Peak of each channel over the 50 ms of samples before pos_ms, 0..32767 (spectrum.c). */
-void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
-void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 void    zip_players_removed(int16_t nFirst); /* zip.c: the removed players' object gets no more progress */
+/* engine.c: a fader's settings as JalteBex.FADER_DESC hands them; fader_config copies them (under g_lock), 0 if the fader exists */
+typedef struct
+{
+    int bFadeInEnabled, bFadeOutEnabled, nFadeStartFromEnd, nFadeOutLength, nFadeInLength, nFadeInSeekPos;
+    int nFadeInDelayFromMixStart, nFadeOutDelayFromMixStart, nFadeOutMode, bCheckItemsDurationOnStart;
+} fader_desc_t;
+#define MAX_FADERS 256
+int     fader_config(int nFader, fader_desc_t *config);
+/* playlist.c: empties the player's playlist, as for a new player (under g_lock) */
+void    playlist_clear(int nPlayer);
+/* video.c: the duration of a video file from its header, -1 when it is not one */
+double  video_file_duration_ms(const char *path);
+/* A curve designer's handles as read back (curves.c); ERR_NOERROR or an error code. */
+int16_t curve_designer_points(int id, int16_t pts[4]);
 
 /* speech.c: the voices, and the time a voice takes to say a text (UTF-16) or a text file (-1: no file) */
 int     speech_voices(void);
 int     speech_duration_ms(const wchar16 *text);
 int     speech_file_duration_ms(const char *path);
+/* Peak of each channel over the 50 ms of samples before pos_ms, 0..32767 (spectrum.c). */
+void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
+void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 
 #endif

@@ -123,6 +123,24 @@ int djVideoMixerCreate(intptr_t hWndParent, int nLeft, int nTop, int nWidth, int
     return id;
 }
 
+/* The on-screen display of player nPlayer's own video (fullscreen.c): a mixer made on first use,
+   whose id (-1 - nPlayer) no created mixer has. Returns 0 for no player. */
+int player_osd_mixer(int nPlayer)
+{
+    pthread_mutex_lock(&g_lock);
+    mixer_t *m = valid_player(nPlayer) ? find_mixer(-1 - nPlayer) : NULL;
+    for (int i = 0; valid_player(nPlayer) && i < MAX_MIXERS && !m; i++)
+        if (!g_mixers[i].id)
+        {
+            m = &g_mixers[i];
+            memset(m, 0, sizeof *m);
+            m->id = -1 - nPlayer;
+            m->osd = (nrect_t){ 0, 0, 100, 100 };
+        }
+    pthread_mutex_unlock(&g_lock);
+    return m ? -1 - nPlayer : 0;
+}
+
 int16_t djVideoMixerDestroy(int id)
 {
     MIXER_CALL(id, for (int i = 0; i < MAX_ITEMS; i++) if (m->items[i].id) free_item(&m->items[i]); m->id = 0)
@@ -153,6 +171,19 @@ static int16_t attach_player(int id, int nPlayer, int bAttach)
 
 int16_t djVideoAttachToVideoMixer(int16_t nPlayer, int id) { return attach_player(id, nPlayer, 1); }
 int16_t djVideoDetachFromVideoMixer(int16_t nPlayer, int id) { return attach_player(id, nPlayer, 0); }
+
+/* Back to the start: each attached player's picture fills the mixer, opaque, at the bottom. */
+int16_t djVideoMixerReset(int id)
+{
+    MIXER_CALL(id,
+        for (int i = 0; i < MAX_PLAYERS; i++)
+            if (m->attached[i])
+            {
+                m->player_rect[i] = (nrect_t){ 0, 0, 100, 100 };
+                m->player_alpha[i] = 100;
+                m->player_zorder[i] = 0;
+            })
+}
 
 int16_t djVideoMixerPlayerAlphaGet(int id, int16_t nPlayer, int *nAlpha) { PLAYER_CALL(id, nPlayer, *nAlpha = m->player_alpha[nPlayer]) }
 int16_t djVideoMixerPlayerZOrderGet(int id, int16_t nPlayer, int *nZOrder) { PLAYER_CALL(id, nPlayer, *nZOrder = m->player_zorder[nPlayer]) }

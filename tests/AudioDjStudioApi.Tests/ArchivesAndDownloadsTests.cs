@@ -8,9 +8,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using Xunit;
 
-// The library objects of two classes running at once could be given the same players.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace AudioDjStudioApi.Tests
 {
     // ZIP archives, the media file decoder, downloads and the video site, as a caller uses them.
@@ -148,7 +145,7 @@ namespace AudioDjStudioApi.Tests
             Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlaySound(0));
             WaitUntil(() => { lock (m_players) return m_players.Contains(enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED); });
             lock (m_players) Assert.Contains(enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED, m_players);
-            Assert.Equal((enumErrorCodes)(-235), m_audioDj.LoadSoundSyncFromZip(0, path, "", "missing.wav", false));
+            Assert.Equal(enumErrorCodes.ERR_ZIP_ENTRY_NOT_FOUND, m_audioDj.LoadSoundSyncFromZip(0, path, "", "missing.wav", false));
             Assert.Equal(enumErrorCodes.ERR_ZIP_ENTRY_NOT_FOUND, m_audioDj.LoadSoundFastFromZip(0, path, "", "missing.wav", false));
         }
 

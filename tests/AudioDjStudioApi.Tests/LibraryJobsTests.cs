@@ -7,6 +7,9 @@ using System.Text;
 using System.Threading;
 using Xunit;
 
+// The tests of this assembly share one engine: the library objects they make start one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace AudioDjStudioApi.Tests
 {
     // The library's jobs that no program reaches, as a caller uses them.
@@ -296,7 +299,7 @@ namespace AudioDjStudioApi.Tests
             File.WriteAllBytes(raw, pcm);
             Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.LoadSoundFromRawFile(0, raw, enumRAWEncodeModes.RAW_ENCODE_PCM_S16, false, 8000, 2));
             Assert.Equal(400, m_audioDj.GetSoundDuration(0));
-            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.LoadSoundFromRawMemory(0, pcm, 16000, enumRAWEncodeModes.RAW_ENCODE_PCM_S16, true, 8000, 1));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.LoadSoundFromRawMemory(0, new byte[16000], 16000, enumRAWEncodeModes.RAW_ENCODE_PCM_S16, true, 8000, 1));
             Assert.Equal(1000, m_audioDj.GetSoundDuration(0));
 
             WAVEFORMATEX format = new WAVEFORMATEX { wFormatTag = 1, nChannels = 2, nSamplesPerSec = 8000, nAvgBytesPerSec = 32000, nBlockAlign = 4, wBitsPerSample = 16 };
@@ -374,6 +377,76 @@ namespace AudioDjStudioApi.Tests
                                      "kCastingEventClientConnected " + nMixerCast, "kCastingEventClientConnected " + nMixerCast }, castingEvents.Take(5));
             }
             GC.KeepAlive(onCasting);
+        }
+
+        [Fact]
+        public void APlayerIsRoutedToAnOutputASpeakerAndClones()
+        {
+            Assert.Equal(0, m_audioDj.StreamOutputDeviceGet(0));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamOutputSpeakerSet(0, enumSpeakers.SPEAKER_FRONT_LEFT));
+            Assert.Equal(enumSpeakers.SPEAKER_FRONT_LEFT, m_audioDj.StreamOutputSpeakerGet(0));
+            Assert.Equal(2, m_audioDj.GetOutputSpeakersCount(0));
+            int nClone = m_audioDj.StreamCloneAdd(0, 0);
+            Assert.True(nClone > 0);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamCloneOutputSpeakerSet(0, enumSpeakers.SPEAKER_FRONT_RIGHT, nClone));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamCloneRemove(0, nClone));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamCloneRemove(0, nClone));
+            Assert.Equal(0, m_audioDj.StreamCloneAdd(0, 3));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.StreamOutputDeviceSet(0, 3));
+        }
+
+        [Fact]
+        public void APlaylistPlaysItsItemsInTurnIsSavedAndKeepsItsItemsPoints()
+        {
+            string[] songs = { Wav.Write("song1", 300), Wav.Write("song2", 300), Wav.Write("song3", 300) };
+            string m3u = Path.Combine(Path.GetTempPath(), "adj-jobs-list.m3u");
+            File.WriteAllLines(m3u, songs);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListLoadSync(0, m3u, enumPlayListModes.PlayListModeNoAutomation));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListExecute(0, true));
+            int nIndex = -1;
+            DateTime end = DateTime.Now.AddSeconds(4);
+            while (DateTime.Now < end && (nIndex != 2 || m_audioDj.GetPlayerStatus(0) == enumPlayerStatus.PLAYER_STATUS_PLAYING))
+            {
+                m_audioDj.PlayListCurrIndexGet(0, ref nIndex);
+                Thread.Sleep(20);
+            }
+            Assert.Equal(2, nIndex);
+            Assert.Equal(3, WaitFor(enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED).Count(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListExecPrev(0));
+            m_audioDj.PlayListCurrIndexGet(0, ref nIndex);
+            Assert.Equal(1, nIndex);
+            m_audioDj.PlayListStop(0, true);
+
+            m_audioDj.PlayListSetShuffle(0, true);
+            short[] order = new short[3];
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListExecOrderTableGet(0, order, 3));
+            Assert.Equal(new short[] { 0, 1, 2 }, order.OrderBy(i => i));
+
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListItemCuePointAdd(0, 1, "drop", enumVolumeAutomationPosUnits.VOLUME_AUTOMATION_POS_UNIT_PERCENTAGE, 50));
+            float fPosition = 0;
+            Assert.Equal("drop", m_audioDj.PlayListItemCuePointGet(0, 1, 0, enumVolumeAutomationPosUnits.VOLUME_AUTOMATION_POS_UNIT_MS, ref fPosition));
+            Assert.Equal(150, fPosition);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListItemVolAutomPointAdd(0, 1, "low", enumVolumeAutomationPosUnits.VOLUME_AUTOMATION_POS_UNIT_MS, 100,
+                enumVolumeScales.VOLUME_SCALE_LINEAR, 30, enumVolumeCurves.enumVolumeCurves_Linear, 0));
+            Assert.Equal("low", m_audioDj.PlayListItemVolAutomPointNameGet(0, 1, 0));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListItemVolAutomPointAdd(0, 1, "late", enumVolumeAutomationPosUnits.VOLUME_AUTOMATION_POS_UNIT_MS, 900,
+                enumVolumeScales.VOLUME_SCALE_LINEAR, 30, enumVolumeCurves.enumVolumeCurves_Linear, 0));
+
+            string pls = Path.Combine(Path.GetTempPath(), "adj-jobs-list.pls");
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListSave(0, pls, enumPlayListFormats.PLAYLIST_FORMAT_PLS));
+            m_audioDj.PlayListRemoveItem(0, 0);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListLoadSync(0, pls, enumPlayListModes.PlayListModeNoAutomation));
+            Assert.Equal(3, m_audioDj.PlayListGetCount(0));
+        }
+
+        [Fact]
+        public void AnEmptyOrShortPlaylistRefusesWhatItHasNot()
+        {
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListExecute(0, true));
+            m_audioDj.PlayListAddItem(0, Wav.Write("only", 200), 0);
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListExecAt(0, 1));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListItemCuePointRemove(0, 0, "none"));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListSave(0, "/nonexistent/list.m3u", enumPlayListFormats.PLAYLIST_FORMAT_M3U));
         }
 
         [Fact]

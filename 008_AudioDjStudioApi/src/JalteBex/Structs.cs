@@ -45,6 +45,12 @@ namespace JalteBex
     [StructLayout(LayoutKind.Sequential)]
     public class WAVEFORM_DISPLAY_DESC
     {
+        public int colorBackground;
+        public int colorLine;
+        public short nResolution;
+        public short nUpdateResolution;
+        public short bUseHalfColorForPeaks;
+        public short nZoomPerc;
     }
 
     /// <summary>
@@ -53,6 +59,13 @@ namespace JalteBex
     [StructLayout(LayoutKind.Sequential)]
     public class FADER_DISPLAY_DESC
     {
+        public int colorBackground;
+        public int colorLineMixPoint;
+        public int colorLineSongEnd;
+        public int colorSongFadingIn;
+        public int colorSongFadingOut;
+        public short nWidthReferenceLines;
+        public short nWidthSongLines;
     }
 
     /// <summary>
@@ -70,6 +83,7 @@ namespace JalteBex
         public int nFadeInDelayFromMixStart;
         public int nFadeOutDelayFromMixStart;
         public int nFadeOutMode;
+        public bool bCheckItemsDurationOnStart;
     }
 
     /// <summary>
@@ -330,6 +344,29 @@ namespace JalteBex
     [StructLayout(LayoutKind.Sequential)]
     public struct CURVE_DESIGNER_SETTINGS_DLL
     {
+        public short bAppearance3d;
+        public short bFadeIn;
+        public int colorCurveLine;
+        public int colorBackground;
+        public int colorHandles;
+        public int colorHandlesBorder;
+        public int colorHandleLines;
+        public int colorBorder;
+        public short nCurveLineWidth;
+        public short bHandleLinesVisible;
+    }
+
+    /// <summary>
+    /// Engine form of AudioDjStudioApi.TRACKSBOARD_SCROLLBARS_SETTINGS
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    public struct TRACKSBOARD_SCROLLBARS_SETTINGS_DLL
+    {
+        public int colorBackground;
+        public int colorThumb;
+        public short bVisibleTop;
+        public short bVisibleBottom;
+        public short nSizeInPixels;
     }
 
     /// <summary>
