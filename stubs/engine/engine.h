@@ -109,6 +109,8 @@ int     speech_duration_ms(const wchar16 *text);
 int     speech_file_duration_ms(const char *path);
 /* Peak of each channel over the 50 ms of samples before pos_ms, 0..32767 (spectrum.c). */
 void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
+/* The level change (1 is none) of the player's effects (effects.c). */
+float   effects_gain(int nPlayer);
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 
 #endif
