@@ -411,6 +411,8 @@ namespace AudioDjStudioApi.Tests
                 Thread.Sleep(20);
             }
             Assert.Equal(2, nIndex);
+            end = DateTime.Now.AddSeconds(3);
+            while (DateTime.Now < end && WaitFor(enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED).Count(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED) < 3) Thread.Sleep(20);
             Assert.Equal(3, WaitFor(enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED).Count(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED));
             Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListExecPrev(0));
             m_audioDj.PlayListCurrIndexGet(0, ref nIndex);
@@ -447,6 +449,18 @@ namespace AudioDjStudioApi.Tests
             Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListExecAt(0, 1));
             Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListItemCuePointRemove(0, 0, "none"));
             Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListSave(0, "/nonexistent/list.m3u", enumPlayListFormats.PLAYLIST_FORMAT_M3U));
+        }
+
+        [Fact]
+        public void TheObjectsOwnEventsComeOnceEnabled()
+        {
+            List<enumPlayerEvents> events = new List<enumPlayerEvents>();
+            m_audioDj.OnPlayersEvents += (nEvent, nPlayer, nData1, nData2, fData3, pText, nLength) => { lock (events) events.Add(nEvent); };
+            m_audioDj.COMEventsEnable();
+            m_audioDj.LoadSound(0, Wav.Write("events", 200));
+            DateTime end = DateTime.Now.AddSeconds(3);
+            while (DateTime.Now < end && !events.Contains(enumPlayerEvents.EVENT_PLAYER_LOADED)) Thread.Sleep(20);
+            Assert.Contains(enumPlayerEvents.EVENT_PLAYER_LOADED, events);
         }
 
         [Fact]
