@@ -87,6 +87,7 @@ int     wav_read_header(const char *path, player_t *p);
 unsigned char *riff_find_chunk(const char *path, const char *id, uint32_t *size);
 int16_t midi_load_sound(int16_t nPlayer, const char *path);  /* a file that is not a WAV file */
 void    format_time(double ms, int bShowHour, int bShowMs, wchar16 *buf, int len);
+void    zip_players_removed(int16_t nFirst); /* zip.c: the removed players' object gets no more progress */
 /* engine.c: a fader's settings as JalteBex.FADER_DESC hands them; fader_config copies them (under g_lock), 0 if the fader exists */
 typedef struct
 {
