@@ -442,9 +442,11 @@ static void cues_tick(void)
     for (int i = 0; i < MAX_PLAYERS; i++)
     {
         cues_t *c = player_cues(i);
-        if (!c || g_players[i].status != STATUS_PLAYING) { g_cues[i].last_pos = -1; continue; }
-        double pos = player_pos(&g_players[i]), from = c->last_pos;
-        c->last_pos = pos;
+        /* A player that reached its end since the last tick passed what was left before it. */
+        int ended = c && g_players[i].status != STATUS_PLAYING && g_players[i].ended && c->last_pos >= 0;
+        if (!c || (g_players[i].status != STATUS_PLAYING && !ended)) { g_cues[i].last_pos = -1; continue; }
+        double pos = ended ? g_players[i].duration_ms : player_pos(&g_players[i]), from = c->last_pos;
+        c->last_pos = ended ? -1 : pos;
         if (from < 0 || pos < from) from = pos - 60;    /* just started or moved back: only what is here now */
         int ahead = g_lrc_advance + g_lrc_compensation;
         for (int k = 0; k < c->ntriggers + c->ncues + (g_lrc_notify ? c->nlines : 0); k++)

@@ -41,14 +41,15 @@ namespace AudioDjStudioApi.Tests
             }
         }
 
-        private List<(enumPlayerEvents nEvent, int nData1, int nData2, float fData3, string strText)> WaitFor(enumPlayerEvents nEvent, int timeoutMs = 3000)
+        // The events so far, once count events of the kind have come (or the time is up).
+        private List<(enumPlayerEvents nEvent, int nData1, int nData2, float fData3, string strText)> WaitFor(enumPlayerEvents nEvent, int count = 1, int timeoutMs = 3000)
         {
             DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (DateTime.Now < end)
             {
                 lock (m_events)
                 {
-                    if (m_events.Any(e => e.nEvent == nEvent)) break;
+                    if (m_events.Count(e => e.nEvent == nEvent) >= count) break;
                 }
                 Thread.Sleep(20);
             }
@@ -105,7 +106,8 @@ namespace AudioDjStudioApi.Tests
             Assert.Equal(3, m_audioDj.TriggersGetCount(0));
 
             m_audioDj.PlaySound(0);
-            var events = WaitFor(enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED);
+            WaitFor(enumPlayerEvents.PLAYER_EVENT_TRIGGER_REACHED, 2);
+            var events = WaitFor(enumPlayerEvents.PLAYER_EVENT_CUE_POINT_REACHED);
 
             Assert.Equal(new[] { 7, 8 }, events.Where(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_TRIGGER_REACHED).Select(e => e.nData1));
             Assert.Equal(new[] { "chorus" }, events.Where(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_CUE_POINT_REACHED).Select(e => e.strText));
@@ -177,7 +179,7 @@ namespace AudioDjStudioApi.Tests
 
             Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.LrcNotifEnableSet(true));
             m_audioDj.PlaySound(0);
-            var events = WaitFor(enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED);
+            var events = WaitFor(enumPlayerEvents.PLAYER_EVENT_LRC_LINE_REACHED, 2);
             m_audioDj.LrcNotifEnableSet(false);
             Assert.Equal(new[] { "First line", "Second line" }, events.Where(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_LRC_LINE_REACHED).Select(e => e.strText));
         }
@@ -376,7 +378,7 @@ namespace AudioDjStudioApi.Tests
                 Assert.Equal(new[] { "kCastingEventStarted " + nPlayerCast, "kCastingEventStopped " + nPlayerCast, "kCastingEventStarted " + nMixerCast,
                                      "kCastingEventClientConnected " + nMixerCast, "kCastingEventClientConnected " + nMixerCast }, castingEvents.Take(5));
             }
-            GC.KeepAlive(onCasting);
+            m_audioDj.CallbackForCastingEventsSet(null);
         }
 
         [Fact]
@@ -411,9 +413,7 @@ namespace AudioDjStudioApi.Tests
                 Thread.Sleep(20);
             }
             Assert.Equal(2, nIndex);
-            end = DateTime.Now.AddSeconds(3);
-            while (DateTime.Now < end && WaitFor(enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED).Count(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED) < 3) Thread.Sleep(20);
-            Assert.Equal(3, WaitFor(enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED).Count(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED));
+            Assert.Equal(3, WaitFor(enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED, 3).Count(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_TRACK_ENDED));
             Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListExecPrev(0));
             m_audioDj.PlayListCurrIndexGet(0, ref nIndex);
             Assert.Equal(1, nIndex);
