@@ -33,6 +33,9 @@ namespace MidiPlayer.Tests
         public void Dispose()
         {
             Api.MIDI.SoundFontDefaultSet(DefaultFont);
+            // Stopped first, as a user would, and the events already on their way are taken in.
+            if (!m_form.IsDisposed) Api.StopSound(0);
+            Forms.Pump(() => false, 150);
             if (!m_form.IsDisposed) m_form.Close();
             m_boxCloser.Dispose();
         }
