@@ -29,18 +29,16 @@ typedef struct
 {
     float  balance, volume_ds;
     int    normalization;
-    float  norm_target, norm_below, norm_above;
     float  beat_bandwidth, beat_center, beat_release;
-    int    beats_rt, beats_from, beats_to, nbeats;
+    int    beats_from, beats_to, nbeats;
     int    beats[MAX_BEATS];
-    int    silence_rt, silence_threshold, silence_min;
     int    sliding;
     float  slide_from, slide_to;
     double slide_start, slide_ms;
 } analysis_t;
 
 static analysis_t g_an[MAX_PLAYERS];
-static int g_auto_bpm, g_bpm_type, g_auto_silence, g_auto_silence_init, g_auto_silence_final;
+static int g_bpm_type;
 static struct { int id, output, frequency, channels; int players[MAX_PLAYERS]; } g_mixers[MAX_MIXERS];
 static int g_nmixers;
 
@@ -89,6 +87,10 @@ static int player_file(int16_t nPlayer, char *path, size_t len)
     return r;
 }
 
+#define PLAYER_CALL(body) { pthread_mutex_lock(&g_lock); int r_ = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT; \
+    analysis_t *a = &g_an[nPlayer < 0 || nPlayer >= MAX_PLAYERS ? 0 : nPlayer]; if (r_ == ERR_NOERROR) { body; } \
+    pthread_mutex_unlock(&g_lock); (void)a; return r_; }
+
 /* ---- silence and peak ---- */
 
 static int silence(const char *path, int nThresholdInitial, int nThresholdFinal, int *nInitial, int *nFinal, int *nDuration)
@@ -128,10 +130,14 @@ int16_t djAnalyseSoundSilence(int16_t nPlayer, int nThresholdInitial, int nThres
     return (int16_t)r;
 }
 
+/* No silence is detected on load or while playing: these settings are taken and answer success. */
 void djSetAutomaticSilenceDetection(int16_t nAutomatic, int nThresholdInitial, int nThresholdFinal)
 {
-    g_auto_silence = nAutomatic; g_auto_silence_init = nThresholdInitial; g_auto_silence_final = nThresholdFinal;
+    (void)nAutomatic; (void)nThresholdInitial; (void)nThresholdFinal;
 }
+
+int16_t djSilenceDetectionEnable(int16_t nPlayer, int bEnable) PLAYER_CALL((void)bEnable)
+int16_t djSilenceDetectionParamsSet(int16_t nPlayer, int nThreshold, int nMinLength) PLAYER_CALL((void)nThreshold; (void)nMinLength)
 
 /* The peak in percent of full scale. */
 static int peak(const char *path, float *fPeak)
@@ -169,37 +175,9 @@ int16_t djAnalyseSoundPeakForNormalization(int16_t nPlayer)
 }
 
 int16_t djEnableNormalizationOnPlayer(int16_t nPlayer, int bEnable, float fTarget, float fBelow, float fAbove)
-{
-    pthread_mutex_lock(&g_lock);
-    int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
-    if (r == ERR_NOERROR)
-    {
-        analysis_t *a = &g_an[nPlayer];
-        a->normalization = bEnable; a->norm_target = fTarget; a->norm_below = fBelow; a->norm_above = fAbove;
-    }
-    pthread_mutex_unlock(&g_lock);
-    return (int16_t)r;
-}
+    PLAYER_CALL((void)fTarget; (void)fBelow; (void)fAbove; a->normalization = bEnable)
 
 int normalization_enabled(int nPlayer) { return g_an[nPlayer].normalization; }  /* under g_lock */
-
-int16_t djSilenceDetectionEnable(int16_t nPlayer, int bEnable)
-{
-    pthread_mutex_lock(&g_lock);
-    int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
-    if (r == ERR_NOERROR) g_an[nPlayer].silence_rt = bEnable;
-    pthread_mutex_unlock(&g_lock);
-    return (int16_t)r;
-}
-
-int16_t djSilenceDetectionParamsSet(int16_t nPlayer, int nThreshold, int nMinLength)
-{
-    pthread_mutex_lock(&g_lock);
-    int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
-    if (r == ERR_NOERROR) { g_an[nPlayer].silence_threshold = nThreshold; g_an[nPlayer].silence_min = nMinLength; }
-    pthread_mutex_unlock(&g_lock);
-    return (int16_t)r;
-}
 
 /* ---- BPM and beats ---- */
 
@@ -234,7 +212,7 @@ static int detect_beats(const char *path, int from, int to, int *beats, int max)
     return count;
 }
 
-void djSetAutomaticBPM(int bAutoBPM) { g_auto_bpm = bAutoBPM; }
+void djSetAutomaticBPM(int bAutoBPM) { (void)bAutoBPM; }   /* the BPM comes only when asked */
 int16_t djBPMGetDetectionType(void) { return (int16_t)g_bpm_type; }
 int16_t djBPMSetDetectionType(int16_t nType) { g_bpm_type = nType; return ERR_NOERROR; }
 
@@ -256,15 +234,11 @@ int16_t djAnalyseSoundBPM(int16_t nPlayer)
     return ERR_NOERROR;
 }
 
-#define PLAYER_CALL(body) { pthread_mutex_lock(&g_lock); int r_ = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT; \
-    analysis_t *a = &g_an[nPlayer < 0 || nPlayer >= MAX_PLAYERS ? 0 : nPlayer]; if (r_ == ERR_NOERROR) { body; } \
-    pthread_mutex_unlock(&g_lock); (void)a; return r_; }
-
 int16_t djBeatsDetectionGetParams(int16_t nPlayer, float *fBandwidth, float *fCenter, float *fRelease)
     PLAYER_CALL(*fBandwidth = a->beat_bandwidth; *fCenter = a->beat_center; *fRelease = a->beat_release)
 int16_t djBeatsDetectionSetParams(int16_t nPlayer, float fBandwidth, float fCenter, float fRelease)
     PLAYER_CALL(a->beat_bandwidth = fBandwidth; a->beat_center = fCenter; a->beat_release = fRelease)
-int16_t djBeatsDetectionRealTimeEnable(int16_t nPlayer, int bEnable) PLAYER_CALL(a->beats_rt = bEnable)
+int16_t djBeatsDetectionRealTimeEnable(int16_t nPlayer, int bEnable) PLAYER_CALL((void)bEnable)
 int16_t djBeatsDetectionOfflineSetRange(int16_t nPlayer, int nStart, int nEnd) PLAYER_CALL(a->beats_from = nStart; a->beats_to = nEnd)
 int djBeatsDetectionOfflineGetBeatsCount(int16_t nPlayer) PLAYER_CALL(r_ = a->nbeats)
 int djBeatsDetectionOfflineGetBeatPosition(int16_t nPlayer, int nIndex)
