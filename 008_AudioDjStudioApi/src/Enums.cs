@@ -254,6 +254,7 @@ namespace AudioDjStudioApi
         TAPISTDERR_CDDRIVE_NOTREADY = -20,
         ERR_VALUE_OUT_OF_RANGE = -5,
         ERR_CANNOT_LOAD_FILE = -10,
+        ERR_NO_SOUND_LOADED = -11,
         ERR_TAGS_NOT_ANALYZED = -230,
         ERR_TAG_FRAME_NOT_FOUND = -231,
         ERR_ALREADY_INITIALIZED = -4,
@@ -748,18 +749,34 @@ namespace AudioDjStudioApi
 
     public enum enumSoundGenNoiseTypes
     {
+        SOUNDGEN_NOISE_TYPE_WHITE = 0,
+        SOUNDGEN_NOISE_TYPE_PINK = 1,
+        SOUNDGEN_NOISE_TYPE_BROWN = 2
     }
 
     public enum enumSoundGenSlidingWaveTypes
     {
+        SOUNDGEN_SLIDING_WAVE_SINE = 0,
+        SOUNDGEN_SLIDING_WAVE_SQUARE = 1,
+        SOUNDGEN_SLIDING_WAVE_SAWTOOTH = 2,
+        SOUNDGEN_SLIDING_WAVE_TRIANGLE = 3
     }
 
     public enum enumSoundGenWaveTypes
     {
+        SOUNDGEN_WAVE_SINE = 0,
+        SOUNDGEN_WAVE_SQUARE = 1,
+        SOUNDGEN_WAVE_SAWTOOTH = 2,
+        SOUNDGEN_WAVE_TRIANGLE = 3
     }
 
     public enum enumSoundGeneratorTypes
     {
+        SOUNDGEN_TYPE_TONE = 0,
+        SOUNDGEN_TYPE_SLIDING_TONE = 1,
+        SOUNDGEN_TYPE_NOISE = 2,
+        SOUNDGEN_TYPE_DTMF = 3,
+        SOUNDGEN_TYPE_SPEECH = 4
     }
 
     public enum enumSoundRecognizerEvents

@@ -34,6 +34,8 @@ typedef struct
 {
     int    id, type, channel, downmix, offset, duration, voice, channels_src;
     int    state;                /* 0 waiting, 1 started, 2 completed: the events raised so far */
+    int    range_start, range_end, smooth_in, smooth_out;      /* a sound file's load range and volume smoothing */
+    int    raw_mode, raw_big_endian, raw_rate;                 /* a RAW item's format */
     float  amplitude;
     char  *name, *content;       /* UTF-8 */
 } item_t;
@@ -129,12 +131,13 @@ static int16_t add_wav(int16_t nPlayer, const wchar16 *strName, int nChannel, co
     pthread_mutex_lock(&g_lock);
     int16_t r = add_item(nPlayer, TYPE_SOUND_FILE, w_to_utf8(strName), strdup(content), nChannel, bDownMix, nOffsetMs,
                          range_duration(info.duration_ms, nStart, nEnd), info.channels, 0, nUniqueId);
+    if (r == ERR_NOERROR) { item_t *it = item_of(nPlayer, *nUniqueId); it->range_start = nStart; it->range_end = nEnd; }
     pthread_mutex_unlock(&g_lock);
     return r;
 }
 
-static int16_t add_raw(int16_t nPlayer, const wchar16 *strName, int nChannel, long length, const char *content,
-                       int nFrequency, int nChannels, int bDownMix, int nOffsetMs, int nStart, int nEnd, int *nUniqueId)
+static int16_t add_raw(int16_t nPlayer, const wchar16 *strName, int nChannel, long length, const char *content, int nEncodeMode,
+                       int bIsBigEndian, int nFrequency, int nChannels, int bDownMix, int nOffsetMs, int nStart, int nEnd, int *nUniqueId)
 {
     pthread_mutex_lock(&g_lock);
     session_t *s = session_of(nPlayer);
@@ -144,6 +147,12 @@ static int16_t add_raw(int16_t nPlayer, const wchar16 *strName, int nChannel, lo
     double full = rate > 0 && channels > 0 ? length * 1000.0 / ((double)rate * channels * RAW_BYTES_PER_SAMPLE) : 0;
     int16_t r = add_item(nPlayer, TYPE_SOUND_FILE_RAW, w_to_utf8(strName), strdup(content), nChannel, bDownMix, nOffsetMs,
                          range_duration(full, nStart, nEnd), channels, 0, nUniqueId);
+    if (r == ERR_NOERROR)
+    {
+        item_t *it = item_of(nPlayer, *nUniqueId);
+        it->range_start = nStart; it->range_end = nEnd;
+        it->raw_mode = nEncodeMode; it->raw_big_endian = bIsBigEndian; it->raw_rate = rate;
+    }
     pthread_mutex_unlock(&g_lock);
     return r;
 }
@@ -162,6 +171,15 @@ int16_t djSoundComposerSessionAutomaticStopWhenDoneSet(int16_t nPlayer, int bAut
     pthread_mutex_lock(&g_lock);
     session_t *s = session_of(nPlayer);
     if (s) { s->autostop = bAutomaticStop; update_duration(nPlayer); }
+    pthread_mutex_unlock(&g_lock);
+    return s ? ERR_NOERROR : ERR_NO_SOUND_LOADED;
+}
+
+int16_t djSoundComposerSessionAutomaticStopWhenDoneGet(int16_t nPlayer, int *bAutomaticStop)
+{
+    pthread_mutex_lock(&g_lock);
+    session_t *s = session_of(nPlayer);
+    if (s) *bAutomaticStop = s->autostop;
     pthread_mutex_unlock(&g_lock);
     return s ? ERR_NOERROR : ERR_NO_SOUND_LOADED;
 }
@@ -239,7 +257,6 @@ int16_t djSoundComposerItemSoundFileRawAdd(int16_t nPlayer, const wchar16 *strFr
                                            int nEncodeMode, int bIsBigEndian, int nFrequency, int nChannels, int bDownMixToMono,
                                            int nOffsetMs, int nStartPositionMs, int nEndPositionMs, int *nUniqueId)
 {
-    (void)nEncodeMode; (void)bIsBigEndian;
     char *path = w_to_utf8(strPathname);
     FILE *f = fopen(path, "rb");
     int16_t r = ERR_CANNOT_LOAD_FILE;
@@ -248,7 +265,7 @@ int16_t djSoundComposerItemSoundFileRawAdd(int16_t nPlayer, const wchar16 *strFr
         fseek(f, 0, SEEK_END);
         long length = ftell(f);
         fclose(f);
-        r = add_raw(nPlayer, strFriendlyName, nChannel, length, path, nFrequency, nChannels, bDownMixToMono, nOffsetMs,
+        r = add_raw(nPlayer, strFriendlyName, nChannel, length, path, nEncodeMode, bIsBigEndian, nFrequency, nChannels, bDownMixToMono, nOffsetMs,
                     nStartPositionMs, nEndPositionMs, nUniqueId);
     }
     free(path);
@@ -259,9 +276,9 @@ int16_t djSoundComposerItemSoundFileMemoryRawAdd(int16_t nPlayer, const wchar16 
                                                  int nBufferLength, int nEncodeMode, int bIsBigEndian, int nFrequency, int nChannels,
                                                  int bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, int *nUniqueId)
 {
-    (void)pBuffer; (void)nEncodeMode; (void)bIsBigEndian;
+    (void)pBuffer;
     if (nBufferLength <= 0) return ERR_CANNOT_LOAD_FILE;
-    return add_raw(nPlayer, strFriendlyName, nChannel, nBufferLength, "", nFrequency, nChannels, bDownMixToMono, nOffsetMs,
+    return add_raw(nPlayer, strFriendlyName, nChannel, nBufferLength, "", nEncodeMode, bIsBigEndian, nFrequency, nChannels, bDownMixToMono, nOffsetMs,
                    nStartPositionMs, nEndPositionMs, nUniqueId);
 }
 
@@ -362,6 +379,31 @@ int16_t djSoundComposerItemFriendlyNameGetDotNet(int16_t nPlayer, int nUniqueId,
 int16_t djSoundComposerItemContentGetDotNet(int16_t nPlayer, int nUniqueId, wchar16 *pBuffer, int nSize)
 {
     ITEM_CALL(utf8_to_w(it->content, pBuffer, nSize))
+}
+
+/* The same for a sound file item (RAW or not), or a RAW one only. */
+#define FILE_ITEM_CALL(raw_only, ...) \
+    pthread_mutex_lock(&g_lock); \
+    item_t *it = item_of(nPlayer, nUniqueId); \
+    if (it && (it->type == TYPE_SOUND_FILE_RAW || (!(raw_only) && it->type == TYPE_SOUND_FILE))) { __VA_ARGS__; } else it = NULL; \
+    pthread_mutex_unlock(&g_lock); \
+    return it ? ERR_NOERROR : ERR_INVALID_ITEM;
+
+int16_t djSoundComposerItemSoundFileLoadRangeGet(int16_t nPlayer, int nUniqueId, int *nStartPositionMs, int *nEndPositionMs)
+{
+    FILE_ITEM_CALL(0, *nStartPositionMs = it->range_start; *nEndPositionMs = it->range_end)
+}
+int16_t djSoundComposerItemSoundFileVolumeSmoothingGet(int16_t nPlayer, int nUniqueId, int *nSlideDurationStartMs, int *nSlideDurationEndMs)
+{
+    FILE_ITEM_CALL(0, *nSlideDurationStartMs = it->smooth_in; *nSlideDurationEndMs = it->smooth_out)
+}
+int16_t djSoundComposerItemSoundFileVolumeSmoothingSet(int16_t nPlayer, int nUniqueId, int nSlideDurationStartMs, int nSlideDurationEndMs)
+{
+    FILE_ITEM_CALL(0, it->smooth_in = nSlideDurationStartMs; it->smooth_out = nSlideDurationEndMs)
+}
+int16_t djSoundComposerItemSoundFileRawInfoGet(int16_t nPlayer, int nUniqueId, int *nEncodeMode, int *bIsBigEndian, int *nFrequency, int *nChannels)
+{
+    FILE_ITEM_CALL(1, *nEncodeMode = it->raw_mode; *bIsBigEndian = it->raw_big_endian; *nFrequency = it->raw_rate; *nChannels = it->channels_src)
 }
 
 /* The session's position inside an item, or -1 while the item is not playing (call under g_lock). */
@@ -475,6 +517,8 @@ int16_t djSoundComposerSessionSave(int16_t nPlayer, const wchar16 *strPathname)
             item_t *it = &s->items[i];
             fprintf(f, "  <Item type=\"%d\" channel=\"%d\" downmix=\"%d\" offset=\"%d\" duration=\"%d\" channels=\"%d\" voice=\"%d\" amplitude=\"%d\"",
                     it->type, it->channel, it->downmix, it->offset, it->duration, it->channels_src, it->voice, (int)(it->amplitude * 1000 + 0.5f));
+            fprintf(f, " start=\"%d\" end=\"%d\" smoothin=\"%d\" smoothout=\"%d\" rawmode=\"%d\" bigendian=\"%d\" rate=\"%d\"",
+                    it->range_start, it->range_end, it->smooth_in, it->smooth_out, it->raw_mode, it->raw_big_endian, it->raw_rate);
             xml_attr(f, "name", it->name);
             xml_attr(f, "content", it->content);
             fputs(" />\n", f);
@@ -511,7 +555,11 @@ int16_t djSoundComposerSessionLoad(int16_t nPlayer, const wchar16 *strPathname)
             int id;
             add_item(nPlayer, xml_int(t, "type"), xml_get(t, "name"), xml_get(t, "content"), xml_int(t, "channel"), xml_int(t, "downmix"),
                      xml_int(t, "offset"), xml_int(t, "duration"), xml_int(t, "channels"), xml_int(t, "voice"), &id);
-            item_of(nPlayer, id)->amplitude = xml_int(t, "amplitude") / 1000.0f;
+            item_t *it = item_of(nPlayer, id);
+            it->amplitude = xml_int(t, "amplitude") / 1000.0f;
+            it->range_start = xml_int(t, "start"); it->range_end = xml_int(t, "end");
+            it->smooth_in = xml_int(t, "smoothin"); it->smooth_out = xml_int(t, "smoothout");
+            it->raw_mode = xml_int(t, "rawmode"); it->raw_big_endian = xml_int(t, "bigendian"); it->raw_rate = xml_int(t, "rate");
         }
     }
     pthread_mutex_unlock(&g_lock);

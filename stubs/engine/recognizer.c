@@ -5,13 +5,15 @@
  * the event thread after the call returned (connecting event, then the callback event with 0),
  * with one match made from the input: for a file, the LIST/INFO title (INAM), artist (IART),
  * album (IPRD), date (ICRD) and genre (IGNR) of a WAV file and its duration in ms, the title
- * being the file's name where it has none; for a WASAPI device, the device's name as the title.
+ * being the file's name where it has none; a player's sound is answered as its file, a file in
+ * memory as a file without a name; for a WASAPI device, the device's name as the title.
  * Fields the input does not have are empty.
  */
 #include "engine.h"
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <unistd.h>
 
 /* enumErrorCodes */
 #define ERR_SOUND_RECOG_INVALID_CLOUD_ACCOUNT  -140
@@ -60,6 +62,15 @@ void djRecognizeInitInfoWithHost(const wchar16 *strHost, const wchar16 *strAcces
     pthread_mutex_unlock(&g_lock);
 }
 
+/* On the service's own host: the account needs both keys. */
+void djRecognizeInitInfo(const wchar16 *strAccessKey, const wchar16 *strSecretKey, int16_t nSecondsStart, int16_t nSecondsStop)
+{
+    (void)nSecondsStart; (void)nSecondsStop;
+    pthread_mutex_lock(&g_lock);
+    g_account_ok = strAccessKey && *strAccessKey && strSecretKey && *strSecretKey;
+    pthread_mutex_unlock(&g_lock);
+}
+
 typedef struct { int event, id, param1; } recog_event_t;
 
 static void run_recog_event(void *arg)
@@ -104,14 +115,13 @@ static void copy_chunk(const char *path, const char *id, char *out)
     free(c);
 }
 
-int16_t djRecognizeByFileW(void *hWndTarget, const wchar16 *strPathname, int32_t bWaitCompletion, int32_t *nUniqueId)
+/* Answers for the file at path; where its tags have no title, a named file's name is the title. */
+static int16_t recognize_file(const char *path, int named, int32_t *nUniqueId)
 {
-    (void)hWndTarget; (void)bWaitCompletion;
     session_t m;
     memset(&m, 0, sizeof m);
-    char *path = w_to_utf8(strPathname);
     FILE *f = fopen(path, "rb");
-    if (!f) { free(path); return ERR_CANNOT_LOAD_FILE; }
+    if (!f) return ERR_CANNOT_LOAD_FILE;
     fclose(f);
     player_t p;
     if (wav_read_header(path, &p) == 0)
@@ -123,13 +133,47 @@ int16_t djRecognizeByFileW(void *hWndTarget, const wchar16 *strPathname, int32_t
         copy_chunk(path, "IGNR", m.genre);
         snprintf(m.info[INFO_DURATION], 1024, "%.0f", p.duration_ms);
     }
-    if (!m.info[INFO_TITLE][0])
+    if (!m.info[INFO_TITLE][0] && named)
     {
         const char *name = strrchr(path, '/') ? strrchr(path, '/') + 1 : path;
         snprintf(m.info[INFO_TITLE], 1024, "%.*s", strrchr(name, '.') ? (int)(strrchr(name, '.') - name) : 1000, name);
     }
-    free(path);
     return start_session(&m, nUniqueId);
+}
+
+int16_t djRecognizeByFileW(void *hWndTarget, const wchar16 *strPathname, int32_t bWaitCompletion, int32_t *nUniqueId)
+{
+    (void)hWndTarget; (void)bWaitCompletion;
+    char *path = w_to_utf8(strPathname);
+    int16_t r = recognize_file(path, 1, nUniqueId);
+    free(path);
+    return r;
+}
+
+/* The player's sound is answered as its file. */
+int16_t djRecognizeByPlayer(void *hWndTarget, int16_t nPlayer, int32_t bWaitCompletion, int32_t *nUniqueId)
+{
+    (void)hWndTarget; (void)bWaitCompletion;
+    char path[4096] = "";
+    pthread_mutex_lock(&g_lock);
+    int16_t r = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : !g_players[nPlayer].loaded || !g_players[nPlayer].path[0] ? ERR_NO_SOUND_LOADED : ERR_NOERROR;
+    if (r == ERR_NOERROR) snprintf(path, sizeof path, "%s", g_players[nPlayer].path);
+    pthread_mutex_unlock(&g_lock);
+    return r ? r : recognize_file(path, 1, nUniqueId);
+}
+
+/* The buffer holds the file's bytes, nBufferLength of them; it has no name to be the title. */
+int16_t djRecognizeByFileInMemory(void *hWndTarget, const unsigned char *pBuffer, int32_t nBufferLength, int32_t bWaitCompletion, int32_t *nUniqueId)
+{
+    (void)hWndTarget; (void)bWaitCompletion;
+    char path[] = "/tmp/djrecognizeXXXXXX";
+    int fd = nBufferLength > 0 ? mkstemp(path) : -1;
+    if (fd < 0) return ERR_CANNOT_LOAD_FILE;
+    int written = write(fd, pBuffer, nBufferLength) == nBufferLength;
+    close(fd);
+    int16_t r = written ? recognize_file(path, 0, nUniqueId) : ERR_CANNOT_LOAD_FILE;
+    unlink(path);
+    return r;
 }
 
 int16_t djRecognizeByWasapiDevice(void *hWndTarget, int16_t nDevice, int16_t nDeviceType, int32_t *nUniqueId)
