@@ -3,8 +3,9 @@
  * RAW sound files, from disk or from memory, and speech) placed on its channels at an offset.
  * It mixes and speaks nothing. An item's duration comes from its WAV header, from a RAW
  * item's length and format, or from a speech text's words (speech.c). While the session
- * plays, each item raises its started and completed events at its offset and its end. The
- * session is saved to and loaded from an XML file.
+ * plays, each item raises its started and completed events at its offset and its end. A sound
+ * file item's load range, RAW format and volume smoothing are kept. The session is saved to and
+ * loaded from an XML file.
  */
 #define _GNU_SOURCE
 #include "engine.h"
