@@ -242,6 +242,8 @@ namespace AudioDjStudioApi
     public enum enumErrorCodes
     {
         cErrorDisplayTracksBoardOffsetInvalid = -180,
+        ERR_CLIPBOARD_NO_DATA = -181,
+        ERR_INDEX_ARGUMENT = -3,
         ERR_RUN_ONLY_ON_VISTA_HIGHER_OS_VERSION = -120,
         ERR_SOUND_RECOG_INVALID_CLOUD_ACCOUNT = -140,
         ERR_INVALID_DECRYPTION_KEY = -210,

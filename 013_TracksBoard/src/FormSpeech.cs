@@ -209,7 +209,7 @@ namespace TracksBoard
 						strSpeechText,
 						ComboVoice.SelectedIndex,
 						true,
-						m_nSessionOffsetMs,
+						nOffset,
 						ref nUniqueId
 						);
 				}
@@ -226,7 +226,7 @@ namespace TracksBoard
 						strPathname,
 						ComboVoice.SelectedIndex,
 						true,
-						m_nSessionOffsetMs,
+						nOffset,
 						ref nUniqueId
 						);
 				}
@@ -245,6 +245,7 @@ namespace TracksBoard
 				{
 					m_nUniqueId = nUniqueId;
 
+					m_audioApi.DisplayTracksBoard.ItemAmplitudeSet(m_nUniqueId, fAmplitude, false);
 					m_audioApi.DisplayTracksBoard.ItemMuteStateSet(m_nUniqueId, checkBoxMuted.Checked);
 					m_audioApi.DisplayTracksBoard.ItemSpeakerSet(m_nUniqueId, m_nSpeaker);
 					Close();

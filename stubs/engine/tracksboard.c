@@ -12,15 +12,23 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <unistd.h>
 
 #define ERR_OFFSET_INVALID  -180   /* enumErrorCodes.cErrorDisplayTracksBoardOffsetInvalid */
 #define CURVE_LINEAR        1300   /* enumVolumeCurves_Linear */
 #define CURVE_CUSTOM        1304   /* enumVolumeCurves_Custom */
 #define FORMAT_WAV             0   /* enumEncodingFormatsTracksBoard.ENCODING_FORMAT_DJ_WAV */
 #define FORMAT_FIRST        1300   /* EF_TRACKSBOARD_SAMENATIVE, then MP3, WMA, OGG, OPUS, FLAC, AAC, AACPLUS */
+#define ERR_NO_DATA         -181   /* enumErrorCodes.ERR_CLIPBOARD_NO_DATA */
 #define MAX_ITEMS             64
 #define MAX_POINTS            32
+#define MAX_TRACKS            32
+#define MAX_LINES             64
 #define TEXT_LEN            4096
+#define ITEM_SOUND             0   /* an item's type: a sound file */
+#define ITEM_SPEECH            1
+#define RAW_PCM_S16         1200   /* enumRAWEncodeModes.RAW_ENCODE_PCM_S16 */
+#define RULER_H               24   /* the ruler's height over the tracks, in pixels */
 
 typedef struct
 {
@@ -31,6 +39,8 @@ typedef struct
     int16_t cp[4];
 } point_t;
 
+typedef struct { int len, curve; int16_t cp[4]; } fade_t;
+
 typedef struct
 {
     int     id;
@@ -40,6 +50,11 @@ typedef struct
     float   amp;
     int     npoints;
     point_t points[MAX_POINTS];
+    int     type, original, start, end;       /* start and end: the range of the file loaded */
+    int     raw_freq, raw_channels, raw_big;  /* a RAW file's format (raw_freq 0: a WAV file) */
+    int     locked, pos_locked;
+    fade_t  fade[2];                          /* fade out, fade in */
+    int     colors[6];
 } item_t;
 
 /* The engine form of the scrollbars' settings (JalteBex/Structs.cs). */
@@ -49,11 +64,30 @@ typedef struct
     int16_t bVisibleTop, bVisibleBottom, nSizeInPixels;
 } scrollbars_t;
 
+/* GDI LOGFONT without its face name (JalteBex.ADJ_LOGFONT_DLL), and a font as kept. */
+typedef struct
+{
+    int     lfHeight, lfWidth, lfEscapement, lfOrientation, lfWeight;
+    uint8_t lfItalic, lfUnderline, lfStrikeOut, lfCharSet, lfOutPrecision, lfClipPrecision, lfQuality, lfPitchAndFamily;
+} logfont_t;
+typedef struct { logfont_t lf; char face[64]; } font_t;
+
+typedef struct { int id, pos; char name[256], desc[1024]; } vline_t;
+
 typedef struct
 {
     int          created, tracks, duration, speakers, nitems, next_id;
     scrollbars_t scrollbars;
     item_t       items[MAX_ITEMS];
+    int          track_muted[MAX_TRACKS], track_locked[MAX_TRACKS], selected;
+    /* the view: place, visibility, the range of time shown, the first track shown and the tracks' zoom */
+    int          left, top, width, height, shown, view_begin, view_end, view_mode, first_track, vzoom;
+    int          head_shown, head_pos, head_width, cursor_mode, picture, picture_mode, icons, icons_h, icons_v;
+    int          nlines, next_line, lines_shown, lines_mouse;
+    vline_t      lines[MAX_LINES];
+    font_t       fonts[2];                    /* rulers, items */
+    int          time_hour, time_digits, time_zeroes;
+    char         time_seps[2][8];
 } board_t;
 
 /* The engine forms of the encoder settings (JalteBex/Structs.cs), handed by pointer. */
@@ -94,11 +128,17 @@ static item_t *item(board_t *b, int id)
 }
 
 /* The board's player plays what the board composes. */
-static void compose(int nPlayer, board_t *b)
+static int board_length(board_t *b)
 {
     int len = b->duration;
     for (int i = 0; i < b->nitems; i++)
         if (b->items[i].offset + b->items[i].duration > len) len = b->items[i].offset + b->items[i].duration;
+    return len;
+}
+
+static void compose(int nPlayer, board_t *b)
+{
+    int len = board_length(b);
     if (!valid_player(nPlayer)) return;
     player_t *p = &g_players[nPlayer];
     p->loaded = 1; p->path[0] = 0; p->duration_ms = len;
@@ -128,6 +168,9 @@ static void compose(int nPlayer, board_t *b)
     pthread_mutex_unlock(&g_lock); \
     return err;
 
+static void put16(FILE *f, int v) { fputc(v & 0xFF, f); fputc((v >> 8) & 0xFF, f); }
+static void put32(FILE *f, uint32_t v) { put16(f, v & 0xFFFF); put16(f, v >> 16); }
+
 static void set_text(char *dst, const wchar16 *s, int len)
 {
     char *u = w_to_utf8(s);
@@ -135,10 +178,26 @@ static void set_text(char *dst, const wchar16 *s, int len)
     free(u);
 }
 
+static const font_t g_font = { { -11, 0, 0, 0, 400, 0, 0, 0, 0, 0, 0, 0, 0 }, "Arial" };
+
+static void board_defaults(board_t *b, int left, int top, int width, int height)
+{
+    b->left = left; b->top = top; b->width = width; b->height = height; b->shown = 1;
+    b->view_end = board_length(b); b->selected = -1; b->head_width = 1; b->lines_shown = 1;
+    b->fonts[0] = b->fonts[1] = g_font; b->time_digits = 3; strcpy(b->time_seps[0], ":"); strcpy(b->time_seps[1], ".");
+}
+
+static void item_defaults(item_t *it)
+{
+    static const int colors[6] = { 0x00FF00, 0x00C000, 0x00FFFF, 0x0000FF, 0xFF0000, 0xFFFFFF };
+    memcpy(it->colors, colors, sizeof colors);
+    it->fade[0].curve = it->fade[1].curve = CURVE_LINEAR;
+}
+
 int16_t djTrackBoardCreate(int16_t nPlayer, intptr_t hWndParent, int nLeft, int nTop, int nWidth, int nHeight,
                            int nInitialDurationMs, int nTracks, int colorParentBackColor)
 {
-    (void)hWndParent; (void)nLeft; (void)nTop; (void)nWidth; (void)nHeight; (void)colorParentBackColor;
+    (void)hWndParent; (void)colorParentBackColor;
     if (nPlayer < 0 || nPlayer >= MAX_PLAYERS) return ERR_INDEX_ARGUMENT;
     const char *speakers = getenv("ADJ_SPEAKERS");
     pthread_mutex_lock(&g_lock);
@@ -148,6 +207,7 @@ int16_t djTrackBoardCreate(int16_t nPlayer, intptr_t hWndParent, int nLeft, int 
     b->speakers = speakers && atoi(speakers) > 0 ? atoi(speakers) : 2;
     scrollbars_t s = { 0xC0C0C0, 0x808080, 0, 1, 16 };
     b->scrollbars = s;
+    board_defaults(b, nLeft, nTop, nWidth, nHeight);
     compose(nPlayer, b);
     pthread_mutex_unlock(&g_lock);
     return ERR_NOERROR;
@@ -169,6 +229,20 @@ int16_t djTrackBoardItemUniqueIdGet(int16_t nPlayer, int nItem, int *id)
     WITH_BOARD(nPlayer, if (nItem < 0 || nItem >= b->nitems) err = ERR_INDEX_ARGUMENT; else *id = b->items[nItem].id)
 }
 
+/* A new item of the board at the end of its list, or NULL when the board is full or the track is not one of its tracks. */
+static item_t *new_item(board_t *b, const wchar16 *name, int nTrack, int nOffsetMs, const wchar16 *src, int duration, int *id)
+{
+    if (b->nitems == MAX_ITEMS || nTrack < 0 || nTrack >= b->tracks || nOffsetMs < 0) return NULL;
+    item_t *it = &b->items[b->nitems++];
+    memset(it, 0, sizeof *it);
+    it->id = *id = b->next_id++;
+    set_text(it->name, name, sizeof it->name);
+    set_text(it->text, src, sizeof it->text);
+    it->track = nTrack; it->offset = nOffsetMs; it->duration = it->original = it->end = duration; it->amp = 1.0f;
+    item_defaults(it);
+    return it;
+}
+
 /* A speech item, from a text or from a text file. */
 static int16_t speech_add(int16_t nPlayer, const wchar16 *name, int nTrack, const wchar16 *src, int is_file, int nVoice, int nOffsetMs, int *id)
 {
@@ -178,16 +252,11 @@ static int16_t speech_add(int16_t nPlayer, const wchar16 *name, int nTrack, cons
     if (duration < 0) return ERR_CANNOT_LOAD_FILE;
     if (nVoice < 0 || nVoice >= speech_voices()) return ERR_VALUE_OUT_OF_RANGE;
     WITH_BOARD(nPlayer,
-        if (b->nitems == MAX_ITEMS || nTrack < 0 || nTrack >= b->tracks) err = ERR_VALUE_OUT_OF_RANGE;
+        item_t *it = new_item(b, name, nTrack, nOffsetMs, src, duration, id);
+        if (!it) err = ERR_VALUE_OUT_OF_RANGE;
         else
         {
-            item_t *it = &b->items[b->nitems++];
-            memset(it, 0, sizeof *it);
-            it->id = *id = b->next_id++;
-            set_text(it->name, name, sizeof it->name);
-            set_text(it->text, src, sizeof it->text);
-            it->is_file = is_file; it->track = nTrack; it->voice = nVoice; it->offset = nOffsetMs;
-            it->duration = duration; it->amp = 1.0f;
+            it->is_file = is_file; it->voice = nVoice; it->type = ITEM_SPEECH;
             compose(nPlayer, b);
         })
 }
@@ -209,7 +278,7 @@ int16_t djTrackBoardItemSpeechFromFileAdd(int16_t nPlayer, const wchar16 *name, 
 int16_t djTrackBoardItemSpeechStringSet(int16_t nPlayer, int id, const wchar16 *text)
 {
     int duration = speech_duration_ms(text);
-    WITH_ITEM(nPlayer, id, set_text(it->text, text, TEXT_LEN); it->is_file = 0; it->duration = duration)
+    WITH_ITEM(nPlayer, id, set_text(it->text, text, TEXT_LEN); it->is_file = 0; it->duration = it->original = it->end = duration)
 }
 
 int16_t djTrackBoardItemSpeechFileSet(int16_t nPlayer, int id, const wchar16 *path)
@@ -218,7 +287,7 @@ int16_t djTrackBoardItemSpeechFileSet(int16_t nPlayer, int id, const wchar16 *pa
     int duration = speech_file_duration_ms(u);
     free(u);
     if (duration < 0) return ERR_CANNOT_LOAD_FILE;
-    WITH_ITEM(nPlayer, id, set_text(it->text, path, TEXT_LEN); it->is_file = 1; it->duration = duration)
+    WITH_ITEM(nPlayer, id, set_text(it->text, path, TEXT_LEN); it->is_file = 1; it->duration = it->original = it->end = duration)
 }
 
 int16_t djTrackBoardItemSpeechTextGet(int16_t nPlayer, int id, int *bIsFile, wchar16 *buf, int *len)
@@ -250,7 +319,7 @@ int16_t djTrackBoardItemSpeakerGet(int16_t nPlayer, int id, int16_t *n) { WITH_I
 int16_t djTrackBoardItemSpeakerSet(int16_t nPlayer, int id, int16_t n) { WITH_ITEM(nPlayer, id, it->speaker = n) }
 int16_t djTrackBoardItemDurationGet(int16_t nPlayer, int id, int *loaded, int *original)
 {
-    WITH_ITEM(nPlayer, id, *loaded = *original = it->duration)
+    WITH_ITEM(nPlayer, id, *loaded = it->duration; *original = it->original)
 }
 
 /* A volume point lies inside its item, and between the points beside it. */
@@ -316,6 +385,803 @@ int16_t djTrackBoardItemVolumePointCurveSet(int16_t nPlayer, int id, int idx, in
     WITH_POINT(nPlayer, id, idx, pt->curve = nCurve; memcpy(pt->cp, cp, sizeof cp))
 }
 
+/* ---- sound items ---- */
+
+/* The format of a sound file: a WAV file's from its header, a RAW file's (raw_freq > 0) as given. -1: none. */
+static int sound_format(const char *path, int raw_freq, int raw_channels, player_t *p)
+{
+    memset(p, 0, sizeof *p);
+    if (!raw_freq) return wav_read_header(path, p);
+    FILE *f = fopen(path, "rb");
+    if (!f) return -1;
+    fseek(f, 0, SEEK_END);
+    long size = ftell(f);
+    fclose(f);
+    p->channels = raw_channels; p->frequency = raw_freq; p->bits = 16; p->block_align = raw_channels * 2;
+    p->byte_rate = raw_freq * p->block_align; p->duration_ms = size * 1000.0 / p->byte_rate;
+    return 0;
+}
+
+/* A sound item: the range nStart..nEnd (nEnd 0 or less: the file's end) of a WAV or RAW file. */
+static int16_t sound_add(int16_t nPlayer, const wchar16 *name, int nTrack, const wchar16 *path, int raw_freq, int raw_channels,
+                         int raw_big, int nOffsetMs, int nStart, int nEnd, int *id)
+{
+    player_t p;
+    char *u = w_to_utf8(path);
+    int r = sound_format(u, raw_freq, raw_channels, &p);
+    free(u);
+    if (r < 0) return ERR_CANNOT_LOAD_FILE;
+    int len = (int)p.duration_ms;
+    if (nEnd <= 0) nEnd = len;
+    if (nStart < 0 || nStart >= nEnd || nEnd > len) return ERR_VALUE_OUT_OF_RANGE;
+    WITH_BOARD(nPlayer,
+        item_t *it = new_item(b, name, nTrack, nOffsetMs, path, nEnd - nStart, id);
+        if (!it) err = ERR_VALUE_OUT_OF_RANGE;
+        else
+        {
+            it->type = ITEM_SOUND; it->original = len; it->start = nStart; it->end = nEnd;
+            it->raw_freq = raw_freq; it->raw_channels = raw_channels; it->raw_big = raw_big;
+            compose(nPlayer, b);
+        })
+}
+
+int16_t djTrackBoardItemSoundFileAdd(int16_t nPlayer, const wchar16 *name, int nTrack, const wchar16 *path, int nOffsetMs,
+                                     int nStartPositionMs, int nEndPositionMs, int *id)
+{
+    return sound_add(nPlayer, name, nTrack, path, 0, 0, 0, nOffsetMs, nStartPositionMs, nEndPositionMs, id);
+}
+
+int16_t djTrackBoardItemSoundFileRawAdd(int16_t nPlayer, const wchar16 *name, int nTrack, const wchar16 *path, int16_t nEncodeMode,
+                                        int bIsBigEndian, int nFrequency, int nChannels, int nOffsetMs, int nStartPositionMs,
+                                        int nEndPositionMs, int *id)
+{
+    if (nEncodeMode != RAW_PCM_S16 || nFrequency <= 0 || nChannels <= 0) return ERR_VALUE_OUT_OF_RANGE;
+    return sound_add(nPlayer, name, nTrack, path, nFrequency, nChannels, bIsBigEndian != 0, nOffsetMs, nStartPositionMs, nEndPositionMs, id);
+}
+
+/* The stand-in's clipboard never holds a sound. */
+int16_t djTrackBoardClipboardDataAvailable(int16_t nPlayer, int *bAvailable) { WITH_BOARD(nPlayer, *bAvailable = 0) }
+int16_t djTrackBoardItemSoundFileFromClipboardPaste(int16_t nPlayer, int nTrack, int nOffsetMs)
+{
+    (void)nOffsetMs;
+    WITH_BOARD(nPlayer, err = nTrack < 0 || nTrack >= b->tracks ? ERR_VALUE_OUT_OF_RANGE : ERR_NO_DATA)
+}
+
+int16_t djTrackBoardItemSoundFileLoadRangeGet(int16_t nPlayer, int id, int *nStart, int *nEnd) { WITH_ITEM(nPlayer, id, *nStart = it->start; *nEnd = it->end) }
+int16_t djTrackBoardItemSoundFileLoadRangeSet(int16_t nPlayer, int id, int nStart, int nEnd, int bAutoRefresh)
+{
+    (void)bAutoRefresh;
+    WITH_ITEM(nPlayer, id,
+        if (nEnd <= 0) nEnd = it->original;
+        if (it->type != ITEM_SOUND || nStart < 0 || nStart >= nEnd || nEnd > it->original) err = ERR_VALUE_OUT_OF_RANGE;
+        else { it->start = nStart; it->end = nEnd; it->duration = nEnd - nStart; })
+}
+
+/* Writes the item's range of its file as a WAV file in the temporary folder. */
+int16_t djTrackBoardItemSoundFileTempPathGet(int16_t nPlayer, int id, wchar16 *buf, int *len)
+{
+    char src[TEXT_LEN], path[300];
+    int start = 0, end = 0, freq = 0, channels = 0, big = 0;
+    pthread_mutex_lock(&g_lock);
+    item_t *it = item(board(nPlayer), id);
+    int16_t err = !it ? ERR_INDEX_ARGUMENT : it->type != ITEM_SOUND ? ERR_VALUE_OUT_OF_RANGE : ERR_NOERROR;
+    if (!err) { strcpy(src, it->text); start = it->start; end = it->end; freq = it->raw_freq; channels = it->raw_channels; big = it->raw_big; }
+    pthread_mutex_unlock(&g_lock);
+    if (err) return err;
+    player_t p;
+    FILE *in = sound_format(src, freq, channels, &p) < 0 ? NULL : fopen(src, "rb");
+    if (!in) return ERR_CANNOT_LOAD_FILE;
+    snprintf(path, sizeof path, "%s/adj-tracksboard-%d-%d-%d.wav", getenv("TMPDIR") ? getenv("TMPDIR") : "/tmp", (int)getpid(), nPlayer, id);
+    FILE *f = fopen(path, "wb");
+    if (!f) { fclose(in); return ERR_CANNOT_LOAD_FILE; }
+    uint32_t size = (uint32_t)((double)(end - start) * p.byte_rate / 1000) / p.block_align * p.block_align;
+    fseek(in, p.data_offset + (long)((double)start * p.byte_rate / 1000) / p.block_align * p.block_align, SEEK_SET);
+    fwrite("RIFF", 1, 4, f); put32(f, 36 + size); fwrite("WAVEfmt ", 1, 8, f);
+    put32(f, 16); put16(f, 1); put16(f, p.channels); put32(f, p.frequency); put32(f, p.byte_rate); put16(f, p.block_align); put16(f, p.bits);
+    fwrite("data", 1, 4, f); put32(f, size);
+    for (uint32_t i = 0; i < size; i += 2)
+    {
+        int a = fgetc(in), c = fgetc(in);
+        if (c == EOF) break;
+        fputc(big ? c : a, f); fputc(big ? a : c, f);
+    }
+    fclose(in); fclose(f);
+    utf8_to_w(path, buf, *len);
+    return ERR_NOERROR;
+}
+
+/* ---- editing items ---- */
+
+int16_t djTrackBoardItemTypeGet(int16_t nPlayer, int id, int16_t *n) { WITH_ITEM(nPlayer, id, *n = (int16_t)it->type) }
+int16_t djTrackBoardItemIndexGet(int16_t nPlayer, int id, int *n) { WITH_ITEM(nPlayer, id, *n = (int)(it - b->items)) }
+int16_t djTrackBoardItemSelect(int16_t nPlayer, int id) { WITH_ITEM(nPlayer, id, b->selected = id) }
+int16_t djTrackBoardItemSelectedGet(int16_t nPlayer, int *id) { WITH_BOARD(nPlayer, *id = b->selected) }
+int16_t djTrackBoardItemLockStateGet(int16_t nPlayer, int id, int *b_) { WITH_ITEM(nPlayer, id, *b_ = it->locked) }
+int16_t djTrackBoardItemLockStateSet(int16_t nPlayer, int id, int b_) { WITH_ITEM(nPlayer, id, it->locked = b_ != 0) }
+int16_t djTrackBoardItemPositionLockStateGet(int16_t nPlayer, int id, int *b_) { WITH_ITEM(nPlayer, id, *b_ = it->pos_locked) }
+int16_t djTrackBoardItemPositionLockStateSet(int16_t nPlayer, int id, int b_) { WITH_ITEM(nPlayer, id, it->pos_locked = b_ != 0) }
+int16_t djTrackBoardItemOffsetMove(int16_t nPlayer, int id, int nMs)
+{
+    WITH_ITEM(nPlayer, id, if (it->offset + nMs < 0) err = ERR_VALUE_OUT_OF_RANGE; else it->offset += nMs)
+}
+int16_t djTrackBoardItemCompose(int16_t nPlayer, int id) { WITH_ITEM(nPlayer, id, (void)it) }
+int16_t djTrackBoardItemRemove(int16_t nPlayer, int id)
+{
+    WITH_ITEM(nPlayer, id,
+        memmove(it, it + 1, (b->items + --b->nitems - it) * sizeof(item_t));
+        if (b->selected == id) b->selected = -1)
+}
+
+static void no_fading(item_t *it)
+{
+    memset(it->fade, 0, sizeof it->fade);
+    it->fade[0].curve = it->fade[1].curve = CURVE_LINEAR;
+}
+
+/* nTotal copies of the item, one after the other behind it in its track. */
+static int16_t clone(board_t *b, item_t *it, int nTotal, int bPoints, int bAmplitude, int bFading)
+{
+    if (nTotal < 1 || b->nitems + nTotal > MAX_ITEMS) return ERR_VALUE_OUT_OF_RANGE;
+    for (int i = 1; i <= nTotal; i++)
+    {
+        item_t *c = &b->items[b->nitems++];
+        *c = *it;
+        c->id = b->next_id++; c->offset = it->offset + i * it->duration; c->locked = c->pos_locked = 0;
+        if (!bPoints) c->npoints = 0;
+        if (!bAmplitude) c->amp = 1.0f;
+        if (!bFading) no_fading(c);
+    }
+    return ERR_NOERROR;
+}
+
+int16_t djTrackBoardItemClone(int16_t nPlayer, int id, int nTotalClones, int bSameVolumePoints, int bSameAmplitude, int bSameFading)
+{
+    WITH_ITEM(nPlayer, id, err = clone(b, it, nTotalClones, bSameVolumePoints, bSameAmplitude, bSameFading))
+}
+
+/* Splits a sound item at pos ms from its start: the second part is a new item; each volume point goes
+   with its part, the fade in stays with the first, the fade out goes with the second. */
+static int16_t split(board_t *b, item_t *it, int pos)
+{
+    if (it->type != ITEM_SOUND || pos <= 0 || pos >= it->duration || b->nitems == MAX_ITEMS) return ERR_VALUE_OUT_OF_RANGE;
+    item_t *c = &b->items[b->nitems++];
+    *c = *it;
+    c->id = b->next_id++;
+    it->end = c->start = it->start + (int)((long long)pos * (it->end - it->start) / it->duration);
+    c->offset = it->offset + pos; c->duration = it->duration - pos; it->duration = pos;
+    int k = 0;
+    c->npoints = 0;
+    for (int i = 0; i < it->npoints; i++)
+        if (it->points[i].pos <= pos) it->points[k++] = it->points[i];
+        else { c->points[c->npoints] = it->points[i]; c->points[c->npoints++].pos -= pos; }
+    it->npoints = k;
+    memset(&it->fade[0], 0, sizeof(fade_t)); memset(&c->fade[1], 0, sizeof(fade_t));
+    it->fade[0].curve = c->fade[1].curve = CURVE_LINEAR;
+    return ERR_NOERROR;
+}
+
+int16_t djTrackBoardItemSplit(int16_t nPlayer, int id, int nPositionMs) { WITH_ITEM(nPlayer, id, err = split(b, it, nPositionMs)) }
+
+/* A new duration: the volume points keep their place in proportion, a fade is no longer than the item. */
+static int16_t stretch(item_t *it, int ms)
+{
+    if (ms <= 0) return ERR_VALUE_OUT_OF_RANGE;
+    for (int i = 0; i < it->npoints; i++) it->points[i].pos = (int)((long long)it->points[i].pos * ms / it->duration);
+    for (int i = 0; i < 2; i++) if (it->fade[i].len > ms) it->fade[i].len = ms;
+    it->duration = ms;
+    return ERR_NOERROR;
+}
+
+int16_t djTrackBoardItemDurationStretch(int16_t nPlayer, int id, int nNewDurationMs) { WITH_ITEM(nPlayer, id, err = stretch(it, nNewDurationMs)) }
+
+/* The item of the same track that starts last before it (next 0) or first after it (next 1). */
+static item_t *neighbour(board_t *b, item_t *it, int next)
+{
+    item_t *best = NULL;
+    for (item_t *o = b->items; o < b->items + b->nitems; o++)
+        if (o != it && o->track == it->track && (next ? o->offset >= it->offset : o->offset <= it->offset)
+            && (!best || (next ? o->offset < best->offset : o->offset > best->offset))) best = o;
+    return best;
+}
+
+/* Attached to the previous item, an item starts where it ends (at 0 when there is none); attached to the
+   next one, it ends where that one starts. */
+static int16_t attach(board_t *b, item_t *it, int next)
+{
+    item_t *o = neighbour(b, it, next);
+    int offset = !o ? 0 : next ? o->offset - it->duration : o->offset + o->duration;
+    if ((next && !o) || offset < 0) return ERR_VALUE_OUT_OF_RANGE;
+    it->offset = offset;
+    return ERR_NOERROR;
+}
+
+int16_t djTrackBoardItemAttachToPrevious(int16_t nPlayer, int id) { WITH_ITEM(nPlayer, id, err = attach(b, it, 0)) }
+int16_t djTrackBoardItemAttachToNext(int16_t nPlayer, int id) { WITH_ITEM(nPlayer, id, err = attach(b, it, 1)) }
+
+/* Each item of the track, in their order, is attached to the one before it; the first stays. */
+static void attach_all(board_t *b, int track)
+{
+    item_t *prev = NULL, *it;
+    for (;;)
+    {
+        it = NULL;
+        for (item_t *o = b->items; o < b->items + b->nitems; o++)
+            if (o->track == track && (!prev || o->offset > prev->offset || (o->offset == prev->offset && o > prev))
+                && (!it || o->offset < it->offset)) it = o;
+        if (!it) return;
+        if (prev) it->offset = prev->offset + prev->duration;
+        prev = it;
+    }
+}
+
+int16_t djTrackBoardItemAttachAllInTrack(int16_t nPlayer, int nTrack)
+{
+    WITH_BOARD(nPlayer, if (nTrack < 0 || nTrack >= b->tracks) err = ERR_VALUE_OUT_OF_RANGE; else { attach_all(b, nTrack); compose(nPlayer, b); })
+}
+
+/* ---- an item's fading, volume points and colours ---- */
+
+static int16_t set_fade(item_t *it, int bFadeIn, int len, int16_t nCurve, const int16_t cp[4])
+{
+    if (len <= 0 || len > it->duration) return ERR_VALUE_OUT_OF_RANGE;
+    fade_t *f = &it->fade[bFadeIn != 0];
+    f->len = len; f->curve = nCurve; memcpy(f->cp, cp, sizeof f->cp);
+    return ERR_NOERROR;
+}
+
+int16_t djTrackBoardItemVolumeFadingSet(int16_t nPlayer, int id, int bFadeIn, int nLen, int16_t nCurve, int nDesignerId, int bAutoRefresh)
+{
+    int16_t cp[4] = { 0, 0, 0, 0 };
+    (void)bAutoRefresh;
+    if (nCurve == CURVE_CUSTOM && curve_designer_points(nDesignerId, cp) != ERR_NOERROR) return ERR_VALUE_OUT_OF_RANGE;
+    WITH_ITEM(nPlayer, id, err = set_fade(it, bFadeIn, nLen, nCurve, cp))
+}
+
+int16_t djTrackBoardItemVolumeFadingSetEx(int16_t nPlayer, int id, int bFadeIn, int nLen, int16_t nCurve,
+                                          int lx, int ly, int rx, int ry, int bAutoRefresh)
+{
+    int16_t cp[4] = { (int16_t)lx, (int16_t)ly, (int16_t)rx, (int16_t)ry };
+    (void)bAutoRefresh;
+    WITH_ITEM(nPlayer, id, err = set_fade(it, bFadeIn, nLen, nCurve, cp))
+}
+
+int16_t djTrackBoardItemVolumeFadingGet(int16_t nPlayer, int id, int bFadeIn, int *nLen, int16_t *nCurve, int *lx, int *ly, int *rx, int *ry)
+{
+    WITH_ITEM(nPlayer, id,
+        fade_t *f = &it->fade[bFadeIn != 0];
+        *nLen = f->len; *nCurve = (int16_t)f->curve; *lx = f->cp[0]; *ly = f->cp[1]; *rx = f->cp[2]; *ry = f->cp[3])
+}
+
+int16_t djTrackBoardItemVolumeFadingRemove(int16_t nPlayer, int id, int bFadeIn, int bAutoRefresh)
+{
+    (void)bAutoRefresh;
+    WITH_ITEM(nPlayer, id, memset(&it->fade[bFadeIn != 0], 0, sizeof(fade_t)); it->fade[bFadeIn != 0].curve = CURVE_LINEAR)
+}
+
+/* Applied, the volume points become part of the item's sound and are gone. No point is selected
+   without a mouse. */
+int16_t djTrackBoardItemVolumePointsApply(int16_t nPlayer, int id) { WITH_ITEM(nPlayer, id, it->npoints = 0) }
+int16_t djTrackBoardItemVolumePointSelectedGet(int16_t nPlayer, int id, int *idx) { WITH_ITEM(nPlayer, id, *idx = -1) }
+
+int16_t djTrackBoardItemVolumePointCurveSetEx(int16_t nPlayer, int id, int idx, int16_t nCurve, int16_t lx, int16_t ly, int16_t rx, int16_t ry, int bAutoRefresh)
+{
+    (void)bAutoRefresh;
+    WITH_POINT(nPlayer, id, idx, pt->curve = nCurve; pt->cp[0] = lx; pt->cp[1] = ly; pt->cp[2] = rx; pt->cp[3] = ry)
+}
+
+int16_t djTrackBoardItemWaveColorsGet(int16_t nPlayer, int id, int *c0, int *c1, int *c2, int *c3, int *c4, int *c5)
+{
+    WITH_ITEM(nPlayer, id, *c0 = it->colors[0]; *c1 = it->colors[1]; *c2 = it->colors[2]; *c3 = it->colors[3]; *c4 = it->colors[4]; *c5 = it->colors[5])
+}
+int16_t djTrackBoardItemWaveColorsSet(int16_t nPlayer, int id, int c0, int c1, int c2, int c3, int c4, int c5)
+{
+    WITH_ITEM(nPlayer, id, it->colors[0] = c0; it->colors[1] = c1; it->colors[2] = c2; it->colors[3] = c3; it->colors[4] = c4; it->colors[5] = c5)
+}
+
+/* ---- tracks ---- */
+
+static int track_ok(board_t *b, int n) { return n >= 0 && n < b->tracks && n < MAX_TRACKS; }
+
+/* Inserts (add 1) or removes (add -1, with its items) the track n; the tracks after it move. */
+static int16_t track_change(board_t *b, int n, int add)
+{
+    if (add > 0 ? n < 0 || n > b->tracks || b->tracks >= MAX_TRACKS : !track_ok(b, n)) return ERR_VALUE_OUT_OF_RANGE;
+    int k = 0;
+    for (int i = 0; i < b->nitems; i++)
+    {
+        item_t *it = &b->items[i];
+        if (add < 0 && it->track == n) { if (b->selected == it->id) b->selected = -1; continue; }
+        if (it->track >= n + (add < 0)) it->track += add;
+        if (k != i) b->items[k] = *it;
+        k++;
+    }
+    b->nitems = k;
+    int from = add > 0 ? n : n + 1, to = add > 0 ? n + 1 : n, count = b->tracks - from;
+    memmove(&b->track_muted[to], &b->track_muted[from], count * sizeof(int));
+    memmove(&b->track_locked[to], &b->track_locked[from], count * sizeof(int));
+    if (add > 0) b->track_muted[n] = b->track_locked[n] = 0;
+    b->tracks += add;
+    return ERR_NOERROR;
+}
+
+int16_t djTrackBoardTrackAdd(int16_t nPlayer, int n) { WITH_BOARD(nPlayer, err = track_change(b, n, 1); compose(nPlayer, b)) }
+int16_t djTrackBoardTrackRemove(int16_t nPlayer, int n) { WITH_BOARD(nPlayer, err = track_change(b, n, -1); compose(nPlayer, b)) }
+int16_t djTrackBoardTrackDurationGet(int16_t nPlayer, int n, int *ms)
+{
+    WITH_BOARD(nPlayer,
+        if (!track_ok(b, n)) err = ERR_VALUE_OUT_OF_RANGE;
+        else
+        {
+            *ms = 0;
+            for (item_t *it = b->items; it < b->items + b->nitems; it++)
+                if (it->track == n && it->offset + it->duration > *ms) *ms = it->offset + it->duration;
+        })
+}
+#define TRACK_FLAG(nPlayer, n, op) WITH_BOARD(nPlayer, if (!track_ok(b, n)) err = ERR_VALUE_OUT_OF_RANGE; else { op; })
+int16_t djTrackBoardTrackMuteStateGet(int16_t nPlayer, int n, int *b_) { TRACK_FLAG(nPlayer, n, *b_ = b->track_muted[n]) }
+int16_t djTrackBoardTrackMuteStateSet(int16_t nPlayer, int n, int b_) { TRACK_FLAG(nPlayer, n, b->track_muted[n] = b_ != 0) }
+int16_t djTrackBoardTrackLockStateGet(int16_t nPlayer, int n, int *b_) { TRACK_FLAG(nPlayer, n, *b_ = b->track_locked[n]) }
+int16_t djTrackBoardTrackLockStateSet(int16_t nPlayer, int n, int b_) { TRACK_FLAG(nPlayer, n, b->track_locked[n] = b_ != 0) }
+
+/* ---- the view: nothing is drawn; the place, the range of time shown and the zoom are kept ---- */
+
+int16_t djTrackBoardShow(int16_t nPlayer, int bShow) { WITH_BOARD(nPlayer, b->shown = bShow != 0) }
+int16_t djTrackBoardRefresh(int16_t nPlayer) { WITH_BOARD(nPlayer, (void)b) }
+int16_t djTrackBoardMove(int16_t nPlayer, int nLeft, int nTop, int nWidth, int nHeight)
+{
+    WITH_BOARD(nPlayer, b->left = nLeft; b->top = nTop; b->width = nWidth; b->height = nHeight)
+}
+int16_t djTrackBoardViewModeGet(int16_t nPlayer, int16_t *n) { WITH_BOARD(nPlayer, *n = (int16_t)b->view_mode) }
+int16_t djTrackBoardViewModeSet(int16_t nPlayer, int16_t n) { WITH_BOARD(nPlayer, b->view_mode = n) }
+int16_t djTrackBoardDisplayRangeGet(int16_t nPlayer, int *nBegin, int *nEnd) { WITH_BOARD(nPlayer, *nBegin = b->view_begin; *nEnd = b->view_end) }
+int16_t djTrackBoardDisplayRangeSet(int16_t nPlayer, int nBegin, int nEnd)
+{
+    WITH_BOARD(nPlayer, if (nBegin < 0 || nEnd <= nBegin) err = ERR_VALUE_OUT_OF_RANGE; else { b->view_begin = nBegin; b->view_end = nEnd; })
+}
+int16_t djTrackBoardDisplayWidthGet(int16_t nPlayer, int *nMs, int *nPixels) { WITH_BOARD(nPlayer, *nMs = b->view_end - b->view_begin; *nPixels = b->width) }
+
+/* Shows the range of span ms around the middle of the shown range, within the board's length when it fits. */
+static void show_span(board_t *b, int span)
+{
+    int len = board_length(b), begin = (b->view_begin + b->view_end) / 2 - span / 2;
+    if (begin + span > len) begin = len - span;
+    if (begin < 0) begin = 0;
+    b->view_begin = begin; b->view_end = begin + span;
+}
+
+/* Horizontally the shown time halves or doubles; vertically the tracks' height does (up to 8 times). */
+static void zoom(board_t *b, int bHorizontal, int in)
+{
+    int span = b->view_end - b->view_begin;
+    if (bHorizontal) show_span(b, in ? (span / 2 > 10 ? span / 2 : 10) : span * 2);
+    else if (in ? b->vzoom < 3 : b->vzoom > 0) b->vzoom += in ? 1 : -1;
+}
+
+int16_t djTrackBoardZoomIn(int16_t nPlayer, int bHorizontal) { WITH_BOARD(nPlayer, zoom(b, bHorizontal, 1)) }
+int16_t djTrackBoardZoomOut(int16_t nPlayer, int bHorizontal) { WITH_BOARD(nPlayer, zoom(b, bHorizontal, 0)) }
+int16_t djTrackBoardZoomToFullSound(int16_t nPlayer) { WITH_BOARD(nPlayer, b->view_begin = 0; b->view_end = board_length(b); b->vzoom = 0; b->first_track = 0) }
+
+/* Horizontally by nAmount ms (not before 0), vertically by nAmount tracks. */
+int16_t djTrackBoardScroll(int16_t nPlayer, int bHorizontal, int nAmount)
+{
+    WITH_BOARD(nPlayer,
+        int move = bHorizontal && b->view_begin + nAmount < 0 ? -b->view_begin : nAmount;
+        if (bHorizontal) { b->view_begin += move; b->view_end += move; }
+        else b->first_track = b->first_track + nAmount < 0 ? 0 : b->first_track + nAmount >= b->tracks ? b->tracks - 1 : b->first_track + nAmount)
+}
+
+int16_t djTrackBoardPlayHeadLineWidthSet(int16_t nPlayer, int n) { WITH_BOARD(nPlayer, if (n < 1) err = ERR_VALUE_OUT_OF_RANGE; else b->head_width = n) }
+int16_t djTrackBoardPlayHeadPositionGet(int16_t nPlayer, int *bShown, int *nPos) { WITH_BOARD(nPlayer, *bShown = b->head_shown; *nPos = b->head_pos) }
+int16_t djTrackBoardPlayHeadPositionSet(int16_t nPlayer, int bShown, int nPos)
+{
+    WITH_BOARD(nPlayer, if (nPos < 0) err = ERR_VALUE_OUT_OF_RANGE; else { b->head_shown = bShown != 0; b->head_pos = nPos; })
+}
+int16_t djTrackBoardSetTrackerCursors(int16_t nPlayer, int16_t nMode, intptr_t hResize, intptr_t hPan)
+{
+    (void)hResize; (void)hPan;
+    WITH_BOARD(nPlayer, b->cursor_mode = nMode)
+}
+
+/* The back picture: a file that opens, or a handle; it is kept, not drawn. */
+int16_t djTrackBoardSetBackPictureFromFile(int16_t nPlayer, const wchar16 *path, int16_t nMode)
+{
+    char *u = w_to_utf8(path);
+    FILE *f = fopen(u, "rb");
+    free(u);
+    if (!f) return ERR_CANNOT_LOAD_FILE;
+    fclose(f);
+    WITH_BOARD(nPlayer, b->picture = 1; b->picture_mode = nMode)
+}
+int16_t djTrackBoardSetBackPictureFromHandle(int16_t nPlayer, intptr_t hBitmap, int16_t nMode)
+{
+    WITH_BOARD(nPlayer, b->picture = hBitmap != 0; b->picture_mode = nMode)
+}
+
+/* The items move back by the empty time before the first one. */
+int16_t djTrackBoardRemoveInitialEmptySpace(int16_t nPlayer)
+{
+    WITH_BOARD(nPlayer,
+        int first = b->nitems ? b->items[0].offset : 0;
+        for (int i = 1; i < b->nitems; i++) if (b->items[i].offset < first) first = b->items[i].offset;
+        for (int i = 0; i < b->nitems; i++) b->items[i].offset -= first;
+        compose(nPlayer, b))
+}
+/* The board ends where its last item does. */
+int16_t djTrackBoardRemoveFinalUnusedSpace(int16_t nPlayer) { WITH_BOARD(nPlayer, b->duration = 0; compose(nPlayer, b)) }
+
+/* The control icons are counted, not drawn: an icon added from memory needs its bytes, from files its files. */
+static int16_t icon_add(int16_t nPlayer, int ok, int *id) { WITH_BOARD(nPlayer, if (!ok) err = ERR_CANNOT_LOAD_FILE; else *id = ++b->icons) }
+static int file_opens(const wchar16 *path)
+{
+    char *u = w_to_utf8(path);
+    FILE *f = fopen(u, "rb");
+    free(u);
+    if (f) fclose(f);
+    return f != NULL;
+}
+int16_t djTrackBoardControlIconAdd(int16_t nPlayer, int *id, intptr_t h1, const wchar16 *t1, intptr_t h2, const wchar16 *t2, int nReserved)
+{
+    (void)t1; (void)h2; (void)t2; (void)nReserved;
+    return icon_add(nPlayer, h1 != 0, id);
+}
+int16_t djTrackBoardControlIconAddFromMemory(int16_t nPlayer, int *id, const uint8_t *p1, int n1, const wchar16 *t1,
+                                             const uint8_t *p2, int n2, const wchar16 *t2, int nReserved)
+{
+    (void)t1; (void)t2; (void)nReserved;
+    return icon_add(nPlayer, p1 && n1 > 0 && (!p2 || n2 > 0), id);
+}
+int16_t djTrackBoardControlIconAddFromFile(int16_t nPlayer, int *id, const wchar16 *f1, const wchar16 *t1, const wchar16 *f2,
+                                           const wchar16 *t2, int nReserved)
+{
+    (void)t1; (void)t2; (void)nReserved;
+    return icon_add(nPlayer, file_opens(f1) && (!f2 || !f2[0] || file_opens(f2)), id);
+}
+int16_t djTrackBoardControlIconsAlignmentSet(int16_t nPlayer, int bH, int bV) { WITH_BOARD(nPlayer, b->icons_h = bH != 0; b->icons_v = bV != 0) }
+
+/* ---- rectangles: the ruler (RULER_H pixels) over the shown tracks, each an equal band (times the
+   vertical zoom); x is the shown time across the board's width ---- */
+
+enum { RECT_BOARD, RECT_RULER, RECT_TRACK, RECT_ITEM, RECT_POINT };
+
+static int track_height(board_t *b) { return ((b->height - RULER_H) / (b->tracks > 0 ? b->tracks : 1)) << b->vzoom; }
+static int x_of(board_t *b, int ms)
+{
+    int span = b->view_end - b->view_begin;
+    return span > 0 ? (int)((long long)(ms - b->view_begin) * b->width / span) : 0;
+}
+
+/* The rectangle r (left, top, width, height) of kind for the given track, item or item and point index. */
+static int16_t rect(board_t *b, int kind, int first, int second, int r[4])
+{
+    item_t *it = kind >= RECT_ITEM ? item(b, first) : NULL;
+    int track = kind == RECT_TRACK ? first : it ? it->track : 0, h = track_height(b), y = RULER_H + (track - b->first_track) * h;
+    if ((kind == RECT_TRACK && !track_ok(b, first)) || (kind >= RECT_ITEM && !it) || kind < RECT_BOARD || kind > RECT_POINT
+        || (kind == RECT_POINT && (second < 0 || second >= it->npoints))) return ERR_INDEX_ARGUMENT;
+    r[0] = 0; r[1] = kind == RECT_BOARD || kind == RECT_RULER ? 0 : y; r[2] = b->width;
+    r[3] = kind == RECT_BOARD ? b->height : kind == RECT_RULER ? RULER_H : h;
+    if (kind >= RECT_ITEM) { r[0] = x_of(b, it->offset); r[2] = x_of(b, it->offset + it->duration) - r[0]; }
+    if (kind == RECT_POINT)
+    {
+        point_t *pt = &it->points[second];
+        float amp = pt->amp < 0 ? 0 : pt->amp > 1 ? 1 : pt->amp;
+        r[0] = x_of(b, it->offset + pt->pos) - 4; r[1] = y + (int)((1 - amp) * (h - 1)) - 4; r[2] = r[3] = 9;
+    }
+    return ERR_NOERROR;
+}
+
+static int inside(const int r[4], int x, int y) { return x >= r[0] && x < r[0] + r[2] && y >= r[1] && y < r[1] + r[3]; }
+
+int16_t djTrackBoardRectangleGet(int16_t nPlayer, int16_t nId, int nFirst, int nSecond, int *l, int *t, int *w, int *h)
+{
+    int r[4];
+    WITH_BOARD(nPlayer, err = rect(b, nId, nFirst, nSecond, r); if (!err) { *l = r[0]; *t = r[1]; *w = r[2]; *h = r[3]; })
+}
+
+/* What lies under the point: a volume point, an item, a track, the ruler or the board (-1 for what is not there). */
+static int16_t hit(board_t *b, int x, int y, int16_t *kind, int *track, int *id, int *idx)
+{
+    int r[4];
+    *kind = -1; *track = *id = *idx = -1;
+    if (x < 0 || y < 0 || x >= b->width || y >= b->height) return ERR_VALUE_OUT_OF_RANGE;
+    *kind = y < RULER_H ? RECT_RULER : RECT_BOARD;
+    for (int n = 0; n < b->tracks && *kind == RECT_BOARD; n++)
+        if (rect(b, RECT_TRACK, n, 0, r) == ERR_NOERROR && inside(r, x, y)) { *kind = RECT_TRACK; *track = n; }
+    for (item_t *it = b->items; it < b->items + b->nitems; it++)
+    {
+        for (int i = 0; i < it->npoints; i++)
+            if (rect(b, RECT_POINT, it->id, i, r) == ERR_NOERROR && inside(r, x, y)) { *kind = RECT_POINT; *track = it->track; *id = it->id; *idx = i; }
+        if (*kind != RECT_POINT && rect(b, RECT_ITEM, it->id, 0, r) == ERR_NOERROR && inside(r, x, y)) { *kind = RECT_ITEM; *track = it->track; *id = it->id; }
+    }
+    return ERR_NOERROR;
+}
+
+int16_t djTrackBoardMouseActionRectangleGet(int16_t nPlayer, int x, int y, int16_t *nRect, int *nTrack, int *nId, int *nIdx)
+{
+    WITH_BOARD(nPlayer, err = hit(b, x, y, nRect, nTrack, nId, nIdx))
+}
+
+/* ---- settings: the general and wave settings carry no fields; the rulers' and items' fonts and the
+   rulers' time format are kept, saved as text and loaded back ---- */
+
+int16_t djTrackBoardSettingsGeneralGet(int16_t nPlayer, void *s) { (void)s; WITH_BOARD(nPlayer, (void)b) }
+int16_t djTrackBoardSettingsGeneralSet(int16_t nPlayer, const void *s) { (void)s; WITH_BOARD(nPlayer, (void)b) }
+int16_t djTrackBoardSettingsWaveGet(int16_t nPlayer, void *s) { (void)s; WITH_BOARD(nPlayer, (void)b) }
+int16_t djTrackBoardSettingsWaveSet(int16_t nPlayer, const void *s) { (void)s; WITH_BOARD(nPlayer, (void)b) }
+
+static int16_t font_get(int16_t nPlayer, int k, logfont_t *lf, wchar16 *face, int *len)
+{
+    WITH_BOARD(nPlayer, *lf = b->fonts[k].lf; *len = utf8_to_w(b->fonts[k].face, face, *len))
+}
+static int16_t font_set(int16_t nPlayer, int k, const logfont_t *lf, const wchar16 *face)
+{
+    WITH_BOARD(nPlayer, b->fonts[k].lf = *lf; set_text(b->fonts[k].face, face, sizeof b->fonts[k].face))
+}
+int16_t djTrackBoardSettingsRulersGet(int16_t nPlayer, void *s, logfont_t *lf, wchar16 *face, int *len) { (void)s; return font_get(nPlayer, 0, lf, face, len); }
+int16_t djTrackBoardSettingsRulersSet(int16_t nPlayer, const void *s, const logfont_t *lf, const wchar16 *face) { (void)s; return font_set(nPlayer, 0, lf, face); }
+int16_t djTrackBoardSettingsItemGet(int16_t nPlayer, void *s, logfont_t *lf, wchar16 *face, int *len) { (void)s; return font_get(nPlayer, 1, lf, face, len); }
+int16_t djTrackBoardSettingsItemSet(int16_t nPlayer, const void *s, const logfont_t *lf, const wchar16 *face) { (void)s; return font_set(nPlayer, 1, lf, face); }
+
+int16_t djTrackBoardSettingsRulersTimeFormatSet(int16_t nPlayer, int bShowHour, int nMsDigits, const wchar16 *strHourSep, const wchar16 *strMsSep, int bRemoveZeroes)
+{
+    if (nMsDigits < 0 || nMsDigits > 3) return ERR_VALUE_OUT_OF_RANGE;
+    WITH_BOARD(nPlayer,
+        b->time_hour = bShowHour != 0; b->time_digits = nMsDigits; b->time_zeroes = bRemoveZeroes != 0;
+        set_text(b->time_seps[0], strHourSep, sizeof b->time_seps[0]); set_text(b->time_seps[1], strMsSep, sizeof b->time_seps[1]))
+}
+
+static void font_write(FILE *f, const char *key, const font_t *ft)
+{
+    const logfont_t *l = &ft->lf;
+    fprintf(f, "%s %d %d %d %d %d %d %d %d %d %d %d %d %d %s\n", key, l->lfHeight, l->lfWidth, l->lfEscapement, l->lfOrientation, l->lfWeight,
+            l->lfItalic, l->lfUnderline, l->lfStrikeOut, l->lfCharSet, l->lfOutPrecision, l->lfClipPrecision, l->lfQuality, l->lfPitchAndFamily, ft->face);
+}
+
+static int font_read(const char *line, font_t *ft)
+{
+    int v[13], n = 0;
+    if (sscanf(line, "%d %d %d %d %d %d %d %d %d %d %d %d %d %n", &v[0], &v[1], &v[2], &v[3], &v[4], &v[5], &v[6], &v[7], &v[8], &v[9], &v[10], &v[11], &v[12], &n) < 13 || !n) return -1;
+    logfont_t l = { v[0], v[1], v[2], v[3], v[4], v[5], v[6], v[7], v[8], v[9], v[10], v[11], v[12] };
+    ft->lf = l;
+    snprintf(ft->face, sizeof ft->face, "%s", line + n);
+    return 0;
+}
+
+int16_t djTrackBoardSettingsSave(int16_t nPlayer, const wchar16 *path)
+{
+    char *u = w_to_utf8(path);
+    FILE *f = fopen(u, "w");
+    free(u);
+    if (!f) return ERR_CANNOT_LOAD_FILE;
+    pthread_mutex_lock(&g_lock);
+    board_t *b = board(nPlayer);
+    if (b)
+    {
+        fprintf(f, "#TBS\n");
+        font_write(f, "rulers_font", &b->fonts[0]);
+        font_write(f, "items_font", &b->fonts[1]);
+        fprintf(f, "time_format %d %d %d\nhour_separator %s\nms_separator %s\n", b->time_hour, b->time_digits, b->time_zeroes, b->time_seps[0], b->time_seps[1]);
+    }
+    pthread_mutex_unlock(&g_lock);
+    fclose(f);
+    return b ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+}
+
+/* Reads settings written by djTrackBoardSettingsSave; a text that does not start so loads nothing. */
+static int16_t settings_load(int16_t nPlayer, const char *text, int len)
+{
+    char *s = malloc(len + 1), *line, *save = NULL;
+    memcpy(s, text, len); s[len] = 0;
+    int16_t err = ERR_CANNOT_LOAD_FILE;
+    pthread_mutex_lock(&g_lock);
+    board_t *b = board(nPlayer);
+    if (!b) err = ERR_INDEX_ARGUMENT;
+    else if (!strncmp(s, "#TBS\n", 5))
+    {
+        board_t *n = malloc(sizeof *n);   /* the settings read, kept only when all are right */
+        memcpy(n->fonts, b->fonts, sizeof n->fonts); n->time_hour = b->time_hour; n->time_digits = b->time_digits; n->time_zeroes = b->time_zeroes;
+        memcpy(n->time_seps, b->time_seps, sizeof n->time_seps);
+        err = ERR_NOERROR;
+        for (line = strtok_r(s + 5, "\n", &save); line && !err; line = strtok_r(NULL, "\n", &save))
+        {
+            char *v = strchr(line, ' ');
+            if (!v) continue;
+            *v++ = 0;
+            if (!strcmp(line, "rulers_font") || !strcmp(line, "items_font")) err = font_read(v, &n->fonts[line[0] == 'i']) ? ERR_CANNOT_LOAD_FILE : ERR_NOERROR;
+            else if (!strcmp(line, "time_format")) err = sscanf(v, "%d %d %d", &n->time_hour, &n->time_digits, &n->time_zeroes) == 3 ? ERR_NOERROR : ERR_CANNOT_LOAD_FILE;
+            else if (!strcmp(line, "hour_separator") || !strcmp(line, "ms_separator")) snprintf(n->time_seps[line[0] == 'm'], sizeof n->time_seps[0], "%s", v);
+        }
+        if (!err)
+        {
+            memcpy(b->fonts, n->fonts, sizeof n->fonts); b->time_hour = n->time_hour; b->time_digits = n->time_digits; b->time_zeroes = n->time_zeroes;
+            memcpy(b->time_seps, n->time_seps, sizeof n->time_seps);
+        }
+        free(n);
+    }
+    pthread_mutex_unlock(&g_lock);
+    free(s);
+    return err;
+}
+
+/* The whole of a file, malloc'd, or NULL. */
+static char *read_file(const wchar16 *path, long *len)
+{
+    char *u = w_to_utf8(path);
+    FILE *f = fopen(u, "rb");
+    free(u);
+    if (!f) return NULL;
+    fseek(f, 0, SEEK_END);
+    *len = ftell(f);
+    fseek(f, 0, SEEK_SET);
+    char *s = malloc(*len + 1);
+    *len = (long)fread(s, 1, *len, f);
+    fclose(f);
+    return s;
+}
+
+int16_t djTrackBoardSettingsLoad(int16_t nPlayer, const wchar16 *path)
+{
+    long len = 0;
+    char *s = read_file(path, &len);
+    if (!s) return ERR_CANNOT_LOAD_FILE;
+    int16_t err = settings_load(nPlayer, s, (int)len);
+    free(s);
+    return err;
+}
+int16_t djTrackBoardSettingsLoadFromBuffer(int16_t nPlayer, const uint8_t *p, int len)
+{
+    return p && len > 0 ? settings_load(nPlayer, (const char *)p, len) : ERR_CANNOT_LOAD_FILE;
+}
+
+/* ---- vertical lines: kept with their names, descriptions and positions; their settings carry no fields ---- */
+
+static vline_t *line_find(board_t *b, int id)
+{
+    for (int i = 0; b && i < b->nlines; i++)
+        if (b->lines[i].id == id) return &b->lines[i];
+    return NULL;
+}
+#define WITH_LINE(nPlayer, id, op) WITH_BOARD(nPlayer, vline_t *ln = line_find(b, id); if (!ln) err = ERR_INDEX_ARGUMENT; else { op; })
+
+int16_t djTrackBoardVerticalLineAdd(int16_t nPlayer, const wchar16 *name, const wchar16 *desc, int nPos, const void *s, int *id)
+{
+    (void)s;
+    WITH_BOARD(nPlayer,
+        if (b->nlines == MAX_LINES || nPos < 0) err = ERR_VALUE_OUT_OF_RANGE;
+        else
+        {
+            vline_t *ln = &b->lines[b->nlines++];
+            ln->id = *id = ++b->next_line; ln->pos = nPos;
+            set_text(ln->name, name, sizeof ln->name); set_text(ln->desc, desc, sizeof ln->desc);
+        })
+}
+int16_t djTrackBoardVerticalLineRemove(int16_t nPlayer, int id) { WITH_LINE(nPlayer, id, memmove(ln, ln + 1, (b->lines + --b->nlines - ln) * sizeof(vline_t))) }
+int16_t djTrackBoardVerticalLinePositionGet(int16_t nPlayer, int id, int *n) { WITH_LINE(nPlayer, id, *n = ln->pos) }
+int16_t djTrackBoardVerticalLinePositionSet(int16_t nPlayer, int id, int n) { WITH_LINE(nPlayer, id, if (n < 0) err = ERR_VALUE_OUT_OF_RANGE; else ln->pos = n) }
+int16_t djTrackBoardVerticalLineGetName(int16_t nPlayer, int id, wchar16 *buf, int *len) { WITH_LINE(nPlayer, id, utf8_to_w(ln->name, buf, *len)) }
+int16_t djTrackBoardVerticalLineSetName(int16_t nPlayer, int id, const wchar16 *s) { WITH_LINE(nPlayer, id, set_text(ln->name, s, sizeof ln->name)) }
+int16_t djTrackBoardVerticalLineGetDescription(int16_t nPlayer, int id, wchar16 *buf, int *len) { WITH_LINE(nPlayer, id, utf8_to_w(ln->desc, buf, *len)) }
+int16_t djTrackBoardVerticalLineSetDescription(int16_t nPlayer, int id, const wchar16 *s) { WITH_LINE(nPlayer, id, set_text(ln->desc, s, sizeof ln->desc)) }
+int16_t djTrackBoardVerticalLineGetParams(int16_t nPlayer, int id, void *s) { (void)s; WITH_LINE(nPlayer, id, (void)ln) }
+int16_t djTrackBoardVerticalLineSetParams(int16_t nPlayer, int id, const void *s) { (void)s; WITH_LINE(nPlayer, id, (void)ln) }
+int16_t djTrackBoardVerticalLineEnableMouseMove(int16_t nPlayer, int bEnable) { WITH_BOARD(nPlayer, b->lines_mouse = bEnable != 0) }
+int16_t djTrackBoardVerticalLinesShow(int16_t nPlayer, int bShow) { WITH_BOARD(nPlayer, b->lines_shown = bShow != 0) }
+int16_t djTrackBoardVerticalLineCountGet(int16_t nPlayer, int16_t *n) { WITH_BOARD(nPlayer, *n = (int16_t)b->nlines) }
+int16_t djTrackBoardVerticalLineUniqueIdGet(int16_t nPlayer, int16_t idx, int *id)
+{
+    WITH_BOARD(nPlayer, if (idx < 0 || idx >= b->nlines) err = ERR_INDEX_ARGUMENT; else *id = b->lines[idx].id)
+}
+
+/* ---- the board in a file: the stand-in's own text (a first line #TBD, then numbers and strings, each
+   string as its length in bytes, a space and its bytes); loading replaces the tracks, items and lines ---- */
+
+static void put_str(FILE *f, const char *s) { fprintf(f, "%d %s\n", (int)strlen(s), s); }
+static int get_str(FILE *f, char *s, int size)
+{
+    int n;
+    if (fscanf(f, "%d", &n) != 1 || n < 0 || n >= size || fgetc(f) != ' ' || (int)fread(s, 1, n, f) != n) return -1;
+    s[n] = 0;
+    return 0;
+}
+
+int16_t djTrackBoardSave(int16_t nPlayer, const wchar16 *path)
+{
+    char *u = w_to_utf8(path);
+    FILE *f = fopen(u, "w");
+    free(u);
+    if (!f) return ERR_CANNOT_LOAD_FILE;
+    pthread_mutex_lock(&g_lock);
+    board_t *b = board(nPlayer);
+    if (b)
+    {
+        fprintf(f, "#TBD\n%d %d %d\n", b->tracks, b->duration, b->speakers);
+        for (int i = 0; i < b->tracks && i < MAX_TRACKS; i++) fprintf(f, "%d %d\n", b->track_muted[i], b->track_locked[i]);
+        fprintf(f, "%d %d\n", b->nitems, b->next_id);
+        for (item_t *it = b->items; it < b->items + b->nitems; it++)
+        {
+            fprintf(f, "%d %d %d %d %d %d %d %d %d %d %d %d %d %d %d %d %d %g %d\n", it->id, it->type, it->track, it->offset, it->is_file, it->voice,
+                    it->muted, it->speaker, it->duration, it->original, it->start, it->end, it->raw_freq, it->raw_channels, it->raw_big,
+                    it->locked, it->pos_locked, it->amp, it->npoints);
+            for (int i = 0; i < 2; i++) fprintf(f, "%d %d %d %d %d %d\n", it->fade[i].len, it->fade[i].curve, it->fade[i].cp[0], it->fade[i].cp[1], it->fade[i].cp[2], it->fade[i].cp[3]);
+            for (int i = 0; i < 6; i++) fprintf(f, "%d%c", it->colors[i], i < 5 ? ' ' : '\n');
+            put_str(f, it->name); put_str(f, it->text);
+            for (point_t *pt = it->points; pt < it->points + it->npoints; pt++)
+            {
+                fprintf(f, "%d %g %d %d %d %d %d\n", pt->pos, pt->amp, pt->curve, pt->cp[0], pt->cp[1], pt->cp[2], pt->cp[3]);
+                put_str(f, pt->name);
+            }
+        }
+        fprintf(f, "%d %d\n", b->nlines, b->next_line);
+        for (vline_t *ln = b->lines; ln < b->lines + b->nlines; ln++) { fprintf(f, "%d %d\n", ln->id, ln->pos); put_str(f, ln->name); put_str(f, ln->desc); }
+    }
+    pthread_mutex_unlock(&g_lock);
+    fclose(f);
+    return b ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+}
+
+/* Reads a board saved by djTrackBoardSave into n; -1 when the file is not one. */
+static int board_read(FILE *f, board_t *n)
+{
+    char head[8];
+    int c[6];
+    if (!fgets(head, sizeof head, f) || strcmp(head, "#TBD\n") || fscanf(f, "%d %d %d", &n->tracks, &n->duration, &n->speakers) != 3
+        || n->tracks < 0 || n->tracks > MAX_TRACKS) return -1;
+    for (int i = 0; i < n->tracks; i++) if (fscanf(f, "%d %d", &n->track_muted[i], &n->track_locked[i]) != 2) return -1;
+    if (fscanf(f, "%d %d", &n->nitems, &n->next_id) != 2 || n->nitems < 0 || n->nitems > MAX_ITEMS) return -1;
+    for (item_t *it = n->items; it < n->items + n->nitems; it++)
+    {
+        if (fscanf(f, "%d %d %d %d %d %d %d %d %d %d %d %d %d %d %d %d %d %g %d", &it->id, &it->type, &it->track, &it->offset, &it->is_file, &it->voice,
+                   &it->muted, &it->speaker, &it->duration, &it->original, &it->start, &it->end, &it->raw_freq, &it->raw_channels, &it->raw_big,
+                   &it->locked, &it->pos_locked, &it->amp, &it->npoints) != 19 || it->npoints < 0 || it->npoints > MAX_POINTS) return -1;
+        for (int i = 0; i < 2; i++)
+        {
+            if (fscanf(f, "%d %d %d %d %d %d", &it->fade[i].len, &it->fade[i].curve, &c[0], &c[1], &c[2], &c[3]) != 6) return -1;
+            for (int k = 0; k < 4; k++) it->fade[i].cp[k] = (int16_t)c[k];
+        }
+        for (int i = 0; i < 6; i++) if (fscanf(f, "%d", &it->colors[i]) != 1) return -1;
+        if (get_str(f, it->name, sizeof it->name) || get_str(f, it->text, sizeof it->text)) return -1;
+        for (point_t *pt = it->points; pt < it->points + it->npoints; pt++)
+        {
+            if (fscanf(f, "%d %g %d %d %d %d %d", &pt->pos, &pt->amp, &pt->curve, &c[0], &c[1], &c[2], &c[3]) != 7 || get_str(f, pt->name, sizeof pt->name)) return -1;
+            for (int k = 0; k < 4; k++) pt->cp[k] = (int16_t)c[k];
+        }
+    }
+    if (fscanf(f, "%d %d", &n->nlines, &n->next_line) != 2 || n->nlines < 0 || n->nlines > MAX_LINES) return -1;
+    for (vline_t *ln = n->lines; ln < n->lines + n->nlines; ln++)
+        if (fscanf(f, "%d %d", &ln->id, &ln->pos) != 2 || get_str(f, ln->name, sizeof ln->name) || get_str(f, ln->desc, sizeof ln->desc)) return -1;
+    return 0;
+}
+
+int16_t djTrackBoardLoad(int16_t nPlayer, const wchar16 *path)
+{
+    char *u = w_to_utf8(path);
+    FILE *f = fopen(u, "r");
+    free(u);
+    if (!f) return ERR_CANNOT_LOAD_FILE;
+    board_t *n = calloc(1, sizeof *n);
+    int r = board_read(f, n);
+    fclose(f);
+    int16_t err = ERR_NOERROR;
+    pthread_mutex_lock(&g_lock);
+    board_t *b = board(nPlayer);
+    if (!b) err = ERR_INDEX_ARGUMENT;
+    else if (r < 0) err = ERR_CANNOT_LOAD_FILE;
+    else
+    {
+        b->tracks = n->tracks; b->duration = n->duration; b->speakers = n->speakers; b->nitems = n->nitems; b->next_id = n->next_id;
+        memcpy(b->track_muted, n->track_muted, sizeof b->track_muted); memcpy(b->track_locked, n->track_locked, sizeof b->track_locked);
+        memcpy(b->items, n->items, sizeof b->items); memcpy(b->lines, n->lines, sizeof b->lines);
+        b->nlines = n->nlines; b->next_line = n->next_line; b->selected = -1; b->first_track = 0;
+        b->view_begin = 0; b->view_end = board_length(b);
+        compose(nPlayer, b);
+    }
+    pthread_mutex_unlock(&g_lock);
+    free(n);
+    return err;
+}
+
+/* The board lets go of its items and vertical lines; its tracks stay. */
+int16_t djTrackBoardFreeMemory(int16_t nPlayer) { WITH_BOARD(nPlayer, b->nitems = b->nlines = 0; b->selected = -1; compose(nPlayer, b)) }
+
 /* ---- encoder settings and export ---- */
 
 int16_t djSetPlayerEncodingParameters(int16_t nPlayer, const encoding_desc_t *d)
@@ -351,9 +1217,6 @@ void djSetMiscEncodingModes(int16_t nPlayer, const encoding_modes_t *d)
     g_wav_mode[nPlayer] = d->nWavMode;
     g_flac_mode[nPlayer] = d->nFLACMode;
 }
-
-static void put16(FILE *f, int v) { fputc(v & 0xFF, f); fputc((v >> 8) & 0xFF, f); }
-static void put32(FILE *f, uint32_t v) { put16(f, v & 0xFFFF); put16(f, v >> 16); }
 
 /* Writes what the player plays from nStartPosition to nEndPosition (-1: its end). Frequency
    and channels 0 keep the board's (its speakers) or the loaded sound's. */
