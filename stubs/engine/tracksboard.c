@@ -601,17 +601,16 @@ int16_t djTrackBoardItemAttachToNext(int16_t nPlayer, int id) { WITH_ITEM(nPlaye
 /* Each item of the track, in their order, is attached to the one before it; the first stays. */
 static void attach_all(board_t *b, int track)
 {
-    item_t *prev = NULL, *it;
-    for (;;)
+    item_t *list[MAX_ITEMS];
+    int n = 0;
+    for (item_t *it = b->items; it < b->items + b->nitems; it++)
     {
-        it = NULL;
-        for (item_t *o = b->items; o < b->items + b->nitems; o++)
-            if (o->track == track && (!prev || o->offset > prev->offset || (o->offset == prev->offset && o > prev))
-                && (!it || o->offset < it->offset)) it = o;
-        if (!it) return;
-        if (prev) it->offset = prev->offset + prev->duration;
-        prev = it;
+        if (it->track != track) continue;
+        int k = n++;
+        for (; k > 0 && list[k - 1]->offset > it->offset; k--) list[k] = list[k - 1];
+        list[k] = it;
     }
+    for (int i = 1; i < n; i++) list[i]->offset = list[i - 1]->offset + list[i - 1]->duration;
 }
 
 int16_t djTrackBoardItemAttachAllInTrack(int16_t nPlayer, int nTrack)

@@ -302,5 +302,24 @@ namespace TracksBoard.Tests
             Click("buttonStop");
             Assert.True(Forms.Pump(() => Get<Label>("labelPlayer").Text.StartsWith("Status: stopped")));
         }
+
+        [Fact]
+        public void AddSpeech_PlacesTheItemAtTheTypedOffsetWithTheTypedAmplitude()
+        {
+            Click("buttonAddSpeech", f =>
+            {
+                FormSpeech speech = (FormSpeech)f;
+                speech.TextSpeechString.Text = "placed words";
+                speech.TextOffset.Text = "1500";
+                speech.TextAmplitude.Text = "50";
+                speech.CommandOK.PerformClick();
+            });
+            int id = 0;
+            float amplitude = 0;
+            Api.DisplayTracksBoard.ItemUniqueIdGet(0, ref id);
+            Api.DisplayTracksBoard.ItemAmplitudeGet(id, ref amplitude);
+            Assert.Equal(new[] { "placed words  (track 0, at 1500 ms)" }, Lines("listItems"));
+            Assert.Equal(0.5f, amplitude);
+        }
     }
 }
