@@ -2,8 +2,8 @@
  * Part of the stand-in for the native audio engine (see engine.h): the tracks board and the
  * export of what a player plays. Nothing is drawn and no speech is synthesised. A board keeps
  * its tracks, items (speech from a text or a text file, lasting as long as speech.c says the
- * voice takes), their volume points and curves, its scrollbars' settings and its speakers
- * count (ADJ_SPEAKERS, else 2). The board's player is loaded with what the board composes, as
+ * voice takes; a range of a WAV or RAW file), their volume points, curves and fades, its view,
+ * settings, vertical lines and speakers count (ADJ_SPEAKERS, else 2). The board's player is loaded with what the board composes, as
  * long as the board or its last item's end. An export writes a WAV file of silence of the
  * player's length; for the other formats, a text file naming the format and its encoder
  * settings (no encoder is rebuilt).
@@ -199,6 +199,7 @@ int16_t djTrackBoardCreate(int16_t nPlayer, intptr_t hWndParent, int nLeft, int 
 {
     (void)hWndParent; (void)colorParentBackColor;
     if (nPlayer < 0 || nPlayer >= MAX_PLAYERS) return ERR_INDEX_ARGUMENT;
+    if (nTracks < 0 || nTracks > MAX_TRACKS) return ERR_VALUE_OUT_OF_RANGE;
     const char *speakers = getenv("ADJ_SPEAKERS");
     pthread_mutex_lock(&g_lock);
     board_t *b = &g_boards[nPlayer];
@@ -679,7 +680,7 @@ int16_t djTrackBoardItemWaveColorsSet(int16_t nPlayer, int id, int c0, int c1, i
 
 /* ---- tracks ---- */
 
-static int track_ok(board_t *b, int n) { return n >= 0 && n < b->tracks && n < MAX_TRACKS; }
+static int track_ok(board_t *b, int n) { return n >= 0 && n < b->tracks; }
 
 /* Inserts (add 1) or removes (add -1, with its items) the track n; the tracks after it move. */
 static int16_t track_change(board_t *b, int n, int add)
@@ -781,14 +782,20 @@ int16_t djTrackBoardSetTrackerCursors(int16_t nPlayer, int16_t nMode, intptr_t h
     WITH_BOARD(nPlayer, b->cursor_mode = nMode)
 }
 
-/* The back picture: a file that opens, or a handle; it is kept, not drawn. */
-int16_t djTrackBoardSetBackPictureFromFile(int16_t nPlayer, const wchar16 *path, int16_t nMode)
+static int file_opens(const wchar16 *path)
 {
     char *u = w_to_utf8(path);
     FILE *f = fopen(u, "rb");
     free(u);
-    if (!f) return ERR_CANNOT_LOAD_FILE;
+    if (!f) return 0;
     fclose(f);
+    return 1;
+}
+
+/* The back picture: a file that opens, or a handle; it is kept, not drawn. */
+int16_t djTrackBoardSetBackPictureFromFile(int16_t nPlayer, const wchar16 *path, int16_t nMode)
+{
+    if (!file_opens(path)) return ERR_CANNOT_LOAD_FILE;
     WITH_BOARD(nPlayer, b->picture = 1; b->picture_mode = nMode)
 }
 int16_t djTrackBoardSetBackPictureFromHandle(int16_t nPlayer, intptr_t hBitmap, int16_t nMode)
@@ -810,14 +817,6 @@ int16_t djTrackBoardRemoveFinalUnusedSpace(int16_t nPlayer) { WITH_BOARD(nPlayer
 
 /* The control icons are counted, not drawn: an icon added from memory needs its bytes, from files its files. */
 static int16_t icon_add(int16_t nPlayer, int ok, int *id) { WITH_BOARD(nPlayer, if (!ok) err = ERR_CANNOT_LOAD_FILE; else *id = ++b->icons) }
-static int file_opens(const wchar16 *path)
-{
-    char *u = w_to_utf8(path);
-    FILE *f = fopen(u, "rb");
-    free(u);
-    if (f) fclose(f);
-    return f != NULL;
-}
 int16_t djTrackBoardControlIconAdd(int16_t nPlayer, int *id, intptr_t h1, const wchar16 *t1, intptr_t h2, const wchar16 *t2, int nReserved)
 {
     (void)t1; (void)h2; (void)t2; (void)nReserved;
@@ -965,7 +964,7 @@ int16_t djTrackBoardSettingsSave(int16_t nPlayer, const wchar16 *path)
     return b ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
 }
 
-/* Reads settings written by djTrackBoardSettingsSave; a text that does not start so loads nothing. */
+/* Reads settings written by djTrackBoardSettingsSave; they are kept only when all are read. */
 static int16_t settings_load(int16_t nPlayer, const char *text, int len)
 {
     char *s = malloc(len + 1), *line, *save = NULL;
@@ -976,25 +975,25 @@ static int16_t settings_load(int16_t nPlayer, const char *text, int len)
     if (!b) err = ERR_INDEX_ARGUMENT;
     else if (!strncmp(s, "#TBS\n", 5))
     {
-        board_t *n = malloc(sizeof *n);   /* the settings read, kept only when all are right */
-        memcpy(n->fonts, b->fonts, sizeof n->fonts); n->time_hour = b->time_hour; n->time_digits = b->time_digits; n->time_zeroes = b->time_zeroes;
-        memcpy(n->time_seps, b->time_seps, sizeof n->time_seps);
+        font_t fonts[2];
+        int tf[3] = { b->time_hour, b->time_digits, b->time_zeroes };
+        char seps[2][8];
+        memcpy(fonts, b->fonts, sizeof fonts); memcpy(seps, b->time_seps, sizeof seps);
         err = ERR_NOERROR;
         for (line = strtok_r(s + 5, "\n", &save); line && !err; line = strtok_r(NULL, "\n", &save))
         {
             char *v = strchr(line, ' ');
             if (!v) continue;
             *v++ = 0;
-            if (!strcmp(line, "rulers_font") || !strcmp(line, "items_font")) err = font_read(v, &n->fonts[line[0] == 'i']) ? ERR_CANNOT_LOAD_FILE : ERR_NOERROR;
-            else if (!strcmp(line, "time_format")) err = sscanf(v, "%d %d %d", &n->time_hour, &n->time_digits, &n->time_zeroes) == 3 ? ERR_NOERROR : ERR_CANNOT_LOAD_FILE;
-            else if (!strcmp(line, "hour_separator") || !strcmp(line, "ms_separator")) snprintf(n->time_seps[line[0] == 'm'], sizeof n->time_seps[0], "%s", v);
+            if (!strcmp(line, "rulers_font") || !strcmp(line, "items_font")) err = font_read(v, &fonts[line[0] == 'i']) ? ERR_CANNOT_LOAD_FILE : ERR_NOERROR;
+            else if (!strcmp(line, "time_format")) err = sscanf(v, "%d %d %d", &tf[0], &tf[1], &tf[2]) == 3 ? ERR_NOERROR : ERR_CANNOT_LOAD_FILE;
+            else if (!strcmp(line, "hour_separator") || !strcmp(line, "ms_separator")) snprintf(seps[line[0] == 'm'], sizeof seps[0], "%s", v);
         }
         if (!err)
         {
-            memcpy(b->fonts, n->fonts, sizeof n->fonts); b->time_hour = n->time_hour; b->time_digits = n->time_digits; b->time_zeroes = n->time_zeroes;
-            memcpy(b->time_seps, n->time_seps, sizeof n->time_seps);
+            memcpy(b->fonts, fonts, sizeof fonts); memcpy(b->time_seps, seps, sizeof seps);
+            b->time_hour = tf[0]; b->time_digits = tf[1]; b->time_zeroes = tf[2];
         }
-        free(n);
     }
     pthread_mutex_unlock(&g_lock);
     free(s);
@@ -1093,7 +1092,7 @@ int16_t djTrackBoardSave(int16_t nPlayer, const wchar16 *path)
     if (b)
     {
         fprintf(f, "#TBD\n%d %d %d\n", b->tracks, b->duration, b->speakers);
-        for (int i = 0; i < b->tracks && i < MAX_TRACKS; i++) fprintf(f, "%d %d\n", b->track_muted[i], b->track_locked[i]);
+        for (int i = 0; i < b->tracks; i++) fprintf(f, "%d %d\n", b->track_muted[i], b->track_locked[i]);
         fprintf(f, "%d %d\n", b->nitems, b->next_id);
         for (item_t *it = b->items; it < b->items + b->nitems; it++)
         {
