@@ -3,10 +3,10 @@
  * export of what a player plays. Nothing is drawn and no speech is synthesised. A board keeps
  * its tracks, items (speech from a text or a text file, lasting as long as speech.c says the
  * voice takes; a range of a WAV or RAW file), their volume points, curves and fades, its view,
- * settings, vertical lines and speakers count (ADJ_SPEAKERS, else 2). The board's player is loaded with what the board composes, as
- * long as the board or its last item's end. An export writes a WAV file of silence of the
- * player's length; for the other formats, a text file naming the format and its encoder
- * settings (no encoder is rebuilt).
+ * settings, vertical lines and speakers count (ADJ_SPEAKERS, else 2). The board's player is
+ * loaded with what the board composes, as long as the board or its last item's end. An export
+ * writes a WAV file of silence of the player's length; for the other formats, a text file naming
+ * the format and its encoder settings (no encoder is rebuilt).
  */
 #include "engine.h"
 #include <stdio.h>
@@ -171,6 +171,15 @@ static void compose(int nPlayer, board_t *b)
 static void put16(FILE *f, int v) { fputc(v & 0xFF, f); fputc((v >> 8) & 0xFF, f); }
 static void put32(FILE *f, uint32_t v) { put16(f, v & 0xFFFF); put16(f, v >> 16); }
 
+/* The 44 bytes of a PCM WAV file's header, for size bytes of samples. */
+static void wav_header(FILE *f, int channels, int frequency, int bits, uint32_t size)
+{
+    uint32_t block = channels * bits / 8;
+    fwrite("RIFF", 1, 4, f); put32(f, 36 + size); fwrite("WAVEfmt ", 1, 8, f);
+    put32(f, 16); put16(f, 1); put16(f, channels); put32(f, frequency); put32(f, frequency * block); put16(f, block); put16(f, bits);
+    fwrite("data", 1, 4, f); put32(f, size);
+}
+
 static void set_text(char *dst, const wchar16 *s, int len)
 {
     char *u = w_to_utf8(s);
@@ -187,11 +196,17 @@ static void board_defaults(board_t *b, int left, int top, int width, int height)
     b->fonts[0] = b->fonts[1] = g_font; b->time_digits = 3; strcpy(b->time_seps[0], ":"); strcpy(b->time_seps[1], ".");
 }
 
+static void no_fade(fade_t *f)
+{
+    memset(f, 0, sizeof *f);
+    f->curve = CURVE_LINEAR;
+}
+
 static void item_defaults(item_t *it)
 {
     static const int colors[6] = { 0x00FF00, 0x00C000, 0x00FFFF, 0x0000FF, 0xFF0000, 0xFFFFFF };
     memcpy(it->colors, colors, sizeof colors);
-    it->fade[0].curve = it->fade[1].curve = CURVE_LINEAR;
+    no_fade(&it->fade[0]); no_fade(&it->fade[1]);
 }
 
 int16_t djTrackBoardCreate(int16_t nPlayer, intptr_t hWndParent, int nLeft, int nTop, int nWidth, int nHeight,
@@ -476,16 +491,13 @@ int16_t djTrackBoardItemSoundFileTempPathGet(int16_t nPlayer, int id, wchar16 *b
     FILE *f = fopen(path, "wb");
     if (!f) { fclose(in); return ERR_CANNOT_LOAD_FILE; }
     uint32_t size = (uint32_t)((double)(end - start) * p.byte_rate / 1000) / p.block_align * p.block_align;
+    unsigned char *data = calloc(1, size + 1);
     fseek(in, p.data_offset + (long)((double)start * p.byte_rate / 1000) / p.block_align * p.block_align, SEEK_SET);
-    fwrite("RIFF", 1, 4, f); put32(f, 36 + size); fwrite("WAVEfmt ", 1, 8, f);
-    put32(f, 16); put16(f, 1); put16(f, p.channels); put32(f, p.frequency); put32(f, p.byte_rate); put16(f, p.block_align); put16(f, p.bits);
-    fwrite("data", 1, 4, f); put32(f, size);
-    for (uint32_t i = 0; i < size; i += 2)
-    {
-        int a = fgetc(in), c = fgetc(in);
-        if (c == EOF) break;
-        fputc(big ? c : a, f); fputc(big ? a : c, f);
-    }
+    size = (uint32_t)fread(data, 1, size, in) / p.block_align * p.block_align;
+    for (uint32_t i = 0; big && i + 1 < size; i += 2) { unsigned char c = data[i]; data[i] = data[i + 1]; data[i + 1] = c; }
+    wav_header(f, p.channels, p.frequency, p.bits, size);
+    fwrite(data, 1, size, f);
+    free(data);
     fclose(in); fclose(f);
     utf8_to_w(path, buf, *len);
     return ERR_NOERROR;
@@ -513,12 +525,6 @@ int16_t djTrackBoardItemRemove(int16_t nPlayer, int id)
         if (b->selected == id) b->selected = -1)
 }
 
-static void no_fading(item_t *it)
-{
-    memset(it->fade, 0, sizeof it->fade);
-    it->fade[0].curve = it->fade[1].curve = CURVE_LINEAR;
-}
-
 /* nTotal copies of the item, one after the other behind it in its track. */
 static int16_t clone(board_t *b, item_t *it, int nTotal, int bPoints, int bAmplitude, int bFading)
 {
@@ -530,7 +536,7 @@ static int16_t clone(board_t *b, item_t *it, int nTotal, int bPoints, int bAmpli
         c->id = b->next_id++; c->offset = it->offset + i * it->duration; c->locked = c->pos_locked = 0;
         if (!bPoints) c->npoints = 0;
         if (!bAmplitude) c->amp = 1.0f;
-        if (!bFading) no_fading(c);
+        if (!bFading) { no_fade(&c->fade[0]); no_fade(&c->fade[1]); }
     }
     return ERR_NOERROR;
 }
@@ -556,8 +562,7 @@ static int16_t split(board_t *b, item_t *it, int pos)
         if (it->points[i].pos <= pos) it->points[k++] = it->points[i];
         else { c->points[c->npoints] = it->points[i]; c->points[c->npoints++].pos -= pos; }
     it->npoints = k;
-    memset(&it->fade[0], 0, sizeof(fade_t)); memset(&c->fade[1], 0, sizeof(fade_t));
-    it->fade[0].curve = c->fade[1].curve = CURVE_LINEAR;
+    no_fade(&it->fade[0]); no_fade(&c->fade[1]);
     return ERR_NOERROR;
 }
 
@@ -655,7 +660,7 @@ int16_t djTrackBoardItemVolumeFadingGet(int16_t nPlayer, int id, int bFadeIn, in
 int16_t djTrackBoardItemVolumeFadingRemove(int16_t nPlayer, int id, int bFadeIn, int bAutoRefresh)
 {
     (void)bAutoRefresh;
-    WITH_ITEM(nPlayer, id, memset(&it->fade[bFadeIn != 0], 0, sizeof(fade_t)); it->fade[bFadeIn != 0].curve = CURVE_LINEAR)
+    WITH_ITEM(nPlayer, id, no_fade(&it->fade[bFadeIn != 0]))
 }
 
 /* Applied, the volume points become part of the item's sound and are gone. No point is selected
@@ -1242,9 +1247,7 @@ int djPlayerRequestExportToFile(int16_t nPlayer, int nFrequency, int nChannels, 
     if (enc.format == FORMAT_WAV)
     {
         uint32_t block = channels * bits / 8, frames = (uint32_t)((double)ms * frequency / 1000), size = frames * block;
-        fwrite("RIFF", 1, 4, f); put32(f, 36 + size); fwrite("WAVEfmt ", 1, 8, f);
-        put32(f, 16); put16(f, 1); put16(f, channels); put32(f, frequency); put32(f, frequency * block); put16(f, block); put16(f, bits);
-        fwrite("data", 1, 4, f); put32(f, size);
+        wav_header(f, channels, frequency, bits, size);
         char *zeros = calloc(1, 65536);
         for (uint32_t left = size; left > 0; left -= left < 65536 ? left : 65536) fwrite(zeros, 1, left < 65536 ? left : 65536, f);
         free(zeros);
