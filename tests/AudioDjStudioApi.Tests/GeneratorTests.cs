@@ -11,7 +11,6 @@ namespace AudioDjStudioApi.Tests
     // The sound generator, the composer's sound file items and the recognizer on a player and on memory, as a caller uses them.
     public class GeneratorTests : IDisposable
     {
-        private const enumErrorCodes ERR_INDEX_ARGUMENT = (enumErrorCodes)(-3);
         private readonly AudioDjStudioApiObj m_audioDj = new AudioDjStudioApiObj();
         private readonly SoundGeneratorMan m_gen;
         private readonly List<(int nId, int nParam1)> m_recognitions = new List<(int, int)>();
@@ -170,10 +169,10 @@ namespace AudioDjStudioApi.Tests
             m_gen.StreamChannelElementUniqueIdGet(0, 0, 0, ref id);
             m_gen.StreamElementNoiseTypeGet(0, id, ref noiseType);
             Assert.Equal(enumSoundGenNoiseTypes.SOUNDGEN_NOISE_TYPE_PINK, noiseType);
-            Assert.Equal(ERR_INDEX_ARGUMENT, m_gen.StreamChannelElementsCountGet(0, 1, ref count));
-            Assert.Equal(ERR_INDEX_ARGUMENT, m_gen.StreamChannelElementUniqueIdGet(0, 0, 1, ref id));
+            Assert.Equal(enumErrorCodes.ERR_INDEX_ARGUMENT, m_gen.StreamChannelElementsCountGet(0, 1, ref count));
+            Assert.Equal(enumErrorCodes.ERR_INDEX_ARGUMENT, m_gen.StreamChannelElementUniqueIdGet(0, 0, 1, ref id));
             float freq = 0;
-            Assert.Equal(ERR_INDEX_ARGUMENT, m_gen.StreamElementToneFrequencyGet(0, id, ref freq));   // a noise has no frequency
+            Assert.Equal(enumErrorCodes.ERR_INDEX_ARGUMENT, m_gen.StreamElementToneFrequencyGet(0, id, ref freq));   // a noise has no frequency
             Assert.Equal(enumErrorCodes.ERR_VALUE_OUT_OF_RANGE, m_gen.StreamElementAmplitudeSet(0, id, -1));
             Assert.Equal(enumErrorCodes.ERR_NOERROR, m_gen.StreamElementAmplitudeGet(0, id, ref amplitude));
             Assert.Equal(0.5f, amplitude);
