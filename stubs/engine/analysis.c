@@ -267,6 +267,10 @@ int16_t djBeatsDetectionOfflineRequest(int16_t nPlayer)
 
 static void put32(unsigned char *b, uint32_t v) { b[0] = v; b[1] = v >> 8; b[2] = v >> 16; b[3] = v >> 24; }
 
+/* The last export of each player, kept until freed: its event gives its size in bytes. An empty
+   pathname writes no file. */
+static struct { unsigned char *wav; size_t size; } g_exported[MAX_PLAYERS];
+
 int16_t djExportSoundToWav(int16_t nPlayer, const wchar16 *strPathname, int nStart, int nFinal)
 {
     char src[4096];
@@ -291,13 +295,38 @@ int16_t djExportSoundToWav(int16_t nPlayer, const wchar16 *strPathname, int nSta
     if (in) fclose(in);
     memset(data + got, 0, size - got);
     char *path = w_to_utf8(strPathname);
-    FILE *out = fopen(path, "wb");
+    FILE *out = path[0] ? fopen(path, "wb") : NULL;
+    int failed = path[0] && !out;
     free(path);
     if (out) { fwrite(h, 1, 44, out); fwrite(data, 1, size, out); fclose(out); }
+    if (failed) { free(data); return ERR_CANNOT_LOAD_FILE; }
+    /* The player keeps the last export's bytes for CopyMemoryExportedWav. */
+    unsigned char *wav = malloc(44 + size);
+    memcpy(wav, h, 44);
+    memcpy(wav + 44, data, size);
     free(data);
-    if (!out) return ERR_CANNOT_LOAD_FILE;
-    post_player_event(nPlayer, EV_EXPORT_WAV_DONE, 0, 0, 0, NULL);
+    pthread_mutex_lock(&g_lock);
+    free(g_exported[nPlayer].wav);
+    g_exported[nPlayer].wav = wav;
+    g_exported[nPlayer].size = 44 + size;
+    pthread_mutex_unlock(&g_lock);
+    post_player_event(nPlayer, EV_EXPORT_WAV_DONE, (int)(44 + size), 0, 0, NULL);
     return ERR_NOERROR;
+}
+
+/* Copies the first nBufferLength bytes of the last export (all of it when it is shorter). */
+int16_t djCopyMemoryExportedWav(int16_t nPlayer, unsigned char *pBuffer, int nBufferLength)
+{
+    PLAYER_CALL(if (!g_exported[nPlayer].wav) r_ = ERR_NO_SOUND_LOADED;
+                else if (!pBuffer || nBufferLength <= 0) r_ = ERR_VALUE_OUT_OF_RANGE;
+                else memcpy(pBuffer, g_exported[nPlayer].wav, nBufferLength < (int)g_exported[nPlayer].size ? (size_t)nBufferLength : g_exported[nPlayer].size))
+}
+
+void djFreeMemoryExportedWav(int16_t nPlayer)
+{
+    pthread_mutex_lock(&g_lock);
+    if (nPlayer >= 0 && nPlayer < MAX_PLAYERS) { free(g_exported[nPlayer].wav); g_exported[nPlayer].wav = NULL; }
+    pthread_mutex_unlock(&g_lock);
 }
 
 /* ---- RIFF INFO strings, in the order of enumWavChunkStringInfo ---- */

@@ -5,8 +5,9 @@
  * Opening the door takes the disc out; closing it reads the folder again. CDDB is not
  * contacted: the album info comes from album.txt in the folder (artist=, title=, genre=, year=
  * lines) or else from the folder's name ("Artist - Album"), the track titles from the file
- * names, and the cover is a blank bitmap written to /tmp. An album asked for by artist and
- * title raises the cover event too.
+ * names, and the cover is a blank bitmap written to /tmp (its URL: that file's file:// URL). An
+ * album asked for by artist and title raises the cover event too, or gets that cover at once.
+ * The servers list holds one server; the proxy and the tracks' prebuffering are taken and unused.
  */
 #include "engine.h"
 #include <dirent.h>
@@ -266,22 +267,66 @@ uint32_t djCDDBGetCdTrackTitleUtf8DotNet(int16_t nDrive, int16_t nTrack, wchar16
     return put_text(strrchr(path, '/') + 1, nBuffer, nSizeOfBuffer);
 }
 
-/* Writes a blank 32x32 bitmap and gives its pathname. */
-uint32_t djGetCdCoverPictureFileDotNet(int16_t nDrive, int16_t nCoverSize, wchar16 *pBuffer, int nSize)
+static const char *g_cover_path = "/tmp/adj-cd-cover.bmp";
+
+/* Writes a blank 32x32 bitmap as the cover: 0, or an error code. */
+static int write_cover(void)
 {
-    (void)nCoverSize;
-    static const char *path = "/tmp/adj-cd-cover.bmp";
     unsigned char h[54] = { 'B', 'M', (54 + 32 * 32 * 3) & 0xFF, (54 + 32 * 32 * 3) >> 8, 0, 0, 0, 0, 0, 0, 54, 0, 0, 0,
                             40, 0, 0, 0, 32, 0, 0, 0, 32, 0, 0, 0, 1, 0, 24 };
     static unsigned char pixels[32 * 32 * 3];
-    int r = djGetCdNumTracks(nDrive);
-    if (r < 0) return (uint32_t)r;
     memset(pixels, 0xFF, sizeof pixels);
-    FILE *f = fopen(path, "wb");
-    if (!f) return (uint32_t)ERR_CANNOT_LOAD_FILE;
+    FILE *f = fopen(g_cover_path, "wb");
+    if (!f) return ERR_CANNOT_LOAD_FILE;
     fwrite(h, 1, sizeof h, f);
     fwrite(pixels, 1, sizeof pixels, f);
     fclose(f);
-    utf8_to_w(path, pBuffer, nSize);
     return 0;
 }
+
+/* Writes the cover and gives its pathname. */
+uint32_t djGetCdCoverPictureFileDotNet(int16_t nDrive, int16_t nCoverSize, wchar16 *pBuffer, int nSize)
+{
+    (void)nCoverSize;
+    int r = djGetCdNumTracks(nDrive);
+    if (r >= 0) r = write_cover();
+    if (r == 0) utf8_to_w(g_cover_path, pBuffer, nSize);
+    return (uint32_t)r;
+}
+
+/* The cover's URL: the file URL of the cover picture file. */
+uint32_t djGetCdCoverPictureURLDotNet(int16_t nDrive, int16_t nCoverSize, wchar16 *pBuffer, int nSize)
+{
+    char url[64];
+    uint32_t r = djGetCdCoverPictureFileDotNet(nDrive, nCoverSize, pBuffer, nSize);
+    snprintf(url, sizeof url, "file://%s", g_cover_path);
+    if (r == 0) utf8_to_w(url, pBuffer, nSize);
+    return r;
+}
+
+/* The cover of an album asked for by artist and title, at once: the cover file, as for a disc. */
+int djCdRequestAlbumCoverSync(const wchar16 *strArtist, const wchar16 *strAlbum, const wchar16 *strReserved, int16_t nCoverSize,
+                              wchar16 *pBuffer, int nSize)
+{
+    (void)strReserved; (void)nCoverSize;
+    if ((!strArtist || !strArtist[0]) && (!strAlbum || !strAlbum[0])) return ERR_VALUE_OUT_OF_RANGE;
+    int r = write_cover();
+    if (r == 0) utf8_to_w(g_cover_path, pBuffer, nSize);
+    return r;
+}
+
+/* The one CDDB server of the list: the disc's folder itself. */
+uint32_t djCDDBGetServerNameDotNet(int16_t nServerIndex, wchar16 *pBuffer, int nSize)
+{
+    if (nServerIndex != 0) return (uint32_t)ERR_INDEX_ARGUMENT;
+    utf8_to_w("Stand-in CDDB server (album.txt in the disc's folder)", pBuffer, nSize);
+    return 0;
+}
+
+/* No server is contacted: the proxy is not used, and the tracks are files read as they play. */
+void djCDDBSetProxyDetails(const wchar16 *strHost, int nPort, const wchar16 *strUsername, const wchar16 *strPassword)
+{
+    (void)strHost; (void)nPort; (void)strUsername; (void)strPassword;
+}
+
+void djEnableCdTracksPrebuff(int bEnable) { (void)bEnable; }

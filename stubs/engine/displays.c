@@ -56,7 +56,7 @@ typedef struct
 static feedback_t g_feedbacks[MAX_OWNERS][FEEDBACK_SLOTS];
 static spectrum_desc_t g_spectrum[MAX_PLAYERS];
 static oscill_desc_t g_oscill[MAX_PLAYERS];
-static int g_log_scale[MAX_PLAYERS], g_bands[MAX_PLAYERS];
+static int g_log_scale[MAX_PLAYERS], g_bands[MAX_PLAYERS], g_vu_volume[MAX_PLAYERS];
 static scroller_t g_scrollers[MAX_SCROLLERS];
 static intptr_t g_next_scroller = 0x7800;
 
@@ -78,6 +78,7 @@ void displays_remove_player(int nPlayer)
     g_oscill[nPlayer] = (oscill_desc_t){ 0x000000, 0x00FF00, 1, 0, 100 };
     g_log_scale[nPlayer] = 0;
     g_bands[nPlayer] = 32;
+    g_vu_volume[nPlayer] = 0;
 }
 
 /* The feedback of that player (or fader) and type, or NULL when there is none. Call under g_lock. */
@@ -174,6 +175,10 @@ int16_t djSetSpectrumNumberOfBands(int16_t nPlayer, int16_t nBands)
     int n = nBands;
     return copy_config(nPlayer, &AT(g_bands, nPlayer), &n, sizeof n);
 }
+
+/* The VU levels (spectrum.c) are scaled by the player's volume while this is set. */
+int16_t djVuMeterKeepCountOfVolume(int16_t nPlayer, int bKeep) { bKeep = bKeep != 0; return copy_config(nPlayer, &AT(g_vu_volume, nPlayer), &bKeep, sizeof bKeep); }
+int vumeter_keeps_volume(int nPlayer) { return g_vu_volume[nPlayer]; }
 
 /* ---- waveform scrollers ---- */
 

@@ -389,11 +389,26 @@ void djRemoveAllocatedPlayers(int16_t nFirst, int16_t nCount)
     {
         g_players[i].allocated = 0;
         displays_remove_player(i);
+        automation_remove_player(i);
     }
     for (int i = 0; i < g_nregs; i++)
         if (g_regs[i].first == nFirst) g_regs[i].fn = NULL;
     pthread_mutex_unlock(&g_lock);
     zip_players_removed(nFirst);
+}
+
+/* The engine starts over: every player of the process is removed, and the objects that owned
+   them get no more events. */
+void djResetEngineDotNet(const wchar16 *strActivationFilename)
+{
+    (void)strActivationFilename;
+    for (int i = 0; i < MAX_PLAYERS; i++)
+    {
+        pthread_mutex_lock(&g_lock);
+        int allocated = g_players[i].allocated;
+        pthread_mutex_unlock(&g_lock);
+        if (allocated) djRemoveAllocatedPlayers((int16_t)i, 1);
+    }
 }
 
 void djRequestUniqueIdInPlaceOfHwndCtrl(int16_t nPlayer, intptr_t *hCtrl)
@@ -617,6 +632,25 @@ uint32_t djGetCurrentPosString(int16_t nPlayer, int bShowHour, int bShowMs, wcha
 uint32_t djGetFormattedSoundDurationForMix(int16_t nPlayer, wchar16 *pBuffer, uint32_t nLength)
 {
     int d = djGetSoundDurationForMix(nPlayer);
+    if (d < 0) return (uint32_t)d;
+    format_time(d, 0, 1, pBuffer, nLength);
+    return 0;
+}
+
+/* The duration of a WAV or AVI file from its header, in ms. */
+int djGetSoundFileDuration(const wchar16 *strPathname)
+{
+    player_t info;
+    memset(&info, 0, sizeof info);
+    char *path = w_to_utf8(strPathname);
+    double d = wav_read_header(path, &info) == 0 ? info.duration_ms : video_file_duration_ms(path);
+    free(path);
+    return d < 0 ? ERR_CANNOT_LOAD_FILE : (int)d;
+}
+
+uint32_t djGetFormattedSoundFileDuration(const wchar16 *strPathname, wchar16 *pBuffer, int nLength)
+{
+    int d = djGetSoundFileDuration(strPathname);
     if (d < 0) return (uint32_t)d;
     format_time(d, 0, 1, pBuffer, nLength);
     return 0;

@@ -114,4 +114,8 @@ float   effects_gain(int nPlayer);
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 void    displays_remove_player(int nPlayer); /* displays.c: a removed player's feedback windows and settings go (under g_lock) */
 
+/* Volume automation (automation.c) and the VU meter's setting (displays.c). */
+void    automation_remove_player(int nPlayer);  /* a removed player's volume points go (under g_lock) */
+int     vumeter_keeps_volume(int nPlayer);      /* its VU levels count the player's volume (under g_lock) */
+
 #endif

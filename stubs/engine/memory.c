@@ -112,6 +112,17 @@ int16_t djCreateSoundFromPCMBuffer(int16_t nPlayer, waveformatex_t fmt, const un
     return load_bytes(nPlayer, &fmt, pBuffer, nLength);
 }
 
+/* The size the PCM of the loaded sound has in all: its duration follows. */
+int16_t djSetTotalPCMSize(int16_t nPlayer, int nTotalSize)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : !g_players[nPlayer].loaded || g_players[nPlayer].byte_rate <= 0 ? ERR_NO_SOUND_LOADED
+          : nTotalSize <= 0 ? ERR_VALUE_OUT_OF_RANGE : ERR_NOERROR;
+    if (r == ERR_NOERROR) g_players[nPlayer].duration_ms = nTotalSize * 1000.0 / g_players[nPlayer].byte_rate;
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
 /* ---- stream queues ---- */
 
 int16_t djStreamQueueCreate(int16_t nPlayer, int nFrequency, int16_t nChannels, int16_t nBitsPerSample)

@@ -2,15 +2,22 @@
  * Part of the stand-in for the native audio engine (see engine.h): players loading the sound of
  * a recording or editing session, and playing a range of a sound. The recorder and editor
  * stand-ins (stubs/recorder-editor) keep a session's sound in <temp>/adj-session-<pid>-<handle>.wav,
- * where <temp> is $TMPDIR or /tmp; the handle a program passes names that file.
+ * where <temp> is $TMPDIR or /tmp; the handle a program passes names that file. A player playing
+ * from a recorder plays its input device (the recorder stand-in has one, 0) live: a sound with no
+ * end and no samples the engine can read, until it is stopped.
  */
 #include "engine.h"
+#include <limits.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <unistd.h>
 
+#define ERR_INVALID_WINDOW  -78
+
 
 static double g_range_end[MAX_PLAYERS];   /* ms where a range being played stops; 0: none */
+static struct { int recorder, load_id; } g_live[MAX_PLAYERS];   /* the recorder played from, while its sound is loaded */
+static int g_live_loads;
 
 static void range_tick(void);
 
@@ -36,6 +43,51 @@ static int16_t load_session(int16_t nPlayer, int hSession)
 
 int16_t djLoadSoundFromRecordingSession(int16_t nPlayer, int hWndRecorderCtrl) { return load_session(nPlayer, hWndRecorderCtrl); }
 int16_t djLoadSoundFromEditingSession(int16_t nPlayer, int hWndEditorCtrl) { return load_session(nPlayer, hWndEditorCtrl); }
+
+int16_t djPlaySoundFromRecorderEx(int16_t nPlayer, int hWndRecorderCtrl, int bMono, int16_t nInputDevice, int16_t nInputChannel)
+{
+    (void)nInputChannel;
+    if (!hWndRecorderCtrl) return ERR_INVALID_WINDOW;
+    if (nInputDevice != 0) return ERR_INDEX_ARGUMENT;
+    pthread_mutex_lock(&g_lock);
+    if (!valid_player(nPlayer)) { pthread_mutex_unlock(&g_lock); return ERR_INDEX_ARGUMENT; }
+    player_t *p = &g_players[nPlayer];
+    p->path[0] = 0;
+    p->format_tag = 1; p->channels = bMono ? 1 : 2; p->frequency = 44100; p->bits = 16;
+    p->block_align = p->channels * 2; p->byte_rate = p->frequency * p->block_align;
+    p->duration_ms = INT_MAX; p->data_offset = 0;
+    p->stream = 0; p->midi = 0; p->speed = 0; p->loop = 0; p->ended = 0;
+    p->load_id = g_live[nPlayer].load_id = -++g_live_loads;   /* apart from the engine's own loads */
+    g_live[nPlayer].recorder = hWndRecorderCtrl;
+    g_range_end[nPlayer] = 0;
+    p->loaded = 1;
+    p->status = STATUS_PLAYING;
+    p->pos_ms = 0;
+    p->started_at = now_ms();
+    pthread_mutex_unlock(&g_lock);
+    post_player_event(nPlayer, EV_TRACK_STARTED, 0, 0, 0, NULL);
+    return ERR_NOERROR;
+}
+
+/* Stops the player playing from that recorder; its sound is unloaded. */
+int16_t djStopSoundFromRecorder(int16_t nPlayer, int hWndRecorderCtrl)
+{
+    pthread_mutex_lock(&g_lock);
+    if (!valid_player(nPlayer)) { pthread_mutex_unlock(&g_lock); return ERR_INDEX_ARGUMENT; }
+    player_t *p = &g_players[nPlayer];
+    if (!p->loaded || p->load_id != g_live[nPlayer].load_id || g_live[nPlayer].recorder != hWndRecorderCtrl)
+    {
+        pthread_mutex_unlock(&g_lock);
+        return ERR_NO_SOUND_LOADED;
+    }
+    p->loaded = 0;
+    p->status = STATUS_NOT_LOADED;
+    p->pos_ms = 0;
+    g_live[nPlayer].recorder = 0;
+    pthread_mutex_unlock(&g_lock);
+    post_player_event(nPlayer, EV_SOUND_STOPPED, 0, 0, 0, NULL);
+    return ERR_NOERROR;
+}
 
 /* Plays from nFromPosition to nToPosition (ms; -1: the end of the sound), then stops there. */
 int16_t djPlaySoundFromTo(int16_t nPlayer, int nFromPosition, int nToPosition, int nValue)

@@ -81,6 +81,7 @@ static const logfont_t g_rulers_font = { -11, 0, 0, 0, 400, 0, 0, 0, 0, 0, 0, 0,
 static const char g_rulers_face[] = "Arial";
 
 static void vu_tick(void);
+int16_t djGetPlayerVolumeEx(int16_t nPlayer, float *fValue, int16_t nScaleType);   /* engine.c */
 
 static void __attribute__((constructor)) spectrum_init(void)
 {
@@ -245,6 +246,7 @@ static void vu_tick(void)
         player_t p;
         pthread_mutex_lock(&g_lock);
         int playing = g_players[i].allocated && g_players[i].status == STATUS_PLAYING;
+        int keep_volume = playing && vumeter_keeps_volume(i);
         double pos = playing ? player_pos(&g_players[i]) : 0;
         if (playing) p = g_players[i];
         pthread_mutex_unlock(&g_lock);
@@ -258,8 +260,10 @@ static void vu_tick(void)
 
         int peak[2];
         wav_peaks(&p, pos, peak);
+        float gain = effects_gain(i), volume;
+        if (keep_volume && djGetPlayerVolumeEx((int16_t)i, &volume, 0) == ERR_NOERROR) gain *= volume / 100;
         for (int c = 0; c < 2; c++)
-            if ((peak[c] = (int)(peak[c] * effects_gain(i))) > 32767) peak[c] = 32767;
+            if ((peak[c] = (int)(peak[c] * gain)) > 32767) peak[c] = 32767;
         if (peak[0] == g_level[i][0] && peak[1] == g_level[i][1]) continue;
         g_level[i][0] = peak[0];
         g_level[i][1] = peak[1];
