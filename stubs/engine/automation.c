@@ -275,7 +275,7 @@ static char *write_points(int16_t nPlayer, int nUnit, int nScale, size_t *size, 
     for (int i = 0; *r == ERR_NOERROR && i < a->count; i++)
     {
         vpoint_t *pt = &a->pts[i];
-        double pos;
+        double pos = 0;
         *r = convert_pos(nPlayer, nUnit, pt->pos_ms, &pos, 0);
         fprintf(f, "%s\t%.3f\t%.4f\t%d\t%d\t%d\t%d\t%d\t%d\n", pt->name, pos, level_to_scale(pt->level, nScale), pt->curve, pt->enabled,
                 pt->cp[0], pt->cp[1], pt->cp[2], pt->cp[3]);

@@ -130,8 +130,7 @@ namespace AudioDjStudioApi.Tests
             Assert.True(auto.IsSliding(0));
             WaitUntil(() => Volume() < 90);
             Assert.InRange(Volume(), 20, 90);
-            WaitUntil(() => m_audioDj.GetCurrentPos(0) > 750);
-            Thread.Sleep(120);
+            WaitUntil(() => m_audioDj.GetCurrentPos(0) > 750 && Volume() == 20);
             Assert.False(auto.IsSliding(0));
             Assert.Equal(20, Volume(), 1);
 
