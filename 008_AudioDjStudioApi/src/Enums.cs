@@ -267,8 +267,6 @@ namespace AudioDjStudioApi
         ERR_DOWNLOAD_INVALID_URL = -237,
         ERR_ZIP_INVALID_ARCHIVE = -238,
         ERR_DOWNLOAD_FAILED = -239,
-        ERR_INDEX_ARGUMENT = -3,
-        ERR_NO_SOUND_LOADED = -11,
         ERR_NOERROR = 0
     }
 
