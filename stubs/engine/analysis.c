@@ -32,19 +32,25 @@ typedef struct
     float  beat_bandwidth, beat_center, beat_release;
     int    beats_from, beats_to, nbeats;
     int    beats[MAX_BEATS];
+    int    beats_rt, silence_rt, silence_threshold, silence_min;
+    int    seen_load;                 /* the sound seen loaded at the last tick */
+    int    rt_load, nrt_beats, nrt_silences;   /* the real-time marks worked out for that sound */
+    int   *rt_beats, *rt_silences;    /* beat positions; silences as start, end pairs (ms) */
+    double rt_last;                   /* the position at the last tick, -1 when not playing */
     int    sliding;
     float  slide_from, slide_to;
     double slide_start, slide_ms;
 } analysis_t;
 
 static analysis_t g_an[MAX_PLAYERS];
-static int g_bpm_type;
+static int g_bpm_type, g_auto_bpm, g_auto_silence, g_auto_silence_initial, g_auto_silence_final;
 static struct { int id, output, frequency, channels; int players[MAX_PLAYERS]; } g_mixers[MAX_MIXERS];
 static int g_nmixers;
 
 int djCheckOutput(int16_t nOutput);
 static void slides_tick(void);
-__attribute__((constructor)) static void analysis_init(void) { add_tick_hook(slides_tick); }
+static void detection_tick(void);
+__attribute__((constructor)) static void analysis_init(void) { add_tick_hook(slides_tick); add_tick_hook(detection_tick); }
 
 /* The level of each frame of a WAV file (0..1, the loudest channel), *frames of them; NULL when
    the file is not a WAV file the stand-in reads. */
@@ -130,14 +136,20 @@ int16_t djAnalyseSoundSilence(int16_t nPlayer, int nThresholdInitial, int nThres
     return (int16_t)r;
 }
 
-/* No silence is detected on load or while playing: these settings are taken and answer success. */
+/* Automatic: each sound loaded gets its silence analysed as SilenceDetectionOnPlayerRequest does. */
 void djSetAutomaticSilenceDetection(int16_t nAutomatic, int nThresholdInitial, int nThresholdFinal)
 {
-    (void)nAutomatic; (void)nThresholdInitial; (void)nThresholdFinal;
+    pthread_mutex_lock(&g_lock);
+    g_auto_silence = nAutomatic; g_auto_silence_initial = nThresholdInitial; g_auto_silence_final = nThresholdFinal;
+    pthread_mutex_unlock(&g_lock);
 }
 
-int16_t djSilenceDetectionEnable(int16_t nPlayer, int bEnable) PLAYER_CALL((void)bEnable)
-int16_t djSilenceDetectionParamsSet(int16_t nPlayer, int nThreshold, int nMinLength) PLAYER_CALL((void)nThreshold; (void)nMinLength)
+/* Real time: a stretch of 20 ms windows whose peak is at most nThreshold percent of full scale,
+   nMinLength ms long or more, raises the silence event (start and end in ms) as the play reaches
+   its minimum length. */
+int16_t djSilenceDetectionEnable(int16_t nPlayer, int bEnable) PLAYER_CALL(a->silence_rt = bEnable)
+int16_t djSilenceDetectionParamsSet(int16_t nPlayer, int nThreshold, int nMinLength)
+    PLAYER_CALL(a->silence_threshold = nThreshold; a->silence_min = nMinLength; a->rt_load = 0)
 
 /* The peak in percent of full scale. */
 static int peak(const char *path, float *fPeak)
@@ -212,7 +224,8 @@ static int detect_beats(const char *path, int from, int to, int *beats, int max)
     return count;
 }
 
-void djSetAutomaticBPM(int bAutoBPM) { (void)bAutoBPM; }   /* the BPM comes only when asked */
+/* Automatic: each sound loaded gets its BPM as RequestSoundBPM gives it. */
+void djSetAutomaticBPM(int bAutoBPM) { pthread_mutex_lock(&g_lock); g_auto_bpm = bAutoBPM; pthread_mutex_unlock(&g_lock); }
 int16_t djBPMGetDetectionType(void) { return (int16_t)g_bpm_type; }
 int16_t djBPMSetDetectionType(int16_t nType) { g_bpm_type = nType; return ERR_NOERROR; }
 
@@ -238,7 +251,8 @@ int16_t djBeatsDetectionGetParams(int16_t nPlayer, float *fBandwidth, float *fCe
     PLAYER_CALL(*fBandwidth = a->beat_bandwidth; *fCenter = a->beat_center; *fRelease = a->beat_release)
 int16_t djBeatsDetectionSetParams(int16_t nPlayer, float fBandwidth, float fCenter, float fRelease)
     PLAYER_CALL(a->beat_bandwidth = fBandwidth; a->beat_center = fCenter; a->beat_release = fRelease)
-int16_t djBeatsDetectionRealTimeEnable(int16_t nPlayer, int bEnable) PLAYER_CALL((void)bEnable)
+/* Real time: each beat of the sound raises the beats event (its position in ms) as the play passes it. */
+int16_t djBeatsDetectionRealTimeEnable(int16_t nPlayer, int bEnable) PLAYER_CALL(a->beats_rt = bEnable)
 int16_t djBeatsDetectionOfflineSetRange(int16_t nPlayer, int nStart, int nEnd) PLAYER_CALL(a->beats_from = nStart; a->beats_to = nEnd)
 int djBeatsDetectionOfflineGetBeatsCount(int16_t nPlayer) PLAYER_CALL(r_ = a->nbeats)
 int djBeatsDetectionOfflineGetBeatPosition(int16_t nPlayer, int nIndex)
@@ -261,6 +275,99 @@ int16_t djBeatsDetectionOfflineRequest(int16_t nPlayer)
     free(beats);
     post_player_event(nPlayer, EV_BEATS_DETECTED, n, 0, 0, NULL);
     return ERR_NOERROR;
+}
+
+/* ---- detection on load and while playing ---- */
+
+/* The silent stretches of the file as start, end pairs in *out; their count. */
+static int silences(const char *path, int threshold, int min_ms, int **out)
+{
+    player_t p;
+    long n;
+    float *lv = read_levels(path, &p, &n);
+    *out = NULL;
+    if (!lv) return 0;
+    int win = p.frequency / 50, count = 0, start = -1;
+    for (long w = 0; w * win <= n; w++)
+    {
+        float peak = 0;
+        for (long i = w * win; i < (w + 1) * win && i < n; i++) if (lv[i] > peak) peak = lv[i];
+        int quiet = (w + 1) * win <= n && peak * 100 <= threshold;
+        if (quiet && start < 0) start = (int)w * 20;
+        if (!quiet && start >= 0)
+        {
+            if ((int)w * 20 - start >= (min_ms > 20 ? min_ms : 20))
+            {
+                *out = realloc(*out, (count + 1) * 2 * sizeof **out);
+                (*out)[2 * count] = start; (*out)[2 * count + 1] = (int)w * 20;
+                count++;
+            }
+            start = -1;
+        }
+    }
+    free(lv);
+    return count;
+}
+
+typedef struct { int player, event, data1, data2; } detected_t;
+
+/* For each player: a sound newly loaded gets its automatic BPM and silence; a playing one raises
+   the real-time beats and silences passed since the last tick. */
+static void detection_tick(void)
+{
+    for (int i = 0; i < MAX_PLAYERS; i++)
+    {
+        char path[4096];
+        pthread_mutex_lock(&g_lock);
+        player_t *p = &g_players[i];
+        analysis_t *a = &g_an[i];
+        int file = p->allocated && p->loaded && !p->stream && !p->midi;
+        int new_load = file && a->seen_load != p->load_id;
+        if (p->allocated) a->seen_load = p->load_id;
+        int bpm = new_load && g_auto_bpm, silence = new_load && g_auto_silence;
+        int initial = g_auto_silence_initial, final = g_auto_silence_final;
+        int rt = file && (a->beats_rt || a->silence_rt) && p->status == STATUS_PLAYING;
+        int work = rt && a->rt_load != p->load_id, threshold = a->silence_threshold, min_ms = a->silence_min;
+        if (file) snprintf(path, sizeof path, "%s", p->path);
+        if (!rt) a->rt_last = -1;
+        pthread_mutex_unlock(&g_lock);
+        if (bpm) djAnalyseSoundBPM((int16_t)i);
+        if (silence) djAnalyseSoundSilence((int16_t)i, initial, final);
+        if (!rt) continue;
+
+        int *beats = NULL, *quiet = NULL, nbeats = 0, nquiet = 0;
+        if (work)
+        {
+            beats = malloc(MAX_BEATS * sizeof *beats);
+            nbeats = detect_beats(path, 0, 0, beats, MAX_BEATS);
+            nquiet = silences(path, threshold, min_ms, &quiet);
+        }
+        detected_t *ev = NULL;
+        int n = 0;
+        pthread_mutex_lock(&g_lock);
+        if (work)
+        {
+            free(a->rt_beats); free(a->rt_silences);
+            a->rt_beats = beats; a->rt_silences = quiet;
+            a->nrt_beats = nbeats > 0 ? nbeats : 0; a->nrt_silences = nquiet;
+            a->rt_load = p->load_id;
+        }
+        double pos = player_pos(p), from = a->rt_last;
+        a->rt_last = pos;
+        if (from < 0 || pos < from) from = pos - 60;    /* just started or moved back: only what is here now */
+        int len = min_ms > 20 ? min_ms : 20;
+        ev = malloc((a->nrt_beats + a->nrt_silences) * sizeof *ev + 1);
+        for (int k = 0; a->beats_rt && k < a->nrt_beats; k++)
+            if (a->rt_beats[k] > from && a->rt_beats[k] <= pos) ev[n++] = (detected_t){ i, EV_BEATS_DETECTED, a->rt_beats[k], 0 };
+        for (int k = 0; a->silence_rt && k < a->nrt_silences; k++)
+        {
+            double at = a->rt_silences[2 * k] + len;
+            if (at > from && at <= pos) ev[n++] = (detected_t){ i, EV_SILENCE_DETECTED, a->rt_silences[2 * k], a->rt_silences[2 * k + 1] };
+        }
+        pthread_mutex_unlock(&g_lock);
+        for (int k = 0; k < n; k++) post_player_event(ev[k].player, ev[k].event, ev[k].data1, ev[k].data2, 0, NULL);
+        free(ev);
+    }
 }
 
 /* ---- export of a range to a WAV file ---- */

@@ -285,3 +285,43 @@ uint32_t djGetCdCoverPictureFileDotNet(int16_t nDrive, int16_t nCoverSize, wchar
     utf8_to_w(path, pBuffer, nSize);
     return 0;
 }
+
+/* The drive's status: OK with a disc, no CD without one, door open once opened. */
+int16_t djGetCdStatus(int16_t nDrive)
+{
+    disc_t d;
+    int n = disc_read(nDrive, &d);
+    disc_free(&d);
+    pthread_mutex_lock(&g_lock);
+    int open = g_door_open;
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)(n == ERR_INDEX_ARGUMENT ? n : open ? CDSTATUS_DOOR_OPEN : n < 0 ? CDSTATUS_NO_CD : CDSTATUS_OK);
+}
+
+/* The drive has no letter here: it is the folder that holds its disc. */
+uint32_t djGetCdDriveLetterDotNet(int16_t nDrive, wchar16 *pBuffer, int nLength)
+{
+    if (nDrive != 0 || !getenv("ADJ_CD_FOLDER")) return (uint32_t)ERR_INDEX_ARGUMENT;
+    utf8_to_w(getenv("ADJ_CD_FOLDER"), pBuffer, nLength);
+    return 0;
+}
+
+/* Identification 0 (enumCdIdCodes has no names): the CDDB disc id of the tracks as a disc would
+   lay them out (a 2 s lead-in, 75 frames a second), 8 hexadecimal digits. */
+uint32_t djGetCdIdentificationDotNet(int16_t nDrive, int16_t nIdentType, wchar16 *pBuffer, int nLength)
+{
+    int n = djGetCdNumTracks(nDrive);
+    if (n < 0) return (uint32_t)n;
+    if (nIdentType != 0) return (uint32_t)ERR_VALUE_OUT_OF_RANGE;
+    long frames = 150, sum = 0;
+    for (int t = 1; t <= n; t++)
+    {
+        int d = djGetCdTrackDuration(nDrive, (int16_t)t);
+        for (long s = frames / 75; s > 0; s /= 10) sum += s % 10;
+        frames += (d > 0 ? d : 0) * 75L / 1000;
+    }
+    char id[16];
+    snprintf(id, sizeof id, "%08lx", (unsigned long)((sum % 255) << 24 | (frames / 75 - 2) << 8 | n));
+    utf8_to_w(id, pBuffer, nLength);
+    return 0;
+}

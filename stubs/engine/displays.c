@@ -8,6 +8,7 @@
  * A removed player's feedbacks, settings and scrollers go with it.
  */
 #include "engine.h"
+#include <math.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -15,6 +16,7 @@
 #define ERR_INVALID_WINDOW       -78
 #define ERR_FEEDBACK_NOT_CREATED -99
 #define FBK_OFF                    0
+#define FBK_SPECTRUM               2
 #define FBK_FADERDISPLAY           5
 #define FBK_OSCILLOSCOPE        2150
 #define FEEDBACK_SLOTS             9   /* enumFeedbacks 1..7, and the oscilloscope in the last */
@@ -29,8 +31,9 @@ typedef struct
     char picture[512];
 } feedback_t;
 
-/* JalteBex.SPECTR_PARAMS_DESC and JalteBex.OSCILL_PARAMS_DESC: colors as 0x00BBGGRR */
+/* JalteBex.SPECTR_PARAMS_DESC, JalteBex.VU_PARAMS_DESC and JalteBex.OSCILL_PARAMS_DESC: colors as 0x00BBGGRR */
 typedef struct { int colorBackground, colorPeaks, colorBands; int16_t nBandsWidth, bHasPeaks, nZoomPerc; } spectrum_desc_t;
+typedef struct { int colorBackground, colorPeaks, colorBands; int16_t nBandType, bHasPeaks, nZoomPerc; } vu_desc_t;
 typedef struct { int colorBackground, colorLine; int16_t nLineWidth, nType, nZoomPerc; } oscill_desc_t;
 
 /* JalteBex.WSCROLLER_SETTINGS_DLL */
@@ -56,6 +59,7 @@ typedef struct
 static feedback_t g_feedbacks[MAX_OWNERS][FEEDBACK_SLOTS];
 static spectrum_desc_t g_spectrum[MAX_PLAYERS];
 static oscill_desc_t g_oscill[MAX_PLAYERS];
+static vu_desc_t g_vu[MAX_PLAYERS];
 static int g_log_scale[MAX_PLAYERS], g_bands[MAX_PLAYERS];
 static scroller_t g_scrollers[MAX_SCROLLERS];
 static intptr_t g_next_scroller = 0x7800;
@@ -76,6 +80,7 @@ void displays_remove_player(int nPlayer)
         if (g_scrollers[i].player == nPlayer) g_scrollers[i].hwnd = 0;
     g_spectrum[nPlayer] = (spectrum_desc_t){ 0x000000, 0xFFFFFF, 0x00FF00, 4, 1, 100 };
     g_oscill[nPlayer] = (oscill_desc_t){ 0x000000, 0x00FF00, 1, 0, 100 };
+    g_vu[nPlayer] = (vu_desc_t){ 0x000000, 0xFFFFFF, 0x00FF00, 0, 1, 100 };
     g_log_scale[nPlayer] = 0;
     g_bands[nPlayer] = 32;
 }
@@ -165,6 +170,8 @@ void djGetConfigSpectrum(int16_t nPlayer, spectrum_desc_t *c) { copy_config(nPla
 int16_t djSetConfigSpectrum(int16_t nPlayer, const spectrum_desc_t *c) { return copy_config(nPlayer, &AT(g_spectrum, nPlayer), c, sizeof *c); }
 void djGetConfigOscilloscope(int16_t nPlayer, oscill_desc_t *c) { copy_config(nPlayer, c, &AT(g_oscill, nPlayer), sizeof *c); }
 int16_t djSetConfigOscilloscope(int16_t nPlayer, const oscill_desc_t *c) { return copy_config(nPlayer, &AT(g_oscill, nPlayer), c, sizeof *c); }
+void djGetConfigVuMeter(int16_t nPlayer, vu_desc_t *c) { copy_config(nPlayer, c, &AT(g_vu, nPlayer), sizeof *c); }
+int16_t djSetConfigVuMeter(int16_t nPlayer, const vu_desc_t *c) { return copy_config(nPlayer, &AT(g_vu, nPlayer), c, sizeof *c); }
 void djSpectrumUseLogarithmicGet(int16_t nPlayer, int32_t *bLog) { copy_config(nPlayer, bLog, &AT(g_log_scale, nPlayer), sizeof *bLog); }
 void djSpectrumUseLogarithmicSet(int16_t nPlayer, int32_t bLog) { bLog = bLog != 0; copy_config(nPlayer, &AT(g_log_scale, nPlayer), &bLog, sizeof bLog); }
 
@@ -173,6 +180,74 @@ int16_t djSetSpectrumNumberOfBands(int16_t nPlayer, int16_t nBands)
     if (nBands < 1) return ERR_VALUE_OUT_OF_RANGE;
     int n = nBands;
     return copy_config(nPlayer, &AT(g_bands, nPlayer), &n, sizeof n);
+}
+
+/* ---- the spectrum's band levels ---- */
+
+#define SPECTRUM_FRAMES 1024
+
+/* In-place radix-2 FFT of n (a power of two) complex values. */
+static void fft(float *re, float *im, int n)
+{
+    for (int i = 1, j = 0; i < n; i++)
+    {
+        int bit = n >> 1;
+        for (; j & bit; bit >>= 1) j ^= bit;
+        j |= bit;
+        if (i < j) { float t = re[i]; re[i] = re[j]; re[j] = t; t = im[i]; im[i] = im[j]; im[j] = t; }
+    }
+    for (int len = 2; len <= n; len <<= 1)
+        for (int i = 0; i < n; i += len)
+            for (int k = 0; k < len / 2; k++)
+            {
+                float a = -2 * (float)M_PI * k / len, wr = cosf(a), wi = sinf(a);
+                float *r = re + i, *m = im + i, xr = r[k + len / 2] * wr - m[k + len / 2] * wi, xi = r[k + len / 2] * wi + m[k + len / 2] * wr;
+                r[k + len / 2] = r[k] - xr; m[k + len / 2] = m[k] - xi;
+                r[k] += xr; m[k] += xi;
+            }
+}
+
+/* The level of each of nTableLength bands, 0..32767 (a full-scale sine in the band gives 32767),
+   from the 1024 frames (both channels mixed, Hann window) before the position of the playing
+   player; the bands split 0..half the sample rate evenly, or by octaves on a logarithmic scale.
+   Nothing playing: all 0. */
+int16_t djGetSpectrumTable(int16_t nPlayer, int16_t *tableValues, uint32_t nTableLength)
+{
+    player_t p;
+    pthread_mutex_lock(&g_lock);
+    feedback_t *fb = valid_player(nPlayer) ? feedback(nPlayer, FBK_SPECTRUM) : NULL;
+    int r = !fb ? ERR_INDEX_ARGUMENT : !fb->created ? ERR_FEEDBACK_NOT_CREATED : ERR_NOERROR;
+    int playing = r == ERR_NOERROR && g_players[nPlayer].status == STATUS_PLAYING && !g_players[nPlayer].stream && !g_players[nPlayer].midi;
+    double pos = playing ? player_pos(&g_players[nPlayer]) : 0;
+    int log_scale = g_log_scale[valid_player(nPlayer) ? nPlayer : 0];
+    if (playing) p = g_players[nPlayer];
+    pthread_mutex_unlock(&g_lock);
+    if (r != ERR_NOERROR) return (int16_t)r;
+    for (uint32_t i = 0; i < nTableLength; i++) tableValues[i] = 0;
+    float s[2 * SPECTRUM_FRAMES], re[SPECTRUM_FRAMES], im[SPECTRUM_FRAMES];
+    int n = playing ? wav_frames(&p, pos, SPECTRUM_FRAMES, s) : 0;
+    if (n <= 0 || nTableLength == 0) return ERR_NOERROR;
+    for (int i = 0; i < SPECTRUM_FRAMES; i++)
+    {
+        float hann = 0.5f - 0.5f * cosf(2 * (float)M_PI * i / SPECTRUM_FRAMES);
+        re[i] = i < n ? (s[2 * i] + s[2 * i + 1]) / 2 * hann : 0;
+        im[i] = 0;
+    }
+    fft(re, im, SPECTRUM_FRAMES);
+    int bins = SPECTRUM_FRAMES / 2;
+    for (uint32_t b = 0; b < nTableLength; b++)
+    {
+        /* Bins [from, to) of the band; on the log scale each band is the same ratio of bin 1..bins. */
+        int from = log_scale ? (int)powf(bins, (float)b / nTableLength) : (int)((long)b * bins / nTableLength);
+        int to = log_scale ? (int)powf(bins, (float)(b + 1) / nTableLength) : (int)((long)(b + 1) * bins / nTableLength);
+        if (to <= from) to = from + 1;
+        if (b == nTableLength - 1) to = bins + 1;
+        float peak = 0;
+        for (int k = from; k < to && k <= bins; k++)
+            peak = fmaxf(peak, sqrtf(re[k] * re[k] + im[k] * im[k]) * 4 / SPECTRUM_FRAMES);
+        tableValues[b] = (int16_t)(peak >= 1 ? 32767 : peak * 32767);
+    }
+    return ERR_NOERROR;
 }
 
 /* ---- waveform scrollers ---- */

@@ -7,6 +7,7 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <math.h>
 #include <time.h>
 #include <unistd.h>
 
@@ -496,6 +497,16 @@ static int16_t load_sound(int16_t nPlayer, const wchar16 *strPathname)
 
 int16_t djLoadSound(int16_t nPlayer, const wchar16 *s) { return load_sound(nPlayer, s); }
 int16_t djLoadSoundForMixing(int16_t nPlayer, const wchar16 *s) { return load_sound(nPlayer, s); }
+/* The other ways of loading: the stand-in always reads the header at once and mixes nothing, so
+   they load as djLoadSound does; a sound loaded in mono keeps the format of its file. */
+int16_t djLoadSoundFast(int16_t nPlayer, const wchar16 *s) { return load_sound(nPlayer, s); }
+int16_t djLoadSoundFastForMixing(int16_t nPlayer, const wchar16 *s) { return load_sound(nPlayer, s); }
+int16_t djLoadSoundSync(int16_t nPlayer, const wchar16 *s) { return load_sound(nPlayer, s); }
+int16_t djLoadSoundSyncForMixing(int16_t nPlayer, const wchar16 *s) { return load_sound(nPlayer, s); }
+int16_t djLoadSoundInMono(int16_t nPlayer, const wchar16 *s) { return load_sound(nPlayer, s); }
+int16_t djLoadSoundInMonoFast(int16_t nPlayer, const wchar16 *s) { return load_sound(nPlayer, s); }
+int16_t djLoadSoundInMonoForMixing(int16_t nPlayer, const wchar16 *s) { return load_sound(nPlayer, s); }
+int16_t djLoadSoundInMonoFastForMixing(int16_t nPlayer, const wchar16 *s) { return load_sound(nPlayer, s); }
 
 int16_t djPlaySound(int16_t nPlayer, int bLoop)
 {
@@ -640,22 +651,34 @@ int djGetFormattedTimeFloat(double fTimeInMs, wchar16 *pBuffer, int nLength, int
     return ERR_NOERROR;
 }
 
+/* A volume is kept linear, 0..100; in decibels (enumVolumeScales.DECIBELS) 100 is 0 dB and 0 is
+   VOLUME_MIN_DB or below. The linear and percentage scales are the kept value itself. */
+float volume_to_scale(float fLinear, int nScaleType)
+{
+    if (nScaleType != VOLUME_SCALE_DECIBELS) return fLinear;
+    return fLinear <= 0 ? VOLUME_MIN_DB : fmaxf(VOLUME_MIN_DB, 20 * log10f(fLinear / 100));
+}
+
+float volume_from_scale(float fValue, int nScaleType)
+{
+    if (nScaleType != VOLUME_SCALE_DECIBELS) return fValue;
+    return fValue <= VOLUME_MIN_DB ? 0 : 100 * powf(10, fValue / 20);
+}
+
 int djSetPlayerVolume(int16_t nPlayer, float fValue, int16_t nScaleType)
 {
-    (void)nScaleType;
     pthread_mutex_lock(&g_lock);
     int r = valid_player(nPlayer) ? 0 : ERR_INDEX_ARGUMENT;
-    if (r == 0) g_players[nPlayer].volume = fValue;
+    if (r == 0) g_players[nPlayer].volume = volume_from_scale(fValue, nScaleType);
     pthread_mutex_unlock(&g_lock);
     return r;
 }
 
 int16_t djGetPlayerVolumeEx(int16_t nPlayer, float *fValue, int16_t nScaleType)
 {
-    (void)nScaleType;
     pthread_mutex_lock(&g_lock);
     int r = valid_player(nPlayer) ? 0 : ERR_INDEX_ARGUMENT;
-    if (r == 0) *fValue = g_players[nPlayer].volume;
+    if (r == 0) *fValue = volume_to_scale(g_players[nPlayer].volume, nScaleType);
     pthread_mutex_unlock(&g_lock);
     return (int16_t)r;
 }

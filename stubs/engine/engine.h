@@ -114,4 +114,15 @@ float   effects_gain(int nPlayer);
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 void    displays_remove_player(int nPlayer); /* displays.c: a removed player's feedback windows and settings go (under g_lock) */
 
+
+/* Issue 25 (main class): player volumes in the scales of enumVolumeScales (engine.c), the frames
+   of a WAV file before a position as floats (spectrum.c) */
+#define VOLUME_SCALE_DECIBELS   500
+#define VOLUME_MIN_DB          -100.0f
+float   volume_to_scale(float fLinear, int nScaleType);
+float   volume_from_scale(float fValue, int nScaleType);
+/* The nFrames frames of the player's WAV file that end at pos_ms, left and right (a mono file:
+   both the same) as -1..1, into out[2 * nFrames]; the frames read. */
+int     wav_frames(const player_t *p, double pos_ms, int nFrames, float *out);
+
 #endif

@@ -163,14 +163,9 @@ static int read_playlist(playlist_t *pl, const char *path)
     return ok ? 0 : -1;
 }
 
-static int16_t load(int16_t nPlayer, const wchar16 *strPathname)
+/* Makes pl (read without g_lock) the player's playlist and tells of its items. */
+static int16_t install(int16_t nPlayer, playlist_t pl)
 {
-    if (!valid_player(nPlayer)) return ERR_INDEX_ARGUMENT;
-    playlist_t pl = { NULL, 0, 0 };
-    char *path = w_to_utf8(strPathname);
-    int r = read_playlist(&pl, path);
-    free(path);
-    if (r != 0 || pl.count == 0) { clear(&pl); return ERR_CANNOT_LOAD_FILE; }
     pthread_mutex_lock(&g_lock);
     clear(&g_pl[nPlayer]);
     g_pl[nPlayer].items = pl.items;
@@ -187,8 +182,41 @@ static int16_t load(int16_t nPlayer, const wchar16 *strPathname)
     return ERR_NOERROR;
 }
 
+static int16_t load(int16_t nPlayer, const wchar16 *strPathname)
+{
+    if (!valid_player(nPlayer)) return ERR_INDEX_ARGUMENT;
+    playlist_t pl = { NULL, 0, 0 };
+    char *path = w_to_utf8(strPathname);
+    int r = read_playlist(&pl, path);
+    free(path);
+    if (r != 0 || pl.count == 0) { clear(&pl); return ERR_CANNOT_LOAD_FILE; }
+    return install(nPlayer, pl);
+}
+
 int16_t djPlayListLoadSync(int16_t nPlayer, const wchar16 *strPathname, int16_t nMode) { (void)nMode; return load(nPlayer, strPathname); }
 int16_t djPlayListLoad(int16_t nPlayer, const wchar16 *strPathname, int16_t nMode) { (void)nMode; return load(nPlayer, strPathname); }
+
+int16_t djGetCdNumTracks(int16_t nDrive);
+uint32_t djGetCdTrackPathnameDotNet(int16_t nDrive, int16_t nTrack, wchar16 *pBuffer, int nLength);
+
+/* The tracks of the disc in the CD drive (cd.c), in order. */
+int16_t djPlayListLoadFromCd(int16_t nPlayer, int16_t nDrive)
+{
+    if (!valid_player(nPlayer)) return ERR_INDEX_ARGUMENT;
+    playlist_t pl = { NULL, 0, 0 };
+    int n = djGetCdNumTracks(nDrive);
+    for (int t = 1; t <= n; t++)
+    {
+        wchar16 w[4096];
+        if (djGetCdTrackPathnameDotNet(nDrive, (int16_t)t, w, 4096) != 0) continue;
+        char *path = w_to_utf8(w);
+        insert_item(&pl, path, -1);
+        free(path);
+    }
+    if (n < 0) return (int16_t)n;
+    if (pl.count == 0) return ERR_CANNOT_LOAD_FILE;
+    return install(nPlayer, pl);
+}
 void djPlayListSetForMixing(int16_t nPlayer, int bForMixing) { (void)nPlayer; (void)bForMixing; }
 
 /* Runs body on the player's playlist under g_lock. */
@@ -212,6 +240,10 @@ int16_t djPlayListAddItem(int16_t nPlayer, const wchar16 *strPathname, int16_t n
     free(path);
     return r;
 }
+
+/* An item's type and tag are not read back by any call: the item is added as djPlayListAddItem adds it. */
+int16_t djPlayListAddItemEx(int16_t nPlayer, const wchar16 *strPathname, int16_t nIndex, int16_t nItemType) { (void)nItemType; return djPlayListAddItem(nPlayer, strPathname, nIndex); }
+int16_t djPlayListAddItemWithTag(int16_t nPlayer, const wchar16 *strPathname, int16_t nIndex, const wchar16 *strTag) { (void)strTag; return djPlayListAddItem(nPlayer, strPathname, nIndex); }
 
 int16_t djPlayListRemoveItem(int16_t nPlayer, int16_t nIndex)
 {
@@ -256,6 +288,11 @@ int16_t djPlayListGetItemStringDotNetW(int16_t nPlayer, int16_t nIndex, int16_t 
     pthread_mutex_unlock(&g_lock);
     if (r == ERR_NOERROR) utf8_to_w(s, pBuffer, nLength);
     return r;
+}
+
+uint32_t djPlayListGetItemStringDotNet(int16_t nPlayer, int16_t nIndex, int16_t nString, wchar16 *pBuffer, uint32_t nLength)
+{
+    return (uint32_t)(int)djPlayListGetItemStringDotNetW(nPlayer, nIndex, nString, pBuffer, nLength);
 }
 
 int16_t djPlayListSaveAutomation(int16_t nPlayer, const wchar16 *strPathname, int16_t nPosUnit, int16_t nScaleType)
@@ -499,6 +536,8 @@ static int exec_index(playlist_t *pl, int k)
     return pl->order[k];
 }
 
+static void apply_points(int16_t nPlayer, int k);
+
 /* Loads and plays the k-th item of the playing order (past the end: the first when looping). */
 static int16_t exec_at(int16_t nPlayer, int k)
 {
@@ -519,6 +558,7 @@ static int16_t exec_at(int16_t nPlayer, int k)
     pl->next = k + 1;
     pl->executing = 1;
     pthread_mutex_unlock(&g_lock);
+    apply_points(nPlayer, k);
     return djPlaySound(nPlayer, 0);
 }
 
@@ -658,14 +698,14 @@ int16_t djPlayListItemCuePointGet(int16_t nPlayer, int16_t nItem, int16_t nCue, 
 int16_t djPlayListItemVolAutomPointParamsGet(int16_t nPlayer, int16_t nItem, const wchar16 *strName, int16_t nUnit, float *fPos, int16_t nScale,
                                               float *fVolume, int16_t *nCurve, int16_t *nLeftX, int16_t *nLeftY, int16_t *nRightX, int16_t *nRightY)
 {
-    (void)nScale;
     char *name = w_to_utf8(strName);
     pthread_mutex_lock(&g_lock);
     item_t *it = pl_item(nPlayer, nItem);
     point_t *pt = it ? find_point(it->points, it->npoints, name) : NULL;
     if (pt)
     {
-        *fPos = from_ms(it, nUnit, pt->pos_ms); *fVolume = pt->volume; *nCurve = (int16_t)pt->curve;
+        *fPos = from_ms(it, nUnit, pt->pos_ms); *fVolume = volume_to_scale(volume_from_scale(pt->volume, pt->scale), nScale);
+        *nCurve = (int16_t)pt->curve;
         *nLeftX = *nLeftY = *nRightX = *nRightY = 0;
     }
     pthread_mutex_unlock(&g_lock);
@@ -678,3 +718,73 @@ int16_t djPlayListItemVolAutomSetMixPos(int16_t nPlayer, int16_t nItem, int16_t 
               else { it->mix[0] = to_ms(it, nUnit, fStart); it->mix[1] = to_ms(it, nUnit, fMix); it->mix[2] = to_ms(it, nUnit, fEnd); })
 int16_t djPlayListItemVolAutomGetMixPos(int16_t nPlayer, int16_t nItem, int16_t nUnit, float *fStart, float *fMix, float *fEnd)
     ITEM_CALL(*fStart = from_ms(it, nUnit, it->mix[0]); *fMix = from_ms(it, nUnit, it->mix[1]); *fEnd = from_ms(it, nUnit, it->mix[2] > 0 ? it->mix[2] : it->duration_ms))
+
+/* ---- an executing playlist's item applies its cue points and volume points as it plays ---- */
+
+int16_t djCuePointsAdd(int16_t nPlayer, const wchar16 *strName, int nPos);
+
+static struct { int item, load_id; float told; } g_playing[MAX_PLAYERS];   /* the item whose volume points apply */
+
+/* The item just loaded for the k-th place of the order: its cue points become the player's
+   (cues.c raises them) and its volume points apply from now on. */
+static void apply_points(int16_t nPlayer, int k)
+{
+    point_t *cues = NULL;
+    int ncues = 0;
+    pthread_mutex_lock(&g_lock);
+    item_t *it = pl_item(nPlayer, (int16_t)exec_index(&g_pl[nPlayer], k));
+    if (it && it->ncues)
+    {
+        cues = malloc(it->ncues * sizeof *cues);
+        memcpy(cues, it->cues, it->ncues * sizeof *cues);
+        ncues = it->ncues;
+    }
+    g_playing[nPlayer].item = it ? exec_index(&g_pl[nPlayer], k) : -1;
+    g_playing[nPlayer].load_id = g_players[nPlayer].load_id;
+    g_playing[nPlayer].told = -1;
+    pthread_mutex_unlock(&g_lock);
+    for (int i = 0; i < ncues; i++)
+    {
+        wchar16 w[128];
+        utf8_to_w(cues[i].name, w, 128);
+        djCuePointsAdd(nPlayer, w, (int)cues[i].pos_ms);
+    }
+    free(cues);
+}
+
+/* The volume of the item's envelope at pos: flat before its first point and after its last, on a
+   straight line from each point to the next (whatever the curve); -1 without points. */
+static float envelope(const item_t *it, double pos)
+{
+    const point_t *before = NULL, *after = NULL;
+    for (int i = 0; i < it->npoints; i++)
+    {
+        const point_t *pt = &it->points[i];
+        if (pt->pos_ms <= pos && (!before || pt->pos_ms > before->pos_ms)) before = pt;
+        if (pt->pos_ms > pos && (!after || pt->pos_ms < after->pos_ms)) after = pt;
+    }
+    if (!before && !after) return -1;
+    float v0 = before ? volume_from_scale(before->volume, before->scale) : -1, v1 = after ? volume_from_scale(after->volume, after->scale) : -1;
+    if (!before) return v1;
+    if (!after) return v0;
+    return (float)(v0 + (v1 - v0) * (pos - before->pos_ms) / (after->pos_ms - before->pos_ms));
+}
+
+/* Moves each executing player's volume along its item's envelope, in whole percents, and tells of each step. */
+static void points_tick(void)
+{
+    for (int i = 0; i < MAX_PLAYERS; i++)
+    {
+        pthread_mutex_lock(&g_lock);
+        player_t *p = &g_players[i];
+        item_t *it = g_pl[i].executing && p->allocated && p->status == STATUS_PLAYING && g_playing[i].load_id == p->load_id
+                   ? pl_item((int16_t)i, (int16_t)g_playing[i].item) : NULL;
+        float v = it ? envelope(it, player_pos(p)) : -1;
+        int changed = v >= 0 && (int)(v + 0.5f) != g_playing[i].told;
+        if (changed) p->volume = g_playing[i].told = (float)(int)(v + 0.5f);
+        pthread_mutex_unlock(&g_lock);
+        if (changed) post_player_event(i, EV_VOLUME_CHANGED, 0, 0, (float)(int)(v + 0.5f), NULL);
+    }
+}
+
+__attribute__((constructor)) static void points_init(void) { add_tick_hook(points_tick); }

@@ -36,6 +36,11 @@
 /* enumTagFields */
 #define FILETAG_FIELD_TITLE   0
 #define FILETAG_FIELD_ARTIST  1
+#define FILETAG_FIELD_ALBUM   2200
+#define FILETAG_FIELD_YEAR    2201
+#define FILETAG_FIELD_COMMENT 2202
+#define FILETAG_FIELD_GENRE   2203
+#define FILETAG_FIELD_TRACK   2204
 
 /* enumGetFileInfoCommand */
 #define FILEINFO_FREQUENCY          0
@@ -185,9 +190,36 @@ uint32_t djGetTagStringDotNet(int16_t nPlayer, int16_t nTagType, int16_t nString
     return (uint32_t)r;
 }
 
-/* The artist and title fields of a loaded stream; a file has none (empty text). */
+/* The URL ways of loading: the format and the offset in percent of the size name nothing to read
+   here, so they load as LoadInternetStream does. */
+int16_t djLoadInternetStreamWithFormat(int16_t nPlayer, const wchar16 *strURL, int16_t nFormat) { (void)nFormat; return djLoadInternetStream(nPlayer, strURL); }
+int16_t djLoadSoundFromUrl(int16_t nPlayer, const wchar16 *strURL, int16_t nFormat, int nOffsetInSizePerc)
+{
+    (void)nFormat; (void)nOffsetInSizePerc;
+    return djLoadInternetStream(nPlayer, strURL);
+}
+
+/* 1 for a stream loaded from a URL (all of them answer with ICY lines, as a SHOUTcast station
+   does), 0 for a file. */
+static uint32_t stream_state(int16_t nPlayer)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : !g_players[nPlayer].loaded ? ERR_NO_SOUND_LOADED : g_players[nPlayer].stream;
+    pthread_mutex_unlock(&g_lock);
+    return (uint32_t)r;
+}
+
+uint32_t djIsFromInternet(int16_t nPlayer) { return stream_state(nPlayer); }
+uint32_t djIsShoutcast(int16_t nPlayer) { return stream_state(nPlayer); }
+
+/* The artist and title fields of a loaded stream; for a WAV file the fields of its LIST/INFO
+   chunk, read as the tags reader reads them (empty text when it has none). */
 uint32_t djGetFileTagField(int16_t nPlayer, int16_t nField, wchar16 *pBuffer, int nLength)
 {
+    static const struct { int field; const char *id; } info[] = {
+        { FILETAG_FIELD_TITLE, "INAM" }, { FILETAG_FIELD_ARTIST, "IART" }, { FILETAG_FIELD_ALBUM, "IPRD" }, { FILETAG_FIELD_YEAR, "ICRD" },
+        { FILETAG_FIELD_COMMENT, "ICMT" }, { FILETAG_FIELD_GENRE, "IGNR" }, { FILETAG_FIELD_TRACK, "ITRK" } };
+    char path[4096] = "";
     pthread_mutex_lock(&g_lock);
     int r = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : !g_players[nPlayer].loaded ? ERR_NO_SOUND_LOADED : ERR_NOERROR;
     if (r == ERR_NOERROR)
@@ -196,9 +228,53 @@ uint32_t djGetFileTagField(int16_t nPlayer, int16_t nField, wchar16 *pBuffer, in
                       : nField == FILETAG_FIELD_ARTIST ? g_tags[nPlayer].host
                       : nField == FILETAG_FIELD_TITLE ? g_tags[nPlayer].station : "";
         utf8_to_w(s, pBuffer, nLength);
+        if (!g_players[nPlayer].stream) snprintf(path, sizeof path, "%s", g_players[nPlayer].path);
     }
     pthread_mutex_unlock(&g_lock);
+    for (size_t i = 0; path[0] && i < sizeof info / sizeof *info; i++)
+        if (info[i].field == nField)
+        {
+            uint32_t size;
+            unsigned char *text = riff_find_chunk(path, info[i].id, &size);
+            if (text) utf8_to_w((const char *)text, pBuffer, nLength);
+            free(text);
+        }
     return (uint32_t)r;
+}
+
+/* The ID3v2 tag of the loaded file: a WAV file's "id3 " (or "ID3 ") chunk, as stored; size 0
+   when it has none. */
+static unsigned char *id3v2_tag(int16_t nPlayer, uint32_t *size, int *r)
+{
+    char path[4096];
+    unsigned char *tag = NULL;
+    pthread_mutex_lock(&g_lock);
+    *r = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : !g_players[nPlayer].loaded || g_players[nPlayer].stream ? ERR_NO_SOUND_LOADED : ERR_NOERROR;
+    if (*r == ERR_NOERROR) snprintf(path, sizeof path, "%s", g_players[nPlayer].path);
+    pthread_mutex_unlock(&g_lock);
+    if (*r == ERR_NOERROR && !(tag = riff_find_chunk(path, "id3 ", size))) tag = riff_find_chunk(path, "ID3 ", size);
+    if (tag && (*size < 10 || memcmp(tag, "ID3", 3))) { free(tag); tag = NULL; }
+    if (!tag) *size = 0;
+    return tag;
+}
+
+int djGetMp3Tag2Size(int16_t nPlayer)
+{
+    uint32_t size;
+    int r;
+    free(id3v2_tag(nPlayer, &size, &r));
+    return r ? r : (int)size;
+}
+
+int16_t djGetMp3Tag2DataDotNet(int16_t nPlayer, unsigned char *pBuffer, int nBufferLength)
+{
+    uint32_t size;
+    int r;
+    unsigned char *tag = id3v2_tag(nPlayer, &size, &r);
+    if (r == ERR_NOERROR && (!pBuffer || nBufferLength < (int)size)) r = ERR_VALUE_OUT_OF_RANGE;
+    if (r == ERR_NOERROR) memcpy(pBuffer, tag, size);
+    free(tag);
+    return (int16_t)r;
 }
 
 /* ---- sound information of a loaded player: the format read from a WAV header (none for a

@@ -1,6 +1,8 @@
 /*
  * Part of the stand-in for the native audio engine (see engine.h): players loading the sound of
- * a recording or editing session, and playing a range of a sound. The recorder and editor
+ * a recording or editing session, playing a range of a sound, loops inside the sound, the
+ * position left at the end or rewound when a sound ends, and positions and durations read and set
+ * as numbers and strings. The recorder and editor
  * stand-ins (stubs/recorder-editor) keep a session's sound in <temp>/adj-session-<pid>-<handle>.wav,
  * where <temp> is $TMPDIR or /tmp; the handle a program passes names that file.
  */
@@ -11,6 +13,10 @@
 
 
 static double g_range_end[MAX_PLAYERS];   /* ms where a range being played stops; 0: none */
+/* A loop: at its end the position goes back to its start, count more times (-1: until removed) */
+static struct { double from, to; int count, load_id; } g_loop[MAX_PLAYERS];
+static int g_stay_at_eof[MAX_PLAYERS];    /* SetRewindOnEOF(false): an ended sound stays at its end */
+static int g_eof_seen[MAX_PLAYERS];       /* the end of the sound that was seen */
 
 static void range_tick(void);
 
@@ -37,10 +43,42 @@ static int16_t load_session(int16_t nPlayer, int hSession)
 int16_t djLoadSoundFromRecordingSession(int16_t nPlayer, int hWndRecorderCtrl) { return load_session(nPlayer, hWndRecorderCtrl); }
 int16_t djLoadSoundFromEditingSession(int16_t nPlayer, int hWndEditorCtrl) { return load_session(nPlayer, hWndEditorCtrl); }
 
-/* Plays from nFromPosition to nToPosition (ms; -1: the end of the sound), then stops there. */
+/* Sets the player's loop from..to (ms; to -1: the end of the sound), count times (0 or less: until
+   removed). Under g_lock. */
+static int set_loop(int16_t nPlayer, int nFrom, int nTo, int nCount)
+{
+    if (!valid_player(nPlayer)) return ERR_INDEX_ARGUMENT;
+    player_t *p = &g_players[nPlayer];
+    if (!p->loaded) return ERR_NO_SOUND_LOADED;
+    double to = nTo == -1 ? p->duration_ms : nTo;
+    if (nFrom < 0 || nFrom >= to || to > p->duration_ms) return ERR_VALUE_OUT_OF_RANGE;
+    g_loop[nPlayer].from = nFrom; g_loop[nPlayer].to = to;
+    g_loop[nPlayer].count = nCount > 0 ? nCount : -1;
+    g_loop[nPlayer].load_id = p->load_id;
+    return ERR_NOERROR;
+}
+
+int16_t djEnableLoop(int16_t nPlayer, int nFromPosition, int nToPosition, int nLoopCount)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = set_loop(nPlayer, nFromPosition, nToPosition, nLoopCount);
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
+int16_t djRemoveLoop(int16_t nPlayer)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    if (r == ERR_NOERROR) g_loop[nPlayer].count = 0;
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
+/* Plays from nFromPosition to nToPosition (ms; -1: the end of the sound), then stops there;
+   nValue more than 0 plays the range that many more times first. */
 int16_t djPlaySoundFromTo(int16_t nPlayer, int nFromPosition, int nToPosition, int nValue)
 {
-    (void)nValue;
     pthread_mutex_lock(&g_lock);
     if (!valid_player(nPlayer)) { pthread_mutex_unlock(&g_lock); return ERR_INDEX_ARGUMENT; }
     player_t *p = &g_players[nPlayer];
@@ -52,9 +90,49 @@ int16_t djPlaySoundFromTo(int16_t nPlayer, int nFromPosition, int nToPosition, i
     p->status = STATUS_PLAYING;
     p->started_at = now_ms();
     g_range_end[nPlayer] = end;
+    g_loop[nPlayer].count = 0;
+    if (nValue > 0) set_loop(nPlayer, nFromPosition, nToPosition, nValue);
     pthread_mutex_unlock(&g_lock);
     post_player_event(nPlayer, EV_TRACK_STARTED, 0, 0, 0, NULL);
     return ERR_NOERROR;
+}
+
+/* Moves where the playing sound stops (ms; -1: the end of the sound). */
+int16_t djPlaySoundFromToMoveEnd(int16_t nPlayer, int nToPosition)
+{
+    pthread_mutex_lock(&g_lock);
+    player_t *p = &g_players[nPlayer < 0 || nPlayer >= MAX_PLAYERS ? 0 : nPlayer];
+    int r = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : !p->loaded ? ERR_NO_SOUND_LOADED
+          : nToPosition < -1 || nToPosition > p->duration_ms ? ERR_VALUE_OUT_OF_RANGE : ERR_NOERROR;
+    if (r == ERR_NOERROR) g_range_end[nPlayer] = nToPosition == -1 ? 0 : nToPosition;
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
+void djSetRewindOnEOF(int16_t nPlayer, int bRewind)
+{
+    pthread_mutex_lock(&g_lock);
+    if (valid_player(nPlayer)) g_stay_at_eof[nPlayer] = !bRewind;
+    pthread_mutex_unlock(&g_lock);
+}
+
+/* Each loop sends the position back to its start as it passes its end (a loop to the end of the
+   sound: just before the end, where the engine would stop it); an ended sound stays at its end
+   when it is not to be rewound. Under g_lock. */
+static void loop_and_eof(int i, player_t *p)
+{
+    if (g_loop[i].count && g_loop[i].load_id == p->load_id && p->status == STATUS_PLAYING)
+    {
+        double to = g_loop[i].to < p->duration_ms - 60 ? g_loop[i].to : p->duration_ms - 60;
+        if (player_pos(p) >= to)
+        {
+            p->pos_ms = g_loop[i].from;
+            p->started_at = now_ms();
+            if (g_loop[i].count > 0) g_loop[i].count--;
+        }
+    }
+    if (p->ended && g_stay_at_eof[i] && !g_eof_seen[i] && p->status == STATUS_STOPPED) p->pos_ms = p->duration_ms;
+    g_eof_seen[i] = p->ended;
 }
 
 /* A player playing a range stops at its end; one no longer playing or paused has left its range. */
@@ -65,6 +143,7 @@ static void range_tick(void)
     for (int i = 0; i < MAX_PLAYERS; i++)
     {
         player_t *p = &g_players[i];
+        if (p->allocated && p->loaded) loop_and_eof(i, p);
         if (!g_range_end[i]) continue;
         if (!p->allocated || (p->status != STATUS_PLAYING && p->status != STATUS_PAUSED)) { g_range_end[i] = 0; continue; }
         if (p->status == STATUS_PLAYING && player_pos(p) >= g_range_end[i])
@@ -93,6 +172,67 @@ int16_t djSoundPositionGet(int16_t nPlayer, double *fPosition, int bKeepCountOfR
         if (p->scale_units == SCALEUNIT_PERCENTTIME)
             *fPosition = p->duration_ms > 0 ? *fPosition * 100.0 / p->duration_ms : 0;
     }
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
+/* ---- positions and durations ---- */
+
+/* The player's loaded sound under g_lock, or NULL with the error in *r. */
+static player_t *loaded(int16_t nPlayer, int *r)
+{
+    *r = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : !g_players[nPlayer].loaded ? ERR_NO_SOUND_LOADED : ERR_NOERROR;
+    return *r == ERR_NOERROR ? &g_players[nPlayer] : NULL;
+}
+
+/* The duration of the sound as loaded, before any change of rate or tempo. */
+int djGetSoundOriginalDuration(int16_t nPlayer)
+{
+    int r;
+    pthread_mutex_lock(&g_lock);
+    player_t *p = loaded(nPlayer, &r);
+    if (p) r = (int)p->duration_ms;
+    pthread_mutex_unlock(&g_lock);
+    return r;
+}
+
+uint32_t djGetFormattedSoundOriginalDuration(int16_t nPlayer, wchar16 *pBuffer, uint32_t nLength)
+{
+    int d = djGetSoundOriginalDuration(nPlayer);
+    if (d < 0) return (uint32_t)d;
+    format_time(d, 0, 1, pBuffer, nLength);
+    return 0;
+}
+
+/* Seeks to a fraction (0..1) of the sound. */
+int16_t djSeekSoundDouble(int16_t nPlayer, double fAmount)
+{
+    int r;
+    pthread_mutex_lock(&g_lock);
+    player_t *p = loaded(nPlayer, &r);
+    if (p && (fAmount < 0 || fAmount > 1)) r = ERR_VALUE_OUT_OF_RANGE;
+    else if (p) { p->pos_ms = fAmount * p->duration_ms; p->started_at = now_ms(); }
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
+/* The position in percent of the sound; an error code (negative) when there is none. */
+float djGetCurrentPercentage(int16_t nPlayer)
+{
+    int r;
+    pthread_mutex_lock(&g_lock);
+    player_t *p = loaded(nPlayer, &r);
+    float perc = !p ? r : p->duration_ms > 0 ? (float)(player_pos(p) * 100 / p->duration_ms) : 0;
+    pthread_mutex_unlock(&g_lock);
+    return perc;
+}
+
+/* The rewind/forward step in ms, as set by SetForwRewGranularity. */
+int16_t djGetForwRewGranularity(int16_t nPlayer, float *fGranularity)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    if (r == ERR_NOERROR) *fGranularity = g_players[nPlayer].fwrew_ms;
     pthread_mutex_unlock(&g_lock);
     return (int16_t)r;
 }

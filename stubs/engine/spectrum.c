@@ -208,34 +208,46 @@ int16_t djGraphicBarShow(intptr_t h, int bShow) { BAR_CALL(h, b->shown = bShow) 
 
 /* ---- VU levels ---- */
 
-/* Peak of each channel over the 50 ms of samples before pos_ms, scaled to 0..32767. */
-void wav_peaks(const player_t *p, double pos_ms, int peak[2])
+int wav_frames(const player_t *p, double pos_ms, int nFrames, float *out)
 {
-    peak[0] = peak[1] = 0;
-    int frames = p->frequency / 20, bytes = p->bits / 8;
-    long first = (long)(pos_ms * p->frequency / 1000) - frames;
-    if (first < 0) { frames += first; first = 0; }
-    if (frames <= 0 || bytes <= 0 || p->block_align <= 0) return;
-    unsigned char *buf = malloc((size_t)frames * p->block_align);
+    int bytes = p->bits / 8;
+    long first = (long)(pos_ms * p->frequency / 1000) - nFrames;
+    if (first < 0) { nFrames += first; first = 0; }
+    if (nFrames <= 0 || bytes <= 0 || p->block_align <= 0) return 0;
+    unsigned char *buf = malloc((size_t)nFrames * p->block_align);
     FILE *f = fopen(p->path, "rb");
     size_t n = 0;
     if (f && fseek(f, p->data_offset + first * p->block_align, SEEK_SET) == 0)
-        n = fread(buf, p->block_align, frames, f);
+        n = fread(buf, p->block_align, nFrames, f);
     if (f) fclose(f);
     for (size_t i = 0; i < n; i++)
-        for (int c = 0; c < 2 && c < p->channels; c++)
+        for (int c = 0; c < 2; c++)
         {
-            const unsigned char *s = buf + i * p->block_align + c * bytes;
-            float fv;
-            int v;
-            if (p->format_tag == 3 && bytes == 4) { memcpy(&fv, s, 4); v = (int)(fabsf(fv) * 32767); }
-            else if (bytes == 1) v = abs(s[0] - 128) * 256;
-            else v = abs((int16_t)(s[bytes - 2] | s[bytes - 1] << 8));  /* the top 16 bits */
-            if (v > 32767) v = 32767;
-            if (v > peak[c]) peak[c] = v;
+            const unsigned char *s = buf + i * p->block_align + (c < p->channels ? c : 0) * bytes;
+            float v;
+            if (p->format_tag == 3 && bytes == 4) memcpy(&v, s, 4);
+            else if (bytes == 1) v = (s[0] - 128) / 128.0f;
+            else v = (int16_t)(s[bytes - 2] | s[bytes - 1] << 8) / 32768.0f;  /* the top 16 bits */
+            out[2 * i + c] = v;
         }
-    if (p->channels == 1) peak[1] = peak[0];
     free(buf);
+    return (int)n;
+}
+
+/* Peak of each channel over the 50 ms of samples before pos_ms, scaled to 0..32767. */
+void wav_peaks(const player_t *p, double pos_ms, int peak[2])
+{
+    int frames = p->frequency / 20;
+    float *s = malloc(2 * sizeof *s * (frames > 0 ? frames : 1));
+    int n = frames > 0 ? wav_frames(p, pos_ms, frames, s) : 0;
+    peak[0] = peak[1] = 0;
+    for (int i = 0; i < 2 * n; i++)
+    {
+        int v = (int)(fabsf(s[i]) * 32768);
+        if (v > 32767) v = 32767;
+        if (v > peak[i % 2]) peak[i % 2] = v;
+    }
+    free(s);
 }
 
 static void vu_tick(void)
