@@ -6,7 +6,9 @@
  * 60000 over the middle beat interval), the export of a range to a new WAV file, the RIFF INFO
  * strings, the balance and the volume slides (linear, by the clock), the sample rate (a changed
  * rate moves the position faster or slower) and the stream mixers (ids and their players).
- * The requests that the real engine answers later post their event from the event thread.
+ * The requests that the real engine answers later post their event from the event thread; so do
+ * the automatic BPM and silence of each sound loaded, and the beats and silences that real-time
+ * detection finds in the file as the play passes them.
  */
 #include "engine.h"
 #include <math.h>
@@ -469,13 +471,12 @@ int djSetPlayerBalanceFloat(int16_t nPlayer, float fValue)
     PLAYER_CALL(if (fValue < -100 || fValue > 100) r_ = ERR_VALUE_OUT_OF_RANGE; else a->balance = fValue)
 float djGetPlayerVolumeDS(int16_t nPlayer, int16_t nScaleType)
 {
-    (void)nScaleType;
     pthread_mutex_lock(&g_lock);
-    float v = valid_player(nPlayer) ? g_an[nPlayer].volume_ds : ERR_INDEX_ARGUMENT;
+    float v = valid_player(nPlayer) ? volume_to_scale(g_an[nPlayer].volume_ds, nScaleType) : ERR_INDEX_ARGUMENT;
     pthread_mutex_unlock(&g_lock);
     return v;
 }
-int djSetPlayerVolumeDS(int16_t nPlayer, float fValue, int16_t nScaleType) PLAYER_CALL((void)nScaleType; a->volume_ds = fValue)
+int djSetPlayerVolumeDS(int16_t nPlayer, float fValue, int16_t nScaleType) PLAYER_CALL(a->volume_ds = volume_from_scale(fValue, nScaleType))
 
 static int slide(int16_t nPlayer, int nDuration, float fTarget)
 {
@@ -492,9 +493,9 @@ static int slide(int16_t nPlayer, int nDuration, float fTarget)
 
 int16_t djSlidePlayerVolume(int16_t nPlayer, int nDuration, float fTarget, int16_t nScale, int16_t nCurve, int16_t lx, int16_t ly, int16_t rx, int16_t ry)
 {
-    (void)nScale; (void)nCurve; (void)lx; (void)ly; (void)rx; (void)ry;
+    (void)nCurve; (void)lx; (void)ly; (void)rx; (void)ry;
     pthread_mutex_lock(&g_lock);
-    int r = slide(nPlayer, nDuration, fTarget);
+    int r = slide(nPlayer, nDuration, volume_from_scale(fTarget, nScale));
     pthread_mutex_unlock(&g_lock);
     return (int16_t)r;
 }

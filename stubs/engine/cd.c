@@ -6,7 +6,8 @@
  * contacted: the album info comes from album.txt in the folder (artist=, title=, genre=, year=
  * lines) or else from the folder's name ("Artist - Album"), the track titles from the file
  * names, and the cover is a blank bitmap written to /tmp. An album asked for by artist and
- * title raises the cover event too.
+ * title raises the cover event too. The drive's letter is its folder; its identification is the
+ * CDDB disc id worked out from the tracks' durations.
  */
 #include "engine.h"
 #include <dirent.h>

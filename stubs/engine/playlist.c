@@ -9,6 +9,8 @@
  * playing item), the other player loads the next item and both play while the first fades out
  * and the second fades in, by the clock and on a straight line, over the fader's lengths and
  * delays. Nothing is mixed or heard: the players' volumes move and the events tell of it.
+ * A playlist executed on its own player gives the player each item's cue points and moves its
+ * volume along the item's volume points.
  */
 #define _GNU_SOURCE
 #include "engine.h"
