@@ -2,9 +2,9 @@
  * Part of the stand-in for the native audio engine (see engine.h): players loading the sound of
  * a recording or editing session, playing a range of a sound, loops inside the sound, the
  * position left at the end or rewound when a sound ends, and positions and durations read and set
- * as numbers and strings. The recorder and editor
- * stand-ins (stubs/recorder-editor) keep a session's sound in <temp>/adj-session-<pid>-<handle>.wav,
- * where <temp> is $TMPDIR or /tmp; the handle a program passes names that file.
+ * as numbers and strings. The recorder and editor stand-ins (stubs/recorder-editor) keep a
+ * session's sound in <temp>/adj-session-<pid>-<handle>.wav, where <temp> is $TMPDIR or /tmp; the
+ * handle a program passes names that file.
  */
 #include "engine.h"
 #include <stdio.h>
