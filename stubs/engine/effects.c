@@ -357,6 +357,8 @@ float effects_gain(int nPlayer)
     return nPlayer >= 0 && nPlayer < MAX_PLAYERS && g_fx[nPlayer].on[FX_PREAMP] ? percent(g_fx[nPlayer].preamp) / 100 : 1;
 }
 
+void effects_remove_player(int nPlayer) { memset(&g_fx[nPlayer], 0, sizeof g_fx[nPlayer]); }
+
 /* ---- custom DSPs ---- */
 
 static int new_id(int *used, size_t stride, int count)

@@ -111,11 +111,22 @@ int     speech_file_duration_ms(const char *path);
 void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
 /* The level change (1 is none) of the player's effects (effects.c). */
 float   effects_gain(int nPlayer);
+void    effects_remove_player(int nPlayer);  /* effects.c: a removed player's effects go (under g_lock) */
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 void    displays_remove_player(int nPlayer); /* displays.c: a removed player's feedback windows and settings go (under g_lock) */
 
 /* Volume automation (automation.c) and the VU meter's setting (displays.c). */
 void    automation_remove_player(int nPlayer);  /* a removed player's volume points go (under g_lock) */
 int     vumeter_keeps_volume(int nPlayer);      /* its VU levels count the player's volume (under g_lock) */
+
+/* Issue 25 (main class): player volumes in the scales of enumVolumeScales (engine.c), the frames
+   of a WAV file before a position as floats (spectrum.c) */
+#define VOLUME_SCALE_DECIBELS   500
+#define VOLUME_MIN_DB          -100.0f
+float   volume_to_scale(float fLinear, int nScaleType);
+float   volume_from_scale(float fValue, int nScaleType);
+/* The nFrames frames of the player's WAV file that end at pos_ms, left and right (a mono file:
+   both the same) as -1..1, into out[2 * nFrames]; the frames read. */
+int     wav_frames(const player_t *p, double pos_ms, int nFrames, float *out);
 
 #endif
