@@ -114,4 +114,10 @@ float   effects_gain(int nPlayer);
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 void    displays_remove_player(int nPlayer); /* displays.c: a removed player's feedback windows and settings go (under g_lock) */
 
+/* MIDI (midi.c): an entry of a ZIP archive read whole (zip.c; *data malloc'd), and the player's
+   triggers (cues.c) that MIDI triggers are */
+int16_t zip_entry_read(const wchar16 *strZipPathname, const wchar16 *strPassword, const wchar16 *strEntryName, unsigned char **data, uint32_t *size);
+int16_t djTriggersAdd(int16_t nPlayer, int id, int pos);
+int16_t djTriggersSetPos(int16_t nPlayer, int id, int pos);
+
 #endif

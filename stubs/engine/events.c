@@ -1,13 +1,11 @@
 /*
  * Part of the stand-in for the native audio engine (see engine.h): the callbacks of what the
  * stand-in does not have. The window events of the tracks board and the waveform scroller (mouse,
- * selection, moves, scrolling, drawing), the MIDI keyboard's and the system's device changes are
- * taken and never raised: the stand-in draws no window, has no MIDI keyboard and
- * sees no device come or go.
+ * selection, moves, scrolling, drawing) and the system's device changes are taken and never
+ * raised: the stand-in draws no window and sees no device come or go.
  */
 #include "engine.h"
 
-int16_t djCallbackForMidiKeyboardEventsSet(void *fn) { (void)fn; return ERR_NOERROR; }
 int16_t djCallbackDeviceChangeSet(void *fn) { (void)fn; return ERR_NOERROR; }
 int16_t djCallbackWaveformScrollerMouseNotifSet(int16_t nPlayer, void *fn) { (void)nPlayer; (void)fn; return ERR_NOERROR; }
 int16_t djCallbackWaveformScrollerManualScrollSet(int16_t nPlayer, void *fn) { (void)nPlayer; (void)fn; return ERR_NOERROR; }

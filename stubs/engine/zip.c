@@ -546,26 +546,36 @@ int16_t djZipSave(int16_t nOwner)
 
 /* ---- a sound from an entry ---- */
 
-static int16_t load_from_zip(int16_t nPlayer, const wchar16 *strZipPathname, const wchar16 *strPassword, const wchar16 *strEntryName)
+int16_t zip_entry_read(const wchar16 *strZipPathname, const wchar16 *strPassword, const wchar16 *strEntryName, unsigned char **data, uint32_t *size)
 {
     char *path = w_to_utf8(strZipPathname), *password = w_to_utf8(strPassword), *name = w_to_utf8(strEntryName);
     archive_t a;
     memset(&a, 0, sizeof a);
-    unsigned char *data = NULL;
+    *data = NULL;
     int16_t r = read_archive(path, &a);
     entry_t *en = r == ERR_NOERROR ? find_entry(&a, name) : NULL;
-    if (r == ERR_NOERROR) r = en ? entry_content(en, password, &data) : ERR_ZIP_ENTRY_NOT_FOUND;
+    if (r == ERR_NOERROR) r = en ? entry_content(en, password, data) : ERR_ZIP_ENTRY_NOT_FOUND;
+    if (r == ERR_NOERROR) *size = en->size;
+    free_archive(&a);
+    free(path); free(password); free(name);
+    return r;
+}
+
+static int16_t load_from_zip(int16_t nPlayer, const wchar16 *strZipPathname, const wchar16 *strPassword, const wchar16 *strEntryName)
+{
+    unsigned char *data;
+    uint32_t size;
+    int16_t r = zip_entry_read(strZipPathname, strPassword, strEntryName, &data, &size);
     if (r == ERR_NOERROR)
     {
         char tmp[512];
         wchar16 wtmp[512];
         snprintf(tmp, sizeof tmp, "%s/adj-zip-%d-%d", getenv("TMPDIR") ? getenv("TMPDIR") : "/tmp", (int)getpid(), nPlayer);
-        r = write_file(tmp, data, en->size);
+        r = write_file(tmp, data, size);
         utf8_to_w(tmp, wtmp, 512);
         if (r == ERR_NOERROR) r = djLoadSound(nPlayer, wtmp);
     }
-    free(data); free_archive(&a);
-    free(path); free(password); free(name);
+    free(data);
     return r;
 }
 
