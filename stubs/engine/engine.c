@@ -389,6 +389,7 @@ void djRemoveAllocatedPlayers(int16_t nFirst, int16_t nCount)
     {
         g_players[i].allocated = 0;
         displays_remove_player(i);
+        midi_remove_player(i);
     }
     for (int i = 0; i < g_nregs; i++)
         if (g_regs[i].first == nFirst) g_regs[i].fn = NULL;

@@ -119,5 +119,6 @@ void    displays_remove_player(int nPlayer); /* displays.c: a removed player's f
 int16_t zip_entry_read(const wchar16 *strZipPathname, const wchar16 *strPassword, const wchar16 *strEntryName, unsigned char **data, uint32_t *size);
 int16_t djTriggersAdd(int16_t nPlayer, int id, int pos);
 int16_t djTriggersSetPos(int16_t nPlayer, int id, int pos);
+void    midi_remove_player(int nPlayer);     /* a removed player's song, stream and lists go (under g_lock) */
 
 #endif

@@ -111,7 +111,7 @@ static uint32_t read_var(const unsigned char **p, const unsigned char *end)
     return v;
 }
 
-#define PUSH(arr, n, item) do { arr = realloc(arr, (n + 1) * sizeof *arr); arr[n++] = item; } while (0)
+#define PUSH(arr, n, item) do { (arr) = realloc((arr), ((n) + 1) * sizeof *(arr)); (arr)[(n)++] = item; } while (0)
 
 static wchar16 *latin1_to_w(const unsigned char *s, int n)
 {
@@ -315,6 +315,12 @@ int16_t midi_load_sound(int16_t nPlayer, const char *path)
     pthread_mutex_unlock(&g_lock);
     post_player_event(nPlayer, EV_STREAM_CONNECTED, 0, 0, 0, NULL);
     return ERR_NOERROR;
+}
+
+void midi_remove_player(int nPlayer)
+{
+    free_song(&g_songs[nPlayer]);
+    memset(&g_lists[nPlayer], 0, sizeof g_lists[nPlayer]);
 }
 
 /* Locks g_lock and returns the player's song, or NULL (and unlocks) with *err set. */
@@ -606,7 +612,7 @@ static int16_t event_value(int16_t nPlayer, int stream, int16_t nKind, int16_t n
     return ERR_NOERROR;
 }
 
-typedef struct { int kind, player, p1, p2, channel; double ms, ticks, percent; } stream_event_t;
+typedef struct { int kind, player, p1, p2, channel; double ms, ticks, fraction; } stream_event_t;
 
 static void raise_stream_event(void *arg)
 {
@@ -616,7 +622,7 @@ static void raise_stream_event(void *arg)
     int first = g_stream_reg.first, total = g_stream_reg.total;
     pthread_mutex_unlock(&g_lock);
     if (fn && e->player >= first && e->player < first + total)
-        fn(e->kind, (int16_t)(e->player - first), e->p1, e->p2, (int16_t)e->channel, e->ms, e->ticks, e->percent);
+        fn(e->kind, (int16_t)(e->player - first), e->p1, e->p2, (int16_t)e->channel, e->ms, e->ticks, e->fraction);
     free(e);
 }
 
@@ -638,7 +644,7 @@ static void apply_event(int16_t nPlayer, song_t *s, int kind, int p1, int p2, in
     s->events[at] = e;
     if (!notify || !g_lists[nPlayer].notify[kind]) return;
     stream_event_t *n = malloc(sizeof *n);
-    *n = (stream_event_t){ kind, nPlayer, p1, p2, channel, ms, e.tick, from_ms(nPlayer, ms, e.tick, UNIT_PERCENT) };
+    *n = (stream_event_t){ kind, nPlayer, p1, p2, channel, ms, e.tick, from_ms(nPlayer, ms, e.tick, UNIT_PERCENT) / 100 };
     PUSH(*out, *nout, n);
 }
 

@@ -329,5 +329,13 @@ namespace MidiPlayer.Tests
             Assert.Equal(0, Api.MIDI.SoundFontInit(Path.Combine(Dir, "missing.sf2")));
             Assert.NotEqual(enumErrorCodes.ERR_NOERROR, LastError);
         }
+
+        [Fact]
+        public void ALyricOnTheSongsLastTickIsShown()
+        {
+            Load(Song("lastlyric.mid", 1000));
+            Click("buttonPlay");
+            Assert.True(Forms.Pump(() => Text("textBoxMidiLyricNotif") == "la\r\nend"));
+        }
     }
 }
