@@ -16,6 +16,9 @@
 #include <stddef.h>
 #include <string.h>
 
+/* enumErrorCodes */
+#define ERR_INVALID_WINDOW -78
+
 /* enumMidiPositionUnits */
 #define UNIT_MS      0
 #define UNIT_TICKS   1
@@ -683,7 +686,7 @@ static int16_t events_raw_apply(int16_t nPlayer, int stream, const unsigned char
         if (pBuffer[i] >= 0xF0) { status = 0; i++; while (i < nLength && pBuffer[i] < 0x80) i++; continue; }
         if (pBuffer[i] & 0x80) status = pBuffer[i++];
         int kind = kind_of(status), n = data_bytes(kind);
-        if (kind < 0 || i + n > nLength) break;
+        if (kind < 0 || i + n > nLength || (pBuffer[i] | pBuffer[i + n - 1]) & 0x80) break;
         apply_event(nPlayer, s, kind, pBuffer[i], n == 2 ? pBuffer[i + 1] : 0, status & 0x0F, bNotify, &out, &nout);
         applied++;
         i += n;
@@ -1329,7 +1332,6 @@ int16_t djMidiSoundFontDefaultConfigGet(int *nUniqueId, int *nPreset, int *nBank
 
 #define MAX_KEYBOARDS 16
 #define KEYBOARD_BASE 0x4B420000    /* the handles given: not windows */
-#define ERR_INVALID_WINDOW -78
 
 typedef struct { int used, low, high, notify; int settings[9]; } keyboard_t;    /* settings: JalteBex.MIDI_KEYBOARD_SETTINGS_DLL */
 
