@@ -392,6 +392,7 @@ void djRemoveAllocatedPlayers(int16_t nFirst, int16_t nCount)
         displays_remove_player(i);
         automation_remove_player(i);
         effects_remove_player(i);
+        midi_remove_player(i);
     }
     for (int i = 0; i < g_nregs; i++)
         if (g_regs[i].first == nFirst) g_regs[i].fn = NULL;

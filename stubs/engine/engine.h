@@ -119,7 +119,7 @@ void    displays_remove_player(int nPlayer); /* displays.c: a removed player's f
 void    automation_remove_player(int nPlayer);  /* a removed player's volume points go (under g_lock) */
 int     vumeter_keeps_volume(int nPlayer);      /* its VU levels count the player's volume (under g_lock) */
 
-/* Issue 25 (main class): player volumes in the scales of enumVolumeScales (engine.c), the frames
+/* Player volumes in the scales of enumVolumeScales (engine.c), the frames
    of a WAV file before a position as floats (spectrum.c) */
 #define VOLUME_SCALE_DECIBELS   500
 #define VOLUME_MIN_DB          -100.0f
@@ -128,5 +128,12 @@ float   volume_from_scale(float fValue, int nScaleType);
 /* The nFrames frames of the player's WAV file that end at pos_ms, left and right (a mono file:
    both the same) as -1..1, into out[2 * nFrames]; the frames read. */
 int     wav_frames(const player_t *p, double pos_ms, int nFrames, float *out);
+
+/* MIDI (midi.c): an entry of a ZIP archive read whole (zip.c; *data malloc'd), and the player's
+   triggers (cues.c) that MIDI triggers are */
+int16_t zip_entry_read(const wchar16 *strZipPathname, const wchar16 *strPassword, const wchar16 *strEntryName, unsigned char **data, uint32_t *size);
+int16_t djTriggersAdd(int16_t nPlayer, int id, int pos);
+int16_t djTriggersSetPos(int16_t nPlayer, int id, int pos);
+void    midi_remove_player(int nPlayer);     /* a removed player's song, stream and lists go (under g_lock) */
 
 #endif
