@@ -114,4 +114,7 @@ float   effects_gain(int nPlayer);
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 void    displays_remove_player(int nPlayer); /* displays.c: a removed player's feedback windows and settings go (under g_lock) */
 
+/* video.c: writes a GDI+ bitmap to a file in an enumGraphicFormats format; 0 on success (also for mixer.c) */
+int     bitmap_save(void *bitmap, const char *path, int16_t nFormat, int nFormatParameter);
+
 #endif

@@ -21,6 +21,7 @@
 #define ITEM_TEXT       1
 #define ITEM_PICTURE    2
 #define ITEM_RECT       3
+#define ERR_CANNOT_WRITE_FRAMES -170
 
 typedef struct
 {
@@ -39,8 +40,8 @@ typedef struct
     wchar16  *text, *facename;
     logfont_t font;
     int16_t   text_alignment, outline_width;
-    char     *picture;                    /* a picture's file, or the stand-in's copy of a memory picture */
-    int       picture_is_copy;
+    char     *picture;                    /* a picture's file, or the stand-in's copy of a memory picture or a bitmap */
+    int       picture_is_copy, picture_width, picture_height;   /* its size in pixels */
 } item_t;
 
 typedef struct
@@ -53,6 +54,8 @@ typedef struct
     int       attached[MAX_PLAYERS], player_alpha[MAX_PLAYERS], player_zorder[MAX_PLAYERS];
     nrect_t   player_rect[MAX_PLAYERS];
     item_t    items[MAX_ITEMS];
+    item_t    osd_background;             /* the display's background picture, drawn in its rectangle */
+    int       osd_background_aspect;
 } mixer_t;
 
 static mixer_t g_mixers[MAX_MIXERS];
@@ -143,7 +146,7 @@ int player_osd_mixer(int nPlayer)
 
 int16_t djVideoMixerDestroy(int id)
 {
-    MIXER_CALL(id, for (int i = 0; i < MAX_ITEMS; i++) if (m->items[i].id) free_item(&m->items[i]); m->id = 0)
+    MIXER_CALL(id, for (int i = 0; i < MAX_ITEMS; i++) if (m->items[i].id) free_item(&m->items[i]); free_item(&m->osd_background); m->id = 0)
 }
 
 int16_t djVideoMixerBackgroundColorSet(int id, int color) { MIXER_CALL(id, m->background = color) }
@@ -294,6 +297,18 @@ int16_t djVideoMixerOSDItemOutlineTextChange(int id, int nItem, const wchar16 *t
     ITEM_CALL(id, nItem, if (it->type != ITEM_TEXT) r = ERR_INDEX_ARGUMENT; else set_text(it, text, font, face, color, outline, align, width))
 }
 
+/* A plain text: a text without outline. */
+int djVideoMixerOSDItemTextAdd(int id, const wchar16 *text, float l, float t, int16_t nAlpha, int nZOrder, int bShow,
+                               const logfont_t *font, const wchar16 *face, int color, int16_t align)
+{
+    return djVideoMixerOSDItemOutlineTextAdd(id, text, l, t, nAlpha, nZOrder, bShow, font, face, color, color, align, 0);
+}
+
+int16_t djVideoMixerOSDItemTextChange(int id, int nItem, const wchar16 *text, const logfont_t *font, const wchar16 *face, int color, int16_t align)
+{
+    return djVideoMixerOSDItemOutlineTextChange(id, nItem, text, font, face, color, color, align, 0);
+}
+
 int djVideoMixerOSDItemRectangleAdd(int id, float l, float t, float w, float h, int16_t nAlpha, int nZOrder, int bShow, int color)
 {
     int nId;
@@ -310,8 +325,84 @@ int16_t djVideoMixerOSDItemRectangleChange(int id, int nItem, float l, float t, 
                          else { it->left = l; it->top = t; it->width = w; it->height = h; it->color = color; })
 }
 
-/* The picture's file: the caller's, which must be readable, or a copy of the caller's bytes. */
-static char *picture_file(const wchar16 *path, const void *buf, int len)
+int16_t djVideoMixerOSDItemShow(int id, int nItem, int bShow) { ITEM_CALL(id, nItem, it->shown = bShow) }
+int16_t djVideoMixerOSDItemMove(int id, int nItem, float l, float t) { ITEM_CALL(id, nItem, it->left = l; it->top = t) }
+int16_t djVideoMixerOSDItemZOrderGet(int id, int nItem, int *nZOrder) { ITEM_CALL(id, nItem, *nZOrder = it->zorder) }
+int16_t djVideoMixerOSDItemZOrderSet(int id, int nItem, int nZOrder) { ITEM_CALL(id, nItem, it->zorder = nZOrder) }
+
+/* The item's normalized rectangle: a rectangle's own size, a picture's size in pixels over the
+   display's; a text, which is not drawn, has no size. */
+static nrect_t item_rect(const mixer_t *m, const item_t *it)
+{
+    nrect_t rc = { it->left, it->top, it->left, it->top };
+    if (it->type == ITEM_RECT) { rc.right += it->width; rc.bottom += it->height; }
+    if (it->type == ITEM_PICTURE && m->width > 0 && m->height > 0)
+    {
+        rc.right += 100.0f * it->picture_width / m->width;
+        rc.bottom += 100.0f * it->picture_height / m->height;
+    }
+    return rc;
+}
+
+int16_t djVideoMixerOSDItemNormalizedRectGet(int id, int nItem, float *l, float *t, float *rt, float *b)
+{
+    ITEM_CALL(id, nItem, nrect_t rc = item_rect(m, it); *l = rc.left; *t = rc.top; *rt = rc.right; *b = rc.bottom)
+}
+
+/* On the visible area: some of its rectangle within the display (0..100 each way). */
+int16_t djVideoMixerOSDItemIsOnVisibleArea(int id, int nItem, int *bVisible)
+{
+    ITEM_CALL(id, nItem, nrect_t rc = item_rect(m, it); *bVisible = rc.right >= 0 && rc.left <= 100 && rc.bottom >= 0 && rc.top <= 100)
+}
+
+/* Moves the item by pixels of the display; a display of no size has no pixels. */
+int16_t djVideoMixerOSDItemScrollByPixels(int id, int nItem, int x, int y)
+{
+    ITEM_CALL(id, nItem,
+        if (m->width <= 0 || m->height <= 0) r = ERR_VALUE_OUT_OF_RANGE;
+        else { it->left += 100.0f * x / m->width; it->top += 100.0f * y / m->height; })
+}
+
+/* The few GDI+ flat functions used, from the process's libgdiplus (started here, as System.Drawing does). */
+typedef struct
+{
+    int (*LoadImageFromFile)(const wchar16 *, void **);
+    int (*GetImageWidth)(void *, uint32_t *);
+    int (*GetImageHeight)(void *, uint32_t *);
+    int (*CreateBitmapFromScan0)(int, int, int, int, void *, void **);
+    int (*GetImageGraphicsContext)(void *, void **);
+    int (*GraphicsClear)(void *, uint32_t);
+    int (*DrawImageRectI)(void *, void *, int, int, int, int);
+    int (*DeleteGraphics)(void *);
+    int (*DisposeImage)(void *);
+    int (*Startup)(uintptr_t *, const void *, void *);
+} gdiplus_t;
+
+/* The functions, or NULL when libgdiplus can't be had. */
+static gdiplus_t *gdiplus(void)
+{
+    static const char *names[] = { "GdipLoadImageFromFile", "GdipGetImageWidth", "GdipGetImageHeight",
+        "GdipCreateBitmapFromScan0", "GdipGetImageGraphicsContext", "GdipGraphicsClear", "GdipDrawImageRectI",
+        "GdipDeleteGraphics", "GdipDisposeImage", "GdiplusStartup" };
+    static gdiplus_t g;
+    static int loaded;
+    if (loaded) return loaded > 0 ? &g : NULL;
+    void *lib = dlopen("libgdiplus.so.0", RTLD_LAZY);
+    if (!lib) lib = dlopen("libgdiplus.so", RTLD_LAZY);
+    void **fn = (void **)&g;
+    loaded = 1;
+    for (unsigned i = 0; i < sizeof names / sizeof *names; i++)
+        if (!lib || !(fn[i] = dlsym(lib, names[i]))) loaded = -1;
+    struct { uint32_t version; void *callback; int suppress_thread, suppress_codecs; } input = { 1, NULL, 0, 0 };
+    void *output[2];
+    uintptr_t token;
+    if (loaded > 0 && g.Startup(&token, &input, output) != 0) loaded = -1;
+    return loaded > 0 ? &g : NULL;
+}
+
+/* The picture's file: the caller's, which must be readable, or a copy of the caller's bytes or of
+   the caller's GDI+ bitmap (as PNG). */
+static char *picture_file(const wchar16 *path, const void *buf, int len, void *bitmap)
 {
     if (path)
     {
@@ -322,38 +413,66 @@ static char *picture_file(const wchar16 *path, const void *buf, int len)
         return NULL;
     }
     char tmp[] = "/tmp/djmixer-XXXXXX";
-    int fd = buf && len > 0 ? mkstemp(tmp) : -1;
+    int fd = bitmap || (buf && len > 0) ? mkstemp(tmp) : -1;
     if (fd < 0) return NULL;
-    int ok = write(fd, buf, len) == len;
+    int ok = bitmap ? bitmap_save(bitmap, tmp, 2, 0) == 0 : write(fd, buf, len) == len;
     close(fd);
     if (!ok) { unlink(tmp); return NULL; }
     return strdup(tmp);
 }
 
-static int add_picture(int id, const wchar16 *path, const void *buf, int len, float l, float t, int16_t nAlpha, int nZOrder, int bShow)
+/* The picture's size in pixels, 0 x 0 when it can't be read. */
+static void picture_size(const char *file, uint32_t size[2])
 {
-    char *file = picture_file(path, buf, len);
+    gdiplus_t *g = gdiplus();
+    wchar16 path[4096];
+    void *image = NULL;
+    size[0] = size[1] = 0;
+    utf8_to_w(file, path, 4096);
+    if (g && g->LoadImageFromFile(path, &image) == 0)
+    {
+        g->GetImageWidth(image, &size[0]); g->GetImageHeight(image, &size[1]);
+        g->DisposeImage(image);
+    }
+}
+
+static void set_picture(item_t *it, char *file, int is_copy, const uint32_t size[2])
+{
+    if (it->picture_is_copy) unlink(it->picture);
+    free(it->picture);
+    it->picture = file; it->picture_is_copy = is_copy;
+    it->picture_width = size[0]; it->picture_height = size[1];
+}
+
+static int add_picture(int id, const wchar16 *path, const void *buf, int len, void *bitmap, float l, float t, int16_t nAlpha, int nZOrder, int bShow)
+{
+    char *file = picture_file(path, buf, len, bitmap);
     if (!file) return ERR_CANNOT_LOAD_FILE;
     int nId;
+    uint32_t size[2];
+    picture_size(file, size);
     pthread_mutex_lock(&g_lock);
     item_t *it = add_item(id, ITEM_PICTURE, l, t, nAlpha, nZOrder, bShow, &nId);
-    if (it) { it->picture = file; it->picture_is_copy = path == NULL; }
+    if (it) set_picture(it, file, path == NULL, size);
     pthread_mutex_unlock(&g_lock);
     if (!it) { if (!path) unlink(file); free(file); }
     return nId;
 }
 
-static int16_t change_picture(int id, int nItem, const wchar16 *path, const void *buf, int len)
+/* The item's picture (or with nItem 0, the display's background) from now on. */
+static int16_t change_picture(int id, int nItem, const wchar16 *path, const void *buf, int len, void *bitmap, int bKeepAspect)
 {
-    char *file = picture_file(path, buf, len);
+    char *file = picture_file(path, buf, len, bitmap);
     if (!file) return ERR_CANNOT_LOAD_FILE;
+    uint32_t size[2];
+    picture_size(file, size);
     pthread_mutex_lock(&g_lock);
-    item_t *it = find_item(find_mixer(id), nItem);
-    if (it && it->type == ITEM_PICTURE)
+    mixer_t *m = find_mixer(id);
+    item_t *it = nItem ? find_item(m, nItem) : m ? &m->osd_background : NULL;
+    if (it && (!nItem || it->type == ITEM_PICTURE))
     {
-        if (it->picture_is_copy) unlink(it->picture);
-        free(it->picture);
-        it->picture = file; it->picture_is_copy = path == NULL;
+        set_picture(it, file, path == NULL, size);
+        if (!nItem) m->osd_background_aspect = bKeepAspect;
         file = NULL;
     }
     pthread_mutex_unlock(&g_lock);
@@ -363,16 +482,24 @@ static int16_t change_picture(int id, int nItem, const wchar16 *path, const void
 
 int djVideoMixerOSDItemPictureFileAdd(int id, const wchar16 *path, float l, float t, int16_t nAlpha, int nZOrder, int bShow)
 {
-    return add_picture(id, path, NULL, 0, l, t, nAlpha, nZOrder, bShow);
+    return add_picture(id, path, NULL, 0, NULL, l, t, nAlpha, nZOrder, bShow);
 }
 
 int djVideoMixerOSDItemPictureMemoryAdd(int id, const void *buf, int len, float l, float t, int16_t nAlpha, int nZOrder, int bShow)
 {
-    return add_picture(id, NULL, buf, len, l, t, nAlpha, nZOrder, bShow);
+    return add_picture(id, NULL, buf, len, NULL, l, t, nAlpha, nZOrder, bShow);
 }
 
-int16_t djVideoMixerOSDItemPictureFileChange(int id, int nItem, const wchar16 *path) { return change_picture(id, nItem, path, NULL, 0); }
-int16_t djVideoMixerOSDItemPictureMemoryChange(int id, int nItem, const void *buf, int len) { return change_picture(id, nItem, NULL, buf, len); }
+int djVideoMixerOSDItemBitmapAdd(int id, void *hBitmap, float l, float t, int16_t nAlpha, int nZOrder, int bShow)
+{
+    return add_picture(id, NULL, NULL, 0, hBitmap, l, t, nAlpha, nZOrder, bShow);
+}
+
+int16_t djVideoMixerOSDItemPictureFileChange(int id, int nItem, const wchar16 *path) { return nItem ? change_picture(id, nItem, path, NULL, 0, NULL, 0) : ERR_INDEX_ARGUMENT; }
+int16_t djVideoMixerOSDItemPictureMemoryChange(int id, int nItem, const void *buf, int len) { return nItem ? change_picture(id, nItem, NULL, buf, len, NULL, 0) : ERR_INDEX_ARGUMENT; }
+int16_t djVideoMixerOSDItemBitmapChange(int id, int nItem, void *hBitmap) { return nItem ? change_picture(id, nItem, NULL, NULL, 0, hBitmap, 0) : ERR_INDEX_ARGUMENT; }
+int16_t djVideoMixerOSDBackgroundPictureFileSet(int id, const wchar16 *path, int bKeepAspect) { return change_picture(id, 0, path, NULL, 0, NULL, bKeepAspect); }
+int16_t djVideoMixerOSDBackgroundBitmapSet(int id, void *hBitmap, int bKeepAspect) { return change_picture(id, 0, NULL, NULL, 0, hBitmap, bKeepAspect); }
 
 int16_t djVideoMixerOSDItemRemove(int id, int nItem) { ITEM_CALL(id, nItem, free_item(it)) }
 int16_t djVideoMixerOSDItemAlphaGet(int id, int nItem, int16_t *nAlpha) { ITEM_CALL(id, nItem, *nAlpha = it->alpha) }
@@ -386,39 +513,14 @@ int16_t djVideoMixerOSDItemMovementSet(int id, int nItem, int16_t nDirection, in
     ITEM_CALL(id, nItem, it->move_direction = nDirection; it->move_speed = nSpeed)
 }
 
-/* The few GDI+ flat functions used, from the libgdiplus that System.Drawing has loaded. */
-typedef struct
-{
-    int (*LoadImageFromFile)(const wchar16 *, void **);
-    int (*GetImageWidth)(void *, uint32_t *);
-    int (*GetImageHeight)(void *, uint32_t *);
-    int (*CreateBitmapFromScan0)(int, int, int, int, void *, void **);
-    int (*GetImageGraphicsContext)(void *, void **);
-    int (*GraphicsClear)(void *, uint32_t);
-    int (*DrawImageRectI)(void *, void *, int, int, int, int);
-    int (*DeleteGraphics)(void *);
-    int (*DisposeImage)(void *);
-} gdiplus_t;
-
-static int load_gdiplus(gdiplus_t *g)
-{
-    static const char *names[] = { "GdipLoadImageFromFile", "GdipGetImageWidth", "GdipGetImageHeight",
-        "GdipCreateBitmapFromScan0", "GdipGetImageGraphicsContext", "GdipGraphicsClear", "GdipDrawImageRectI",
-        "GdipDeleteGraphics", "GdipDisposeImage" };
-    void *lib = dlopen("libgdiplus.so.0", RTLD_LAZY);
-    if (!lib) lib = dlopen("libgdiplus.so", RTLD_LAZY);
-    void **fn = (void **)g;
-    for (unsigned i = 0; i < sizeof names / sizeof *names; i++)
-        if (!lib || !(fn[i] = dlsym(lib, names[i]))) return 0;
-    return 1;
-}
-
 #define PIXEL_FORMAT_32BPP_ARGB 0x26200A
+
+/* 0x00BBGGRR to opaque 0xAARRGGBB */
+static uint32_t argb(int color) { return 0xFF000000u | (color & 0xFF) << 16 | (color & 0xFF00) | (color >> 16 & 0xFF); }
 
 int16_t djVideoMixerOSDItemBitmapGet(int id, int nItem, intptr_t *hBitmap, int *nWidth, int *nHeight, int nResizeWidth, int nResizeHeight)
 {
-    static gdiplus_t g;
-    static int loaded;
+    gdiplus_t *g = gdiplus();
     wchar16 path[4096];
     int color = 0, type = 0;
     pthread_mutex_lock(&g_lock);
@@ -428,26 +530,68 @@ int16_t djVideoMixerOSDItemBitmapGet(int id, int nItem, intptr_t *hBitmap, int *
     *hBitmap = 0;
     if (!it) return ERR_INDEX_ARGUMENT;
     if (nResizeWidth <= 0 || nResizeHeight <= 0) return ERR_VALUE_OUT_OF_RANGE;
-    if (!loaded) loaded = load_gdiplus(&g) ? 1 : -1;
     void *image = NULL, *bitmap = NULL, *graphics = NULL;
-    if (loaded < 0 || (type == ITEM_PICTURE && g.LoadImageFromFile(path, &image) != 0))
+    if (!g || (type == ITEM_PICTURE && g->LoadImageFromFile(path, &image) != 0))
         return ERR_CANNOT_LOAD_FILE;
     *nWidth = nResizeWidth; *nHeight = nResizeHeight;
     if (image)
     {
         uint32_t w = 0, h = 0;
-        g.GetImageWidth(image, &w); g.GetImageHeight(image, &h);
+        g->GetImageWidth(image, &w); g->GetImageHeight(image, &h);
         *nWidth = w; *nHeight = h;
     }
-    g.CreateBitmapFromScan0(nResizeWidth, nResizeHeight, 0, PIXEL_FORMAT_32BPP_ARGB, NULL, &bitmap);
-    if (bitmap && g.GetImageGraphicsContext(bitmap, &graphics) == 0)
+    g->CreateBitmapFromScan0(nResizeWidth, nResizeHeight, 0, PIXEL_FORMAT_32BPP_ARGB, NULL, &bitmap);
+    if (bitmap && g->GetImageGraphicsContext(bitmap, &graphics) == 0)
     {
-        /* 0x00BBGGRR to opaque 0xAARRGGBB */
-        g.GraphicsClear(graphics, 0xFF000000u | (color & 0xFF) << 16 | (color & 0xFF00) | (color >> 16 & 0xFF));
-        if (image) g.DrawImageRectI(graphics, image, 0, 0, nResizeWidth, nResizeHeight);
-        g.DeleteGraphics(graphics);
+        g->GraphicsClear(graphics, argb(color));
+        if (image) g->DrawImageRectI(graphics, image, 0, 0, nResizeWidth, nResizeHeight);
+        g->DeleteGraphics(graphics);
     }
-    if (image) g.DisposeImage(image);
+    if (image) g->DisposeImage(image);
     *hBitmap = (intptr_t)bitmap;
     return bitmap ? ERR_NOERROR : ERR_CANNOT_LOAD_FILE;
+}
+
+/* A screenshot of the mixer: nothing is rendered, so a picture of its size in its background
+   colour, with the display's background picture in the display's rectangle while it is enabled. */
+int16_t djVideoMixerScreenshotSaveToFile(int id, const wchar16 *strPathname, int16_t nFormat, int nFormatParameter)
+{
+    gdiplus_t *g = gdiplus();
+    int width = 0, height = 0, color = 0, aspect = 0;
+    nrect_t rc = { 0, 0, 0, 0 };
+    wchar16 picture[4096];
+    picture[0] = 0;
+    pthread_mutex_lock(&g_lock);
+    mixer_t *m = find_mixer(id);
+    if (m)
+    {
+        width = m->width; height = m->height; color = m->background; aspect = m->osd_background_aspect;
+        rc = m->osd;
+        if (m->osd_enabled && m->osd_background.picture) utf8_to_w(m->osd_background.picture, picture, 4096);
+    }
+    pthread_mutex_unlock(&g_lock);
+    if (!m) return ERR_INDEX_ARGUMENT;
+    if (width <= 0 || height <= 0 || nFormat < 0 || nFormat > 5) return ERR_VALUE_OUT_OF_RANGE;
+    void *bitmap = NULL, *graphics = NULL, *image = NULL;
+    if (g) g->CreateBitmapFromScan0(width, height, 0, PIXEL_FORMAT_32BPP_ARGB, NULL, &bitmap);
+    if (bitmap && g->GetImageGraphicsContext(bitmap, &graphics) == 0)
+    {
+        g->GraphicsClear(graphics, argb(color));
+        if (picture[0] && g->LoadImageFromFile(picture, &image) == 0)
+        {
+            uint32_t w = 0, h = 0;
+            float l = rc.left * width / 100, t = rc.top * height / 100, rw = (rc.right - rc.left) * width / 100, rh = (rc.bottom - rc.top) * height / 100;
+            g->GetImageWidth(image, &w); g->GetImageHeight(image, &h);
+            if (aspect && w && h && rw * h > rh * w) { l += (rw - rh * w / h) / 2; rw = rh * w / h; }
+            else if (aspect && w && h) { t += (rh - rw * h / w) / 2; rh = rw * h / w; }
+            g->DrawImageRectI(graphics, image, (int)l, (int)t, (int)rw, (int)rh);
+            g->DisposeImage(image);
+        }
+        g->DeleteGraphics(graphics);
+    }
+    char *path = w_to_utf8(strPathname);
+    int16_t r = bitmap && bitmap_save(bitmap, path, nFormat, nFormatParameter) == 0 ? ERR_NOERROR : ERR_CANNOT_WRITE_FRAMES;
+    free(path);
+    if (bitmap) g->DisposeImage(bitmap);
+    return r;
 }

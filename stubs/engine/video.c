@@ -20,9 +20,11 @@
 #include <string.h>
 #include <dlfcn.h>
 #include <ctype.h>
+#include <unistd.h>
 
 #define AVIF_HASINDEX 0x10
 #define MAX_WINDOWS   8
+#define MAX_AUDIO     8
 #define EV_VUMETER    40     /* enumPlayerEvents.enPlayerEvent_StreamVUMeterProgress */
 #define ERR_CANNOT_WRITE_FRAMES -170
 enum { FRAMES_SET_NONE, FRAMES_SET_BITMAPS, FRAMES_SET_FILES };
@@ -44,12 +46,16 @@ typedef struct
     char     codec[5];
     int      in_range, range_end;        /* PlayRange stops at range_end */
     int      streams, audio_stream;      /* streams read so far, index of the audio stream */
+    int      naudio, audio_select;       /* audio streams read so far, the one selected (AudioMultiStreamSelect) */
+    char     audio_names[MAX_AUDIO][64]; /* each audio stream's strn chunk */
     int      audio_tag, audio_channels, audio_rate, audio_byte_rate, audio_align, audio_bits;
     long    *audio_chunks;               /* file offset and size of each audio chunk, in pairs */
     int      naudio_chunks;
     int      level[2];
     double   level_since;
+    int      range_start, loops;         /* PlayRangeWithLoop: where each pass starts, passes left (0: endless) */
     int      grab_type, ngrabbed;        /* the frame grabber's results */
+    int      grab_width, grab_height;    /* FrameGrabberOutputResizeSet; 0: the frame size */
     void   **bitmaps;
     char   **files;
     video_window_t windows[MAX_WINDOWS];
@@ -115,7 +121,7 @@ static void avi_chunks(FILE *f, long end, video_t *v, double *duration_ms, int *
         }
         else if (!memcmp(c, "strh", 4) && size >= 36 && fread(h, 1, 36, f) == 36)
         {
-            *stream_type = !memcmp(h, "vids", 4) ? 1 : !memcmp(h, "auds", 4) && !v->has_audio ? 2 : 0;
+            *stream_type = !memcmp(h, "vids", 4) ? 1 : memcmp(h, "auds", 4) || v->naudio >= MAX_AUDIO ? 0 : v->naudio++ == v->audio_select ? 2 : 3;
             uint32_t scale = le32(h + 20), rate = le32(h + 24), length = le32(h + 32);
             if (*stream_type == 1)
             {
@@ -141,6 +147,8 @@ static void avi_chunks(FILE *f, long end, video_t *v, double *duration_ms, int *
             v->height = abs((int32_t)le32(h + 8));
             if (le32(h + 16)) memcpy(v->codec, h + 16, 4);
         }
+        else if (!memcmp(c, "strn", 4) && *stream_type >= 2)
+            v->audio_names[v->naudio - 1][fread(v->audio_names[v->naudio - 1], 1, size < 63 ? size : 63, f)] = 0;
         else if (!memcmp(c, "strf", 4) && *stream_type == 2 && size >= 16 && fread(h, 1, 16, f) == 16)
         {
             v->audio_tag = h[0] | h[1] << 8;
@@ -204,6 +212,7 @@ int16_t djVideoLoad(int16_t nPlayer, const wchar16 *strFilename)
         memcpy(v.windows, pv->windows, sizeof v.windows);
         v.nwindows = pv->nwindows;
         v.grab_type = pv->grab_type; v.ngrabbed = pv->ngrabbed; v.bitmaps = pv->bitmaps; v.files = pv->files;
+        v.grab_width = pv->grab_width; v.grab_height = pv->grab_height;
         free(pv->audio_chunks);
         *pv = v;
     }
@@ -228,6 +237,36 @@ int16_t djVideoLoad(int16_t nPlayer, const wchar16 *strFilename)
     return ERR_NOERROR;
 }
 
+/* Each way of loading loads as Load does. */
+int16_t djVideoLoadForTempoChange(int16_t nPlayer, const wchar16 *s) { return djVideoLoad(nPlayer, s); }
+int16_t djVideoLoadForEax(int16_t nPlayer, const wchar16 *s) { return djVideoLoad(nPlayer, s); }
+int16_t djVideoLoadSync(int16_t nPlayer, const wchar16 *s) { return djVideoLoad(nPlayer, s); }
+int16_t djVideoLoadSyncForTempoChange(int16_t nPlayer, const wchar16 *s) { return djVideoLoad(nPlayer, s); }
+int16_t djVideoLoadSyncForEax(int16_t nPlayer, const wchar16 *s) { return djVideoLoad(nPlayer, s); }
+
+/* A clip in memory (the bytes of an AVI file) is written to the player's file in the temporary
+   folder and loaded from there; the media format is not needed to read it. */
+int16_t djVideoLoadFromMemory(int16_t nPlayer, const unsigned char *pBuffer, int nBufferLength, int16_t nMediaFormat)
+{
+    (void)nMediaFormat;
+    if (!valid_player(nPlayer)) return ERR_INDEX_ARGUMENT;
+    char path[256];
+    wchar16 wpath[256];
+    snprintf(path, sizeof path, "%s/adj-video-memory-%d-%d.avi", getenv("TMPDIR") ? getenv("TMPDIR") : "/tmp", (int)getpid(), nPlayer);
+    FILE *f = pBuffer && nBufferLength > 0 ? fopen(path, "wb") : NULL;
+    if (!f) return ERR_CANNOT_LOAD_FILE;
+    int ok = fwrite(pBuffer, 1, nBufferLength, f) == (size_t)nBufferLength;
+    if (fclose(f) != 0 || !ok) return ERR_CANNOT_LOAD_FILE;
+    utf8_to_w(path, wpath, 256);
+    return djVideoLoad(nPlayer, wpath);
+}
+
+int16_t djVideoLoadFromMemoryForTempoChange(int16_t n, const unsigned char *p, int len, int16_t fmt) { return djVideoLoadFromMemory(n, p, len, fmt); }
+int16_t djVideoLoadFromMemoryForEAX(int16_t n, const unsigned char *p, int len, int16_t fmt) { return djVideoLoadFromMemory(n, p, len, fmt); }
+int16_t djVideoLoadFromMemorySync(int16_t n, const unsigned char *p, int len, int16_t fmt) { return djVideoLoadFromMemory(n, p, len, fmt); }
+int16_t djVideoLoadFromMemorySyncForTempoChange(int16_t n, const unsigned char *p, int len, int16_t fmt) { return djVideoLoadFromMemory(n, p, len, fmt); }
+int16_t djVideoLoadFromMemorySyncForEAX(int16_t n, const unsigned char *p, int len, int16_t fmt) { return djVideoLoadFromMemory(n, p, len, fmt); }
+
 int16_t djVideoClose(int16_t nPlayer)
 {
     int16_t r = djCloseSound(nPlayer);
@@ -237,36 +276,66 @@ int16_t djVideoClose(int16_t nPlayer)
     return r;
 }
 
+int16_t djRewindSound(int16_t nPlayer);
+int16_t djForwardSound(int16_t nPlayer);
+int16_t djVideoRewind(int16_t nPlayer) { return djRewindSound(nPlayer); }
+int16_t djVideoForward(int16_t nPlayer) { return djForwardSound(nPlayer); }
 int16_t djVideoPause(int16_t nPlayer) { return djPauseSound(nPlayer); }
 int16_t djVideoResume(int16_t nPlayer) { return djResumeSound(nPlayer); }
 int16_t djVideoStop(int16_t nPlayer) { return djStopSound(nPlayer); }
 int16_t djVideoSeek(int16_t nPlayer, int nPosition) { return djSeekSound(nPlayer, nPosition < 0 ? 0 : (uint32_t)nPosition); }
 
-/* Plays from nFromPosition (-1: the position) to nToPosition (-1: the end of the clip), in ms. */
-int16_t djVideoPlayRange(int16_t nPlayer, int nFromPosition, int nToPosition)
+/* Plays from nFromPosition (-1: the position) to nToPosition (-1: the end of the clip), in ms,
+   nLoopCount times (0 or less: until PlayDisableLoop). */
+int16_t djVideoPlayRangeWithLoop(int16_t nPlayer, int nFromPosition, int nToPosition, int nLoopCount)
 {
     int16_t r = nFromPosition < 0 ? (valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT) : djVideoSeek(nPlayer, nFromPosition);
     if (r != ERR_NOERROR) return r;
     pthread_mutex_lock(&g_lock);
-    g_video[nPlayer].in_range = nToPosition >= 0;
-    g_video[nPlayer].range_end = nToPosition;
+    video_t *v = &g_video[nPlayer];
+    v->loops = nLoopCount > 0 ? nLoopCount : 0;
+    v->in_range = nToPosition >= 0 || v->loops != 1;
+    v->range_start = (int)player_pos(&g_players[nPlayer]);
+    v->range_end = nToPosition >= 0 ? nToPosition : (int)g_players[nPlayer].duration_ms;
     pthread_mutex_unlock(&g_lock);
     return djPlaySound(nPlayer, 0);
 }
 
+int16_t djVideoPlayRange(int16_t nPlayer, int nFromPosition, int nToPosition) { return djVideoPlayRangeWithLoop(nPlayer, nFromPosition, nToPosition, 1); }
 int16_t djVideoPlay(int16_t nPlayer) { return djVideoPlayRange(nPlayer, -1, -1); }
 
-/* A player playing a range stops at its end. */
+/* The pass under way is the last one. */
+int16_t djVideoPlayDisableLoop(int16_t nPlayer)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    if (r == ERR_NOERROR) g_video[nPlayer].loops = 1;
+    pthread_mutex_unlock(&g_lock);
+    return r;
+}
+
+/* A player playing a range stops at its end (or at the clip's end), or starts its next pass. */
 static void range_tick(void)
 {
     for (int i = 0; i < MAX_PLAYERS; i++)
     {
         pthread_mutex_lock(&g_lock);
         player_t *p = &g_players[i];
-        int reached = p->allocated && p->status == STATUS_PLAYING && g_video[i].in_range && player_pos(p) >= g_video[i].range_end;
-        if (reached) g_video[i].in_range = 0;
+        video_t *v = &g_video[i];
+        int reached = p->allocated && v->in_range &&
+                      ((p->status == STATUS_PLAYING && player_pos(p) >= v->range_end) || (p->status == STATUS_STOPPED && p->ended));
+        int again = reached && v->loops != 1, stop = reached && !again && p->status == STATUS_PLAYING;
+        if (again)
+        {
+            if (v->loops > 1) v->loops--;
+            p->pos_ms = v->range_start;
+            p->started_at = now_ms();
+            p->status = STATUS_PLAYING;
+            p->ended = 0;
+        }
+        else if (reached) v->in_range = 0;
         pthread_mutex_unlock(&g_lock);
-        if (reached) djStopSound(i);
+        if (stop) djStopSound(i);
     }
 }
 
@@ -375,6 +444,139 @@ static int16_t codec_desc(int16_t nPlayer, int audio, wchar16 *pBuffer, int nSiz
 int16_t djVideoCodecVideoDescGetDotNet(int16_t nPlayer, wchar16 *pBuffer, int nSize) { return codec_desc(nPlayer, 0, pBuffer, nSize); }
 int16_t djVideoCodecAudioDescGetDotNet(int16_t nPlayer, wchar16 *pBuffer, int nSize) { return codec_desc(nPlayer, 1, pBuffer, nSize); }
 
+/* ---- the clip's audio streams, from its header ---- */
+
+int djVideoAudioMultiStreamGetCount(int16_t nPlayer) { int n = 0; CLIP_CALL(nPlayer, n = v->naudio) return r != ERR_NOERROR ? r : n; }
+int djVideoAudioMultiStreamCheck(int16_t nPlayer) { return djVideoAudioMultiStreamGetCount(nPlayer) > 1; }
+
+/* A stream's name is its strn chunk, else its number. */
+int16_t djVideoAudioMultiStreamGetNameDotNet(int16_t nPlayer, int nStreamIndex, wchar16 *pBuffer, int nSize)
+{
+    char name[64];
+    CLIP_CALL(nPlayer,
+              if (nStreamIndex < 0 || nStreamIndex >= v->naudio) r = ERR_INDEX_ARGUMENT;
+              else if (v->audio_names[nStreamIndex][0]) strcpy(name, v->audio_names[nStreamIndex]);
+              else snprintf(name, sizeof name, "Audio stream %d", nStreamIndex + 1))
+    if (r == ERR_NOERROR) utf8_to_w(name, pBuffer, nSize);
+    return r;
+}
+
+/* The clip's audio is the stream's from now on: its format and chunks are read again. */
+int16_t djVideoAudioMultiStreamSelect(int16_t nPlayer, int nStreamIndex)
+{
+    char path[sizeof g_players[0].path];
+    video_t got;
+    double duration_ms;
+    memset(&got, 0, sizeof got);
+    CLIP_CALL(nPlayer, if (nStreamIndex < 0 || nStreamIndex >= v->naudio) r = ERR_INDEX_ARGUMENT; else memcpy(path, p->path, sizeof path))
+    if (r != ERR_NOERROR) return r;
+    got.audio_select = nStreamIndex;
+    avi_read_header(path, &got, &duration_ms);
+    pthread_mutex_lock(&g_lock);
+    video_t *v = &g_video[nPlayer];
+    free(v->audio_chunks);
+    v->audio_select = nStreamIndex; v->has_audio = got.has_audio; v->audio_stream = got.audio_stream;
+    v->audio_tag = got.audio_tag; v->audio_channels = got.audio_channels; v->audio_rate = got.audio_rate;
+    v->audio_byte_rate = got.audio_byte_rate; v->audio_align = got.audio_align; v->audio_bits = got.audio_bits;
+    v->audio_chunks = got.audio_chunks; v->naudio_chunks = got.naudio_chunks;
+    pthread_mutex_unlock(&g_lock);
+    return ERR_NOERROR;
+}
+
+/* ---- the audio track: the clip's PCM audio stream as a WAV file, in the temporary folder or in
+   memory; it is extracted before the call returns, so there is nothing to abort ---- */
+
+static struct { unsigned char *memory; long size; char path[256]; } g_track[MAX_PLAYERS];
+
+static void put_le(unsigned char *b, uint32_t v, int bytes) { for (int i = 0; i < bytes; i++) b[i] = v >> 8 * i; }
+
+int16_t djVideoAudioTrackFree(int16_t nPlayer)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    if (r == ERR_NOERROR)
+    {
+        free(g_track[nPlayer].memory);
+        if (g_track[nPlayer].path[0]) unlink(g_track[nPlayer].path);
+        memset(&g_track[nPlayer], 0, sizeof g_track[nPlayer]);
+    }
+    pthread_mutex_unlock(&g_lock);
+    return r;
+}
+
+int16_t djVideoAudioTrackExtract(int16_t nPlayer, int bStoreInMemory)
+{
+    char path[sizeof g_players[0].path];
+    video_t got;
+    long size = 0;
+    CLIP_CALL(nPlayer,
+              if (!v->naudio_chunks || v->audio_tag != 1) r = ERR_CANNOT_LOAD_FILE;
+              else
+              {
+                  got = *v;
+                  got.audio_chunks = malloc(v->naudio_chunks * 2 * sizeof(long));
+                  memcpy(got.audio_chunks, v->audio_chunks, v->naudio_chunks * 2 * sizeof(long));
+                  memcpy(path, p->path, sizeof path);
+              })
+    if (r != ERR_NOERROR) return r;
+    djVideoAudioTrackFree(nPlayer);
+    for (int i = 0; i < got.naudio_chunks; i++) size += got.audio_chunks[2 * i + 1];
+    unsigned char *wav = malloc(44 + size);
+    memcpy(wav, "RIFF", 4); put_le(wav + 4, 36 + size, 4); memcpy(wav + 8, "WAVEfmt ", 8); put_le(wav + 16, 16, 4);
+    put_le(wav + 20, 1, 2); put_le(wav + 22, got.audio_channels, 2); put_le(wav + 24, got.audio_rate, 4);
+    put_le(wav + 28, got.audio_byte_rate, 4); put_le(wav + 32, got.audio_align, 2); put_le(wav + 34, got.audio_bits, 2);
+    memcpy(wav + 36, "data", 4); put_le(wav + 40, size, 4);
+    FILE *f = fopen(path, "rb");
+    int ok = f && audio_read(&got, f, 0, wav + 44, size) == size;
+    if (f) fclose(f);
+    free(got.audio_chunks);
+    char name[256] = "";
+    if (ok && !bStoreInMemory)
+    {
+        snprintf(name, sizeof name, "%s/adj-audio-track-%d-%d.wav", getenv("TMPDIR") ? getenv("TMPDIR") : "/tmp", (int)getpid(), nPlayer);
+        f = fopen(name, "wb");
+        ok = f && fwrite(wav, 1, 44 + size, f) == (size_t)(44 + size);
+        if (f && fclose(f) != 0) ok = 0;
+        if (!ok) unlink(name);
+        free(wav);
+        wav = NULL;
+    }
+    if (!ok) { free(wav); return ERR_CANNOT_LOAD_FILE; }
+    pthread_mutex_lock(&g_lock);
+    g_track[nPlayer].memory = wav;
+    g_track[nPlayer].size = 44 + size;
+    strcpy(g_track[nPlayer].path, name);
+    pthread_mutex_unlock(&g_lock);
+    return ERR_NOERROR;
+}
+
+/* Runs get on the player's extracted track under g_lock. */
+#define TRACK_CALL(nPlayer, init, get) \
+    init; \
+    pthread_mutex_lock(&g_lock); \
+    if (valid_player(nPlayer)) { get; } \
+    pthread_mutex_unlock(&g_lock);
+
+int64_t djVideoAudioTrackGetMemorySize(int16_t nPlayer) { TRACK_CALL(nPlayer, int64_t n = 0, if (g_track[nPlayer].memory) n = g_track[nPlayer].size) return n; }
+int64_t djVideoAudioTrackGetMemoryPtr(int16_t nPlayer) { TRACK_CALL(nPlayer, int64_t n = 0, n = (intptr_t)g_track[nPlayer].memory) return n; }
+int djVideoAudioTrackGetTempFileSize(int16_t nPlayer) { TRACK_CALL(nPlayer, int n = 0, if (g_track[nPlayer].path[0]) n = (int)g_track[nPlayer].size) return n; }
+
+int16_t djVideoAudioTrackGetTempFilePathnameDotNet(int16_t nPlayer, wchar16 *pBuffer, int nSize)
+{
+    TRACK_CALL(nPlayer, int r = ERR_INDEX_ARGUMENT, if (g_track[nPlayer].path[0]) { utf8_to_w(g_track[nPlayer].path, pBuffer, nSize); r = ERR_NOERROR; })
+    return r;
+}
+
+int16_t djVideoAudioTrackExtractAbort(int16_t nPlayer) { return valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT; }
+
+/* ---- the graph's filters: no DirectShow graph here, so none ---- */
+
+int16_t djVideoFiltersInGraphGetCount(int16_t nPlayer) { return valid_player(nPlayer) ? 0 : ERR_INDEX_ARGUMENT; }
+int16_t djVideoFiltersInGraphGetNameDotNet(int16_t nPlayer, int nFilter, wchar16 *pBuffer, int nSize) { (void)nPlayer; (void)nFilter; (void)pBuffer; (void)nSize; return ERR_INDEX_ARGUMENT; }
+int16_t djVideoFiltersInGraphGetClsidDotNet(int16_t nPlayer, int nFilter, wchar16 *pBuffer, int nSize) { (void)nPlayer; (void)nFilter; (void)pBuffer; (void)nSize; return ERR_INDEX_ARGUMENT; }
+int djVideoFiltersInGraphHasPropertyPage(int16_t nPlayer, int nFilter) { (void)nPlayer; (void)nFilter; return 0; }
+int16_t djVideoFiltersInGraphShowPropertyPage(int16_t nPlayer, int nFilter) { (void)nPlayer; (void)nFilter; return ERR_INDEX_ARGUMENT; }
+
 /* ---- video windows, by unique id ---- */
 
 static video_window_t *find_window(int nPlayer, int nUniqueID)
@@ -410,12 +612,40 @@ int16_t djVideoWindowMove(int16_t nPlayer, int nUniqueID, int nLeft, int nTop, i
 }
 
 int16_t djVideoWindowShow(int16_t nPlayer, int nUniqueID, int bShow) { WINDOW_CALL(nPlayer, nUniqueID, w->shown = bShow) }
+
+/* The player's video window made by Create is its window 0; the Ex forms name the window. */
+int16_t djVideoCreateEx(int16_t nPlayer, int nUniqueID, intptr_t hWnd, int l, int t, int w, int h) { return djVideoWindowAdd(nPlayer, nUniqueID, hWnd, l, t, w, h); }
+int16_t djVideoCreate(int16_t nPlayer, intptr_t hWnd, int l, int t, int w, int h) { return djVideoWindowAdd(nPlayer, 0, hWnd, l, t, w, h); }
+int16_t djVideoMoveEx(int16_t nPlayer, int nUniqueID, int l, int t, int w, int h) { return djVideoWindowMove(nPlayer, nUniqueID, l, t, w, h); }
+int16_t djVideoMove(int16_t nPlayer, int l, int t, int w, int h) { return djVideoWindowMove(nPlayer, 0, l, t, w, h); }
+int16_t djVideoShowEx(int16_t nPlayer, int nUniqueID, int bShow) { return djVideoWindowShow(nPlayer, nUniqueID, bShow); }
+int16_t djVideoShow(int16_t nPlayer, int bShow) { return djVideoWindowShow(nPlayer, 0, bShow); }
+
+/* No DirectShow here: nothing to report errors or to render through VMR7 or its own window. */
+void djVideoEnableDsErrorMessages(int bEnable) { (void)bEnable; }
+void djVideoDisableVMR7(int bDisable) { (void)bDisable; }
+int djVideoIsDirectShowAvail(void) { return 0; }
+int16_t djVideoStreamSendToActiveMovieWin(int16_t nPlayer, int bSend) { (void)bSend; return valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT; }
+
+/* ---- frames: a frame lasts 1000 / fps ms ---- */
+
+/* Moves to the start of frame nFrame, or to the frame nFrame after the one shown (relative). */
+static int16_t seek_frame(int16_t nPlayer, int nFrame, int relative)
+{
+    CLIP_CALL(nPlayer,
+              if (relative && v->fps > 0) nFrame += (int)(player_pos(p) * v->fps / 1000 + 1e-3);
+              if (v->fps <= 0 || nFrame < 0 || nFrame >= v->frames) r = ERR_VALUE_OUT_OF_RANGE;
+              else { p->pos_ms = nFrame * 1000.0 / v->fps; p->started_at = now_ms(); })
+    return r;
+}
+
+int16_t djVideoSeekToFrame(int16_t nPlayer, int nFrame) { return seek_frame(nPlayer, nFrame, 0); }
+int16_t djVideoSeekToNextFrame(int16_t nPlayer) { return seek_frame(nPlayer, 1, 1); }
+int16_t djVideoSeekToPreviousFrame(int16_t nPlayer) { return seek_frame(nPlayer, -1, 1); }
 int16_t djVideoWindowGetHWND(int16_t nPlayer, int nUniqueID, intptr_t *hWnd) { WINDOW_CALL(nPlayer, nUniqueID, *hWnd = w->hwnd) }
 int16_t djVideoWindowChangeTarget(int16_t nPlayer, int nUniqueID, intptr_t hWndTarget) { WINDOW_CALL(nPlayer, nUniqueID, w->hwnd = hWndTarget) }
 
 /* ---- the players' video on a mixer ---- */
-
-static int g_renderer_mode[MAX_PLAYERS], g_keep_aspect[MAX_PLAYERS];
 
 double video_file_duration_ms(const char *path)
 {
@@ -425,16 +655,6 @@ double video_file_duration_ms(const char *path)
     return avi_read_header(path, &v, &duration_ms) == 0 ? duration_ms : -1;
 }
 
-/* Runs set on the player's video settings under g_lock. */
-#define SETTING_CALL(nPlayer, set) \
-    pthread_mutex_lock(&g_lock); \
-    int r = valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT; \
-    if (r == ERR_NOERROR) { set; } \
-    pthread_mutex_unlock(&g_lock); \
-    return r;
-
-int16_t djVideoAudioRendererModeSet(int16_t nPlayer, int16_t nMode) { SETTING_CALL(nPlayer, g_renderer_mode[nPlayer] = nMode) }
-int16_t djVideoStreamKeepAspectRatio(int16_t nPlayer, int bKeepAspectRatio) { SETTING_CALL(nPlayer, g_keep_aspect[nPlayer] = bKeepAspectRatio) }
 
 /* ---- frame grabber ---- */
 
@@ -455,6 +675,8 @@ static struct
     int (*BitmapUnlockBits)(void *bitmap, bitmap_data_t *data);
     int (*SaveImageToFile)(void *image, const wchar16 *filename, const uint8_t *encoder, const encoder_params_t *params);
     int (*DisposeImage)(void *image);
+    int (*BitmapGetPixel)(void *bitmap, int x, int y, uint32_t *argb);
+    int (*LoadImageFromFile)(const wchar16 *filename, void **image);
 } gdip;
 
 static int gdip_load(void)
@@ -470,11 +692,13 @@ static int gdip_load(void)
     *(void **)&gdip.BitmapUnlockBits = dlsym(lib, "GdipBitmapUnlockBits");
     *(void **)&gdip.SaveImageToFile = dlsym(lib, "GdipSaveImageToFile");
     *(void **)&gdip.DisposeImage = dlsym(lib, "GdipDisposeImage");
+    *(void **)&gdip.BitmapGetPixel = dlsym(lib, "GdipBitmapGetPixel");
+    *(void **)&gdip.LoadImageFromFile = dlsym(lib, "GdipLoadImageFromFile");
     struct { uint32_t version; void *callback; int suppress_thread, suppress_codecs; } input = { 1, NULL, 0, 0 };
     void *output[2];
     uintptr_t token;
     if (gdip.Startup && gdip.CreateBitmapFromScan0 && gdip.BitmapLockBits && gdip.BitmapUnlockBits && gdip.SaveImageToFile &&
-        gdip.DisposeImage && gdip.Startup(&token, &input, output) == 0)
+        gdip.DisposeImage && gdip.BitmapGetPixel && gdip.LoadImageFromFile && gdip.Startup(&token, &input, output) == 0)
         loaded = 1;
     return loaded > 0;
 }
@@ -547,6 +771,20 @@ static int tiff_write_pages(const char *path, int width, int height, int first, 
     return fclose(f) == 0 && !failed ? 0 : -1;
 }
 
+/* Writes a GDI+ bitmap to a file in the format (enumGraphicFormats; TIFF multipage as TIFF), JPEG
+   at the quality nFormatParameter. Returns 0 on success. */
+int bitmap_save(void *bitmap, const char *path, int16_t nFormat, int nFormatParameter)
+{
+    static const uint8_t encoder_last[] = { 0x00, 0x01, 0x06, 0x02, 0x05, 0x05 };
+    uint8_t encoder[16] = { 0x00, 0xF4, 0x7C, 0x55, 0x04, 0x1A, 0xD3, 0x11, 0x9A, 0x73, 0x00, 0x00, 0xF8, 0x1E, 0xF3, 0x2E };
+    encoder_params_t quality = { 1, { { 0xB5, 0xE4, 0x5B, 0x1D, 0x4A, 0xFA, 0x2D, 0x45, 0x9C, 0xDD, 0x5D, 0xB3, 0x51, 0x05, 0xE7, 0xEB }, 1, 4, &nFormatParameter } };
+    wchar16 wname[4096];
+    if (nFormat < 0 || nFormat > FORMAT_TIFF_MULTIPAGE || !gdip_load()) return -1;
+    encoder[0] = encoder_last[nFormat];
+    utf8_to_w(path, wname, 4096);
+    return gdip.SaveImageToFile(bitmap, wname, encoder, nFormat == FORMAT_JPEG ? &quality : NULL) == 0 ? 0 : -1;
+}
+
 /* Drops the grabber's results (under g_lock); what they hold is freed by grab_free. */
 static void grab_take(video_t *v, video_t *taken)
 {
@@ -586,9 +824,6 @@ static int16_t grab(int16_t nPlayer, int16_t nStopType, int nStartPosition, int 
                     const wchar16 *strOutputPath, const wchar16 *strOutputFilenamePrefix, int16_t nFormat, int nFormatParameter)
 {
     static const char *ext[] = { "bmp", "jpg", "png", "gif", "tif", "tif" };
-    static const uint8_t encoder_last[] = { 0x00, 0x01, 0x06, 0x02, 0x05 };
-    uint8_t encoder[16] = { 0x00, 0xF4, 0x7C, 0x55, 0x04, 0x1A, 0xD3, 0x11, 0x9A, 0x73, 0x00, 0x00, 0xF8, 0x1E, 0xF3, 0x2E };
-    encoder_params_t quality = { 1, { { 0xB5, 0xE4, 0x5B, 0x1D, 0x4A, 0xFA, 0x2D, 0x45, 0x9C, 0xDD, 0x5D, 0xB3, 0x51, 0x05, 0xE7, 0xEB }, 1, 4, &nFormatParameter } };
     video_t got;
     memset(&got, 0, sizeof got);
     int width = 0, height = 0, first = 0, count = 0;
@@ -598,7 +833,7 @@ static int16_t grab(int16_t nPlayer, int16_t nStopType, int nStartPosition, int 
     if (r == ERR_NOERROR)
     {
         video_t *v = &g_video[nPlayer];
-        width = v->width; height = v->height;
+        width = v->grab_width > 0 ? v->grab_width : v->width; height = v->grab_height > 0 ? v->grab_height : v->height;
         first = (int)(nStartPosition * v->fps / 1000);
         if (first >= v->frames) first = v->frames - 1;
         if (first < 0) first = 0;
@@ -621,11 +856,9 @@ static int16_t grab(int16_t nPlayer, int16_t nStopType, int nStartPosition, int 
     else
     {
         char *path = w_to_utf8(strOutputPath), *prefix = w_to_utf8(strOutputFilenamePrefix), name[4096];
-        wchar16 wname[4096];
         for (char *c = path; *c; c++) if (*c == '\\') *c = '/';
         got.grab_type = FRAMES_SET_FILES;
         got.files = calloc(count, sizeof(char *));
-        encoder[0] = encoder_last[nFormat < FORMAT_TIFF_MULTIPAGE ? nFormat : FORMAT_TIFF];
         for (got.ngrabbed = 0; got.ngrabbed < count && r == ERR_NOERROR; got.ngrabbed++)
         {
             if (nFormat == FORMAT_TIFF_MULTIPAGE)
@@ -638,8 +871,7 @@ static int16_t grab(int16_t nPlayer, int16_t nStopType, int nStartPosition, int 
             {
                 void *bitmap = frame_bitmap(width, height, first + got.ngrabbed);
                 snprintf(name, sizeof name, "%s%s%05d.%s", path, prefix, first + got.ngrabbed, ext[nFormat]);
-                utf8_to_w(name, wname, 4096);
-                if (!bitmap || gdip.SaveImageToFile(bitmap, wname, encoder, nFormat == FORMAT_JPEG ? &quality : NULL) != 0) r = ERR_CANNOT_WRITE_FRAMES;
+                if (!bitmap || bitmap_save(bitmap, name, nFormat, nFormatParameter) != 0) r = ERR_CANNOT_WRITE_FRAMES;
                 if (bitmap) gdip.DisposeImage(bitmap);
             }
             got.files[got.ngrabbed] = strdup(name);
@@ -691,5 +923,51 @@ int16_t djVideoFrameGrabberResultsGetFilePathnameDotNet(int16_t nPlayer, int nFr
 {
     GRAB_CALL(nPlayer, int r = ERR_INDEX_ARGUMENT,
               if (v->grab_type == FRAMES_SET_FILES && nFrameIndex >= 0 && nFrameIndex < v->ngrabbed) { utf8_to_w(v->files[nFrameIndex], pBuffer, nSize); r = ERR_NOERROR; })
+    return r;
+}
+
+/* The grabbed frames' size from now on (0, 0: the clip's frame size). */
+int16_t djVideoFrameGrabberOutputResizeSet(int16_t nPlayer, int nOutputWidth, int nOutputHeight)
+{
+    if (nOutputWidth < 0 || nOutputHeight < 0) return ERR_VALUE_OUT_OF_RANGE;
+    GRAB_CALL(nPlayer, int r = ERR_INDEX_ARGUMENT, v->grab_width = nOutputWidth; v->grab_height = nOutputHeight; r = ERR_NOERROR)
+    return r;
+}
+
+/* The colour (0x00BBGGRR) of a pixel of a grabbed frame, read from its bitmap or its file; -1 when
+   there is no such pixel. */
+int djVideoFrameGrabberResultsGetPixelColor(int16_t nPlayer, int nFrameIndex, int X, int Y)
+{
+    uint32_t argb = 0;
+    wchar16 name[4096];
+    name[0] = 0;
+    GRAB_CALL(nPlayer, int ok = 0,
+              if (nFrameIndex >= 0 && nFrameIndex < v->ngrabbed && v->grab_type == FRAMES_SET_BITMAPS) ok = gdip.BitmapGetPixel(v->bitmaps[nFrameIndex], X, Y, &argb) == 0;
+              else if (nFrameIndex >= 0 && nFrameIndex < v->ngrabbed && v->grab_type == FRAMES_SET_FILES) utf8_to_w(v->files[nFrameIndex], name, 4096))
+    void *image = NULL;
+    if (name[0] && gdip_load() && gdip.LoadImageFromFile(name, &image) == 0)
+    {
+        ok = gdip.BitmapGetPixel(image, X, Y, &argb) == 0;
+        gdip.DisposeImage(image);
+    }
+    return ok ? (int)((argb >> 16 & 0xFF) | (argb & 0xFF00) | (argb & 0xFF) << 16) : -1;
+}
+
+/* A screenshot of the player's window: a picture of the frame at the position, of the frame size,
+   made as the grabbed frames are. */
+int16_t djVideoScreenshotSaveToFile(int16_t nPlayer, int nUniqueID, const wchar16 *strPathname, int16_t nFormat, int nFormatParameter)
+{
+    int width = 0, height = 0, frame = 0;
+    CLIP_CALL(nPlayer,
+              if (!find_window(nPlayer, nUniqueID)) r = ERR_INDEX_ARGUMENT;
+              else if (!v->has_video || v->width <= 0 || v->height <= 0) r = ERR_NO_SOUND_LOADED;
+              else { width = v->width; height = v->height; frame = (int)(player_pos(p) * v->fps / 1000 + 1e-3); })
+    if (r != ERR_NOERROR) return r;
+    if (nFormat < 0 || nFormat > FORMAT_TIFF_MULTIPAGE) return ERR_VALUE_OUT_OF_RANGE;
+    char *path = w_to_utf8(strPathname);
+    void *bitmap = gdip_load() ? frame_bitmap(width, height, frame) : NULL;
+    r = bitmap && bitmap_save(bitmap, path, nFormat, nFormatParameter) == 0 ? ERR_NOERROR : ERR_CANNOT_WRITE_FRAMES;
+    if (bitmap) gdip.DisposeImage(bitmap);
+    free(path);
     return r;
 }
