@@ -265,5 +265,19 @@ namespace VideoPlayerAdvanced.Tests
             Assert.True(Get<FormOSD>("m_frmOSD").IsDisposed);
             Assert.True(Get<FormImageAdjust>("m_frmImageAdjust").IsDisposed);
         }
+
+        [Fact]
+        public void KeepAspectRatioAfterForce16By9GivesTheClipItsOwnRatioBack()
+        {
+            LoadClip();
+            Assert.True(Forms.Pump(() => Get<RadioButton>("radioButtonForceWide").Enabled));
+            int x = 0, y = 0;
+            Get<RadioButton>("radioButtonForceWide").Checked = true;
+            Api.DisplayVideoPlayer.GetAspectRatio(0, ref x, ref y);
+            Assert.Equal((16, 9), (x, y));
+            Get<RadioButton>("radioButtonKeepAspect").Checked = true;
+            Api.DisplayVideoPlayer.GetAspectRatio(0, ref x, ref y);
+            Assert.Equal((4, 3), (x, y));
+        }
     }
 }
