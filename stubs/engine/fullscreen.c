@@ -5,8 +5,10 @@
  * activated or not (a monitor without a window can't be activated). The image adjustment keeps its
  * enabled state and its four properties (brightness, contrast, hue, saturation), each within its
  * range. The player's on-screen display and its items are kept as a mixer's are (mixer.c), in a
- * display of the player's own. Forcing 16:9 (until the aspect ratio is kept again) and the audio
- * renderer mode are kept; the video transform filter is available while a clip with a video stream is loaded.
+ * display of the player's own, as large as the clip's frames. The aspect ratio is the frame size's,
+ * or 16:9 while forced (until the aspect ratio is kept again). The audio renderer's settings are
+ * kept, and its DirectSound devices are the engine's output devices; the video transform filter is
+ * available while a clip with a video stream is loaded.
  */
 #include "engine.h"
 #include <string.h>

@@ -2,11 +2,14 @@
  * Part of the stand-in for the native audio engine (see engine.h): the video mixer of
  * AudioDjStudioApi.VideoMixer. Nothing is rendered. Each mixer keeps its window, position, size
  * and background, the players attached to it with their normalized rectangles, alpha and z-order,
- * its on-screen display (enabled, key colour, normalized rectangle) and the display's items:
- * outline texts, pictures from a file or from memory, and rectangles. OSDItemBitmapGet hands
+ * its on-screen display (enabled, key colour, normalized rectangle, background picture) and the
+ * display's items: texts, pictures from a file, from memory or from a GDI+ bitmap, and rectangles.
+ * An item's rectangle is a rectangle's own size, a picture's size in pixels over the display's, and
+ * nothing for a text, which is not drawn. OSDItemBitmapGet hands
  * back a GDI+ bitmap made through the process's own libgdiplus, which is what Mono's
  * Image.FromHbitmap accepts: a picture item's image scaled to the asked size, a plain image in
- * the item's colour for the others.
+ * the item's colour for the others. A screenshot is a picture of the mixer's size in its
+ * background colour, with the display's background picture while the display is enabled.
  */
 #define _GNU_SOURCE
 #include "engine.h"
@@ -22,6 +25,8 @@
 #define ITEM_PICTURE    2
 #define ITEM_RECT       3
 #define ERR_CANNOT_WRITE_FRAMES -170
+#define FORMAT_PNG      2          /* enumGraphicFormats: BMP, JPEG, PNG, GIF, TIFF, TIFF multipage */
+#define FORMAT_LAST     5
 
 typedef struct
 {
@@ -415,7 +420,7 @@ static char *picture_file(const wchar16 *path, const void *buf, int len, void *b
     char tmp[] = "/tmp/djmixer-XXXXXX";
     int fd = bitmap || (buf && len > 0) ? mkstemp(tmp) : -1;
     if (fd < 0) return NULL;
-    int ok = bitmap ? bitmap_save(bitmap, tmp, 2, 0) == 0 : write(fd, buf, len) == len;
+    int ok = bitmap ? bitmap_save(bitmap, tmp, FORMAT_PNG, 0) == 0 : write(fd, buf, len) == len;
     close(fd);
     if (!ok) { unlink(tmp); return NULL; }
     return strdup(tmp);
@@ -571,7 +576,7 @@ int16_t djVideoMixerScreenshotSaveToFile(int id, const wchar16 *strPathname, int
     }
     pthread_mutex_unlock(&g_lock);
     if (!m) return ERR_INDEX_ARGUMENT;
-    if (width <= 0 || height <= 0 || nFormat < 0 || nFormat > 5) return ERR_VALUE_OUT_OF_RANGE;
+    if (width <= 0 || height <= 0 || nFormat < 0 || nFormat > FORMAT_LAST) return ERR_VALUE_OUT_OF_RANGE;
     void *bitmap = NULL, *graphics = NULL, *image = NULL;
     if (g) g->CreateBitmapFromScan0(width, height, 0, PIXEL_FORMAT_32BPP_ARGB, NULL, &bitmap);
     if (bitmap && g->GetImageGraphicsContext(bitmap, &graphics) == 0)

@@ -10,9 +10,16 @@
  * level (the peak of the last 50 ms of that stream's samples, 0..32767 per channel) is posted as
  * the VU event whenever it changes.
  * The frame grabber decodes no frame either: each grabbed frame is a picture of the clip's frame
- * size with a plain pattern (a bar whose place follows the frame number). To memory, each is a
- * libgdiplus bitmap, whose pointer is the HBITMAP that Mono's Image.FromHbitmap accepts; to files,
- * libgdiplus writes each in the chosen format, and TIFF multipage is written here, one page a frame.
+ * size (or the output size set) with a plain pattern (a bar whose place follows the frame
+ * number). To memory, each is a libgdiplus bitmap, whose pointer is the HBITMAP that Mono's
+ * Image.FromHbitmap accepts; to files, libgdiplus writes each in the chosen format, and TIFF
+ * multipage is written here, one page a frame.
+ * A screenshot of a video window is the picture of the frame at the position, made the same way.
+ * Every way of loading loads as Load does (a clip in memory through a file in the temporary folder);
+ * frame steps move by 1000 / fps ms; a range plays its passes from the engine's thread. The audio
+ * streams are those of the header (named by their strn chunks); the selected one's PCM samples
+ * make the extracted audio track, a WAV file in the temporary folder or in memory. There is no
+ * DirectShow: it is not available, its graph has no filters, and its settings are taken and unused.
  */
 #include "engine.h"
 #include <stdio.h>
@@ -527,7 +534,7 @@ int16_t djVideoAudioTrackExtract(int16_t nPlayer, int bStoreInMemory)
     put_le(wav + 28, got.audio_byte_rate, 4); put_le(wav + 32, got.audio_align, 2); put_le(wav + 34, got.audio_bits, 2);
     memcpy(wav + 36, "data", 4); put_le(wav + 40, size, 4);
     FILE *f = fopen(path, "rb");
-    int ok = f && audio_read(&got, f, 0, wav + 44, size) == size;
+    int ok = f && audio_read(&got, f, 0, wav + 44, (int)size) == size;
     if (f) fclose(f);
     free(got.audio_chunks);
     char name[256] = "";
@@ -612,6 +619,8 @@ int16_t djVideoWindowMove(int16_t nPlayer, int nUniqueID, int nLeft, int nTop, i
 }
 
 int16_t djVideoWindowShow(int16_t nPlayer, int nUniqueID, int bShow) { WINDOW_CALL(nPlayer, nUniqueID, w->shown = bShow) }
+int16_t djVideoWindowGetHWND(int16_t nPlayer, int nUniqueID, intptr_t *hWnd) { WINDOW_CALL(nPlayer, nUniqueID, *hWnd = w->hwnd) }
+int16_t djVideoWindowChangeTarget(int16_t nPlayer, int nUniqueID, intptr_t hWndTarget) { WINDOW_CALL(nPlayer, nUniqueID, w->hwnd = hWndTarget) }
 
 /* The player's video window made by Create is its window 0; the Ex forms name the window. */
 int16_t djVideoCreateEx(int16_t nPlayer, int nUniqueID, intptr_t hWnd, int l, int t, int w, int h) { return djVideoWindowAdd(nPlayer, nUniqueID, hWnd, l, t, w, h); }
@@ -642,8 +651,6 @@ static int16_t seek_frame(int16_t nPlayer, int nFrame, int relative)
 int16_t djVideoSeekToFrame(int16_t nPlayer, int nFrame) { return seek_frame(nPlayer, nFrame, 0); }
 int16_t djVideoSeekToNextFrame(int16_t nPlayer) { return seek_frame(nPlayer, 1, 1); }
 int16_t djVideoSeekToPreviousFrame(int16_t nPlayer) { return seek_frame(nPlayer, -1, 1); }
-int16_t djVideoWindowGetHWND(int16_t nPlayer, int nUniqueID, intptr_t *hWnd) { WINDOW_CALL(nPlayer, nUniqueID, *hWnd = w->hwnd) }
-int16_t djVideoWindowChangeTarget(int16_t nPlayer, int nUniqueID, intptr_t hWndTarget) { WINDOW_CALL(nPlayer, nUniqueID, w->hwnd = hWndTarget) }
 
 /* ---- the players' video on a mixer ---- */
 
@@ -654,7 +661,6 @@ double video_file_duration_ms(const char *path)
     memset(&v, 0, sizeof v);
     return avi_read_header(path, &v, &duration_ms) == 0 ? duration_ms : -1;
 }
-
 
 /* ---- frame grabber ---- */
 
