@@ -136,4 +136,7 @@ int16_t djTriggersAdd(int16_t nPlayer, int id, int pos);
 int16_t djTriggersSetPos(int16_t nPlayer, int id, int pos);
 void    midi_remove_player(int nPlayer);     /* a removed player's song, stream and lists go (under g_lock) */
 
+/* video.c: writes a GDI+ bitmap to a file in an enumGraphicFormats format; 0 on success (also for mixer.c) */
+int     bitmap_save(void *bitmap, const char *path, int16_t nFormat, int nFormatParameter);
+
 #endif
