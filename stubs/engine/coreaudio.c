@@ -5,10 +5,13 @@
  * hardware. The index-based calls use the list built by the last djvEnum. A device's peak meter
  * reads what goes through it: render device 0, the engine's output, hears the engine's playing
  * players; the capture devices hear the WAV file named by ADJ_CAPTURE_WAV, looped (silence when
- * unset). The sound control panel is not shown.
+ * unset). The sound control panel is not shown. Each device has a form factor (its type), a GUID
+ * made from its place in the set, and channels whose levels are kept; the sub-parts' ids are their
+ * indexes. This application's audio session has a volume and a mute, heard on the engine's output.
  */
 #include "engine.h"
 #include <math.h>
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 
@@ -59,6 +62,13 @@ static device_t g_devices[] =
 };
 #define NDEVICES ((int)(sizeof g_devices / sizeof g_devices[0]))
 
+/* Each device's type (Windows EndpointFormFactor: 1 speakers, 2 line level, 3 headphones,
+   4 microphone, 9 digital display) and channels, in g_devices' order; channel levels start at 100. */
+static const int g_form[NDEVICES][2] = { { 1, 2 }, { 3, 2 }, { 9, 2 }, { 1, 2 }, { 4, 1 }, { 2, 2 } };
+static float g_chan[NDEVICES][2];
+static float g_session_volume = 100;
+static int g_session_mute;
+
 static int g_list[FLOWS][NDEVICES], g_count[FLOWS];    /* listed device -> g_devices index */
 static int g_default[FLOWS][ROLES];                    /* g_devices index per flow and role */
 static coreaudio_cb_t g_cb;
@@ -80,6 +90,7 @@ static void __attribute__((constructor)) coreaudio_init(void)
     for (int f = 0; f < FLOWS; f++)
         for (int r = 0; r < ROLES; r++)
             g_default[f][r] = g_list[f][0];
+    for (int i = 0; i < NDEVICES; i++) g_chan[i][0] = g_chan[i][1] = 100;
     add_tick_hook(vu_tick);
 }
 
@@ -172,6 +183,40 @@ int16_t djvJackCountGet(int16_t nDataFlow, int nDeviceIndex, int16_t *nCount) { 
 int16_t djvJackDescriptorGet(int16_t nDataFlow, int nDeviceIndex, int16_t nJackIndex, jack_t *desc)
 {
     DEVICE_CALL(nDataFlow, nDeviceIndex, if (nJackIndex < 0 || nJackIndex >= d->njacks) r = ERR_INDEX_ARGUMENT; else *desc = d->jacks[nJackIndex])
+}
+
+int16_t djvTypeGet(int16_t nDataFlow, int16_t nDeviceIndex, int32_t *nType) { DEVICE_CALL(nDataFlow, nDeviceIndex, *nType = g_form[d - g_devices][0]) }
+
+int16_t djvGuidGetDotNet(int16_t nDataFlow, int nDeviceIndex, wchar16 *pBuffer, uint32_t lenBuffer)
+{
+    char guid[64];
+    DEVICE_CALL(nDataFlow, nDeviceIndex,
+        snprintf(guid, sizeof guid, "{5D1A0000-0000-4000-8000-%012X}", (unsigned)(d - g_devices + 1));
+        utf8_to_w(guid, pBuffer, (int)lenBuffer))
+}
+
+int16_t djvChannelCountGet(int16_t nDataFlow, int nDeviceIndex, int16_t *nCount) { DEVICE_CALL(nDataFlow, nDeviceIndex, *nCount = (int16_t)g_form[d - g_devices][1]) }
+
+int16_t djvChannelVolumeGet(int16_t nDataFlow, int nDeviceIndex, int16_t nChannel, int16_t nScaleType, float *fLevel)
+{
+    DEVICE_CALL(nDataFlow, nDeviceIndex,
+        if (nChannel < 0 || nChannel >= g_form[d - g_devices][1]) r = ERR_INDEX_ARGUMENT;
+        else *fLevel = to_scale(g_chan[d - g_devices][nChannel], nScaleType))
+}
+
+int16_t djvChannelVolumeSet(int16_t nDataFlow, int nDeviceIndex, int16_t nChannel, int16_t nScaleType, float fLevel)
+{
+    DEVICE_CALL(nDataFlow, nDeviceIndex,
+        if (nChannel < 0 || nChannel >= g_form[d - g_devices][1]) r = ERR_INDEX_ARGUMENT;
+        else r = from_scale(fLevel, nScaleType, &g_chan[d - g_devices][nChannel]))
+}
+
+/* The device list is let go: the index-based calls find no device until the next djvEnum. */
+void djvFree(void)
+{
+    pthread_mutex_lock(&g_lock);
+    g_count[RENDER] = g_count[CAPTURE] = 0;
+    pthread_mutex_unlock(&g_lock);
 }
 
 int16_t djvDisplaySoundApplet(const wchar16 *strOptionalParams)
@@ -274,6 +319,76 @@ int16_t djvPartsVolumeSet(int16_t nDataFlow, int nDeviceIndex, int nPartIndex, i
         })
 }
 
+int16_t djvPartsVolumeRangeGet(int16_t nDataFlow, int nDeviceIndex, int nPartIndex, float *fMinDB, float *fMaxDB, float *fStepDB)
+{
+    PART_CALL(nDataFlow, nDeviceIndex, nPartIndex, *fMinDB = MIN_DB; *fMaxDB = 0; *fStepDB = STEP_DB)
+}
+
+/* A part by its id (its index), levels in decibels. */
+int16_t djvPartIdChannelCountGet(int16_t nDataFlow, int nDeviceIndex, int16_t nPartId, int16_t *nCount)
+{
+    PART_CALL(nDataFlow, nDeviceIndex, nPartId, *nCount = (int16_t)p->channels)
+}
+
+int16_t djvPartIdChannelVolumeGet(int16_t nDataFlow, int nDeviceIndex, int16_t nPartId, int16_t nChannel, float *fLevelDB, float *fMinDB, float *fMaxDB, float *fStepDB)
+{
+    int16_t r = djvPartsVolumeGet(nDataFlow, nDeviceIndex, nPartId, SCALE_DECIBELS, nChannel, fLevelDB);
+    return r != ERR_NOERROR ? r : djvPartsVolumeRangeGet(nDataFlow, nDeviceIndex, nPartId, fMinDB, fMaxDB, fStepDB);
+}
+
+int16_t djvPartIdChannelVolumeSet(int16_t nDataFlow, int nDeviceIndex, int16_t nPartId, int16_t nChannel, float fLevelDB)
+{
+    return djvPartsVolumeSet(nDataFlow, nDeviceIndex, nPartId, SCALE_DECIBELS, nChannel, fLevelDB);
+}
+
+int16_t djvPartIdMuteGet(int16_t nDataFlow, int nDeviceIndex, int16_t nPartId, int32_t *bMute)
+{
+    PART_CALL(nDataFlow, nDeviceIndex, nPartId, if (!p->has_mute) r = ERR_INDEX_ARGUMENT; else *bMute = p->mute)
+}
+
+int16_t djvPartIdMuteSet(int16_t nDataFlow, int nDeviceIndex, int16_t nPartId, int32_t bMute)
+{
+    return djvPartsMuteSet(nDataFlow, nDeviceIndex, nPartId, bMute);
+}
+
+/* ---- this application's audio session: a volume 0..100 and a mute ---- */
+
+int16_t djvGetSessionVolume(int16_t nDeviceIndex, float *fLevel)
+{
+    (void)nDeviceIndex;
+    pthread_mutex_lock(&g_lock);
+    *fLevel = g_session_volume;
+    pthread_mutex_unlock(&g_lock);
+    return ERR_NOERROR;
+}
+
+int16_t djvSetSessionVolume(int16_t nDeviceIndex, float fLevel)
+{
+    (void)nDeviceIndex;
+    pthread_mutex_lock(&g_lock);
+    int r = from_scale(fLevel, 0, &g_session_volume);
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
+}
+
+int16_t djvGetSessionMute(int16_t nDeviceIndex, int32_t *bMute)
+{
+    (void)nDeviceIndex;
+    pthread_mutex_lock(&g_lock);
+    *bMute = g_session_mute;
+    pthread_mutex_unlock(&g_lock);
+    return ERR_NOERROR;
+}
+
+int16_t djvSetSessionMute(int16_t nDeviceIndex, int32_t bMute)
+{
+    (void)nDeviceIndex;
+    pthread_mutex_lock(&g_lock);
+    g_session_mute = bMute != 0;
+    pthread_mutex_unlock(&g_lock);
+    return ERR_NOERROR;
+}
+
 /* ---- events and peak meters ---- */
 
 int16_t djCallbackForCoreAudioEventsSet(coreaudio_cb_t fn)
@@ -301,7 +416,8 @@ void coreaudio_exit(void)
     pthread_mutex_unlock(&g_lock);
 }
 
-/* Peaks 0..100 of what the device hears now, after its volume and mute. Call under g_lock. */
+/* Peaks 0..100 of what the device hears now, after its volume and mute (and, on the engine's
+   output, the session's). Call under g_lock. */
 static void heard(const device_t *d, float level[2])
 {
     int peak[2] = { 0, 0 };
@@ -317,6 +433,7 @@ static void heard(const device_t *d, float level[2])
             wav_peaks(p, player_pos(p), pk);
             for (int c = 0; c < 2; c++) if (pk[c] > peak[c]) peak[c] = pk[c];
         }
+        for (int c = 0; c < 2; c++) peak[c] = g_session_mute ? 0 : (int)(peak[c] * g_session_volume / 100);
     }
     else if (d->flow == CAPTURE && getenv("ADJ_CAPTURE_WAV"))
     {
@@ -343,6 +460,14 @@ int16_t djvVuMeterChannelPeakValueGet(int16_t nDataFlow, int nDeviceIndex, int16
             heard(d, level);
             *fPeak = level[nChannel];
         })
+}
+
+int16_t djvVuMeterMasterPeakValueGet(int16_t nDataFlow, int nDeviceIndex, float *fPeak)
+{
+    DEVICE_CALL(nDataFlow, nDeviceIndex,
+        float level[2];
+        heard(d, level);
+        *fPeak = fmaxf(level[0], level[1]))
 }
 
 /* While notifications are on, each listed device whose peaks changed raises the event. */

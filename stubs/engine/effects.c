@@ -8,7 +8,10 @@
  * plays. A VST plug-in or an external DSP is a Windows binary whose code can't run here: an
  * existing file is taken as loaded (a VST's name is its file name), no plug-in code runs, and the
  * programs and parameters a caller sets (VST_PROGRAMS programs of VST_PARAMS parameters, 0 at
- * first) are kept and read back.
+ * first) are kept and read back. No editor opens: an editor's place and whether it is shown are
+ * kept, and it reports itself as not available. An external DSP's parameters are kept as given (a
+ * block whose first 32-bit field is its size in bytes); the commands sent to it are taken. A VST
+ * MIDI instrument is loaded as an effect is, one a player, and takes the MIDI events sent to it.
  */
 #include "engine.h"
 #include <stddef.h>
@@ -46,6 +49,12 @@ typedef struct
 
 typedef void (*dsp_fn_t)(void *samples, int length, int user_data);
 
+/* An editor's place and whether it is shown; reported as JalteBex.VstEditorInfo_DLL. */
+typedef struct { int shown, left, top; } editor_t;
+typedef struct { int32_t available, visible, left, top, width, height; } editor_info_t;
+
+#define MAX_DSP_PARAMS 65536
+
 typedef struct
 {
     int      used, player, enabled, user_data, priority, external;
@@ -53,6 +62,9 @@ typedef struct
     char     function[4][256];
     long     frame;                          /* next frame handed to fn */
     int      load_id;
+    double   started_at;                     /* the player's, when frame was last set */
+    editor_t editor;
+    unsigned char *params;                   /* the parameter block last set, its size first */
 } dsp_t;
 
 typedef struct
@@ -61,11 +73,13 @@ typedef struct
     char  name[256];
     char  program_names[VST_PROGRAMS][256];
     float params[VST_PROGRAMS][VST_PARAMS];
+    editor_t editor;
 } vst_t;
 
 static fx_t  g_fx[MAX_PLAYERS];
 static dsp_t g_dsps[MAX_DSPS + 1];           /* by id; 0 is none */
 static vst_t g_vsts[MAX_VSTS + 1];
+static int   g_instruments[MAX_PLAYERS];     /* each player's MIDI instrument, a VST id; 0 is none */
 static int   g_float_samples;
 
 void set_last_error(int nError);             /* casting.c */
@@ -393,7 +407,7 @@ int djCustomDspExternalLoad(int16_t nPlayer, const wchar16 *strPathname)
 }
 
 #define DSP(id, n) (id < 1 || id > MAX_DSPS || !g_dsps[id].used || g_dsps[id].player != n ? ERR_INDEX_ARGUMENT : ERR_NOERROR)
-int16_t djCustomDspFree(int nIdDsp) { LOCKED(DSP(nIdDsp, g_dsps[nIdDsp].player), g_dsps[nIdDsp].used = 0) }
+int16_t djCustomDspFree(int nIdDsp) { LOCKED(DSP(nIdDsp, g_dsps[nIdDsp].player), g_dsps[nIdDsp].used = 0; free(g_dsps[nIdDsp].params)) }
 int16_t djCustomDspUseFloatSamples(int bFloat) { LOCKED(ERR_NOERROR, g_float_samples = bFloat) }
 int16_t djCustomDspInternalSetFunction(int16_t nPlayer, int nIdDsp, dsp_fn_t fn)
 {
@@ -414,7 +428,58 @@ int16_t djCustomDspEnable(int16_t nPlayer, int nIdDsp, int bEnable, int nUserDat
 {
     LOCKED(DSP(nIdDsp, nPlayer), dsp_t *d = &g_dsps[nIdDsp]; player_t *p = &g_players[nPlayer];
            d->enabled = bEnable; d->user_data = nUserData; d->priority = nPriority; d->load_id = p->load_id;
-           d->frame = (long)(player_pos(p) * p->frequency / 1000))
+           d->frame = (long)(player_pos(p) * p->frequency / 1000); d->started_at = p->started_at)
+}
+
+static void editor_set(editor_t *e, int bShow, int left, int top)
+{
+    e->shown = bShow != 0;
+    e->left = left;
+    e->top = top;
+}
+
+static void editor_info(const editor_t *e, editor_info_t *info)
+{
+    *info = (editor_info_t){ 0, e->shown, e->left, e->top, 0, 0 };
+}
+
+#define EXTERNAL(id, n) (DSP(id, n) != ERR_NOERROR || !g_dsps[id].external ? ERR_INDEX_ARGUMENT : ERR_NOERROR)
+int16_t djCustomDspExternalEditorShow(int16_t nPlayer, int nIdDsp, int bShow, intptr_t hWndParent, int leftPos, int topPos)
+{
+    (void)hWndParent;
+    LOCKED(EXTERNAL(nIdDsp, nPlayer), editor_set(&g_dsps[nIdDsp].editor, bShow, leftPos, topPos))
+}
+int16_t djCustomDspExternalEditorGetInfo(int16_t nPlayer, int nIdDsp, editor_info_t *pInfo)
+{
+    LOCKED(!pInfo ? ERR_VALUE_OUT_OF_RANGE : EXTERNAL(nIdDsp, nPlayer), editor_info(&g_dsps[nIdDsp].editor, pInfo))
+}
+int djCustomDspExternalSendCommand(int16_t nPlayer, int nIdDsp, intptr_t hWndParent, const wchar16 *strCommand)
+{
+    (void)hWndParent; (void)strCommand;
+    LOCKED(EXTERNAL(nIdDsp, nPlayer), (void)0)
+}
+
+/* A parameter block is as long as its first 32-bit field says. */
+static int32_t params_size(const void *p)
+{
+    int32_t n;
+    memcpy(&n, p, sizeof n);
+    return n;
+}
+
+int16_t djCustomDspExternalSetParameters(int16_t nPlayer, int nIdDsp, const void *pParameters)
+{
+    int32_t n = pParameters ? params_size(pParameters) : 0;
+    LOCKED(n < 4 || n > MAX_DSP_PARAMS ? ERR_VALUE_OUT_OF_RANGE : EXTERNAL(nIdDsp, nPlayer),
+           dsp_t *d = &g_dsps[nIdDsp]; d->params = realloc(d->params, n); memcpy(d->params, pParameters, n))
+}
+
+/* The block last set, within the size the caller's block gives; none set yet answers ERR_VALUE_OUT_OF_RANGE. */
+int16_t djCustomDspExternalGetParameters(int16_t nPlayer, int nIdDsp, void *pParameters)
+{
+    int32_t n = pParameters ? params_size(pParameters) : 0;
+    LOCKED(n < 4 ? ERR_VALUE_OUT_OF_RANGE : EXTERNAL(nIdDsp, nPlayer) != ERR_NOERROR ? ERR_INDEX_ARGUMENT : !g_dsps[nIdDsp].params ? ERR_VALUE_OUT_OF_RANGE : ERR_NOERROR,
+           int32_t kept = params_size(g_dsps[nIdDsp].params); memcpy(pParameters, g_dsps[nIdDsp].params, kept < n ? kept : n))
 }
 
 typedef struct { dsp_fn_t fn; int length, user_data; unsigned char data[]; } dsp_block_t;
@@ -440,6 +505,8 @@ static void dsp_tick(void)
         if (!d->used || !d->enabled || !d->fn || !p->loaded || p->bits != 16 || p->format_tag != 1) continue;
         long now = (long)(player_pos(p) * p->frequency / 1000);
         if (d->load_id != p->load_id) { d->load_id = p->load_id; d->frame = now; }
+        /* A seek, a play or a change of speed since the last block: it goes on from where the player went. */
+        if (d->started_at != p->started_at) { d->started_at = p->started_at; d->frame = (long)(p->pos_ms * p->frequency / 1000); }
         if (p->status != STATUS_PLAYING || now <= d->frame) { d->frame = now; continue; }
         long frames = now - d->frame;
         if (frames > p->frequency) frames = p->frequency;
@@ -494,6 +561,18 @@ static int vst_load(int16_t nPlayer, const wchar16 *strPathname, int bEnable)
 int djVSTLoad(int16_t nPlayer, const wchar16 *strPathname) { return vst_load(nPlayer, strPathname, 0); }
 int djVSTEffectLoad(int16_t nPlayer, const wchar16 *strPathname, int bEnable) { return vst_load(nPlayer, strPathname, bEnable); }
 
+/* The player's instrument takes the place of the one it had. */
+int djVSTCreateMidiInstrument(int16_t nPlayer, const wchar16 *strPathname, int nFrequency, int16_t nChannels)
+{
+    (void)nFrequency; (void)nChannels;
+    int id = vst_load(nPlayer, strPathname, 1);
+    pthread_mutex_lock(&g_lock);
+    if (id && g_instruments[nPlayer]) g_vsts[g_instruments[nPlayer]].used = 0;
+    if (id) g_instruments[nPlayer] = id;
+    pthread_mutex_unlock(&g_lock);
+    return id;
+}
+
 #define VST(id, n) (id < 1 || id > MAX_VSTS || !g_vsts[id].used || g_vsts[id].player != n ? ERR_INDEX_ARGUMENT : ERR_NOERROR)
 #define PROGRAM(id, n, prog) (VST(id, n) != ERR_NOERROR ? ERR_INDEX_ARGUMENT : prog < 0 || prog >= VST_PROGRAMS ? ERR_VALUE_OUT_OF_RANGE : ERR_NOERROR)
 #define PARAM(id, n, prog, par) (PROGRAM(id, n, prog) != ERR_NOERROR ? PROGRAM(id, n, prog) : par < 0 || par >= VST_PARAMS ? ERR_VALUE_OUT_OF_RANGE : ERR_NOERROR)
@@ -504,6 +583,39 @@ int16_t djVSTEnable(int16_t nPlayer, int nIdVST, int bEnable, int nPriority)
     LOCKED(VST(nIdVST, nPlayer), g_vsts[nIdVST].enabled = bEnable; g_vsts[nIdVST].priority = nPriority)
 }
 int16_t djVSTFlush(int16_t nPlayer, int nIdVST) { LOCKED(VST(nIdVST, nPlayer), (void)0) }
+int16_t djVSTEditorShow(int16_t nPlayer, int nIdVST, int bShow, int hWndParent, int leftPos, int topPos)
+{
+    (void)hWndParent;
+    LOCKED(VST(nIdVST, nPlayer), editor_set(&g_vsts[nIdVST].editor, bShow, leftPos, topPos))
+}
+int16_t djVSTEditorMove(int16_t nPlayer, int nIdVST, int leftPos, int topPos)
+{
+    LOCKED(VST(nIdVST, nPlayer), editor_set(&g_vsts[nIdVST].editor, g_vsts[nIdVST].editor.shown, leftPos, topPos))
+}
+int16_t djVSTEditorGetInfo(int16_t nPlayer, int nIdVST, editor_info_t *info) { LOCKED(VST(nIdVST, nPlayer), editor_info(&g_vsts[nIdVST].editor, info)) }
+
+/* ---- a player's VST MIDI instrument: its events are taken (no plug-in code runs to play them) ---- */
+
+#define INSTRUMENT(n) (PLAYER(n) != ERR_NOERROR ? ERR_INDEX_ARGUMENT : VST(g_instruments[n], n) != ERR_NOERROR ? ERR_NO_SOUND_LOADED : ERR_NOERROR)
+int16_t djVSTFreeMidiInstrument(int16_t nPlayer) { LOCKED(INSTRUMENT(nPlayer), g_vsts[g_instruments[nPlayer]].used = 0; g_instruments[nPlayer] = 0) }
+int16_t djVSTInstrumentEventApply(int16_t nPlayer, int16_t nMidiEvent, int nParam1, int nParam2, int16_t nChannel)
+{
+    (void)nMidiEvent; (void)nParam1; (void)nParam2; (void)nChannel;
+    LOCKED(INSTRUMENT(nPlayer), (void)0)
+}
+int16_t djVSTInstrumentStreamEventApply(int16_t nPlayer, int16_t nMidiEvent, int nParam1, int nParam2, int16_t nChannel)
+{
+    return djVSTInstrumentEventApply(nPlayer, nMidiEvent, nParam1, nParam2, nChannel);
+}
+int16_t djVSTInstrumentEventRawApply(int16_t nPlayer, uint8_t nByte0, uint8_t nByte1, uint8_t nByte2)
+{
+    (void)nByte0; (void)nByte1; (void)nByte2;
+    LOCKED(INSTRUMENT(nPlayer), (void)0)
+}
+int16_t djVSTInstrumentEventSysExRawApply(int16_t nPlayer, const void *pBuffer, int nBufferLength)
+{
+    LOCKED(!pBuffer || nBufferLength <= 0 ? (PLAYER(nPlayer) != ERR_NOERROR ? ERR_INDEX_ARGUMENT : ERR_VALUE_OUT_OF_RANGE) : INSTRUMENT(nPlayer), (void)0)
+}
 int16_t djVSTGetType(int nIdVST, int32_t *nType) { LOCKED(VST(nIdVST, g_vsts[nIdVST].player), *nType = 0) }
 
 typedef struct { int32_t unique_id, version, vst_version, vst_max_version, inputs, outputs, delay; void *effect; } vst_info_t;

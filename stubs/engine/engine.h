@@ -114,4 +114,25 @@ float   effects_gain(int nPlayer);
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 void    displays_remove_player(int nPlayer); /* displays.c: a removed player's feedback windows and settings go (under g_lock) */
 
+/* gdip.c: GDI+ from the libgdiplus that Mono's System.Drawing uses; gdip_api() is NULL without it */
+typedef struct { uint32_t width, height; int32_t stride, pixel_format; unsigned char *scan0; uintptr_t reserved; char libgdiplus[256]; } gdip_bitmap_data_t;
+typedef struct
+{
+    int (*LoadImageFromFile)(const wchar16 *file, void **image);
+    int (*GetImageWidth)(void *image, uint32_t *width);
+    int (*GetImageHeight)(void *image, uint32_t *height);
+    int (*CreateBitmapFromScan0)(int width, int height, int stride, int format, void *scan0, void **bitmap);
+    int (*BitmapLockBits)(void *bitmap, const int *rect, unsigned flags, int format, gdip_bitmap_data_t *data);
+    int (*BitmapUnlockBits)(void *bitmap, gdip_bitmap_data_t *data);
+    int (*GetImageGraphicsContext)(void *image, void **graphics);
+    int (*DrawImageRectI)(void *graphics, void *image, int left, int top, int width, int height);
+    int (*DeleteGraphics)(void *graphics);
+    int (*SaveImageToFile)(void *image, const wchar16 *file, const uint8_t *encoder, const void *params);
+    int (*DisposeImage)(void *image);
+} gdip_t;
+#define GDIP_PIXEL_FORMAT_24BPP_RGB 0x21808
+const gdip_t *gdip_api(void);
+void   *gdip_bitmap_from_rgb(const unsigned char *rgb, int width, int height);  /* NULL when it can't be made */
+int     gdip_save(void *image, const char *path, int nFormat, int nQuality);    /* 0 BMP, 1 JPEG, 2 PNG, 3 GIF, 4 TIFF; 0 or -1 */
+
 #endif

@@ -13,6 +13,7 @@
 #define _GNU_SOURCE
 #include "engine.h"
 #include <ctype.h>
+#include <math.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -50,6 +51,8 @@ typedef struct
     double mix_start;
     float  out_vol, in_vol;      /* the volumes last told */
     int    curve[2], designer[2];
+    float  target;               /* the volume (percent) that a fade-in reaches */
+    int    ended_load;           /* the sound whose end was taken as its fading point */
 } fader_t;
 
 typedef struct
@@ -344,6 +347,29 @@ int16_t djFaderVolumeCurveSet(int16_t nFader, int bFadeIn, int16_t nCurveType, i
     FADER_CALL(nFader, f->curve[bFadeIn != 0] = nCurveType; f->designer[bFadeIn != 0] = nDesignerUniqueId)
 }
 
+/* A curve given with its two handles, each 0..100 both ways as a curve designer has them, in place of a designer. */
+int16_t djFaderVolumeCurveSetEx(int16_t nFader, int bFadeIn, int16_t nCurveType, int16_t nLeftX, int16_t nLeftY, int16_t nRightX, int16_t nRightY)
+{
+    int16_t pts[4] = { nLeftX, nLeftY, nRightX, nRightY };
+    int in_range = 1;
+    for (int i = 0; i < 4; i++) in_range = in_range && pts[i] >= 0 && pts[i] <= 100;
+    FADER_CALL(nFader, if (!in_range) r = ERR_VALUE_OUT_OF_RANGE; else { f->curve[bFadeIn != 0] = nCurveType; f->designer[bFadeIn != 0] = 0; })
+}
+
+/* enumVolumeScales.DECIBELS; the others are percent */
+#define SCALE_DECIBELS 500
+
+int16_t djFaderFadeInTargetVolumeSet(int16_t nFader, float fTargetVolume, int16_t nScaleType)
+{
+    float v = nScaleType == SCALE_DECIBELS ? 100 * powf(10, fTargetVolume / 20) : fTargetVolume;
+    FADER_CALL(nFader, if (v < 0 || v > 100.001f) r = ERR_VALUE_OUT_OF_RANGE; else f->target = fminf(v, 100))
+}
+
+int16_t djFaderFadeInTargetVolumeGet(int16_t nFader, float *fTargetVolume, int16_t nScaleType)
+{
+    FADER_CALL(nFader, *fTargetVolume = nScaleType != SCALE_DECIBELS ? f->target : f->target > 0 ? 20 * log10f(f->target / 100) : -100)
+}
+
 void djGetConfigFaderDisplay(int16_t nFader, fader_display_t *config)
 {
     pthread_mutex_lock(&g_lock);
@@ -384,13 +410,14 @@ static void set_volume(int nPlayer, float fVolume)
     pthread_mutex_unlock(&g_lock);
 }
 
-/* Starts a mix: when nothing plays the first player starts the next item at full volume; then the
-   other player loads the item after it and fades in while the playing one fades out. */
+/* Starts a mix: when nothing plays (an item that has just ended counts as playing) the first player
+   starts the next item at full volume; then the other player loads the item after it and fades in
+   while the playing one fades out. */
 static void start_mix(int nFader, const fader_desc_t *c)
 {
     fader_t *f = &g_fd[nFader];
     pthread_mutex_lock(&g_lock);
-    int out = f->cur >= 0 && g_players[f->cur].status == STATUS_PLAYING ? f->cur : -1;
+    int out = f->cur >= 0 && (g_players[f->cur].status == STATUS_PLAYING || g_players[f->cur].ended) ? f->cur : -1;
     pthread_mutex_unlock(&g_lock);
     if (out < 0)
     {
@@ -402,14 +429,14 @@ static void start_mix(int nFader, const fader_desc_t *c)
     int in = out == f->a ? f->b : f->a;
     if (load_next(nFader, in) != 0) return;
     djSeekSound(in, c->nFadeInSeekPos > 0 ? c->nFadeInSeekPos : 0);
-    set_volume(in, c->bFadeInEnabled ? 0 : 100);
+    set_volume(in, c->bFadeInEnabled ? 0 : f->target);
     djPlaySound(in, 0);
     post_player_event(out, EV_FADE_OUT_STARTED, 0, 0, 0, NULL);
     post_player_event(in, EV_FADE_IN_STARTED, 0, 0, 0, NULL);
     pthread_mutex_lock(&g_lock);
     f->mixing = 1; f->out = out; f->in = in; f->cur = in;
     f->out_done = f->in_done = 0;
-    f->out_vol = 100; f->in_vol = c->bFadeInEnabled ? 0 : 100;
+    f->out_vol = 100; f->in_vol = c->bFadeInEnabled ? 0 : f->target;
     f->mix_start = now_ms();
     pthread_mutex_unlock(&g_lock);
 }
@@ -451,6 +478,12 @@ static void fader_tick(void)
         player_t *p = f->cur >= 0 ? &g_players[f->cur] : NULL;
         if (used && !f->mixing && !f->request && p && p->status == STATUS_PLAYING && p->duration_ms > 0)
             reached = player_pos(p) >= p->duration_ms - c.nFadeStartFromEnd;
+        /* An item that ended before its fading point could come (shorter than its own mix) reaches it at its end. */
+        else if (used && !f->mixing && !f->request && p && p->ended && p->load_id != f->ended_load)
+        {
+            reached = 1;
+            f->ended_load = p->load_id;
+        }
         int start = used && !f->mixing && (f->request || reached), cur = f->cur;
         if (start) f->request = 0;
         pthread_mutex_unlock(&g_lock);
@@ -465,14 +498,14 @@ static void fader_tick(void)
         fade_step(f->out, &f->out_vol, (float)(100 * (1 - x)), &f->out_done, x >= 1, EV_FADE_OUT_COMPLETED);
         if (f->out_done && !was_done) f->stop = f->out;
         x = c.bFadeInEnabled ? progress(t, c.nFadeInDelayFromMixStart, c.nFadeInLength) : 1;
-        fade_step(f->in, &f->in_vol, (float)(100 * x), &f->in_done, x >= 1, EV_FADE_IN_COMPLETED);
+        fade_step(f->in, &f->in_vol, (float)(f->target * x), &f->in_done, x >= 1, EV_FADE_IN_COMPLETED);
         if (f->out_done && f->in_done) f->mixing = 0;
     }
 }
 
 __attribute__((constructor)) static void playlist_init(void)
 {
-    for (int i = 0; i < MAX_FADERS; i++) g_fd[i].cur = g_fd[i].stop = -1;
+    for (int i = 0; i < MAX_FADERS; i++) { g_fd[i].cur = g_fd[i].stop = -1; g_fd[i].target = 100; }
     add_tick_hook(fader_tick);
 }
 

@@ -3,11 +3,13 @@
  * the tags stored in the file itself: the ID3v1 tag and the ID3v2 (2.3, 2.4) frames of an MP3
  * file, and the LIST/INFO chunk of a WAV file. Other containers (APE, Lyrics3, MP4, FLAC, OGG,
  * WMA, BEXT/CART/DISP chunks) answer no tags. A picture, object or private frame is written to a
- * file or a caller's buffer as it is stored: no graphic conversion, no bitmaps.
+ * file or a caller's buffer as it is stored: no graphic conversion. A picture frame's bitmap is its
+ * bytes decoded by libgdiplus (gdip.c), drawn at the size asked for (its own size where that is 0).
  */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <unistd.h>
 #include "engine.h"
 
 /* enumTagAvailable (bit mask) */
@@ -382,4 +384,41 @@ int16_t djTagsFrameDataFileGet(int16_t nFormat, const wchar16 *strFrameId, int n
     }
     pthread_mutex_unlock(&t_lock);
     return (int16_t)r;
+}
+
+int16_t djTagsFrameBitmapGet(int16_t nFormat, const wchar16 *strFrameId, int nIndex, intptr_t *hBitmap, int *nOriginalWidth,
+                             int *nOriginalHeight, int nResizeWidth, int nResizeHeight)
+{
+    parts_t parts;
+    char tmp[4096];
+    snprintf(tmp, sizeof tmp, "%s/adj-picture-XXXXXX", getenv("TMPDIR") ? getenv("TMPDIR") : "/tmp");
+    pthread_mutex_lock(&t_lock);
+    int r = frame_data(nFormat, strFrameId, nIndex, &parts), fd = r ? -1 : mkstemp(tmp);
+    if (!r && (fd < 0 || write(fd, parts.data, parts.size) != (ssize_t)parts.size)) r = ERR_CANNOT_LOAD_FILE;
+    if (fd >= 0) close(fd);
+    pthread_mutex_unlock(&t_lock);
+    if (r) { if (fd >= 0) unlink(tmp); return (int16_t)r; }
+
+    const gdip_t *g = gdip_api();
+    void *image = NULL, *bitmap = NULL, *graphics = NULL;
+    wchar16 name[4096];
+    utf8_to_w(tmp, name, 4096);
+    if (g && g->LoadImageFromFile(name, &image) == 0)
+    {
+        uint32_t w = 0, h = 0;
+        g->GetImageWidth(image, &w); g->GetImageHeight(image, &h);
+        *nOriginalWidth = (int)w; *nOriginalHeight = (int)h;
+        if (nResizeWidth <= 0) nResizeWidth = (int)w;
+        if (nResizeHeight <= 0) nResizeHeight = (int)h;
+        if (g->CreateBitmapFromScan0(nResizeWidth, nResizeHeight, 0, GDIP_PIXEL_FORMAT_24BPP_RGB, NULL, &bitmap) == 0 &&
+            g->GetImageGraphicsContext(bitmap, &graphics) == 0)
+        {
+            g->DrawImageRectI(graphics, image, 0, 0, nResizeWidth, nResizeHeight);
+            g->DeleteGraphics(graphics);
+        }
+        g->DisposeImage(image);
+    }
+    unlink(tmp);
+    *hBitmap = (intptr_t)bitmap;
+    return bitmap ? ERR_NOERROR : ERR_CANNOT_LOAD_FILE;
 }
