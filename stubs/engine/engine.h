@@ -127,6 +127,7 @@ typedef struct
     int (*GetImageGraphicsContext)(void *image, void **graphics);
     int (*DrawImageRectI)(void *graphics, void *image, int left, int top, int width, int height);
     int (*DeleteGraphics)(void *graphics);
+    int (*CreateFromHDC)(intptr_t hdc, void **graphics);
     int (*SaveImageToFile)(void *image, const wchar16 *file, const uint8_t *encoder, const void *params);
     int (*DisposeImage)(void *image);
 } gdip_t;

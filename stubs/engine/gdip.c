@@ -3,7 +3,7 @@
  * the waveform analyzer's pictures (waveform.c) and the tags reader's bitmaps (tags.c) are made
  * with, from the libgdiplus that Mono's System.Drawing uses, found at run time. A bitmap handed to
  * a caller is a libgdiplus bitmap, whose pointer is the HBITMAP that Mono's Image.FromHbitmap
- * accepts; a device context is what Mono's Graphics.GetHdc gives, the libgdiplus graphics itself.
+ * accepts; a device context is what Mono's Graphics.GetHdc gives, drawn on through a graphics of its own.
  */
 #include "engine.h"
 #include <dlfcn.h>
@@ -15,7 +15,7 @@ const gdip_t *gdip_api(void)
 {
     static const char *names[] = { "GdipLoadImageFromFile", "GdipGetImageWidth", "GdipGetImageHeight",
         "GdipCreateBitmapFromScan0", "GdipBitmapLockBits", "GdipBitmapUnlockBits", "GdipGetImageGraphicsContext",
-        "GdipDrawImageRectI", "GdipDeleteGraphics", "GdipSaveImageToFile", "GdipDisposeImage" };
+        "GdipDrawImageRectI", "GdipDeleteGraphics", "GdipCreateFromHDC", "GdipSaveImageToFile", "GdipDisposeImage" };
     static int loaded;
     pthread_mutex_lock(&g_gdip_lock);
     if (!loaded)

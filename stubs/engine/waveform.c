@@ -358,7 +358,7 @@ intptr_t djWaveformBitmapViewSaveToMemory(int16_t nPlayer, int nStartPos, int nE
     return (intptr_t)bitmap;
 }
 
-/* hDC is a device context as Mono's Graphics.GetHdc gives it: the libgdiplus graphics. */
+/* hDC is a device context as Mono's Graphics.GetHdc gives it. */
 int16_t djWaveformBitmapViewDrawToHdc(int16_t nPlayer, intptr_t hDC, int nLeft, int nTop, int nWidth, int nHeight, int16_t nStereoMode,
                                       int bUseHalfColorsForPeaks, int bShowGraphicItems, int nStartPos, int nEndPos)
 {
@@ -367,7 +367,10 @@ int16_t djWaveformBitmapViewDrawToHdc(int16_t nPlayer, intptr_t hDC, int nLeft, 
     if (!hDC || nWidth <= 0) return ERR_VALUE_OUT_OF_RANGE;
     int r = view_bitmap(nPlayer, nStartPos, nEndPos, nWidth, nHeight, bShowGraphicItems, &bitmap);
     if (r != ERR_NOERROR) return (int16_t)r;
-    if (gdip_api()->DrawImageRectI((void *)hDC, bitmap, nLeft, nTop, nWidth, nHeight) != 0) r = ERR_VALUE_OUT_OF_RANGE;
-    gdip_api()->DisposeImage(bitmap);
+    const gdip_t *g = gdip_api();
+    void *graphics = NULL;
+    if (g->CreateFromHDC(hDC, &graphics) != 0 || g->DrawImageRectI(graphics, bitmap, nLeft, nTop, nWidth, nHeight) != 0) r = ERR_VALUE_OUT_OF_RANGE;
+    if (graphics) g->DeleteGraphics(graphics);
+    g->DisposeImage(bitmap);
     return (int16_t)r;
 }

@@ -126,13 +126,13 @@ namespace RecorderEditor
             return 0;
         }
 
-        // Takes the session's sound as it is now.
+        // Takes the session's sound as it is now; the selection of the sound before goes, as a click removes it.
         public short AnalyzeFullSound()
         {
             m_samples = m_session.Samples;
             m_channels = m_session.Channels;
             m_frequency = m_session.Frequency;
-            return 0;
+            return SetSelection(false, 0, 0);
         }
 
         // nEndPosInMs -1: the end of the sound.
