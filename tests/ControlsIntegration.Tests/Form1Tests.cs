@@ -246,5 +246,33 @@ namespace ControlsIntegration.Tests
             Assert.Equal(enumPlayerStatus.PLAYER_STATUS_NOT_LOADED, Dj.GetPlayerStatus(1));
             Assert.False(Get<System.Windows.Forms.Timer>("timerPlayback").Enabled);
         }
+
+        // A new recording is analyzed afresh: the selections made on the one before are gone from
+        // both waveforms, and a selection on the new one plays.
+        [Fact]
+        public void RecordingAgainClearsBothSelectionsAndANewSelectionPlays()
+        {
+            Record(900);
+            Drag("pictureBox2", 0.6, 0.9);
+            Drag("pictureBox1", 0.5, 0.8);
+            Assert.True(Get<Button>("buttonPlaySelRec").Enabled && Get<Button>("buttonPlaySelEdit").Enabled);
+
+            Record(300);
+            Assert.True(Forms.Pump(() => !Get<Button>("buttonPlaySelRec").Enabled && !Get<Button>("buttonPlaySelEdit").Enabled
+                                         && !Get<System.Windows.Forms.Timer>("timerWaveformEditor").Enabled));
+            bool available = true;
+            int begin = 0, end = 0;
+            Recorder.DisplayWaveformAnalyzer.GetSelection(ref available, ref begin, ref end);
+            Assert.False(available);
+            Editor.DisplayWaveformAnalyzer.GetSelection(ref available, ref begin, ref end);
+            Assert.False(available);
+
+            Drag("pictureBox2", 0.2, 0.7);
+            Recorder.DisplayWaveformAnalyzer.GetSelection(ref available, ref begin, ref end);
+            Assert.True(available && end <= Samples(Recorder.Handle).Length / 2 / 44.1);
+            Click("buttonPlaySelRec");
+            Assert.Equal(enumPlayerStatus.PLAYER_STATUS_PLAYING, Dj.GetPlayerStatus(0));
+            Assert.InRange(Position(0), begin, end);
+        }
     }
 }
