@@ -52,7 +52,7 @@ typedef struct
     float  out_vol, in_vol;      /* the volumes last told */
     int    curve[2], designer[2];
     float  target;               /* the volume (percent) that a fade-in reaches */
-    int    ended_load;           /* the sound whose end was taken as its fading point */
+    int    end_taken;            /* the current item's end was taken as its fading point */
 } fader_t;
 
 typedef struct
@@ -476,14 +476,12 @@ static void fader_tick(void)
         int stop = f->stop, used = f->used && fader_config(i, &c) == 0, reached = 0;
         f->stop = -1;
         player_t *p = f->cur >= 0 ? &g_players[f->cur] : NULL;
+        if (p && p->status == STATUS_PLAYING) f->end_taken = 0;
         if (used && !f->mixing && !f->request && p && p->status == STATUS_PLAYING && p->duration_ms > 0)
             reached = player_pos(p) >= p->duration_ms - c.nFadeStartFromEnd;
         /* An item that ended before its fading point could come (shorter than its own mix) reaches it at its end. */
-        else if (used && !f->mixing && !f->request && p && p->ended && p->load_id != f->ended_load)
-        {
-            reached = 1;
-            f->ended_load = p->load_id;
-        }
+        else if (used && !f->mixing && !f->request && p && p->ended && !f->end_taken)
+            reached = f->end_taken = 1;
         int start = used && !f->mixing && (f->request || reached), cur = f->cur;
         if (start) f->request = 0;
         pthread_mutex_unlock(&g_lock);

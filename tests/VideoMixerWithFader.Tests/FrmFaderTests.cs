@@ -204,6 +204,22 @@ namespace VideoMixerWithFader.Tests
             Assert.True(Forms.Pump(() => List.SelectedIndices.Cast<int>().SequenceEqual(new[] { 0 }), 4000));
         }
 
+        // An item shorter than its own fade-in ends during the mix: the chain goes on from its end
+        // with the next item, and the looped playlist starts over.
+        [Fact]
+        public void AnItemShorterThanTheMixIsFollowedByTheNextItem()
+        {
+            string[] clips = Enumerable.Range(0, 3).Select(i => InFolder(Avi.Write("fader-brief" + i, 64, 48, 10, 10))).ToArray();
+            Open("buttonLoad1", Playlist("fader-brief.m3u", string.Join("\n", clips) + "\n"));
+            Assert.True(Forms.Pump(() => List.Items.Count == 3));
+            Assert.True(Forms.Pump(() => Get<Button>("buttonStart").Enabled));
+            Api.Fader.FadeOutLength = 600;
+            Api.Fader.FadeInLength = 1500;
+            Get<Button>("buttonStart").PerformClick();
+            Assert.True(Forms.Pump(() => List.SelectedIndices.Cast<int>().SequenceEqual(new[] { 2 }), 3000));
+            Assert.True(Forms.Pump(() => List.SelectedIndices.Cast<int>().SequenceEqual(new[] { 0 }), 3000));
+        }
+
         [Fact]
         public void StopEndsThePlaylistAndResetsTheMixer()
         {
