@@ -88,7 +88,7 @@ int16_t djWaveformAnalyzeFullSound(int16_t nPlayer, int16_t nResolution)
     unsigned char *block = malloc((size_t)per * p.block_align);
     for (int i = 0; i < count && !aborted; i++)
     {
-        long got = (long)fread(block, p.block_align, per, f);
+        long got = (long)fread(block, p.block_align, frames - (long)i * per < per ? frames - (long)i * per : per, f);
         for (int c = 0; c < p.channels; c++)
         {
             int16_t lo = 0, hi = 0;
