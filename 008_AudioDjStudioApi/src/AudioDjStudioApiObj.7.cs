@@ -262,9 +262,10 @@ namespace AudioDjStudioApi
             // These stored parts are only updated after the user confirms. A cancel returns "" and
             // leaves the values from the previous open, and nFilterIndex, unchanged.
             g_strCommonDialogOpenFilename = FileDialog.SafeFileName;
-            // index1 is the last backslash. The path below drops that backslash, so
-            // "C:\Music\song.mp3" gives index1 = 8 and path "C:\Music".
-            int index1 = g_strCommonDialogOpenFullPathname.LastIndexOf("\\");
+            // index1 is the last directory separator of the platform ('\' on Windows, '/' under
+            // Mono). The path below drops that separator, so "C:\Music\song.mp3" gives index1 = 8
+            // and path "C:\Music".
+            int index1 = g_strCommonDialogOpenFullPathname.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             int index2 = g_strCommonDialogOpenFullPathname.LastIndexOf(".");
             g_strCommonDialogOpenPath = g_strCommonDialogOpenFullPathname.Substring(0, index1);
             // Testing index2 > index1, rather than just index2 != -1, treats a dot that only
@@ -277,7 +278,7 @@ namespace AudioDjStudioApi
                 }
             else
                 {
-                    // With no dot after the last backslash, the whole file part is the name and
+                    // With no dot after the last separator, the whole file part is the name and
                     // the extension is stored empty.
                     g_strCommonDialogOpenFilenameNoExt = g_strCommonDialogOpenFullPathname.Substring(index1 + 1);
                     g_strCommonDialogOpenExt = "";
@@ -368,14 +369,14 @@ namespace AudioDjStudioApi
             // from the full path string below.
             System.IO.FileInfo fi = new System.IO.FileInfo(FileDialog.FileName);
             g_strCommonDialogSaveFilename = fi.Name;
-            int index1 = g_strCommonDialogSaveFullPathname.LastIndexOf("\\");
+            int index1 = g_strCommonDialogSaveFullPathname.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             int index2;
 
 
             g_strCommonDialogSavePath = g_strCommonDialogSaveFullPathname.Substring(0, index1);
             index2 = g_strCommonDialogSaveFullPathname.LastIndexOf(".");
             // Here any dot in the full path counts as the start of the extension. This differs
-            // from the open dialog test, which needs the dot after the last backslash.
+            // from the open dialog test, which needs the dot after the last separator.
             if (index2 != -1) 
                 {
                     g_strCommonDialogSaveFilenameNoExt = g_strCommonDialogSaveFullPathname.Substring(index1 + 1, (index2 - 1) - (index1));
@@ -384,7 +385,7 @@ namespace AudioDjStudioApi
             else
                 {
                     // Setting index2 to the full length makes the substring length (length - 1) -
-                    // index1, which is the rest of the path after the last backslash.
+                    // index1, which is the rest of the path after the last separator.
                     index2 = g_strCommonDialogSaveFullPathname.Length;
                     g_strCommonDialogSaveFilenameNoExt = g_strCommonDialogSaveFullPathname.Substring(index1 + 1, (index2 - 1) - (index1));
                     g_strCommonDialogSaveExt = "";

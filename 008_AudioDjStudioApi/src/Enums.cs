@@ -264,6 +264,12 @@ namespace AudioDjStudioApi
         ERR_DOWNLOAD_INVALID_URL = -237,
         ERR_ZIP_INVALID_ARCHIVE = -238,
         ERR_DOWNLOAD_FAILED = -239,
+        ERR_INDEX_ARGUMENT = -3,
+        ERR_NO_SOUND_LOADED = -11,
+        ERR_WASAPI_ALREADY_STARTED = -101,
+        ERR_CANNOT_WRITE_FRAMES = -170,
+        ERR_LYRICS_NOT_FOUND = -250,
+        ERR_NOT_AVAILABLE = -251,
         ERR_NOERROR = 0
     }
 

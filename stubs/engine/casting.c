@@ -5,7 +5,8 @@
  * No server is contacted and nothing is encoded. A casting keeps the settings it was created
  * with; starting it raises the started event from the event thread, stopping it the stopped
  * event with 0. A started network casting is joined by two made-up clients whose addresses
- * name its own port.
+ * name its own port. Stopping a casting also destroys it: its unique id is then free for the
+ * next casting created.
  */
 #include "engine.h"
 #include <stdio.h>
@@ -27,6 +28,7 @@ typedef void (*casting_cb_t)(int nEvent, int nCastingUniqueId, int nData1, int n
 
 typedef struct
 {
+    int     used;            /* 0: the slot is free */
     int     kind;
     int     device;
     char    target[1024];    /* the server, the publishing point's URL or the output port */
@@ -38,7 +40,6 @@ typedef struct
 } casting_t;
 
 static casting_t    g_castings[MAX_CASTINGS + 1];   /* by unique id; 0 is no casting */
-static int          g_ncastings;
 static casting_cb_t g_casting_cb;
 static int          g_last_error;
 
@@ -65,13 +66,19 @@ int16_t djCallbackForCastingEventsSet(casting_cb_t fn)
 static int create_from(int kind, int source_ok, int nDevice, const wchar16 *target, int nBitrate, float fEncodeValue)
 {
     pthread_mutex_lock(&g_lock);
-    int id = 0;
-    if (!source_ok || g_ncastings == MAX_CASTINGS)
+    int id = 1;
+    while (id <= MAX_CASTINGS && g_castings[id].used) id++;
+    if (!source_ok || id > MAX_CASTINGS)
+    {
         g_last_error = !source_ok ? ERR_INDEX_ARGUMENT : ERR_VALUE_OUT_OF_RANGE;
+        id = 0;
+    }
     else
     {
-        casting_t *c = &g_castings[id = ++g_ncastings];
+        casting_t *c = &g_castings[id];
         char *s = w_to_utf8(target);
+        memset(c, 0, sizeof *c);
+        c->used = 1;
         c->kind = kind;
         c->device = nDevice;
         snprintf(c->target, sizeof c->target, "%s", s);
@@ -158,7 +165,7 @@ int djCastingWmaNetOpenForStreamMixer(int16_t nPlayer, int16_t nStreamMixerID, c
     return create_from(CAST_WMA_NETWORK, stream_mixer_exists(nStreamMixerID), -1, strOutputPort, nBitrate, 0);
 }
 
-static int valid_casting(int id) { return id > 0 && id <= g_ncastings; }
+static int valid_casting(int id) { return id > 0 && id <= MAX_CASTINGS && g_castings[id].used; }
 
 /* The address of a network casting's client nIndex. Call under g_lock. */
 static void client_address(casting_t *c, int nIndex, wchar16 *buf, int len)
@@ -222,11 +229,7 @@ int16_t djCastingStop(int nCastingUniqueId)
 {
     pthread_mutex_lock(&g_lock);
     int r = valid_casting(nCastingUniqueId) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
-    if (r == ERR_NOERROR)
-    {
-        g_castings[nCastingUniqueId].active = 0;
-        g_castings[nCastingUniqueId].clients = 0;
-    }
+    if (r == ERR_NOERROR) memset(&g_castings[nCastingUniqueId], 0, sizeof g_castings[nCastingUniqueId]);
     pthread_mutex_unlock(&g_lock);
     if (r == ERR_NOERROR) post_casting_event(CASTING_EVENT_STOPPED, nCastingUniqueId, ERR_NOERROR);
     return (int16_t)r;

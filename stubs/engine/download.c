@@ -4,7 +4,8 @@
  * no TLS) and from file://; any other address is refused as an invalid URL. Each session runs on
  * its own thread into a file, the caller's memory or, through a file in the temporary folder, a
  * player, and its events (start, progress, done or failed) reach the callback registered for
- * the library object's window, from the event thread.
+ * the library object's window, from the event thread. Its requests carry the net agent set
+ * (SetNetAgent) and go through the proxy set (SetProxyConfiguration, Basic authentication).
  */
 #include "engine.h"
 #include <errno.h>
@@ -48,6 +49,8 @@ typedef struct
     int            finished;     /* its thread is done: the slot may be used again */
 } session_t;
 
+static char g_agent[256] = "Mozilla/3.0 (compatible; Indy Library)";
+static struct { int use, port; char host[256], cred[600]; } g_proxy;
 static downloader_t g_downloaders[MAX_DOWNLOADERS];
 static session_t g_sessions[MAX_SESSIONS];
 static int g_next_session = 1;
@@ -119,6 +122,29 @@ static void post_event(session_t *s, int event, int p1, int p2, int p3)
     post_task(run_event, e);
 }
 
+/* ---- the HTTP client's agent and proxy ---- */
+
+void djSetNetAgent(const wchar16 *strNetAgent)
+{
+    char *agent = w_to_utf8(strNetAgent);
+    pthread_mutex_lock(&g_lock);
+    snprintf(g_agent, sizeof g_agent, "%s", agent);
+    pthread_mutex_unlock(&g_lock);
+    free(agent);
+}
+
+void djSetProxyConfiguration(int bUseProxy, const wchar16 *strHost, int nPort, const wchar16 *strUsername, const wchar16 *strPassword)
+{
+    char *host = w_to_utf8(strHost), *user = w_to_utf8(strUsername), *password = w_to_utf8(strPassword);
+    pthread_mutex_lock(&g_lock);
+    g_proxy.use = bUseProxy && *host;
+    g_proxy.port = nPort;
+    snprintf(g_proxy.host, sizeof g_proxy.host, "%s", host);
+    snprintf(g_proxy.cred, sizeof g_proxy.cred, *user ? "%.250s:%.250s" : "", user, password);
+    pthread_mutex_unlock(&g_lock);
+    free(host); free(user); free(password);
+}
+
 /* ---- sources: a file or an HTTP response's body ---- */
 
 typedef struct { int fd; FILE *f; long total; int status; } source_t;
@@ -175,11 +201,26 @@ static int16_t source_open(const char *url, const char *user, const char *passwo
         s->total = st.st_size;
         return ERR_NOERROR;
     }
+    /* Through the proxy, the request names the whole URL. */
+    char agent[256], proxy_host[256], proxy_port[16], proxy_cred[600], proxy_auth[1024] = "", enc[820];
+    pthread_mutex_lock(&g_lock);
+    int proxy = g_proxy.use;
+    snprintf(agent, sizeof agent, "%s", g_agent);
+    snprintf(proxy_host, sizeof proxy_host, "%s", g_proxy.host);
+    snprintf(proxy_port, sizeof proxy_port, "%d", g_proxy.port);
+    snprintf(proxy_cred, sizeof proxy_cred, "%s", g_proxy.cred);
+    pthread_mutex_unlock(&g_lock);
+    if (proxy && *proxy_cred)
+    {
+        base64(proxy_cred, enc);
+        snprintf(proxy_auth, sizeof proxy_auth, "Proxy-Authorization: Basic %s\r\n", enc);
+    }
     struct addrinfo hints, *ai = NULL;
     memset(&hints, 0, sizeof hints);
     hints.ai_socktype = SOCK_STREAM;
-    int gai = getaddrinfo(host, port, &hints, &ai);
-    if (gai) { snprintf(msg, msglen, "%s: %s", host, gai_strerror(gai)); return ERR_DOWNLOAD_FAILED; }
+    const char *to_host = proxy ? proxy_host : host, *to_port = proxy ? proxy_port : port;
+    int gai = getaddrinfo(to_host, to_port, &hints, &ai);
+    if (gai) { snprintf(msg, msglen, "%s: %s", to_host, gai_strerror(gai)); return ERR_DOWNLOAD_FAILED; }
     s->fd = socket(ai->ai_family, SOCK_STREAM, 0);
     struct timeval tc = { conn_ms / 1000, conn_ms % 1000 * 1000 }, td = { data_ms / 1000, data_ms % 1000 * 1000 };
     setsockopt(s->fd, SOL_SOCKET, SO_SNDTIMEO, &tc, sizeof tc);
@@ -188,15 +229,16 @@ static int16_t source_open(const char *url, const char *user, const char *passwo
     while (c != 0 && (errno == EINTR || errno == EALREADY))
         c = connect(s->fd, ai->ai_addr, ai->ai_addrlen) == 0 || errno == EISCONN ? 0 : -1;
     freeaddrinfo(ai);
-    if (c != 0) { snprintf(msg, msglen, "%s:%s: %s", host, port, strerror(errno)); close(s->fd); s->fd = -1; return ERR_DOWNLOAD_FAILED; }
-    char req[8192], auth[1024] = "", cred[600], enc[820];
+    if (c != 0) { snprintf(msg, msglen, "%s:%s: %s", to_host, to_port, strerror(errno)); close(s->fd); s->fd = -1; return ERR_DOWNLOAD_FAILED; }
+    char req[8192], auth[1024] = "", cred[600];
     if (user && *user)
     {
         snprintf(cred, sizeof cred, "%s:%s", user, password);
         base64(cred, enc);
         snprintf(auth, sizeof auth, "Authorization: Basic %s\r\n", enc);
     }
-    int n = snprintf(req, sizeof req, "%s %s HTTP/1.0\r\nHost: %s\r\n%sConnection: close\r\n\r\n", head ? "HEAD" : "GET", path, host, auth);
+    int n = snprintf(req, sizeof req, "%s %s HTTP/1.0\r\nHost: %s\r\nUser-Agent: %s\r\n%s%sConnection: close\r\n\r\n",
+                     head ? "HEAD" : "GET", proxy ? url : path, host, agent, auth, proxy_auth);
     while (send(s->fd, req, n, MSG_NOSIGNAL) < 0 && errno == EINTR) {}
     /* The status line and headers, up to the empty line. */
     char line[4096], status_text[256] = "";
@@ -350,7 +392,7 @@ int djDownloaderSessionStartToPlayer(void *h, int16_t nPlayer, const wchar16 *st
     (void)nMediaType; (void)bDisableCache;
     if (!valid_player(nPlayer)) return ERR_INDEX_ARGUMENT;
     char path[512];
-    snprintf(path, sizeof path, "%s/adj-download-%d-%d", getenv("TMPDIR") ? getenv("TMPDIR") : "/tmp", (int)getpid(), nPlayer);
+    temp_file(path, sizeof path, "download", nPlayer, "");
     return start_session(h, strURL, strUser, strPassword, path, NULL, 0, nPlayer, strKey);
 }
 

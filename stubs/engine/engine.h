@@ -114,4 +114,11 @@ float   effects_gain(int nPlayer);
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 void    displays_remove_player(int nPlayer); /* displays.c: a removed player's feedback windows and settings go (under g_lock) */
 
+/* platform.c: the stand-in's temporary file <folder>/adj-<kind>-<pid>-<n><ext>, in the folder for
+   temporary files (SetFolderForTempFiles, else $TMPDIR or /tmp) */
+void    temp_file(char *path, int size, const char *kind, int n, const char *ext);
+/* sound.c: a copy of the player and its sound, pos_ms the position now; ERR_NOERROR, or the error
+   (a bad player, no sound loaded) */
+int     player_sound(int nPlayer, player_t *copy);
+
 #endif

@@ -35,7 +35,7 @@ static int16_t load_bytes(int16_t nPlayer, const waveformatex_t *fmt, const unsi
     if (!data || len <= 0) return ERR_CANNOT_LOAD_FILE;
     char path[256];
     wchar16 wpath[256];
-    snprintf(path, sizeof path, "%s/adj-memory-%d-%d.wav", getenv("TMPDIR") ? getenv("TMPDIR") : "/tmp", (int)getpid(), nPlayer);
+    temp_file(path, sizeof path, "memory", nPlayer, ".wav");
     FILE *f = fopen(path, "wb");
     if (!f) return ERR_CANNOT_LOAD_FILE;
     if (fmt)

@@ -3,10 +3,12 @@
  * audio. It reports a fixed small set of devices (two render devices, a loopback device
  * for each of them in the same order, and one capture device) and keeps what it is told
  * about each: started or not, its format, volume and mute, and which input device feeds
- * which player.
+ * which player. The engine's own outputs have the driver type it was started with.
  */
 #include <stdlib.h>
 #include "engine.h"
+
+int djCheckOutput(int16_t nOutput);          /* engine.c */
 
 /* enumWasapiDeviceTypes */
 #define WASAPI_RENDER    200
@@ -53,6 +55,15 @@ int16_t djInitDriverType(int16_t nDriverType)
     g_driver_type = nDriverType;
     pthread_mutex_unlock(&g_lock);
     return ERR_NOERROR;
+}
+
+/* The engine's own outputs use the driver type it was started with. */
+int16_t djGetOutputDeviceDriverType(int16_t nOutputIndex)
+{
+    pthread_mutex_lock(&g_lock);
+    int r = djCheckOutput(nOutputIndex) ? g_driver_type : ERR_INDEX_ARGUMENT;
+    pthread_mutex_unlock(&g_lock);
+    return (int16_t)r;
 }
 
 int16_t djWasapiDeviceGetCount(int16_t nDeviceType, int32_t *nCount)

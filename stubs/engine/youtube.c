@@ -226,7 +226,7 @@ int16_t djYoutubeVideoSearchByIDDownloadStreamToPlayer(void *h, int16_t nPlayer,
     (void)nMediaType;
     if (!valid_player(nPlayer)) return ERR_INDEX_ARGUMENT;
     char path[512];
-    snprintf(path, sizeof path, "%s/adj-youtube-%d-%d.wav", getenv("TMPDIR") ? getenv("TMPDIR") : "/tmp", (int)getpid(), nPlayer);
+    temp_file(path, sizeof path, "youtube", nPlayer, ".wav");
     return download(h, nType, nIndex, path, nPlayer, nId);
 }
 

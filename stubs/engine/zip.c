@@ -559,7 +559,7 @@ static int16_t load_from_zip(int16_t nPlayer, const wchar16 *strZipPathname, con
     {
         char tmp[512];
         wchar16 wtmp[512];
-        snprintf(tmp, sizeof tmp, "%s/adj-zip-%d-%d", getenv("TMPDIR") ? getenv("TMPDIR") : "/tmp", (int)getpid(), nPlayer);
+        temp_file(tmp, sizeof tmp, "zip", nPlayer, "");
         r = write_file(tmp, data, en->size);
         utf8_to_w(tmp, wtmp, 512);
         if (r == ERR_NOERROR) r = djLoadSound(nPlayer, wtmp);
