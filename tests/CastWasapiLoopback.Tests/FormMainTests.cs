@@ -198,5 +198,21 @@ namespace CastWasapiLoopback.Tests
             Assert.Equal("", Wasapi.DeviceGetDesc(-1, enumWasapiDeviceTypes.kWasapiDeviceRender));
             Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_form.m_audioAPI.LastError);
         }
+
+        // A stopped casting gives its place back: one run connects more times than the engine
+        // holds castings at once.
+        [Fact]
+        public void ConnectingAgainAndAgainStartsACastingEachTime()
+        {
+            Shoutcast.TextServerAddress.Text = "localhost:8000";
+            for (int i = 0; i < 40; i++)
+            {
+                Assert.Equal(">>> Connecting... <<<", Toggle(m_form.CheckConnectionShoutcast, true));
+                Assert.True(Forms.Pump(() => m_form.CheckConnectionShoutcast.Text == "Disconnect"), "connection " + (i + 1));
+                m_form.CheckConnectionShoutcast.Checked = false;
+                Assert.True(Forms.Pump(() => m_form.CheckConnectionShoutcast.Text == "Connect"));
+            }
+            Assert.Empty(m_messages);
+        }
     }
 }

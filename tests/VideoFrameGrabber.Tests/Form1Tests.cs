@@ -295,7 +295,7 @@ namespace VideoFrameGrabber.Tests
         {
             LoadVideo();
             Get<TextBox>("textBoxPath").Text = "C:\\";
-            Assert.Equal(new[] { "Grabbing failed with error code -170" }, Grab("radioButtonCurrentFrame", false, 0));
+            Assert.Equal(new[] { "Grabbing failed with error code ERR_CANNOT_WRITE_FRAMES" }, Grab("radioButtonCurrentFrame", false, 0));
         }
 
         [Fact]
