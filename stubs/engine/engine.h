@@ -114,6 +114,7 @@ float   effects_gain(int nPlayer);
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 void    displays_remove_player(int nPlayer); /* displays.c: a removed player's feedback windows and settings go (under g_lock) */
 
+/* ---- the main class's settings and a loaded sound (platform.c, sound.c) ---- */
 /* platform.c: the stand-in's temporary file <folder>/adj-<kind>-<pid>-<n><ext>, in the folder for
    temporary files (SetFolderForTempFiles, else $TMPDIR or /tmp) */
 void    temp_file(char *path, int size, const char *kind, int n, const char *ext);

@@ -3,9 +3,9 @@
  * machine. The temporary folder is $TMPDIR (or /tmp) until SetFolderForTempFiles names another.
  * The libraries the engine would load are not here: BASS (no module, stream or plug-in function
  * can be had, and so no MP3 bitrate type), DirectShow with ffdshow (nothing is loaded through it,
- * no ffdshow decoder can be read or set; the video filters' blacklist is kept) and the Windows Media codecs (no WMA
- * bitrate for any format). The Windows mixers are one for each output device; each keeps the
- * volume (0..100, 100 at first) and mute of each of its components.
+ * no ffdshow decoder can be read or set; the video filters' blacklist is kept) and the Windows
+ * Media codecs (no WMA bitrate for any format). The Windows mixers are one for each output
+ * device; each keeps the volume (0..100, 100 at first) and mute of each of its components.
  */
 #include "engine.h"
 #include <stdio.h>
@@ -52,7 +52,7 @@ int16_t djSetFolderForTempFiles(const wchar16 *strPath)
     return (int16_t)r;
 }
 
-/* ---- engine settings nothing here reads back ---- */
+/* ---- engine settings: only the floating-point quality is read back ---- */
 
 void djAudioExtensionAdd(const wchar16 *strExtension) { (void)strExtension; }
 
