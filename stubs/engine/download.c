@@ -50,7 +50,8 @@ typedef struct
 } session_t;
 
 static char g_agent[256] = "Mozilla/3.0 (compatible; Indy Library)";
-static struct { int use, port; char host[256], cred[600]; } g_proxy;
+typedef struct { int use, port; char host[256], cred[600]; } proxy_t;
+static proxy_t g_proxy;
 static downloader_t g_downloaders[MAX_DOWNLOADERS];
 static session_t g_sessions[MAX_SESSIONS];
 static int g_next_session = 1;
@@ -140,7 +141,8 @@ void djSetProxyConfiguration(int bUseProxy, const wchar16 *strHost, int nPort, c
     g_proxy.use = bUseProxy && *host;
     g_proxy.port = nPort;
     snprintf(g_proxy.host, sizeof g_proxy.host, "%s", host);
-    snprintf(g_proxy.cred, sizeof g_proxy.cred, *user ? "%.250s:%.250s" : "", user, password);
+    g_proxy.cred[0] = 0;
+    if (*user) snprintf(g_proxy.cred, sizeof g_proxy.cred, "%.250s:%.250s", user, password);
     pthread_mutex_unlock(&g_lock);
     free(host); free(user); free(password);
 }
@@ -202,23 +204,21 @@ static int16_t source_open(const char *url, const char *user, const char *passwo
         return ERR_NOERROR;
     }
     /* Through the proxy, the request names the whole URL. */
-    char agent[256], proxy_host[256], proxy_port[16], proxy_cred[600], proxy_auth[1024] = "", enc[820];
+    char agent[256], proxy_port[16], proxy_auth[1024] = "", enc[820];
     pthread_mutex_lock(&g_lock);
-    int proxy = g_proxy.use;
+    proxy_t px = g_proxy;
     snprintf(agent, sizeof agent, "%s", g_agent);
-    snprintf(proxy_host, sizeof proxy_host, "%s", g_proxy.host);
-    snprintf(proxy_port, sizeof proxy_port, "%d", g_proxy.port);
-    snprintf(proxy_cred, sizeof proxy_cred, "%s", g_proxy.cred);
     pthread_mutex_unlock(&g_lock);
-    if (proxy && *proxy_cred)
+    snprintf(proxy_port, sizeof proxy_port, "%d", px.port);
+    if (px.use && *px.cred)
     {
-        base64(proxy_cred, enc);
+        base64(px.cred, enc);
         snprintf(proxy_auth, sizeof proxy_auth, "Proxy-Authorization: Basic %s\r\n", enc);
     }
     struct addrinfo hints, *ai = NULL;
     memset(&hints, 0, sizeof hints);
     hints.ai_socktype = SOCK_STREAM;
-    const char *to_host = proxy ? proxy_host : host, *to_port = proxy ? proxy_port : port;
+    const char *to_host = px.use ? px.host : host, *to_port = px.use ? proxy_port : port;
     int gai = getaddrinfo(to_host, to_port, &hints, &ai);
     if (gai) { snprintf(msg, msglen, "%s: %s", to_host, gai_strerror(gai)); return ERR_DOWNLOAD_FAILED; }
     s->fd = socket(ai->ai_family, SOCK_STREAM, 0);
@@ -238,7 +238,7 @@ static int16_t source_open(const char *url, const char *user, const char *passwo
         snprintf(auth, sizeof auth, "Authorization: Basic %s\r\n", enc);
     }
     int n = snprintf(req, sizeof req, "%s %s HTTP/1.0\r\nHost: %s\r\nUser-Agent: %s\r\n%s%sConnection: close\r\n\r\n",
-                     head ? "HEAD" : "GET", proxy ? url : path, host, agent, auth, proxy_auth);
+                     head ? "HEAD" : "GET", px.use ? url : path, host, agent, auth, proxy_auth);
     while (send(s->fd, req, n, MSG_NOSIGNAL) < 0 && errno == EINTR) {}
     /* The status line and headers, up to the empty line. */
     char line[4096], status_text[256] = "";
