@@ -161,4 +161,12 @@ const gdip_t *gdip_api(void);
 void   *gdip_bitmap_from_rgb(const unsigned char *rgb, int width, int height);  /* NULL when it can't be made */
 int     gdip_save(void *image, const char *path, int nFormat, int nQuality);    /* 0 BMP, 1 JPEG, 2 PNG, 3 GIF, 4 TIFF; 0 or -1 */
 
+/* ---- the main class's settings and a loaded sound (platform.c, sound.c) ---- */
+/* platform.c: the stand-in's temporary file <folder>/adj-<kind>-<pid>-<n><ext>, in the folder for
+   temporary files (SetFolderForTempFiles, else $TMPDIR or /tmp) */
+void    temp_file(char *path, int size, const char *kind, int n, const char *ext);
+/* sound.c: a copy of the player and its sound, pos_ms the position now; ERR_NOERROR, or the error
+   (a bad player, no sound loaded) */
+int     player_sound(int nPlayer, player_t *copy);
+
 #endif
