@@ -2,8 +2,8 @@
  * Part of the stand-in for the native audio engine (see engine.h): what the engine tells of the
  * machine's sound hardware and Windows components besides the output devices of engine.c. The
  * stand-in output carries no sound through a buffer: its latency and minimum buffer length are
- * 0 ms, its unique id is "stand-in-output-<index>". There are no Windows mixers; DirectX 8, EAX
- * and WMA are not available. The EAX settings that can be read back are kept all the same: the
+ * 0 ms, its unique id is "stand-in-output-<index>". Each output has a Windows mixer of its name
+ * (its components: platform.c); DirectX 8, EAX and WMA are not available. The EAX settings that can be read back are kept all the same: the
  * effect and reverb of each output, the wet/dry mix of each player.
  */
 #include "engine.h"
@@ -36,8 +36,10 @@ uint32_t djGetOutputUniqueIDDotNet(int16_t nOutput, wchar16 *pBuffer, int nLengt
 int16_t djGetOutputDeviceLatency(int16_t nOutput) { return valid_output(nOutput) ? 0 : ERR_INDEX_ARGUMENT; }
 int16_t djGetOutputDeviceMinBufferLength(int16_t nOutput) { return valid_output(nOutput) ? 0 : ERR_INDEX_ARGUMENT; }
 
-int djGetMixersCount(void) { return 0; }
-uint32_t djGetMixerDescDotNet(int16_t nMixer, wchar16 *pBuffer, int nLength) { (void)nMixer; (void)pBuffer; (void)nLength; return (uint32_t)ERR_INDEX_ARGUMENT; }
+uint32_t djGetOutputDescDotNet(int16_t nOutput, wchar16 *pBuffer, int nLength);
+
+int djGetMixersCount(void) { return djGetOutputsCount(); }
+uint32_t djGetMixerDescDotNet(int16_t nMixer, wchar16 *pBuffer, int nLength) { return djGetOutputDescDotNet(nMixer, pBuffer, nLength); }
 
 int djIsDX8Available(int nValue) { (void)nValue; return 0; }
 int djIsWmaAvailable(void) { return 0; }

@@ -241,7 +241,7 @@ namespace AudioDjStudioApi.Tests
         {
             Assert.Equal("stand-in-output-0", m_audioDj.GetOutputDeviceUniqueID(0));
             Assert.Equal(0, m_audioDj.GetOutputDeviceLatency(0));
-            Assert.Equal(0, m_audioDj.MixerGetCount());
+            Assert.Equal(m_audioDj.GetOutputDevicesCount(), m_audioDj.MixerGetCount());
             Assert.False(m_audioDj.IsDirectX8Available() || m_audioDj.IsWmaAvailable() || m_audioDj.IsEAXAvailableOnOutputDevice(0));
 
             Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.SetEAXEffectParams(0, (enumEaxEffects)3, 0.5f, 1.5f, 0.8f));
@@ -263,7 +263,7 @@ namespace AudioDjStudioApi.Tests
             Assert.Equal(enumErrorCodes.ERR_NO_SOUND_LOADED, m_audioDj.LastError);
             Assert.Equal(enumErrorCodes.ERR_CANNOT_LOAD_FILE, m_audioDj.LoadSoundFast(0, "/nonexistent/sound.wav"));
             Assert.Equal((short)enumErrorCodes.ERR_INDEX_ARGUMENT, m_audioDj.GetOutputDeviceMinBufferLength(5));
-            Assert.Equal("", m_audioDj.MixerGetDesc(0));
+            Assert.Equal("", m_audioDj.MixerGetDesc(5));
 
             m_audioDj.LoadSound(0, Wav.Write("bad", 500));
             Assert.Equal(enumErrorCodes.ERR_VALUE_OUT_OF_RANGE, m_audioDj.SeekSoundFloat(0, 1.5));
