@@ -136,9 +136,6 @@ int16_t djTriggersAdd(int16_t nPlayer, int id, int pos);
 int16_t djTriggersSetPos(int16_t nPlayer, int id, int pos);
 void    midi_remove_player(int nPlayer);     /* a removed player's song, stream and lists go (under g_lock) */
 
-/* video.c: writes a GDI+ bitmap to a file in an enumGraphicFormats format; 0 on success (also for mixer.c) */
-int     bitmap_save(void *bitmap, const char *path, int16_t nFormat, int nFormatParameter);
-
 /* gdip.c: GDI+ from the libgdiplus that Mono's System.Drawing uses; gdip_api() is NULL without it */
 typedef struct { uint32_t width, height; int32_t stride, pixel_format; unsigned char *scan0; uintptr_t reserved; char libgdiplus[256]; } gdip_bitmap_data_t;
 typedef struct
@@ -155,10 +152,12 @@ typedef struct
     int (*CreateFromHDC)(intptr_t hdc, void **graphics);
     int (*SaveImageToFile)(void *image, const wchar16 *file, const uint8_t *encoder, const void *params);
     int (*DisposeImage)(void *image);
+    int (*BitmapGetPixel)(void *bitmap, int x, int y, uint32_t *argb);
+    int (*GraphicsClear)(void *graphics, uint32_t argb);
 } gdip_t;
 #define GDIP_PIXEL_FORMAT_24BPP_RGB 0x21808
 const gdip_t *gdip_api(void);
 void   *gdip_bitmap_from_rgb(const unsigned char *rgb, int width, int height);  /* NULL when it can't be made */
-int     gdip_save(void *image, const char *path, int nFormat, int nQuality);    /* 0 BMP, 1 JPEG, 2 PNG, 3 GIF, 4 TIFF; 0 or -1 */
+int     gdip_save(void *image, const char *path, int nFormat, int nQuality);    /* 0 BMP, 1 JPEG, 2 PNG, 3 GIF, 4 TIFF, 5 TIFF; 0 or -1 */
 
 #endif

@@ -6,14 +6,13 @@
  * display's items: texts, pictures from a file, from memory or from a GDI+ bitmap, and rectangles.
  * An item's rectangle is a rectangle's own size, a picture's size in pixels over the display's, and
  * nothing for a text, which is not drawn. OSDItemBitmapGet hands
- * back a GDI+ bitmap made through the process's own libgdiplus, which is what Mono's
+ * back a GDI+ bitmap made through the process's own libgdiplus (gdip.c), which is what Mono's
  * Image.FromHbitmap accepts: a picture item's image scaled to the asked size, a plain image in
  * the item's colour for the others. A screenshot is a picture of the mixer's size in its
  * background colour, with the display's background picture while the display is enabled.
  */
 #define _GNU_SOURCE
 #include "engine.h"
-#include <dlfcn.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -368,43 +367,6 @@ int16_t djVideoMixerOSDItemScrollByPixels(int id, int nItem, int x, int y)
         else { it->left += 100.0f * x / m->width; it->top += 100.0f * y / m->height; })
 }
 
-/* The few GDI+ flat functions used, from the process's libgdiplus (started here, as System.Drawing does). */
-typedef struct
-{
-    int (*LoadImageFromFile)(const wchar16 *, void **);
-    int (*GetImageWidth)(void *, uint32_t *);
-    int (*GetImageHeight)(void *, uint32_t *);
-    int (*CreateBitmapFromScan0)(int, int, int, int, void *, void **);
-    int (*GetImageGraphicsContext)(void *, void **);
-    int (*GraphicsClear)(void *, uint32_t);
-    int (*DrawImageRectI)(void *, void *, int, int, int, int);
-    int (*DeleteGraphics)(void *);
-    int (*DisposeImage)(void *);
-    int (*Startup)(uintptr_t *, const void *, void *);
-} gdiplus_t;
-
-/* The functions, or NULL when libgdiplus can't be had. */
-static gdiplus_t *gdiplus(void)
-{
-    static const char *names[] = { "GdipLoadImageFromFile", "GdipGetImageWidth", "GdipGetImageHeight",
-        "GdipCreateBitmapFromScan0", "GdipGetImageGraphicsContext", "GdipGraphicsClear", "GdipDrawImageRectI",
-        "GdipDeleteGraphics", "GdipDisposeImage", "GdiplusStartup" };
-    static gdiplus_t g;
-    static int loaded;
-    if (loaded) return loaded > 0 ? &g : NULL;
-    void *lib = dlopen("libgdiplus.so.0", RTLD_LAZY);
-    if (!lib) lib = dlopen("libgdiplus.so", RTLD_LAZY);
-    void **fn = (void **)&g;
-    loaded = 1;
-    for (unsigned i = 0; i < sizeof names / sizeof *names; i++)
-        if (!lib || !(fn[i] = dlsym(lib, names[i]))) loaded = -1;
-    struct { uint32_t version; void *callback; int suppress_thread, suppress_codecs; } input = { 1, NULL, 0, 0 };
-    void *output[2];
-    uintptr_t token;
-    if (loaded > 0 && g.Startup(&token, &input, output) != 0) loaded = -1;
-    return loaded > 0 ? &g : NULL;
-}
-
 /* The picture's file: the caller's, which must be readable, or a copy of the caller's bytes or of
    the caller's GDI+ bitmap (as PNG). */
 static char *picture_file(const wchar16 *path, const void *buf, int len, void *bitmap)
@@ -420,7 +382,7 @@ static char *picture_file(const wchar16 *path, const void *buf, int len, void *b
     char tmp[] = "/tmp/djmixer-XXXXXX";
     int fd = bitmap || (buf && len > 0) ? mkstemp(tmp) : -1;
     if (fd < 0) return NULL;
-    int ok = bitmap ? bitmap_save(bitmap, tmp, FORMAT_PNG, 0) == 0 : write(fd, buf, len) == len;
+    int ok = bitmap ? gdip_save(bitmap, tmp, FORMAT_PNG, 0) == 0 : write(fd, buf, len) == len;
     close(fd);
     if (!ok) { unlink(tmp); return NULL; }
     return strdup(tmp);
@@ -429,7 +391,7 @@ static char *picture_file(const wchar16 *path, const void *buf, int len, void *b
 /* The picture's size in pixels, 0 x 0 when it can't be read. */
 static void picture_size(const char *file, uint32_t size[2])
 {
-    gdiplus_t *g = gdiplus();
+    const gdip_t *g = gdip_api();
     wchar16 path[4096];
     void *image = NULL;
     size[0] = size[1] = 0;
@@ -525,7 +487,7 @@ static uint32_t argb(int color) { return 0xFF000000u | (color & 0xFF) << 16 | (c
 
 int16_t djVideoMixerOSDItemBitmapGet(int id, int nItem, intptr_t *hBitmap, int *nWidth, int *nHeight, int nResizeWidth, int nResizeHeight)
 {
-    gdiplus_t *g = gdiplus();
+    const gdip_t *g = gdip_api();
     wchar16 path[4096];
     int color = 0, type = 0;
     pthread_mutex_lock(&g_lock);
@@ -561,7 +523,7 @@ int16_t djVideoMixerOSDItemBitmapGet(int id, int nItem, intptr_t *hBitmap, int *
    colour, with the display's background picture in the display's rectangle while it is enabled. */
 int16_t djVideoMixerScreenshotSaveToFile(int id, const wchar16 *strPathname, int16_t nFormat, int nFormatParameter)
 {
-    gdiplus_t *g = gdiplus();
+    const gdip_t *g = gdip_api();
     int width = 0, height = 0, color = 0, aspect = 0;
     nrect_t rc = { 0, 0, 0, 0 };
     wchar16 picture[4096];
@@ -595,7 +557,7 @@ int16_t djVideoMixerScreenshotSaveToFile(int id, const wchar16 *strPathname, int
         g->DeleteGraphics(graphics);
     }
     char *path = w_to_utf8(strPathname);
-    int16_t r = bitmap && bitmap_save(bitmap, path, nFormat, nFormatParameter) == 0 ? ERR_NOERROR : ERR_CANNOT_WRITE_FRAMES;
+    int16_t r = bitmap && gdip_save(bitmap, path, nFormat, nFormatParameter) == 0 ? ERR_NOERROR : ERR_CANNOT_WRITE_FRAMES;
     free(path);
     if (bitmap) g->DisposeImage(bitmap);
     return r;

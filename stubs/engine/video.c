@@ -11,7 +11,7 @@
  * the VU event whenever it changes.
  * The frame grabber decodes no frame either: each grabbed frame is a picture of the clip's frame
  * size (or the output size set) with a plain pattern (a bar whose place follows the frame
- * number). To memory, each is a libgdiplus bitmap, whose pointer is the HBITMAP that Mono's
+ * number). To memory, each is a libgdiplus bitmap (gdip.c), whose pointer is the HBITMAP that Mono's
  * Image.FromHbitmap accepts; to files, libgdiplus writes each in the chosen format, and TIFF
  * multipage is written here, one page a frame.
  * A screenshot of a video window is the picture of the frame at the position, made the same way.
@@ -25,7 +25,6 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
-#include <dlfcn.h>
 #include <ctype.h>
 #include <unistd.h>
 
@@ -664,51 +663,6 @@ double video_file_duration_ms(const char *path)
 
 /* ---- frame grabber ---- */
 
-/* BitmapData; libgdiplus writes its own fields after the public ones. */
-typedef struct { uint32_t width, height; int32_t stride, pixel_format; unsigned char *scan0; uintptr_t reserved; char libgdiplus[256]; } bitmap_data_t;
-typedef struct { uint8_t guid[16]; uint32_t count, type; void *value; } encoder_param_t;
-typedef struct { uint32_t count; encoder_param_t param; } encoder_params_t;
-
-#define PIXEL_FORMAT_24BPP_RGB 0x21808
-#define IMAGE_LOCK_MODE_WRITE  2
-
-/* libgdiplus, the one Mono's System.Drawing uses, found at run time. */
-static struct
-{
-    int (*Startup)(uintptr_t *token, const void *input, void *output);
-    int (*CreateBitmapFromScan0)(int width, int height, int stride, int format, void *scan0, void **bitmap);
-    int (*BitmapLockBits)(void *bitmap, const int *rect, unsigned flags, int format, bitmap_data_t *data);
-    int (*BitmapUnlockBits)(void *bitmap, bitmap_data_t *data);
-    int (*SaveImageToFile)(void *image, const wchar16 *filename, const uint8_t *encoder, const encoder_params_t *params);
-    int (*DisposeImage)(void *image);
-    int (*BitmapGetPixel)(void *bitmap, int x, int y, uint32_t *argb);
-    int (*LoadImageFromFile)(const wchar16 *filename, void **image);
-} gdip;
-
-static int gdip_load(void)
-{
-    static int loaded;
-    if (loaded) return loaded > 0;
-    void *lib = dlopen("libgdiplus.so.0", RTLD_NOW);
-    loaded = -1;
-    if (!lib) return 0;
-    *(void **)&gdip.Startup = dlsym(lib, "GdiplusStartup");
-    *(void **)&gdip.CreateBitmapFromScan0 = dlsym(lib, "GdipCreateBitmapFromScan0");
-    *(void **)&gdip.BitmapLockBits = dlsym(lib, "GdipBitmapLockBits");
-    *(void **)&gdip.BitmapUnlockBits = dlsym(lib, "GdipBitmapUnlockBits");
-    *(void **)&gdip.SaveImageToFile = dlsym(lib, "GdipSaveImageToFile");
-    *(void **)&gdip.DisposeImage = dlsym(lib, "GdipDisposeImage");
-    *(void **)&gdip.BitmapGetPixel = dlsym(lib, "GdipBitmapGetPixel");
-    *(void **)&gdip.LoadImageFromFile = dlsym(lib, "GdipLoadImageFromFile");
-    struct { uint32_t version; void *callback; int suppress_thread, suppress_codecs; } input = { 1, NULL, 0, 0 };
-    void *output[2];
-    uintptr_t token;
-    if (gdip.Startup && gdip.CreateBitmapFromScan0 && gdip.BitmapLockBits && gdip.BitmapUnlockBits && gdip.SaveImageToFile &&
-        gdip.DisposeImage && gdip.BitmapGetPixel && gdip.LoadImageFromFile && gdip.Startup(&token, &input, output) == 0)
-        loaded = 1;
-    return loaded > 0;
-}
-
 /* The grabbed picture of frame: a light bar, whose place follows the frame number, on a dark ground. */
 static void frame_pattern(unsigned char *px, int width, int height, int stride, int frame)
 {
@@ -720,15 +674,10 @@ static void frame_pattern(unsigned char *px, int width, int height, int stride, 
 
 static void *frame_bitmap(int width, int height, int frame)
 {
-    void *bitmap = NULL;
-    int rect[4] = { 0, 0, width, height };
-    bitmap_data_t data;
-    if (gdip.CreateBitmapFromScan0(width, height, 0, PIXEL_FORMAT_24BPP_RGB, NULL, &bitmap) != 0) return NULL;
-    if (gdip.BitmapLockBits(bitmap, rect, IMAGE_LOCK_MODE_WRITE, PIXEL_FORMAT_24BPP_RGB, &data) == 0)
-    {
-        frame_pattern(data.scan0, width, height, data.stride, frame);
-        gdip.BitmapUnlockBits(bitmap, &data);
-    }
+    unsigned char *px = malloc((long)width * 3 * height);
+    frame_pattern(px, width, height, width * 3, frame);
+    void *bitmap = gdip_bitmap_from_rgb(px, width, height);
+    free(px);
     return bitmap;
 }
 
@@ -777,20 +726,6 @@ static int tiff_write_pages(const char *path, int width, int height, int first, 
     return fclose(f) == 0 && !failed ? 0 : -1;
 }
 
-/* Writes a GDI+ bitmap to a file in the format (enumGraphicFormats; TIFF multipage as TIFF), JPEG
-   at the quality nFormatParameter. Returns 0 on success. */
-int bitmap_save(void *bitmap, const char *path, int16_t nFormat, int nFormatParameter)
-{
-    static const uint8_t encoder_last[] = { 0x00, 0x01, 0x06, 0x02, 0x05, 0x05 };
-    uint8_t encoder[16] = { 0x00, 0xF4, 0x7C, 0x55, 0x04, 0x1A, 0xD3, 0x11, 0x9A, 0x73, 0x00, 0x00, 0xF8, 0x1E, 0xF3, 0x2E };
-    encoder_params_t quality = { 1, { { 0xB5, 0xE4, 0x5B, 0x1D, 0x4A, 0xFA, 0x2D, 0x45, 0x9C, 0xDD, 0x5D, 0xB3, 0x51, 0x05, 0xE7, 0xEB }, 1, 4, &nFormatParameter } };
-    wchar16 wname[4096];
-    if (nFormat < 0 || nFormat > FORMAT_TIFF_MULTIPAGE || !gdip_load()) return -1;
-    encoder[0] = encoder_last[nFormat];
-    utf8_to_w(path, wname, 4096);
-    return gdip.SaveImageToFile(bitmap, wname, encoder, nFormat == FORMAT_JPEG ? &quality : NULL) == 0 ? 0 : -1;
-}
-
 /* Drops the grabber's results (under g_lock); what they hold is freed by grab_free. */
 static void grab_take(video_t *v, video_t *taken)
 {
@@ -802,7 +737,7 @@ static void grab_free(video_t *taken)
 {
     for (int i = 0; i < taken->ngrabbed; i++)
     {
-        if (taken->bitmaps && taken->bitmaps[i]) gdip.DisposeImage(taken->bitmaps[i]);
+        if (taken->bitmaps && taken->bitmaps[i]) gdip_api()->DisposeImage(taken->bitmaps[i]);
         if (taken->files) free(taken->files[i]);
     }
     free(taken->bitmaps);
@@ -850,7 +785,7 @@ static int16_t grab(int16_t nPlayer, int16_t nStopType, int nStartPosition, int 
     if (r != ERR_NOERROR) return r;
     if (count <= 0 || width <= 0 || height <= 0 || nFormat < 0 || nFormat > FORMAT_TIFF_MULTIPAGE) return ERR_VALUE_OUT_OF_RANGE;
     grab_reset(nPlayer);
-    if (!gdip_load() && !(strOutputPath && nFormat == FORMAT_TIFF_MULTIPAGE)) return ERR_CANNOT_WRITE_FRAMES;
+    if (!gdip_api() && !(strOutputPath && nFormat == FORMAT_TIFF_MULTIPAGE)) return ERR_CANNOT_WRITE_FRAMES;
 
     if (!strOutputPath)
     {
@@ -877,8 +812,8 @@ static int16_t grab(int16_t nPlayer, int16_t nStopType, int nStartPosition, int 
             {
                 void *bitmap = frame_bitmap(width, height, first + got.ngrabbed);
                 snprintf(name, sizeof name, "%s%s%05d.%s", path, prefix, first + got.ngrabbed, ext[nFormat]);
-                if (!bitmap || bitmap_save(bitmap, name, nFormat, nFormatParameter) != 0) r = ERR_CANNOT_WRITE_FRAMES;
-                if (bitmap) gdip.DisposeImage(bitmap);
+                if (!bitmap || gdip_save(bitmap, name, nFormat, nFormatParameter) != 0) r = ERR_CANNOT_WRITE_FRAMES;
+                if (bitmap) gdip_api()->DisposeImage(bitmap);
             }
             got.files[got.ngrabbed] = strdup(name);
         }
@@ -944,17 +879,18 @@ int16_t djVideoFrameGrabberOutputResizeSet(int16_t nPlayer, int nOutputWidth, in
    there is no such pixel. */
 int djVideoFrameGrabberResultsGetPixelColor(int16_t nPlayer, int nFrameIndex, int X, int Y)
 {
+    const gdip_t *g = gdip_api();
     uint32_t argb = 0;
     wchar16 name[4096];
     name[0] = 0;
     GRAB_CALL(nPlayer, int ok = 0,
-              if (nFrameIndex >= 0 && nFrameIndex < v->ngrabbed && v->grab_type == FRAMES_SET_BITMAPS) ok = gdip.BitmapGetPixel(v->bitmaps[nFrameIndex], X, Y, &argb) == 0;
+              if (nFrameIndex >= 0 && nFrameIndex < v->ngrabbed && v->grab_type == FRAMES_SET_BITMAPS) ok = g->BitmapGetPixel(v->bitmaps[nFrameIndex], X, Y, &argb) == 0;
               else if (nFrameIndex >= 0 && nFrameIndex < v->ngrabbed && v->grab_type == FRAMES_SET_FILES) utf8_to_w(v->files[nFrameIndex], name, 4096))
     void *image = NULL;
-    if (name[0] && gdip_load() && gdip.LoadImageFromFile(name, &image) == 0)
+    if (name[0] && g && g->LoadImageFromFile(name, &image) == 0)
     {
-        ok = gdip.BitmapGetPixel(image, X, Y, &argb) == 0;
-        gdip.DisposeImage(image);
+        ok = g->BitmapGetPixel(image, X, Y, &argb) == 0;
+        g->DisposeImage(image);
     }
     return ok ? (int)((argb >> 16 & 0xFF) | (argb & 0xFF00) | (argb & 0xFF) << 16) : -1;
 }
@@ -971,9 +907,9 @@ int16_t djVideoScreenshotSaveToFile(int16_t nPlayer, int nUniqueID, const wchar1
     if (r != ERR_NOERROR) return r;
     if (nFormat < 0 || nFormat > FORMAT_TIFF_MULTIPAGE) return ERR_VALUE_OUT_OF_RANGE;
     char *path = w_to_utf8(strPathname);
-    void *bitmap = gdip_load() ? frame_bitmap(width, height, frame) : NULL;
-    r = bitmap && bitmap_save(bitmap, path, nFormat, nFormatParameter) == 0 ? ERR_NOERROR : ERR_CANNOT_WRITE_FRAMES;
-    if (bitmap) gdip.DisposeImage(bitmap);
+    void *bitmap = frame_bitmap(width, height, frame);
+    r = bitmap && gdip_save(bitmap, path, nFormat, nFormatParameter) == 0 ? ERR_NOERROR : ERR_CANNOT_WRITE_FRAMES;
+    if (bitmap) gdip_api()->DisposeImage(bitmap);
     free(path);
     return r;
 }
