@@ -332,9 +332,7 @@ int16_t djVolumeAutomationSave(int16_t nPlayer, const wchar16 *strPathname, int1
     int r;
     char *text = write_points(nPlayer, nUnit, nScale, &size, &r);
     if (!text) return (int16_t)r;
-    char *path = w_to_utf8(strPathname);
-    FILE *f = fopen(path, "wb");
-    free(path);
+    FILE *f = w_fopen(strPathname, "wb");
     if (f) { fwrite(text, 1, size, f); fclose(f); }
     free(text);
     return f ? ERR_NOERROR : ERR_CANNOT_LOAD_FILE;
@@ -342,9 +340,7 @@ int16_t djVolumeAutomationSave(int16_t nPlayer, const wchar16 *strPathname, int1
 
 int16_t djVolumeAutomationLoad(int16_t nPlayer, const wchar16 *strPathname)
 {
-    char *path = w_to_utf8(strPathname);
-    FILE *f = fopen(path, "rb");
-    free(path);
+    FILE *f = w_fopen(strPathname, "rb");
     return read_points(nPlayer, f);
 }
 

@@ -221,22 +221,6 @@ static int cues_parse(cues_t *c, const char *text, int len)
     return ERR_NOERROR;
 }
 
-static char *read_file(const wchar16 *strPathname, int *len)
-{
-    char *path = w_to_utf8(strPathname), *data = NULL;
-    FILE *f = fopen(path, "rb");
-    free(path);
-    if (!f) return NULL;
-    fseek(f, 0, SEEK_END);
-    *len = (int)ftell(f);
-    fseek(f, 0, SEEK_SET);
-    data = malloc(*len + 1);
-    *len = (int)fread(data, 1, *len, f);
-    data[*len] = 0;
-    fclose(f);
-    return data;
-}
-
 int16_t djCuePointsLoadFromBuffer(int16_t nPlayer, const char *pBuffer, int nLength)
 {
     pthread_mutex_lock(&g_lock);
@@ -248,10 +232,10 @@ int16_t djCuePointsLoadFromBuffer(int16_t nPlayer, const char *pBuffer, int nLen
 
 int16_t djCuePointsLoadFromFile(int16_t nPlayer, const wchar16 *strPathname)
 {
-    int len;
-    char *data = read_file(strPathname, &len);
+    long len;
+    char *data = w_read_file(strPathname, &len);
     if (!data) return ERR_CANNOT_LOAD_FILE;
-    int16_t r = djCuePointsLoadFromBuffer(nPlayer, data, len);
+    int16_t r = djCuePointsLoadFromBuffer(nPlayer, data, (int)len);
     free(data);
     return r;
 }
@@ -289,9 +273,7 @@ int16_t djCuePointsSaveToFile(int16_t nPlayer, const wchar16 *strPathname)
     char *t = c ? cues_text(c, &len) : NULL;
     pthread_mutex_unlock(&g_lock);
     if (!t) return ERR_INDEX_ARGUMENT;
-    char *path = w_to_utf8(strPathname);
-    FILE *f = fopen(path, "wb");
-    free(path);
+    FILE *f = w_fopen(strPathname, "wb");
     if (f) { fwrite(t, 1, len, f); fclose(f); }
     free(t);
     return f ? ERR_NOERROR : ERR_CANNOT_LOAD_FILE;
@@ -376,8 +358,8 @@ static void lrc_parse_line(cues_t *c, char *line, int offset)
 
 int16_t djLrcLoadFile(int16_t nPlayer, const wchar16 *strPathname)
 {
-    int len;
-    char *data = read_file(strPathname, &len);
+    long len;
+    char *data = w_read_file(strPathname, &len);
     if (!data) return ERR_CANNOT_LOAD_FILE;
     pthread_mutex_lock(&g_lock);
     cues_t *c = player_cues(nPlayer);

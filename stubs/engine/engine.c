@@ -84,6 +84,28 @@ char *w_to_utf8(const wchar16 *s)
     return out;
 }
 
+FILE *w_fopen(const wchar16 *path, const char *mode)
+{
+    char *u = w_to_utf8(path);
+    FILE *f = fopen(u, mode);
+    free(u);
+    return f;
+}
+
+char *w_read_file(const wchar16 *path, long *len)
+{
+    FILE *f = w_fopen(path, "rb");
+    if (!f) return NULL;
+    fseek(f, 0, SEEK_END);
+    *len = ftell(f);
+    fseek(f, 0, SEEK_SET);
+    char *s = malloc(*len + 1);
+    *len = (long)fread(s, 1, *len, f);
+    s[*len] = 0;
+    fclose(f);
+    return s;
+}
+
 int utf8_to_w(const char *s, wchar16 *buf, int len)
 {
     int o = 0;

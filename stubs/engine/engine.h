@@ -10,6 +10,7 @@
 #define ENGINE_H
 
 #include <stdint.h>
+#include <stdio.h>
 #include <pthread.h>
 
 typedef uint16_t wchar16;
@@ -159,5 +160,9 @@ typedef struct
 const gdip_t *gdip_api(void);
 void   *gdip_bitmap_from_rgb(const unsigned char *rgb, int width, int height);  /* NULL when it can't be made */
 int     gdip_save(void *image, const char *path, int nFormat, int nQuality);    /* 0 BMP, 1 JPEG, 2 PNG, 3 GIF, 4 TIFF, 5 TIFF; 0 or -1 */
+
+/* engine.c: files at a UTF-16 path; the whole of one is malloc'd with a 0 after its *len bytes, NULL when it can't be opened */
+FILE   *w_fopen(const wchar16 *path, const char *mode);
+char   *w_read_file(const wchar16 *path, long *len);
 
 #endif

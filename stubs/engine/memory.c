@@ -76,25 +76,10 @@ static int16_t load_raw(int16_t nPlayer, const unsigned char *data, long len, in
     return r;
 }
 
-static unsigned char *read_all(const wchar16 *strPathname, long *len)
-{
-    char *path = w_to_utf8(strPathname);
-    FILE *f = fopen(path, "rb");
-    free(path);
-    if (!f) return NULL;
-    fseek(f, 0, SEEK_END);
-    *len = ftell(f);
-    fseek(f, 0, SEEK_SET);
-    unsigned char *data = malloc(*len + 1);
-    *len = (long)fread(data, 1, *len, f);
-    fclose(f);
-    return data;
-}
-
 int16_t djLoadSoundFromRawFile(int16_t nPlayer, const wchar16 *strPathname, int16_t nEncodeMode, int bBigEndian, int nFrequency, int nChannels)
 {
     long len;
-    unsigned char *data = read_all(strPathname, &len);
+    unsigned char *data = (unsigned char *)w_read_file(strPathname, &len);
     if (!data) return ERR_CANNOT_LOAD_FILE;
     int16_t r = load_raw(nPlayer, data, len, nEncodeMode, bBigEndian, nFrequency, nChannels);
     free(data);
@@ -200,7 +185,7 @@ static int16_t load_encrypted(int16_t nPlayer, const unsigned char *data, long l
 static int16_t load_encrypted_file(int16_t nPlayer, const wchar16 *strPathname, const wchar16 *strKey)
 {
     long len;
-    unsigned char *data = read_all(strPathname, &len);
+    unsigned char *data = (unsigned char *)w_read_file(strPathname, &len);
     int16_t r = data ? load_encrypted(nPlayer, data, len, strKey) : ERR_CANNOT_LOAD_FILE;
     free(data);
     return r;

@@ -789,12 +789,9 @@ int16_t djTrackBoardSetTrackerCursors(int16_t nPlayer, int16_t nMode, intptr_t h
 
 static int file_opens(const wchar16 *path)
 {
-    char *u = w_to_utf8(path);
-    FILE *f = fopen(u, "rb");
-    free(u);
-    if (!f) return 0;
-    fclose(f);
-    return 1;
+    FILE *f = w_fopen(path, "rb");
+    if (f) fclose(f);
+    return f != NULL;
 }
 
 /* The back picture: a file that opens, or a handle; it is kept, not drawn. */
@@ -949,25 +946,28 @@ static int font_read(const char *line, font_t *ft)
     return 0;
 }
 
-int16_t djTrackBoardSettingsSave(int16_t nPlayer, const wchar16 *path)
+/* Writes the player's board, or its settings, to a file made at the path. */
+static int16_t board_save(int16_t nPlayer, const wchar16 *path, void (*write)(FILE *f, board_t *b))
 {
-    char *u = w_to_utf8(path);
-    FILE *f = fopen(u, "w");
-    free(u);
+    FILE *f = w_fopen(path, "w");
     if (!f) return ERR_CANNOT_LOAD_FILE;
     pthread_mutex_lock(&g_lock);
     board_t *b = board(nPlayer);
-    if (b)
-    {
-        fprintf(f, "#TBS\n");
-        font_write(f, "rulers_font", &b->fonts[0]);
-        font_write(f, "items_font", &b->fonts[1]);
-        fprintf(f, "time_format %d %d %d\nhour_separator %s\nms_separator %s\n", b->time_hour, b->time_digits, b->time_zeroes, b->time_seps[0], b->time_seps[1]);
-    }
+    if (b) write(f, b);
     pthread_mutex_unlock(&g_lock);
     fclose(f);
     return b ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
 }
+
+static void settings_write(FILE *f, board_t *b)
+{
+    fprintf(f, "#TBS\n");
+    font_write(f, "rulers_font", &b->fonts[0]);
+    font_write(f, "items_font", &b->fonts[1]);
+    fprintf(f, "time_format %d %d %d\nhour_separator %s\nms_separator %s\n", b->time_hour, b->time_digits, b->time_zeroes, b->time_seps[0], b->time_seps[1]);
+}
+
+int16_t djTrackBoardSettingsSave(int16_t nPlayer, const wchar16 *path) { return board_save(nPlayer, path, settings_write); }
 
 /* Reads settings written by djTrackBoardSettingsSave; they are kept only when all are read. */
 static int16_t settings_load(int16_t nPlayer, const char *text, int len)
@@ -1005,26 +1005,10 @@ static int16_t settings_load(int16_t nPlayer, const char *text, int len)
     return err;
 }
 
-/* The whole of a file, malloc'd, or NULL. */
-static char *read_file(const wchar16 *path, long *len)
-{
-    char *u = w_to_utf8(path);
-    FILE *f = fopen(u, "rb");
-    free(u);
-    if (!f) return NULL;
-    fseek(f, 0, SEEK_END);
-    *len = ftell(f);
-    fseek(f, 0, SEEK_SET);
-    char *s = malloc(*len + 1);
-    *len = (long)fread(s, 1, *len, f);
-    fclose(f);
-    return s;
-}
-
 int16_t djTrackBoardSettingsLoad(int16_t nPlayer, const wchar16 *path)
 {
     long len = 0;
-    char *s = read_file(path, &len);
+    char *s = w_read_file(path, &len);
     if (!s) return ERR_CANNOT_LOAD_FILE;
     int16_t err = settings_load(nPlayer, s, (int)len);
     free(s);
@@ -1086,40 +1070,30 @@ static int get_str(FILE *f, char *s, int size)
     return 0;
 }
 
-int16_t djTrackBoardSave(int16_t nPlayer, const wchar16 *path)
+static void board_write(FILE *f, board_t *b)
 {
-    char *u = w_to_utf8(path);
-    FILE *f = fopen(u, "w");
-    free(u);
-    if (!f) return ERR_CANNOT_LOAD_FILE;
-    pthread_mutex_lock(&g_lock);
-    board_t *b = board(nPlayer);
-    if (b)
+    fprintf(f, "#TBD\n%d %d %d\n", b->tracks, b->duration, b->speakers);
+    for (int i = 0; i < b->tracks; i++) fprintf(f, "%d %d\n", b->track_muted[i], b->track_locked[i]);
+    fprintf(f, "%d %d\n", b->nitems, b->next_id);
+    for (item_t *it = b->items; it < b->items + b->nitems; it++)
     {
-        fprintf(f, "#TBD\n%d %d %d\n", b->tracks, b->duration, b->speakers);
-        for (int i = 0; i < b->tracks; i++) fprintf(f, "%d %d\n", b->track_muted[i], b->track_locked[i]);
-        fprintf(f, "%d %d\n", b->nitems, b->next_id);
-        for (item_t *it = b->items; it < b->items + b->nitems; it++)
+        fprintf(f, "%d %d %d %d %d %d %d %d %d %d %d %d %d %d %d %d %d %g %d\n", it->id, it->type, it->track, it->offset, it->is_file, it->voice,
+                it->muted, it->speaker, it->duration, it->original, it->start, it->end, it->raw_freq, it->raw_channels, it->raw_big,
+                it->locked, it->pos_locked, it->amp, it->npoints);
+        for (int i = 0; i < 2; i++) fprintf(f, "%d %d %d %d %d %d\n", it->fade[i].len, it->fade[i].curve, it->fade[i].cp[0], it->fade[i].cp[1], it->fade[i].cp[2], it->fade[i].cp[3]);
+        for (int i = 0; i < 6; i++) fprintf(f, "%d%c", it->colors[i], i < 5 ? ' ' : '\n');
+        put_str(f, it->name); put_str(f, it->text);
+        for (point_t *pt = it->points; pt < it->points + it->npoints; pt++)
         {
-            fprintf(f, "%d %d %d %d %d %d %d %d %d %d %d %d %d %d %d %d %d %g %d\n", it->id, it->type, it->track, it->offset, it->is_file, it->voice,
-                    it->muted, it->speaker, it->duration, it->original, it->start, it->end, it->raw_freq, it->raw_channels, it->raw_big,
-                    it->locked, it->pos_locked, it->amp, it->npoints);
-            for (int i = 0; i < 2; i++) fprintf(f, "%d %d %d %d %d %d\n", it->fade[i].len, it->fade[i].curve, it->fade[i].cp[0], it->fade[i].cp[1], it->fade[i].cp[2], it->fade[i].cp[3]);
-            for (int i = 0; i < 6; i++) fprintf(f, "%d%c", it->colors[i], i < 5 ? ' ' : '\n');
-            put_str(f, it->name); put_str(f, it->text);
-            for (point_t *pt = it->points; pt < it->points + it->npoints; pt++)
-            {
-                fprintf(f, "%d %g %d %d %d %d %d\n", pt->pos, pt->amp, pt->curve, pt->cp[0], pt->cp[1], pt->cp[2], pt->cp[3]);
-                put_str(f, pt->name);
-            }
+            fprintf(f, "%d %g %d %d %d %d %d\n", pt->pos, pt->amp, pt->curve, pt->cp[0], pt->cp[1], pt->cp[2], pt->cp[3]);
+            put_str(f, pt->name);
         }
-        fprintf(f, "%d %d\n", b->nlines, b->next_line);
-        for (vline_t *ln = b->lines; ln < b->lines + b->nlines; ln++) { fprintf(f, "%d %d\n", ln->id, ln->pos); put_str(f, ln->name); put_str(f, ln->desc); }
     }
-    pthread_mutex_unlock(&g_lock);
-    fclose(f);
-    return b ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    fprintf(f, "%d %d\n", b->nlines, b->next_line);
+    for (vline_t *ln = b->lines; ln < b->lines + b->nlines; ln++) { fprintf(f, "%d %d\n", ln->id, ln->pos); put_str(f, ln->name); put_str(f, ln->desc); }
 }
+
+int16_t djTrackBoardSave(int16_t nPlayer, const wchar16 *path) { return board_save(nPlayer, path, board_write); }
 
 /* Reads a board saved by djTrackBoardSave into n; -1 when the file is not one. */
 static int board_read(FILE *f, board_t *n)
@@ -1156,9 +1130,7 @@ static int board_read(FILE *f, board_t *n)
 
 int16_t djTrackBoardLoad(int16_t nPlayer, const wchar16 *path)
 {
-    char *u = w_to_utf8(path);
-    FILE *f = fopen(u, "r");
-    free(u);
+    FILE *f = w_fopen(path, "r");
     if (!f) return ERR_CANNOT_LOAD_FILE;
     board_t *n = calloc(1, sizeof *n);
     int r = board_read(f, n);
