@@ -534,16 +534,9 @@ int16_t djSoundComposerSessionSave(int16_t nPlayer, const wchar16 *strPathname)
 
 int16_t djSoundComposerSessionLoad(int16_t nPlayer, const wchar16 *strPathname)
 {
-    char *path = w_to_utf8(strPathname);
-    FILE *f = fopen(path, "rb");
-    free(path);
-    if (!f) return ERR_INVALID_SESSION_FILE;
-    fseek(f, 0, SEEK_END);
-    long n = ftell(f);
-    fseek(f, 0, SEEK_SET);
-    char *text = calloc(n + 1, 1);
-    n = (long)fread(text, 1, n, f);
-    fclose(f);
+    long n;
+    char *text = w_read_file(strPathname, &n);
+    if (!text) return ERR_INVALID_SESSION_FILE;
     const char *root = strstr(text, "<SoundComposerSession ");
     if (strncmp(text, "<?xml", 5) || !root || !strstr(root, "</SoundComposerSession>")) { free(text); return ERR_INVALID_SESSION_FILE; }
     pthread_mutex_lock(&g_lock);
