@@ -3,8 +3,7 @@
  * machine. The temporary folder is $TMPDIR (or /tmp) until SetFolderForTempFiles names another.
  * The libraries the engine would load are not here: BASS (no module, stream or plug-in function
  * can be had, and so no MP3 bitrate type), DirectShow with ffdshow (nothing is loaded through it,
- * no ffdshow decoder can be read or set; the video filters' blacklist is kept) and the Windows
- * Media codecs (no WMA bitrate for any format). The Windows mixers are one for each output
+ * no ffdshow decoder can be read or set; the video filters' blacklist is kept). The Windows mixers are one for each output
  * device; each keeps the volume (0..100, 100 at first) and mute of each of its components.
  */
 #include "engine.h"
@@ -164,15 +163,6 @@ int16_t djVideoFiltersBlacklistReset(void)
     memset(g_blacklist, 0, sizeof g_blacklist);
     pthread_mutex_unlock(&g_lock);
     return ERR_NOERROR;
-}
-
-/* ---- Windows Media: no codec ---- */
-
-int16_t djGetEncodingWmaBitratesCountEx(int nFrequency, int16_t nChannels) { (void)nFrequency; (void)nChannels; return 0; }
-int djGetEncodingWmaBitrateEx(int nFrequency, int16_t nChannels, int16_t nIndexBitrate)
-{
-    (void)nFrequency; (void)nChannels; (void)nIndexBitrate;
-    return ERR_INDEX_ARGUMENT;
 }
 
 /* ---- the Windows mixers ---- */

@@ -269,7 +269,6 @@ namespace AudioDjStudioApi.Tests
             Assert.False(m_audioDj.VideoFiltersFfdShowIsAvailable());
             short nDecoder = 0;
             Assert.Equal(enumErrorCodes.ERR_NOT_AVAILABLE, m_audioDj.VideoFiltersFfdShowDecoderGet("h264", ref nDecoder));
-            Assert.Equal(0, m_audioDj.WmaBitrateCount(44100, 2));
 
             const string clsid = "{12345678-1234-1234-1234-123456789ABC}";
             Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.VideoFiltersBlacklistItemAdd(clsid));
