@@ -19,8 +19,6 @@
 
 #define POS_UNIT_MS        0      /* enumVolumeAutomationPosUnits */
 #define POS_UNIT_PERC      1
-#define SCALE_DECIBELS   500      /* enumVolumeScales; the others are linear, 0..100 */
-#define MIN_DB          -100.0f   /* a level of 0 in decibels */
 #define CURVE_LINEAR    1300      /* enumVolumeCurves: Linear, Exponential, Cosine, Smooth, Custom */
 #define CURVE_CUSTOM    1304
 #define HEADER          "#VOLUME AUTOMATION"
@@ -70,18 +68,6 @@ static int convert_pos(int nPlayer, int nUnit, double value, double *out, int fr
     if (!p->loaded || p->duration_ms <= 0) return ERR_NO_SOUND_LOADED;
     *out = from_unit ? value * p->duration_ms / 100 : value * 100 / p->duration_ms;
     return ERR_NOERROR;
-}
-
-static float level_to_scale(float level, int nScale)
-{
-    if (nScale != SCALE_DECIBELS) return level;
-    return level <= 0 ? MIN_DB : fmaxf(MIN_DB, 20 * log10f(level / 100));
-}
-
-static float level_from_scale(float value, int nScale)
-{
-    if (nScale != SCALE_DECIBELS) return value;
-    return value <= MIN_DB ? 0 : 100 * powf(10, value / 20);
 }
 
 /* How far (0..1) a slide along the curve is at t (0..1). A custom curve is the Bezier curve of
@@ -135,7 +121,7 @@ static int16_t set_point(int16_t nPlayer, const wchar16 *strName, int16_t nUnit,
     free(name);
     pt.curve = nCurve;
     pt.enabled = 1;
-    pt.level = level_from_scale(fLevel, nScale);
+    pt.level = volume_from_scale(fLevel, nScale);
     pthread_mutex_lock(&g_lock);
     int r = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : convert_pos(nPlayer, nUnit, fPosition, &pt.pos_ms, 1);
     int i = r ? -1 : find_point(nPlayer, pt.name);
@@ -186,7 +172,7 @@ int16_t djVolumeAutomationPointParamsGet(int16_t nPlayer, const wchar16 *strName
 {
     double pos;
     WITH_POINT(r = convert_pos(nPlayer, nUnit, pt->pos_ms, &pos, 0);
-               if (r == ERR_NOERROR) { *fPosition = (float)pos; *fLevel = level_to_scale(pt->level, nScale); *nCurve = (int16_t)pt->curve; })
+               if (r == ERR_NOERROR) { *fPosition = (float)pos; *fLevel = volume_to_scale(pt->level, nScale); *nCurve = (int16_t)pt->curve; })
 }
 
 int16_t djVolumeAutomationPointRemove(int16_t nPlayer, const wchar16 *strName)
@@ -277,7 +263,7 @@ static char *write_points(int16_t nPlayer, int nUnit, int nScale, size_t *size, 
         vpoint_t *pt = &a->pts[i];
         double pos = 0;
         *r = convert_pos(nPlayer, nUnit, pt->pos_ms, &pos, 0);
-        fprintf(f, "%s\t%.3f\t%.4f\t%d\t%d\t%d\t%d\t%d\t%d\n", pt->name, pos, level_to_scale(pt->level, nScale), pt->curve, pt->enabled,
+        fprintf(f, "%s\t%.3f\t%.4f\t%d\t%d\t%d\t%d\t%d\t%d\n", pt->name, pos, volume_to_scale(pt->level, nScale), pt->curve, pt->enabled,
                 pt->cp[0], pt->cp[1], pt->cp[2], pt->cp[3]);
     }
     pthread_mutex_unlock(&g_lock);
@@ -304,7 +290,7 @@ static int16_t read_points(int16_t nPlayer, FILE *f)
             if (sscanf(line, "%255[^\t]\t%lf\t%f\t%d\t%d\t%d\t%d\t%d\t%d", pt.name, &pos, &pt.level, &pt.curve, &pt.enabled,
                        &cp[0], &cp[1], &cp[2], &cp[3]) != 9) { r = ERR_CANNOT_LOAD_FILE; break; }
             for (int k = 0; k < 4; k++) pt.cp[k] = (int16_t)cp[k];
-            pt.level = level_from_scale(pt.level, scale);
+            pt.level = volume_from_scale(pt.level, scale);
             pt.pos_ms = pos;   /* in the file's unit until converted */
             pts = realloc(pts, (n + 1) * sizeof *pts);
             pts[n++] = pt;
