@@ -52,7 +52,6 @@ typedef struct
     int    mixing, out, in, out_done, in_done, stop;
     double mix_start;
     float  out_vol, in_vol;      /* the volumes last told */
-    int    curve[2], designer[2];
     float  target;               /* the volume (percent) that a fade-in reaches */
     int    end_taken;            /* the current item's end was taken as its fading point */
 } fader_t;
@@ -381,32 +380,32 @@ int16_t djFaderStartManualFading(int16_t nFader)
         else f->request = 1)
 }
 
+/* The fades move on a straight line: a curve (from a designer, or its two handles, each 0..100
+   both ways) is taken and not kept. */
 int16_t djFaderVolumeCurveSet(int16_t nFader, int bFadeIn, int16_t nCurveType, int nDesignerUniqueId)
 {
-    FADER_CALL(nFader, f->curve[bFadeIn != 0] = nCurveType; f->designer[bFadeIn != 0] = nDesignerUniqueId)
+    (void)bFadeIn; (void)nCurveType; (void)nDesignerUniqueId;
+    FADER_CALL(nFader, )
 }
 
-/* A curve given with its two handles, each 0..100 both ways as a curve designer has them, in place of a designer. */
 int16_t djFaderVolumeCurveSetEx(int16_t nFader, int bFadeIn, int16_t nCurveType, int16_t nLeftX, int16_t nLeftY, int16_t nRightX, int16_t nRightY)
 {
     int16_t pts[4] = { nLeftX, nLeftY, nRightX, nRightY };
     int in_range = 1;
+    (void)bFadeIn; (void)nCurveType;
     for (int i = 0; i < 4; i++) in_range = in_range && pts[i] >= 0 && pts[i] <= 100;
-    FADER_CALL(nFader, if (!in_range) r = ERR_VALUE_OUT_OF_RANGE; else { f->curve[bFadeIn != 0] = nCurveType; f->designer[bFadeIn != 0] = 0; })
+    FADER_CALL(nFader, if (!in_range) r = ERR_VALUE_OUT_OF_RANGE)
 }
-
-/* enumVolumeScales.DECIBELS; the others are percent */
-#define SCALE_DECIBELS 500
 
 int16_t djFaderFadeInTargetVolumeSet(int16_t nFader, float fTargetVolume, int16_t nScaleType)
 {
-    float v = nScaleType == SCALE_DECIBELS ? 100 * powf(10, fTargetVolume / 20) : fTargetVolume;
+    float v = volume_from_scale(fTargetVolume, nScaleType);
     FADER_CALL(nFader, if (v < 0 || v > 100.001f) r = ERR_VALUE_OUT_OF_RANGE; else f->target = fminf(v, 100))
 }
 
 int16_t djFaderFadeInTargetVolumeGet(int16_t nFader, float *fTargetVolume, int16_t nScaleType)
 {
-    FADER_CALL(nFader, *fTargetVolume = nScaleType != SCALE_DECIBELS ? f->target : f->target > 0 ? 20 * log10f(f->target / 100) : -100)
+    FADER_CALL(nFader, *fTargetVolume = volume_to_scale(f->target, nScaleType))
 }
 
 void djGetConfigFaderDisplay(int16_t nFader, fader_display_t *config)
