@@ -95,7 +95,6 @@ int16_t djStopSoundFromRecorder(int16_t nPlayer, int hWndRecorderCtrl)
     return ERR_NOERROR;
 }
 
-/* Plays from nFromPosition to nToPosition (ms; -1: the end of the sound), then stops there. */
 /* Sets the player's loop from..to (ms; to -1: the end of the sound), count times (0 or less: until
    removed). Under g_lock. */
 static int set_loop(int16_t nPlayer, int nFrom, int nTo, int nCount)
@@ -231,51 +230,31 @@ int16_t djSoundPositionGet(int16_t nPlayer, double *fPosition, int bKeepCountOfR
 
 /* ---- positions and durations ---- */
 
-/* The player's loaded sound under g_lock, or NULL with the error in *r. */
-static player_t *loaded(int16_t nPlayer, int *r)
-{
-    *r = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : !g_players[nPlayer].loaded ? ERR_NO_SOUND_LOADED : ERR_NOERROR;
-    return *r == ERR_NOERROR ? &g_players[nPlayer] : NULL;
-}
+int djGetSoundDurationForMix(int16_t nPlayer);
+uint32_t djGetFormattedSoundDurationForMix(int16_t nPlayer, wchar16 *pBuffer, uint32_t nLength);
+int16_t djSeekSound(int16_t nPlayer, uint32_t nOffset);
 
-/* The duration of the sound as loaded, before any change of rate or tempo. */
-int djGetSoundOriginalDuration(int16_t nPlayer)
-{
-    int r;
-    pthread_mutex_lock(&g_lock);
-    player_t *p = loaded(nPlayer, &r);
-    if (p) r = (int)p->duration_ms;
-    pthread_mutex_unlock(&g_lock);
-    return r;
-}
-
+/* The duration kept is the sound's as loaded: a change of rate or tempo leaves it as it is. */
+int djGetSoundOriginalDuration(int16_t nPlayer) { return djGetSoundDurationForMix(nPlayer); }
 uint32_t djGetFormattedSoundOriginalDuration(int16_t nPlayer, wchar16 *pBuffer, uint32_t nLength)
 {
-    int d = djGetSoundOriginalDuration(nPlayer);
-    if (d < 0) return (uint32_t)d;
-    format_time(d, 0, 1, pBuffer, nLength);
-    return 0;
+    return djGetFormattedSoundDurationForMix(nPlayer, pBuffer, nLength);
 }
 
 /* Seeks to a fraction (0..1) of the sound. */
 int16_t djSeekSoundDouble(int16_t nPlayer, double fAmount)
 {
-    int r;
-    pthread_mutex_lock(&g_lock);
-    player_t *p = loaded(nPlayer, &r);
-    if (p && (fAmount < 0 || fAmount > 1)) r = ERR_VALUE_OUT_OF_RANGE;
-    else if (p) { p->pos_ms = fAmount * p->duration_ms; p->started_at = now_ms(); }
-    pthread_mutex_unlock(&g_lock);
-    return (int16_t)r;
+    int d = djGetSoundDurationForMix(nPlayer);
+    return (int16_t)(d < 0 ? d : fAmount < 0 || fAmount > 1 ? ERR_VALUE_OUT_OF_RANGE : djSeekSound(nPlayer, (uint32_t)(fAmount * d)));
 }
 
 /* The position in percent of the sound; an error code (negative) when there is none. */
 float djGetCurrentPercentage(int16_t nPlayer)
 {
-    int r;
     pthread_mutex_lock(&g_lock);
-    player_t *p = loaded(nPlayer, &r);
-    float perc = !p ? r : p->duration_ms > 0 ? (float)(player_pos(p) * 100 / p->duration_ms) : 0;
+    player_t *p = &g_players[valid_player(nPlayer) ? nPlayer : 0];
+    float perc = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : !p->loaded ? ERR_NO_SOUND_LOADED
+               : p->duration_ms > 0 ? (float)(player_pos(p) * 100 / p->duration_ms) : 0;
     pthread_mutex_unlock(&g_lock);
     return perc;
 }
