@@ -81,7 +81,6 @@ static const logfont_t g_rulers_font = { -11, 0, 0, 0, 400, 0, 0, 0, 0, 0, 0, 0,
 static const char g_rulers_face[] = "Arial";
 
 static void vu_tick(void);
-int16_t djGetPlayerVolumeEx(int16_t nPlayer, float *fValue, int16_t nScaleType);   /* engine.c */
 
 static void __attribute__((constructor)) spectrum_init(void)
 {
@@ -272,8 +271,7 @@ static void vu_tick(void)
 
         int peak[2];
         wav_peaks(&p, pos, peak);
-        float gain = effects_gain(i), volume;
-        if (keep_volume && djGetPlayerVolumeEx((int16_t)i, &volume, 0) == ERR_NOERROR) gain *= volume / 100;
+        float gain = effects_gain(i) * (keep_volume ? p.volume / 100 : 1);
         for (int c = 0; c < 2; c++)
             if ((peak[c] = (int)(peak[c] * gain)) > 32767) peak[c] = 32767;
         if (peak[0] == g_level[i][0] && peak[1] == g_level[i][1]) continue;
