@@ -675,12 +675,10 @@ uint32_t djGetFormattedSoundDurationForMix(int16_t nPlayer, wchar16 *pBuffer, ui
 /* The duration of a WAV or AVI file from its header, in ms. */
 int djGetSoundFileDuration(const wchar16 *strPathname)
 {
-    player_t info;
-    memset(&info, 0, sizeof info);
     char *path = w_to_utf8(strPathname);
-    double d = wav_read_header(path, &info) == 0 ? info.duration_ms : video_file_duration_ms(path);
+    int d = file_duration(path);
     free(path);
-    return d < 0 ? ERR_CANNOT_LOAD_FILE : (int)d;
+    return d < 0 ? ERR_CANNOT_LOAD_FILE : d;
 }
 
 uint32_t djGetFormattedSoundFileDuration(const wchar16 *strPathname, wchar16 *pBuffer, int nLength)

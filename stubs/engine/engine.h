@@ -97,8 +97,10 @@ typedef struct
 } fader_desc_t;
 #define MAX_FADERS 256
 int     fader_config(int nFader, fader_desc_t *config);
-/* playlist.c: empties the player's playlist, as for a new player (under g_lock) */
+/* playlist.c: empties the player's playlist, as for a new player (under g_lock); the duration of a
+   sound or video file in ms, -1 when it is neither */
 void    playlist_clear(int nPlayer);
+int     file_duration(const char *path);
 /* video.c: the duration of a video file from its header, -1 when it is not one */
 double  video_file_duration_ms(const char *path);
 /* A curve designer's handles as read back (curves.c); ERR_NOERROR or an error code. */

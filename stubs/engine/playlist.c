@@ -75,7 +75,7 @@ static fader_display_t g_fdisplay[MAX_FADERS];
 static int valid_fader(int nFader) { return nFader >= 0 && nFader < MAX_FADERS; }
 
 /* The duration of a sound or video file in ms, -1 when it is neither. */
-static int file_duration(const char *path)
+int file_duration(const char *path)
 {
     player_t info;
     memset(&info, 0, sizeof info);
