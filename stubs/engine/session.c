@@ -63,7 +63,7 @@ int16_t djPlaySoundFromRecorderEx(int16_t nPlayer, int hWndRecorderCtrl, int bMo
     p->block_align = p->channels * 2; p->byte_rate = p->frequency * p->block_align;
     p->duration_ms = INT_MAX; p->data_offset = 0;
     p->stream = 0; p->midi = 0; p->speed = 0; p->loop = 0; p->ended = 0;
-    p->load_id = g_live[nPlayer].load_id = -++g_live_loads;   /* apart from the engine's own loads */
+    p->load_id = g_live[nPlayer].load_id = INT_MIN + ++g_live_loads;   /* apart from engine.c's (1 up) and midi.c's (-1 down) */
     g_live[nPlayer].recorder = hWndRecorderCtrl;
     g_range_end[nPlayer] = 0;
     p->loaded = 1;
