@@ -337,12 +337,26 @@ static song_t *lock_song(int16_t nPlayer, int16_t *err)
 
 /* ---- position, duration, tempo ---- */
 
+/* A position in ms as the unit gives it, and back; a stream has no length: its percentage is 0. Under g_lock. */
+static double length_of(int nPlayer) { return g_songs[nPlayer].stream_at > 0 ? 0 : g_players[nPlayer].duration_ms; }
+
+static double from_ms(int nPlayer, double ms, double tick, int16_t nUnit)
+{
+    double length = length_of(nPlayer);
+    return nUnit == UNIT_TICKS ? tick : nUnit == UNIT_PERCENT ? (length > 0 ? ms * 100 / length : 0) : ms;
+}
+
+static double to_ms(int nPlayer, double v, int16_t nUnit)
+{
+    return nUnit == UNIT_TICKS ? tick_to_ms(&g_songs[nPlayer], v) : nUnit == UNIT_PERCENT ? v * length_of(nPlayer) / 100 : v;
+}
+
 int16_t djMidiSoundDurationGet(int16_t nPlayer, double *fDuration, int16_t nUnit)
 {
     int16_t err;
     song_t *s = lock_song(nPlayer, &err);
     if (!s) return err;
-    *fDuration = nUnit == UNIT_TICKS ? s->ticks : nUnit == UNIT_PERCENT ? 100 : g_players[nPlayer].duration_ms;
+    *fDuration = from_ms(nPlayer, g_players[nPlayer].duration_ms, s->ticks, nUnit);
     pthread_mutex_unlock(&g_lock);
     return ERR_NOERROR;
 }
@@ -352,9 +366,8 @@ int16_t djMidiSoundPositionGet(int16_t nPlayer, double *fPosition, int16_t nUnit
     int16_t err;
     song_t *s = lock_song(nPlayer, &err);
     if (!s) return err;
-    player_t *p = &g_players[nPlayer];
-    double ms = player_pos(p);
-    *fPosition = nUnit == UNIT_TICKS ? ms_to_tick(s, ms) : nUnit == UNIT_PERCENT ? (p->duration_ms > 0 ? ms * 100 / p->duration_ms : 0) : ms;
+    double ms = player_pos(&g_players[nPlayer]);
+    *fPosition = from_ms(nPlayer, ms, ms_to_tick(s, ms), nUnit);
     pthread_mutex_unlock(&g_lock);
     return ERR_NOERROR;
 }
@@ -366,7 +379,7 @@ int16_t djMidiSeekToPosition(int16_t nPlayer, double fPosition, int16_t nUnit, i
     song_t *s = lock_song(nPlayer, &err);
     if (!s) return err;
     player_t *p = &g_players[nPlayer];
-    double ms = nUnit == UNIT_TICKS ? tick_to_ms(s, fPosition) : nUnit == UNIT_PERCENT ? fPosition * p->duration_ms / 100 : fPosition;
+    double ms = to_ms(nPlayer, fPosition, nUnit);
     p->pos_ms = ms < 0 ? 0 : ms > p->duration_ms ? p->duration_ms : ms;
     p->started_at = now_ms();
     s->last_ms = p->pos_ms - 0.001;
@@ -539,20 +552,6 @@ static song_t *lock_midi(int16_t nPlayer, int stream, int16_t *err)
     *err = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : g_songs[nPlayer].stream_at <= 0 ? ERR_NO_SOUND_LOADED : 0;
     if (*err) { pthread_mutex_unlock(&g_lock); return NULL; }
     return &g_songs[nPlayer];
-}
-
-/* A position in ms as the unit gives it, and back; a stream has no length: its percentage is 0. Under g_lock. */
-static double length_of(int nPlayer) { return g_songs[nPlayer].stream_at > 0 ? 0 : g_players[nPlayer].duration_ms; }
-
-static double from_ms(int nPlayer, double ms, double tick, int16_t nUnit)
-{
-    double length = length_of(nPlayer);
-    return nUnit == UNIT_TICKS ? tick : nUnit == UNIT_PERCENT ? (length > 0 ? ms * 100 / length : 0) : ms;
-}
-
-static double to_ms(int nPlayer, double v, int16_t nUnit)
-{
-    return nUnit == UNIT_TICKS ? tick_to_ms(&g_songs[nPlayer], v) : nUnit == UNIT_PERCENT ? v * length_of(nPlayer) / 100 : v;
 }
 
 /* The events of the track (a negative track: all) and kind between two positions (a negative end: the end). */
