@@ -1021,19 +1021,6 @@ int16_t djMidiTriggerSetPos(int16_t nPlayer, int16_t nId, double fPosition, int1
 
 /* ---- soundfonts ---- */
 
-static unsigned char *read_file(const char *path, long *size)
-{
-    FILE *f = fopen(path, "rb");
-    if (!f) return NULL;
-    fseek(f, 0, SEEK_END);
-    long n = ftell(f);
-    fseek(f, 0, SEEK_SET);
-    unsigned char *d = malloc(n > 0 ? n : 1);
-    *size = (long)fread(d, 1, n > 0 ? n : 0, f);
-    fclose(f);
-    return d;
-}
-
 static int is_sf2(const unsigned char *d, long size) { return d && size >= 12 && !memcmp(d, "RIFF", 4) && !memcmp(d + 8, "sfbk", 4); }
 
 /* The content of the chunk id in a soundfont's bytes, looking into its LIST chunks; NULL when it has none. */
@@ -1083,7 +1070,7 @@ int16_t djMidiSoundFontDefaultSet(const wchar16 *strPathname)
 {
     char *path = w_to_utf8(strPathname);
     long size = 0;
-    unsigned char *d = read_file(path, &size);
+    unsigned char *d = (unsigned char *)w_read_file(strPathname, &size);
     int16_t r = is_sf2(d, size) ? ERR_NOERROR : ERR_CANNOT_LOAD_FILE;
     pthread_mutex_lock(&g_lock);
     if (r == 0) { snprintf(g_default_font, sizeof g_default_font, "%s", path); g_default_set = 1; g_ndefault_fonts = 0; }
@@ -1110,12 +1097,9 @@ static int add_font(unsigned char *data, long size)
 
 int djMidiSoundFontInit(const wchar16 *strPathname)
 {
-    char *path = w_to_utf8(strPathname);
     long size = 0;
-    unsigned char *d = read_file(path, &size);
-    int id = add_font(d, size);
-    free(path);
-    return id;
+    unsigned char *d = (unsigned char *)w_read_file(strPathname, &size);
+    return add_font(d, size);
 }
 
 int djMidiSoundFontInitFromMemory(const unsigned char *pBuffer, int nBufferLength)
@@ -1162,14 +1146,14 @@ int16_t djMidiSoundFontApply(int16_t nPlayer, int nUniqueId)
 /* A copy of a soundfont's bytes (id 0: the default soundfont's file), or NULL with *err set. */
 static unsigned char *font_bytes(int id, long *size, int16_t *err)
 {
-    char path[4096];
+    wchar16 path[4096];
     unsigned char *d = NULL;
     pthread_mutex_lock(&g_lock);
     font_t *f = find_font(id);
     if (f) { d = malloc(f->size); memcpy(d, f->data, f->size); *size = f->size; }
-    snprintf(path, sizeof path, "%s", id == 0 ? default_font() : "");
+    utf8_to_w(id == 0 ? default_font() : "", path, 4096);
     pthread_mutex_unlock(&g_lock);
-    if (id == 0) d = read_file(path, size);
+    if (id == 0) d = (unsigned char *)w_read_file(path, size);
     *err = id != 0 && !f ? ERR_INDEX_ARGUMENT : !is_sf2(d, *size) ? ERR_CANNOT_LOAD_FILE : ERR_NOERROR;
     if (*err) { free(d); d = NULL; }
     return d;
