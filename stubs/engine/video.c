@@ -258,7 +258,7 @@ int16_t djVideoLoadFromMemory(int16_t nPlayer, const unsigned char *pBuffer, int
     if (!valid_player(nPlayer)) return ERR_INDEX_ARGUMENT;
     char path[256];
     wchar16 wpath[256];
-    snprintf(path, sizeof path, "%s/adj-video-memory-%d-%d.avi", getenv("TMPDIR") ? getenv("TMPDIR") : "/tmp", (int)getpid(), nPlayer);
+    temp_file(path, sizeof path, "video-memory", nPlayer, ".avi");
     FILE *f = pBuffer && nBufferLength > 0 ? fopen(path, "wb") : NULL;
     if (!f) return ERR_CANNOT_LOAD_FILE;
     int ok = fwrite(pBuffer, 1, nBufferLength, f) == (size_t)nBufferLength;
@@ -539,7 +539,7 @@ int16_t djVideoAudioTrackExtract(int16_t nPlayer, int bStoreInMemory)
     char name[256] = "";
     if (ok && !bStoreInMemory)
     {
-        snprintf(name, sizeof name, "%s/adj-audio-track-%d-%d.wav", getenv("TMPDIR") ? getenv("TMPDIR") : "/tmp", (int)getpid(), nPlayer);
+        temp_file(name, sizeof name, "audio-track", nPlayer, ".wav");
         f = fopen(name, "wb");
         ok = f && fwrite(wav, 1, 44 + size, f) == (size_t)(44 + size);
         if (f && fclose(f) != 0) ok = 0;
