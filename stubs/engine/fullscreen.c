@@ -170,12 +170,7 @@ int16_t djVideoAudioRendererDelaySet(int16_t nPlayer, int nDelay) { return setti
 int16_t djVideoAudioDelaySet(int16_t nPlayer, int nDelay) { return setting_set(nPlayer, AUDIO_DELAY, nDelay); }
 int djVideoAudioDelayGet(int16_t nPlayer) { return setting_get(nPlayer, AUDIO_DELAY); }
 
-int16_t djVideoAudioRendererDelayGet(int16_t nPlayer, int32_t *nDelay)
-{
-    int v = setting_get(nPlayer, RENDERER_DELAY);
-    if (valid_player(nPlayer)) *nDelay = v;
-    return valid_player(nPlayer) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
-}
+int16_t djVideoAudioRendererDelayGet(int16_t nPlayer, int32_t *nDelay) { DISPLAY_CALL(valid_player(nPlayer), *nDelay = g_display[nPlayer].settings[RENDERER_DELAY]) }
 
 /* The renderer's DirectSound devices are the engine's output devices (engine.c). */
 int djGetOutputsCount(void);
