@@ -337,12 +337,26 @@ static song_t *lock_song(int16_t nPlayer, int16_t *err)
 
 /* ---- position, duration, tempo ---- */
 
+/* A position in ms as the unit gives it, and back; a stream has no length: its percentage is 0. Under g_lock. */
+static double length_of(int nPlayer) { return g_songs[nPlayer].stream_at > 0 ? 0 : g_players[nPlayer].duration_ms; }
+
+static double from_ms(int nPlayer, double ms, double tick, int16_t nUnit)
+{
+    double length = length_of(nPlayer);
+    return nUnit == UNIT_TICKS ? tick : nUnit == UNIT_PERCENT ? (length > 0 ? ms * 100 / length : 0) : ms;
+}
+
+static double to_ms(int nPlayer, double v, int16_t nUnit)
+{
+    return nUnit == UNIT_TICKS ? tick_to_ms(&g_songs[nPlayer], v) : nUnit == UNIT_PERCENT ? v * length_of(nPlayer) / 100 : v;
+}
+
 int16_t djMidiSoundDurationGet(int16_t nPlayer, double *fDuration, int16_t nUnit)
 {
     int16_t err;
     song_t *s = lock_song(nPlayer, &err);
     if (!s) return err;
-    *fDuration = nUnit == UNIT_TICKS ? s->ticks : nUnit == UNIT_PERCENT ? 100 : g_players[nPlayer].duration_ms;
+    *fDuration = from_ms(nPlayer, g_players[nPlayer].duration_ms, s->ticks, nUnit);
     pthread_mutex_unlock(&g_lock);
     return ERR_NOERROR;
 }
@@ -352,9 +366,8 @@ int16_t djMidiSoundPositionGet(int16_t nPlayer, double *fPosition, int16_t nUnit
     int16_t err;
     song_t *s = lock_song(nPlayer, &err);
     if (!s) return err;
-    player_t *p = &g_players[nPlayer];
-    double ms = player_pos(p);
-    *fPosition = nUnit == UNIT_TICKS ? ms_to_tick(s, ms) : nUnit == UNIT_PERCENT ? (p->duration_ms > 0 ? ms * 100 / p->duration_ms : 0) : ms;
+    double ms = player_pos(&g_players[nPlayer]);
+    *fPosition = from_ms(nPlayer, ms, ms_to_tick(s, ms), nUnit);
     pthread_mutex_unlock(&g_lock);
     return ERR_NOERROR;
 }
@@ -366,7 +379,7 @@ int16_t djMidiSeekToPosition(int16_t nPlayer, double fPosition, int16_t nUnit, i
     song_t *s = lock_song(nPlayer, &err);
     if (!s) return err;
     player_t *p = &g_players[nPlayer];
-    double ms = nUnit == UNIT_TICKS ? tick_to_ms(s, fPosition) : nUnit == UNIT_PERCENT ? fPosition * p->duration_ms / 100 : fPosition;
+    double ms = to_ms(nPlayer, fPosition, nUnit);
     p->pos_ms = ms < 0 ? 0 : ms > p->duration_ms ? p->duration_ms : ms;
     p->started_at = now_ms();
     s->last_ms = p->pos_ms - 0.001;
@@ -539,20 +552,6 @@ static song_t *lock_midi(int16_t nPlayer, int stream, int16_t *err)
     *err = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : g_songs[nPlayer].stream_at <= 0 ? ERR_NO_SOUND_LOADED : 0;
     if (*err) { pthread_mutex_unlock(&g_lock); return NULL; }
     return &g_songs[nPlayer];
-}
-
-/* A position in ms as the unit gives it, and back; a stream has no length: its percentage is 0. Under g_lock. */
-static double length_of(int nPlayer) { return g_songs[nPlayer].stream_at > 0 ? 0 : g_players[nPlayer].duration_ms; }
-
-static double from_ms(int nPlayer, double ms, double tick, int16_t nUnit)
-{
-    double length = length_of(nPlayer);
-    return nUnit == UNIT_TICKS ? tick : nUnit == UNIT_PERCENT ? (length > 0 ? ms * 100 / length : 0) : ms;
-}
-
-static double to_ms(int nPlayer, double v, int16_t nUnit)
-{
-    return nUnit == UNIT_TICKS ? tick_to_ms(&g_songs[nPlayer], v) : nUnit == UNIT_PERCENT ? v * length_of(nPlayer) / 100 : v;
 }
 
 /* The events of the track (a negative track: all) and kind between two positions (a negative end: the end). */
@@ -1022,19 +1021,6 @@ int16_t djMidiTriggerSetPos(int16_t nPlayer, int16_t nId, double fPosition, int1
 
 /* ---- soundfonts ---- */
 
-static unsigned char *read_file(const char *path, long *size)
-{
-    FILE *f = fopen(path, "rb");
-    if (!f) return NULL;
-    fseek(f, 0, SEEK_END);
-    long n = ftell(f);
-    fseek(f, 0, SEEK_SET);
-    unsigned char *d = malloc(n > 0 ? n : 1);
-    *size = (long)fread(d, 1, n > 0 ? n : 0, f);
-    fclose(f);
-    return d;
-}
-
 static int is_sf2(const unsigned char *d, long size) { return d && size >= 12 && !memcmp(d, "RIFF", 4) && !memcmp(d + 8, "sfbk", 4); }
 
 /* The content of the chunk id in a soundfont's bytes, looking into its LIST chunks; NULL when it has none. */
@@ -1084,7 +1070,7 @@ int16_t djMidiSoundFontDefaultSet(const wchar16 *strPathname)
 {
     char *path = w_to_utf8(strPathname);
     long size = 0;
-    unsigned char *d = read_file(path, &size);
+    unsigned char *d = (unsigned char *)w_read_file(strPathname, &size);
     int16_t r = is_sf2(d, size) ? ERR_NOERROR : ERR_CANNOT_LOAD_FILE;
     pthread_mutex_lock(&g_lock);
     if (r == 0) { snprintf(g_default_font, sizeof g_default_font, "%s", path); g_default_set = 1; g_ndefault_fonts = 0; }
@@ -1111,12 +1097,9 @@ static int add_font(unsigned char *data, long size)
 
 int djMidiSoundFontInit(const wchar16 *strPathname)
 {
-    char *path = w_to_utf8(strPathname);
     long size = 0;
-    unsigned char *d = read_file(path, &size);
-    int id = add_font(d, size);
-    free(path);
-    return id;
+    unsigned char *d = (unsigned char *)w_read_file(strPathname, &size);
+    return add_font(d, size);
 }
 
 int djMidiSoundFontInitFromMemory(const unsigned char *pBuffer, int nBufferLength)
@@ -1163,14 +1146,14 @@ int16_t djMidiSoundFontApply(int16_t nPlayer, int nUniqueId)
 /* A copy of a soundfont's bytes (id 0: the default soundfont's file), or NULL with *err set. */
 static unsigned char *font_bytes(int id, long *size, int16_t *err)
 {
-    char path[4096];
+    wchar16 path[4096];
     unsigned char *d = NULL;
     pthread_mutex_lock(&g_lock);
     font_t *f = find_font(id);
     if (f) { d = malloc(f->size); memcpy(d, f->data, f->size); *size = f->size; }
-    snprintf(path, sizeof path, "%s", id == 0 ? default_font() : "");
+    utf8_to_w(id == 0 ? default_font() : "", path, 4096);
     pthread_mutex_unlock(&g_lock);
-    if (id == 0) d = read_file(path, size);
+    if (id == 0) d = (unsigned char *)w_read_file(path, size);
     *err = id != 0 && !f ? ERR_INDEX_ARGUMENT : !is_sf2(d, *size) ? ERR_CANNOT_LOAD_FILE : ERR_NOERROR;
     if (*err) { free(d); d = NULL; }
     return d;
