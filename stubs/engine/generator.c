@@ -13,7 +13,6 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
-#include <unistd.h>
 
 /* enumSoundGeneratorTypes */
 enum { TYPE_TONE, TYPE_SLIDING_TONE, TYPE_NOISE, TYPE_DTMF, TYPE_SPEECH };
@@ -249,7 +248,7 @@ static int16_t create(int16_t nPlayer, int nSampleRate, int nChannels, const ele
     gen_t *g = &g_gen[nPlayer];
     clear(g);
     g->created = 0; g->rate = nSampleRate; g->channels = nChannels;
-    snprintf(g->path, sizeof g->path, "%s/adj-soundgen-%d-%d.wav", getenv("TMPDIR") ? getenv("TMPDIR") : "/tmp", (int)getpid(), nPlayer);
+    temp_file(g->path, sizeof g->path, "soundgen", nPlayer, ".wav");
     for (int c = 0; e && c < nChannels; c++) append(g, e, c);
     wchar16 wpath[256];
     utf8_to_w(g->path, wpath, 256);

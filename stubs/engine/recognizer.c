@@ -166,7 +166,8 @@ int16_t djRecognizeByPlayer(void *hWndTarget, int16_t nPlayer, int32_t bWaitComp
 int16_t djRecognizeByFileInMemory(void *hWndTarget, const unsigned char *pBuffer, int32_t nBufferLength, int32_t bWaitCompletion, int32_t *nUniqueId)
 {
     (void)hWndTarget; (void)bWaitCompletion;
-    char path[] = "/tmp/djrecognizeXXXXXX";
+    char path[4096];
+    temp_file(path, sizeof path, "recognize", 0, "-XXXXXX");
     int fd = nBufferLength > 0 ? mkstemp(path) : -1;
     if (fd < 0) return ERR_CANNOT_LOAD_FILE;
     int written = write(fd, pBuffer, nBufferLength) == nBufferLength;

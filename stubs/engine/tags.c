@@ -391,7 +391,7 @@ int16_t djTagsFrameBitmapGet(int16_t nFormat, const wchar16 *strFrameId, int nIn
 {
     parts_t parts;
     char tmp[4096];
-    snprintf(tmp, sizeof tmp, "%s/adj-picture-XXXXXX", getenv("TMPDIR") ? getenv("TMPDIR") : "/tmp");
+    temp_file(tmp, sizeof tmp, "picture", 0, "-XXXXXX");
     pthread_mutex_lock(&t_lock);
     int r = frame_data(nFormat, strFrameId, nIndex, &parts), fd = r ? -1 : mkstemp(tmp);
     if (!r && (fd < 0 || write(fd, parts.data, parts.size) != (ssize_t)parts.size)) r = ERR_CANNOT_LOAD_FILE;

@@ -12,7 +12,6 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
-#include <unistd.h>
 
 #define ERR_OFFSET_INVALID  -180   /* enumErrorCodes.cErrorDisplayTracksBoardOffsetInvalid */
 #define CURVE_LINEAR        1300   /* enumVolumeCurves_Linear */
@@ -487,7 +486,9 @@ int16_t djTrackBoardItemSoundFileTempPathGet(int16_t nPlayer, int id, wchar16 *b
     player_t p;
     FILE *in = sound_format(src, freq, channels, &p) < 0 ? NULL : fopen(src, "rb");
     if (!in) return ERR_CANNOT_LOAD_FILE;
-    snprintf(path, sizeof path, "%s/adj-tracksboard-%d-%d-%d.wav", getenv("TMPDIR") ? getenv("TMPDIR") : "/tmp", (int)getpid(), nPlayer, id);
+    char ext[24];
+    snprintf(ext, sizeof ext, "-%d.wav", id);
+    temp_file(path, sizeof path, "tracksboard", nPlayer, ext);
     FILE *f = fopen(path, "wb");
     if (!f) { fclose(in); return ERR_CANNOT_LOAD_FILE; }
     uint32_t size = (uint32_t)((double)(end - start) * p.byte_rate / 1000) / p.block_align * p.block_align;
