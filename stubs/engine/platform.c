@@ -3,20 +3,19 @@
  * machine. The temporary folder is $TMPDIR (or /tmp) until SetFolderForTempFiles names another.
  * The libraries the engine would load are not here: BASS (no module, stream or plug-in function
  * can be had, and so no MP3 bitrate type), DirectShow with ffdshow (nothing is loaded through it,
- * no ffdshow decoder can be read or set; the video filters' blacklist is kept). The Windows mixers are one for each output
- * device; each keeps the volume (0..100, 100 at first) and mute of each of its components.
+ * no ffdshow decoder can be read or set; the video filters' blacklist takes CLSIDs and keeps none).
+ * The Windows mixers are one for each output device; each keeps the volume (0..100, 100 at first)
+ * and mute of each of its components.
  */
 #include "engine.h"
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
-#include <strings.h>
 #include <unistd.h>
 
 /* enumErrorCodes */
 #define ERR_NOT_AVAILABLE  -251
 
-#define MAX_BLACKLIST   64
 #define MAX_COMPONENTS  64
 
 int djGetOutputsCount(void);                 /* engine.c */
@@ -25,7 +24,6 @@ int djCheckOutput(int16_t nOutput);          /* engine.c */
 static pthread_mutex_t g_temp_lock = PTHREAD_MUTEX_INITIALIZER;
 static char g_temp_dir[4096];                /* "": the default */
 static int g_float_quality;
-static char g_blacklist[MAX_BLACKLIST][40];  /* CLSIDs, "{xxxxxxxx-xxxx-xxxx-xxxx-xxxxxxxxxxxx}" */
 static struct { int used, mixer, component, volume, mute; } g_components[MAX_COMPONENTS];
 
 /* ---- the temporary folder ---- */
@@ -121,49 +119,18 @@ int16_t djFfdShowDecoderGet(const wchar16 *strVideoFormat, int16_t *nDecoder) { 
 int16_t djFfdShowDecoderSet(const wchar16 *strVideoFormat, int16_t nDecoder) { (void)strVideoFormat; (void)nDecoder; return ERR_NOT_AVAILABLE; }
 void djVideoFiltersBlacklistDisable(int bDisable) { (void)bDisable; }
 
-/* The slot of the CLSID in the blacklist, or -1. Call under g_lock. */
-static int blacklisted(const char *clsid)
-{
-    for (int i = 0; i < MAX_BLACKLIST; i++)
-        if (!strcasecmp(g_blacklist[i], clsid)) return i;
-    return -1;
-}
-
-/* A CLSID in braces is added once; the list holds MAX_BLACKLIST of them. */
-int16_t djVideoFiltersBlacklistItemAdd(const wchar16 *strCLSID)
+/* The blacklist is of filters DirectShow would load: a CLSID in braces is taken, nothing is kept. */
+static int16_t clsid_check(const wchar16 *strCLSID)
 {
     char *clsid = w_to_utf8(strCLSID);
     int r = strlen(clsid) == 38 && clsid[0] == '{' && clsid[37] == '}' ? ERR_NOERROR : ERR_VALUE_OUT_OF_RANGE;
-    pthread_mutex_lock(&g_lock);
-    if (r == ERR_NOERROR && blacklisted(clsid) < 0)
-    {
-        int slot = blacklisted("");
-        if (slot < 0) r = ERR_VALUE_OUT_OF_RANGE;
-        else snprintf(g_blacklist[slot], sizeof g_blacklist[slot], "%s", clsid);
-    }
-    pthread_mutex_unlock(&g_lock);
     free(clsid);
     return (int16_t)r;
 }
 
-int16_t djVideoFiltersBlacklistItemRemove(const wchar16 *strCLSID)
-{
-    char *clsid = w_to_utf8(strCLSID);
-    pthread_mutex_lock(&g_lock);
-    int slot = *clsid ? blacklisted(clsid) : -1;
-    if (slot >= 0) g_blacklist[slot][0] = 0;
-    pthread_mutex_unlock(&g_lock);
-    free(clsid);
-    return slot >= 0 ? ERR_NOERROR : ERR_VALUE_OUT_OF_RANGE;
-}
-
-int16_t djVideoFiltersBlacklistReset(void)
-{
-    pthread_mutex_lock(&g_lock);
-    memset(g_blacklist, 0, sizeof g_blacklist);
-    pthread_mutex_unlock(&g_lock);
-    return ERR_NOERROR;
-}
+int16_t djVideoFiltersBlacklistItemAdd(const wchar16 *strCLSID) { return clsid_check(strCLSID); }
+int16_t djVideoFiltersBlacklistItemRemove(const wchar16 *strCLSID) { return clsid_check(strCLSID); }
+int16_t djVideoFiltersBlacklistReset(void) { return ERR_NOERROR; }
 
 /* ---- the Windows mixers ---- */
 

@@ -273,7 +273,6 @@ namespace AudioDjStudioApi.Tests
             const string clsid = "{12345678-1234-1234-1234-123456789ABC}";
             Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.VideoFiltersBlacklistItemAdd(clsid));
             Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.VideoFiltersBlacklistItemRemove(clsid));
-            Assert.Equal(enumErrorCodes.ERR_VALUE_OUT_OF_RANGE, m_audioDj.VideoFiltersBlacklistItemRemove(clsid));
             Assert.Equal(enumErrorCodes.ERR_VALUE_OUT_OF_RANGE, m_audioDj.VideoFiltersBlacklistItemAdd("not a CLSID"));
         }
 
