@@ -79,10 +79,10 @@ typedef struct
     scrollbars_t scrollbars;
     item_t       items[MAX_ITEMS];
     int          track_muted[MAX_TRACKS], track_locked[MAX_TRACKS], selected;
-    /* the view: place, visibility, the range of time shown, the first track shown and the tracks' zoom */
-    int          left, top, width, height, shown, view_begin, view_end, view_mode, first_track, vzoom;
-    int          head_shown, head_pos, head_width, cursor_mode, picture, picture_mode, icons, icons_h, icons_v;
-    int          nlines, next_line, lines_shown, lines_mouse;
+    /* the view: its size, the range of time shown, the first track shown and the tracks' zoom */
+    int          width, height, view_begin, view_end, view_mode, first_track, vzoom;
+    int          head_shown, head_pos, icons;
+    int          nlines, next_line;
     vline_t      lines[MAX_LINES];
     font_t       fonts[2];                    /* rulers, items */
     int          time_hour, time_digits, time_zeroes;
@@ -188,10 +188,10 @@ static void set_text(char *dst, const wchar16 *s, int len)
 
 static const font_t g_font = { { -11, 0, 0, 0, 400, 0, 0, 0, 0, 0, 0, 0, 0 }, "Arial" };
 
-static void board_defaults(board_t *b, int left, int top, int width, int height)
+static void board_defaults(board_t *b, int width, int height)
 {
-    b->left = left; b->top = top; b->width = width; b->height = height; b->shown = 1;
-    b->view_end = board_length(b); b->selected = -1; b->head_width = 1; b->lines_shown = 1;
+    b->width = width; b->height = height;
+    b->view_end = board_length(b); b->selected = -1;
     b->fonts[0] = b->fonts[1] = g_font; b->time_digits = 3; strcpy(b->time_seps[0], ":"); strcpy(b->time_seps[1], ".");
 }
 
@@ -211,7 +211,7 @@ static void item_defaults(item_t *it)
 int16_t djTrackBoardCreate(int16_t nPlayer, intptr_t hWndParent, int nLeft, int nTop, int nWidth, int nHeight,
                            int nInitialDurationMs, int nTracks, int colorParentBackColor)
 {
-    (void)hWndParent; (void)colorParentBackColor;
+    (void)hWndParent; (void)nLeft; (void)nTop; (void)colorParentBackColor;
     if (nPlayer < 0 || nPlayer >= MAX_PLAYERS) return ERR_INDEX_ARGUMENT;
     if (nTracks < 0 || nTracks > MAX_TRACKS) return ERR_VALUE_OUT_OF_RANGE;
     const char *speakers = getenv("ADJ_SPEAKERS");
@@ -222,7 +222,7 @@ int16_t djTrackBoardCreate(int16_t nPlayer, intptr_t hWndParent, int nLeft, int 
     b->speakers = speakers && atoi(speakers) > 0 ? atoi(speakers) : 2;
     scrollbars_t s = { 0xC0C0C0, 0x808080, 0, 1, 16 };
     b->scrollbars = s;
-    board_defaults(b, nLeft, nTop, nWidth, nHeight);
+    board_defaults(b, nWidth, nHeight);
     compose(nPlayer, b);
     pthread_mutex_unlock(&g_lock);
     return ERR_NOERROR;
@@ -729,13 +729,14 @@ int16_t djTrackBoardTrackMuteStateSet(int16_t nPlayer, int n, int b_) { TRACK_FL
 int16_t djTrackBoardTrackLockStateGet(int16_t nPlayer, int n, int *b_) { TRACK_FLAG(nPlayer, n, *b_ = b->track_locked[n]) }
 int16_t djTrackBoardTrackLockStateSet(int16_t nPlayer, int n, int b_) { TRACK_FLAG(nPlayer, n, b->track_locked[n] = b_ != 0) }
 
-/* ---- the view: nothing is drawn; the place, the range of time shown and the zoom are kept ---- */
+/* ---- the view: nothing is drawn; the size, the range of time shown and the zoom are kept ---- */
 
-int16_t djTrackBoardShow(int16_t nPlayer, int bShow) { WITH_BOARD(nPlayer, b->shown = bShow != 0) }
+int16_t djTrackBoardShow(int16_t nPlayer, int bShow) { (void)bShow; WITH_BOARD(nPlayer, (void)b) }
 int16_t djTrackBoardRefresh(int16_t nPlayer) { WITH_BOARD(nPlayer, (void)b) }
 int16_t djTrackBoardMove(int16_t nPlayer, int nLeft, int nTop, int nWidth, int nHeight)
 {
-    WITH_BOARD(nPlayer, b->left = nLeft; b->top = nTop; b->width = nWidth; b->height = nHeight)
+    (void)nLeft; (void)nTop;
+    WITH_BOARD(nPlayer, b->width = nWidth; b->height = nHeight)
 }
 int16_t djTrackBoardViewModeGet(int16_t nPlayer, int16_t *n) { WITH_BOARD(nPlayer, *n = (int16_t)b->view_mode) }
 int16_t djTrackBoardViewModeSet(int16_t nPlayer, int16_t n) { WITH_BOARD(nPlayer, b->view_mode = n) }
@@ -776,7 +777,7 @@ int16_t djTrackBoardScroll(int16_t nPlayer, int bHorizontal, int nAmount)
         else b->first_track = b->first_track + nAmount < 0 ? 0 : b->first_track + nAmount >= b->tracks ? b->tracks - 1 : b->first_track + nAmount)
 }
 
-int16_t djTrackBoardPlayHeadLineWidthSet(int16_t nPlayer, int n) { WITH_BOARD(nPlayer, if (n < 1) err = ERR_VALUE_OUT_OF_RANGE; else b->head_width = n) }
+int16_t djTrackBoardPlayHeadLineWidthSet(int16_t nPlayer, int n) { WITH_BOARD(nPlayer, if (n < 1) err = ERR_VALUE_OUT_OF_RANGE) }
 int16_t djTrackBoardPlayHeadPositionGet(int16_t nPlayer, int *bShown, int *nPos) { WITH_BOARD(nPlayer, *bShown = b->head_shown; *nPos = b->head_pos) }
 int16_t djTrackBoardPlayHeadPositionSet(int16_t nPlayer, int bShown, int nPos)
 {
@@ -784,8 +785,8 @@ int16_t djTrackBoardPlayHeadPositionSet(int16_t nPlayer, int bShown, int nPos)
 }
 int16_t djTrackBoardSetTrackerCursors(int16_t nPlayer, int16_t nMode, intptr_t hResize, intptr_t hPan)
 {
-    (void)hResize; (void)hPan;
-    WITH_BOARD(nPlayer, b->cursor_mode = nMode)
+    (void)nMode; (void)hResize; (void)hPan;
+    WITH_BOARD(nPlayer, (void)b)
 }
 
 static int file_opens(const wchar16 *path)
@@ -795,15 +796,17 @@ static int file_opens(const wchar16 *path)
     return f != NULL;
 }
 
-/* The back picture: a file that opens, or a handle; it is kept, not drawn. */
+/* The back picture: a file that opens, or a handle; it is not drawn. */
 int16_t djTrackBoardSetBackPictureFromFile(int16_t nPlayer, const wchar16 *path, int16_t nMode)
 {
+    (void)nMode;
     if (!file_opens(path)) return ERR_CANNOT_LOAD_FILE;
-    WITH_BOARD(nPlayer, b->picture = 1; b->picture_mode = nMode)
+    WITH_BOARD(nPlayer, (void)b)
 }
 int16_t djTrackBoardSetBackPictureFromHandle(int16_t nPlayer, intptr_t hBitmap, int16_t nMode)
 {
-    WITH_BOARD(nPlayer, b->picture = hBitmap != 0; b->picture_mode = nMode)
+    (void)hBitmap; (void)nMode;
+    WITH_BOARD(nPlayer, (void)b)
 }
 
 /* The items move back by the empty time before the first one. */
@@ -837,7 +840,7 @@ int16_t djTrackBoardControlIconAddFromFile(int16_t nPlayer, int *id, const wchar
     (void)t1; (void)t2; (void)nReserved;
     return icon_add(nPlayer, file_opens(f1) && (!f2 || !f2[0] || file_opens(f2)), id);
 }
-int16_t djTrackBoardControlIconsAlignmentSet(int16_t nPlayer, int bH, int bV) { WITH_BOARD(nPlayer, b->icons_h = bH != 0; b->icons_v = bV != 0) }
+int16_t djTrackBoardControlIconsAlignmentSet(int16_t nPlayer, int bH, int bV) { (void)bH; (void)bV; WITH_BOARD(nPlayer, (void)b) }
 
 /* ---- rectangles: the ruler (RULER_H pixels) over the shown tracks, each an equal band (times the
    vertical zoom); x is the shown time across the board's width ---- */
@@ -1051,8 +1054,8 @@ int16_t djTrackBoardVerticalLineGetDescription(int16_t nPlayer, int id, wchar16 
 int16_t djTrackBoardVerticalLineSetDescription(int16_t nPlayer, int id, const wchar16 *s) { WITH_LINE(nPlayer, id, set_text(ln->desc, s, sizeof ln->desc)) }
 int16_t djTrackBoardVerticalLineGetParams(int16_t nPlayer, int id, void *s) { (void)s; WITH_LINE(nPlayer, id, (void)ln) }
 int16_t djTrackBoardVerticalLineSetParams(int16_t nPlayer, int id, const void *s) { (void)s; WITH_LINE(nPlayer, id, (void)ln) }
-int16_t djTrackBoardVerticalLineEnableMouseMove(int16_t nPlayer, int bEnable) { WITH_BOARD(nPlayer, b->lines_mouse = bEnable != 0) }
-int16_t djTrackBoardVerticalLinesShow(int16_t nPlayer, int bShow) { WITH_BOARD(nPlayer, b->lines_shown = bShow != 0) }
+int16_t djTrackBoardVerticalLineEnableMouseMove(int16_t nPlayer, int bEnable) { (void)bEnable; WITH_BOARD(nPlayer, (void)b) }
+int16_t djTrackBoardVerticalLinesShow(int16_t nPlayer, int bShow) { (void)bShow; WITH_BOARD(nPlayer, (void)b) }
 int16_t djTrackBoardVerticalLineCountGet(int16_t nPlayer, int16_t *n) { WITH_BOARD(nPlayer, *n = (int16_t)b->nlines) }
 int16_t djTrackBoardVerticalLineUniqueIdGet(int16_t nPlayer, int16_t idx, int *id)
 {
