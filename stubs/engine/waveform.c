@@ -129,11 +129,10 @@ int16_t djWaveformAnalyzeAbort(int16_t nPlayer)
 
 int16_t djWaveformPeaksSave(int16_t nPlayer, const wchar16 *strPathname)
 {
-    char *path = w_to_utf8(strPathname);
     pthread_mutex_lock(&g_lock);
     peaks_t *k = &g_peaks[valid_player(nPlayer) ? nPlayer : 0];
     int r = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : !k->peaks ? ERR_NO_SOUND_LOADED : ERR_NOERROR;
-    FILE *f = r == ERR_NOERROR ? fopen(path, "wb") : NULL;
+    FILE *f = r == ERR_NOERROR ? w_fopen(strPathname, "wb") : NULL;
     if (r == ERR_NOERROR && !f) r = ERR_VALUE_OUT_OF_RANGE;
     if (f)
     {
@@ -143,7 +142,6 @@ int16_t djWaveformPeaksSave(int16_t nPlayer, const wchar16 *strPathname)
         if (fclose(f) != 0) r = ERR_VALUE_OUT_OF_RANGE;
     }
     pthread_mutex_unlock(&g_lock);
-    free(path);
     return (int16_t)r;
 }
 
@@ -175,13 +173,7 @@ static int16_t peaks_read(int16_t nPlayer, FILE *f)
     return (int16_t)r;
 }
 
-int16_t djWaveformPeaksLoad(int16_t nPlayer, const wchar16 *strPathname)
-{
-    char *path = w_to_utf8(strPathname);
-    FILE *f = fopen(path, "rb");
-    free(path);
-    return peaks_read(nPlayer, f);
-}
+int16_t djWaveformPeaksLoad(int16_t nPlayer, const wchar16 *strPathname) { return peaks_read(nPlayer, w_fopen(strPathname, "rb")); }
 
 int16_t djWaveformPeaksLoadFromMemory(int16_t nPlayer, void *pBuffer, int nBufferLength)
 {
