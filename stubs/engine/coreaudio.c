@@ -353,41 +353,23 @@ int16_t djvPartIdMuteSet(int16_t nDataFlow, int nDeviceIndex, int16_t nPartId, i
 
 /* ---- this application's audio session: a volume 0..100 and a mute ---- */
 
-int16_t djvGetSessionVolume(int16_t nDeviceIndex, float *fLevel)
+/* Reads or (set) writes the session's volume, when fLevel is given, else its mute. */
+static int16_t session_value(float *fLevel, int32_t *bMute, int set)
 {
-    (void)nDeviceIndex;
+    int r = ERR_NOERROR;
     pthread_mutex_lock(&g_lock);
-    *fLevel = g_session_volume;
-    pthread_mutex_unlock(&g_lock);
-    return ERR_NOERROR;
-}
-
-int16_t djvSetSessionVolume(int16_t nDeviceIndex, float fLevel)
-{
-    (void)nDeviceIndex;
-    pthread_mutex_lock(&g_lock);
-    int r = from_scale(fLevel, 0, &g_session_volume);
+    if (fLevel && set) r = from_scale(*fLevel, 0, &g_session_volume);
+    else if (fLevel) *fLevel = g_session_volume;
+    else if (set) g_session_mute = *bMute != 0;
+    else *bMute = g_session_mute;
     pthread_mutex_unlock(&g_lock);
     return (int16_t)r;
 }
 
-int16_t djvGetSessionMute(int16_t nDeviceIndex, int32_t *bMute)
-{
-    (void)nDeviceIndex;
-    pthread_mutex_lock(&g_lock);
-    *bMute = g_session_mute;
-    pthread_mutex_unlock(&g_lock);
-    return ERR_NOERROR;
-}
-
-int16_t djvSetSessionMute(int16_t nDeviceIndex, int32_t bMute)
-{
-    (void)nDeviceIndex;
-    pthread_mutex_lock(&g_lock);
-    g_session_mute = bMute != 0;
-    pthread_mutex_unlock(&g_lock);
-    return ERR_NOERROR;
-}
+int16_t djvGetSessionVolume(int16_t nDeviceIndex, float *fLevel) { (void)nDeviceIndex; return session_value(fLevel, NULL, 0); }
+int16_t djvSetSessionVolume(int16_t nDeviceIndex, float fLevel) { (void)nDeviceIndex; return session_value(&fLevel, NULL, 1); }
+int16_t djvGetSessionMute(int16_t nDeviceIndex, int32_t *bMute) { (void)nDeviceIndex; return session_value(NULL, bMute, 0); }
+int16_t djvSetSessionMute(int16_t nDeviceIndex, int32_t bMute) { (void)nDeviceIndex; return session_value(NULL, &bMute, 1); }
 
 /* ---- events and peak meters ---- */
 
