@@ -239,8 +239,8 @@ namespace TracksBoard
 					return;
 				}
 
-				// Mute state and speaker mask can only be applied once the add call has returned a
-				// valid id.
+				// Amplitude, mute state and speaker mask can only be applied once the add call has
+				// returned a valid id.
 				if(AudioDjStudioApi.enumErrorCodes.ERR_NOERROR == nError)
 				{
 					m_nUniqueId = nUniqueId;
