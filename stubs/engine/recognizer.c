@@ -154,12 +154,10 @@ int16_t djRecognizeByFileW(void *hWndTarget, const wchar16 *strPathname, int32_t
 int16_t djRecognizeByPlayer(void *hWndTarget, int16_t nPlayer, int32_t bWaitCompletion, int32_t *nUniqueId)
 {
     (void)hWndTarget; (void)bWaitCompletion;
-    char path[4096] = "";
-    pthread_mutex_lock(&g_lock);
-    int16_t r = !valid_player(nPlayer) ? ERR_INDEX_ARGUMENT : !g_players[nPlayer].loaded || !g_players[nPlayer].path[0] ? ERR_NO_SOUND_LOADED : ERR_NOERROR;
-    if (r == ERR_NOERROR) snprintf(path, sizeof path, "%s", g_players[nPlayer].path);
-    pthread_mutex_unlock(&g_lock);
-    return r ? r : recognize_file(path, 1, nUniqueId);
+    player_t p;
+    int16_t r = (int16_t)player_sound(nPlayer, &p);
+    if (r == ERR_NOERROR && !p.path[0]) r = ERR_NO_SOUND_LOADED;
+    return r ? r : recognize_file(p.path, 1, nUniqueId);
 }
 
 /* The buffer holds the file's bytes, nBufferLength of them; it has no name to be the title. */
