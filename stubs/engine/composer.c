@@ -243,13 +243,9 @@ int16_t djSoundComposerItemSoundFileMemoryAdd(int16_t nPlayer, const wchar16 *st
                                               int nBufferLength, int bDownMixToMono, int nOffsetMs, int nStartPositionMs, int nEndPositionMs, int *nUniqueId)
 {
     /* The header is read through a temporary file, as the one that wav_read_header reads. */
-    char path[] = "/tmp/djcomposerXXXXXX";
-    int fd = mkstemp(path);
-    if (fd < 0) return ERR_CANNOT_LOAD_FILE;
-    int written = nBufferLength > 0 && write(fd, pBuffer, nBufferLength) == nBufferLength;
-    close(fd);
-    int16_t r = written ? add_wav(nPlayer, strFriendlyName, nChannel, path, "", bDownMixToMono, nOffsetMs, nStartPositionMs, nEndPositionMs, nUniqueId)
-                        : ERR_CANNOT_LOAD_FILE;
+    char path[4096];
+    if (temp_write(path, sizeof path, "composer", pBuffer, nBufferLength)) return ERR_CANNOT_LOAD_FILE;
+    int16_t r = add_wav(nPlayer, strFriendlyName, nChannel, path, "", bDownMixToMono, nOffsetMs, nStartPositionMs, nEndPositionMs, nUniqueId);
     unlink(path);
     return r;
 }

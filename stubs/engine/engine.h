@@ -169,6 +169,9 @@ char   *w_read_file(const wchar16 *path, long *len);
 /* platform.c: the stand-in's temporary file <folder>/adj-<kind>-<pid>-<n><ext>, in the folder for
    temporary files (SetFolderForTempFiles, else $TMPDIR or /tmp) */
 void    temp_file(char *path, int size, const char *kind, int n, const char *ext);
+/* platform.c: a new temporary file <folder>/adj-<kind>-<pid>-0-XXXXXX (path) holding the len bytes of
+   data; 0, or -1 and no file */
+int     temp_write(char *path, int size, const char *kind, const void *data, long len);
 /* sound.c: a copy of the player and its sound, pos_ms the position now; ERR_NOERROR, or the error
    (a bad player, no sound loaded) */
 int     player_sound(int nPlayer, player_t *copy);

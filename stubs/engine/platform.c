@@ -36,6 +36,15 @@ void temp_file(char *path, int size, const char *kind, int n, const char *ext)
     pthread_mutex_unlock(&g_temp_lock);
 }
 
+int temp_write(char *path, int size, const char *kind, const void *data, long len)
+{
+    temp_file(path, size, kind, 0, "-XXXXXX");
+    int fd = data && len > 0 ? mkstemp(path) : -1, ok = fd >= 0 && write(fd, data, len) == len;
+    if (fd >= 0) close(fd);
+    if (fd >= 0 && !ok) unlink(path);
+    return ok ? 0 : -1;
+}
+
 /* A folder that exists and can be written to; an empty path goes back to the default. */
 int16_t djSetFolderForTempFiles(const wchar16 *strPath)
 {

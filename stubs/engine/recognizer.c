@@ -165,12 +165,8 @@ int16_t djRecognizeByFileInMemory(void *hWndTarget, const unsigned char *pBuffer
 {
     (void)hWndTarget; (void)bWaitCompletion;
     char path[4096];
-    temp_file(path, sizeof path, "recognize", 0, "-XXXXXX");
-    int fd = nBufferLength > 0 ? mkstemp(path) : -1;
-    if (fd < 0) return ERR_CANNOT_LOAD_FILE;
-    int written = write(fd, pBuffer, nBufferLength) == nBufferLength;
-    close(fd);
-    int16_t r = written ? recognize_file(path, 0, nUniqueId) : ERR_CANNOT_LOAD_FILE;
+    if (temp_write(path, sizeof path, "recognize", pBuffer, nBufferLength)) return ERR_CANNOT_LOAD_FILE;
+    int16_t r = recognize_file(path, 0, nUniqueId);
     unlink(path);
     return r;
 }

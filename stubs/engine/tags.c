@@ -391,13 +391,11 @@ int16_t djTagsFrameBitmapGet(int16_t nFormat, const wchar16 *strFrameId, int nIn
 {
     parts_t parts;
     char tmp[4096];
-    temp_file(tmp, sizeof tmp, "picture", 0, "-XXXXXX");
     pthread_mutex_lock(&t_lock);
-    int r = frame_data(nFormat, strFrameId, nIndex, &parts), fd = r ? -1 : mkstemp(tmp);
-    if (!r && (fd < 0 || write(fd, parts.data, parts.size) != (ssize_t)parts.size)) r = ERR_CANNOT_LOAD_FILE;
-    if (fd >= 0) close(fd);
+    int r = frame_data(nFormat, strFrameId, nIndex, &parts);
+    if (!r && temp_write(tmp, sizeof tmp, "picture", parts.data, (long)parts.size)) r = ERR_CANNOT_LOAD_FILE;
     pthread_mutex_unlock(&t_lock);
-    if (r) { if (fd >= 0) unlink(tmp); return (int16_t)r; }
+    if (r) return (int16_t)r;
 
     const gdip_t *g = gdip_api();
     void *image = NULL, *bitmap = NULL, *graphics = NULL;
