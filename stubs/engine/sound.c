@@ -8,14 +8,12 @@
  */
 #include "engine.h"
 #include <math.h>
-#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 
-/* enumVolumeScales */
+/* enumVolumeScales (and VOLUME_SCALE_DECIBELS) */
 #define VOLUME_SCALE_LINEAR      0
 #define VOLUME_SCALE_PERCENTAGE  1
-#define VOLUME_SCALE_DECIBELS    500
 
 int djGetFormattedTimeFloat(double fTimeInMs, wchar16 *pBuffer, int nLength, int bShowHour, int bShowMs,
                             const wchar16 *strHourSeparator, const wchar16 *strMsSeparator, int16_t nNumberOfMsDigits);  /* engine.c */
@@ -92,15 +90,6 @@ int16_t djSetSlideVolumeTimeOnSeekOps(int16_t nPlayer, int nSlideTime)
 
 /* ---- peak levels ---- */
 
-/* A sample as -1..1: 8-bit, the top 16 bits of a wider one, or a float. */
-static double sample_value(const unsigned char *s, int bytes, int format_tag)
-{
-    float f;
-    if (format_tag == 3 && bytes == 4) { memcpy(&f, s, 4); return f; }
-    if (bytes == 1) return (s[0] - 128) / 128.0;
-    return (int16_t)(s[bytes - 2] | s[bytes - 1] << 8) / 32768.0;
-}
-
 /* One level (both channels) or two (left, right) into pLevels: linear 0..1, percent or dB (silence
    is -100 dB). */
 int16_t djStreamPeakLevelsGet(int16_t nPlayer, float *pLevels, int nLengthInMs, int bRms, int bStereo, int16_t nScaleType)
@@ -110,28 +99,18 @@ int16_t djStreamPeakLevelsGet(int16_t nPlayer, float *pLevels, int nLengthInMs, 
     if (r) return (int16_t)r;
     if (!pLevels || nLengthInMs <= 0 || (nScaleType != VOLUME_SCALE_LINEAR && nScaleType != VOLUME_SCALE_PERCENTAGE && nScaleType != VOLUME_SCALE_DECIBELS))
         return ERR_VALUE_OUT_OF_RANGE;
-    long frames = (long)((double)p.frequency * nLengthInMs / 1000), first = (long)(p.pos_ms * p.frequency / 1000) - frames, n = 0;
-    if (first < 0) { frames += first; first = 0; }
-    int bytes = p.bits / 8;
-    unsigned char *buf = frames > 0 && bytes > 0 && p.block_align > 0 && !p.stream ? malloc((size_t)frames * p.block_align) : NULL;
-    FILE *f = buf ? fopen(p.path, "rb") : NULL;
-    if (f && fseek(f, p.data_offset + first * p.block_align, SEEK_SET) == 0) n = (long)fread(buf, p.block_align, frames, f);
-    if (f) fclose(f);
+    int frames = (int)((double)p.frequency * nLengthInMs / 1000);
+    float *s = malloc(2 * sizeof *s * (frames > 0 ? frames : 1));
+    int n = frames > 0 ? wav_frames(&p, p.pos_ms, frames, s) : 0;
     double level[2] = { 0, 0 };
-    for (long i = 0; i < n; i++)
-        for (int c = 0; c < 2 && c < p.channels; c++)
-        {
-            double v = sample_value(buf + i * p.block_align + c * bytes, bytes, p.format_tag);
-            level[c] = bRms ? level[c] + v * v : fmax(level[c], fabs(v));
-        }
-    free(buf);
-    if (p.channels == 1) level[1] = level[0];
+    for (int i = 0; i < 2 * n; i++) level[i % 2] = bRms ? level[i % 2] + s[i] * s[i] : fmax(level[i % 2], fabs(s[i]));
+    free(s);
     for (int c = 0; c < 2 && bRms; c++) level[c] = n ? sqrt(level[c] / n) : 0;
     if (!bStereo) level[0] = bRms ? sqrt((level[0] * level[0] + level[1] * level[1]) / 2) : fmax(level[0], level[1]);
     for (int c = 0; c < (bStereo ? 2 : 1); c++)
     {
         double v = fmin(level[c] * effects_gain(nPlayer), 1);
-        pLevels[c] = (float)(nScaleType == VOLUME_SCALE_LINEAR ? v : nScaleType == VOLUME_SCALE_PERCENTAGE ? v * 100 : 20 * log10(fmax(v, 1e-5)));
+        pLevels[c] = (float)(nScaleType == VOLUME_SCALE_LINEAR ? v : volume_to_scale((float)v * 100, nScaleType));
     }
     return ERR_NOERROR;
 }
