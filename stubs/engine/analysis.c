@@ -374,8 +374,6 @@ static void detection_tick(void)
 
 /* ---- export of a range to a WAV file ---- */
 
-static void put32(unsigned char *b, uint32_t v) { b[0] = v; b[1] = v >> 8; b[2] = v >> 16; b[3] = v >> 24; }
-
 /* The last export of each player, kept until freed: its event gives its size in bytes. An empty
    pathname writes no file. */
 static struct { unsigned char *wav; size_t size; } g_exported[MAX_PLAYERS];
@@ -393,11 +391,7 @@ int16_t djExportSoundToWav(int16_t nPlayer, const wchar16 *strPathname, int nSta
     long first = (long)((double)nStart * p.frequency / 1000), frames = (long)((double)nFinal * p.frequency / 1000) - first;
     uint32_t size = (uint32_t)(frames * p.block_align);
     unsigned char h[44], *data = malloc(size + 1);
-    memcpy(h, "RIFF", 4); put32(h + 4, 36 + size); memcpy(h + 8, "WAVEfmt ", 8); put32(h + 16, 16);
-    h[20] = p.format_tag; h[21] = 0; h[22] = p.channels; h[23] = 0;
-    put32(h + 24, p.frequency); put32(h + 28, p.byte_rate);
-    h[32] = p.block_align; h[33] = 0; h[34] = p.bits; h[35] = 0;
-    memcpy(h + 36, "data", 4); put32(h + 40, size);
+    wav_header(h, p.format_tag, p.channels, p.frequency, p.bits, size);
     FILE *in = fopen(src, "rb");
     size_t got = 0;
     if (in && fseek(in, p.data_offset + first * p.block_align, SEEK_SET) == 0) got = fread(data, 1, size, in);

@@ -133,6 +133,15 @@ int utf8_to_w(const char *s, wchar16 *buf, int len)
 static uint32_t le32(const unsigned char *b) { return b[0] | b[1] << 8 | b[2] << 16 | (uint32_t)b[3] << 24; }
 static uint16_t le16(const unsigned char *b) { return b[0] | b[1] << 8; }
 
+void wav_header(unsigned char h[44], int format_tag, int channels, int frequency, int bits, uint32_t size)
+{
+    uint32_t v[] = { 36 + size, 16, format_tag | channels << 16, frequency, frequency * channels * bits / 8, channels * bits / 8 | bits << 16, size };
+    int at[] = { 4, 16, 20, 24, 28, 32, 40 };
+    memcpy(h, "RIFF....WAVEfmt ", 16);
+    memcpy(h + 36, "data", 4);
+    for (int i = 0; i < 7; i++) for (int b = 0; b < 4; b++) h[at[i] + b] = v[i] >> (8 * b);
+}
+
 /* Reads the RIFF/WAVE header: format chunk and data chunk size. Returns 0 on success. */
 int wav_read_header(const char *path, player_t *p)
 {

@@ -83,6 +83,8 @@ void    add_tick_hook(tick_hook_t hook);
 char   *w_to_utf8(const wchar16 *s);          /* malloc'd */
 int     utf8_to_w(const char *s, wchar16 *buf, int len);
 int     wav_read_header(const char *path, player_t *p);
+/* The 44 bytes of a WAV file's header (format tag 1 PCM, 3 float) before size bytes of samples. */
+void    wav_header(unsigned char h[44], int format_tag, int channels, int frequency, int bits, uint32_t size);
 /* Finds the chunk id (4 characters; a 4-character id inside LIST/INFO too) in a RIFF file: its
    content (malloc'd, NUL-ended) and size, or NULL (analysis.c). */
 unsigned char *riff_find_chunk(const char *path, const char *id, uint32_t *size);

@@ -113,8 +113,6 @@ static void element_samples(const element_t *e, int rate, float *out, long n)
     }
 }
 
-static void put32(unsigned char *b, uint32_t v) { b[0] = v; b[1] = v >> 8; b[2] = v >> 16; b[3] = v >> 24; }
-
 /* Writes the stream's channels, each the sum of its elements, as a WAV file; its duration or -1. */
 static double render(const gen_t *g)
 {
@@ -136,9 +134,7 @@ static double render(const gen_t *g)
     }
     uint32_t size = (uint32_t)(frames * g->channels * 2);
     unsigned char h[44];
-    memcpy(h, "RIFF", 4); put32(h + 4, 36 + size); memcpy(h + 8, "WAVEfmt ", 8); put32(h + 16, 16);
-    put32(h + 20, 1 | g->channels << 16); put32(h + 24, g->rate); put32(h + 28, g->rate * g->channels * 2);
-    put32(h + 32, g->channels * 2 | 16 << 16); memcpy(h + 36, "data", 4); put32(h + 40, size);
+    wav_header(h, 1, g->channels, g->rate, 16, size);
     FILE *f = fopen(g->path, "wb");
     if (f)
     {

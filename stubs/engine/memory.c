@@ -24,9 +24,6 @@ typedef struct
 
 int16_t djLoadSound(int16_t nPlayer, const wchar16 *strPathname);
 
-static void put32(unsigned char *b, uint32_t v) { b[0] = v; b[1] = v >> 8; b[2] = v >> 16; b[3] = v >> 24; }
-static void put16(unsigned char *b, uint16_t v) { b[0] = v; b[1] = v >> 8; }
-
 /* Writes the bytes (after a WAV header for the format when fmt is given) to the player's
    temporary file and loads it. */
 static int16_t load_bytes(int16_t nPlayer, const waveformatex_t *fmt, const unsigned char *data, long len)
@@ -41,10 +38,7 @@ static int16_t load_bytes(int16_t nPlayer, const waveformatex_t *fmt, const unsi
     if (fmt)
     {
         unsigned char h[44];
-        memcpy(h, "RIFF", 4); put32(h + 4, 36 + len); memcpy(h + 8, "WAVEfmt ", 8); put32(h + 16, 16);
-        put16(h + 20, fmt->wFormatTag); put16(h + 22, fmt->nChannels); put32(h + 24, fmt->nSamplesPerSec);
-        put32(h + 28, fmt->nAvgBytesPerSec); put16(h + 32, fmt->nBlockAlign); put16(h + 34, fmt->wBitsPerSample);
-        memcpy(h + 36, "data", 4); put32(h + 40, len);
+        wav_header(h, fmt->wFormatTag, fmt->nChannels, fmt->nSamplesPerSec, fmt->wBitsPerSample, (uint32_t)len);
         fwrite(h, 1, 44, f);
     }
     fwrite(data, 1, len, f);

@@ -379,7 +379,8 @@ static char *picture_file(const wchar16 *path, const void *buf, int len, void *b
         free(p);
         return NULL;
     }
-    char tmp[] = "/tmp/djmixer-XXXXXX";
+    char tmp[512];
+    temp_file(tmp, sizeof tmp, "mixer", 0, "-XXXXXX");
     int fd = bitmap || (buf && len > 0) ? mkstemp(tmp) : -1;
     if (fd < 0) return NULL;
     int ok = bitmap ? gdip_save(bitmap, tmp, FORMAT_PNG, 0) == 0 : write(fd, buf, len) == len;

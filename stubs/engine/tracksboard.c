@@ -167,18 +167,6 @@ static void compose(int nPlayer, board_t *b)
     pthread_mutex_unlock(&g_lock); \
     return err;
 
-static void put16(FILE *f, int v) { fputc(v & 0xFF, f); fputc((v >> 8) & 0xFF, f); }
-static void put32(FILE *f, uint32_t v) { put16(f, v & 0xFFFF); put16(f, v >> 16); }
-
-/* The 44 bytes of a PCM WAV file's header, for size bytes of samples. */
-static void wav_header(FILE *f, int channels, int frequency, int bits, uint32_t size)
-{
-    uint32_t block = channels * bits / 8;
-    fwrite("RIFF", 1, 4, f); put32(f, 36 + size); fwrite("WAVEfmt ", 1, 8, f);
-    put32(f, 16); put16(f, 1); put16(f, channels); put32(f, frequency); put32(f, frequency * block); put16(f, block); put16(f, bits);
-    fwrite("data", 1, 4, f); put32(f, size);
-}
-
 static void set_text(char *dst, const wchar16 *s, int len)
 {
     char *u = w_to_utf8(s);
@@ -496,7 +484,9 @@ int16_t djTrackBoardItemSoundFileTempPathGet(int16_t nPlayer, int id, wchar16 *b
     fseek(in, p.data_offset + (long)((double)start * p.byte_rate / 1000) / p.block_align * p.block_align, SEEK_SET);
     size = (uint32_t)fread(data, 1, size, in) / p.block_align * p.block_align;
     for (uint32_t i = 0; big && i + 1 < size; i += 2) { unsigned char c = data[i]; data[i] = data[i + 1]; data[i + 1] = c; }
-    wav_header(f, p.channels, p.frequency, p.bits, size);
+    unsigned char h[44];
+    wav_header(h, 1, p.channels, p.frequency, p.bits, size);
+    fwrite(h, 1, 44, f);
     fwrite(data, 1, size, f);
     free(data);
     fclose(in); fclose(f);
@@ -1223,7 +1213,9 @@ int djPlayerRequestExportToFile(int16_t nPlayer, int nFrequency, int nChannels, 
     if (enc.format == FORMAT_WAV)
     {
         uint32_t block = channels * bits / 8, frames = (uint32_t)((double)ms * frequency / 1000), size = frames * block;
-        wav_header(f, channels, frequency, bits, size);
+        unsigned char h[44];
+        wav_header(h, 1, channels, frequency, bits, size);
+        fwrite(h, 1, 44, f);
         char *zeros = calloc(1, 65536);
         for (uint32_t left = size; left > 0; left -= left < 65536 ? left : 65536) fwrite(zeros, 1, left < 65536 ? left : 65536, f);
         free(zeros);

@@ -494,8 +494,6 @@ int16_t djVideoAudioMultiStreamSelect(int16_t nPlayer, int nStreamIndex)
 
 static struct { unsigned char *memory; long size; char path[256]; } g_track[MAX_PLAYERS];
 
-static void put_le(unsigned char *b, uint32_t v, int bytes) { for (int i = 0; i < bytes; i++) b[i] = v >> 8 * i; }
-
 int16_t djVideoAudioTrackFree(int16_t nPlayer)
 {
     pthread_mutex_lock(&g_lock);
@@ -528,10 +526,7 @@ int16_t djVideoAudioTrackExtract(int16_t nPlayer, int bStoreInMemory)
     djVideoAudioTrackFree(nPlayer);
     for (int i = 0; i < got.naudio_chunks; i++) size += got.audio_chunks[2 * i + 1];
     unsigned char *wav = malloc(44 + size);
-    memcpy(wav, "RIFF", 4); put_le(wav + 4, 36 + size, 4); memcpy(wav + 8, "WAVEfmt ", 8); put_le(wav + 16, 16, 4);
-    put_le(wav + 20, 1, 2); put_le(wav + 22, got.audio_channels, 2); put_le(wav + 24, got.audio_rate, 4);
-    put_le(wav + 28, got.audio_byte_rate, 4); put_le(wav + 32, got.audio_align, 2); put_le(wav + 34, got.audio_bits, 2);
-    memcpy(wav + 36, "data", 4); put_le(wav + 40, size, 4);
+    wav_header(wav, 1, got.audio_channels, got.audio_rate, got.audio_bits, size);
     FILE *f = fopen(path, "rb");
     int ok = f && audio_read(&got, f, 0, wav + 44, (int)size) == size;
     if (f) fclose(f);

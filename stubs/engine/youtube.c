@@ -177,10 +177,8 @@ static int16_t write_tone(const char *path)
 {
     FILE *f = fopen(path, "wb");
     if (!f) return ERR_CANNOT_LOAD_FILE;
-    unsigned char h[44] = "RIFF....WAVEfmt ";
-    uint32_t v[] = { 36 + TONE_BYTES, 16, 1 | 1 << 16, TONE_RATE, TONE_RATE * 2, 2 | 16 << 16, 0x61746164, TONE_BYTES };
-    int at[] = { 4, 16, 20, 24, 28, 32, 36, 40 };
-    for (int i = 0; i < 8; i++) for (int b = 0; b < 4; b++) h[at[i] + b] = v[i] >> (8 * b);
+    unsigned char h[44];
+    wav_header(h, 1, 1, TONE_RATE, 16, TONE_BYTES);
     fwrite(h, 1, 44, f);
     for (int i = 0; i < TONE_BYTES / 2; i++)
     {
