@@ -17,6 +17,7 @@ typedef struct event_s
 {
     struct event_s *next;
     int      player, event, data1, data2;
+    int      removals;           /* the player's removals when it was posted */
     float    data3;
     wchar16 *text;
     int      length;
@@ -28,8 +29,12 @@ typedef struct { int first, total; players_cb_t fn; } players_reg_t;
 
 pthread_mutex_t g_lock = PTHREAD_MUTEX_INITIALIZER;
 player_t g_players[MAX_PLAYERS];
+static int g_removals[MAX_PLAYERS];        /* how often each player was removed */
 
 static pthread_cond_t g_wake = PTHREAD_COND_INITIALIZER;
+static pthread_cond_t g_idle = PTHREAD_COND_INITIALIZER;
+static int g_busy;                          /* the event thread is delivering an event or ticking */
+static __thread int t_event_thread;         /* this thread is the event thread or delivers for it */
 static event_t *g_head, *g_tail;
 static players_reg_t g_regs[16];
 static int g_nregs;
@@ -211,6 +216,7 @@ void post_player_event(int nPlayer, int nEvent, int nData1, int nData2, float fD
 {
     event_t *e = calloc(1, sizeof *e);
     e->player = nPlayer; e->event = nEvent; e->data1 = nData1; e->data2 = nData2; e->data3 = fData3;
+    e->removals = nPlayer >= 0 && nPlayer < MAX_PLAYERS ? g_removals[nPlayer] : 0;
     if (text)
     {
         while (text[e->length]) e->length++;
@@ -254,15 +260,17 @@ static void *deliver(void *arg)
 {
     delivery_t *d = arg;
     event_t *e = d->e;
+    t_event_thread = 1;
     if (e->run)
     {
         e->run(e->arg);
         return NULL;
     }
-    /* The registrations as they are now: a program that has just gone gets no more events. */
+    /* The registrations as they are now: a program that has just gone gets no more events, and the
+       program given its players after it gets none of its events. */
     pthread_mutex_lock(&g_lock);
     memcpy(d->regs, g_regs, sizeof g_regs);
-    d->nregs = g_nregs;
+    d->nregs = e->player >= 0 && e->player < MAX_PLAYERS && e->removals != g_removals[e->player] ? 0 : g_nregs;
     pthread_mutex_unlock(&g_lock);
     for (int i = 0; i < d->nregs; i++)
         if (d->regs[i].fn && e->player >= d->regs[i].first && e->player < d->regs[i].first + d->regs[i].total)
@@ -273,6 +281,7 @@ static void *deliver(void *arg)
 static void *event_thread(void *arg)
 {
     (void)arg;
+    t_event_thread = 1;
     for (;;)
     {
         struct timespec ts;
@@ -292,6 +301,7 @@ static void *event_thread(void *arg)
         tick_hook_t hooks[MAX_HOOKS];
         memcpy(regs, g_regs, sizeof regs);
         memcpy(hooks, g_hooks, sizeof hooks);
+        g_busy = 1;
         pthread_mutex_unlock(&g_lock);
 
         if (e)
@@ -304,11 +314,17 @@ static void *event_thread(void *arg)
             pthread_join(t, NULL);
             free(e->text);
             free(e);
-            continue;
         }
-        check_ends();
-        for (int i = 0; i < nhooks; i++)
-            hooks[i]();
+        else
+        {
+            check_ends();
+            for (int i = 0; i < nhooks; i++)
+                hooks[i]();
+        }
+        pthread_mutex_lock(&g_lock);
+        g_busy = 0;
+        pthread_cond_broadcast(&g_idle);
+        pthread_mutex_unlock(&g_lock);
     }
     return NULL;
 }
@@ -420,6 +436,7 @@ void djRemoveAllocatedPlayers(int16_t nFirst, int16_t nCount)
     for (int i = nFirst; i >= 0 && i < nFirst + nCount && i < MAX_PLAYERS; i++)
     {
         g_players[i].allocated = 0;
+        g_removals[i]++;
         displays_remove_player(i);
         automation_remove_player(i);
         effects_remove_player(i);
@@ -427,6 +444,13 @@ void djRemoveAllocatedPlayers(int16_t nFirst, int16_t nCount)
     }
     for (int i = 0; i < g_nregs; i++)
         if (g_regs[i].first == nFirst) g_regs[i].fn = NULL;
+    /* What the event thread has under way (an event, the ticks) ends before the program goes, so
+       that it calls nothing of a program that is gone; a second at most, as a handler may be
+       waiting for the thread that removes it. */
+    struct timespec ts;
+    clock_gettime(CLOCK_REALTIME, &ts);
+    ts.tv_sec += 1;
+    while (g_busy && !t_event_thread && pthread_cond_timedwait(&g_idle, &g_lock, &ts) == 0) { }
     pthread_mutex_unlock(&g_lock);
     zip_players_removed(nFirst);
 }

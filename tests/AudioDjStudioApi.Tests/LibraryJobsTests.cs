@@ -373,12 +373,16 @@ namespace AudioDjStudioApi.Tests
             Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.CastingWmaGetInfo(nMixerCast, ref nClients, ref nPort));
             Assert.Equal(new[] { 2, 8080 }, new[] { nClients, nPort });
             m_audioDj.CastingStop(nMixerCast);
+            // The callback goes only after the last event on its way has come.
+            end = DateTime.Now.AddSeconds(3);
+            while (DateTime.Now < end && !castingEvents.ToArray().Contains("kCastingEventStopped " + nMixerCast)) Thread.Sleep(20);
             lock (castingEvents)
             {
                 Assert.Equal(new[] { "kCastingEventStarted " + nPlayerCast, "kCastingEventStopped " + nPlayerCast, "kCastingEventStarted " + nMixerCast,
                                      "kCastingEventClientConnected " + nMixerCast, "kCastingEventClientConnected " + nMixerCast }, castingEvents.Take(5));
             }
             m_audioDj.CallbackForCastingEventsSet(null);
+            GC.KeepAlive(onCasting);
         }
 
         [Fact]

@@ -273,6 +273,8 @@ namespace ControlsIntegration.Tests
             Click("buttonPlaySelRec");
             Assert.Equal(enumPlayerStatus.PLAYER_STATUS_PLAYING, Dj.GetPlayerStatus(0));
             Assert.InRange(Position(0), begin, end);
+            Click("buttonStopSoundRec");
+            Assert.True(Forms.Pump(() => !Get<System.Windows.Forms.Timer>("timerPlayback").Enabled));
         }
     }
 }
