@@ -437,11 +437,11 @@ namespace AudioDjStudioApi
         {
             // Execute function
             uint uRet = DJ.IsFromInternet((short) (m_nFirstPlayerID + nPlayerIndex));
-            // Any non-error result counts as true.
-            if (uRet >= 0)
+            // 1 for a stream, 0 for a file; a negative value (as int) is an error code.
+            if ((int)uRet >= 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return true;
+                return uRet != 0;
             }
             else
             {
@@ -459,10 +459,10 @@ namespace AudioDjStudioApi
             // Execute function
             uint uRet = DJ.IsShoutcast((short)(m_nFirstPlayerID + nPlayerIndex));
             // Same result rule as IsFromInternet.
-            if (uRet >= 0)
+            if ((int)uRet >= 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return true;
+                return uRet != 0;
             }
             else
             {

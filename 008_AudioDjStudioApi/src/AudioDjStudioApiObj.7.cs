@@ -375,9 +375,8 @@ namespace AudioDjStudioApi
 
             g_strCommonDialogSavePath = g_strCommonDialogSaveFullPathname.Substring(0, index1);
             index2 = g_strCommonDialogSaveFullPathname.LastIndexOf(".");
-            // Here any dot in the full path counts as the start of the extension. This differs
-            // from the open dialog test, which needs the dot after the last separator.
-            if (index2 != -1) 
+            // As in the open dialog, only a dot after the last separator starts the extension.
+            if (index2 > index1)
                 {
                     g_strCommonDialogSaveFilenameNoExt = g_strCommonDialogSaveFullPathname.Substring(index1 + 1, (index2 - 1) - (index1));
                     g_strCommonDialogSaveExt = g_strCommonDialogSaveFullPathname.Substring(index2 + 1);

@@ -44,6 +44,7 @@ typedef struct
 typedef struct
 {
     int     created, rate, channels, autostop;
+    int     load_id;             /* the player's load_id when the session was made */
     item_t *items;
     int     count;
     int     append_to, append_gap; /* ItemAppendNext: the item the next added item follows */
@@ -52,11 +53,13 @@ typedef struct
 static session_t g_sessions[MAX_PLAYERS];
 static int g_next_id = 1;
 
-/* The session of a player that holds one (call under g_lock). */
+/* The session of a player that holds one, no other sound having been loaded on it since (call
+   under g_lock). */
 static session_t *session_of(int nPlayer)
 {
     if (!valid_player(nPlayer) || !g_players[nPlayer].loaded || !g_sessions[nPlayer].created) return NULL;
-    return &g_sessions[nPlayer];
+    player_t *p = &g_players[nPlayer];
+    return p->load_id == g_sessions[nPlayer].load_id && !p->path[0] ? &g_sessions[nPlayer] : NULL;
 }
 
 static item_t *item_of(int nPlayer, int id)
@@ -92,6 +95,7 @@ static void session_reset(int nPlayer, int nSampleRate, int nChannels, int bAuto
     free_items(s);
     s->created = 1; s->rate = nSampleRate; s->channels = nChannels; s->autostop = bAutoStop;
     s->append_to = -1;
+    s->load_id = p->load_id;
     p->loaded = 1; p->stream = 0; p->path[0] = 0;
     p->status = STATUS_STOPPED; p->pos_ms = 0;
     update_duration(nPlayer);

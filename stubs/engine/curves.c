@@ -8,7 +8,6 @@
 #include "engine.h"
 #include <string.h>
 
-#define ERR_INVALID_ID     -4
 #define MAX_DESIGNERS      64
 #define CURVE_FIRST      1300     /* enumVolumeCurves_Linear; then Exponential, Cosine, Smooth, Custom */
 #define CURVE_CUSTOM     1304
@@ -80,13 +79,13 @@ int djVolumeCurveDesignerCreate(intptr_t hWndParent, int nLeft, int nTop, int nW
     return id;
 }
 
-/* Runs op on the designer under g_lock; an unknown id answers ERR_INVALID_ID. */
+/* Runs op on the designer under g_lock; an unknown id answers ERR_INDEX_ARGUMENT. */
 #define WITH_DESIGNER(id, op) \
     pthread_mutex_lock(&g_lock); \
     designer_t *d = find(id); \
     if (d) { op; } \
     pthread_mutex_unlock(&g_lock); \
-    return d ? ERR_NOERROR : ERR_INVALID_ID;
+    return d ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
 
 int16_t djVolumeCurveDesignerDestroy(int id) { WITH_DESIGNER(id, d->id = 0) }
 int16_t djVolumeCurveDesignerRefresh(int id) { WITH_DESIGNER(id, (void)0) }

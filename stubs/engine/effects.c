@@ -579,7 +579,11 @@ int djVSTCreateMidiInstrument(int16_t nPlayer, const wchar16 *strPathname, int n
 #define PROGRAM(id, n, prog) (VST(id, n) != ERR_NOERROR ? ERR_INDEX_ARGUMENT : prog < 0 || prog >= VST_PROGRAMS ? ERR_VALUE_OUT_OF_RANGE : ERR_NOERROR)
 #define PARAM(id, n, prog, par) (PROGRAM(id, n, prog) != ERR_NOERROR ? PROGRAM(id, n, prog) : par < 0 || par >= VST_PARAMS ? ERR_VALUE_OUT_OF_RANGE : ERR_NOERROR)
 
-int16_t djVSTFree(int nIdVST) { LOCKED(VST(nIdVST, g_vsts[nIdVST].player), g_vsts[nIdVST].used = 0) }
+int16_t djVSTFree(int nIdVST)
+{
+    LOCKED(VST(nIdVST, g_vsts[nIdVST].player), g_vsts[nIdVST].used = 0;
+           if (g_instruments[g_vsts[nIdVST].player] == nIdVST) g_instruments[g_vsts[nIdVST].player] = 0)
+}
 int16_t djVSTEnable(int16_t nPlayer, int nIdVST, int bEnable, int nPriority)
 {
     LOCKED(VST(nIdVST, nPlayer), g_vsts[nIdVST].enabled = bEnable; g_vsts[nIdVST].priority = nPriority)

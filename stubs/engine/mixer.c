@@ -367,15 +367,27 @@ int16_t djVideoMixerOSDItemScrollByPixels(int id, int nItem, int x, int y)
         else { it->left += 100.0f * x / m->width; it->top += 100.0f * y / m->height; })
 }
 
-/* The picture's file: the caller's, which must be readable, or a copy of the caller's bytes or of
-   the caller's GDI+ bitmap (as PNG). */
-static char *picture_file(const wchar16 *path, const void *buf, int len, void *bitmap)
+/* The picture's size in pixels; 0 when libgdiplus can't read it as a picture. */
+static int picture_size(const char *file, uint32_t size[2])
+{
+    const gdip_t *g = gdip_api();
+    wchar16 path[4096];
+    void *image = NULL;
+    utf8_to_w(file, path, 4096);
+    if (!g || g->LoadImageFromFile(path, &image) != 0) return 0;
+    g->GetImageWidth(image, &size[0]); g->GetImageHeight(image, &size[1]);
+    g->DisposeImage(image);
+    return 1;
+}
+
+/* The picture's file and its size: the caller's, or a copy of the caller's bytes or of the
+   caller's GDI+ bitmap (as PNG); NULL when it is not a picture libgdiplus reads. */
+static char *picture_file(const wchar16 *path, const void *buf, int len, void *bitmap, uint32_t size[2])
 {
     if (path)
     {
         char *p = w_to_utf8(path);
-        FILE *f = fopen(p, "rb");
-        if (f) { fclose(f); return p; }
+        if (picture_size(p, size)) return p;
         free(p);
         return NULL;
     }
@@ -385,23 +397,8 @@ static char *picture_file(const wchar16 *path, const void *buf, int len, void *b
     if (fd < 0) return NULL;
     int ok = bitmap ? gdip_save(bitmap, tmp, FORMAT_PNG, 0) == 0 : write(fd, buf, len) == len;
     close(fd);
-    if (!ok) { unlink(tmp); return NULL; }
+    if (!ok || !picture_size(tmp, size)) { unlink(tmp); return NULL; }
     return strdup(tmp);
-}
-
-/* The picture's size in pixels, 0 x 0 when it can't be read. */
-static void picture_size(const char *file, uint32_t size[2])
-{
-    const gdip_t *g = gdip_api();
-    wchar16 path[4096];
-    void *image = NULL;
-    size[0] = size[1] = 0;
-    utf8_to_w(file, path, 4096);
-    if (g && g->LoadImageFromFile(path, &image) == 0)
-    {
-        g->GetImageWidth(image, &size[0]); g->GetImageHeight(image, &size[1]);
-        g->DisposeImage(image);
-    }
 }
 
 static void set_picture(item_t *it, char *file, int is_copy, const uint32_t size[2])
@@ -414,11 +411,10 @@ static void set_picture(item_t *it, char *file, int is_copy, const uint32_t size
 
 static int add_picture(int id, const wchar16 *path, const void *buf, int len, void *bitmap, float l, float t, int16_t nAlpha, int nZOrder, int bShow)
 {
-    char *file = picture_file(path, buf, len, bitmap);
+    uint32_t size[2];
+    char *file = picture_file(path, buf, len, bitmap, size);
     if (!file) return ERR_CANNOT_LOAD_FILE;
     int nId;
-    uint32_t size[2];
-    picture_size(file, size);
     pthread_mutex_lock(&g_lock);
     item_t *it = add_item(id, ITEM_PICTURE, l, t, nAlpha, nZOrder, bShow, &nId);
     if (it) set_picture(it, file, path == NULL, size);
@@ -430,10 +426,9 @@ static int add_picture(int id, const wchar16 *path, const void *buf, int len, vo
 /* The item's picture (or with nItem 0, the display's background) from now on. */
 static int16_t change_picture(int id, int nItem, const wchar16 *path, const void *buf, int len, void *bitmap, int bKeepAspect)
 {
-    char *file = picture_file(path, buf, len, bitmap);
-    if (!file) return ERR_CANNOT_LOAD_FILE;
     uint32_t size[2];
-    picture_size(file, size);
+    char *file = picture_file(path, buf, len, bitmap, size);
+    if (!file) return ERR_CANNOT_LOAD_FILE;
     pthread_mutex_lock(&g_lock);
     mixer_t *m = find_mixer(id);
     item_t *it = nItem ? find_item(m, nItem) : m ? &m->osd_background : NULL;

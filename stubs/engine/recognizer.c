@@ -3,11 +3,11 @@
  * not contacted. With an empty host, access key or secret key a session is answered with the
  * invalid-cloud-account error; with all three given it is answered as the service would, from
  * the event thread after the call returned (connecting event, then the callback event with 0),
- * with one match made from the input: for a file, the LIST/INFO title (INAM), artist (IART),
- * album (IPRD), date (ICRD) and genre (IGNR) of a WAV file and its duration in ms, the title
- * being the file's name where it has none; a player's sound is answered as its file, a file in
- * memory as a file without a name; for a WASAPI device, the device's name as the title.
- * Fields the input does not have are empty.
+ * with one match made from the input: for a WAV file, its LIST/INFO title (INAM), artist (IART),
+ * album (IPRD), date (ICRD) and genre (IGNR) and its duration in ms, the title being the file's
+ * name where it has none (a file that is not a WAV sound gives no match); a player's sound is
+ * answered as its file, a file in memory as a file without a name; for a WASAPI device, the
+ * device's name as the title. Fields the input does not have are empty.
  */
 #include "engine.h"
 #include <stdio.h>
@@ -33,6 +33,7 @@ typedef void (*recog_cb_t)(int nEvent, int nUniqueId, int nParam1, int nParam2);
 typedef struct
 {
     int  id;                     /* 0: the slot is free */
+    int  matched;                /* 1 match, or none */
     char info[INFO_COUNT][1024];
     char artist[1024];           /* one artist, without roles, or none */
     char genre[1024];            /* one genre or none */
@@ -124,7 +125,7 @@ static int16_t recognize_file(const char *path, int named, int32_t *nUniqueId)
     if (!f) return ERR_CANNOT_LOAD_FILE;
     fclose(f);
     player_t p;
-    if (wav_read_header(path, &p) == 0)
+    if ((m.matched = wav_read_header(path, &p) == 0))
     {
         copy_chunk(path, "INAM", m.info[INFO_TITLE]);
         copy_chunk(path, "IPRD", m.info[INFO_ALBUM]);
@@ -133,7 +134,7 @@ static int16_t recognize_file(const char *path, int named, int32_t *nUniqueId)
         copy_chunk(path, "IGNR", m.genre);
         snprintf(m.info[INFO_DURATION], 1024, "%.0f", p.duration_ms);
     }
-    if (!m.info[INFO_TITLE][0] && named)
+    if (m.matched && !m.info[INFO_TITLE][0] && named)
     {
         const char *name = strrchr(path, '/') ? strrchr(path, '/') + 1 : path;
         snprintf(m.info[INFO_TITLE], 1024, "%.*s", strrchr(name, '.') ? (int)(strrchr(name, '.') - name) : 1000, name);
@@ -177,6 +178,7 @@ int16_t djRecognizeByWasapiDevice(void *hWndTarget, int16_t nDevice, int16_t nDe
     session_t m;
     wchar16 name[512];
     memset(&m, 0, sizeof m);
+    m.matched = 1;
     int r = (int)djWasapiDeviceGetDescDotNet(nDevice, nDeviceType, name, 512);
     if (r) return (int16_t)r;
     char *s = w_to_utf8(name);
@@ -203,12 +205,12 @@ int16_t djRecognizeResultsDelete(int32_t nUniqueId)
 }
 
 /* Runs body with s, the session of nUniqueId whose match nResultIndex is asked for (there is
-   one match a session), under g_lock; r is the answer. */
+   one match a session, or none), under g_lock; r is the answer. */
 #define RESULT_CALL(body) \
     { \
         pthread_mutex_lock(&g_lock); \
         session_t *s = session(nUniqueId); \
-        int16_t r = !s || nResultIndex != 0 ? ERR_INDEX_ARGUMENT : ERR_NOERROR; \
+        int16_t r = !s || nResultIndex != 0 || !s->matched ? ERR_INDEX_ARGUMENT : ERR_NOERROR; \
         if (r == ERR_NOERROR) { body; } \
         pthread_mutex_unlock(&g_lock); \
         return r; \
@@ -224,7 +226,7 @@ int16_t djRecognizeResultsCountGet(int32_t nUniqueId, int16_t *nCount)
 {
     pthread_mutex_lock(&g_lock);
     session_t *s = session(nUniqueId);
-    if (s) *nCount = 1;
+    if (s) *nCount = (int16_t)s->matched;
     pthread_mutex_unlock(&g_lock);
     return s ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
 }

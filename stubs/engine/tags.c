@@ -97,11 +97,11 @@ static int analyze(const char *path)
 {
     unsigned char h[12];
     FILE *f = fopen(path, "rb");
-    if (!f) return ERR_CANNOT_LOAD_FILE;
     pthread_mutex_lock(&t_lock);
     for (int i = 0; i < t_count; i++) free(t_frames[i].data);
     t_count = t_mask = 0;
-    t_analyzed = 1;
+    t_analyzed = f != NULL;
+    if (!f) { pthread_mutex_unlock(&t_lock); return ERR_CANNOT_LOAD_FILE; }
     if (fread(h, 1, 12, f) == 12 && !memcmp(h, "RIFF", 4) && !memcmp(h + 8, "WAVE", 4))
         read_list_info(path);
     else

@@ -250,8 +250,9 @@ int16_t djVideoLoadSync(int16_t nPlayer, const wchar16 *s) { return djVideoLoad(
 int16_t djVideoLoadSyncForTempoChange(int16_t nPlayer, const wchar16 *s) { return djVideoLoad(nPlayer, s); }
 int16_t djVideoLoadSyncForEax(int16_t nPlayer, const wchar16 *s) { return djVideoLoad(nPlayer, s); }
 
-/* A clip in memory (the bytes of an AVI file) is written to the player's file in the temporary
-   folder and loaded from there; the media format is not needed to read it. */
+/* A clip in memory (the bytes of an AVI file) is written to one of the player's two files in the
+   temporary folder, not the one its clip loaded from memory plays from, and loaded from there; the
+   media format is not needed to read it. */
 int16_t djVideoLoadFromMemory(int16_t nPlayer, const unsigned char *pBuffer, int nBufferLength, int16_t nMediaFormat)
 {
     (void)nMediaFormat;
@@ -259,6 +260,9 @@ int16_t djVideoLoadFromMemory(int16_t nPlayer, const unsigned char *pBuffer, int
     char path[256];
     wchar16 wpath[256];
     temp_file(path, sizeof path, "video-memory", nPlayer, ".avi");
+    pthread_mutex_lock(&g_lock);
+    if (!strcmp(g_players[nPlayer].path, path)) temp_file(path, sizeof path, "video-memory", nPlayer, "-b.avi");
+    pthread_mutex_unlock(&g_lock);
     FILE *f = pBuffer && nBufferLength > 0 ? fopen(path, "wb") : NULL;
     if (!f) return ERR_CANNOT_LOAD_FILE;
     int ok = fwrite(pBuffer, 1, nBufferLength, f) == (size_t)nBufferLength;

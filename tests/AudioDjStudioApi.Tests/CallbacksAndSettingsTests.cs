@@ -332,5 +332,17 @@ namespace AudioDjStudioApi.Tests
             Assert.Equal(m_folder, m_audioDj.CommonDialogGetInfoFromLastSave(enumCommonDialogInfo.COMMON_DLG_PATH));
             Assert.Equal("saved", m_audioDj.CommonDialogGetInfoFromLastSave(enumCommonDialogInfo.COMMON_DLG_FILENAME_NOEXT));
         }
+
+        [Fact]
+        public void ASavedNameWithoutExtensionInAFolderWithADotHasNoExtension()
+        {
+            string folder = Path.Combine(m_folder, "a.b"), saved = Path.Combine(folder, "noext");
+            Directory.CreateDirectory(folder);
+            int nFilter = 0;
+            Assert.Equal(saved, Pick(() => m_audioDj.CommonDialogShowSave("Save", folder, "All files|*.*", ref nFilter), saved, "Save"));
+            Assert.Equal(folder, m_audioDj.CommonDialogGetInfoFromLastSave(enumCommonDialogInfo.COMMON_DLG_PATH));
+            Assert.Equal("noext", m_audioDj.CommonDialogGetInfoFromLastSave(enumCommonDialogInfo.COMMON_DLG_FILENAME_NOEXT));
+            Assert.Equal("", m_audioDj.CommonDialogGetInfoFromLastSave(enumCommonDialogInfo.COMMON_DLG_EXT));
+        }
     }
 }

@@ -237,6 +237,20 @@ namespace AudioDjStudioApi.Tests
         }
 
         [Fact]
+        public void OnlyAStreamIsFromTheInternetAndShoutcast()
+        {
+            Assert.False(m_audioDj.IsFromInternet(0));
+            Assert.Equal(enumErrorCodes.ERR_NO_SOUND_LOADED, m_audioDj.LastError);
+            Assert.False(m_audioDj.IsShoutcast(0));
+            Assert.Equal(enumErrorCodes.ERR_NO_SOUND_LOADED, m_audioDj.LastError);
+            m_audioDj.LoadSound(0, Wav.Write("origin", 200));
+            Assert.False(m_audioDj.IsFromInternet(0) || m_audioDj.IsShoutcast(0));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.LastError);
+            m_audioDj.LoadInternetStream(1, "http://127.0.0.1/radio/jazz.mp3");
+            Assert.True(m_audioDj.IsFromInternet(1) && m_audioDj.IsShoutcast(1));
+        }
+
+        [Fact]
         public void TheDevicesTellWhatTheyHaveAndKeepTheEaxSettings()
         {
             Assert.Equal("stand-in-output-0", m_audioDj.GetOutputDeviceUniqueID(0));

@@ -327,6 +327,62 @@ namespace AudioDjStudioApi.Tests
             }
         }
 
+        // What a failed call or a free leaves: the state before it (issue 35, point 7).
+        [Fact]
+        public void AFailedCallOrAFreeLeavesNothingOfItBehind()
+        {
+            Func<byte[], enumErrorCodes> loadFromMemory = bytes =>
+            {
+                GCHandle pinned = GCHandle.Alloc(bytes, GCHandleType.Pinned);
+                try { return Video.LoadFromMemory(0, pinned.AddrOfPinnedObject(), bytes.Length, 0); }
+                finally { pinned.Free(); }
+            };
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, loadFromMemory(Avi(320, 240, 25, 50, ("English", 1000))));
+            Assert.Equal(enumErrorCodes.ERR_CANNOT_LOAD_FILE, loadFromMemory(Encoding.ASCII.GetBytes("junk, not a clip")));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, Video.AudioTrackExtract(0, true));
+            Video.AudioTrackFree(0);
+
+            string text = Write("text.png", Encoding.ASCII.GetBytes("not a picture"));
+            using (Form form = new Form())
+            {
+                int id = Mixer.Create(form.Handle, 0, 0, 200, 100, Color.Navy);
+                Assert.Equal((int)enumErrorCodes.ERR_CANNOT_LOAD_FILE, Mixer.OSDItemPictureFileAdd(id, text, 0, 0, 100, 0, true));
+                Assert.Equal(enumErrorCodes.ERR_CANNOT_LOAD_FILE, Mixer.OSDBackgroundPictureFileSet(id, text, false));
+                Mixer.Destroy(id);
+            }
+
+            string plugin = Write("plugin.dll", new byte[] { 0x4D, 0x5A });
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.VST.Free(m_audioDj.VST.InstrumentLoad(0, plugin, 44100, 2)));
+            int effect = m_audioDj.VST.EffectLoad(0, plugin, true);
+            Assert.Equal(enumErrorCodes.ERR_NO_SOUND_LOADED, m_audioDj.VST.InstrumentEventRawApply(0, 0x90, 60, 100));
+            m_audioDj.VST.EffectFree(effect);
+
+            int item = 0, count = 0;
+            m_audioDj.SoundComposer.SessionCreate(0, 8000, 2);
+            m_audioDj.SoundComposer.ItemSpeechFromStringAdd(0, "speech", 0, "hello", 0, false, false, 0, ref item);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.LoadSound(0, Wav.Write("after-session", 200)));
+            Assert.Equal(enumErrorCodes.ERR_NO_SOUND_LOADED, m_audioDj.SoundComposer.SessionItemsCountGet(0, ref count));
+
+            byte[] id3v1 = new byte[128];
+            Encoding.ASCII.GetBytes("TAGSong").CopyTo(id3v1, 0);
+            Assert.Equal(enumTagAvailable.TAG_AVAILABLE_ID3V1, m_audioDj.TagsReader.ALL_AnalyzeSoundFile(Write("tagged.mp3", id3v1)));
+            m_audioDj.TagsReader.ALL_AnalyzeSoundFile(Path.Combine(Path.GetTempPath(), "adj-video-missing.mp3"));
+            Assert.Equal("", m_audioDj.TagsReader.ALL_CommonFrameGet(enumTagFields.FILETAG_FIELD_TITLE));
+
+            int recognition = 0, matches = -1;
+            ManualResetEvent answered = new ManualResetEvent(false);
+            CallbackForSoundRecognizerEvents onRecognizer = (nEvent, nId, nParam1, nParam2) => { if (nEvent == enumSoundRecognizerEvents.SOUND_RECOGNIZE_CALLBACK_EVENT) answered.Set(); };
+            m_audioDj.CallbackForSoundRecognizerEventsSet(onRecognizer);
+            m_audioDj.SoundRecognizer.InitInfo("access", "secret", 0, 10);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.SoundRecognizer.StartOnMemory(new string('x', 32).ToCharArray(), 64, false, ref recognition));
+            Assert.True(answered.WaitOne(3000));
+            m_audioDj.CallbackForSoundRecognizerEventsSet(null);
+            m_audioDj.SoundRecognizer.ResultsCountGet(recognition, ref matches);
+            Assert.Equal(0, matches);
+
+            Assert.Equal(enumErrorCodes.ERR_INDEX_ARGUMENT, m_audioDj.VolumeAutomation.CurveDesigner.Show(12345, true));
+        }
+
         [Fact]
         public void WithoutAClipOrWithABadIndexTheCallsAnswerAnError()
         {
