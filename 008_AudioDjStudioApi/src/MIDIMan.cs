@@ -44,7 +44,7 @@ namespace AudioDjStudioApi
         private string StringResult(int nResult, char[] strValue)
         {
             m_djStudio.m_errorLast = (enumErrorCodes)nResult;
-            return nResult == 0 ? AudioDjStudioApiObj.BufferToString(strValue).Trim() : "";
+            return nResult == 0 ? AudioDjStudioApiObj.BufferToString(strValue) : "";
         }
 
         [ComVisible(false)]

@@ -3,7 +3,7 @@
  * file's samples, plainly, with no analysis engine: silence at the start and the end (the first
  * and last sample above a threshold given in percent of full scale), the peak, the BPM and beats
  * (an energy method: a beat is a 20 ms window much louder than the second before it; the BPM is
- * 60000 over the middle beat interval), the export of a range to a new WAV file, the RIFF INFO
+ * 60000 over the mean beat interval), the export of a range to a new WAV file, the RIFF INFO
  * strings, the balance and the volume slides (linear, by the clock), the sample rate (a changed
  * rate moves the position faster or slower) and the stream mixers (ids and their players).
  * The requests that the real engine answers later post their event from the event thread; so do
@@ -195,8 +195,6 @@ int normalization_enabled(int nPlayer) { return g_an[nPlayer].normalization; }  
 
 /* ---- BPM and beats ---- */
 
-static int by_value(const void *a, const void *b) { return *(const int *)a - *(const int *)b; }
-
 /* The beats between from and to ms (to <= 0: the end), in ms; their count. */
 static int detect_beats(const char *path, int from, int to, int *beats, int max)
 {
@@ -238,12 +236,7 @@ int16_t djAnalyseSoundBPM(int16_t nPlayer)
     if (r) return (int16_t)r;
     int *beats = malloc(MAX_BEATS * sizeof *beats), n = detect_beats(path, 0, 0, beats, MAX_BEATS);
     float bpm = 0;
-    if (n > 1)
-    {
-        for (int i = 0; i + 1 < n; i++) beats[i] = beats[i + 1] - beats[i];
-        qsort(beats, n - 1, sizeof *beats, by_value);
-        bpm = 60000.0f / beats[(n - 1) / 2];
-    }
+    if (n > 1) bpm = 60000.0f * (n - 1) / (beats[n - 1] - beats[0]);
     free(beats);
     post_player_event(nPlayer, EV_BPM_AVAILABLE, (int)(bpm + 0.5f), 0, bpm, NULL);
     return ERR_NOERROR;

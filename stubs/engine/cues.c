@@ -31,6 +31,7 @@ typedef struct
     lrc_tag_t *lines, *words;
     int       nlines, nwords;
     double    last_pos;           /* position seen at the last tick, -1 when not playing */
+    int       loops;              /* the player's loops seen at the last tick */
     int       load_id;            /* the sound the triggers and cue points belong to */
 } cues_t;
 
@@ -424,12 +425,15 @@ static void cues_tick(void)
     for (int i = 0; i < MAX_PLAYERS; i++)
     {
         cues_t *c = player_cues(i);
-        /* A player that reached its end since the last tick passed what was left before it. */
-        int ended = c && g_players[i].status != STATUS_PLAYING && g_players[i].ended && c->last_pos >= 0;
+        /* A player that reached its end since the last tick passed what was left before it; one that
+           started over there (looping) passes the rest from its start at the next tick. */
+        int looped = c && g_players[i].status == STATUS_PLAYING && c->last_pos >= 0 && c->loops != g_players[i].loops;
+        int ended = (c && g_players[i].status != STATUS_PLAYING && g_players[i].ended && c->last_pos >= 0) || looped;
         if (!c || (g_players[i].status != STATUS_PLAYING && !ended)) { g_cues[i].last_pos = -1; continue; }
         double pos = ended ? g_players[i].duration_ms : player_pos(&g_players[i]), from = c->last_pos;
-        c->last_pos = ended ? -1 : pos;
-        if (from < 0 || pos < from) from = pos - 60;    /* just started or moved back: only what is here now */
+        c->last_pos = looped ? -0.001 : ended ? -1 : pos;
+        c->loops = g_players[i].loops;
+        if (from == -1 || pos < from) from = pos - 60;    /* just started or moved back: only what is here now */
         int ahead = g_lrc_advance + g_lrc_compensation;
         for (int k = 0; k < c->ntriggers + c->ncues + (g_lrc_notify ? c->nlines : 0); k++)
         {

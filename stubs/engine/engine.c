@@ -233,7 +233,8 @@ void add_tick_hook(tick_hook_t hook)
     pthread_mutex_unlock(&g_lock);
 }
 
-/* A playing player that reaches the end of its sound stops there, or starts over when looping. */
+/* A playing player that reaches the end of its sound stops there, or starts over when looping
+   (counted in its loops, so that the tick hooks pass its end first). */
 static void check_ends(void)
 {
     int ended[MAX_PLAYERS], n = 0;
@@ -246,6 +247,7 @@ static void check_ends(void)
             p->started_at = now_ms();
             p->pos_ms = 0;
             if (!p->loop) { p->status = STATUS_STOPPED; p->ended = 1; }
+            else p->loops++;
             ended[n++] = i;
         }
     }

@@ -64,6 +64,7 @@ typedef struct
     int     midi;            /* a MIDI song (midi.c) */
     int     load_id;         /* different for each sound loaded in the process */
     int     ended;           /* it played to its end and stopped there (not looping) */
+    int     loops;           /* how many times it started over at its end (looping) */
     double  speed;           /* how fast the position moves (a changed sample rate, a MIDI tempo); 0 is 1 */
 } player_t;
 

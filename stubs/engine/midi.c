@@ -65,6 +65,7 @@ typedef struct
     int       tag_track;          /* the track of the last TrackTagsEnum */
     double    last_ms;            /* markers up to here have been raised */
     int       was_playing;        /* at the last tick */
+    int       loops;              /* the player's loops seen at the last tick */
     int       level;
     double    stream_at;          /* a MIDI stream: the clock when it started; 0 for a song */
     int16_t   channels, voices;
@@ -513,8 +514,10 @@ static void tick_hook(void)
         player_t *p = &g_players[i];
         song_t *s = &g_songs[i];
         if (!p->allocated || !p->loaded || !p->midi) { pthread_mutex_unlock(&g_lock); continue; }
-        /* A song that reached its end since the last tick passed what was left before it. */
-        int playing = p->status == STATUS_PLAYING, ended = !playing && p->ended && s->was_playing;
+        /* A song that reached its end since the last tick passed what was left before it; one that
+           started over there (looping) passes the rest from its start at the next tick. */
+        int playing = p->status == STATUS_PLAYING, looped = playing && s->was_playing && s->loops != p->loops;
+        int ended = (!playing && p->ended && s->was_playing) || looped;
         double pos = ended ? p->duration_ms : player_pos(p);
         if (playing || ended)
         {
@@ -535,7 +538,8 @@ static void tick_hook(void)
             if (playing && v != s->level) level = s->level = v;
         }
         s->was_playing = playing || (ended && ndue == 64);
-        s->last_ms = ndue == 64 ? due[63]->ms : playing ? pos : player_pos(p) - 0.001;
+        s->last_ms = ndue == 64 ? due[63]->ms : looped ? -0.001 : playing ? pos : player_pos(p) - 0.001;
+        if (ndue < 64) s->loops = p->loops;
         pthread_mutex_unlock(&g_lock);
         for (int m = 0; m < ndue; m++) post_task(raise_marker, due[m]);
         if (level >= 0) post_player_event(i, EV_VUMETER, level, level, 0, NULL);

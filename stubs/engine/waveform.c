@@ -81,14 +81,15 @@ int16_t djWaveformAnalyzeFullSound(int16_t nPlayer, int16_t nResolution)
 
     FILE *f = fopen(p.path, "rb");
     if (!f || fseek(f, p.data_offset, SEEK_SET) != 0) { if (f) fclose(f); return ERR_CANNOT_LOAD_FILE; }
-    long frames = (long)(p.duration_ms * p.frequency / 1000), per = (long)p.frequency * nResolution / 1000;
-    if (per < 1) per = 1;
-    int count = (int)((frames + per - 1) / per), aborted = 0, width = p.bits / 8;
+    long frames = (long)(p.duration_ms * p.frequency / 1000), span = (long)p.frequency * nResolution;   /* 1000 x the frames a peak */
+    if (span < 1) span = 1;
+    int count = (int)((frames * 1000 + span - 1) / span), aborted = 0, width = p.bits / 8;
     int16_t *peaks = calloc((size_t)count * p.channels * 2 + 1, sizeof *peaks);
-    unsigned char *block = malloc((size_t)per * p.block_align);
+    unsigned char *block = malloc((size_t)(span / 1000 + 1) * p.block_align);
     for (int i = 0; i < count && !aborted; i++)
     {
-        long got = (long)fread(block, p.block_align, frames - (long)i * per < per ? frames - (long)i * per : per, f);
+        long end = (i + 1) * span / 1000 < frames ? (i + 1) * span / 1000 : frames;   /* peak i: frames i*span/1000 to end */
+        long got = (long)fread(block, p.block_align, end - i * span / 1000, f);
         for (int c = 0; c < p.channels; c++)
         {
             int16_t lo = 0, hi = 0;

@@ -219,6 +219,16 @@ namespace AudioDjStudioApi.Tests
         }
 
         [Fact]
+        public void TheBpmOfClicksOffTheTwentyMillisecondGridComesFromAllTheBeats()
+        {
+            // A 10 ms click every 666.7 ms: 90 beats per minute.
+            m_audioDj.LoadSound(0, WriteWav("clicks90", 6000, ms => ms % (2000 / 3.0) < 10 ? (short)20000 : (short)0));
+            m_audioDj.RequestSoundBPM(0);
+            var bpm = WaitFor(enumPlayerEvents.PLAYER_EVENT_BPM_AVAILABLE).Single(e => e.nEvent == enumPlayerEvents.PLAYER_EVENT_BPM_AVAILABLE);
+            Assert.Equal((90, 90f), (bpm.nData1, (float)Math.Round(bpm.fData3)));
+        }
+
+        [Fact]
         public void ARangeIsExportedToAWavFileThatLoadsBack()
         {
             m_audioDj.LoadSound(0, ToneInTheMiddle("export"));

@@ -45,14 +45,14 @@ namespace AudioDjStudioApi.Tests
             return path;
         }
 
-        // A mono WAV file at 1000 Hz whose sample at each millisecond is that millisecond.
-        private static string Ramp(string name, int durationMs)
+        // A mono WAV file (at 1000 Hz unless given) whose samples in each millisecond are that millisecond.
+        private static string Ramp(string name, int durationMs, int frequency = 1000)
         {
-            string path = Wav.Write(name, durationMs, 1, 1000);
+            string path = Wav.Write(name, durationMs, 1, frequency);
             using (BinaryWriter w = new BinaryWriter(new FileStream(path, FileMode.Open)))
             {
                 w.Seek(44, SeekOrigin.Begin);
-                for (short i = 0; i < durationMs; i++) w.Write(i);
+                for (long i = 0; i < (long)durationMs * frequency / 1000; i++) w.Write((short)(i * 1000 / frequency));
             }
             return path;
         }
@@ -214,6 +214,30 @@ namespace AudioDjStudioApi.Tests
             Assert.Equal(enumErrorCodes.ERR_CANNOT_LOAD_FILE, wave.PeaksLoadFromMemory(0, pinned.AddrOfPinnedObject(), 10));
             pinned.Free();
             Assert.Equal(200, wave.BitmapViewGetWidth(0, 0, -1));
+        }
+
+        [Fact]
+        public void TheWaveformPeaksOfA44kHzSoundKeepToTheMillisecondGrid()
+        {
+            Waveform wave = m_audioDj.DisplayWaveform;
+            m_audioDj.LoadSound(0, Ramp("grid", 6000, 44100));
+            int length = 0;
+            wave.AnalyzeFullSound(0, (enumWaveformResolutions)25);
+            wave.PeaksBufferLengthGet(0, 0, -1, ref length);
+            Assert.Equal(240, length);
+            wave.AnalyzeFullSound(0, (enumWaveformResolutions)1);
+            wave.PeaksBufferLengthGet(0, 0, -1, ref length);
+            Assert.Equal(6000, length);
+
+            // The peak at 5000 ms holds the samples of 5000 to 5001 ms only.
+            IntPtr min = Marshal.AllocHGlobal(4), max = Marshal.AllocHGlobal(4);
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, wave.PeaksBufferGet(0, 0, 5000, 5001, false, min, max, 1));
+            float[] peak = new float[2];
+            Marshal.Copy(min, peak, 0, 1);
+            Marshal.Copy(max, peak, 1, 1);
+            Marshal.FreeHGlobal(min);
+            Marshal.FreeHGlobal(max);
+            Assert.Equal(new[] { 5000f, 5000f }, peak);
         }
 
         [Fact]

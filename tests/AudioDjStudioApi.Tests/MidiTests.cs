@@ -54,13 +54,13 @@ namespace AudioDjStudioApi.Tests
             lock (m_events) m_events.Add(e);
         }
 
-        // The events so far, once one starting with prefix has come (or the time is up).
-        private List<string> WaitFor(string prefix, int timeoutMs = 3000)
+        // The events so far, once count starting with prefix have come (or the time is up).
+        private List<string> WaitFor(string prefix, int timeoutMs = 3000, int count = 1)
         {
             DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
             while (DateTime.Now < end)
             {
-                lock (m_events) if (m_events.Any(e => e.StartsWith(prefix))) break;
+                lock (m_events) if (m_events.Count(e => e.StartsWith(prefix)) >= count) break;
                 Thread.Sleep(20);
             }
             lock (m_events) return m_events.ToList();
@@ -350,6 +350,31 @@ namespace AudioDjStudioApi.Tests
             List<string> events = WaitFor("marker enMidiMarker_LyricEventDetected lo", 500);
             Assert.Contains("PLAYER_EVENT_TRIGGER_REACHED 7 0", events);
             Assert.Equal(new[] { "marker enMidiMarker_LyricEventDetected Hel 480", "marker enMidiMarker_LyricEventDetected lo 960" }, events.Where(e => e.StartsWith("marker")));
+        }
+
+        [Fact]
+        public void ALoopedSongRaisesItsLastTickAndItsStartOnEachPass()
+        {
+            // 480 ticks (500 ms): a lyric at its start and one on its last tick, a trigger 10 ms before its end.
+            m_audioDj.LoadSound(0, WriteSmf("loop.mid", new[] { Meta(0, 0x05, "Hel"), Meta(480, 0x05, "lo") }));
+            Midi.TriggerAdd(0, 7, 470, enumMidiPositionUnits.enMidiSeekPositionInTicks);
+            Midi.MarkersEnableNotifications(0, enumMidiMarkerNotifications.enMidiMarker_LyricEventDetected, true);
+            m_audioDj.PlaySoundLoop(0);
+            List<string> events = WaitFor("marker enMidiMarker_LyricEventDetected Hel", 4000, 3);
+            m_audioDj.StopSound(0);
+            string hel = "marker enMidiMarker_LyricEventDetected Hel 0", lo = "marker enMidiMarker_LyricEventDetected lo 480";
+            Assert.Equal(new[] { hel, lo, hel, lo, hel }, events.Where(e => e.StartsWith("marker")));
+            Assert.Equal(2, events.Count(e => e.StartsWith("PLAYER_EVENT_TRIGGER_REACHED 7 ")));
+        }
+
+        [Fact]
+        public void AMarkersTextIsReadBackWithItsSpaces()
+        {
+            m_audioDj.LoadSound(0, WriteSmf("spaces.mid", new[] { Meta(0, 0x05, " end"), Meta(480, 0x05, "lo ") }));
+            int track = -1;
+            double pos = 0;
+            Assert.Equal(" end", Midi.MarkersEnumItemGet(0, enumMidiMarkerNotifications.enMidiMarker_LyricEventDetected, 0, ref pos, enumMidiPositionUnits.enMidiSeekPositionInTicks, ref track));
+            Assert.Equal("lo ", Midi.MarkersEnumItemGet(0, enumMidiMarkerNotifications.enMidiMarker_LyricEventDetected, 1, ref pos, enumMidiPositionUnits.enMidiSeekPositionInTicks, ref track));
         }
 
         [Fact]
