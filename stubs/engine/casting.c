@@ -5,8 +5,8 @@
  * No server is contacted and nothing is encoded. A casting keeps the settings it was created
  * with; starting it raises the started event from the event thread, stopping it the stopped
  * event with 0. A started network casting is joined by two made-up clients whose addresses
- * name its own port. Stopping a casting also destroys it: its unique id is then free for the
- * next casting created.
+ * name its own port. Stopping a casting also destroys it: its slot is then free for a next
+ * casting, whose unique id is new (an id is never given again in a process).
  */
 #include "engine.h"
 #include <stdio.h>
@@ -28,7 +28,7 @@ typedef void (*casting_cb_t)(int nEvent, int nCastingUniqueId, int nData1, int n
 
 typedef struct
 {
-    int     used;            /* 0: the slot is free */
+    int     id;              /* the casting's unique id; 0: the slot is free */
     int     kind;
     int     device;
     char    target[1024];    /* the server, the publishing point's URL or the output port */
@@ -39,9 +39,12 @@ typedef struct
     char    title[256];      /* the title sent last */
 } casting_t;
 
-static casting_t    g_castings[MAX_CASTINGS + 1];   /* by unique id; 0 is no casting */
+static casting_t    g_castings[MAX_CASTINGS];
+static int          g_last_id;      /* the unique id given last */
 static casting_cb_t g_casting_cb;
 static int          g_last_error;
+
+#define CASTING(id) g_castings[((id) - 1) % MAX_CASTINGS]   /* the slot of a unique id */
 
 int16_t djWasapiDeviceGetCount(int16_t nDeviceType, int32_t *nCount);
 int     stream_mixer_exists(int nStreamMixerID);    /* analysis.c */
@@ -66,19 +69,19 @@ int16_t djCallbackForCastingEventsSet(casting_cb_t fn)
 static int create_from(int kind, int source_ok, int nDevice, const wchar16 *target, int nBitrate, float fEncodeValue)
 {
     pthread_mutex_lock(&g_lock);
-    int id = 1;
-    while (id <= MAX_CASTINGS && g_castings[id].used) id++;
-    if (!source_ok || id > MAX_CASTINGS)
+    int id = g_last_id + 1, n = 0;
+    for (; n < MAX_CASTINGS && CASTING(id).id; n++) id++;
+    if (!source_ok || n == MAX_CASTINGS)
     {
         g_last_error = !source_ok ? ERR_INDEX_ARGUMENT : ERR_VALUE_OUT_OF_RANGE;
         id = 0;
     }
     else
     {
-        casting_t *c = &g_castings[id];
+        casting_t *c = &CASTING(id);
         char *s = w_to_utf8(target);
         memset(c, 0, sizeof *c);
-        c->used = 1;
+        c->id = g_last_id = id;
         c->kind = kind;
         c->device = nDevice;
         snprintf(c->target, sizeof c->target, "%s", s);
@@ -165,7 +168,7 @@ int djCastingWmaNetOpenForStreamMixer(int16_t nPlayer, int16_t nStreamMixerID, c
     return create_from(CAST_WMA_NETWORK, stream_mixer_exists(nStreamMixerID), -1, strOutputPort, nBitrate, 0);
 }
 
-static int valid_casting(int id) { return id > 0 && id <= MAX_CASTINGS && g_castings[id].used; }
+static int valid_casting(int id) { return id > 0 && CASTING(id).id == id; }
 
 /* The address of a network casting's client nIndex. Call under g_lock. */
 static void client_address(casting_t *c, int nIndex, wchar16 *buf, int len)
@@ -184,8 +187,8 @@ static void run_casting_event(void *arg)
     wchar16 ip[64] = { 0 };
     pthread_mutex_lock(&g_lock);
     casting_cb_t fn = g_casting_cb;
-    casting_t *c = &g_castings[e->id];
-    int raise = e->event != CASTING_EVENT_CLIENT_CONNECTED || (c->active && c->clients < MAX_CLIENTS);
+    casting_t *c = &CASTING(e->id);
+    int raise = e->event != CASTING_EVENT_CLIENT_CONNECTED || (valid_casting(e->id) && c->active && c->clients < MAX_CLIENTS);
     if (e->event == CASTING_EVENT_CLIENT_CONNECTED && raise) client_address(c, c->clients++, ip, 64);
     pthread_mutex_unlock(&g_lock);
     if (fn && raise)
@@ -211,9 +214,9 @@ int16_t djCastingStart(int nCastingUniqueId)
     int network = 0;
     if (r == ERR_NOERROR)
     {
-        g_castings[nCastingUniqueId].active = 1;
-        g_castings[nCastingUniqueId].clients = 0;
-        network = g_castings[nCastingUniqueId].kind == CAST_WMA_NETWORK;
+        CASTING(nCastingUniqueId).active = 1;
+        CASTING(nCastingUniqueId).clients = 0;
+        network = CASTING(nCastingUniqueId).kind == CAST_WMA_NETWORK;
     }
     pthread_mutex_unlock(&g_lock);
     if (r == ERR_NOERROR)
@@ -229,7 +232,7 @@ int16_t djCastingStop(int nCastingUniqueId)
 {
     pthread_mutex_lock(&g_lock);
     int r = valid_casting(nCastingUniqueId) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
-    if (r == ERR_NOERROR) memset(&g_castings[nCastingUniqueId], 0, sizeof g_castings[nCastingUniqueId]);
+    if (r == ERR_NOERROR) memset(&CASTING(nCastingUniqueId), 0, sizeof CASTING(nCastingUniqueId));
     pthread_mutex_unlock(&g_lock);
     if (r == ERR_NOERROR) post_casting_event(CASTING_EVENT_STOPPED, nCastingUniqueId, ERR_NOERROR);
     return (int16_t)r;
@@ -238,7 +241,7 @@ int16_t djCastingStop(int nCastingUniqueId)
 int32_t djCastingIsActive(int nCastingUniqueId)
 {
     pthread_mutex_lock(&g_lock);
-    int active = valid_casting(nCastingUniqueId) && g_castings[nCastingUniqueId].active;
+    int active = valid_casting(nCastingUniqueId) && CASTING(nCastingUniqueId).active;
     pthread_mutex_unlock(&g_lock);
     return active;
 }
@@ -252,7 +255,7 @@ int16_t djCastingWmaSetTag(int nCastingUniqueId, const wchar16 *strTagName, cons
 int djCastingWmaConnectedIPGetCount(int nCastingUniqueId)
 {
     pthread_mutex_lock(&g_lock);
-    int n = valid_casting(nCastingUniqueId) ? g_castings[nCastingUniqueId].clients : ERR_INDEX_ARGUMENT;
+    int n = valid_casting(nCastingUniqueId) ? CASTING(nCastingUniqueId).clients : ERR_INDEX_ARGUMENT;
     pthread_mutex_unlock(&g_lock);
     return n;
 }
@@ -260,8 +263,8 @@ int djCastingWmaConnectedIPGetCount(int nCastingUniqueId)
 int djCastingWmaConnectedIPGetDesc(int nCastingUniqueId, int nIndexIP, wchar16 *pBuffer, int nLength)
 {
     pthread_mutex_lock(&g_lock);
-    int r = valid_casting(nCastingUniqueId) && nIndexIP >= 0 && nIndexIP < g_castings[nCastingUniqueId].clients ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
-    if (r == ERR_NOERROR) client_address(&g_castings[nCastingUniqueId], nIndexIP, pBuffer, nLength);
+    int r = valid_casting(nCastingUniqueId) && nIndexIP >= 0 && nIndexIP < CASTING(nCastingUniqueId).clients ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    if (r == ERR_NOERROR) client_address(&CASTING(nCastingUniqueId), nIndexIP, pBuffer, nLength);
     pthread_mutex_unlock(&g_lock);
     return r;
 }
@@ -272,7 +275,7 @@ int16_t djCastingSetTitle(int nCastingUniqueId, const wchar16 *strTitle, const w
     char *title = w_to_utf8(strTitle);
     pthread_mutex_lock(&g_lock);
     int r = valid_casting(nCastingUniqueId) ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
-    if (r == ERR_NOERROR) snprintf(g_castings[nCastingUniqueId].title, sizeof g_castings[nCastingUniqueId].title, "%s", title);
+    if (r == ERR_NOERROR) snprintf(CASTING(nCastingUniqueId).title, sizeof CASTING(nCastingUniqueId).title, "%s", title);
     pthread_mutex_unlock(&g_lock);
     free(title);
     return (int16_t)r;
@@ -293,11 +296,11 @@ int16_t djCastingShoutcast2SendMeta(int nCastingUniqueId, int nType, const void 
 int16_t djCastingWmaGetInfo(int nCastingUniqueId, int *nConnectedClients, int *nOutputPort)
 {
     pthread_mutex_lock(&g_lock);
-    int r = valid_casting(nCastingUniqueId) && g_castings[nCastingUniqueId].kind != CAST_SHOUTCAST ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
+    int r = valid_casting(nCastingUniqueId) && CASTING(nCastingUniqueId).kind != CAST_SHOUTCAST ? ERR_NOERROR : ERR_INDEX_ARGUMENT;
     if (r == ERR_NOERROR)
     {
-        *nConnectedClients = g_castings[nCastingUniqueId].clients;
-        *nOutputPort = g_castings[nCastingUniqueId].kind == CAST_WMA_NETWORK ? atoi(g_castings[nCastingUniqueId].target) : 0;
+        *nConnectedClients = CASTING(nCastingUniqueId).clients;
+        *nOutputPort = CASTING(nCastingUniqueId).kind == CAST_WMA_NETWORK ? atoi(CASTING(nCastingUniqueId).target) : 0;
     }
     pthread_mutex_unlock(&g_lock);
     return (int16_t)r;
@@ -306,7 +309,7 @@ int16_t djCastingWmaGetInfo(int nCastingUniqueId, int *nConnectedClients, int *n
 /* The statistics as the stand-in's own small XML text; its length in characters with the NUL. */
 static int statistics(int id, char *xml, int len)
 {
-    casting_t *c = &g_castings[id];
+    casting_t *c = &CASTING(id);
     return snprintf(xml, len, "<statistics><server>%s</server><title>%s</title><active>%d</active><clients>%d</clients></statistics>",
                     c->target, c->title, c->active, c->clients) + 1;
 }

@@ -155,6 +155,29 @@ namespace CastWasapiLoopback.Tests
             Assert.Empty(m_messages);
         }
 
+        // A casting's id is never given again: the Windows Media casting after a stopped Shoutcast
+        // one has its own id, its Started event is taken as its own and it can be stopped.
+        [Fact]
+        public void APublishingPointAfterAStoppedShoutcastCastingHasItsOwnIdAndStops()
+        {
+            CastToShoutcast();
+            int nStopped = ShoutcastId;
+            m_form.CheckConnectionShoutcast.Checked = false;
+            Assert.True(Forms.Pump(() => m_form.CheckConnectionShoutcast.Text == "Connect" && m_form.CheckConnectionWma.Enabled));
+
+            Wma.radioButtonPublishingPoint.Checked = true;
+            Wma.TextPublishingPointURL.Text = "http://localhost:8080";
+            Toggle(m_form.CheckConnectionWma, true);
+            Assert.NotEqual(nStopped, WmaId);
+            Assert.False(m_form.m_audioAPI.CastingIsActive(nStopped));
+            Assert.True(Forms.Pump(() => m_form.CheckConnectionWma.Text == "Disconnect" && m_form.CheckConnectionWma.Enabled));
+            Assert.Equal("Connect", m_form.CheckConnectionShoutcast.Text);
+
+            Assert.Equal("Connect", Toggle(m_form.CheckConnectionWma, false));
+            Assert.True(Forms.Pump(() => !m_form.m_audioAPI.CastingIsActive(WmaId) && m_form.CheckConnectionShoutcast.Enabled));
+            Assert.Empty(m_messages);
+        }
+
         [Fact]
         public void CastingToANetworkPortShowsItsClientsAndTheirList()
         {
