@@ -7,10 +7,11 @@
  * without folder and extension. The fader joins two players over one playlist: when a mix starts
  * (StartManualFading, or in chained mode the fading point, FadeStartFromEnd before the end of the
  * playing item), the other player loads the next item and both play while the first fades out
- * and the second fades in, by the clock and on a straight line, over the fader's lengths and
- * delays. Nothing is mixed or heard: the players' volumes move and the events tell of it.
+ * and the second fades in, by the clock and along the fades' curves, over the fader's lengths and
+ * delays; the fade-out starts from the volume its player has. Nothing is mixed or heard: the
+ * players' volumes move and the events tell of it.
  * A playlist executed on its own player gives the player each item's cue points and moves its
- * volume along the item's volume points.
+ * volume along the item's volume points and their curves.
  */
 #define _GNU_SOURCE
 #include "engine.h"
@@ -38,8 +39,11 @@
 #define STRING_DURATION           1
 #define STRING_TITLE              2
 
+#define CURVE_LINEAR           1300      /* enumVolumeCurves: Linear, Exponential, Cosine, Smooth, Custom */
+#define CURVE_CUSTOM           1304
 
-typedef struct { char name[128]; float pos_ms, volume; int scale, curve, designer; } point_t;
+
+typedef struct { char name[128]; float pos_ms, volume; int scale, curve, designer; int16_t cp[4]; } point_t;
 typedef struct { char *path; int duration_ms; point_t *points, *cues; int npoints, ncues; float mix[3]; } item_t;
 typedef struct { item_t *items; int count; int loop; int shuffle, cur, next, executing, norder; short *order; } playlist_t;
 
@@ -52,6 +56,9 @@ typedef struct
     int    mixing, out, in, out_done, in_done, stop;
     double mix_start;
     float  out_vol, in_vol;      /* the volumes last told */
+    float  out_from;             /* the volume the fade-out starts from */
+    int    curve[2];             /* the fade-out's [0] and the fade-in's [1] curve; 0 is linear */
+    int16_t cp[2][4];            /* their custom curves' handles, fade-in orientation */
     float  target;               /* the volume (percent) that a fade-in reaches */
     int    end_taken;            /* the current item's end was taken as its fading point */
 } fader_t;
@@ -380,21 +387,21 @@ int16_t djFaderStartManualFading(int16_t nFader)
         else f->request = 1)
 }
 
-/* The fades move on a straight line: a curve (from a designer, or its two handles, each 0..100
-   both ways) is taken and not kept. */
-int16_t djFaderVolumeCurveSet(int16_t nFader, int bFadeIn, int16_t nCurveType, int nDesignerUniqueId)
-{
-    (void)bFadeIn; (void)nCurveType; (void)nDesignerUniqueId;
-    FADER_CALL(nFader, )
-}
-
+/* The fade's curve; a custom one's two handles are each 0..100 both ways, a fade-out's upside down. */
 int16_t djFaderVolumeCurveSetEx(int16_t nFader, int bFadeIn, int16_t nCurveType, int16_t nLeftX, int16_t nLeftY, int16_t nRightX, int16_t nRightY)
 {
-    int16_t pts[4] = { nLeftX, nLeftY, nRightX, nRightY };
-    int in_range = 1;
-    (void)bFadeIn; (void)nCurveType;
+    int16_t pts[4] = { nLeftX, bFadeIn ? nLeftY : 100 - nLeftY, nRightX, bFadeIn ? nRightY : 100 - nRightY };
+    int in_range = nCurveType >= CURVE_LINEAR && nCurveType <= CURVE_CUSTOM;
     for (int i = 0; i < 4; i++) in_range = in_range && pts[i] >= 0 && pts[i] <= 100;
-    FADER_CALL(nFader, if (!in_range) r = ERR_VALUE_OUT_OF_RANGE)
+    FADER_CALL(nFader, if (!in_range) r = ERR_VALUE_OUT_OF_RANGE; else { f->curve[bFadeIn != 0] = nCurveType; memcpy(f->cp[bFadeIn != 0], pts, sizeof pts); })
+}
+
+/* A custom curve takes the handles a designer shows. */
+int16_t djFaderVolumeCurveSet(int16_t nFader, int bFadeIn, int16_t nCurveType, int nDesignerUniqueId)
+{
+    int16_t p[4] = { 0 };
+    if (nCurveType == CURVE_CUSTOM && curve_designer_points(nDesignerUniqueId, p) != ERR_NOERROR) p[0] = -1;   /* out of range */
+    return djFaderVolumeCurveSetEx(nFader, bFadeIn, nCurveType, p[0], p[1], p[2], p[3]);
 }
 
 int16_t djFaderFadeInTargetVolumeSet(int16_t nFader, float fTargetVolume, int16_t nScaleType)
@@ -450,7 +457,7 @@ static void set_volume(int nPlayer, float fVolume)
 
 /* Starts a mix: when nothing plays (an item that has just ended counts as playing) the first player
    starts the next item at full volume; then the other player loads the item after it and fades in
-   while the playing one fades out. */
+   while the playing one fades out from the volume it has. */
 static void start_mix(int nFader, const fader_desc_t *c)
 {
     fader_t *f = &g_fd[nFader];
@@ -474,7 +481,7 @@ static void start_mix(int nFader, const fader_desc_t *c)
     pthread_mutex_lock(&g_lock);
     f->mixing = 1; f->out = out; f->in = in; f->cur = in;
     f->out_done = f->in_done = 0;
-    f->out_vol = 100; f->in_vol = c->bFadeInEnabled ? 0 : f->target;
+    f->out_vol = f->out_from = g_players[out].volume; f->in_vol = c->bFadeInEnabled ? 0 : f->target;
     f->mix_start = now_ms();
     pthread_mutex_unlock(&g_lock);
 }
@@ -531,10 +538,10 @@ static void fader_tick(void)
         double t = now_ms() - f->mix_start;
         double x = c.bFadeOutEnabled ? progress(t, c.nFadeOutDelayFromMixStart, c.nFadeOutLength) : t >= c.nFadeOutDelayFromMixStart;
         int was_done = f->out_done;
-        fade_step(f->out, &f->out_vol, (float)(100 * (1 - x)), &f->out_done, x >= 1, EV_FADE_OUT_COMPLETED);
+        fade_step(f->out, &f->out_vol, (float)(f->out_from * (1 - curve_at(f->curve[0], f->cp[0], x))), &f->out_done, x >= 1, EV_FADE_OUT_COMPLETED);
         if (f->out_done && !was_done) f->stop = f->out;
         x = c.bFadeInEnabled ? progress(t, c.nFadeInDelayFromMixStart, c.nFadeInLength) : 1;
-        fade_step(f->in, &f->in_vol, (float)(f->target * x), &f->in_done, x >= 1, EV_FADE_IN_COMPLETED);
+        fade_step(f->in, &f->in_vol, (float)(f->target * curve_at(f->curve[1], f->cp[1], x)), &f->in_done, x >= 1, EV_FADE_IN_COMPLETED);
         if (f->out_done && f->in_done) f->mixing = 0;
     }
 }
@@ -682,6 +689,9 @@ static point_t *find_point(point_t *list, int n, const char *name)
 static int16_t point_call(int16_t nPlayer, int16_t nItem, int cues, const wchar16 *strName, int add, int remove,
                           int16_t nUnit, float fPos, int16_t nScale, float fVolume, int16_t nCurve, int nDesigner)
 {
+    int16_t cp[4] = { 0 };
+    int bad_curve = !cues && !remove && (nCurve < CURVE_LINEAR || nCurve > CURVE_CUSTOM ||
+                                         (nCurve == CURVE_CUSTOM && curve_designer_points(nDesigner, cp) != ERR_NOERROR));
     char *name = w_to_utf8(strName);
     pthread_mutex_lock(&g_lock);
     item_t *it = pl_item(nPlayer, nItem);
@@ -691,12 +701,13 @@ static int16_t point_call(int16_t nPlayer, int16_t nItem, int cues, const wchar1
     point_t *pt = it ? find_point(*list, *n, name) : NULL;
     if (r == ERR_NOERROR && (add ? pt != NULL : pt == NULL)) r = add ? ERR_VALUE_OUT_OF_RANGE : ERR_INDEX_ARGUMENT;
     else if (r == ERR_NOERROR && remove) { memmove(pt, pt + 1, (*list + --*n - pt) * sizeof *pt); }
-    else if (r == ERR_NOERROR && (to_ms(it, nUnit, fPos) < 0 || to_ms(it, nUnit, fPos) > it->duration_ms)) r = ERR_VALUE_OUT_OF_RANGE;
+    else if (r == ERR_NOERROR && (bad_curve || to_ms(it, nUnit, fPos) < 0 || to_ms(it, nUnit, fPos) > it->duration_ms)) r = ERR_VALUE_OUT_OF_RANGE;
     else if (r == ERR_NOERROR)
     {
         if (add) { *list = realloc(*list, (*n + 1) * sizeof **list); pt = &(*list)[(*n)++]; memset(pt, 0, sizeof *pt); }
         snprintf(pt->name, sizeof pt->name, "%s", name);
         pt->pos_ms = to_ms(it, nUnit, fPos); pt->scale = nScale; pt->volume = fVolume; pt->curve = nCurve; pt->designer = nDesigner;
+        memcpy(pt->cp, cp, sizeof cp);
     }
     pthread_mutex_unlock(&g_lock);
     free(name);
@@ -784,8 +795,8 @@ static void apply_points(int16_t nPlayer, int k)
     free(cues);
 }
 
-/* The volume of the item's envelope at pos: flat before its first point and after its last, on a
-   straight line from each point to the next (whatever the curve); -1 without points. */
+/* The volume of the item's envelope at pos: flat before its first point and after its last, from
+   each point to the next along the next one's curve; -1 without points. */
 static float envelope(const item_t *it, double pos)
 {
     const point_t *before = NULL, *after = NULL;
@@ -799,7 +810,7 @@ static float envelope(const item_t *it, double pos)
     float v0 = before ? volume_from_scale(before->volume, before->scale) : -1, v1 = after ? volume_from_scale(after->volume, after->scale) : -1;
     if (!before) return v1;
     if (!after) return v0;
-    return (float)(v0 + (v1 - v0) * (pos - before->pos_ms) / (after->pos_ms - before->pos_ms));
+    return (float)(v0 + (v1 - v0) * curve_at(after->curve, after->cp, (pos - before->pos_ms) / (after->pos_ms - before->pos_ms)));
 }
 
 /* Moves each executing player's volume along its item's envelope, in whole percents, and tells of each step. */

@@ -301,6 +301,49 @@ namespace AudioDjStudioApi.Tests
             Assert.Equal(60f, fader.FadeInTargetVolumeGet(enumVolumeScales.VOLUME_SCALE_PERCENTAGE));
         }
 
+        // The fades follow their curves: when the linear fade-out is halfway down, the exponential
+        // fade-in is still below the halfway mark of a linear one. The next mix fades that item out
+        // from the 50 it was faded in to.
+        [Fact]
+        public void AnExponentialFadeInLagsALinearOneAndTheNextFadeOutStartsFromTheTarget()
+        {
+            FaderObject fader = m_audioDj.Fader;
+            string m3u = Path.Combine(Path.GetTempPath(), "adj-tests-curves.m3u");
+            File.WriteAllText(m3u, Wav.Write("curves1", 3000) + "\n" + Wav.Write("curves2", 3000) + "\n" + Wav.Write("curves3", 3000) + "\n");
+            m_audioDj.PlayListLoadSync(0, m3u, enumPlayListModes.PlayListModeNoAutomation);
+            fader.PlayListUseSingle(0);
+            fader.Init(enumFadeTypes.FadeTypeChainedTrigger, 0, 1);
+            fader.FadeInLength = 600;
+            fader.FadeOutLength = 600;
+            fader.FadeStartFromEnd = 100;
+            fader.FadeInTargetVolumeSet(50, enumVolumeScales.VOLUME_SCALE_PERCENTAGE);
+            Assert.Equal(enumErrorCodes.ERR_VALUE_OUT_OF_RANGE, fader.FadeInVolumeCurveSet(enumVolumeCurves.enumVolumeCurves_Custom, 9999));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, fader.FadeInVolumeCurveSet(enumVolumeCurves.enumVolumeCurves_Exponential, 0));
+
+            Func<short, enumPlayerEvents, int, bool> seen = (nPlayer, nEvent, nFrom) => { lock (m_events) return m_events.Skip(nFrom).Any(e => e.nPlayer == nPlayer && e.nEvent == nEvent); };
+            fader.StartManualFading();
+            Assert.True(WaitUntil(() => seen(1, enumPlayerEvents.PlayerEventFadeInCompleted, 0)));
+            List<(enumPlayerEvents nEvent, short nPlayer, float fData3)> volumes;
+            lock (m_events) volumes = m_events.Where(e => e.nEvent == enumPlayerEvents.PlayerEventStreamVolumeLevelChanged).ToList();
+            int half = volumes.FindIndex(e => e.nPlayer == 0 && e.fData3 <= 50);
+            Assert.InRange(volumes.Take(half).Last(e => e.nPlayer == 1).fData3, 1f, 18f);
+
+            int from;
+            lock (m_events) from = m_events.Count;
+            float volume = 0, highest = 0;
+            fader.StartManualFading();
+            Assert.True(WaitUntil(() =>
+            {
+                m_audioDj.StreamVolumeLevelGet(1, ref volume, enumVolumeScales.VOLUME_SCALE_PERCENTAGE);
+                highest = Math.Max(highest, volume);
+                return seen(1, enumPlayerEvents.PlayerEventFadeOutCompleted, from);
+            }));
+            Assert.InRange(highest, 1f, 50f);
+            lock (m_events)
+                Assert.All(m_events.Skip(from).Where(e => e.nPlayer == 1 && e.nEvent == enumPlayerEvents.PlayerEventStreamVolumeLevelChanged), e => Assert.InRange(e.fData3, 0f, 50f));
+            fader.Stop();
+        }
+
         // Play from 0 and seek forward at 300 ms: what the DSP gets next starts at the new position.
         [Fact]
         public void AfterASeekACustomDspGoesOnFromTheNewPosition()
