@@ -5,8 +5,10 @@
  * Opening the door takes the disc out; closing it reads the folder again. CDDB is not
  * contacted: the album info comes from album.txt in the folder (artist=, title=, genre=, year=
  * lines) or else from the folder's name ("Artist - Album"), the track titles from the file
- * names, and the cover is a blank bitmap written to /tmp (its URL: that file's file:// URL). An
- * album asked for by artist and title raises the cover event too, or gets that cover at once.
+ * names, and the cover is the folder's cover.bmp, cover.jpg or cover.png (the first there), copied
+ * to the folder for temporary files (its URL: that copy's file:// URL); without one the disc has no
+ * cover. An album asked for by artist and title is the disc's when its album info names them: it
+ * raises the cover event too, or gets that cover at once.
  * The servers list holds one server; the proxy and the tracks' prebuffering are taken and unused.
  * The drive's letter is its folder; its identification is the CDDB disc id worked out from the
  * tracks' durations.
@@ -20,6 +22,7 @@
 
 /* enumErrorCodes */
 #define TAPISTDERR_CDDRIVE_NOTREADY  -20
+#define ERR_NOT_AVAILABLE            -251
 
 /* enumCdDrivesEvents */
 #define CDDRIVES_EVENT_STATUS_CHANGED          0
@@ -204,22 +207,26 @@ int16_t djCDDBRequestServersList(int nValue)
     return ERR_NOERROR;
 }
 
-/* The answer: info available (1) with a disc, else none (0); then the cover. */
+static int cover_file(int16_t nDrive, char *path, int size);
+static int album_cover(const wchar16 *strArtist, const wchar16 *strAlbum, char *path, int size);
+
+/* The answer: info available (1) with a disc, else none (0); then the cover, if the disc has one. */
 int16_t djCDDBRequestAlbumInfo(int16_t nDrive, int nValue, int16_t nServerIndex)
 {
     (void)nValue; (void)nServerIndex;
-    int ok = djGetCdNumTracks(nDrive) >= 0;
-    post_cd_event(CDDRIVES_EVENT_INFO_AVAILABLE, nDrive, ok);
-    if (ok) post_cd_event(CDDRIVES_EVENT_COVER_AVAILABLE, nDrive, 1);
+    char cover[4096];
+    post_cd_event(CDDRIVES_EVENT_INFO_AVAILABLE, nDrive, djGetCdNumTracks(nDrive) >= 0);
+    if (cover_file(nDrive, cover, sizeof cover) == 0 && cover[0]) post_cd_event(CDDRIVES_EVENT_COVER_AVAILABLE, nDrive, 1);
     return ERR_NOERROR;
 }
 
 /* An album asked for by artist and title (the sound recognizer's matches): the cover event,
-   as for a disc. */
+   as for a disc, when it is the disc's and that has a cover. */
 int16_t djCdRequestAlbumInfo(int nValue, const wchar16 *strArtist, const wchar16 *strAlbum, const wchar16 *strReserved)
 {
-    (void)strArtist; (void)strAlbum; (void)strReserved;
-    post_cd_event(CDDRIVES_EVENT_COVER_AVAILABLE, nValue, 1);
+    (void)strReserved;
+    char cover[4096];
+    if (album_cover(strArtist, strAlbum, cover, sizeof cover) == 0) post_cd_event(CDDRIVES_EVENT_COVER_AVAILABLE, nValue, 1);
     return ERR_NOERROR;
 }
 
@@ -269,51 +276,83 @@ uint32_t djCDDBGetCdTrackTitleUtf8DotNet(int16_t nDrive, int16_t nTrack, wchar16
     return put_text(strrchr(path, '/') + 1, nBuffer, nSizeOfBuffer);
 }
 
-static const char *g_cover_path = "/tmp/adj-cd-cover.bmp";
+static const char *g_cover_names[] = { "cover.bmp", "cover.jpg", "cover.png" };
 
-/* Writes a blank 32x32 bitmap as the cover: 0, or an error code. */
-static int write_cover(void)
+/* The disc's cover picture copied to the folder for temporary files: its pathname into path, ""
+   when the disc has none; 0, or an error code. */
+static int cover_file(int16_t nDrive, char *path, int size)
 {
-    unsigned char h[54] = { 'B', 'M', (54 + 32 * 32 * 3) & 0xFF, (54 + 32 * 32 * 3) >> 8, 0, 0, 0, 0, 0, 0, 54, 0, 0, 0,
-                            40, 0, 0, 0, 32, 0, 0, 0, 32, 0, 0, 0, 1, 0, 24 };
-    static unsigned char pixels[32 * 32 * 3];
-    memset(pixels, 0xFF, sizeof pixels);
-    FILE *f = fopen(g_cover_path, "wb");
-    if (!f) return ERR_CANNOT_LOAD_FILE;
-    fwrite(h, 1, sizeof h, f);
-    fwrite(pixels, 1, sizeof pixels, f);
-    fclose(f);
-    return 0;
+    disc_t d;
+    int r = disc_read(nDrive, &d);
+    disc_free(&d);
+    path[0] = 0;
+    for (int i = 0; r >= 0 && !path[0] && i < 3; i++)
+    {
+        char src[4200];
+        wchar16 w[4200];
+        long len;
+        snprintf(src, sizeof src, "%s/%s", d.dir, g_cover_names[i]);
+        utf8_to_w(src, w, 4200);
+        char *data = w_read_file(w, &len);
+        if (!data) continue;
+        temp_file(path, size, "cd-cover", 0, strchr(g_cover_names[i], '.'));
+        FILE *f = fopen(path, "wb");
+        if (!f || fwrite(data, 1, len, f) != (size_t)len) r = ERR_CANNOT_LOAD_FILE;
+        if (f) fclose(f);
+        free(data);
+    }
+    return r < 0 ? r : 0;
 }
 
-/* Writes the cover and gives its pathname. */
+/* Whether the album info nInfo of the disc in drive 0 is the text asked for. */
+static int album_is(int16_t nInfo, const wchar16 *text)
+{
+    wchar16 value[1024];
+    uint32_t n = 1024;
+    if (!text || djCDDBGetCdAlbumInfoUtf8DotNet(0, nInfo, value, &n)) return 0;
+    for (n = 0; value[n] && value[n] == text[n]; n++) { }
+    return value[n] == text[n];
+}
+
+/* The cover of an album asked for by artist and title: the disc's, when its album info names them
+   and it has one; 0, or an error code. */
+static int album_cover(const wchar16 *strArtist, const wchar16 *strAlbum, char *path, int size)
+{
+    if (!album_is(CDDB_ALBUM_INFO_ARTIST, strArtist) || !album_is(CDDB_ALBUM_INFO_TITLE, strAlbum)) return ERR_NOT_AVAILABLE;
+    int r = cover_file(0, path, size);
+    return r || path[0] ? r : ERR_NOT_AVAILABLE;
+}
+
+/* The cover's pathname, "" for a disc without one. */
 uint32_t djGetCdCoverPictureFileDotNet(int16_t nDrive, int16_t nCoverSize, wchar16 *pBuffer, int nSize)
 {
     (void)nCoverSize;
-    int r = djGetCdNumTracks(nDrive);
-    if (r >= 0) r = write_cover();
-    if (r == 0) utf8_to_w(g_cover_path, pBuffer, nSize);
+    char path[4096];
+    int r = cover_file(nDrive, path, sizeof path);
+    if (r == 0) utf8_to_w(path, pBuffer, nSize);
     return (uint32_t)r;
 }
 
-/* The cover's URL: the file URL of the cover picture file. */
+/* The cover's URL: the file URL of the cover picture file, "" for a disc without one. */
 uint32_t djGetCdCoverPictureURLDotNet(int16_t nDrive, int16_t nCoverSize, wchar16 *pBuffer, int nSize)
 {
-    char url[64];
-    uint32_t r = djGetCdCoverPictureFileDotNet(nDrive, nCoverSize, pBuffer, nSize);
-    snprintf(url, sizeof url, "file://%s", g_cover_path);
+    (void)nCoverSize;
+    char path[4096], url[4200];
+    int r = cover_file(nDrive, path, sizeof path);
+    snprintf(url, sizeof url, path[0] ? "file://%s" : "%s", path);
     if (r == 0) utf8_to_w(url, pBuffer, nSize);
-    return r;
+    return (uint32_t)r;
 }
 
-/* The cover of an album asked for by artist and title, at once: the cover file, as for a disc. */
+/* The cover of an album asked for by artist and title, at once: the cover file of the disc whose
+   album info names them, else an error. */
 int djCdRequestAlbumCoverSync(const wchar16 *strArtist, const wchar16 *strAlbum, const wchar16 *strReserved, int16_t nCoverSize,
                               wchar16 *pBuffer, int nSize)
 {
     (void)strReserved; (void)nCoverSize;
-    if ((!strArtist || !strArtist[0]) && (!strAlbum || !strAlbum[0])) return ERR_VALUE_OUT_OF_RANGE;
-    int r = write_cover();
-    if (r == 0) utf8_to_w(g_cover_path, pBuffer, nSize);
+    char path[4096];
+    int r = album_cover(strArtist, strAlbum, path, sizeof path);
+    if (r == 0) utf8_to_w(path, pBuffer, nSize);
     return r;
 }
 

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -213,19 +215,25 @@ namespace AudioDjStudioApi.Tests
             string folder = Path.Combine(Path.GetTempPath(), "adj-tests-cd", "Someone - Songs");
             Directory.CreateDirectory(folder);
             File.Copy(Wav.Write("cdtrack", 200), Path.Combine(folder, "01 First.wav"), true);
+            using (Bitmap picture = new Bitmap(40, 30)) picture.Save(Path.Combine(folder, "cover.png"), ImageFormat.Png);
             Environment.SetEnvironmentVariable("ADJ_CD_FOLDER", folder);
             m_audioDj.CddbSetProxyDetails("127.0.0.1", 8080, "user", "secret");
             m_audioDj.EnableCdTracksPrebuff(true);
 
             Assert.NotEqual("", m_audioDj.CddbGetServerName(0));
-            string url = m_audioDj.GetCdCoverPictureURL(0, enumCdCoverSizes.CDPICTURE_SIZE_SMALL);
-            Assert.StartsWith("file://", url);
-            Assert.True(File.Exists(url.Substring("file://".Length)));
-            Assert.True(File.Exists(m_audioDj.CdAlbumCoverFileGetSync("Someone", "Songs", "", enumCdCoverSizes.CDPICTURE_SIZE_SMALL)));
+            string cover = m_audioDj.GetCdCoverPictureFile(0, enumCdCoverSizes.CDPICTURE_SIZE_SMALL);
+            Assert.NotEqual(folder, Path.GetDirectoryName(cover));
+            using (Bitmap picture = new Bitmap(cover)) Assert.Equal(new Size(40, 30), picture.Size);
+            Assert.Equal("file://" + cover, m_audioDj.GetCdCoverPictureURL(0, enumCdCoverSizes.CDPICTURE_SIZE_SMALL));
+            Assert.Equal(cover, m_audioDj.CdAlbumCoverFileGetSync("Someone", "Songs", "", enumCdCoverSizes.CDPICTURE_SIZE_SMALL));
 
             Assert.Equal("", m_audioDj.CddbGetServerName(1));
             Assert.Equal(enumErrorCodes.ERR_INDEX_ARGUMENT, m_audioDj.LastError);
-            Assert.Equal("", m_audioDj.CdAlbumCoverFileGetSync("", "", "", enumCdCoverSizes.CDPICTURE_SIZE_SMALL));
+            Assert.Equal("", m_audioDj.CdAlbumCoverFileGetSync("Someone", "Other Songs", "", enumCdCoverSizes.CDPICTURE_SIZE_SMALL));
+            Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.LastError);
+            File.Delete(Path.Combine(folder, "cover.png"));
+            Assert.Equal("", m_audioDj.GetCdCoverPictureFile(0, enumCdCoverSizes.CDPICTURE_SIZE_SMALL));
+            Assert.Equal("", m_audioDj.CdAlbumCoverFileGetSync("Someone", "Songs", "", enumCdCoverSizes.CDPICTURE_SIZE_SMALL));
             Environment.SetEnvironmentVariable("ADJ_CD_FOLDER", null);
             Assert.Equal("", m_audioDj.GetCdCoverPictureURL(0, enumCdCoverSizes.CDPICTURE_SIZE_SMALL));
         }

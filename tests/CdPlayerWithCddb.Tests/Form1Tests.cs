@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -50,6 +52,15 @@ namespace CdPlayerWithCddb.Tests
                 File.Move(Wav.Write("cd", durationsMs[i], 1, 8000), Path.Combine(folder, (i + 1).ToString("00") + " Track.wav"));
             }
             return folder;
+        }
+
+        // The disc's cover picture, cover.png in its folder.
+        private static void Cover(string folder, int width, int height)
+        {
+            using (Bitmap picture = new Bitmap(width, height))
+            {
+                picture.Save(Path.Combine(folder, "cover.png"), ImageFormat.Png);
+            }
         }
 
         private void Start(string folder)
@@ -178,6 +189,7 @@ namespace CdPlayerWithCddb.Tests
         public void OpeningTheDoorEmptiesTheListAndClosingItRefillsIt()
         {
             string folder = Disc("door", 3000, 3000);
+            Cover(folder, 32, 32);
             Start(folder);
             Click("buttonGetCddbInfo");
             Assert.True(Forms.Pump(() => Get<PictureBox>("pictureBox1").Image != null));
@@ -196,15 +208,18 @@ namespace CdPlayerWithCddb.Tests
         {
             string folder = Disc("cddb", 3000, 3000);
             File.WriteAllText(Path.Combine(folder, "album.txt"), "artist=Some Artist\ntitle=Some Album\ngenre=Jazz\nyear=1999\n");
+            Cover(folder, 48, 36);
             Start(folder);
             Click("buttonGetCddbInfo");
 
             Assert.True(Forms.Pump(() => Get<PictureBox>("pictureBox1").Image != null));
+            Assert.Equal(new Size(48, 36), Get<PictureBox>("pictureBox1").Image.Size);
             Assert.Equal(new[] { "Author: Some Artist", "Album: Some Album", "Genre: Jazz", "Year: 1999" },
                          new[] { Label("labelAuthor"), Label("labelAlbum"), Label("labelGenre"), Label("labelYear") });
             Assert.Equal(new[] { "01 Track", "02 Track" }, new[] { Tracks.Items[0].SubItems[2].Text, Tracks.Items[1].SubItems[2].Text });
         }
 
+        // Nor has it a cover: no picture comes.
         [Fact]
         public void WithoutAnAlbumFileTheAlbumInfoComesFromTheFolderName()
         {
@@ -214,6 +229,8 @@ namespace CdPlayerWithCddb.Tests
             Assert.True(Forms.Pump(() => Label("labelYear") != "Year: -"));
             Assert.Equal(new[] { "Author: Some Band", "Album: Some Album", "Genre: ", "Year: Not available" },
                          new[] { Label("labelAuthor"), Label("labelAlbum"), Label("labelGenre"), Label("labelYear") });
+            Assert.False(Forms.Pump(() => Get<PictureBox>("pictureBox1").Image != null, 500));
+            Assert.Empty(m_messages);
         }
 
         [Fact]
