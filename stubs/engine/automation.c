@@ -71,10 +71,10 @@ static int convert_pos(int nPlayer, int nUnit, double value, double *out, int fr
 }
 
 /* How far (0..1) a slide along the curve is at t (0..1). A custom curve is the Bezier curve of
-   its handles, x left to right and y top to bottom in 0..100, rising from (0,100) to (100,0). */
-static double curve_at(const vpoint_t *pt, double t)
+   its handles cp, x left to right and y top to bottom in 0..100, rising from (0,100) to (100,0). */
+double curve_at(int curve, const int16_t cp[4], double t)
 {
-    switch (pt->curve - CURVE_LINEAR)
+    switch (curve - CURVE_LINEAR)
     {
     case 1: return t * t;                          /* exponential: slow, then fast */
     case 2: return (1 - cos(M_PI * t)) / 2;        /* cosine: an S */
@@ -82,7 +82,7 @@ static double curve_at(const vpoint_t *pt, double t)
     case 4: break;
     default: return t;
     }
-    double x1 = pt->cp[0] / 100.0, y1 = 1 - pt->cp[1] / 100.0, x2 = pt->cp[2] / 100.0, y2 = 1 - pt->cp[3] / 100.0;
+    double x1 = cp[0] / 100.0, y1 = 1 - cp[1] / 100.0, x2 = cp[2] / 100.0, y2 = 1 - cp[3] / 100.0;
     double lo = 0, hi = 1, s = t;
     for (int i = 0; i < 30; i++)
     {
@@ -224,7 +224,7 @@ static int sliding(int nPlayer, float *level)
     if (!prev) return -1;
     *level = prev->level;
     if (!next) return 0;
-    *level += (float)((next->level - prev->level) * curve_at(next, (pos - prev->pos_ms) / (next->pos_ms - prev->pos_ms)));
+    *level += (float)((next->level - prev->level) * curve_at(next->curve, next->cp, (pos - prev->pos_ms) / (next->pos_ms - prev->pos_ms)));
     return 1;
 }
 

@@ -123,6 +123,9 @@ void    displays_remove_player(int nPlayer); /* displays.c: a removed player's f
 /* Volume automation (automation.c) and the VU meter's setting (displays.c). */
 void    automation_remove_player(int nPlayer);  /* a removed player's volume points go (under g_lock) */
 int     vumeter_keeps_volume(int nPlayer);      /* its VU levels count the player's volume (under g_lock) */
+/* automation.c: how far (0..1) a slide along the curve (enumVolumeCurves; a custom one by its
+   handles cp, fade-in orientation) is at t (0..1) */
+double  curve_at(int curve, const int16_t cp[4], double t);
 
 /* Player volumes in the scales of enumVolumeScales (engine.c), the frames
    of a WAV file before a position as floats (spectrum.c) */

@@ -5,13 +5,15 @@
  * voice takes; a range of a WAV or RAW file), their volume points, curves and fades, its view,
  * settings, vertical lines and speakers count (ADJ_SPEAKERS, else 2). The board's player is
  * loaded with what the board composes, as long as the board or its last item's end. An export
- * writes a WAV file of silence of the player's length; for the other formats, a text file naming
- * the format and its encoder settings (no encoder is rebuilt).
+ * writes the samples the player plays (a board's sound items mixed, or its loaded WAV file): a WAV
+ * file, or through libsndfile an MP3, OGG Vorbis, Opus, FLAC or W64 one.
  */
 #include "engine.h"
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <strings.h>
+#include <sndfile.h>
 
 #define ERR_OFFSET_INVALID  -180   /* enumErrorCodes.cErrorDisplayTracksBoardOffsetInvalid */
 #define CURVE_LINEAR        1300   /* enumVolumeCurves_Linear */
@@ -19,6 +21,7 @@
 #define FORMAT_WAV             0   /* enumEncodingFormatsTracksBoard.ENCODING_FORMAT_DJ_WAV */
 #define FORMAT_FIRST        1300   /* EF_TRACKSBOARD_SAMENATIVE, then MP3, WMA, OGG, OPUS, FLAC, AAC, AACPLUS */
 #define ERR_NO_DATA         -181   /* enumErrorCodes.ERR_CLIPBOARD_NO_DATA */
+#define ERR_NOT_AVAILABLE   -251   /* enumErrorCodes.ERR_NOT_AVAILABLE */
 #define MAX_ITEMS             64
 #define MAX_POINTS            32
 #define MAX_TRACKS            32
@@ -108,11 +111,8 @@ typedef struct { int16_t nEncodeOpusMode, nEncodeOpusBitrate, nEncodeOpusDownmix
 typedef struct { int16_t nEncodeMode, nEncodeBitrate; wchar16 *strEncodeCustomString; } encoding_aacp_t;
 typedef struct { int16_t nWavMode, nW64Mode, nFLACMode; } encoding_modes_t;
 
-typedef struct { int format, mode; } encoding_t;
-
 static board_t g_boards[MAX_PLAYERS];
-static encoding_t g_encoding[MAX_PLAYERS];
-static int16_t g_opus_mode[MAX_PLAYERS], g_aacp_mode[MAX_PLAYERS], g_wav_mode[MAX_PLAYERS], g_flac_mode[MAX_PLAYERS];
+static int g_format[MAX_PLAYERS];   /* the format each player exports in */
 
 static board_t *board(int nPlayer)   /* call under g_lock */
 {
@@ -460,38 +460,93 @@ int16_t djTrackBoardItemSoundFileLoadRangeSet(int16_t nPlayer, int id, int nStar
         else { it->start = nStart; it->end = nEnd; it->duration = nEnd - nStart; })
 }
 
-/* Writes the item's range of its file as a WAV file in the temporary folder. */
-int16_t djTrackBoardItemSoundFileTempPathGet(int16_t nPlayer, int id, wchar16 *buf, int *len)
+/* A copy of the board's sound item (ERR_NOERROR), or the error for a bad board or item, or one that is no sound. */
+static int16_t item_copy(int nPlayer, int id, item_t *copy)
 {
-    char src[TEXT_LEN], path[300];
-    int start = 0, end = 0, freq = 0, channels = 0, big = 0;
     pthread_mutex_lock(&g_lock);
     item_t *it = item(board(nPlayer), id);
     int16_t err = !it ? ERR_INDEX_ARGUMENT : it->type != ITEM_SOUND ? ERR_VALUE_OUT_OF_RANGE : ERR_NOERROR;
-    if (!err) { strcpy(src, it->text); start = it->start; end = it->end; freq = it->raw_freq; channels = it->raw_channels; big = it->raw_big; }
+    if (!err) *copy = *it;
     pthread_mutex_unlock(&g_lock);
-    if (err) return err;
+    return err;
+}
+
+/* Writes the item's range of its file as a WAV file in the temporary folder, at path. */
+static int16_t item_wav(int nPlayer, const item_t *it, char *path, int path_size)
+{
     player_t p;
-    FILE *in = sound_format(src, freq, channels, &p) < 0 ? NULL : fopen(src, "rb");
+    FILE *in = sound_format(it->text, it->raw_freq, it->raw_channels, &p) < 0 ? NULL : fopen(it->text, "rb");
     if (!in) return ERR_CANNOT_LOAD_FILE;
     char ext[24];
-    snprintf(ext, sizeof ext, "-%d.wav", id);
-    temp_file(path, sizeof path, "tracksboard", nPlayer, ext);
+    snprintf(ext, sizeof ext, "-%d.wav", it->id);
+    temp_file(path, path_size, "tracksboard", nPlayer, ext);
     FILE *f = fopen(path, "wb");
     if (!f) { fclose(in); return ERR_CANNOT_LOAD_FILE; }
-    uint32_t size = (uint32_t)((double)(end - start) * p.byte_rate / 1000) / p.block_align * p.block_align;
+    uint32_t size = (uint32_t)((double)(it->end - it->start) * p.byte_rate / 1000) / p.block_align * p.block_align;
     unsigned char *data = calloc(1, size + 1);
-    fseek(in, p.data_offset + (long)((double)start * p.byte_rate / 1000) / p.block_align * p.block_align, SEEK_SET);
+    fseek(in, p.data_offset + (long)((double)it->start * p.byte_rate / 1000) / p.block_align * p.block_align, SEEK_SET);
     size = (uint32_t)fread(data, 1, size, in) / p.block_align * p.block_align;
-    for (uint32_t i = 0; big && i + 1 < size; i += 2) { unsigned char c = data[i]; data[i] = data[i + 1]; data[i + 1] = c; }
+    for (uint32_t i = 0; it->raw_big && i + 1 < size; i += 2) { unsigned char c = data[i]; data[i] = data[i + 1]; data[i + 1] = c; }
     unsigned char h[44];
     wav_header(h, 1, p.channels, p.frequency, p.bits, size);
     fwrite(h, 1, 44, f);
     fwrite(data, 1, size, f);
     free(data);
     fclose(in); fclose(f);
-    utf8_to_w(path, buf, *len);
     return ERR_NOERROR;
+}
+
+int16_t djTrackBoardItemSoundFileTempPathGet(int16_t nPlayer, int id, wchar16 *buf, int *len)
+{
+    item_t it;
+    char path[300];
+    int16_t err = item_copy(nPlayer, id, &it);
+    if (!err) err = item_wav(nPlayer, &it, path, sizeof path);
+    if (!err) utf8_to_w(path, buf, *len);
+    return err;
+}
+
+/* All the frames of the WAV file p tells of, left and right (-1..1; malloc'd), and their count. */
+static float *all_frames(const player_t *p, long *n)
+{
+    *n = (long)(p->duration_ms * p->frequency / 1000 + 0.5);
+    float *s = malloc(2 * sizeof *s * (*n + 1));
+    *n = wav_frames(p, (*n + 0.5) * 1000 / p->frequency, (int)*n, s);
+    return s;
+}
+
+/* The frames of the item's temporary WAV file (p: its format), or NULL when it can't be written. */
+static float *item_frames(int nPlayer, const item_t *it, player_t *p, long *n)
+{
+    return item_wav(nPlayer, it, p->path, sizeof p->path) || wav_read_header(p->path, p) ? NULL : all_frames(p, n);
+}
+
+/* The level of an item's sound ms into the item as its volume points make it (1 without points): a point's
+   level slides to the next one's along the next one's curve; before the first and after the last, their level. */
+static double points_gain(const item_t *it, double ms)
+{
+    int i = 0;
+    while (i < it->npoints && it->points[i].pos <= ms) i++;
+    if (!it->npoints || i == 0 || i == it->npoints) return it->npoints ? it->points[i ? i - 1 : 0].amp : 1;
+    const point_t *a = &it->points[i - 1], *b = &it->points[i];
+    return a->amp + (b->amp - a->amp) * curve_at(b->curve, b->cp, (ms - a->pos) / (b->pos - a->pos));
+}
+
+/* That level times the item's amplitude and its fades in and out along their curves. */
+static double item_gain(const item_t *it, double ms)
+{
+    const fade_t *out = &it->fade[0], *in = &it->fade[1];
+    double g = it->amp * points_gain(it, ms);
+    if (ms < in->len) g *= curve_at(in->curve, in->cp, ms / in->len);
+    if (it->duration - ms < out->len) g *= curve_at(out->curve, out->cp, (it->duration - ms) / out->len);
+    return g;
+}
+
+/* A sample of -1..1 as a 16-bit one. */
+static int16_t sample(double v)
+{
+    v *= 32768;
+    return (int16_t)(v > 32767 ? 32767 : v < -32768 ? -32768 : v + (v < 0 ? -0.5 : 0.5));
 }
 
 /* ---- editing items ---- */
@@ -654,9 +709,32 @@ int16_t djTrackBoardItemVolumeFadingRemove(int16_t nPlayer, int id, int bFadeIn,
     WITH_ITEM(nPlayer, id, no_fade(&it->fade[bFadeIn != 0]))
 }
 
-/* Applied, the volume points become part of the item's sound and are gone. No point is selected
-   without a mouse. */
-int16_t djTrackBoardItemVolumePointsApply(int16_t nPlayer, int id) { WITH_ITEM(nPlayer, id, it->npoints = 0) }
+/* Applied, the volume points scale the item's sound, which becomes a new WAV file (16 bits, its channels up to 2)
+   in the temporary folder, and are gone. No point is selected without a mouse. */
+int16_t djTrackBoardItemVolumePointsApply(int16_t nPlayer, int id)
+{
+    item_t c;
+    player_t p;
+    char path[300] = "";
+    long n = 0;
+    float *s = NULL;
+    if (item_copy(nPlayer, id, &c) == ERR_NOERROR && c.npoints && !(s = item_frames(nPlayer, &c, &p, &n))) return ERR_CANNOT_LOAD_FILE;
+    if (s)
+    {
+        int ch = p.channels < 2 ? 1 : 2;
+        uint32_t size = (uint32_t)n * ch * 2;
+        unsigned char *wav = malloc(44 + size);
+        int16_t *out = (int16_t *)(wav + 44);
+        wav_header(wav, 1, ch, p.frequency, 16, size);
+        for (long i = 0; i < n * ch; i++) out[i] = sample(s[2 * (i / ch) + i % ch] * points_gain(&c, (double)(i / ch) * 1000 / p.frequency * c.duration / (c.end - c.start)));
+        int r = temp_write(path, sizeof path, "tracksboard", wav, 44 + size);
+        free(s); free(wav);
+        if (r < 0) return ERR_CANNOT_LOAD_FILE;
+    }
+    WITH_ITEM(nPlayer, id,
+        if (path[0]) { strcpy(it->text, path); it->start = it->raw_freq = it->raw_big = 0; it->end = it->original = c.end - c.start; }
+        it->npoints = 0)
+}
 int16_t djTrackBoardItemVolumePointSelectedGet(int16_t nPlayer, int id, int *idx) { WITH_ITEM(nPlayer, id, *idx = -1) }
 
 int16_t djTrackBoardItemVolumePointCurveSetEx(int16_t nPlayer, int id, int idx, int16_t nCurve, int16_t lx, int16_t ly, int16_t rx, int16_t ry, int bAutoRefresh)
@@ -1157,77 +1235,105 @@ int16_t djSetPlayerEncodingParameters(int16_t nPlayer, const encoding_desc_t *d)
 {
     if (nPlayer < 0 || nPlayer >= MAX_PLAYERS) return ERR_INDEX_ARGUMENT;
     pthread_mutex_lock(&g_lock);
-    g_encoding[nPlayer].format = d->nEncodeFormat;
-    g_encoding[nPlayer].mode = d->nEncodeFormat == FORMAT_FIRST + 1 ? d->nEncodeMp3Mode
-                             : d->nEncodeFormat == FORMAT_FIRST + 2 ? d->nEncodeWmaMode
-                             : d->nEncodeFormat == FORMAT_FIRST + 3 ? d->nEncodeOggMode
-                             : d->nEncodeFormat == FORMAT_FIRST + 6 ? d->nEncodeAacMode : 0;
+    g_format[nPlayer] = d->nEncodeFormat;
     pthread_mutex_unlock(&g_lock);
     return ERR_NOERROR;
 }
 
+/* The encode modes change nothing: libsndfile encodes with its own settings. */
 int16_t djSetPlayerEncodingParametersOpus(int16_t nPlayer, const encoding_opus_t *d)
 {
-    if (nPlayer < 0 || nPlayer >= MAX_PLAYERS) return ERR_INDEX_ARGUMENT;
-    g_opus_mode[nPlayer] = d->nEncodeOpusMode;
-    return ERR_NOERROR;
+    (void)d;
+    return nPlayer < 0 || nPlayer >= MAX_PLAYERS ? ERR_INDEX_ARGUMENT : ERR_NOERROR;
 }
 
 int16_t djSetPlayerEncodingParametersAacPlus(int16_t nPlayer, const encoding_aacp_t *d)
 {
-    if (nPlayer < 0 || nPlayer >= MAX_PLAYERS) return ERR_INDEX_ARGUMENT;
-    g_aacp_mode[nPlayer] = d->nEncodeMode;
-    return ERR_NOERROR;
+    (void)d;
+    return nPlayer < 0 || nPlayer >= MAX_PLAYERS ? ERR_INDEX_ARGUMENT : ERR_NOERROR;
 }
 
-void djSetMiscEncodingModes(int16_t nPlayer, const encoding_modes_t *d)
+void djSetMiscEncodingModes(int16_t nPlayer, const encoding_modes_t *d) { (void)nPlayer; (void)d; }
+
+/* Adds the n frames of s, lasting ms from offset ms of the export on, to its frames at the frequency and channels
+   (a frame's left and right, mixed for one channel), each times the item's gain there (no item: 1). */
+static void mix_in(float *mix, long frames, int frequency, int channels, int offset, const float *s, long n, double ms, const item_t *it)
 {
-    if (nPlayer < 0 || nPlayer >= MAX_PLAYERS) return;
-    g_wav_mode[nPlayer] = d->nWavMode;
-    g_flac_mode[nPlayer] = d->nFLACMode;
+    long o = (long)((double)offset * frequency / 1000), len = (long)(ms * frequency / 1000);
+    for (long i = o < 0 ? 0 : o; i < frames && i - o < len; i++)
+    {
+        long k = (long)((long long)(i - o) * n / len);
+        double g = it ? item_gain(it, (i - o) * 1000.0 / frequency) : 1;
+        for (int c = 0; c < channels; c++) mix[i * channels + c] += g * (channels == 1 ? (s[2 * k] + s[2 * k + 1]) / 2 : s[2 * k + c % 2]);
+    }
 }
 
-/* Writes what the player plays from nStartPosition to nEndPosition (-1: its end). Frequency
-   and channels 0 keep the board's (its speakers) or the loaded sound's. */
+/* Writes what the player plays from nStartPosition to nEndPosition (-1: its end): a board's sound items
+   mixed at their offsets (speech is silent), or the loaded WAV file's samples, at the frequency and channels
+   asked (0: the board's, its speakers, or the loaded sound's), 16 bits. The WAV format (and the same as
+   native) writes a WAV file, or a W64 file for a path ending in .w64; MP3, OGG Vorbis, Opus (at 48000 Hz
+   unless a rate of Opus is asked) and FLAC are written through libsndfile; the others are not available. */
 int djPlayerRequestExportToFile(int16_t nPlayer, int nFrequency, int nChannels, int nBitsPerSample,
                                 int nStartPosition, int nEndPosition, const wchar16 *strPathname)
 {
-    static const char *names[] = { "same as native", "MP3", "WMA", "OGG Vorbis", "Opus", "FLAC", "AAC", "AAC+" };
+    static const int formats[] = { 0, SF_FORMAT_MPEG | SF_FORMAT_MPEG_LAYER_III, 0, SF_FORMAT_OGG | SF_FORMAT_VORBIS,
+                                   SF_FORMAT_OGG | SF_FORMAT_OPUS, SF_FORMAT_FLAC | SF_FORMAT_PCM_16, 0, 0 };
+    (void)nBitsPerSample;
     pthread_mutex_lock(&g_lock);
     if (!valid_player(nPlayer) || !g_players[nPlayer].loaded) { pthread_mutex_unlock(&g_lock); return ERR_NO_SOUND_LOADED; }
-    player_t *p = &g_players[nPlayer];
-    int channels = nChannels > 0 ? nChannels : g_boards[nPlayer].created ? g_boards[nPlayer].speakers : p->channels;
-    int frequency = nFrequency > 0 ? nFrequency : p->frequency;
-    int bits = nBitsPerSample > 0 ? nBitsPerSample : 16;
-    int end = nEndPosition < 0 || nEndPosition > p->duration_ms ? (int)p->duration_ms : nEndPosition;
-    int ms = end > nStartPosition ? end - nStartPosition : 0;
-    encoding_t enc = g_encoding[nPlayer];
-    int modes[] = { 0, enc.mode, enc.mode, enc.mode, g_opus_mode[nPlayer], g_flac_mode[nPlayer], enc.mode, g_aacp_mode[nPlayer] };
+    player_t src = g_players[nPlayer];
+    board_t *b = board(nPlayer);
+    int nitems = b ? b->nitems : 0;
+    item_t *items = malloc(sizeof *items * (nitems + 1));
+    for (int i = 0; i < nitems; i++) { items[i] = b->items[i]; items[i].muted |= b->track_muted[items[i].track]; }
+    int channels = nChannels > 0 ? nChannels : b ? b->speakers : src.channels;
+    int frequency = nFrequency > 0 ? nFrequency : src.frequency;
+    int end = nEndPosition < 0 || nEndPosition > src.duration_ms ? (int)src.duration_ms : nEndPosition;
+    int ms = end > nStartPosition ? end - nStartPosition : 0, fmt = g_format[nPlayer], k = fmt - FORMAT_FIRST;
     pthread_mutex_unlock(&g_lock);
 
     char *path = w_to_utf8(strPathname);
     for (char *c = path; *c; c++) if (*c == '\\') *c = '/';   /* a Windows path names the same place here */
-    FILE *f = fopen(path, "wb");
-    free(path);
-    if (!f) return ERR_CANNOT_LOAD_FILE;
-    if (enc.format == FORMAT_WAV)
+    size_t plen = strlen(path);
+    int wav = fmt == FORMAT_WAV || k == 0;
+    int format = wav ? (plen > 4 && !strcasecmp(path + plen - 4, ".w64") ? SF_FORMAT_W64 | SF_FORMAT_PCM_16 : 0) : k > 0 && k < 8 ? formats[k] : 0;
+    if (!wav && !format) { free(path); free(items); return ERR_NOT_AVAILABLE; }
+    if (k == 4 && (frequency < 1 || 48000 % frequency)) frequency = 48000;
+
+    long frames = (long)((double)ms * frequency / 1000), n;
+    float *mix = calloc(frames * channels + 1, sizeof *mix), *s;
+    if (!b && !wav_read_header(src.path, &src) && (s = all_frames(&src, &n))) { mix_in(mix, frames, frequency, channels, -nStartPosition, s, n, src.duration_ms, NULL); free(s); }
+    for (item_t *it = items; it < items + nitems; it++)
     {
-        uint32_t block = channels * bits / 8, frames = (uint32_t)((double)ms * frequency / 1000), size = frames * block;
-        unsigned char h[44];
-        wav_header(h, 1, channels, frequency, bits, size);
-        fwrite(h, 1, 44, f);
-        char *zeros = calloc(1, 65536);
-        for (uint32_t left = size; left > 0; left -= left < 65536 ? left : 65536) fwrite(zeros, 1, left < 65536 ? left : 65536, f);
-        free(zeros);
+        player_t p;
+        if (it->type == ITEM_SOUND && !it->muted && (s = item_frames(nPlayer, it, &p, &n)))
+        {
+            mix_in(mix, frames, frequency, channels, it->offset - nStartPosition, s, n, it->duration, it);
+            free(s);
+        }
+    }
+    int16_t *pcm = malloc(sizeof *pcm * (frames * channels + 1));
+    int err = ERR_NOERROR;
+    for (long i = 0; i < frames * channels; i++) { pcm[i] = sample(mix[i]); mix[i] = pcm[i] / 32768.0f; }
+    free(items);
+    if (format)
+    {
+        /* libsndfile takes the samples as floats: its MP3 encoder (1.2.0) garbles stereo 16-bit ones */
+        SF_INFO info = { .samplerate = frequency, .channels = channels, .format = format };
+        SNDFILE *f = sf_open(path, SFM_WRITE, &info);
+        if (f) { sf_writef_float(f, mix, frames); sf_close(f); }
+        else err = ERR_CANNOT_LOAD_FILE;
     }
     else
     {
-        int k = enc.format - FORMAT_FIRST;
-        fprintf(f, "%s audio written by the engine stand-in, not encoded\nencode mode: %d\nwav mode: %d\nchannels: %d\nfrequency: %d\nduration: %d ms\n",
-                k >= 0 && k < 8 ? names[k] : "unknown format", k >= 0 && k < 8 ? modes[k] : 0, g_wav_mode[nPlayer], channels, frequency, ms);
+        FILE *f = fopen(path, "wb");
+        unsigned char h[44];
+        wav_header(h, 1, channels, frequency, 16, (uint32_t)(frames * channels * 2));
+        if (f) { fwrite(h, 1, 44, f); fwrite(pcm, 2, frames * channels, f); fclose(f); }
+        else err = ERR_CANNOT_LOAD_FILE;
     }
-    fclose(f);
-    return ERR_NOERROR;
+    free(mix); free(pcm); free(path);
+    return err;
 }
 
 /* ---- the output device of a stream ---- */

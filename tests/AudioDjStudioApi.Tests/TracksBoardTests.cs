@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Runtime.InteropServices;
 using Xunit;
 
 namespace AudioDjStudioApi.Tests
@@ -40,6 +41,21 @@ namespace AudioDjStudioApi.Tests
             ms.Write(bytes, 0, bytes.Length);
             return ms;
         }
+
+        // A WAV file's 16-bit samples after its 44-byte header.
+        private static short[] Samples(string wav)
+        {
+            byte[] bytes = File.ReadAllBytes(wav);
+            short[] s = new short[(bytes.Length - 44) / 2];
+            Buffer.BlockCopy(bytes, 44, s, 0, s.Length * 2);
+            return s;
+        }
+
+        // libsndfile reads back a compressed export's length and channels.
+        [StructLayout(LayoutKind.Sequential)]
+        private struct SF_INFO { public long frames; public int samplerate, channels, format, sections, seekable; }
+        [DllImport("libsndfile.so.1")] private static extern IntPtr sf_open(string path, int mode, ref SF_INFO info);
+        [DllImport("libsndfile.so.1")] private static extern int sf_close(IntPtr file);
 
         private int Offset(int id) { int n = -1; m_board.ItemOffsetGet(id, ref n); return n; }
         private int Duration(int id) { int n = 0, original = 0; m_board.ItemDurationGet(id, ref n, ref original); return n; }
@@ -263,6 +279,59 @@ namespace AudioDjStudioApi.Tests
             Assert.NotEqual(soundType, speechType);
             Assert.Equal("two words\nand a line", m_board.ItemSpeechTextGet(speech, ref isFile));
             Assert.Equal("dip", m_board.ItemVolumePointFriendlyNameGet(sound, 0));
+        }
+
+        [Fact]
+        public void Export_MixesTheItemsAtTheirOffsetsScaledByTheirAmplitude()
+        {
+            string wav = Wav.Tone("tb-export", 500);
+            AddSound(wav, 0, 0);
+            m_board.ItemAmplitudeSet(AddSound(wav, 1, 1000), 0.5f, false);
+            string path = TempFile("export.wav");
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_board.ExportToFile(0, 0, path));
+            short[] tone = Samples(wav), board = Samples(path);
+            int second = 44100 * 2;                                    // where the second item starts (1000 ms, stereo)
+            Assert.Equal(second * 3 / 2, board.Length);                // the board's 1500 ms
+            for (int i = 0; i < tone.Length; i++)
+                Assert.Equal((tone[i], tone[i] / 2), (board[i], board[second + i]));
+            for (int i = tone.Length; i < second; i++)
+                Assert.Equal(0, board[i]);
+        }
+
+        [Fact]
+        public void Export_ToOggVorbis_ReadsBackWithTheBoardsLengthAndChannels()
+        {
+            AddSound(Wav.Tone("tb-ogg", 500), 1, 700);
+            m_audioDj.EncodeFormats.FormatToUse = enumEncodingFormatsTracksBoard.EF_TRACKSBOARD_OGG;
+            string path = TempFile("export.ogg");
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_board.ExportToFile(0, 0, path));
+            SF_INFO info = new SF_INFO();
+            IntPtr file = sf_open(path, 0x10, ref info);               // SFM_READ
+            Assert.NotEqual(IntPtr.Zero, file);
+            sf_close(file);
+            Assert.Equal((1200L * 441 / 10, 2), (info.frames, info.channels));
+        }
+
+        [Fact]
+        public void Export_ToAac_IsNotAvailableAndWritesNoFile()
+        {
+            m_audioDj.EncodeFormats.FormatToUse = enumEncodingFormatsTracksBoard.EF_TRACKSBOARD_AAC;
+            string path = TempFile("export.m4a");
+            Assert.Equal(enumErrorCodes.ERR_NOT_AVAILABLE, m_board.ExportToFile(0, 0, path));
+            Assert.False(File.Exists(path));
+        }
+
+        [Fact]
+        public void VolumePointsApplied_ScaleTheItemsTemporaryWav()
+        {
+            int id = AddSound(Wav.Tone("tb-apply", 1000), 0, 0), points = -1;
+            m_board.ItemVolumePointAdd(id, 0, 1f, "full");
+            m_board.ItemVolumePointAdd(id, 1000, 0f, "silent");
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, m_board.ItemVolumePointsApply(id));
+            m_board.ItemVolumePointCountGet(id, ref points);
+            short[] s = Samples(m_board.ItemSoundFileTempPathGet(id));
+            Assert.Equal((0, 16000, 8000), (points, s[0], s[1]));
+            Assert.Equal((8000, 4000), (s[44100], s[44101]));          // half way down the line, at 500 ms
         }
 
         [Fact]

@@ -250,19 +250,22 @@ namespace TracksBoard.Tests
             return Get<Label>("labelStatus").Text;
         }
 
+        // The file starts as its format does (bytes in hex); WMA, AAC and AAC+ have no encoder here.
         [Theory]
-        [InlineData(1, "TracksBoard.mp3", "MP3")]
-        [InlineData(2, "TracksBoard.wma", "WMA")]
-        [InlineData(3, "TracksBoard.ogg", "OGG Vorbis")]
-        [InlineData(4, "TracksBoard.opus", "Opus")]
-        [InlineData(5, "TracksBoard.flac", "FLAC")]
-        [InlineData(6, "TracksBoard.aac.mp4", "AAC")]
-        [InlineData(7, "TracksBoard.m4a", "AAC+")]
-        public void Export_WritesTheChosenFormat(int format, string file, string name)
+        [InlineData(1, "TracksBoard.mp3", "FF-FB")]
+        [InlineData(2, "TracksBoard.wma", null)]
+        [InlineData(3, "TracksBoard.ogg", "4F-67-67-53")]
+        [InlineData(4, "TracksBoard.opus", "4F-67-67-53")]
+        [InlineData(5, "TracksBoard.flac", "66-4C-61-43")]
+        [InlineData(6, "TracksBoard.aac.mp4", null)]
+        [InlineData(7, "TracksBoard.m4a", null)]
+        public void Export_WritesTheChosenFormat(int format, string file, string start)
         {
             string path = Path.Combine(Home, file);
-            Assert.Equal("Exported to " + Home + "\\" + file, Export(format));
-            Assert.StartsWith(name + " audio written by the engine stand-in", File.ReadAllText(path));
+            Assert.Equal(start != null ? "Exported to " + Home + "\\" + file : "Export failed: error ERR_NOT_AVAILABLE", Export(format));
+            Assert.Equal(start != null, File.Exists(path));
+            if (start != null)
+                Assert.StartsWith(start, BitConverter.ToString(File.ReadAllBytes(path)));
         }
 
         [Fact]
@@ -287,8 +290,7 @@ namespace TracksBoard.Tests
                 List<string> messages = new List<string>();
                 Assert.Equal("", Export(1, Answer("No", messages)));
                 Assert.False(File.Exists(path));
-                Export(1, Answer("Yes", messages));
-                Assert.Contains("channels: 2", File.ReadAllText(path));
+                Assert.Equal("Exported to " + Home + "\\TracksBoard.mp3", Export(1, Answer("Yes", messages)));   // MP3 has at most 2 channels
                 Assert.Equal(2, messages.Count(m => m.StartsWith("MP3 format doesn't come with multichannel support")));
             }
         }
