@@ -33,8 +33,12 @@ namespace VideoMixerWithFader.Tests
         }
 
         // The stand-in keeps a few mixers only: the test's own goes with it.
+        // The fader and its players stop, and the events under way are answered, before the form
+        // closes: a late event's Invoke on a closed form has no one to answer it.
         public void Dispose()
         {
+            Api.PlayListStop(0, true);
+            Forms.Pump(() => false, 300);
             Api.DisplayVideoMixer.Destroy(Mixer);
             Get<Form>("m_frmMixer").Dispose();
             if (!m_form.IsDisposed)
