@@ -23,6 +23,16 @@ namespace AudioDjStudioApi.Tests
             return until();
         }
 
+        // A program's System.Timers.Timer is not among its form's components: it goes on ticking
+        // after the form is closed, each tick reaching for the form from a pool thread, until the
+        // test domain unloads. The program's process ends with its form; a test stops the form's
+        // timers before closing it.
+        internal static void StopTimers(Form form)
+        {
+            foreach (FieldInfo field in form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(System.Timers.Timer)))
+                ((System.Timers.Timer)field.GetValue(form))?.Dispose();
+        }
+
         // The control and all the controls inside it, at any depth.
         internal static IEnumerable<Control> All(Control parent)
         {

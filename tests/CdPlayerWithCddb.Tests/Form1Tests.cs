@@ -30,6 +30,7 @@ namespace CdPlayerWithCddb.Tests
 
         public void Dispose()
         {
+            Forms.StopTimers(m_form);
             Forms.Pump(() => false, 200);
             if (!m_form.IsDisposed)
             {

@@ -29,6 +29,8 @@ namespace InternetRadio.Tests
 
         public void Dispose()
         {
+            Forms.StopTimers(m_form);
+            Forms.Pump(() => false, 100);
             m_form.Close();
             m_boxCloser.Dispose();
         }

@@ -37,6 +37,8 @@ namespace VideoMixerWithFader.Tests
         // closes: a late event's Invoke on a closed form has no one to answer it.
         public void Dispose()
         {
+            Forms.StopTimers(m_form);
+            Forms.StopTimers(Get<Form>("m_frmConfig"));
             Api.PlayListStop(0, true);
             Forms.Pump(() => false, 300);
             Api.DisplayVideoMixer.Destroy(Mixer);
