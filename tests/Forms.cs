@@ -25,8 +25,8 @@ namespace AudioDjStudioApi.Tests
 
         // A program's System.Timers.Timer is not among its form's components: it goes on ticking
         // after the form is closed, each tick reaching for the form from a pool thread, until the
-        // test domain unloads. The program's process ends with its form; a test stops the form's
-        // timers before closing it.
+        // test run ends. The program's process ends with its form; a test stops the form's timers
+        // before closing it.
         internal static void StopTimers(Form form)
         {
             foreach (FieldInfo field in form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(System.Timers.Timer)))
