@@ -115,7 +115,7 @@ static int16_t set_point(int16_t nPlayer, const wchar16 *strName, int16_t nUnit,
     vpoint_t pt;
     memset(&pt, 0, sizeof pt);
     if (nCurve < CURVE_LINEAR || nCurve > CURVE_CUSTOM) return ERR_VALUE_OUT_OF_RANGE;
-    if (nCurve == CURVE_CUSTOM && curve_designer_points(nDesigner, pt.cp) != ERR_NOERROR) return ERR_VALUE_OUT_OF_RANGE;
+    if (nCurve == CURVE_CUSTOM && curve_designer_curve(nDesigner, pt.cp, NULL) != ERR_NOERROR) return ERR_VALUE_OUT_OF_RANGE;
     char *name = w_to_utf8(strName);
     snprintf(pt.name, sizeof pt.name, "%s", name);
     free(name);

@@ -5,9 +5,11 @@
  * Opening the door takes the disc out; closing it reads the folder again. CDDB is not
  * contacted: the album info comes from album.txt in the folder (artist=, title=, genre=, year=
  * lines) or else from the folder's name ("Artist - Album"), the track titles from the file
- * names, and the cover is the folder's cover.bmp, cover.jpg or cover.png (the first there), copied
- * to the folder for temporary files (its URL: that copy's file:// URL); without one the disc has no
- * cover. An album asked for by artist and title is the disc's when its album info names them: it
+ * names, and the cover is the folder's cover.bmp, cover.jpg or cover.png (the first there that
+ * libgdiplus reads as a picture), copied to the folder for temporary files (its URL: that copy's
+ * file:// URL); without one the disc has no cover. A disc coming into the drive (its folder made,
+ * or the door closed on it) raises the media-inserted event; a disc there from the start raises
+ * nothing. An album asked for by artist and title is the disc's when its album info names them: it
  * raises the cover event too, or gets that cover at once.
  * The servers list holds one server; the proxy and the tracks' prebuffering are taken and unused.
  * The drive's letter is its folder; its identification is the CDDB disc id worked out from the
@@ -29,6 +31,7 @@
 #define CDDRIVES_EVENT_SERVERS_LIST_AVAILABLE  1
 #define CDDRIVES_EVENT_INFO_AVAILABLE          2
 #define CDDRIVES_EVENT_COVER_AVAILABLE         3
+#define CD_DRIVE_MEDIA_EVENT_WAS_INSERTED      1100
 
 /* enumCdStatus */
 #define CDSTATUS_OK         0
@@ -128,6 +131,9 @@ int16_t djCallbackForCdDrivesEventsSet(cd_cb_t fn)
     return ERR_NOERROR;
 }
 
+/* The engine object is gone: its callback is no longer called. */
+void cd_exit(void) { djCallbackForCdDrivesEventsSet(NULL); }
+
 void djEnableCdMonitor(int bEnable)
 {
     pthread_mutex_lock(&g_lock);
@@ -151,6 +157,21 @@ int16_t djGetCdNumTracks(int16_t nDrive)
     disc_free(&d);
     return (int16_t)n;
 }
+
+/* While a program takes the drives' events, a disc seen in drive 0 where there was none raises the
+   media-inserted event. */
+static void media_tick(void)
+{
+    static int had = -1;
+    pthread_mutex_lock(&g_lock);
+    cd_cb_t fn = g_cd_cb;
+    pthread_mutex_unlock(&g_lock);
+    int has = fn && djGetCdNumTracks(0) >= 0;
+    if (had == 0 && has) post_cd_event(CD_DRIVE_MEDIA_EVENT_WAS_INSERTED, 0, 0);
+    had = fn ? has : -1;
+}
+
+__attribute__((constructor)) static void cd_init(void) { add_tick_hook(media_tick); }
 
 int djGetCdTrackDuration(int16_t nDrive, int16_t nTrack)
 {
@@ -279,7 +300,7 @@ uint32_t djCDDBGetCdTrackTitleUtf8DotNet(int16_t nDrive, int16_t nTrack, wchar16
 static const char *g_cover_names[] = { "cover.bmp", "cover.jpg", "cover.png" };
 
 /* The disc's cover picture copied to the folder for temporary files: its pathname into path, ""
-   when the disc has none; 0, or an error code. */
+   when the disc has none that libgdiplus reads; 0, or an error code. */
 static int cover_file(int16_t nDrive, char *path, int size)
 {
     disc_t d;
@@ -290,8 +311,10 @@ static int cover_file(int16_t nDrive, char *path, int size)
     {
         char src[4200];
         wchar16 w[4200];
+        uint32_t px[2];
         long len;
         snprintf(src, sizeof src, "%s/%s", d.dir, g_cover_names[i]);
+        if (!picture_size(src, px)) continue;
         utf8_to_w(src, w, 4200);
         char *data = w_read_file(w, &len);
         if (!data) continue;

@@ -142,6 +142,11 @@ int16_t curve_designer_points(int id, int16_t pts[4])
         if (!d->settings.bFadeIn) { pts[1] = (int16_t)(100 - pts[1]); pts[3] = (int16_t)(100 - pts[3]); })
 }
 
+int16_t curve_designer_curve(int id, int16_t pts[4], int *out)
+{
+    WITH_DESIGNER(id, memcpy(pts, d->pts, sizeof d->pts); if (out) *out = !d->settings.bFadeIn)
+}
+
 /* The designers never move their handles by themselves here (nobody drags them), so the
    callback is never called. */
 int16_t djCallbackCurveDesignerPointsChangeSet(int16_t nPlayer, void *fn) { (void)nPlayer; (void)fn; return 0; }

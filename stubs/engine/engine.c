@@ -349,8 +349,8 @@ void djDotNetInit(const wchar16 *szTrustedMarket)
 }
 
 /* The event thread keeps serving other engine objects of the process: it ends with the process.
-   The Core Audio callback, set by the object, is no longer called. */
-void djDotNetExit(void) { coreaudio_exit(); }
+   The Core Audio and CD drives callbacks, set by the object, are no longer called. */
+void djDotNetExit(void) { coreaudio_exit(); cd_exit(); }
 
 /* When the process exits the library is unloaded: the event thread stops first, so that it never
    runs in code that is gone. */

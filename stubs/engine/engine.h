@@ -108,6 +108,9 @@ int     file_duration(const char *path);
 double  video_file_duration_ms(const char *path);
 /* A curve designer's handles as read back (curves.c); ERR_NOERROR or an error code. */
 int16_t curve_designer_points(int id, int16_t pts[4]);
+/* Its handles as curve_at takes them (a fade out's turned, as the fader turns them); *out (unless
+   NULL): whether it shows a fade out. */
+int16_t curve_designer_curve(int id, int16_t pts[4], int *out);
 
 /* speech.c: the voices, and the time a voice takes to say a text (UTF-16) or a text file (-1: no file) */
 int     speech_voices(void);
@@ -119,6 +122,7 @@ void    wav_peaks(const player_t *p, double pos_ms, int peak[2]);
 float   effects_gain(int nPlayer);
 void    effects_remove_player(int nPlayer);  /* effects.c: a removed player's effects go (under g_lock) */
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
+void    cd_exit(void);                       /* cd.c: at djDotNetExit its callback stops */
 void    displays_remove_player(int nPlayer); /* displays.c: a removed player's feedback windows and settings go (under g_lock) */
 
 /* Volume automation (automation.c) and the VU meter's setting (displays.c). */
@@ -168,6 +172,8 @@ typedef struct
 const gdip_t *gdip_api(void);
 void   *gdip_bitmap_from_rgb(const unsigned char *rgb, int width, int height);  /* NULL when it can't be made */
 int     gdip_save(void *image, const char *path, int nFormat, int nQuality);    /* 0 BMP, 1 JPEG, 2 PNG, 3 GIF, 4 TIFF, 5 TIFF; 0 or -1 */
+/* mixer.c: the picture's size in pixels; 0 when libgdiplus can't read it as a picture */
+int     picture_size(const char *file, uint32_t size[2]);
 
 /* engine.c: files at a UTF-16 path; the whole of one is malloc'd with a 0 after its *len bytes, NULL when it can't be opened */
 FILE   *w_fopen(const wchar16 *path, const char *mode);

@@ -367,8 +367,7 @@ int16_t djVideoMixerOSDItemScrollByPixels(int id, int nItem, int x, int y)
         else { it->left += 100.0f * x / m->width; it->top += 100.0f * y / m->height; })
 }
 
-/* The picture's size in pixels; 0 when libgdiplus can't read it as a picture. */
-static int picture_size(const char *file, uint32_t size[2])
+int picture_size(const char *file, uint32_t size[2])
 {
     const gdip_t *g = gdip_api();
     wchar16 path[4096];

@@ -691,7 +691,7 @@ static int16_t point_call(int16_t nPlayer, int16_t nItem, int cues, const wchar1
 {
     int16_t cp[4] = { 0 };
     int bad_curve = !cues && !remove && (nCurve < CURVE_LINEAR || nCurve > CURVE_CUSTOM ||
-                                         (nCurve == CURVE_CUSTOM && curve_designer_points(nDesigner, cp) != ERR_NOERROR));
+                                         (nCurve == CURVE_CUSTOM && curve_designer_curve(nDesigner, cp, NULL) != ERR_NOERROR));
     char *name = w_to_utf8(strName);
     pthread_mutex_lock(&g_lock);
     item_t *it = pl_item(nPlayer, nItem);

@@ -38,10 +38,11 @@ typedef struct
     float   amp;
     char    name[256];
     int     curve;
-    int16_t cp[4];
+    int16_t cp[4];          /* a custom curve's handles, fade-in orientation */
+    int     out;            /* they came from a designer that shows a fade out (read back turned) */
 } point_t;
 
-typedef struct { int len, curve; int16_t cp[4]; } fade_t;
+typedef struct { int len, curve; int16_t cp[4]; int out; } fade_t;
 
 typedef struct
 {
@@ -376,16 +377,18 @@ int16_t djTrackBoardItemVolumePointFriendlyNameSet(int16_t nPlayer, int id, int 
 }
 int16_t djTrackBoardItemVolumePointCurveGet(int16_t nPlayer, int id, int idx, int16_t *nCurve, int16_t *lx, int16_t *ly, int16_t *rx, int16_t *ry)
 {
-    WITH_POINT(nPlayer, id, idx, *nCurve = (int16_t)pt->curve; *lx = pt->cp[0]; *ly = pt->cp[1]; *rx = pt->cp[2]; *ry = pt->cp[3])
+    WITH_POINT(nPlayer, id, idx,
+        *nCurve = (int16_t)pt->curve; *lx = pt->cp[0]; *ly = pt->out ? 100 - pt->cp[1] : pt->cp[1]; *rx = pt->cp[2]; *ry = pt->out ? 100 - pt->cp[3] : pt->cp[3])
 }
 
 /* A custom curve takes its handles from the given curve designer, whichever instance made it. */
 int16_t djTrackBoardItemVolumePointCurveSet(int16_t nPlayer, int id, int idx, int16_t nCurve, int nDesignerId, int bAutoRefresh)
 {
     int16_t cp[4] = { 0, 0, 0, 0 };
+    int out = 0;
     (void)bAutoRefresh;
-    if (nCurve == CURVE_CUSTOM && curve_designer_points(nDesignerId, cp) != ERR_NOERROR) return ERR_VALUE_OUT_OF_RANGE;
-    WITH_POINT(nPlayer, id, idx, pt->curve = nCurve; memcpy(pt->cp, cp, sizeof cp))
+    if (nCurve == CURVE_CUSTOM && curve_designer_curve(nDesignerId, cp, &out) != ERR_NOERROR) return ERR_VALUE_OUT_OF_RANGE;
+    WITH_POINT(nPlayer, id, idx, pt->curve = nCurve; memcpy(pt->cp, cp, sizeof cp); pt->out = out)
 }
 
 /* ---- sound items ---- */
@@ -538,7 +541,8 @@ static double item_gain(const item_t *it, double ms)
     const fade_t *out = &it->fade[0], *in = &it->fade[1];
     double g = it->amp * points_gain(it, ms);
     if (ms < in->len) g *= curve_at(in->curve, in->cp, ms / in->len);
-    if (it->duration - ms < out->len) g *= curve_at(out->curve, out->cp, (it->duration - ms) / out->len);
+    if (it->duration - ms < out->len)   /* a fade-out designer's curve falls as the fader's fade-out does */
+        g *= out->out ? 1 - curve_at(out->curve, out->cp, 1 - (it->duration - ms) / out->len) : curve_at(out->curve, out->cp, (it->duration - ms) / out->len);
     return g;
 }
 
@@ -672,20 +676,21 @@ int16_t djTrackBoardItemAttachAllInTrack(int16_t nPlayer, int nTrack)
 
 /* ---- an item's fading, volume points and colours ---- */
 
-static int16_t set_fade(item_t *it, int bFadeIn, int len, int16_t nCurve, const int16_t cp[4])
+static int16_t set_fade(item_t *it, int bFadeIn, int len, int16_t nCurve, const int16_t cp[4], int out)
 {
     if (len <= 0 || len > it->duration) return ERR_VALUE_OUT_OF_RANGE;
     fade_t *f = &it->fade[bFadeIn != 0];
-    f->len = len; f->curve = nCurve; memcpy(f->cp, cp, sizeof f->cp);
+    f->len = len; f->curve = nCurve; memcpy(f->cp, cp, sizeof f->cp); f->out = out;
     return ERR_NOERROR;
 }
 
 int16_t djTrackBoardItemVolumeFadingSet(int16_t nPlayer, int id, int bFadeIn, int nLen, int16_t nCurve, int nDesignerId, int bAutoRefresh)
 {
     int16_t cp[4] = { 0, 0, 0, 0 };
+    int out = 0;
     (void)bAutoRefresh;
-    if (nCurve == CURVE_CUSTOM && curve_designer_points(nDesignerId, cp) != ERR_NOERROR) return ERR_VALUE_OUT_OF_RANGE;
-    WITH_ITEM(nPlayer, id, err = set_fade(it, bFadeIn, nLen, nCurve, cp))
+    if (nCurve == CURVE_CUSTOM && curve_designer_curve(nDesignerId, cp, &out) != ERR_NOERROR) return ERR_VALUE_OUT_OF_RANGE;
+    WITH_ITEM(nPlayer, id, err = set_fade(it, bFadeIn, nLen, nCurve, cp, out))
 }
 
 int16_t djTrackBoardItemVolumeFadingSetEx(int16_t nPlayer, int id, int bFadeIn, int nLen, int16_t nCurve,
@@ -693,14 +698,14 @@ int16_t djTrackBoardItemVolumeFadingSetEx(int16_t nPlayer, int id, int bFadeIn, 
 {
     int16_t cp[4] = { (int16_t)lx, (int16_t)ly, (int16_t)rx, (int16_t)ry };
     (void)bAutoRefresh;
-    WITH_ITEM(nPlayer, id, err = set_fade(it, bFadeIn, nLen, nCurve, cp))
+    WITH_ITEM(nPlayer, id, err = set_fade(it, bFadeIn, nLen, nCurve, cp, 0))
 }
 
 int16_t djTrackBoardItemVolumeFadingGet(int16_t nPlayer, int id, int bFadeIn, int *nLen, int16_t *nCurve, int *lx, int *ly, int *rx, int *ry)
 {
     WITH_ITEM(nPlayer, id,
         fade_t *f = &it->fade[bFadeIn != 0];
-        *nLen = f->len; *nCurve = (int16_t)f->curve; *lx = f->cp[0]; *ly = f->cp[1]; *rx = f->cp[2]; *ry = f->cp[3])
+        *nLen = f->len; *nCurve = (int16_t)f->curve; *lx = f->cp[0]; *ly = f->out ? 100 - f->cp[1] : f->cp[1]; *rx = f->cp[2]; *ry = f->out ? 100 - f->cp[3] : f->cp[3])
 }
 
 int16_t djTrackBoardItemVolumeFadingRemove(int16_t nPlayer, int id, int bFadeIn, int bAutoRefresh)
@@ -740,7 +745,7 @@ int16_t djTrackBoardItemVolumePointSelectedGet(int16_t nPlayer, int id, int *idx
 int16_t djTrackBoardItemVolumePointCurveSetEx(int16_t nPlayer, int id, int idx, int16_t nCurve, int16_t lx, int16_t ly, int16_t rx, int16_t ry, int bAutoRefresh)
 {
     (void)bAutoRefresh;
-    WITH_POINT(nPlayer, id, idx, pt->curve = nCurve; pt->cp[0] = lx; pt->cp[1] = ly; pt->cp[2] = rx; pt->cp[3] = ry)
+    WITH_POINT(nPlayer, id, idx, pt->curve = nCurve; pt->cp[0] = lx; pt->cp[1] = ly; pt->cp[2] = rx; pt->cp[3] = ry; pt->out = 0)
 }
 
 int16_t djTrackBoardItemWaveColorsGet(int16_t nPlayer, int id, int *c0, int *c1, int *c2, int *c3, int *c4, int *c5)
@@ -1152,12 +1157,13 @@ static void board_write(FILE *f, board_t *b)
         fprintf(f, "%d %d %d %d %d %d %d %d %d %d %d %d %d %d %d %d %d %g %d\n", it->id, it->type, it->track, it->offset, it->is_file, it->voice,
                 it->muted, it->speaker, it->duration, it->original, it->start, it->end, it->raw_freq, it->raw_channels, it->raw_big,
                 it->locked, it->pos_locked, it->amp, it->npoints);
-        for (int i = 0; i < 2; i++) fprintf(f, "%d %d %d %d %d %d\n", it->fade[i].len, it->fade[i].curve, it->fade[i].cp[0], it->fade[i].cp[1], it->fade[i].cp[2], it->fade[i].cp[3]);
+        for (int i = 0; i < 2; i++)
+            fprintf(f, "%d %d %d %d %d %d %d\n", it->fade[i].len, it->fade[i].curve, it->fade[i].cp[0], it->fade[i].cp[1], it->fade[i].cp[2], it->fade[i].cp[3], it->fade[i].out);
         for (int i = 0; i < 6; i++) fprintf(f, "%d%c", it->colors[i], i < 5 ? ' ' : '\n');
         put_str(f, it->name); put_str(f, it->text);
         for (point_t *pt = it->points; pt < it->points + it->npoints; pt++)
         {
-            fprintf(f, "%d %g %d %d %d %d %d\n", pt->pos, pt->amp, pt->curve, pt->cp[0], pt->cp[1], pt->cp[2], pt->cp[3]);
+            fprintf(f, "%d %g %d %d %d %d %d %d\n", pt->pos, pt->amp, pt->curve, pt->cp[0], pt->cp[1], pt->cp[2], pt->cp[3], pt->out);
             put_str(f, pt->name);
         }
     }
@@ -1183,14 +1189,14 @@ static int board_read(FILE *f, board_t *n)
                    &it->locked, &it->pos_locked, &it->amp, &it->npoints) != 19 || it->npoints < 0 || it->npoints > MAX_POINTS) return -1;
         for (int i = 0; i < 2; i++)
         {
-            if (fscanf(f, "%d %d %d %d %d %d", &it->fade[i].len, &it->fade[i].curve, &c[0], &c[1], &c[2], &c[3]) != 6) return -1;
+            if (fscanf(f, "%d %d %d %d %d %d %d", &it->fade[i].len, &it->fade[i].curve, &c[0], &c[1], &c[2], &c[3], &it->fade[i].out) != 7) return -1;
             for (int k = 0; k < 4; k++) it->fade[i].cp[k] = (int16_t)c[k];
         }
         for (int i = 0; i < 6; i++) if (fscanf(f, "%d", &it->colors[i]) != 1) return -1;
         if (get_str(f, it->name, sizeof it->name) || get_str(f, it->text, sizeof it->text)) return -1;
         for (point_t *pt = it->points; pt < it->points + it->npoints; pt++)
         {
-            if (fscanf(f, "%d %g %d %d %d %d %d", &pt->pos, &pt->amp, &pt->curve, &c[0], &c[1], &c[2], &c[3]) != 7 || get_str(f, pt->name, sizeof pt->name)) return -1;
+            if (fscanf(f, "%d %g %d %d %d %d %d %d", &pt->pos, &pt->amp, &pt->curve, &c[0], &c[1], &c[2], &c[3], &pt->out) != 8 || get_str(f, pt->name, sizeof pt->name)) return -1;
             for (int k = 0; k < 4; k++) pt->cp[k] = (int16_t)c[k];
         }
     }

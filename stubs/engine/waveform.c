@@ -88,8 +88,8 @@ int16_t djWaveformAnalyzeFullSound(int16_t nPlayer, int16_t nResolution)
     unsigned char *block = malloc((size_t)(span / 1000 + 1) * p.block_align);
     for (int i = 0; i < count && !aborted; i++)
     {
-        long end = (i + 1) * span / 1000 < frames ? (i + 1) * span / 1000 : frames;   /* peak i: frames i*span/1000 to end */
-        long got = (long)fread(block, p.block_align, end - i * span / 1000, f);
+        long start = (i * span + 999) / 1000, end = ((i + 1) * span + 999) / 1000;   /* peak i: the frames from i x res ms on */
+        long got = (long)fread(block, p.block_align, (end < frames ? end : frames) - start, f);
         for (int c = 0; c < p.channels; c++)
         {
             int16_t lo = 0, hi = 0;

@@ -219,7 +219,7 @@ namespace AudioDjStudioApi.Tests
             Directory.CreateDirectory(disc);
             File.Copy(Wav.Write("track", 100), Path.Combine(disc, "01 Opening.wav"));
             File.Copy(Wav.Write("track", 100), Path.Combine(disc, "02 Closing.wav"));
-            File.WriteAllBytes(Path.Combine(disc, "cover.jpg"), new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
+            using (var picture = new System.Drawing.Bitmap(8, 8)) picture.Save(Path.Combine(disc, "cover.jpg"), System.Drawing.Imaging.ImageFormat.Jpeg);
             Environment.SetEnvironmentVariable("ADJ_CD_FOLDER", disc);
             try
             {

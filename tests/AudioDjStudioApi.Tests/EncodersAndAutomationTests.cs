@@ -232,6 +232,7 @@ namespace AudioDjStudioApi.Tests
             Assert.Equal("", m_audioDj.CdAlbumCoverFileGetSync("Someone", "Other Songs", "", enumCdCoverSizes.CDPICTURE_SIZE_SMALL));
             Assert.NotEqual(enumErrorCodes.ERR_NOERROR, m_audioDj.LastError);
             File.Delete(Path.Combine(folder, "cover.png"));
+            File.WriteAllText(Path.Combine(folder, "cover.jpg"), "not a picture");
             Assert.Equal("", m_audioDj.GetCdCoverPictureFile(0, enumCdCoverSizes.CDPICTURE_SIZE_SMALL));
             Assert.Equal("", m_audioDj.CdAlbumCoverFileGetSync("Someone", "Songs", "", enumCdCoverSizes.CDPICTURE_SIZE_SMALL));
             Environment.SetEnvironmentVariable("ADJ_CD_FOLDER", null);

@@ -229,15 +229,19 @@ namespace AudioDjStudioApi.Tests
             wave.PeaksBufferLengthGet(0, 0, -1, ref length);
             Assert.Equal(6000, length);
 
-            // The peak at 5000 ms holds the samples of 5000 to 5001 ms only.
-            IntPtr min = Marshal.AllocHGlobal(4), max = Marshal.AllocHGlobal(4);
-            Assert.Equal(enumErrorCodes.ERR_NOERROR, wave.PeaksBufferGet(0, 0, 5000, 5001, false, min, max, 1));
-            float[] peak = new float[2];
-            Marshal.Copy(min, peak, 0, 1);
-            Marshal.Copy(max, peak, 1, 1);
-            Marshal.FreeHGlobal(min);
-            Marshal.FreeHGlobal(max);
-            Assert.Equal(new[] { 5000f, 5000f }, peak);
+            // The peak at 5000 ms holds the samples of 5000 to 5001 ms only; so does the one at 1234 ms,
+            // whose first frame (54419.4) lies between two.
+            foreach (int ms in new[] { 5000, 1234 })
+            {
+                IntPtr min = Marshal.AllocHGlobal(4), max = Marshal.AllocHGlobal(4);
+                Assert.Equal(enumErrorCodes.ERR_NOERROR, wave.PeaksBufferGet(0, 0, ms, ms + 1, false, min, max, 1));
+                float[] peak = new float[2];
+                Marshal.Copy(min, peak, 0, 1);
+                Marshal.Copy(max, peak, 1, 1);
+                Marshal.FreeHGlobal(min);
+                Marshal.FreeHGlobal(max);
+                Assert.Equal(new[] { (float)ms, ms }, peak);
+            }
         }
 
         [Fact]

@@ -332,6 +332,23 @@ namespace AudioDjStudioApi.Tests
             short[] s = Samples(m_board.ItemSoundFileTempPathGet(id));
             Assert.Equal((0, 16000, 8000), (points, s[0], s[1]));
             Assert.Equal((8000, 4000), (s[44100], s[44101]));          // half way down the line, at 500 ms
+
+            // Along a fade-out designer's custom curve that drops steeply at first, as it shows it.
+            CurveDesignerMan designer = m_audioDj.VolumeAutomation.CurveDesigner;
+            int designerId = designer.Create(IntPtr.Zero, 0, 0, 100, 100, Color.White);
+            CURVE_DESIGNER_SETTINGS settings = new CURVE_DESIGNER_SETTINGS();
+            designer.GetGraphicalSettings(designerId, ref settings);
+            settings.bFadeIn = false;
+            designer.SetGraphicalSettings(designerId, settings);
+            designer.DisplayCurveType(designerId, enumVolumeCurves.enumVolumeCurves_Custom);
+            designer.SetPoints(designerId, 0, 80, 20, 100);
+            int steep = AddSound(Wav.Tone("tb-apply-steep", 1000), 1, 0);
+            m_board.ItemVolumePointAdd(steep, 0, 1f, "full");
+            m_board.ItemVolumePointAdd(steep, 1000, 0f, "silent");
+            m_board.ItemVolumePointCurveSet(steep, 1, enumVolumeCurves.enumVolumeCurves_Custom, designerId, false);
+            m_board.ItemVolumePointsApply(steep);
+            designer.Destroy(designerId);
+            Assert.InRange(Samples(m_board.ItemSoundFileTempPathGet(steep))[22048], 2000, 3000);   // at 250 ms: under a fifth
         }
 
         [Fact]

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -153,6 +155,29 @@ namespace MusicRecognizer.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        // A disc put into the ADJ_CD_FOLDER drive while the program runs: its cover is shown.
+        [Fact]
+        public void ADiscInsertedWhileItRunsShowsItsCover()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "adj-tests-011-disc"), disc = folder + "-new";
+            Directory.CreateDirectory(disc);
+            File.Copy(Wav.Write("disc", 300), Path.Combine(disc, "01 Track.wav"), true);
+            using (Bitmap picture = new Bitmap(30, 20)) picture.Save(Path.Combine(disc, "cover.png"), ImageFormat.Png);
+            Environment.SetEnvironmentVariable("ADJ_CD_FOLDER", folder);
+            try
+            {
+                Forms.Pump(() => false, 300);
+                Directory.Move(disc, folder);
+                Assert.True(Forms.Pump(() => m_form.pictureBox1.Image != null));
+                Assert.Equal(new Size(30, 20), m_form.pictureBox1.Image.Size);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADJ_CD_FOLDER", null);
+                Directory.Delete(folder, true);
             }
         }
 
