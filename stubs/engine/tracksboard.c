@@ -9,6 +9,7 @@
  * file, or through libsndfile an MP3, OGG Vorbis, Opus, FLAC or W64 one.
  */
 #include "engine.h"
+#include <math.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -112,7 +113,10 @@ typedef struct { int16_t nEncodeMode, nEncodeBitrate; wchar16 *strEncodeCustomSt
 typedef struct { int16_t nWavMode, nW64Mode, nFLACMode; } encoding_modes_t;
 
 static board_t g_boards[MAX_PLAYERS];
-static int g_format[MAX_PLAYERS];   /* the format each player exports in */
+/* the encoder settings each player exports with (their strings are not kept) */
+static encoding_desc_t g_desc[MAX_PLAYERS];
+static encoding_opus_t g_opus[MAX_PLAYERS];
+static int g_flac[MAX_PLAYERS];
 
 static board_t *board(int nPlayer)   /* call under g_lock */
 {
@@ -1235,16 +1239,18 @@ int16_t djSetPlayerEncodingParameters(int16_t nPlayer, const encoding_desc_t *d)
 {
     if (nPlayer < 0 || nPlayer >= MAX_PLAYERS) return ERR_INDEX_ARGUMENT;
     pthread_mutex_lock(&g_lock);
-    g_format[nPlayer] = d->nEncodeFormat;
+    g_desc[nPlayer] = *d;
     pthread_mutex_unlock(&g_lock);
     return ERR_NOERROR;
 }
 
-/* The encode modes change nothing: libsndfile encodes with its own settings. */
 int16_t djSetPlayerEncodingParametersOpus(int16_t nPlayer, const encoding_opus_t *d)
 {
-    (void)d;
-    return nPlayer < 0 || nPlayer >= MAX_PLAYERS ? ERR_INDEX_ARGUMENT : ERR_NOERROR;
+    if (nPlayer < 0 || nPlayer >= MAX_PLAYERS) return ERR_INDEX_ARGUMENT;
+    pthread_mutex_lock(&g_lock);
+    g_opus[nPlayer] = *d;
+    pthread_mutex_unlock(&g_lock);
+    return ERR_NOERROR;
 }
 
 int16_t djSetPlayerEncodingParametersAacPlus(int16_t nPlayer, const encoding_aacp_t *d)
@@ -1253,7 +1259,29 @@ int16_t djSetPlayerEncodingParametersAacPlus(int16_t nPlayer, const encoding_aac
     return nPlayer < 0 || nPlayer >= MAX_PLAYERS ? ERR_INDEX_ARGUMENT : ERR_NOERROR;
 }
 
-void djSetMiscEncodingModes(int16_t nPlayer, const encoding_modes_t *d) { (void)nPlayer; (void)d; }
+void djSetMiscEncodingModes(int16_t nPlayer, const encoding_modes_t *d)
+{
+    pthread_mutex_lock(&g_lock);
+    if (nPlayer >= 0 && nPlayer < MAX_PLAYERS) g_flac[nPlayer] = d->nFLACMode;
+    pthread_mutex_unlock(&g_lock);
+}
+
+/* Hands libsndfile, before the samples, the settings it takes for the format k (modes as encoders.c lists
+   them): OGG Vorbis the quality (0 to 10), or one from the bitrate (kbps) in the bitrate mode; MP3 the CBR or
+   ABR bitrate (kbps) in those modes, else a variable bitrate from the preset (standard: LAME's V2, the
+   others its best); Opus the bitrate (bps, 6 to 256 kbps a channel); FLAC the compression level of its mode. */
+static void encode_settings(SNDFILE *f, int k, const encoding_desc_t *d, const encoding_opus_t *o, int flac, int frequency, int channels)
+{
+    int max = frequency >= 32000 ? 320 : frequency >= 16000 ? 160 : 64, min = frequency >= 32000 ? 32 : 8;
+    int mode = d->nEncodeMp3Mode == 1 ? SF_BITRATE_MODE_CONSTANT : d->nEncodeMp3Mode == 2 ? SF_BITRATE_MODE_AVERAGE : SF_BITRATE_MODE_VARIABLE;
+    int rate = mode == SF_BITRATE_MODE_CONSTANT ? d->nEncodeMp3CBR : d->nEncodeMp3ABR;
+    double q = d->nEncodeOggMode == 0 && d->nEncodeOggBitrate > 0 ? 0.4 * log2(d->nEncodeOggBitrate / 64.0) : d->fEncodeOggQuality / 10;
+    double level = k == 1 ? (mode == SF_BITRATE_MODE_VARIABLE ? (d->nEncodeMp3Presets ? 0 : 0.2) : rate > 0 ? (double)(max - rate) / (max - min) : -1)
+                 : k == 4 && o->nEncodeOpusBitrate ? (256000 - (uint16_t)o->nEncodeOpusBitrate / channels) / 250000.0 : k == 5 && flac >= 2 ? fmin(flac - 2, 8) / 8 : -1;
+    if (k == 1) sf_command(f, SFC_SET_BITRATE_MODE, &mode, sizeof mode);
+    if (k == 3) sf_command(f, SFC_SET_VBR_ENCODING_QUALITY, &q, sizeof q);
+    else if (level >= 0) sf_command(f, SFC_SET_COMPRESSION_LEVEL, &level, sizeof level);   /* -1: unset, libsndfile's own */
+}
 
 /* Adds the n frames of s, lasting ms from offset ms of the export on, to its frames at the frequency and channels
    (a frame's left and right, mixed for one channel), each times the item's gain there (no item: 1). */
@@ -1272,7 +1300,9 @@ static void mix_in(float *mix, long frames, int frequency, int channels, int off
    mixed at their offsets (speech is silent), or the loaded WAV file's samples, at the frequency and channels
    asked (0: the board's, its speakers, or the loaded sound's), 16 bits. The WAV format (and the same as
    native) writes a WAV file, or a W64 file for a path ending in .w64; MP3, OGG Vorbis, Opus (at 48000 Hz
-   unless a rate of Opus is asked) and FLAC are written through libsndfile; the others are not available. */
+   unless a rate of Opus is asked) and FLAC are written through libsndfile with the player's encoder settings
+   (OGG and MP3 downmixed to one channel, OGG at its resample frequency, when set); the others, and what
+   libsndfile refuses, are not available and leave the path as it was. */
 int djPlayerRequestExportToFile(int16_t nPlayer, int nFrequency, int nChannels, int nBitsPerSample,
                                 int nStartPosition, int nEndPosition, const wchar16 *strPathname)
 {
@@ -1289,8 +1319,12 @@ int djPlayerRequestExportToFile(int16_t nPlayer, int nFrequency, int nChannels, 
     int channels = nChannels > 0 ? nChannels : b ? b->speakers : src.channels;
     int frequency = nFrequency > 0 ? nFrequency : src.frequency;
     int end = nEndPosition < 0 || nEndPosition > src.duration_ms ? (int)src.duration_ms : nEndPosition;
-    int ms = end > nStartPosition ? end - nStartPosition : 0, fmt = g_format[nPlayer], k = fmt - FORMAT_FIRST;
+    encoding_desc_t d = g_desc[nPlayer];
+    encoding_opus_t o = g_opus[nPlayer];
+    int ms = end > nStartPosition ? end - nStartPosition : 0, fmt = d.nEncodeFormat, k = fmt - FORMAT_FIRST, flac = g_flac[nPlayer];
     pthread_mutex_unlock(&g_lock);
+    if ((k == 3 && d.bEncodeOggDownmix) || (k == 1 && d.bEncodeMp3Downmix)) channels = 1;
+    if (k == 3 && d.nEncodeOggResampleFreq && d.nEncodeOggResampleFreq != -1) frequency = (uint16_t)d.nEncodeOggResampleFreq;
 
     char *path = w_to_utf8(strPathname);
     for (char *c = path; *c; c++) if (*c == '\\') *c = '/';   /* a Windows path names the same place here */
@@ -1320,9 +1354,12 @@ int djPlayerRequestExportToFile(int16_t nPlayer, int nFrequency, int nChannels, 
     {
         /* libsndfile takes the samples as floats: its MP3 encoder (1.2.0) garbles stereo 16-bit ones */
         SF_INFO info = { .samplerate = frequency, .channels = channels, .format = format };
-        SNDFILE *f = sf_open(path, SFM_WRITE, &info);
-        if (f) { sf_writef_float(f, mix, frames); sf_close(f); }
-        else err = ERR_CANNOT_LOAD_FILE;
+        /* written beside the path and moved over it once open: libsndfile makes the file before it refuses a format */
+        char tmp[4096];
+        snprintf(tmp, sizeof tmp, "%s.part", path);
+        SNDFILE *f = sf_open(tmp, SFM_WRITE, &info);
+        if (f) { encode_settings(f, k, &d, &o, flac, frequency, channels); sf_writef_float(f, mix, frames); sf_close(f); rename(tmp, path); }
+        else { remove(tmp); err = sf_error(NULL) == SF_ERR_SYSTEM ? ERR_CANNOT_LOAD_FILE : ERR_NOT_AVAILABLE; }
     }
     else
     {

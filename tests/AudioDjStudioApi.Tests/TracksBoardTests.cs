@@ -310,6 +310,14 @@ namespace AudioDjStudioApi.Tests
             Assert.NotEqual(IntPtr.Zero, file);
             sf_close(file);
             Assert.Equal((1200L * 441 / 10, 2), (info.frames, info.channels));
+            m_audioDj.EncodeFormats.OGG.EncodeMode = enumOggEncodeModes.VBR_QUALITY_ENCODING;
+            long Size(float quality)
+            {
+                m_audioDj.EncodeFormats.OGG.Quality = quality;
+                Assert.Equal(enumErrorCodes.ERR_NOERROR, m_board.ExportToFile(0, 0, path));
+                return new FileInfo(path).Length;
+            }
+            Assert.True(Size(10) > Size(0));
         }
 
         [Fact]
@@ -319,6 +327,10 @@ namespace AudioDjStudioApi.Tests
             string path = TempFile("export.m4a");
             Assert.Equal(enumErrorCodes.ERR_NOT_AVAILABLE, m_board.ExportToFile(0, 0, path));
             Assert.False(File.Exists(path));
+            m_audioDj.EncodeFormats.FormatToUse = enumEncodingFormatsTracksBoard.EF_TRACKSBOARD_MP3;  // libsndfile writes no 4-channel MP3
+            File.WriteAllText(path = TempFile("kept.mp3"), "kept");
+            Assert.Equal(enumErrorCodes.ERR_NOT_AVAILABLE, m_board.ExportToFile(0, 4, path));
+            Assert.Equal("kept", File.ReadAllText(path));
         }
 
         [Fact]
