@@ -481,7 +481,7 @@ void djRequestUniqueIdInPlaceOfHwndCtrl(int16_t nPlayer, intptr_t *hCtrl)
 
 int16_t djCallbackSetLastErrorSet(int16_t nPlayer, void *fn) { (void)nPlayer; (void)fn; return 0; }
 void djCallbackManagerCreate(intptr_t h) { (void)h; }
-void djCallbackManagerDestroy(intptr_t h) { (void)h; }
+void djCallbackManagerDestroy(intptr_t h) { youtube_exit((void *)h); }
 void djSetBufferLength(int16_t n) { (void)n; }
 void djSetDirectSoundBufferUpdateTiming(int16_t n) { (void)n; }
 void djUseDspVolumePlayer(int16_t nPlayer, int bEnable) { (void)nPlayer; (void)bEnable; }

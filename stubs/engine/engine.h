@@ -123,6 +123,7 @@ float   effects_gain(int nPlayer);
 void    effects_remove_player(int nPlayer);  /* effects.c: a removed player's effects go (under g_lock) */
 void    coreaudio_exit(void);                /* coreaudio.c: at djDotNetExit its callback and VU events stop */
 void    cd_exit(void);                       /* cd.c: at djDotNetExit its callback stops */
+void    youtube_exit(void *h);               /* youtube.c: the object of window h is gone */
 void    displays_remove_player(int nPlayer); /* displays.c: a removed player's feedback windows and settings go (under g_lock) */
 
 /* Volume automation (automation.c) and the VU meter's setting (displays.c). */

@@ -55,6 +55,14 @@ int16_t djCallbackForYoutubeEventsSet(void *h, youtube_cb_t fn)
     return ERR_NOERROR;
 }
 
+/* The object of window h is gone: its callback is no longer called, and its place is free. */
+void youtube_exit(void *h)
+{
+    pthread_mutex_lock(&g_lock);
+    for (int i = 0; i < MAX_SITES; i++) if (g_sites[i].h == h) memset(&g_sites[i], 0, sizeof g_sites[i]);
+    pthread_mutex_unlock(&g_lock);
+}
+
 /* The stand-in's answers are ready when each call returns, in either mode. */
 void djYoutubeWorksSync(int bSync) { (void)bSync; }
 
@@ -63,8 +71,9 @@ typedef struct { void *h; int event, result, data1, data2; } yt_event_t;
 static void run_event(void *arg)
 {
     yt_event_t *e = arg;
+    youtube_cb_t fn = NULL;
     pthread_mutex_lock(&g_lock);
-    youtube_cb_t fn = g_sites[site(e->h)].fn;
+    for (int i = 0; i < MAX_SITES; i++) if (g_sites[i].h == e->h) fn = g_sites[i].fn;   /* none once its object is gone */
     pthread_mutex_unlock(&g_lock);
     if (fn) fn(e->event, e->result, e->data1, e->data2, NULL, 0);
     free(e);
