@@ -1,9 +1,9 @@
 /*
  * Part of the stand-in for the native audio engine (see engine.h): volume automation on a player.
- * A player keeps named volume points (a position, a volume level, the curve that leads to it and
- * whether it is enabled), in the order of their positions, until they are reset or the player is
+ * A player keeps named volume points (a position, a volume level, the curve that leads on from it
+ * and whether it is enabled), in the order of their positions, until they are reset or the player is
  * removed. While the player plays, its volume follows the enabled points: between two of them it
- * slides from the first one's level to the second's along the second's curve (IsSliding says so);
+ * slides from the first one's level to the second's along the first one's curve (IsSliding says so);
  * after the last one it keeps that level; before the first one it is left as it is.
  * Positions are given in ms or in percent of the loaded sound, levels linearly (0..100) or in
  * decibels. The points are saved as the stand-in's own text: a first line
@@ -224,7 +224,7 @@ static int sliding(int nPlayer, float *level)
     if (!prev) return -1;
     *level = prev->level;
     if (!next) return 0;
-    *level += (float)((next->level - prev->level) * curve_at(next->curve, next->cp, (pos - prev->pos_ms) / (next->pos_ms - prev->pos_ms)));
+    *level += (float)((next->level - prev->level) * curve_at(prev->curve, prev->cp, (pos - prev->pos_ms) / (next->pos_ms - prev->pos_ms)));
     return 1;
 }
 

@@ -796,7 +796,7 @@ static void apply_points(int16_t nPlayer, int k)
 }
 
 /* The volume of the item's envelope at pos: flat before its first point and after its last, from
-   each point to the next along the next one's curve; -1 without points. */
+   each point to the next along its own curve; -1 without points. */
 static float envelope(const item_t *it, double pos)
 {
     const point_t *before = NULL, *after = NULL;
@@ -810,7 +810,7 @@ static float envelope(const item_t *it, double pos)
     float v0 = before ? volume_from_scale(before->volume, before->scale) : -1, v1 = after ? volume_from_scale(after->volume, after->scale) : -1;
     if (!before) return v1;
     if (!after) return v0;
-    return (float)(v0 + (v1 - v0) * curve_at(after->curve, after->cp, (pos - before->pos_ms) / (after->pos_ms - before->pos_ms)));
+    return (float)(v0 + (v1 - v0) * curve_at(before->curve, before->cp, (pos - before->pos_ms) / (after->pos_ms - before->pos_ms)));
 }
 
 /* Moves each executing player's volume along its item's envelope, in whole percents, and tells of each step. */

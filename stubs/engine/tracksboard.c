@@ -529,14 +529,14 @@ static float *item_frames(int nPlayer, const item_t *it, player_t *p, long *n)
 }
 
 /* The level of an item's sound ms into the item as its volume points make it (1 without points): a point's
-   level slides to the next one's along the next one's curve; before the first and after the last, their level. */
+   level slides to the next one's along its own curve; before the first and after the last, their level. */
 static double points_gain(const item_t *it, double ms)
 {
     int i = 0;
     while (i < it->npoints && it->points[i].pos <= ms) i++;
     if (!it->npoints || i == 0 || i == it->npoints) return it->npoints ? it->points[i ? i - 1 : 0].amp : 1;
     const point_t *a = &it->points[i - 1], *b = &it->points[i];
-    return a->amp + (b->amp - a->amp) * curve_at(b->curve, b->cp, (ms - a->pos) / (b->pos - a->pos));
+    return a->amp + (b->amp - a->amp) * curve_at(a->curve, a->cp, (ms - a->pos) / (b->pos - a->pos));
 }
 
 /* That level times the item's amplitude and its fades in and out along their curves. */

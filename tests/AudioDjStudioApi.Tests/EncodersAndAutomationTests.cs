@@ -107,7 +107,7 @@ namespace AudioDjStudioApi.Tests
             VolumeAutomationMan auto = m_audioDj.VolumeAutomation;
             m_audioDj.LoadSound(0, Wav.Write("automation", 1200));
             Assert.Equal(enumErrorCodes.ERR_NOERROR, auto.PointAdd(0, "fade", 700, 20, enumVolumeCurves.enumVolumeCurves_Linear, 0));
-            Assert.Equal(enumErrorCodes.ERR_NOERROR, auto.PointAdd(0, "full", 100, 100, enumVolumeCurves.enumVolumeCurves_Linear, 0));
+            Assert.Equal(enumErrorCodes.ERR_NOERROR, auto.PointAdd(0, "full", 100, 100, enumVolumeCurves.enumVolumeCurves_Exponential, 0));
             Assert.Equal(enumErrorCodes.ERR_NOERROR, auto.PointAdd(0, "unused", 50, 0, enumVolumeCurves.enumVolumeCurves_Cosine, 0));
             auto.PointEnable(0, "unused", false);
             Assert.False(auto.PointIsEnabled(0, "unused"));
@@ -132,6 +132,7 @@ namespace AudioDjStudioApi.Tests
             Assert.True(auto.IsSliding(0));
             WaitUntil(() => Volume() < 90);
             Assert.InRange(Volume(), 20, 90);
+            Assert.InRange(m_audioDj.GetCurrentPos(0), 300, 1200);     // along full's exponential curve: under 90 from 312 ms on
             WaitUntil(() => m_audioDj.GetCurrentPos(0) > 750 && Volume() == 20);
             Assert.False(auto.IsSliding(0));
             Assert.Equal(20, Volume(), 1);

@@ -166,9 +166,9 @@ namespace AudioDjStudioApi.Tests
             Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListAddItemEx(0, path, 0, 0));
             Assert.Equal(enumErrorCodes.ERR_NOERROR, m_audioDj.PlayListAddItemWithTag(0, path, 1, "second"));
             Assert.Equal("adj-tests-item", m_audioDj.PlayListGetItemString(0, 1, enumPlayListStrings.StringPlayListItemArtistSongName));
-            m_audioDj.PlayListItemCuePointAdd(0, 0, "drop", enumVolumeAutomationPosUnits.VOLUME_AUTOMATION_POS_UNIT_PERCENTAGE, 50);
+            m_audioDj.PlayListItemCuePointAdd(0, 0, "drop", enumVolumeAutomationPosUnits.VOLUME_AUTOMATION_POS_UNIT_PERCENTAGE, 25);
             m_audioDj.PlayListItemVolAutomPointAdd(0, 0, "start", enumVolumeAutomationPosUnits.VOLUME_AUTOMATION_POS_UNIT_MS, 0,
-                                                   enumVolumeScales.VOLUME_SCALE_LINEAR, 100, enumVolumeCurves.enumVolumeCurves_Linear, 0);
+                                                   enumVolumeScales.VOLUME_SCALE_LINEAR, 100, enumVolumeCurves.enumVolumeCurves_Exponential, 0);
             m_audioDj.PlayListItemVolAutomPointAdd(0, 0, "down", enumVolumeAutomationPosUnits.VOLUME_AUTOMATION_POS_UNIT_MS, 600,
                                                    enumVolumeScales.DECIBELS, -20, enumVolumeCurves.enumVolumeCurves_Linear, 0);
 
@@ -178,6 +178,10 @@ namespace AudioDjStudioApi.Tests
             Assert.InRange(volumes.First(), 80f, 100f);
             Assert.Equal(10f, volumes.Last());
             Assert.True(volumes.Zip(volumes.Skip(1), (a, b) => b < a).All(down => down));
+            float atDrop;
+            lock (m_events)
+                atDrop = m_events.TakeWhile(e => e.nEvent != enumPlayerEvents.PLAYER_EVENT_CUE_POINT_REACHED).Last(e => e.nEvent == enumPlayerEvents.PlayerEventStreamVolumeLevelChanged).fData3;
+            Assert.InRange(atDrop, 80f, 100f);     // at 200 ms along start's exponential curve: 90 (a line: 70)
             m_audioDj.PlayListStop(0, true);
         }
 

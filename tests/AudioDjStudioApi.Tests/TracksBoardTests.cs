@@ -357,7 +357,7 @@ namespace AudioDjStudioApi.Tests
             int steep = AddSound(Wav.Tone("tb-apply-steep", 1000), 1, 0);
             m_board.ItemVolumePointAdd(steep, 0, 1f, "full");
             m_board.ItemVolumePointAdd(steep, 1000, 0f, "silent");
-            m_board.ItemVolumePointCurveSet(steep, 1, enumVolumeCurves.enumVolumeCurves_Custom, designerId, false);
+            m_board.ItemVolumePointCurveSet(steep, 0, enumVolumeCurves.enumVolumeCurves_Custom, designerId, false);
             m_board.ItemVolumePointsApply(steep);
             designer.Destroy(designerId);
             Assert.InRange(Samples(m_board.ItemSoundFileTempPathGet(steep))[22048], 2000, 3000);   // at 250 ms: under a fifth
