@@ -385,7 +385,7 @@ namespace AudioDjStudioApi
 			// "Audio|*.mp3|" becomes "Audio|*.mp3". A '|' anywhere else in the string is left as
 			// is.
 			int nLastOpenindex = strFilterOpen.LastIndexOf("|");
-			if (nLastOpenindex == strFilterOpen.Length - 1)
+			if (nLastOpenindex >= 0 && nLastOpenindex == strFilterOpen.Length - 1)
 			{
 				strFilterOpen = strFilterOpen.Substring(0, strFilterOpen.Length - 1);
 			}
@@ -478,7 +478,7 @@ namespace AudioDjStudioApi
 			string strPath = strInitialDirectory;
 			string strFilterSave = strFilter;
 			int nLastSaveindex = strFilterSave.LastIndexOf("|");
-			if (nLastSaveindex == strFilterSave.Length - 1)
+			if (nLastSaveindex >= 0 && nLastSaveindex == strFilterSave.Length - 1)
 			{
 				strFilterSave = strFilterSave.Substring(0, strFilterSave.Length - 1);
 			}
