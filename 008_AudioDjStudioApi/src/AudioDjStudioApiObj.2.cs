@@ -8,6 +8,8 @@ namespace AudioDjStudioApi
     public partial class AudioDjStudioApiObj : IAudioDjStudioApiObj
     {
         #region implementation
+        // Delegates handed to native code, kept here so they stay reachable.
+        private System.Collections.Generic.List<CallbackSetLastError> m_listCallbacksSetLastErrorKeepAlive = new System.Collections.Generic.List<CallbackSetLastError>();
         /// <summary>
         /// Refresh interval passed to DJ.SetDirectSoundBufferUpdateTiming, clamped to the range
         /// 5..100. For example, 2 becomes 5 and 250 becomes 100.
@@ -223,6 +225,7 @@ namespace AudioDjStudioApi
                 // has to stay reachable for as long as the engine may invoke it.
                 callbackSetLastError = new CallbackSetLastError(this.SetLastErrorCallback);
 		        DJ.CallbackSetLastErrorSet(nPlayerID,callbackSetLastError);		
+		        m_listCallbacksSetLastErrorKeepAlive.Add(callbackSetLastError);
 		        nPlayersCreated++;		
 	        }		
 	        DJ.CallbackManagerCreate(m_hCtrlHandle);		
