@@ -9,7 +9,7 @@ namespace AudioDjStudioApi
 	// Settings relate to OGG Encoding Format
 	//
 	[ComVisible(true), ClassInterface(ClassInterfaceType.None), GuidAttribute("F7E88DBD-3391-499E-9D2B-52EA499A9B99"),
-	ProgIdAttribute("AudioDjStudioApi.EncodeW64.4")]
+	ProgIdAttribute("AudioDjStudioApi.EncodeOGG.4")]
 	public class EncodeOGG : IEncodeOGG
 	{
 		AudioDjStudioApiObj m_djStudio = null;
