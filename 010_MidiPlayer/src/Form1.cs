@@ -168,7 +168,7 @@ namespace MidiPlayer
                             // and is appended as is.
                             strMarker = strMarker.Replace("/", "\r\n");
 
-                            System.String strMarkerStart = strMarker.Substring(0, 1);
+                            System.String strMarkerStart = strMarker.Length > 0 ? strMarker.Substring(0, 1) : "";
                             // After a lyric that starts with "\", that backslash is dropped and
                             // the flag is raised. The next lyric then empties the box before it is
                             // appended.
