@@ -86,6 +86,7 @@ namespace SoundComposer
                     int nChannel = 0;
                     bool bIsDownmix = false;
                     m_audioAPI.SoundComposer.ItemChannelGet(0, m_nUniqueIdAppendTo, ref nChannel, ref bIsDownmix);
+                    m_nChannel = nChannel;
 
                     // Setting Checked raises CheckedChanged only when the value changes; the
                     // direct call below rebuilds the list either way.
@@ -327,7 +328,7 @@ namespace SoundComposer
 
             if (m_nUniqueId == -1)
             {
-                ComboChannel.SelectedIndex = 0;
+                ComboChannel.SelectedIndex = m_nChannel;
             }
             else
             {

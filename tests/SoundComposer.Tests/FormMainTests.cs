@@ -201,6 +201,22 @@ namespace SoundComposer.Tests
         }
 
         [Fact]
+        public void AnAppendedSpeechItemGoesToTheSelectedItemsChannels()
+        {
+            Menu("mnuFileNewSesssion", f =>
+            {
+                FormSession d = (FormSession)f;
+                d.ComboChannels.SelectedItem = "4";
+                d.CommandOK.PerformClick();
+            });
+            Menu("mnuFileAddSound", f => { ((FormSoundFile)f).ComboChannel.SelectedIndex = 1; Sound("First", Wav.Write("append", 1500))(f); });
+            Select(0);
+            Menu("mnuFileAppendSpeech", Speech("Second", "one"));
+
+            Assert.Contains("Second - Channel pair: 2-3", Lines[1]);
+        }
+
+        [Fact]
         public void EditingChangesTheSelectedSoundOrSpeechItem()
         {
             Menu("mnuFileAddSound", Sound("Tone", Wav.Write("edit", 1000)));
