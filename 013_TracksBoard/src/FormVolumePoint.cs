@@ -221,8 +221,10 @@ namespace TracksBoard
         {
             // verify the milliseconds offset of the volume point
             // Set the values
-            int nOffset = Convert.ToInt32(TextOffset.Text);
-            AudioDjStudioApi.enumErrorCodes enumErr = m_audioApi.DisplayTracksBoard.ItemVolumePointPositionSet(m_nUniqueId, m_nIndex, nOffset, false);
+            int nOffset;
+            AudioDjStudioApi.enumErrorCodes enumErr = AudioDjStudioApi.enumErrorCodes.cErrorDisplayTracksBoardOffsetInvalid;
+            if (int.TryParse(TextOffset.Text, out nOffset))
+                enumErr = m_audioApi.DisplayTracksBoard.ItemVolumePointPositionSet(m_nUniqueId, m_nIndex, nOffset, false);
 
             // Nothing has been written yet at this point. Answering No keeps the dialog open with
             // every setting unchanged. Answering Yes stores amplitude, name and curve but not the
@@ -238,7 +240,12 @@ namespace TracksBoard
 
             // -------------------------------------------
             // Set main curve
-            float fVolumePercentage = Convert.ToSingle(TextAmplitude.Text);
+            float fVolumePercentage;
+            if (!float.TryParse(TextAmplitude.Text, out fVolumePercentage))
+            {
+                MessageBox.Show("The chosen amplitude is invalid.", "Invalid amplitude");
+                return;
+            }
             // Back from percent to fraction: "150" is stored as 1.5, and the label's upper limit
             // of 200 gives 2.0.
             m_audioApi.DisplayTracksBoard.ItemVolumePointAmplitudeSet(m_nUniqueId, m_nIndex, fVolumePercentage / 100, false);
@@ -299,7 +306,9 @@ namespace TracksBoard
             int nTotal = 0;
             m_audioApi.DisplayTracksBoard.ItemVolumePointCountGet(m_nUniqueId, ref nTotal);
 
-            float fVolumePercentage = Convert.ToSingle(TextAmplitude.Text);
+            float fVolumePercentage;
+            if (!float.TryParse(TextAmplitude.Text, out fVolumePercentage))
+                return;
             fVolumePercentage = fVolumePercentage / 100;
 
             // -------------------------------

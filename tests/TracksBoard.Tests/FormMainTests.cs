@@ -206,6 +206,27 @@ namespace TracksBoard.Tests
         }
 
         [Fact]
+        public void EmptyOffsetIsInvalidAndEmptyAmplitudeKeepsTheDialog()
+        {
+            ItemWithPoints();
+            List<string> messages = new List<string>();
+            bool stayed = false;
+            Click("buttonEditPoint", f =>
+            {
+                FormVolumePoint point = (FormVolumePoint)f;
+                point.TextOffset.Text = "";
+                point.TextAmplitude.Text = "";
+                Forms.ClickWithModals(f, point.CommandOK, Answer("Yes", messages), Answer("OK", messages));
+                stayed = f.Visible;
+                point.TextAmplitude.Text = "70";
+                Forms.ClickWithModals(f, point.CommandOK, Answer("Yes", messages));
+            });
+            Assert.True(stayed);
+            Assert.Equal("The chosen amplitude is invalid.", messages[1]);
+            Assert.Equal("Point 2: 1000 ms, 70%, Linear", Lines("listPoints")[1]);
+        }
+
+        [Fact]
         public void VolumePointOutsideTheItem_IsAnInvalidOffset()
         {
             int id = AddSpeech("two words");
