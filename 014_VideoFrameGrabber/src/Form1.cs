@@ -757,7 +757,8 @@ namespace VideoFrameGrabber
 				// This is the inverse of the scroll mapping. Position 45000 ms of a 90000 ms clip
 				// gives the value 50. The update is skipped while the user drags, so the timer
 				// does not pull the thumb out from under the mouse.
-				trackBarPosition.Value = (int) (100 * dbTime / dbDuration);
+				if (dbDuration > 0)
+					trackBarPosition.Value = (int) Math.Max(0, Math.Min(100, 100 * dbTime / dbDuration));
 			}
 		}
 
