@@ -168,6 +168,7 @@ namespace VideoPlayerAdvanced
                  // The soundcard was disabled due to jack-sensing
                  MessageBox.Show("No output device detected and/or connected: the program will now close. If you are running under Windows Vista or higher, jack-sensing could disable an existing sound card if no speaker is physically connected so, if you are sure that a sound card is installed, try to plug a couple of speakers into the sound card before launching again this program.");
                  Close();
+                 return;
             }
 			
 			m_audioAPI.InitSoundSystem(1,0,0,0,0);
@@ -219,8 +220,10 @@ namespace VideoPlayerAdvanced
 		void Form1_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			// Close video panels
-			m_frmImageAdjust.Close();
-			m_frmOSD.Close();
+			if (m_frmImageAdjust != null)
+				m_frmImageAdjust.Close();
+			if (m_frmOSD != null)
+				m_frmOSD.Close();
             // Close the API
 		    m_audioAPI.Dispose();
 		   
