@@ -654,6 +654,7 @@ namespace CdPlayerWithCddb
 			{
 				MessageBox.Show("No output device detected and/or connected: the program will now close. If you are running under Windows Vista or higher, jack-sensing could disable an existing sound card if no speaker is physically connected so, if you are sure that a sound card is installed, try to plug a couple of speakers into the sound card before launching again this program.");
 				Close();
+				return;
 			}
 
 			m_audioAPI.InitSoundSystem((short)1, (short)0, (short)0, (short)0, (short)0);

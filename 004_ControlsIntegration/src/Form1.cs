@@ -732,6 +732,7 @@ namespace ControlsIntegration
 			{
 				MessageBox.Show("No output device detected and/or connected: the program will now close. If you are running under Windows Vista or higher, jack-sensing could disable an existing sound card if no speaker is physically connected so, if you are sure that a sound card is installed, try to plug a couple of speakers into the sound card before launching again this program.");
 		    Close();
+				return;
 			}
 
 			Int16 nIn =0;
@@ -740,6 +741,7 @@ namespace ControlsIntegration
 			{  
 				MessageBox.Show("No input device detected and/or connected: the program will now close. Please, try to plug a microphone into the sound card or an external audio device into the Line-In before launching again the program.");
 		    Close();
+				return;
 			}
 			//Initialize and activate sound system.
 			m_audioDjAPI.InitSoundSystem(2, 0, 0, 0, 0);

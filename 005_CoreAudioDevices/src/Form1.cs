@@ -658,6 +658,7 @@ namespace CoreAudioDevices
             {
                 MessageBox.Show("This sample program can be run only on Windows Vista or higher versions of Windows: the sample program will now close");
                 this.Close();
+                return;
             }
 
             // The bars are created before VU notifications are switched on below, so VU events

@@ -837,6 +837,7 @@ namespace VideoMixerWithFader
             {
                 MessageBox.Show("No output device detected and/or connected: the program will now close. If you are running under Windows Vista or higher, jack-sensing could disable an existing sound card if no speaker is physically connected so, if you are sure that a sound card is installed, try to plug a couple of speakers into the sound card before launching again this program.");
                 this.Close();
+                return;
             }
 
             //init avsystem
