@@ -16,7 +16,7 @@ namespace AudioDjStudioApi
 	/// </summary>
 	[ComVisible(true)]
 	[ClassInterface(ClassInterfaceType.None)]
-	[Guid("F4E9D482-3138-4239-9516-3DCC7AC57AD6"), ProgId("AudioDjStudioApi.EncodeW64")]
+	[Guid("F4E9D482-3138-4239-9516-3DCC7AC57AD6"), ProgId("AudioDjStudioApi.EncodeOGG")]
 	public class EncodeOGG : IEncodeOGG
 	{
 		//	methods
