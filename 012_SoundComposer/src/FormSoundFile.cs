@@ -122,9 +122,16 @@ namespace SoundComposer
 
         private void CommandOK_Click(object sender, System.EventArgs e)
         {
-            // "150" becomes 1.5. Empty or non-numeric text makes Convert throw FormatException.
-            float fAmplitude = Convert.ToSingle(TextAmplitude.Text) / 100.0F;
-            int nOffset = Convert.ToInt32(textBoxOffset.Text);
+            // "150" becomes 1.5.
+            float fAmplitude;
+            int nOffset;
+            if (!float.TryParse(TextAmplitude.Text, out fAmplitude) || !int.TryParse(textBoxOffset.Text, out nOffset))
+            {
+                MessageBox.Show("The chosen amplitude or offset is invalid.");
+                this.DialogResult = DialogResult.None;
+                return;
+            }
+            fAmplitude = fAmplitude / 100.0F;
             string strFriendlyName = TextFriendlyName.Text;
             string strPathname = TextPathname.Text;
 

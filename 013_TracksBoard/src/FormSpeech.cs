@@ -172,11 +172,16 @@ namespace TracksBoard
 
 		private void CommandOK_Click(System.Object sender, System.EventArgs e)
 		{
-			// Retreive the amplitude of the track
-			float fAmplitude = System.Convert.ToSingle(TextAmplitude.Text) / 100.0f;
-
-			// Retreive the offset of the track
-			int nOffset = System.Convert.ToInt32(TextOffset.Text);
+			// Retreive the amplitude and the offset of the track
+			float fAmplitude;
+			int nOffset;
+			if(!float.TryParse(TextAmplitude.Text, out fAmplitude) || !int.TryParse(TextOffset.Text, out nOffset))
+			{
+				MessageBox.Show("The chosen amplitude or offset is invalid.");
+				this.DialogResult = DialogResult.None;
+				return;
+			}
+			fAmplitude = fAmplitude / 100.0f;
 
 			AudioDjStudioApi.enumErrorCodes nError;
 			int nUniqueId = 0;
