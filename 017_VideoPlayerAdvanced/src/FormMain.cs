@@ -321,7 +321,7 @@ namespace VideoPlayerAdvanced
 			
 					// Computes ratio of played
 					if (fDuration > 0)
-						trackBarPosition.Value = (int)((100 * fPosition) / fDuration);
+						trackBarPosition.Value = (int)Math.Min(100, (100 * fPosition) / fDuration);
                 }
                 
 				// Checks the transform filter status
