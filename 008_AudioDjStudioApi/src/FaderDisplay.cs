@@ -18,7 +18,7 @@ namespace AudioDjStudioApi
 
         /// <summary>
         /// The engine's fader this display draws. Set by the owning object when it creates the
-        /// fader (AudioDjStudioApiObj.2.cs).
+        /// fader (AudioDjStudioApiObj.PlaybackAndPlayList.cs).
         /// </summary>
         internal short m_nFaderID;
 
