@@ -327,7 +327,7 @@ namespace AudioDjStudioApi.Tests
             }
         }
 
-        // What a failed call or a free leaves: the state before it (issue 35, point 7).
+        // What a failed call or a free leaves: the state before it.
         [Fact]
         public void AFailedCallOrAFreeLeavesNothingOfItBehind()
         {
