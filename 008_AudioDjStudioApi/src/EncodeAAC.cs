@@ -101,10 +101,9 @@ namespace AudioDjStudioApi
 			if (lResult == 0)
 			{
 				m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
-				string m_strRet = AudioDjStudioApiObj.BufferToString(str_result);
 				// The buffer is always 1024 characters long, so the string built from it is
 				// trimmed before it is returned.
-				return m_strRet.Trim();
+				return AudioDjStudioApiObj.BufferToString(str_result).Trim();
 			}
 			m_djStudio.m_errorLast = (enumErrorCodes)lResult;
 			return "";

@@ -130,8 +130,7 @@ namespace AudioDjStudioApi
 			if (lResult == 0)
 			{
 				m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
-				string m_strRet = AudioDjStudioApiObj.BufferToString(str_result);
-				return m_strRet.Trim();
+				return AudioDjStudioApiObj.BufferToString(str_result).Trim();
 			}
 			m_djStudio.m_errorLast = (enumErrorCodes)lResult;
 			return "";
