@@ -562,10 +562,10 @@ namespace CastWasapiLoopback
 		{
 			if(CheckConnectionWma.Checked)
 			{				
-				Int32				nbytBitrate;				
+				Int32				nBitrate;				
 				enumErrorCodes		err;
 
-				nbytBitrate 			= Convert.ToInt32(frmWma.comboBoxWmaBitrates.Text);
+				nBitrate 			= Convert.ToInt32(frmWma.comboBoxWmaBitrates.Text);
 				m_nCurrLoopbackDevice 	= comboDevices.SelectedIndex;
 
 				//Start the selected WASAPI loopback device in shared mode with stereo channels discarded 
@@ -587,14 +587,14 @@ namespace CastWasapiLoopback
 				if(true == frmWma.radioButtonPublishingPoint.Checked)
 				{
 					m_nCastingWmaUniqueID	= m_audioAPI.CastingWmaPubPointOpenFromWasapiLoopback(m_nCurrLoopbackDevice, frmWma.TextPublishingPointURL.Text, 
-																								frmWma.TextUsername.Text, frmWma.TextPwd.Text, nbytBitrate);
+																								frmWma.TextUsername.Text, frmWma.TextPwd.Text, nBitrate);
 				}
 				else
 				{
 					m_nCastingWmaUniqueID   = m_audioAPI.CastingWmaNetworkOpenFromWasapiLoopback(m_nCurrLoopbackDevice,
 																								frmWma.TextPort.Text,
 																								(Int32)50, //We want max 50 clients
-																								nbytBitrate);
+																								nBitrate);
 				}
 
 				// Zero means creation failed, and the reason is in LastError.

@@ -262,25 +262,25 @@ namespace AudioDjStudioApi
             // These stored parts are only updated after the user confirms. A cancel returns "" and
             // leaves the values from the previous open, and nFilterIndex, unchanged.
             g_strCommonDialogOpenFilename = FileDialog.SafeFileName;
-            // index1 is the last directory separator of the platform ('\' on Windows, '/' under
-            // Mono). The path below drops that separator, so "C:\Music\song.mp3" gives index1 = 8
+            // nLastSeparatorIndex is the last directory separator of the platform ('\' on Windows, '/' under
+            // Mono). The path below drops that separator, so "C:\Music\song.mp3" gives nLastSeparatorIndex = 8
             // and path "C:\Music".
-            int index1 = g_strCommonDialogOpenFullPathname.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
-            int index2 = g_strCommonDialogOpenFullPathname.LastIndexOf(".");
-            g_strCommonDialogOpenPath = g_strCommonDialogOpenFullPathname.Substring(0, index1);
-            // Testing index2 > index1, rather than just index2 != -1, treats a dot that only
-            // appears in a folder name as "no extension". For "C:\Music\song.mp3", index2 = 13 and
+            int nLastSeparatorIndex = g_strCommonDialogOpenFullPathname.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
+            int nLastDotIndex = g_strCommonDialogOpenFullPathname.LastIndexOf(".");
+            g_strCommonDialogOpenPath = g_strCommonDialogOpenFullPathname.Substring(0, nLastSeparatorIndex);
+            // Testing nLastDotIndex > nLastSeparatorIndex, rather than just nLastDotIndex != -1, treats a dot that only
+            // appears in a folder name as "no extension". For "C:\Music\song.mp3", nLastDotIndex = 13 and
             // the name length is (13 - 1) - 8 = 4, giving "song" and "mp3".
-            if (index2 > index1)
+            if (nLastDotIndex > nLastSeparatorIndex)
                 {
-                    g_strCommonDialogOpenFilenameNoExt = g_strCommonDialogOpenFullPathname.Substring(index1 + 1, (index2 - 1) - (index1));
-                    g_strCommonDialogOpenExt = g_strCommonDialogOpenFullPathname.Substring(index2 + 1);
+                    g_strCommonDialogOpenFilenameNoExt = g_strCommonDialogOpenFullPathname.Substring(nLastSeparatorIndex + 1, (nLastDotIndex - 1) - (nLastSeparatorIndex));
+                    g_strCommonDialogOpenExt = g_strCommonDialogOpenFullPathname.Substring(nLastDotIndex + 1);
                 }
             else
                 {
                     // With no dot after the last separator, the whole file part is the name and
                     // the extension is stored empty.
-                    g_strCommonDialogOpenFilenameNoExt = g_strCommonDialogOpenFullPathname.Substring(index1 + 1);
+                    g_strCommonDialogOpenFilenameNoExt = g_strCommonDialogOpenFullPathname.Substring(nLastSeparatorIndex + 1);
                     g_strCommonDialogOpenExt = "";
                 }
 
@@ -369,24 +369,24 @@ namespace AudioDjStudioApi
             // from the full path string below.
             System.IO.FileInfo fi = new System.IO.FileInfo(FileDialog.FileName);
             g_strCommonDialogSaveFilename = fi.Name;
-            int index1 = g_strCommonDialogSaveFullPathname.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
-            int index2;
+            int nLastSeparatorIndex = g_strCommonDialogSaveFullPathname.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
+            int nLastDotIndex;
 
 
-            g_strCommonDialogSavePath = g_strCommonDialogSaveFullPathname.Substring(0, index1);
-            index2 = g_strCommonDialogSaveFullPathname.LastIndexOf(".");
+            g_strCommonDialogSavePath = g_strCommonDialogSaveFullPathname.Substring(0, nLastSeparatorIndex);
+            nLastDotIndex = g_strCommonDialogSaveFullPathname.LastIndexOf(".");
             // As in the open dialog, only a dot after the last separator starts the extension.
-            if (index2 > index1)
+            if (nLastDotIndex > nLastSeparatorIndex)
                 {
-                    g_strCommonDialogSaveFilenameNoExt = g_strCommonDialogSaveFullPathname.Substring(index1 + 1, (index2 - 1) - (index1));
-                    g_strCommonDialogSaveExt = g_strCommonDialogSaveFullPathname.Substring(index2 + 1);
+                    g_strCommonDialogSaveFilenameNoExt = g_strCommonDialogSaveFullPathname.Substring(nLastSeparatorIndex + 1, (nLastDotIndex - 1) - (nLastSeparatorIndex));
+                    g_strCommonDialogSaveExt = g_strCommonDialogSaveFullPathname.Substring(nLastDotIndex + 1);
                 }
             else
                 {
-                    // Setting index2 to the full length makes the substring length (length - 1) -
-                    // index1, which is the rest of the path after the last separator.
-                    index2 = g_strCommonDialogSaveFullPathname.Length;
-                    g_strCommonDialogSaveFilenameNoExt = g_strCommonDialogSaveFullPathname.Substring(index1 + 1, (index2 - 1) - (index1));
+                    // Setting nLastDotIndex to the full length makes the substring length (length - 1) -
+                    // nLastSeparatorIndex, which is the rest of the path after the last separator.
+                    nLastDotIndex = g_strCommonDialogSaveFullPathname.Length;
+                    g_strCommonDialogSaveFilenameNoExt = g_strCommonDialogSaveFullPathname.Substring(nLastSeparatorIndex + 1, (nLastDotIndex - 1) - (nLastSeparatorIndex));
                     g_strCommonDialogSaveExt = "";
                 }
 

@@ -298,15 +298,15 @@ namespace AudioDjStudioApi
             // This uses GetInternalPlayerIndex rather than the m_nFirstPlayerID offset used
             // elsewhere. A negative result is an error code; it is stored and also returned as the
             // float value, so a negative return marks failure.
-            float hResult = DJ.GetPlayerVolumeDS((short)GetInternalPlayerIndex(nPlayerIndex), (short)nScaleType);
+            float fVolume = DJ.GetPlayerVolumeDS((short)GetInternalPlayerIndex(nPlayerIndex), (short)nScaleType);
 
-            if (hResult >= 0f)
+            if (fVolume >= 0f)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                return hResult;
+                return fVolume;
             }
 
-            m_errorLast = (enumErrorCodes)hResult;
+            m_errorLast = (enumErrorCodes)fVolume;
             return (int)m_errorLast;
         }
 

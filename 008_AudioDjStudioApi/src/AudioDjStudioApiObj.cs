@@ -942,10 +942,10 @@ namespace AudioDjStudioApi
 
                     // The short name is read into a 255-character buffer. The value returned by
                     // GetShortPathName is not checked.
-                    System.Text.StringBuilder shorPath = new System.Text.StringBuilder(255);
-                    GetShortPathName(strPathname, shorPath, shorPath.Capacity);
+                    System.Text.StringBuilder shortPath = new System.Text.StringBuilder(255);
+                    GetShortPathName(strPathname, shortPath, shortPath.Capacity);
 
-                    return shorPath.ToString();
+                    return shortPath.ToString();
                 }
                 else
                 {

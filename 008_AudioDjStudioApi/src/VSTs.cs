@@ -137,12 +137,12 @@ namespace AudioDjStudioApi
         {
             // The engine fills a layout-specific structure. Its fields are then copied into the
             // public VstEffectInfo, which keeps the engine type out of the COM-facing overload.
-            JalteBex.VstEffectInfo_DLL tmp = new JalteBex.VstEffectInfo_DLL();
+            JalteBex.VstEffectInfo_DLL dllInfo = new JalteBex.VstEffectInfo_DLL();
 
             // The player ID is computed by adding m_nFirstPlayerID to the index directly. If the
             // sum goes past short.MaxValue, the cast wraps to a negative value.
             m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.VSTGetInfo((short)(m_djStudio.m_nFirstPlayerID+nPlayerIndex), 
-                nIdVST, ref tmp);
+                nIdVST, ref dllInfo);
             // On failure Info is returned unchanged, so callers must check the return value before
             // reading it.
             if (m_djStudio.m_errorLast != enumErrorCodes.ERR_NOERROR)
@@ -150,16 +150,16 @@ namespace AudioDjStudioApi
                 
             // Copied field by field because the two structures are different types. A field added
             // to one must also be added here by hand.
-            Info.nRegisteredUniqueID = tmp.nRegisteredUniqueID;
-            Info.nVersion = tmp.nVersion;
-            Info.nVstVersion = tmp.nVstVersion;
-            Info.nVstMaxSupportedVersion = tmp.nVstMaxSupportedVersion;
-            Info.nInputChannels = tmp.nInputChannels;
-            Info.nOutputChannels = tmp.nOutputChannels;
-            Info.nInitialDelay = tmp.nInitialDelay;
+            Info.nRegisteredUniqueID = dllInfo.nRegisteredUniqueID;
+            Info.nVersion = dllInfo.nVersion;
+            Info.nVstVersion = dllInfo.nVstVersion;
+            Info.nVstMaxSupportedVersion = dllInfo.nVstMaxSupportedVersion;
+            Info.nInputChannels = dllInfo.nInputChannels;
+            Info.nOutputChannels = dllInfo.nOutputChannels;
+            Info.nInitialDelay = dllInfo.nInitialDelay;
             // This is a raw pointer owned by the loaded plug-in. It becomes meaningless once the
             // VST is freed.
-            Info.ptrUnderlyingAEffect = tmp.ptrUnderlyingAEffect;
+            Info.ptrUnderlyingAEffect = dllInfo.ptrUnderlyingAEffect;
             return m_djStudio.m_errorLast;
         }
 
@@ -307,29 +307,29 @@ namespace AudioDjStudioApi
         public short EditorGetInfo(short nPlayerIndex, int nIdVST, ref VstEditorInfo Info)
         {
             // The engine reports the flags as integers, and they are converted to bool below.
-            JalteBex.VstEditorInfo_DLL tmp = new JalteBex.VstEditorInfo_DLL();
+            JalteBex.VstEditorInfo_DLL dllInfo = new JalteBex.VstEditorInfo_DLL();
 
             // The result of this call is not checked before the copy below. On failure Info is
-            // still overwritten with whatever tmp holds, which is its default values unless the
+            // still overwritten with whatever dllInfo holds, which is its default values unless the
             // engine wrote into it.
             m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.VSTEditorGetInfo((short)(m_djStudio.m_nFirstPlayerID + nPlayerIndex), 
-                nIdVST, ref tmp);
+                nIdVST, ref dllInfo);
 
             // Any non-zero value counts as true, not only 1.
-            if (tmp.bIsEditorAvailable == 0)
+            if (dllInfo.bIsEditorAvailable == 0)
                 Info.bIsEditorAvailable = false;
             else
                 Info.bIsEditorAvailable=true;
 
-            if (tmp.bIsEditorVisible == 0)
+            if (dllInfo.bIsEditorVisible == 0)
                 Info.bIsEditorVisible = false;
             else
                 Info.bIsEditorVisible = true;
 
-            Info.nEditorLeft = tmp.nEditorLeft;
-            Info.nEditorTop  = tmp.nEditorTop;
-            Info.nEditorWidth = tmp.nEditorWidth;
-            Info.nEditorHeight = tmp.nEditorHeight;
+            Info.nEditorLeft = dllInfo.nEditorLeft;
+            Info.nEditorTop  = dllInfo.nEditorTop;
+            Info.nEditorWidth = dllInfo.nEditorWidth;
+            Info.nEditorHeight = dllInfo.nEditorHeight;
 
             // The error is returned as a short. Codes outside short's range would be truncated.
             return (short)m_djStudio.m_errorLast;

@@ -63,8 +63,8 @@ namespace MidiPlayer
                         {
                             // fData3 is scaled by 1000 because FromMsToFormattedTime takes
                             // milliseconds. For example, 83.25 becomes 83250.
-                            System.Single fDisplayRemainingTimeInSecondes = (fData3 * 1000);                            
-                            this.labelDuration.Text = "Current duration: " + m_audioAPI.FromMsToFormattedTime(fDisplayRemainingTimeInSecondes, false, true, ":", ".", 3);
+                            System.Single fDisplayRemainingTimeInMs = (fData3 * 1000);                            
+                            this.labelDuration.Text = "Current duration: " + m_audioAPI.FromMsToFormattedTime(fDisplayRemainingTimeInMs, false, true, ":", ".", 3);
                         }
                         break;
 

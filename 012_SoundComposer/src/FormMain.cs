@@ -151,8 +151,8 @@ namespace SoundComposer
                 String strValue = m_audioAPI.SoundComposer.ItemContentGet(0, nUniqueId);
                 // Get channel
                 int nChannel = 0;
-                bool bDual = false;
-                m_audioAPI.SoundComposer.ItemChannelGet(0, nUniqueId, out nChannel, out bDual);
+                bool bDownmix = false;
+                m_audioAPI.SoundComposer.ItemChannelGet(0, nUniqueId, out nChannel, out bDownmix);
                 // Get offset
                 int nOffsetMs = 0;
                 m_audioAPI.SoundComposer.ItemOffsetGet(0, nUniqueId, out nOffsetMs);
@@ -168,7 +168,7 @@ namespace SoundComposer
                 // When the item does not use a single channel, nChannel is a pair index and is
                 // doubled to give the first channel of the pair. For example, pair 1 is shown as
                 // "Channel pair: 2-3".
-                if (!bDual)
+                if (!bDownmix)
                 {
                     nChannel *= 2;
                     strChannel = "Channel pair: " + nChannel.ToString() + "-" + (nChannel+1).ToString();
@@ -180,10 +180,10 @@ namespace SoundComposer
                 // Check if playing
                 bool bIsCurrentPlaying = false;
                 m_audioAPI.SoundComposer.ItemIsPlaying(0, nUniqueId, out bIsCurrentPlaying);
-                String strPlayScrambler = "";
+                String strPlayingMarker = "";
                 if (bIsCurrentPlaying)
                 {
-                    strPlayScrambler = ">>> PLAYING <<< ";
+                    strPlayingMarker = ">>> PLAYING <<< ";
                 }
                 String strDuration = m_audioAPI.FromMsToFormattedTime(nDurationMs, true, true, ":", ".", 3);
                 String strOffset = m_audioAPI.FromMsToFormattedTime(nOffsetMs, true, true, ":", ".", 3);
@@ -196,19 +196,19 @@ namespace SoundComposer
                 switch (nType)
                 {
                     case AudioDjStudioApi.enumPlayerSoundComposerTypes.PLAYER_SOUND_COMPOSER_ITEM_TYPE_SOUND_FILE:
-                        strTypeDesc = strPlayScrambler + "Sound file: ";
+                        strTypeDesc = strPlayingMarker + "Sound file: ";
                         break;
 
 					case AudioDjStudioApi.enumPlayerSoundComposerTypes.PLAYER_SOUND_COMPOSER_ITEM_TYPE_SOUND_FILE_RAW:
-						strTypeDesc = strPlayScrambler + "Raw sound file: ";
+						strTypeDesc = strPlayingMarker + "Raw sound file: ";
 						break;
 
 					case AudioDjStudioApi.enumPlayerSoundComposerTypes.PLAYER_SOUND_COMPOSER_ITEM_TYPE_SPEECH:
-                        strTypeDesc = strPlayScrambler + "Speech file: ";
+                        strTypeDesc = strPlayingMarker + "Speech file: ";
                         break;
 
                     case AudioDjStudioApi.enumPlayerSoundComposerTypes.PLAYER_SOUND_COMPOSER_ITEM_TYPE_SPEECH_STRING:
-                        strTypeDesc = strPlayScrambler + "Speech string: ";
+                        strTypeDesc = strPlayingMarker + "Speech string: ";
                         break;
                 }
                 strValue = strTypeDesc + strName + " - " + strChannel + " - " + "Offset: " + strOffset + " - Duration: " + strDuration;

@@ -108,17 +108,17 @@ namespace TracksBoard
             {
                 // -------------------------------
                 // Ascertain whether the fade is in or out
-                bool fFadeIn = false;
+                bool bFadeIn = false;
                 float fVolumePercentageOutPoint = 0F;
                 m_audioApi.DisplayTracksBoard.ItemVolumePointAmplitudeGet(m_nUniqueId, m_nIndex + 1, ref fVolumePercentageOutPoint);
                 // Equal amplitudes count as a fade out: 0.8 followed by 0.8 gives bFadeIn false.
                 if (fVolumePercentage >= fVolumePercentageOutPoint)
                 {
-                    fFadeIn = false;
+                    bFadeIn = false;
                 }
                 else
                 {
-                    fFadeIn = true;
+                    bFadeIn = true;
                 }
 
 
@@ -129,7 +129,7 @@ namespace TracksBoard
                 // written back.
                 AudioDjStudioApi.CURVE_DESIGNER_SETTINGS curveDesignerInitial = new AudioDjStudioApi.CURVE_DESIGNER_SETTINGS();
                 m_audioApiUtil.VolumeAutomation.CurveDesigner.GetGraphicalSettings(m_nCurveDesignerId, ref curveDesignerInitial);
-                curveDesignerInitial.bFadeIn = fFadeIn;
+                curveDesignerInitial.bFadeIn = bFadeIn;
                 m_audioApiUtil.VolumeAutomation.CurveDesigner.SetGraphicalSettings(m_nCurveDesignerId, curveDesignerInitial);
             }
             else
@@ -313,8 +313,8 @@ namespace TracksBoard
 
             // -------------------------------
             // Ascertain whether the fade is in or out
-            bool fFadeIn = false;
-            // The last point has no following point, so fFadeIn stays false and the designer is
+            bool bFadeIn = false;
+            // The last point has no following point, so bFadeIn stays false and the designer is
             // left untouched.
             if (m_nIndex < nTotal - 1)
             {
@@ -322,11 +322,11 @@ namespace TracksBoard
                 m_audioApi.DisplayTracksBoard.ItemVolumePointAmplitudeGet(m_nUniqueId, m_nIndex + 1, ref fVolumePercentageOutPoint);
                 if (fVolumePercentage >= fVolumePercentageOutPoint)
                 {
-                    fFadeIn = false;
+                    bFadeIn = false;
                 }
                 else
                 {
-                    fFadeIn = true;
+                    bFadeIn = true;
                 }
             }
 
@@ -343,10 +343,10 @@ namespace TracksBoard
                 m_audioApiUtil.VolumeAutomation.CurveDesigner.GetGraphicalSettings(m_nCurveDesignerId, ref curveDesignerInitial);
                 // The designer is only touched when the typed amplitude reverses the fade
                 // direction against the next point.
-                if (curveDesignerInitial.bFadeIn != fFadeIn)
+                if (curveDesignerInitial.bFadeIn != bFadeIn)
                 {
 
-                    curveDesignerInitial.bFadeIn = fFadeIn;
+                    curveDesignerInitial.bFadeIn = bFadeIn;
                     m_audioApiUtil.VolumeAutomation.CurveDesigner.SetGraphicalSettings(m_nCurveDesignerId, curveDesignerInitial);
                     // After the flip, the handle positions are read back from the designer and
                     // shown, so the labels match the inverted curve.

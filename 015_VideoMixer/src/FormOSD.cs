@@ -725,7 +725,7 @@ namespace VideoMixer
 				pictureBox1.Refresh();
 		}
 
-		private void LoadPictureFromResurces()
+		private void LoadPictureFromResources()
 		{
 			// m_bPictureFromFile records which kind of item m_BitmapUniqueId refers to. A file
 			// item is removed and re-added from memory rather than changed, because only
@@ -868,7 +868,7 @@ namespace VideoMixer
 			trackBarRight1.Value = 100; 
 			trackBarBottom1.Value = 100;
 
-			LoadPictureFromResurces();
+			LoadPictureFromResources();
 
 			textBox1.Text = "This is a simple text";
 			// A weight of 700 is bold in LOGFONT terms.
@@ -1119,13 +1119,13 @@ namespace VideoMixer
 
 		private void buttonPrevPicture_Click(object sender, System.EventArgs e)
 		{
-			// This wraps within 0 to 2 to match the switch in LoadPictureFromResurces. For
+			// This wraps within 0 to 2 to match the switch in LoadPictureFromResources. For
 			// example, stepping back from 0 gives -1, which becomes 2. Adding a picture means
 			// changing these bounds and that switch together.
 			m_nResourceId--;
 			if (m_nResourceId < 0)
 				m_nResourceId = 2;
-			LoadPictureFromResurces();
+			LoadPictureFromResources();
 		}
 
 		private void buttonNextPicture_Click(object sender, System.EventArgs e)
@@ -1134,7 +1134,7 @@ namespace VideoMixer
 			m_nResourceId++;
 			if (m_nResourceId > 2)
 				m_nResourceId = 0;
-			LoadPictureFromResurces();
+			LoadPictureFromResources();
 		}
 
 		private void pictureBox1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)

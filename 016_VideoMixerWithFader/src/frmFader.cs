@@ -515,9 +515,9 @@ namespace VideoMixerWithFader
                         // This replaces the Length cell with the duration measured by the player
                         // in milliseconds. The value shown from FillPlayListView came from a
                         // whole-second playlist string.
-                        long l = m_audioAPI.GetSoundDuration(nPlayer);
-                        string ss = m_audioAPI.FromMsToFormattedTime(l, true, false, ":", ".", 3);
-                        listViewPlaylist1.Items[nData1].SubItems[1].Text = ss;
+                        long nDuration = m_audioAPI.GetSoundDuration(nPlayer);
+                        string strDuration = m_audioAPI.FromMsToFormattedTime(nDuration, true, false, ":", ".", 3);
+                        listViewPlaylist1.Items[nData1].SubItems[1].Text = strDuration;
                         // A newly loaded item picks up the current checkbox state, because the
                         // checkbox handler only affects whatever is loaded at the moment it is
                         // toggled.
@@ -585,11 +585,11 @@ namespace VideoMixerWithFader
                         // The alpha is driven only while this player is playing and is the one
                         // flagged as fading out. Volume changes from the trackbars or on other
                         // players leave the mixer alpha alone.
-                        bool z = (m_audioAPI.GetPlayerStatus(nPlayer) == enumPlayerStatus.PLAYER_STATUS_PLAYING) && (m_nPlayerFadingOut == nPlayer);
+                        bool bDriveAlpha = (m_audioAPI.GetPlayerStatus(nPlayer) == enumPlayerStatus.PLAYER_STATUS_PLAYING) && (m_nPlayerFadingOut == nPlayer);
 
                         // Alpha is the inverse of the stream volume. For example, a volume of 30
                         // gives an alpha of 70, and a volume of 100 gives 0.
-                        if (z)
+                        if (bDriveAlpha)
                             m_audioAPI.DisplayVideoMixer.PlayerAlphaSet(m_nMixerUniqueID, nPlayer, (int)(100 - fData3));
                         break;
                     case enumPlayerEvents.PlayerEventSynchronizerQualityChanged:
