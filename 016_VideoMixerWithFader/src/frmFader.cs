@@ -70,12 +70,12 @@ namespace VideoMixerWithFader
         private Button buttonStopPlaylist;
         /// <summary>
         /// Held in a field so the delegate stays reachable for as long as the form lives; the
-        /// library keeps calling it after registration at 773.
+        /// library keeps calling it after registration in frmFader_Load.
         /// </summary>
         private CallbackForPlayersEvents addrCallbackForPlayersEvents;
         /// <summary>
         /// Kept in a field for the same reason as the player events delegate, since it is
-        /// registered at 777 and called back later.
+        /// registered in frmFader_Load and called back later.
         /// </summary>
         private CallbackCurveDesignerPointsChange addrCallbackCurveDesignerPointsChange;
 
@@ -468,8 +468,7 @@ namespace VideoMixerWithFader
                         break;
                     case enumPlayerEvents.PlayerEventFadeInCompleted:
                         Console.WriteLine("FadeInCompleted for player {0}", nPlayer);
-                        // Resets the z-order raised to 100 when this player's item was loaded at
-                        // 474.
+                        // Resets the z-order raised to 100 when this player's item was loaded.
                         m_audioAPI.DisplayVideoMixer.PlayerZOrderSet(m_nMixerUniqueID, nPlayer, 0);
                         break;
                     case enumPlayerEvents.PlayerEventFadeInStarted:
@@ -497,7 +496,7 @@ namespace VideoMixerWithFader
                         break;
                     case enumPlayerEvents.PlayerEventLoadedItemFromPlayListSync:
                         // The newly loaded player gets z-order 100 here, and FadeInCompleted sets
-                        // it to 0 at 450.
+                        // it to 0.
                         m_audioAPI.DisplayVideoMixer.PlayerZOrderSet(m_nMixerUniqueID, nPlayer, 100);
                         Console.WriteLine("Loaded sound {0} for player {1}\n", nData1, nPlayer);
                         // nData1 is used directly as a row index. This relies on FillPlayListView
@@ -509,7 +508,7 @@ namespace VideoMixerWithFader
 
                         // The title is always read from Player_1's playlist, whichever player
                         // loaded the item, because both players share the single playlist set up
-                        // at 781.
+                        // in frmFader_Load.
                         string title = m_audioAPI.PlayListGetItemStringUnicode(Player_1, (short)nData1, enumPlayListStrings.StringPlayListItemArtistSongName);
                         m_audioAPI.DisplayVideoMixer.OSDItemOutlineTextChange(m_nMixerUniqueID, m_TextUniqueId, title, m_logfontText, m_strFacename, Color.Red, Color.Black, m_nTextAlignment, 2);
                         // This replaces the Length cell with the duration measured by the player
@@ -631,7 +630,7 @@ namespace VideoMixerWithFader
                     case enumPlayerEvents.PlayerEventPlayListItemLoadingProgress:
                         labelLoadingStatus.Visible = true;
                         // The bar is reset and shown for each item. Its Maximum is left at the
-                        // default of 100, so the nData1 value assigned at 591 must stay within 0
+                        // default of 100, so the nData1 of PlayListItemLoaded must stay within 0
                         // to 100.
                         progressBarLoading.Value = 0;
                         progressBarLoading.Visible = true;
