@@ -401,7 +401,7 @@ namespace CastWasapiLoopback
 							"Please, be sure that the external application is actually playing something before pressing the 'Connect' button " +
 							"or the server may close the connection for timeout.";
 	
-			m_audioAPI.InitSoundSystem((Int16)1, (Int16)0, (Int16)0, (Int16)0, (Int16)0);
+			m_audioAPI.InitSoundSystem(1, 0, 0, 0, 0);
 
 			addrCallbackForCastingEvents = new CallbackForCastingEvents(CastingCallback);	
 			m_audioAPI.CallbackForCastingEventsSet(addrCallbackForCastingEvents);
@@ -428,7 +428,7 @@ namespace CastWasapiLoopback
 			//Updated Comboboxes with a list of device and...
 			for(Int16 i = 0; i < nDevices; i++)
 			{									
-				comboDevices.Items.Add(m_audioAPI.WASAPI.DeviceGetDesc((Int32)i, enumWasapiDeviceTypes.kWasapiDeviceRender));
+				comboDevices.Items.Add(m_audioAPI.WASAPI.DeviceGetDesc(i, enumWasapiDeviceTypes.kWasapiDeviceRender));
 			}
 
 			//...we want the first device selected
@@ -481,12 +481,12 @@ namespace CastWasapiLoopback
 					if(true == frmShoutcast.OptionQuality.Checked)
 					{
 						eCastEncodeMode	= enumCastEncodeModes.kCastEncodeModeVBR;					
-						fQuality		= (Single)Convert.ToSingle(frmShoutcast.TextQuality.Text);
+						fQuality		= Convert.ToSingle(frmShoutcast.TextQuality.Text);
 					}
 					else
 					{
 						eCastEncodeMode	= enumCastEncodeModes.kCastEncodeModeCBR;					
-						fQuality		= (Single)Convert.ToSingle(frmShoutcast.TextBitrate.Text);
+						fQuality		= Convert.ToSingle(frmShoutcast.TextBitrate.Text);
 					}
 				}
 				else
@@ -494,7 +494,7 @@ namespace CastWasapiLoopback
 					eEncodingFormat = enumEncodingFormats.kEncodingFormatM4aAAC;
 
 					eCastEncodeMode = enumCastEncodeModes.kCastEncodeModeCBR;					
-					fQuality		= (Single)Convert.ToSingle(frmShoutcast.TextBitrate.Text);
+					fQuality		= Convert.ToSingle(frmShoutcast.TextBitrate.Text);
 				}
 
 				// Saved so that stopping and closing use the device that was started, even if the
@@ -593,7 +593,7 @@ namespace CastWasapiLoopback
 				{
 					m_nCastingWmaUniqueID   = m_audioAPI.CastingWmaNetworkOpenFromWasapiLoopback(m_nCurrLoopbackDevice,
 																								frmWma.TextPort.Text,
-																								(Int32)50, //We want max 50 clients
+																								50, //We want max 50 clients
 																								nBitrate);
 				}
 

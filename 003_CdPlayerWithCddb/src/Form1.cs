@@ -657,7 +657,7 @@ namespace CdPlayerWithCddb
 				return;
 			}
 
-			m_audioAPI.InitSoundSystem((short)1, (short)0, (short)0, (short)0, (short)0);
+			m_audioAPI.InitSoundSystem(1, 0, 0, 0, 0);
 
 			/// <remark> Establish the DLL communication </remark>
 			addrCallbackForPlayersEvents = new AudioDjStudioApi.CallbackForPlayersEvents(PlayerCallback);
@@ -668,7 +668,7 @@ namespace CdPlayerWithCddb
 			m_audioAPI.CallbackForCdDrivesEventsSet(addrCallbackForCdDrivesEvents);
 
 			// Rewind and Forward step player 0 by this granularity.
-			m_audioAPI.SetForwardRewindGranularity((short)0, (float)5000);
+			m_audioAPI.SetForwardRewindGranularity(0, 5000);
 
 			/// <remark>
 			/// Assosiate the VU-Meter display with the label control reserved 
@@ -680,9 +680,9 @@ namespace CdPlayerWithCddb
 			/// Hence this bus is assigned to the SET of all audio tracks wherever
 			/// they belong.
 			/// </remark>
-			m_audioAPI.DisplayVUMeter.Create((short)0, labelVuMeter1.Handle);
+			m_audioAPI.DisplayVUMeter.Create(0, labelVuMeter1.Handle);
 			// Bus 0 is the master bus described above, so the meter reflects everything playing.
-			m_audioAPI.DisplayVUMeter.Show((short)0, true);
+			m_audioAPI.DisplayVUMeter.Show(0, true);
 
 			// A programmatic Value change does not raise Scroll, so no volume is sent to the
 			// library here.
@@ -841,7 +841,7 @@ namespace CdPlayerWithCddb
 		private void buttonOpenDoor_Click(object sender, System.EventArgs e)
 		{
 			// Stop all CD that are playing before unloading the CD
-			m_audioAPI.CloseSound((short)0);
+			m_audioAPI.CloseSound(0);
 			// Player 0 is closed first, so nothing is reading the disc when the tray opens.
 			m_audioAPI.PerformActionOnCd((short)comboBoxCDPlayers.SelectedIndex, AudioDjStudioApi.enumCdActions.CDACTION_OPEN_DOOR_SPINDLE);
 		}
@@ -860,7 +860,7 @@ namespace CdPlayerWithCddb
 		private void trackBarVolume1_Scroll(object sender, System.EventArgs e)
 		{
 			// adjust volume to the bus that has been defined everywhere you want
-			m_audioAPI.StreamVolumeLevelSet((short)0, (short)trackBarVolume1.Value, AudioDjStudioApi.enumVolumeScales.VOLUME_SCALE_PERCENTAGE);
+			m_audioAPI.StreamVolumeLevelSet(0, (short)trackBarVolume1.Value, AudioDjStudioApi.enumVolumeScales.VOLUME_SCALE_PERCENTAGE);
 		}
 
 
@@ -887,7 +887,7 @@ namespace CdPlayerWithCddb
 			collection = listCdTracks.SelectedIndices;
 
 			// Find out if a track is playing
-			enumPlayerStatus nPlayerStatus = m_audioAPI.GetPlayerStatus((short)0);	
+			enumPlayerStatus nPlayerStatus = m_audioAPI.GetPlayerStatus(0);	
 			
 			switch (nPlayerStatus)
 			{	
@@ -898,7 +898,7 @@ namespace CdPlayerWithCddb
 					m_currTrackIndex = (short) collection[0];
 					// List rows are zero-based and CD tracks are one-based, so row 0 loads track
 					// 1.
-					enumErrorCodes n = m_audioAPI.LoadTrackFromCd((short)0, (short)comboBoxCDPlayers.SelectedIndex, (short) (m_currTrackIndex +1));
+					enumErrorCodes n = m_audioAPI.LoadTrackFromCd(0, (short)comboBoxCDPlayers.SelectedIndex, (short) (m_currTrackIndex +1));
 					if (n != enumErrorCodes.ERR_NOERROR)
 					{
 						if (n == enumErrorCodes.TAPISTDERR_CDDRIVE_BUSY)
@@ -911,7 +911,7 @@ namespace CdPlayerWithCddb
 						}
 					}
 
-					m_audioAPI.PlaySound((short)0);
+					m_audioAPI.PlaySound(0);
 					break;
 				}
 	
@@ -919,14 +919,14 @@ namespace CdPlayerWithCddb
 				case enumPlayerStatus.PLAYER_STATUS_PAUSED:
 				{
 					// Resuming the paused track
-					m_audioAPI.ResumeSound((short)0); 
+					m_audioAPI.ResumeSound(0); 
 					break;
 				}
 
 				case enumPlayerStatus.PLAYER_STATUS_PLAYING:
 				case enumPlayerStatus.PLAYER_STATUS_STOPPED:
 				{
-					m_audioAPI.CloseSound((short)0);
+					m_audioAPI.CloseSound(0);
 					// The track cannot be switched while player 0 is busy, so it is closed here
 					// and timerPlay runs this handler again on its next tick. That second pass
 					// reads the status again and loads the row selected now, which is how Prev,
@@ -943,7 +943,7 @@ namespace CdPlayerWithCddb
 		private void buttonPause_Click(object sender, System.EventArgs e)
 		{
 			// Find out if a track is playing and toggle the button caption accordingly
-			enumPlayerStatus nPlayerStatus = m_audioAPI.GetPlayerStatus((short)0);	
+			enumPlayerStatus nPlayerStatus = m_audioAPI.GetPlayerStatus(0);	
 			
 			switch (nPlayerStatus)
 			{	
@@ -957,7 +957,7 @@ namespace CdPlayerWithCddb
 				case enumPlayerStatus.PLAYER_STATUS_PAUSED:
 				{
 					// Resuming
-					m_audioAPI.ResumeSound((short)0); 
+					m_audioAPI.ResumeSound(0); 
 					// Changing caption
 					buttonPause.Text = "Pause";				
 					break;
@@ -969,7 +969,7 @@ namespace CdPlayerWithCddb
 				default:
 				{
 					// Pausing
-					m_audioAPI.PauseSound((short)0); 
+					m_audioAPI.PauseSound(0); 
 					// Changing caption
 					buttonPause.Text = "Resume";
 					break;
@@ -984,7 +984,7 @@ namespace CdPlayerWithCddb
 		{
 			// We don't care wherether a track is playing or not, stop everything
 			// with the method that provides a linear volume adjustment
-			m_audioAPI.StopSound((short)0); 
+			m_audioAPI.StopSound(0); 
 		}
 
 		/////////////////////////////////////////////////////////////////////////////////////
@@ -992,7 +992,7 @@ namespace CdPlayerWithCddb
 		private void buttonRewind_Click(object sender, System.EventArgs e)
 		{
 			// We don't care wherether a track is playing or not, rewind everything
-			m_audioAPI.RewindSound((short)0); 
+			m_audioAPI.RewindSound(0); 
 		}
 
 		/////////////////////////////////////////////////////////////////////////////////////
@@ -1000,7 +1000,7 @@ namespace CdPlayerWithCddb
 		private void buttonForward_Click(object sender, System.EventArgs e)
 		{
 			// We don't care wherether a track is playing or not, forward everything			
-			m_audioAPI.ForwardSound((short)0); 
+			m_audioAPI.ForwardSound(0); 
 		}
 
 		/////////////////////////////////////////////////////////////////////////////////////
@@ -1058,7 +1058,7 @@ namespace CdPlayerWithCddb
 			// Position is read as a percentage, and the scale is then restored. Any other code
 			// that reads positions expects the normalized scale.
 			m_audioAPI.ScaleUnits = enumScaleUnits.SCALEUNIT_PERCENTTIME;
-			short nPos = (short) m_audioAPI.GetCurrentPos((short)0);
+			short nPos = (short) m_audioAPI.GetCurrentPos(0);
 			// A negative value is shown as 0%, for example when nothing is loaded.
 			if (nPos >= 0)
 			{

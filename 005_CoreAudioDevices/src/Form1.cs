@@ -618,7 +618,7 @@ namespace CoreAudioDevices
             
             // The result is not checked. On failure nPartsCount stays 0 and the button is
             // disabled.
-            m_audioAPI.CoreAudioDevices.PartsCountGet(nDataFlow, (int)nCurr, ref nPartsCount);
+            m_audioAPI.CoreAudioDevices.PartsCountGet(nDataFlow, nCurr, ref nPartsCount);
 
             if (nPartsCount > 0)
             {

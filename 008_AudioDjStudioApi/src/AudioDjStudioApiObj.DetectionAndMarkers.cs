@@ -404,9 +404,8 @@ namespace AudioDjStudioApi
         //=========================================
         public enumSoundDirections SoundDirectionGet(Int16 nPlayerIndex)
         {
-            // The result is narrowed to Int16 before the sign test. A non-negative value is a
-            // direction and a negative one is an error code.
-            Int16 nDirection = (Int16)DJ.SoundDirectionGet((Int16)(m_nFirstPlayerID + nPlayerIndex));
+            // A non-negative value is a direction and a negative one is an error code.
+            Int16 nDirection = DJ.SoundDirectionGet((Int16)(m_nFirstPlayerID + nPlayerIndex));
             if (nDirection >= 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
@@ -776,7 +775,7 @@ namespace AudioDjStudioApi
         //=========================================
         public enumErrorCodes CuePointsSaveToMemoryStream(Int16 nPlayerIndex, System.IO.MemoryStream ms)
         {
-            Int32 nBufferLength = (Int32)0;
+            Int32 nBufferLength = 0;
             // The engine is first asked how many bytes the cue points need, so the stream can be
             // sized before they are written.
             m_errorLast = (enumErrorCodes)DJ.CuePointsSaveToBufferGetLength((Int16)(m_nFirstPlayerID + nPlayerIndex), ref nBufferLength);
@@ -788,7 +787,7 @@ namespace AudioDjStudioApi
             // SetLength grows the stream to exactly the needed size, so the array from GetBuffer
             // holds at least nBufferLength bytes. Any earlier content beyond that length is cut
             // off.
-            ms.SetLength((Int64)nBufferLength);
+            ms.SetLength(nBufferLength);
             Byte[] pBuffer = ms.GetBuffer();
             // The length is re-read from the stream so the engine gets the same size the stream
             // now reports.

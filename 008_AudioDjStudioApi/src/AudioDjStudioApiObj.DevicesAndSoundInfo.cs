@@ -213,7 +213,7 @@ namespace AudioDjStudioApi
             JalteBex.EAX_PARAMS_DESC eaxDesc = new JalteBex.EAX_PARAMS_DESC();
 
             // Prepare the ID requested
-            eaxDesc.nOutputIndex = (short)nOutputIndex;
+            eaxDesc.nOutputIndex = nOutputIndex;
 
             // Execute function
             m_errorLast = (enumErrorCodes)DJ.GetEAXEffectParameters(eaxDesc);
@@ -479,7 +479,7 @@ namespace AudioDjStudioApi
         public short IsTagAvailable(short nPlayerIndex, enumTagTypes nTagType)
         {
             // Execute function
-            short nRet = (short)DJ.IsTagAvailable((short)(m_nFirstPlayerID + nPlayerIndex), (short)nTagType);
+            short nRet = DJ.IsTagAvailable((short)(m_nFirstPlayerID + nPlayerIndex), (short)nTagType);
             // A negative engine result is an error; it is recorded, and the method returns 0 so
             // callers always see a non-negative answer.
             if (nRet >= 0)
@@ -626,34 +626,34 @@ namespace AudioDjStudioApi
                 return m_errorLast;
 
             //Simple member assign
-            info.nFileType = (int)DJ.GetFileType((short)(m_nFirstPlayerID + nPlayerIndex));
+            info.nFileType = DJ.GetFileType((short)(m_nFirstPlayerID + nPlayerIndex));
 
-            info.nChannels = (int)DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
+            info.nChannels = DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
                         (int)enumGetFileInfoCommand.FILEINFO_NBCHANNELS);
-            info.nFrequency = (int)DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
+            info.nFrequency = DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
                         (int)enumGetFileInfoCommand.FILEINFO_FREQUENCY);
 
 
-            info.nWAVBitsPerSample = (int)DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
+            info.nWAVBitsPerSample = DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
                                                                         (int)enumGetFileInfoCommand.FILEINFO_WAV_BITSPERSAMPLE);
-            info.nWAVBlockAlign = (int)DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
+            info.nWAVBlockAlign = DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
                                                                         (int)enumGetFileInfoCommand.FILEINFO_WAV_BLOCKALIGN);
-            info.nWAVBytesPerSec = (int)DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
+            info.nWAVBytesPerSec = DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
                                                                         (int)enumGetFileInfoCommand.FILEINFO_WAV_BYTESPERSEC);
-            info.nWAVFormatTag = (int)DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
+            info.nWAVFormatTag = DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
                                                                         (int)enumGetFileInfoCommand.FILEINFO_WAV_TAG);
 
-            info.nMP3Frames = (int)DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
+            info.nMP3Frames = DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
                                                                         (int)enumGetFileInfoCommand.FILEINFO_MP3_NBFRAMES);
-            info.nMP3StreamTypeBitRate = (int)DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
+            info.nMP3StreamTypeBitRate = DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
                                                                         (int)enumGetFileInfoCommand.FILEINFO_MP3_BITRATE);
-            info.nMP3StreamTypeLayer = (int)DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
+            info.nMP3StreamTypeLayer = DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
                                                                         (int)enumGetFileInfoCommand.FILEINFO_MP3_LAYER);
-            info.nMP3StreamTypeLevel = (int)DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
+            info.nMP3StreamTypeLevel = DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
                                                                         (int)enumGetFileInfoCommand.FILEINFO_MP3_LEVEL);
-            info.nMP3StreamTypeMode = (int)DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
+            info.nMP3StreamTypeMode = DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
                                                                         (int)enumGetFileInfoCommand.FILEINFO_MP3_MODE);
-            info.nMP3TagVersion = (int)DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
+            info.nMP3TagVersion = DJ.GetFileNumericInfo((short)(m_nFirstPlayerID + nPlayerIndex),
                                                                         (int)enumGetFileInfoCommand.FILEINFO_MP3_TAGVERSION);
 
             // the Strings

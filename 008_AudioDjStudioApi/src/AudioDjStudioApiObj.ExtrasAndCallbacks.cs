@@ -249,7 +249,7 @@ namespace AudioDjStudioApi
         {
             // Raw-pointer overload hidden from the editor. The caller owns the memory behind
             // tableValues, which must hold at least nTableLength shorts.
-            m_errorLast = (enumErrorCodes)DJ.PlayListExecOrderTableGet((short)(m_nFirstPlayerID + nPlayerIndex), (IntPtr)tableValues, (short)nTableLength);
+            m_errorLast = (enumErrorCodes)DJ.PlayListExecOrderTableGet((short)(m_nFirstPlayerID + nPlayerIndex), tableValues, (short)nTableLength);
             return m_errorLast;
         }
 
@@ -298,7 +298,7 @@ namespace AudioDjStudioApi
             // This uses GetInternalPlayerIndex rather than the m_nFirstPlayerID offset used
             // elsewhere. A negative result is an error code; it is stored and also returned as the
             // float value, so a negative return marks failure.
-            float fVolume = DJ.GetPlayerVolumeDS((short)GetInternalPlayerIndex(nPlayerIndex), (short)nScaleType);
+            float fVolume = DJ.GetPlayerVolumeDS(GetInternalPlayerIndex(nPlayerIndex), (short)nScaleType);
 
             if (fVolume >= 0f)
             {
@@ -313,7 +313,7 @@ namespace AudioDjStudioApi
         public enumErrorCodes StreamVolumeDirectSoundBufferSet(short nPlayerIndex, float fValue, enumVolumeScales nScaleType)
         {
             // Any non-negative result counts as success and is normalised to ERR_NOERROR.
-            int hResult = DJ.SetPlayerVolumeDS((short)GetInternalPlayerIndex(nPlayerIndex), fValue, (short)nScaleType);
+            int hResult = DJ.SetPlayerVolumeDS(GetInternalPlayerIndex(nPlayerIndex), fValue, (short)nScaleType);
 
             if (hResult >= 0)
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
@@ -547,13 +547,13 @@ namespace AudioDjStudioApi
         {
             // Downloader events are tied to this control's window Handle, so the handle must exist
             // before registering.
-            m_errorLast = (enumErrorCodes)DJ.CallbackForDownloaderEventsParamSet((IntPtr)Handle, function);
+            m_errorLast = (enumErrorCodes)DJ.CallbackForDownloaderEventsParamSet(Handle, function);
             return m_errorLast;
         }
 
         public enumErrorCodes CallbackForDownloaderEventsSetPtr(long function)
         {
-            m_errorLast = (enumErrorCodes)DJ.CallbackForDownloaderEventsParamSetPtr((IntPtr)Handle, function);
+            m_errorLast = (enumErrorCodes)DJ.CallbackForDownloaderEventsParamSetPtr(Handle, function);
             return m_errorLast;
         }
 

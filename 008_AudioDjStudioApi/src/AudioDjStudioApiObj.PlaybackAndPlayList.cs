@@ -191,7 +191,7 @@ namespace AudioDjStudioApi
 			        if(DJ.GetOutputsCount()==0)	nOutput=-1;
 			        break;
 		        }		
-		        short ret = DJ.AddPlayerEx(0,nOutput,(short)m_nFirstPlayerID);		
+		        short ret = DJ.AddPlayerEx(0,nOutput,m_nFirstPlayerID);		
 		        // A negative return is an engine error code. If some players already exist, the
 		        // loop stops and keeps them, so the call can succeed partly, for example 3 of 5
 		        // requested. If nothing was created yet, the call returns 0 and m_bInitialized
@@ -241,7 +241,7 @@ namespace AudioDjStudioApi
 		        // The new fader takes the next free index, which is the current fader count. For
 		        // example, with 2 faders already present the new one is fader 2.
 		        short faderID = DJ.GetFadersCount();		
-		        DJ.AddFader(faderID, (short)m_nFirstPlayerID);
+		        DJ.AddFader(faderID, m_nFirstPlayerID);
 		        m_Fader.m_nFaderID = faderID;
 		        m_Fader.Display.m_nFaderID = faderID;
 		        // The engine's default configuration is read into m_Fader first, and the full
@@ -250,7 +250,7 @@ namespace AudioDjStudioApi
 		        GetFaderConfig(m_Fader.m_nFaderID, ref m_Fader.m_config);
                 m_Fader.SendConfigToEngine();
 	        }
-            for (short i = (short)m_nFirstPlayerID; i < ((short)m_nFirstPlayerID + nTotalPlayers); i++)
+            for (short i = m_nFirstPlayerID; i < ((short)m_nFirstPlayerID + nTotalPlayers); i++)
             {
                 DJ.UseDspVolumePlayer(i, m_bEnableMixingFeatures);
             }
@@ -477,7 +477,7 @@ namespace AudioDjStudioApi
 
         public enumPlayerStatus GetPlayerStatus(short nPlayerIndex)
         {
-            return (enumPlayerStatus)((int)DJ.GetStatus((short)(m_nFirstPlayerID + (int)nPlayerIndex)));
+            return (enumPlayerStatus)(DJ.GetStatus((short)(m_nFirstPlayerID + (int)nPlayerIndex)));
         }
         /// <summary>
         /// Reports the mix duration. A negative engine value is an error code; it is stored in
@@ -485,7 +485,7 @@ namespace AudioDjStudioApi
         /// </summary>
         public int GetSoundDuration(short nPlayerIndex)
         {
-            int nDuration = (int)DJ.GetSoundDurationForMix((short)(m_nFirstPlayerID + (int)nPlayerIndex));
+            int nDuration = DJ.GetSoundDurationForMix((short)(m_nFirstPlayerID + (int)nPlayerIndex));
             if (nDuration >= 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
@@ -500,7 +500,7 @@ namespace AudioDjStudioApi
         /// </summary>
         public int GetSoundOriginalDuration(short nPlayerIndex)
         {
-            int nDuration = (int)DJ.GetSoundOriginalDuration((short)(m_nFirstPlayerID + (int)nPlayerIndex));
+            int nDuration = DJ.GetSoundOriginalDuration((short)(m_nFirstPlayerID + (int)nPlayerIndex));
             if (nDuration >= 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
@@ -593,7 +593,7 @@ namespace AudioDjStudioApi
         /// </summary>
         public int GetCurrentPos(short nPlayerIndex)
         {
-            int nPos = (int)DJ.GetCurrentPos((short)(m_nFirstPlayerID + (int)nPlayerIndex));
+            int nPos = DJ.GetCurrentPos((short)(m_nFirstPlayerID + (int)nPlayerIndex));
             if (nPos >= 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
@@ -605,7 +605,7 @@ namespace AudioDjStudioApi
 
         public string GetCurrentPosString(short nPlayerIndex, bool bShowHour, bool bShowMs)
         {
-            uint clResult = (uint)DJ.GetCurrentPosString((short)(m_nFirstPlayerID + (int)nPlayerIndex), bShowHour, bShowMs, szBuffer, (uint)szBuffer.Length);
+            uint clResult = DJ.GetCurrentPosString((short)(m_nFirstPlayerID + (int)nPlayerIndex), bShowHour, bShowMs, szBuffer, (uint)szBuffer.Length);
             if (clResult == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
@@ -738,13 +738,13 @@ namespace AudioDjStudioApi
         public enumErrorCodes PlayListExecute(short nPlayerIndex, bool bFromBegin)
         {
             // The bool is sent to the engine as 1 or 0.
-            m_errorLast = (enumErrorCodes)DJ.PlayListExecute((short)(m_nFirstPlayerID + (int)nPlayerIndex), (short)(bFromBegin ? (short)01 : (short)00));
+            m_errorLast = (enumErrorCodes)DJ.PlayListExecute((short)(m_nFirstPlayerID + (int)nPlayerIndex), (bFromBegin ? (short)01 : (short)00));
             return (m_errorLast);
         }
 
         public enumErrorCodes PlayListStop(short nPlayerIndex, bool bStopCurrSound)
         {
-            m_errorLast = (enumErrorCodes)DJ.PlayListStop((short)(m_nFirstPlayerID + (int)nPlayerIndex), (short)(bStopCurrSound ? (short)01 : (short)00));
+            m_errorLast = (enumErrorCodes)DJ.PlayListStop((short)(m_nFirstPlayerID + (int)nPlayerIndex), (bStopCurrSound ? (short)01 : (short)00));
             return (m_errorLast);
         }
 
@@ -778,7 +778,7 @@ namespace AudioDjStudioApi
 
         public string PlayListGetItemStringUnicode(short nPlayerIndex, short nItemIndex, enumPlayListStrings nString)
         {
-            short nError = DJ.PlayListGetItemStringDotNetW((short)(m_nFirstPlayerID + (int)nPlayerIndex), (short)nItemIndex, (short)nString, szBuffer, (uint)szBuffer.Length);
+            short nError = DJ.PlayListGetItemStringDotNetW((short)(m_nFirstPlayerID + (int)nPlayerIndex), nItemIndex, (short)nString, szBuffer, (uint)szBuffer.Length);
             if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;

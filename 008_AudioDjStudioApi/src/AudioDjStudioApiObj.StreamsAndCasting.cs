@@ -97,9 +97,8 @@ namespace AudioDjStudioApi
     /// <returns>>=0 = stream time in milliseconds, (<0 = negative is error code).</returns>
     public int GetPlaybackTime(short nPlayerIndex)
     {
-      // The engine returns a number whose negative range carries error codes. The cast to int
-      // keeps those negative values.
-      int nRetVal = (int)this.DJ.GetCurrentPosRatio((short)(this.m_nFirstPlayerID + nPlayerIndex));
+      // The engine returns a number whose negative range carries error codes.
+      int nRetVal = this.DJ.GetCurrentPosRatio((short)(this.m_nFirstPlayerID + nPlayerIndex));
       // Zero counts as a valid time (the start of the stream), not as an error.
       if (nRetVal >= 0) 
       {
@@ -197,7 +196,7 @@ namespace AudioDjStudioApi
     {
       // The first argument is 0 here, while the surround variant passes Handle. A negative engine
       // result is an error code.
-      short nRetVal = (short)this.DJ.StreamMixerCreate(0, nOutput, nFrequency, nChannels);
+      short nRetVal = this.DJ.StreamMixerCreate(0, nOutput, nFrequency, nChannels);
       // Errors are folded into a 0 return because 0 is never a valid mixer id for callers. The
       // actual code goes to m_errorLast.
       if (nRetVal < 0)
@@ -220,7 +219,7 @@ namespace AudioDjStudioApi
     public short StreamMixerCreateWithSurround(short nOutput, int nFrequency, short nChannels)
     {
       // Handle is cast to int before being passed to the engine.
-      short nRetVal = (short)this.DJ.StreamMixerCreateWithSurround((int)Handle, nOutput, nFrequency, nChannels);
+      short nRetVal = this.DJ.StreamMixerCreateWithSurround((int)Handle, nOutput, nFrequency, nChannels);
       // Same convention as StreamMixerCreate: negative becomes 0 and the code is kept in
       // m_errorLast.
       if (nRetVal < 0) 
@@ -692,9 +691,8 @@ namespace AudioDjStudioApi
     /// <returns>positive on success : TRUE=supported , FALSE=not supported, negative on error.</returns>
     public short IsWavChunkAvailable(short nPlayerIndex, string strChunkId)
     {
-      // The int result is narrowed to short before the sign test. Positive values are boolean-like
-      // answers, not ids.
-      short nRetVal = (short)this.DJ.IsWavChunkAvailable((short)(this.m_nFirstPlayerID + nPlayerIndex), strChunkId);
+      // Positive values are boolean-like answers, not ids.
+      short nRetVal = this.DJ.IsWavChunkAvailable((short)(this.m_nFirstPlayerID + nPlayerIndex), strChunkId);
       if (nRetVal >= 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
@@ -782,9 +780,9 @@ namespace AudioDjStudioApi
     /// </summary>
     public string GetFileTagField(short nPlayerIndex, enumTagFields nField)
     {
-      // The result is cast to uint and then back to int with unchecked. The bit pattern is kept,
+      // The uint result is cast to int with unchecked. The bit pattern is kept,
       // so a negative engine code still maps to its enum value below.
-      uint nRetVal = (uint)this.DJ.GetFileTagField((short)(this.m_nFirstPlayerID + nPlayerIndex), (short)nField, szBuffer, 20 * 1024);
+      uint nRetVal = this.DJ.GetFileTagField((short)(this.m_nFirstPlayerID + nPlayerIndex), (short)nField, szBuffer, 20 * 1024);
       if (unchecked((int)nRetVal) == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
@@ -832,7 +830,7 @@ namespace AudioDjStudioApi
       // This call blocks until the engine answers. No player is involved, so there is no index
       // mapping.
       int nRetVal = this.DJ.RequestSoundLyricsSync(strArtist, strTitle, szBufferLyrics, 20000);
-      if (unchecked((int)nRetVal) == 0) 
+      if (nRetVal == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
         string strResult = BufferToString(szBufferLyrics);
@@ -852,7 +850,7 @@ namespace AudioDjStudioApi
       // The same 20000 value is used for both allocation and length, so the two must change
       // together.
       int nRetVal = this.DJ.GetSoundLyrics((short)(this.m_nFirstPlayerID + nPlayerIndex), szBufferLyrics, 20000);
-      if (unchecked((int)nRetVal) == 0) 
+      if (nRetVal == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
         string strResult = BufferToString(szBufferLyrics);
@@ -1147,7 +1145,7 @@ namespace AudioDjStudioApi
       // Fills the shared szBuffer. Valid indexes run from 0 to the count from
       // CastingWmaConnectedIPGetCount minus 1.
       int nRetVal = this.DJ.CastingWmaConnectedIPGetDesc(nCastingUniqueId, nIndexIP, szBuffer, 20 * 1024);
-      if (unchecked((int)nRetVal) == 0) 
+      if (nRetVal == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
         string strResult = BufferToString(szBuffer);

@@ -1004,7 +1004,7 @@ namespace AudioDjStudioApi
             encodingDesc.nEncodeWmaProfile   = (short)EncodeFormats.WMA.m_nProfile; ;
             
             encodingDesc.nEncodeOggMode      = (short)EncodeFormats.OGG.m_nEncodeMode;
-            encodingDesc.fEncodeOggQuality   = (float)EncodeFormats.OGG.m_fQuality;
+            encodingDesc.fEncodeOggQuality   = EncodeFormats.OGG.m_fQuality;
             encodingDesc.nEncodeOggBitrate   = (short)EncodeFormats.OGG.m_nBitrate;
             encodingDesc.nEncodeOggResampleFreq = (short)EncodeFormats.OGG.m_nResampleFrequency;
             // The engine struct holds flags as 1 or 0 rather than as bool. The MP3 downmix and AAC
@@ -1023,7 +1023,7 @@ namespace AudioDjStudioApi
             encodingDesc.strEncodeMp3CustomString = EncodeFormats.MP3.m_strCustomString;
 
             encodingDesc.nEncodeAacMode = (short) EncodeFormats.AAC.m_nEncodeMode;
-            encodingDesc.fEncodeAacQuality = (float) EncodeFormats.AAC.m_fQuality;
+            encodingDesc.fEncodeAacQuality = EncodeFormats.AAC.m_fQuality;
             if (EncodeFormats.AAC.m_bWrapInMP4 == true) { encodingDesc.bEncodeAacWrapMp4 = 1; }
             else { encodingDesc.bEncodeAacWrapMp4 = 0; }
             encodingDesc.strEncodeAacCustomString = EncodeFormats.AAC.m_strCustomString;

@@ -52,25 +52,25 @@ namespace AudioDjStudioApi
 
         public enumErrorCodes StartOnPlayer(int nPlayerIndex, bool bWaitCompletion, ref int nUniqueId)
         {
-            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.RecognizeByPlayer((IntPtr)m_djStudio.Handle, m_djStudio.GetInternalPlayerIndex((short)nPlayerIndex), bWaitCompletion, ref nUniqueId);
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.RecognizeByPlayer(m_djStudio.Handle, m_djStudio.GetInternalPlayerIndex((short)nPlayerIndex), bWaitCompletion, ref nUniqueId);
             return m_djStudio.m_errorLast;
         }
 
         public enumErrorCodes StartOnMemory(char[] pBuffer, int nBufferLength, bool bWaitCompletion, ref int nUniqueId)
         {
-            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.RecognizeByFileInMemory((IntPtr)m_djStudio.Handle, pBuffer, nBufferLength, bWaitCompletion, ref nUniqueId);
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.RecognizeByFileInMemory(m_djStudio.Handle, pBuffer, nBufferLength, bWaitCompletion, ref nUniqueId);
             return m_djStudio.m_errorLast;
         }
 
         public enumErrorCodes StartOnFile(String strPathname, bool bWaitCompletion, ref int nUniqueId)
         {
-            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.RecognizeByFileW((IntPtr)m_djStudio.Handle, strPathname, bWaitCompletion, ref nUniqueId);
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.RecognizeByFileW(m_djStudio.Handle, strPathname, bWaitCompletion, ref nUniqueId);
             return m_djStudio.m_errorLast;
         }
 
         public enumErrorCodes StartOnWasapiDevice(int nDeviceIndex, enumWasapiDeviceTypes nDeviceType, ref int nUniqueId)
         {
-            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.RecognizeByWasapiDevice((IntPtr)m_djStudio.Handle, (short)nDeviceIndex, (short)nDeviceType, ref nUniqueId);
+            m_djStudio.m_errorLast = (enumErrorCodes)m_djStudio.DJ.RecognizeByWasapiDevice(m_djStudio.Handle, (short)nDeviceIndex, (short)nDeviceType, ref nUniqueId);
             return m_djStudio.m_errorLast;
         }
 

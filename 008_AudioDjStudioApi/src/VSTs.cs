@@ -367,8 +367,8 @@ namespace AudioDjStudioApi
         public short ProgramsGetCount(short nPlayerIndex, int nIdVST)
         {
             // One return value carries both meanings: zero or more is the count, and a negative
-            // number is an error code. The value is narrowed to short before the sign test.
-            short n = (short)m_djStudio.DJ.VSTProgramsGetCount((short)(m_djStudio.m_nFirstPlayerID + nPlayerIndex), nIdVST);
+            // number is an error code.
+            short n = m_djStudio.DJ.VSTProgramsGetCount((short)(m_djStudio.m_nFirstPlayerID + nPlayerIndex), nIdVST);
             // Zero is a valid count here, not an error, and it clears m_errorLast.
             if (n >= 0)
             {
@@ -394,7 +394,7 @@ namespace AudioDjStudioApi
         {
             // Follows the same sign convention as ProgramsGetCount(): a non-negative value is the
             // program index, a negative one is an error code.
-            short n = (short)m_djStudio.DJ.VSTProgramGetCurrent(m_djStudio.GetInternalPlayerIndex(nPlayerIndex), 
+            short n = m_djStudio.DJ.VSTProgramGetCurrent(m_djStudio.GetInternalPlayerIndex(nPlayerIndex), 
                 nIdVST);
             if (n >= 0)
             {
@@ -445,7 +445,7 @@ namespace AudioDjStudioApi
         {
             // Follows the same sign convention: the count when zero or more, an error code when
             // negative.
-            short n = (short)m_djStudio.DJ.VSTProgramParamsGetCount((short)(m_djStudio.m_nFirstPlayerID + nPlayerIndex),
+            short n = m_djStudio.DJ.VSTProgramParamsGetCount((short)(m_djStudio.m_nFirstPlayerID + nPlayerIndex),
                 nIdVST, nProgramIndex);
             if (n >= 0)
             {

@@ -573,7 +573,7 @@ namespace InternetRadio
             }
 
             // Initialize sound system
-            m_audioAPI.InitSoundSystem((short) 1, (Int16) 0, (Int16) 0, (Int16) 0, (Int16) 0);
+            m_audioAPI.InitSoundSystem(1, 0, 0, 0, 0);
 
             // Set the callback for Audio Lib core events
             addrCallbackForPlayersEvents = new CallbackForPlayersEvents(PlayerCallback);

@@ -397,7 +397,7 @@ namespace MidiPlayer
         {
             // The tempo is set and then read back, so the label shows the value the player holds.
             // The slider range is -90..90.
-            System.Single fValue = (System.Single)this.trackBarTempo.Value;
+            System.Single fValue = this.trackBarTempo.Value;
             m_audioAPI.MIDI.TempoPercSet(0, fValue);
             m_audioAPI.MIDI.TempoPercGet(0, ref fValue);
 

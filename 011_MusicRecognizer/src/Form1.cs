@@ -67,7 +67,7 @@ namespace MusicRecognizer
 					// A Bitmap built from a file path keeps that file open for as long as the
 					// Bitmap exists.
 					Bitmap b = new Bitmap(strFile);
-					pictureBox1.Image = (Image)b;
+					pictureBox1.Image = b;
 					break;
 				}
 

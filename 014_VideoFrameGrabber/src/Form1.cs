@@ -584,7 +584,7 @@ namespace VideoFrameGrabber
 
 			// Video for player 0 is rendered into the label's window, sized to the label's client
 			// area.
-			m_audioAPI.DisplayVideoPlayer.VideoWindowAdd((Int16)0, 0, labelVideoPosition.Handle, 0, 0, labelVideoPosition.Width, labelVideoPosition.Height);
+			m_audioAPI.DisplayVideoPlayer.VideoWindowAdd(0, 0, labelVideoPosition.Handle, 0, 0, labelVideoPosition.Width, labelVideoPosition.Height);
 
 			// Create VU meter bars
 			m_audioAPI.DisplayVUMeter.Create(0, IntPtr.Zero);

@@ -85,8 +85,8 @@ namespace VideoPlayerAdvanced
                     m_audioAPI.DisplayVideoPlayer.Play(0);
                     break;               
                 case enumPlayerEvents.enPlayerEvent_StreamVUMeterProgress:
-                    m_audioAPI.GraphicBarsManager.SetValue(m_hWndVuMeterLeft, (int)nData1);
-                    m_audioAPI.GraphicBarsManager.SetValue(m_hWndVuMeterRight, (int)nData2);
+                    m_audioAPI.GraphicBarsManager.SetValue(m_hWndVuMeterLeft, nData1);
+                    m_audioAPI.GraphicBarsManager.SetValue(m_hWndVuMeterRight, nData2);
                     break;
             }
         }
