@@ -726,8 +726,7 @@ namespace ControlsIntegration
 		private void Form1_Load(object sender, System.EventArgs e)
 		{
 			//no input or output? exit.
-			int nOut =0;
-			nOut  = m_audioDjAPI.GetOutputDevicesCount();
+			int nOut = m_audioDjAPI.GetOutputDevicesCount();
 			if(nOut==0) 
 			{
 				MessageBox.Show("No output device detected and/or connected: the program will now close. If you are running under Windows Vista or higher, jack-sensing could disable an existing sound card if no speaker is physically connected so, if you are sure that a sound card is installed, try to plug a couple of speakers into the sound card before launching again this program.");
@@ -735,8 +734,7 @@ namespace ControlsIntegration
 				return;
 			}
 
-			Int16 nIn =0;
-			nIn  = m_audioRecorderAPI.GetInputDevicesCount();
+			Int16 nIn = m_audioRecorderAPI.GetInputDevicesCount();
 			if(nIn==0) 
 			{  
 				MessageBox.Show("No input device detected and/or connected: the program will now close. Please, try to plug a microphone into the sound card or an external audio device into the Line-In before launching again the program.");

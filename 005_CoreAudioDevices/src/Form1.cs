@@ -299,7 +299,6 @@ namespace CoreAudioDevices
             nCount = 0;
 
             m_audioAPI.CoreAudioDevices.CountGet(enumCoreAudioDataFlows.COREAUDIO_DATAFLOW_RENDER, ref nCount);
-            nCurr = 0;
             for (nCurr = 0; nCurr < nCount; nCurr++)
             {
                 sNameDesc = m_audioAPI.CoreAudioDevices.DescGet(enumCoreAudioDataFlows.COREAUDIO_DATAFLOW_RENDER, nCurr, enumCoreAudioDeviceNames.COREAUDIO_ENDPOINT_FRIENDLY_NAME);
@@ -313,7 +312,6 @@ namespace CoreAudioDevices
             comboBoxRenderDevices.SelectedIndex = nDefaultIndex;
 
             m_audioAPI.CoreAudioDevices.CountGet(enumCoreAudioDataFlows.COREAUDIO_DATAFLOW_CAPTURE, ref nCount);
-            nCurr = 0;
             for (nCurr = 0; nCurr < nCount; nCurr++)
             {
                 sNameDesc = m_audioAPI.CoreAudioDevices.DescGet(enumCoreAudioDataFlows.COREAUDIO_DATAFLOW_CAPTURE, nCurr, enumCoreAudioDeviceNames.COREAUDIO_ENDPOINT_FRIENDLY_NAME);

@@ -192,10 +192,9 @@ namespace AudioDjStudioApi
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Convert char[] into string
-                string strUrl = BufferToString(szBuffer);
                 // The string is built from the whole buffer, and Trim only strips whitespace from
                 // the ends.
-                return strUrl.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             // On failure an empty string is returned, and the reason is only available from
             // m_errorLast.
@@ -211,8 +210,7 @@ namespace AudioDjStudioApi
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Convert char[] into string
-                string strPathname = BufferToString(szBuffer);
-                return strPathname.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
             return "";
@@ -234,8 +232,7 @@ namespace AudioDjStudioApi
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Convert char[] into string
-                string strName = BufferToString(szBuffer);
-                return strName.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
             return "";
@@ -387,8 +384,7 @@ namespace AudioDjStudioApi
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Convert char[] into string
-                string strPathname = BufferToString(szBuffer);
-                return strPathname.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
             return "";
@@ -450,8 +446,7 @@ namespace AudioDjStudioApi
             if (nError == 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strDurationFormatted = BufferToString(szBuffer);
-                return strDurationFormatted.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
             return "";
@@ -541,8 +536,7 @@ namespace AudioDjStudioApi
             if (nError == 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strPathname = BufferToString(szBuffer);
-                return strPathname.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
             return "";
@@ -804,8 +798,7 @@ namespace AudioDjStudioApi
             if (nError == 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strPathname = BufferToString(szBuffer);
-                return strPathname.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
             return "";
@@ -829,8 +822,7 @@ namespace AudioDjStudioApi
             if (nError == 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strLrcInfo = BufferToString(szBuffer);
-                return strLrcInfo.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
             return "";
@@ -859,8 +851,7 @@ namespace AudioDjStudioApi
             if (nError == 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strLrcInfo = BufferToString(szBuffer);
-                return strLrcInfo.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
             return "";
@@ -887,9 +878,8 @@ namespace AudioDjStudioApi
             if (nError == 0)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strLrcInfo = BufferToString(szBuffer);
                 // Every "£" in the text is turned into a space before it reaches the caller.
-                return strLrcInfo.Trim().Replace("£", " ");
+                return BufferToString(szBuffer).Trim().Replace("£", " ");
             }
             m_errorLast = (enumErrorCodes)nError;
             return "";

@@ -30,11 +30,10 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = BufferToString(szBuffer);
                 // The string is built from the entire shared buffer, not just the part the engine
                 // wrote, and then white space is trimmed from both ends. Every string getter in
                 // this class works this way, so callers receive text with no surrounding spaces.
-                return strRet.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             else
             {
@@ -161,8 +160,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = BufferToString(szBuffer);
-                return strRet.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             else
             {
@@ -419,8 +417,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = BufferToString(szBuffer);
-                return strRet.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             else
             {
@@ -749,8 +746,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = BufferToString(szBuffer);
-                return strRet.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             else
             {
@@ -773,8 +769,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = BufferToString(szBuffer);
-                return strRet.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             else
             {
@@ -808,8 +803,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = BufferToString(szBuffer);
-                return strRet.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             else
             {
@@ -899,8 +893,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = BufferToString(szBuffer);
-                return strRet.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             else
             {
@@ -924,8 +917,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = BufferToString(szBuffer);
-                return strRet.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             else
             {
@@ -971,8 +963,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = BufferToString(szBuffer);
-                return strRet.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             else
             {
@@ -1041,8 +1032,7 @@ namespace AudioDjStudioApi
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
                 // Fetch and trim the result
-                string strRet = BufferToString(szBuffer);
-                return strRet.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             else
             {

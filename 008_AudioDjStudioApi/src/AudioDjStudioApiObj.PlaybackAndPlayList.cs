@@ -520,8 +520,7 @@ namespace AudioDjStudioApi
             if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string formattedTime = BufferToString(szBuffer);
-                return formattedTime.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
             return ("");
@@ -533,8 +532,7 @@ namespace AudioDjStudioApi
             if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string formattedTime = BufferToString(szBuffer);
-                return formattedTime.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
             return ("");
@@ -555,8 +553,7 @@ namespace AudioDjStudioApi
             if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string formattedTime = BufferToString(szBuffer);
-                return formattedTime.Trim();
+                return BufferToString(szBuffer).Trim();
             }
             m_errorLast = (enumErrorCodes)nError;
             return ("");
@@ -609,8 +606,7 @@ namespace AudioDjStudioApi
             if (clResult == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string strCurrPosition = BufferToString(szBuffer);
-                return strCurrPosition.Trim();
+                return BufferToString(szBuffer).Trim();
 
             }
             m_errorLast = (enumErrorCodes)clResult;
@@ -769,8 +765,7 @@ namespace AudioDjStudioApi
             if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string value = BufferToString(szBuffer);
-                return (value.Trim());
+                return (BufferToString(szBuffer).Trim());
             }
             m_errorLast = (enumErrorCodes)nError;
             return ("");
@@ -782,8 +777,7 @@ namespace AudioDjStudioApi
             if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
-                string value = BufferToString(szBuffer);
-                return (value.Trim());
+                return (BufferToString(szBuffer).Trim());
             }
             m_errorLast = (enumErrorCodes)nError;
             return ("");

@@ -129,8 +129,7 @@ namespace AudioDjStudioApi
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
         // The text is copied out of the shared buffer, so the result survives the next call that
         // reuses szBuffer.
-        string strResult = BufferToString(szBuffer);
-        return strResult.Trim();
+        return BufferToString(szBuffer).Trim();
       } 
       this.m_errorLast = (enumErrorCodes)nRetVal;
       // On failure the caller gets an empty string, and the cause is only available through
@@ -482,9 +481,8 @@ namespace AudioDjStudioApi
         if (nRetVal == 0) 
         {
           this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-          string strStatistics = BufferToString(szXmlBuffer);
           // Trim removes only whitespace at the ends.
-          return strStatistics.Trim();
+          return BufferToString(szXmlBuffer).Trim();
         } 
         else
         {
@@ -715,8 +713,7 @@ namespace AudioDjStudioApi
       if (nRetVal == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = BufferToString(szBuffer);
-        return strResult.Trim();
+        return BufferToString(szBuffer).Trim();
       } 
       this.m_errorLast = (enumErrorCodes)nRetVal;
       return "";
@@ -786,8 +783,7 @@ namespace AudioDjStudioApi
       if (unchecked((int)nRetVal) == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = BufferToString(szBuffer);
-        return strResult.Trim();
+        return BufferToString(szBuffer).Trim();
       } 
       // The uint value is converted back to the enum with the same bits, giving the original
       // negative code.
@@ -833,8 +829,7 @@ namespace AudioDjStudioApi
       if (nRetVal == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = BufferToString(szBufferLyrics);
-        return strResult.Trim();
+        return BufferToString(szBufferLyrics).Trim();
       } 
       this.m_errorLast = (enumErrorCodes)nRetVal;
       return "";
@@ -853,8 +848,7 @@ namespace AudioDjStudioApi
       if (nRetVal == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = BufferToString(szBufferLyrics);
-        return strResult.Trim();
+        return BufferToString(szBufferLyrics).Trim();
       } 
       this.m_errorLast = (enumErrorCodes)nRetVal;
       return "";
@@ -1148,8 +1142,7 @@ namespace AudioDjStudioApi
       if (nRetVal == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = BufferToString(szBuffer);
-        return strResult.Trim();
+        return BufferToString(szBuffer).Trim();
       } 
       this.m_errorLast = (enumErrorCodes)nRetVal;
       return "";
@@ -1370,8 +1363,7 @@ namespace AudioDjStudioApi
       if (nRetVal == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = BufferToString(szBuffer);
-        return strResult.Trim();
+        return BufferToString(szBuffer).Trim();
       } 
       this.m_errorLast = (enumErrorCodes)nRetVal;
       return "";
@@ -1390,8 +1382,7 @@ namespace AudioDjStudioApi
       if (nRetVal == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = BufferToString(szBuffer);
-        return strResult.Trim();
+        return BufferToString(szBuffer).Trim();
       }
       this.m_errorLast = (enumErrorCodes)nRetVal;
       return "";
@@ -1410,8 +1401,7 @@ namespace AudioDjStudioApi
       if (nRetVal == 0) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
-        string strResult = BufferToString(szBuffer);
-        return strResult.Trim();
+        return BufferToString(szBuffer).Trim();
       } 
       this.m_errorLast = (enumErrorCodes)nRetVal;
       return "";

@@ -206,8 +206,7 @@ namespace AudioDjStudioApi
             if (result == 0)
             {
                 m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                String strText = AudioDjStudioApiObj.BufferToString(strValue);
-                return strText.Trim();
+                return AudioDjStudioApiObj.BufferToString(strValue).Trim();
             }
             // On failure an empty string is returned. Callers need GetLastError() to tell a
             // failure apart from a genuinely empty value.
@@ -570,8 +569,7 @@ namespace AudioDjStudioApi
             if (result == 0)
             {
                 m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                String strText = AudioDjStudioApiObj.BufferToString(strValue);
-                return strText.Trim();
+                return AudioDjStudioApiObj.BufferToString(strValue).Trim();
             }
             // On failure the result is an empty string plus the error code in m_errorLast.
             m_djStudio.m_errorLast = (enumErrorCodes)result;
@@ -600,8 +598,7 @@ namespace AudioDjStudioApi
             if (result == 0)
             {
                 m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
-                String strText = AudioDjStudioApiObj.BufferToString(strValue);
-                return strText.Trim();
+                return AudioDjStudioApiObj.BufferToString(strValue).Trim();
             }
             m_djStudio.m_errorLast = (enumErrorCodes)result;
             return "";

@@ -40,7 +40,7 @@ namespace SoundComposer
             m_audioAPI.SoundGenerator.SpeechVoicesNumGet (ref nVoices); 
             if (nVoices > 0)
             {
-                int i = 0; 
+                int i; 
                 for (i = 0; i < nVoices; i++) 
                 {
                     ComboVoice.Items.Add(m_audioAPI.SoundGenerator.SpeechVoiceAttributeGet(i, enumSapiVoiceAttributes.SAPI_VA_Description));
@@ -55,7 +55,7 @@ namespace SoundComposer
                 MessageBox.Show("No Speech API voice is installed inside the system");
                 CommandOK.Enabled=false;
             }
-            int j=0;
+            int j;
             for (j = 0; j < m_nSessionChannels; j++)
             {
                 ComboChannel.Items.Add (j.ToString());

@@ -310,7 +310,6 @@ namespace VideoPlayerAdvanced
                     bool	 bLongTime = false;
 
 					m_audioAPI.DisplayVideoPlayer.DurationGet(0, ref fDuration, false);
-					bLongTime = false;
 					// 3600 * 1000 ms is one hour. Both values below take the same bLongTime, so
 					// position and duration always share one format.
 					if (fDuration > 3600.0 * 1000.0)
