@@ -759,11 +759,11 @@ namespace ControlsIntegration
 			//--------------------------
 			//Creating VU-Meters displays
 			//--------------------------
-			m_audioDjAPI.DisplayVUMeter.Create(0 , (IntPtr)0);	//for default player.
+			m_audioDjAPI.DisplayVUMeter.Create(0 , IntPtr.Zero);	//for default player.
 			// Indexes 0 and 1 are the same player numbers used by the play buttons, PlayerCallback
 			// and timerPlayback_Tick.
-			m_audioDjAPI.DisplayVUMeter.Create(1 , (IntPtr)0);	//for audio editor player.
-			m_audioRecorderAPI.DisplayVUMeter.Create((IntPtr)0); //for audio recorder.
+			m_audioDjAPI.DisplayVUMeter.Create(1 , IntPtr.Zero);	//for audio editor player.
+			m_audioRecorderAPI.DisplayVUMeter.Create(IntPtr.Zero); //for audio recorder.
 			
 			//Recorder graphicals objects creation
 			m_hWndVuMeterLeftRec = this.CreateRecorderVuMeter(labelVuMeterLeftRec);

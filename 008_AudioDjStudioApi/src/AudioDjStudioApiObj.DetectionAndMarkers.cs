@@ -188,7 +188,7 @@ namespace AudioDjStudioApi
             // 20480. Each string query overwrites it, so the text is copied into a new string
             // before anything else uses szBuffer.
             UInt32 nError = DJ.GetCdCoverPictureURLDotNet((Int16)nCdDriveIndex, (Int16)nCoverSize, szBuffer, sizeof(char) * 10240);
-            if (nError == 0)
+            if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Convert char[] into string
@@ -206,7 +206,7 @@ namespace AudioDjStudioApi
         public string GetCdCoverPictureFile(int nCdDriveIndex, enumCdCoverSizes nCoverSize)
         {
             UInt32 nError = DJ.GetCdCoverPictureFileDotNet((Int16)nCdDriveIndex, (Int16)nCoverSize, szBuffer, sizeof(char) * 10240);
-            if (nError == 0)
+            if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Convert char[] into string
@@ -228,7 +228,7 @@ namespace AudioDjStudioApi
         public string CddbGetServerName(int nServerIndex)
         {
             UInt32 nError = DJ.CDDBGetServerNameDotNet((Int16)nServerIndex, szBuffer, sizeof(char) * 10240);
-            if (nError == 0)
+            if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Convert char[] into string
@@ -254,7 +254,7 @@ namespace AudioDjStudioApi
             UInt32 nSizeOfBuffer = 1024;
             char[] nBuffer = new char[nSizeOfBuffer];
             UInt32 nError = DJ.CDDBGetCdAlbumInfoUtf8DotNet((Int16)nCdDriveIndex, (Int16)nInfo, nBuffer, ref nSizeOfBuffer);
-            if (nError == 0)
+            if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Convert char[] into string
@@ -281,7 +281,7 @@ namespace AudioDjStudioApi
             UInt32 nSizeOfBuffer = 1024;
             char[] nBuffer = new char[nSizeOfBuffer];
             UInt32 nError = DJ.CDDBGetCdTrackTitleUtf8DotNet((Int16)nCdDriveIndex, (Int16)nTrackIndex, nBuffer, ref nSizeOfBuffer);
-            if (nError == 0)
+            if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Convert char[] into string
@@ -380,7 +380,7 @@ namespace AudioDjStudioApi
             // This call blocks until the engine answers and returns the cover file path in
             // szBuffer. Unlike the other buffer queries, it returns a signed error code.
             Int32 nError = DJ.CdRequestAlbumCoverSync(strArtist, strAlbum, strReserved, (Int16)nCoverSize, szBuffer, sizeof(char) * 10240);
-            if (nError == 0)
+            if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Convert char[] into string
@@ -443,7 +443,7 @@ namespace AudioDjStudioApi
             // The formatted text comes back in the shared szBuffer, and the size is given in
             // bytes.
             UInt32 nError = DJ.GetFormattedSoundFileDuration(strPathname, szBuffer, sizeof(char) * 10240);
-            if (nError == 0)
+            if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 return BufferToString(szBuffer).Trim();
@@ -533,7 +533,7 @@ namespace AudioDjStudioApi
             // The path is returned in szBuffer and copied out before the next query can overwrite
             // it.
             UInt32 nError = DJ.GetLoadedSoundFileDotNet((Int16)(m_nFirstPlayerID + nPlayerIndex), szBuffer, sizeof(char) * 10240);
-            if (nError == 0)
+            if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 return BufferToString(szBuffer).Trim();
@@ -795,7 +795,7 @@ namespace AudioDjStudioApi
         {
             // nIndex is an ordinal into the cue point list, not a position in the sound.
             Int32 nError = DJ.CuePointsGetNameByPos((Int16)(m_nFirstPlayerID + nPlayerIndex), nIndex, szBuffer, sizeof(char) * 10240);
-            if (nError == 0)
+            if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 return BufferToString(szBuffer).Trim();
@@ -819,7 +819,7 @@ namespace AudioDjStudioApi
         public string LrcIdTagGet(Int16 nPlayerIndex, enumLrcFileIdTags nTagType)
         {
             Int32 nError = DJ.LrcFileIdTagGet((Int16)(m_nFirstPlayerID + nPlayerIndex), (Int16)nTagType, szBuffer, sizeof(char) * 10240);
-            if (nError == 0)
+            if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 return BufferToString(szBuffer).Trim();
@@ -848,7 +848,7 @@ namespace AudioDjStudioApi
             // The line text is returned in szBuffer and its time is written back through
             // nPosition.
             Int32 nError = DJ.LrcFileTimeTagsGetAt((Int16)(m_nFirstPlayerID + nPlayerIndex), nIndex, szBuffer, sizeof(char) * 10240, ref nPosition);
-            if (nError == 0)
+            if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 return BufferToString(szBuffer).Trim();
@@ -875,7 +875,7 @@ namespace AudioDjStudioApi
         {
             // The enhanced tags also return a duration through nDuration.
             Int32 nError = DJ.LrcFileTimeEnhancedTagsGetAt((Int16)(m_nFirstPlayerID + nPlayerIndex), nIndex, szBuffer, sizeof(char) * 10240, ref nPosition, ref nDuration);
-            if (nError == 0)
+            if (nError == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
                 // Every "£" in the text is turned into a space before it reaches the caller.

@@ -25,7 +25,7 @@ namespace AudioDjStudioApi
                                                 (short)nItemIndex, nPointIndex, szBuffer, ref nBuffLen); 
 
             // Evaluate Result
-            if (nRet == 0)
+            if (nRet == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
@@ -155,7 +155,7 @@ namespace AudioDjStudioApi
                      nCuePointIndex, szBuffer, ref nBuffLen, (short)nPositionUnit, ref fPosition);
 
             // Evaluate Result
-            if (nRet == 0)
+            if (nRet == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
@@ -412,7 +412,7 @@ namespace AudioDjStudioApi
                                                         nStringIndex, szBuffer, 2048 * 10);
             // Only a return of 0 means success here; any other value is stored as the error code
             // and an empty string is returned.
-            if (uRet == 0)
+            if (uRet == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
@@ -741,7 +741,7 @@ namespace AudioDjStudioApi
             uint uRet = DJ.GetOutputDescDotNet(nOutputIndex, szBuffer, 2048 * 10);
             // The device description is written into the shared buffer and trimmed. On failure an
             // empty string is returned.
-            if (uRet == 0)
+            if (uRet == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
@@ -764,7 +764,7 @@ namespace AudioDjStudioApi
             // Execute function
             uint uRet = DJ.GetOutputUniqueIDDotNet(nOutputIndex, szBuffer, 2048 * 10);
             // This uses the same buffer and the same success rule as GetOutputDeviceDesc.
-            if (uRet == 0)
+            if (uRet == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
@@ -798,7 +798,7 @@ namespace AudioDjStudioApi
             uint uRet = DJ.GetMixerDescDotNet(nMixerIndex, szBuffer, 2048 * 10);
             // The mixer description is read from the shared buffer and trimmed; failure gives an
             // empty string.
-            if (uRet == 0)
+            if (uRet == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
@@ -888,7 +888,7 @@ namespace AudioDjStudioApi
             uint uRet = DJ.GetCdDriveDescDotNet((short)nDriveIndex, szBuffer, 2048 * 10);
             // The drive index is narrowed to short for the native call, so values outside the
             // short range wrap around.
-            if (uRet == 0)
+            if (uRet == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
@@ -912,7 +912,7 @@ namespace AudioDjStudioApi
             uint uRet = DJ.GetCdDriveLetterDotNet((short)nDriveIndex, szBuffer, 2048 * 10);
             // The drive letter comes back as text in the shared buffer. On failure an empty string
             // is returned.
-            if (uRet == 0)
+            if (uRet == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
@@ -958,7 +958,7 @@ namespace AudioDjStudioApi
             uint uRet = DJ.GetCdIdentificationDotNet((short)nDriveIndex, (short)nIdentType, szBuffer, 2048 * 10);
             // The type of identifier requested is passed to the engine as a short, and the text
             // result is trimmed before it is returned.
-            if (uRet == 0)
+            if (uRet == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 
@@ -1027,7 +1027,7 @@ namespace AudioDjStudioApi
             uint uRet = DJ.GetCdTrackPathnameDotNet((short)nDriveIndex, (short)nTrackIndex, szBuffer, 2048 * 10);
             // The pathname is read from the shared buffer and trimmed. An empty string means the
             // call failed.
-            if (uRet == 0)
+            if (uRet == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_errorLast = enumErrorCodes.ERR_NOERROR;
 

@@ -679,7 +679,7 @@ namespace AudioDjStudioApi
         public enumErrorCodes PlayListCreate(short nPlayerIndex)
         {
             DJ.PlayListSetForMixing((short)(m_nFirstPlayerID + (int)nPlayerIndex), true);
-            DJ.PlayListSetMode((short)(m_nFirstPlayerID + (int)nPlayerIndex), 1);
+            DJ.PlayListSetMode((short)(m_nFirstPlayerID + (int)nPlayerIndex), (short)enumPlayListModes.PlayListModeAutomationDefault);
             m_errorLast = enumErrorCodes.ERR_NOERROR;
             return m_errorLast;
         }

@@ -124,7 +124,7 @@ namespace AudioDjStudioApi
       uint nRetVal = this.DJ.GetCurrentPosRatioString((short)(this.m_nFirstPlayerID + nPlayerIndex), bShowHour, bShowMs, szBuffer, 20 * 1024);
       // Only exactly 0 means success. Any other value, including a positive one, is stored as an
       // error.
-      if (nRetVal == 0) 
+      if (nRetVal == (int)enumErrorCodes.ERR_NOERROR) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
         // The text is copied out of the shared buffer, so the result survives the next call that
@@ -478,7 +478,7 @@ namespace AudioDjStudioApi
         // This uses its own sized buffer, not the shared szBuffer, so statistics of any length
         // fit.
         short nRetVal = this.DJ.CastingGetXmlStatistics(nCastingUniqueId, szXmlBuffer, (uint)nBufferLength);
-        if (nRetVal == 0) 
+        if (nRetVal == (int)enumErrorCodes.ERR_NOERROR) 
         {
           this.m_errorLast = enumErrorCodes.ERR_NOERROR;
           // Trim removes only whitespace at the ends.
@@ -710,7 +710,7 @@ namespace AudioDjStudioApi
     {
       // Fills the shared szBuffer up to 20480 chars. Only exactly 0 means success.
       int nRetVal = this.DJ.GetWavChunkStringInfoDotNet((short)(this.m_nFirstPlayerID + nPlayerIndex), (short)nInfoField, szBuffer, 20 * 1024);
-      if (nRetVal == 0) 
+      if (nRetVal == (int)enumErrorCodes.ERR_NOERROR) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
         return BufferToString(szBuffer).Trim();
@@ -780,7 +780,7 @@ namespace AudioDjStudioApi
       // The uint result is cast to int with unchecked. The bit pattern is kept,
       // so a negative engine code still maps to its enum value below.
       uint nRetVal = this.DJ.GetFileTagField((short)(this.m_nFirstPlayerID + nPlayerIndex), (short)nField, szBuffer, 20 * 1024);
-      if (unchecked((int)nRetVal) == 0) 
+      if (unchecked((int)nRetVal) == (int)enumErrorCodes.ERR_NOERROR) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
         return BufferToString(szBuffer).Trim();
@@ -826,7 +826,7 @@ namespace AudioDjStudioApi
       // This call blocks until the engine answers. No player is involved, so there is no index
       // mapping.
       int nRetVal = this.DJ.RequestSoundLyricsSync(strArtist, strTitle, szBufferLyrics, 20000);
-      if (nRetVal == 0) 
+      if (nRetVal == (int)enumErrorCodes.ERR_NOERROR) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
         return BufferToString(szBufferLyrics).Trim();
@@ -845,7 +845,7 @@ namespace AudioDjStudioApi
       // The same 20000 value is used for both allocation and length, so the two must change
       // together.
       int nRetVal = this.DJ.GetSoundLyrics((short)(this.m_nFirstPlayerID + nPlayerIndex), szBufferLyrics, 20000);
-      if (nRetVal == 0) 
+      if (nRetVal == (int)enumErrorCodes.ERR_NOERROR) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
         return BufferToString(szBufferLyrics).Trim();
@@ -1139,7 +1139,7 @@ namespace AudioDjStudioApi
       // Fills the shared szBuffer. Valid indexes run from 0 to the count from
       // CastingWmaConnectedIPGetCount minus 1.
       int nRetVal = this.DJ.CastingWmaConnectedIPGetDesc(nCastingUniqueId, nIndexIP, szBuffer, 20 * 1024);
-      if (nRetVal == 0) 
+      if (nRetVal == (int)enumErrorCodes.ERR_NOERROR) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
         return BufferToString(szBuffer).Trim();
@@ -1360,7 +1360,7 @@ namespace AudioDjStudioApi
     {
       // Fills the shared szBuffer; only 0 is success.
       short nRetVal = this.DJ.AmazonStoreCdInfoGet((short)(this.m_nFirstPlayerID + nPlayerIndex), (short)nInfo, szBuffer, 20 * 1024);
-      if (nRetVal == 0) 
+      if (nRetVal == (int)enumErrorCodes.ERR_NOERROR) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
         return BufferToString(szBuffer).Trim();
@@ -1379,7 +1379,7 @@ namespace AudioDjStudioApi
     {
       // The track index is narrowed to short, so indexes above 32767 wrap.
       short nRetVal = this.DJ.AmazonStoreCdTrackTitleGet((short)(this.m_nFirstPlayerID + nPlayerIndex), (short)nTrackIndex, szBuffer, 20 * 1024);
-      if (nRetVal == 0) 
+      if (nRetVal == (int)enumErrorCodes.ERR_NOERROR) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
         return BufferToString(szBuffer).Trim();
@@ -1398,7 +1398,7 @@ namespace AudioDjStudioApi
     {
       // Returns a file path read from the shared szBuffer, trimmed of surrounding whitespace.
       short nRetVal = this.DJ.AmazonStoreCdCoverGet((short)(this.m_nFirstPlayerID + nPlayerIndex), (short)nCoverSize, szBuffer, 20 * 1024);
-      if (nRetVal == 0) 
+      if (nRetVal == (int)enumErrorCodes.ERR_NOERROR) 
       {
         this.m_errorLast = enumErrorCodes.ERR_NOERROR;
         return BufferToString(szBuffer).Trim();

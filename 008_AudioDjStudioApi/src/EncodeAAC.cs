@@ -98,7 +98,7 @@ namespace AudioDjStudioApi
 			System.Int32 lResult = m_djStudio.DJ.GetEncodeModeDescDotNet(6, nEncodeModeIndex, str_result, 1024);
 			// A result of 0 means success; any other result is kept as the last error and an empty
 			// string is returned.
-			if (lResult == 0)
+			if (lResult == (int)enumErrorCodes.ERR_NOERROR)
 			{
 				m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
 				// The buffer is always 1024 characters long, so the string built from it is

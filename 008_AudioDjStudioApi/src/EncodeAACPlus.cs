@@ -84,7 +84,7 @@ namespace AudioDjStudioApi
 			System.Int32 lResult = m_djStudio.DJ.GetEncodeModeDescDotNet(22, nEncodeModeIndex, str_result, 1024);
 			// Only 0 counts as success; on failure the code is recorded and an empty string is
 			// returned.
-			if (lResult == 0)
+			if (lResult == (int)enumErrorCodes.ERR_NOERROR)
 			{
 				m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
 				return AudioDjStudioApiObj.BufferToString(str_result).Trim();

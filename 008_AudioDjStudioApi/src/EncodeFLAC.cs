@@ -53,7 +53,7 @@ namespace AudioDjStudioApi
 			System.Int32 lResult = m_djStudio.DJ.GetEncodeModeDescDotNet(19, nEncodeModeIndex, str_result, 1024);
 			// 0 means success and the trimmed text is returned; any other value is kept as the
 			// last error and an empty string is returned.
-			if (lResult == 0)
+			if (lResult == (int)enumErrorCodes.ERR_NOERROR)
 			{
 				m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
 				return AudioDjStudioApiObj.BufferToString(str_result).Trim();

@@ -126,7 +126,7 @@ namespace AudioDjStudioApi
 			// The engine writes into a 1024-character buffer, and that length is passed to it.
 			System.Int32 lResult = m_djStudio.DJ.GetEncodeModeDescDotNet(2, nEncodeModeIndex, str_result, 1024);
 			// 0 means success; otherwise the last error is set and an empty string is returned.
-			if (lResult == 0)
+			if (lResult == (int)enumErrorCodes.ERR_NOERROR)
 			{
 				m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
 				return AudioDjStudioApiObj.BufferToString(str_result).Trim();

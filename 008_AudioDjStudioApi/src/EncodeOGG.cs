@@ -127,7 +127,7 @@ namespace AudioDjStudioApi
 			// A fixed 1024-character buffer is used, and its length is passed to the engine.
 			System.Int32 lResult = m_djStudio.DJ.GetEncodeModeDescDotNet(4, nEncodeModeIndex, str_result, 1024);
 			// Only 0 is success. On failure an empty string is returned and the error is kept.
-			if (lResult == 0)
+			if (lResult == (int)enumErrorCodes.ERR_NOERROR)
 			{
 				m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
 				return AudioDjStudioApiObj.BufferToString(str_result).Trim();

@@ -98,7 +98,7 @@ namespace AudioDjStudioApi
 			System.Int32 lResult = m_djStudio.DJ.GetEncodeModeDescDotNet(21, nEncodeModeIndex, str_result, 1024);
 			// A result of 0 returns the trimmed description; any other result sets the last error
 			// and returns an empty string.
-			if (lResult == 0)
+			if (lResult == (int)enumErrorCodes.ERR_NOERROR)
 			{
 				m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
 				return AudioDjStudioApiObj.BufferToString(str_result).Trim();

@@ -55,7 +55,7 @@ namespace AudioDjStudioApi
 			// The engine writes into a 1024-character buffer; on a non-zero result an empty string
 			// is returned.
 			System.Int32 lResult = m_djStudio.DJ.GetEncodeModeDescDotNet(15, nEncodeModeIndex, str_result, 1024);
-			if (lResult == 0)
+			if (lResult == (int)enumErrorCodes.ERR_NOERROR)
 			{
 				m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
 				return AudioDjStudioApiObj.BufferToString(str_result).Trim();

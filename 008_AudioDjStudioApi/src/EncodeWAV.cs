@@ -58,7 +58,7 @@ namespace AudioDjStudioApi
 			System.Int32 lResult = m_djStudio.DJ.GetEncodeModeDescDotNet(1, nEncodeModeIndex, str_result, 1024);
 			// 0 is success; any other value becomes the last error and an empty string is
 			// returned.
-			if (lResult == 0)
+			if (lResult == (int)enumErrorCodes.ERR_NOERROR)
 			{
 				m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
 				return AudioDjStudioApiObj.BufferToString(str_result).Trim();

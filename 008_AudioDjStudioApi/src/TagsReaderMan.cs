@@ -56,7 +56,7 @@ namespace AudioDjStudioApi
 
         private enumTagAvailable Analyzed(int nResult)
         {
-            Result(nResult < 0 ? nResult : 0);
+            Result(nResult < 0 ? nResult : (int)enumErrorCodes.ERR_NOERROR);
             return nResult < 0 ? 0 : (enumTagAvailable)nResult;
         }
 

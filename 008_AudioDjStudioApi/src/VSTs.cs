@@ -203,7 +203,7 @@ namespace AudioDjStudioApi
                 (short)(m_djStudio.m_nFirstPlayerID+nPlayerIndex), nIdVST,
                 (short)nInfo, strValue, 255);
             // Only a zero result counts as success. Any other value is treated as an error code.
-            if (result == 0)
+            if (result == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 return AudioDjStudioApiObj.BufferToString(strValue).Trim();
@@ -566,7 +566,7 @@ namespace AudioDjStudioApi
             int result = m_djStudio.DJ.VSTProgramParamGetInfoDotNet(
                 (short)(m_djStudio.m_nFirstPlayerID + nPlayerIndex), nIdVST, nProgramIndex, 
                 nParamIndex, (short)nInfo, strValue, 255);
-            if (result == 0)
+            if (result == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 return AudioDjStudioApiObj.BufferToString(strValue).Trim();
@@ -595,7 +595,7 @@ namespace AudioDjStudioApi
             System.Char[] strValue = new Char[255];
             int result = m_djStudio.DJ.VSTProgramNameGetDotNet(
                 (short)(m_djStudio.m_nFirstPlayerID + nPlayerIndex), nIdVST, nProgramIndex, strValue, 255);
-            if (result == 0)
+            if (result == (int)enumErrorCodes.ERR_NOERROR)
             {
                 m_djStudio.m_errorLast = enumErrorCodes.ERR_NOERROR;
                 return AudioDjStudioApiObj.BufferToString(strValue).Trim();

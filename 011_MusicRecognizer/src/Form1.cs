@@ -145,7 +145,7 @@ namespace MusicRecognizer
 					{
 						// nParam1 carries the outcome of the server query, and 0 means success.
 						// Any other value ends handling here with a message and no results listed.
-						case 0:																// No error
+						case (int) enumErrorCodes.ERR_NOERROR:								// No error
 							break;
 
 						case (int) enumErrorCodes.ERR_SOUND_RECOG_INVALID_CLOUD_ACCOUNT:
