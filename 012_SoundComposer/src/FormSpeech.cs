@@ -333,15 +333,8 @@ namespace SoundComposer
                 }
             }
 
-            if (m_nUniqueId == -1)
-            {
-                ComboChannel.SelectedIndex = m_nChannel;
-            }
-            else
-            {
-                // m_nChannel must be a valid index into the list just built, or this throws.
-                ComboChannel.SelectedIndex = m_nChannel;
-            }
+            // m_nChannel must be a valid index into the list just built, or this throws.
+            ComboChannel.SelectedIndex = m_nChannel;
         }
     }
 }
