@@ -770,20 +770,28 @@ namespace VideoMixerWithFader
 		}
 
 		/// <summary>
-		/// Copies the dialog into the fader. Convert.ToInt32 throws on text that is not a whole
-		/// number or is out of Int32 range, and any properties assigned before the failing box keep
-		/// their new values.
+		/// Copies the dialog into the fader. Text that is not a whole number or is out of Int32
+		/// range in any timing box leaves the fader as it was and returns false.
 		/// </summary>
-		private void ValidateValues()
+		private bool ValidateValues()
 		{
+			int nFadeStartFromEnd, nFadeOutLength, nFadeInLength, nFadeInSeekPos, nFadeOutDelay, nFadeInDelay;
+			if(!int.TryParse(textBoxFadeStartFromEnd.Text, out nFadeStartFromEnd) || !int.TryParse(textBoxFadeOutDuration.Text, out nFadeOutLength) ||
+				!int.TryParse(textBoxFadeInDuration.Text, out nFadeInLength) || !int.TryParse(textBoxFadeInSeekPos.Text, out nFadeInSeekPos) ||
+				!int.TryParse(textBoxFadeOutDelay.Text, out nFadeOutDelay) || !int.TryParse(textBoxFadeInDelay.Text, out nFadeInDelay))
+			{
+				MessageBox.Show("The chosen timings are invalid.");
+				return false;
+			}
+
 			formFader.m_audioAPI.Fader.FadeInEnabled = checkBoxFadeInEnabled.Checked;
 			formFader.m_audioAPI.Fader.FadeOutEnabled = checkBoxFadeOutEnabled.Checked;
-			formFader.m_audioAPI.Fader.FadeStartFromEnd = System.Convert.ToInt32(textBoxFadeStartFromEnd.Text);
-			formFader.m_audioAPI.Fader.FadeOutLength = System.Convert.ToInt32(textBoxFadeOutDuration.Text);
-			formFader.m_audioAPI.Fader.FadeInLength = System.Convert.ToInt32(textBoxFadeInDuration.Text);
-			formFader.m_audioAPI.Fader.FadeInSeekPos = System.Convert.ToInt32(textBoxFadeInSeekPos.Text);
-			formFader.m_audioAPI.Fader.FadeOutDelayFromMixStart = System.Convert.ToInt32(textBoxFadeOutDelay.Text);
-			formFader.m_audioAPI.Fader.FadeInDelayFromMixStart = System.Convert.ToInt32(textBoxFadeInDelay.Text);
+			formFader.m_audioAPI.Fader.FadeStartFromEnd = nFadeStartFromEnd;
+			formFader.m_audioAPI.Fader.FadeOutLength = nFadeOutLength;
+			formFader.m_audioAPI.Fader.FadeInLength = nFadeInLength;
+			formFader.m_audioAPI.Fader.FadeInSeekPos = nFadeInSeekPos;
+			formFader.m_audioAPI.Fader.FadeOutDelayFromMixStart = nFadeOutDelay;
+			formFader.m_audioAPI.Fader.FadeInDelayFromMixStart = nFadeInDelay;
 
 			// This is read after all six timing properties are assigned, so it reflects the values
 			// just entered.
@@ -817,6 +825,7 @@ namespace VideoMixerWithFader
 			// dragging the handles.
 			formFader.m_audioAPI.Fader.FadeInVolumeCurveSet(fadeInCurve, m_nScaleDesignerFadeInId);
 			formFader.m_audioAPI.Fader.FadeOutVolumeCurveSet(fadeOutCurve, m_nScaleDesignerFadeOutId);
+			return true;
 
 		}
 
@@ -887,7 +896,7 @@ namespace VideoMixerWithFader
 
 		private void buttonOK_Click(object sender, System.EventArgs e)
 		{
-			ValidateValues();
+			if(!ValidateValues()) return;
 			// Hiding keeps this instance and its designers alive for the next time it is shown.
 			this.Hide();
 		}
@@ -910,7 +919,7 @@ namespace VideoMixerWithFader
 		private void buttonUpdateGraphics_Click(object sender, System.EventArgs e)
 		{
 			// Applies the values without closing, so the graph can preview them.
-			ValidateValues();
+			if(!ValidateValues()) return;
 
 			formFader.m_audioAPI.Fader.Display.Show(true);		
 		}

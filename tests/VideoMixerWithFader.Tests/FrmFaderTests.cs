@@ -304,6 +304,22 @@ namespace VideoMixerWithFader.Tests
             Assert.Equal(1000, Api.Fader.FadeOutLength);
         }
 
+        // A timing that is not a whole number is reported; the fader keeps every timing and the settings stay open.
+        [Fact]
+        public void AnEmptyTimingIsRefusedAndChangesNoTiming()
+        {
+            Get<Button>("buttonConfigureFader").PerformClick();
+            FormConfig config = Get<FormConfig>("m_frmConfig");
+            Func<string, object> field = name => typeof(FormConfig).GetField(name, Private).GetValue(config);
+            Assert.True(Forms.Pump(() => config.Visible));
+
+            ((TextBox)field("textBoxFadeOutDuration")).Text = "2500";
+            ((TextBox)field("textBoxFadeInDuration")).Text = "";
+            Forms.ClickWithModals(m_form, (Button)field("buttonOK"), box => Assert.Equal("The chosen timings are invalid.", Message(box)));
+            Assert.True(config.Visible);
+            Assert.Equal(4000, Api.Fader.FadeOutLength);
+        }
+
         [Fact]
         public void ClosingStopsTheFaderAndClosesTheSettings()
         {
