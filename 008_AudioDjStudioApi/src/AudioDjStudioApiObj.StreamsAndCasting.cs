@@ -1197,8 +1197,9 @@ namespace AudioDjStudioApi
     /// </summary>
     public enumErrorCodes SetSmoothingTimeOnSeekOps(short nPlayerIndex, int nSmoothTime) 
     {
-      // This forwards to the engine's SetSlideVolumeTimeOnSeekOps entry.
-      this.m_errorLast = (enumErrorCodes)this.DJ.SetSlideVolumeTimeOnSeekOps((short)(this.m_nFirstPlayerID + nPlayerIndex), nSmoothTime);
+      // The engine's SetSmoothingTimeLength returns nothing, so no failure is reported.
+      this.DJ.SetSmoothingTimeLength((short)(this.m_nFirstPlayerID + nPlayerIndex), nSmoothTime);
+      this.m_errorLast = enumErrorCodes.ERR_NOERROR;
       return this.m_errorLast;
     } 
 
