@@ -127,6 +127,13 @@ namespace SpectrumEnhanced.Tests
             Assert.True(Forms.Pump(() => Bars().SequenceEqual(new[] { 0, 0 })));
         }
 
+        // The spectrum is created inside its picture box, so the box must be shown for it to be seen.
+        [Fact]
+        public void TheSpectrumsBoxIsShown()
+        {
+            Assert.True(m_form.PictureSpectrum.Visible);
+        }
+
         [Fact]
         public void TheSpectrumAndTheBarsFollowTheWindowSizeButNotATinyOne()
         {
