@@ -76,6 +76,15 @@ namespace TracksBoard
 			// throws ArgumentOutOfRangeException.
 			ComboTrack.SelectedIndex = 0;
 
+			// Force numeric for amplitude and offset
+			int nStyle = FormSpeech.GetWindowLong(TextOffset.Handle, GWL_STYLE);
+			// OR-ing keeps the existing style bits and only adds the digits-only restriction.
+			// Reading Handle creates the native window if it does not exist yet.
+			FormSpeech.SetWindowLong(TextOffset.Handle, GWL_STYLE, nStyle | ES_NUMBER);
+
+			nStyle = FormSpeech.GetWindowLong(TextAmplitude.Handle, GWL_STYLE);
+			FormSpeech.SetWindowLong(TextAmplitude.Handle, GWL_STYLE, nStyle | ES_NUMBER);
+
 			// In add mode the offset box starts at the session offset, and the other fields keep
 			// their designer defaults.
 			if(-1 == m_nUniqueId)
@@ -133,15 +142,6 @@ namespace TracksBoard
 			checkBoxMuted.Checked = bMuted;
 
 			m_audioApi.DisplayTracksBoard.ItemSpeakerGet(m_nUniqueId, ref m_nSpeaker);
-
-			// Force numeric for amplitude and offset
-			int nStyle = FormSpeech.GetWindowLong(TextOffset.Handle, GWL_STYLE);
-			// OR-ing keeps the existing style bits and only adds the digits-only restriction.
-			// Reading Handle creates the native window if it does not exist yet.
-			FormSpeech.SetWindowLong(TextOffset.Handle, GWL_STYLE, nStyle | ES_NUMBER);
-
-			nStyle = FormSpeech.GetWindowLong(TextAmplitude.Handle, GWL_STYLE);
-			FormSpeech.SetWindowLong(TextAmplitude.Handle, GWL_STYLE, nStyle | ES_NUMBER);
 		}
 
 		private void CommandBrowse_Click(System.Object sender, System.EventArgs e)

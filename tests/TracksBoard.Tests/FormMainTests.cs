@@ -326,12 +326,15 @@ namespace TracksBoard.Tests
             Assert.True(Forms.Pump(() => Get<Label>("labelPlayer").Text.StartsWith("Status: stopped")));
         }
 
+        // The two boxes take digits only (ES_NUMBER in the window style), in add mode too.
         [Fact]
         public void AddSpeech_PlacesTheItemAtTheTypedOffsetWithTheTypedAmplitude()
         {
+            bool digitsOnly = false;
             Click("buttonAddSpeech", f =>
             {
                 FormSpeech speech = (FormSpeech)f;
+                digitsOnly = (FormSpeech.GetWindowLong(speech.TextOffset.Handle, -16) & FormSpeech.GetWindowLong(speech.TextAmplitude.Handle, -16) & 0x2000) != 0;
                 speech.TextSpeechString.Text = "placed words";
                 speech.TextOffset.Text = "1500";
                 speech.TextAmplitude.Text = "50";
@@ -343,6 +346,7 @@ namespace TracksBoard.Tests
             Api.DisplayTracksBoard.ItemAmplitudeGet(id, ref amplitude);
             Assert.Equal(new[] { "placed words  (track 0, at 1500 ms)" }, Lines("listItems"));
             Assert.Equal(0.5f, amplitude);
+            Assert.True(digitsOnly);
         }
     }
 }
