@@ -548,8 +548,8 @@ namespace AudioDjStudioApi
         /// </summary>
         enumErrorCodes ItemSoundFileAdd(Int16 nPlayerIndex, string strFriendlyName, int nChannel, string strPathname, bool bDownMixToMono, System.Int32 nOffsetMs, int nStartPositionMs, int nEndPositionMs, ref int nUniqueId);
         /// <summary>
-        /// Positions an existing item relative to the item nUniqueIdAppendTo, shifted by the given
-        /// offset in milliseconds.
+        /// Places the next item added after the end of the item nUniqueIdAppendTo, shifted by the
+        /// given offset in milliseconds.
         /// </summary>
         enumErrorCodes ItemAppendNext(Int16 nPlayerIndex, int nUniqueIdAppendTo, int nOffsetFromAppendPosInMs);
         enumErrorCodes ItemSoundFileLoadRangeGet(Int16 nPlayerIndex, int nUniqueId, ref Int32 nStartPositionMs, ref Int32 nEndPositionMs);
